@@ -1,0 +1,16 @@
+namespace Battle.Engine {
+    using UnityEngine;
+    using DataTable;
+
+    public class EngineExeAllFinish : EngineExeAction {
+
+        /// <summary>
+        /// Tells the finish manager that all scripted actions for the stage are over.
+        /// </summary>
+        protected override bool OnActionStart(BaseTrigger trigger)
+        {
+            SceneManager.Instance.m_battleFinishManager.IsAllActionOver = true;
+            return true;
+        }
+    }
+}

@@ -1,0 +1,17 @@
+namespace Battle.Engine {
+    using UnityEngine;
+    using DataTable;
+    using Bian;
+    using CysaVel;
+    using Vectrosity;
+
+    public class EngineExeEmptyAction : EngineExeAction {
+
+        /// <summary>
+        /// Placeholder step that completes at once.
+        /// </summary>
+        protected override bool OnActionStart(BaseTrigger trigger) {
+            return true;
+        }
+	}
+}

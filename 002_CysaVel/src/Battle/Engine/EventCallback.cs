@@ -1,0 +1,7 @@
+namespace Battle.Engine
+{
+	/// <summary>
+	/// Takes no arguments and returns nothing.
+	/// </summary>
+	public delegate void EventCallback();
+}

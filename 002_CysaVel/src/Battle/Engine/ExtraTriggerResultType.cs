@@ -1,0 +1,39 @@
+namespace Battle.Engine
+{
+	/// <summary>
+	/// Hex and decimal values are mixed, but the sequence runs from 0 to 26 without gaps.
+	/// </summary>
+	public enum ExtraTriggerResultType
+	{
+NONE = 0,
+CASTEXTRARELEASE = 1,
+ADDBUFF = 2,
+ADDRELEASE = 3,
+CASTSKIL = 4,
+REPLACERELEASE = 5,
+CHANGE_RELEASE_ARGE = 6,
+ADD_RELEASE_ARGE = 7,
+CHANGE_BUFF_ARGE = 8,
+/// <summary>
+/// 0x9 is 9, 0xa is 10 and 0xd is 13.
+/// </summary>
+ADD_BUFF_ARGE = 0x9,
+CHANGE_MOVE_ARGE = 0xa,
+ADD_MOVE_ARGE = 11,
+CHANGE_SKILL_ARGE = 12,
+ADD_SKILL_ARGE = 0xd,
+MOVETO_ATK_AND_SKILL = 14,
+MOVETO_DEF_AND_SKILL = 15,
+MOVETO_DEAD_AND_SKILL = 16,
+MOVETO_NEAREST_AND_SKILL = 17,
+EXTRA_DAMAGE = 18,
+MP_DES = 19,
+CLEAR_OUTOF_CONTROLLER = 20,
+COOL_DOWN_DES = 21,
+MOVE_BACK = 22,
+LOCK_TARGET_ENEMY = 23,
+LOCK_TARGET_HERO = 24,
+EXCHANGE_LOCK_TARGET = 25,
+REPLACERELEASE_SUMMON = 26
+	}
+}

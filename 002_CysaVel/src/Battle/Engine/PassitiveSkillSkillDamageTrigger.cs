@@ -1,0 +1,56 @@
+using System.Collections.Generic;
+namespace Battle.Engine
+{
+    public class PassitiveSkillSkillDamageTrigger : PassitiveTrigger
+    {
+        public int skillReleaseCount;
+        public int attackReleaseCount;
+
+        public override void Ready(OnTrigger trigger)
+        {
+            base.Ready(trigger);
+            attackReleaseCount = 0;
+            skillReleaseCount = int.Parse(vals["skillReleaseCount"]);
+            owner.AddAllSkillDamageHandler(2, SkillDamageHandler);
+        }
+
+      
+        public override void Clear()
+        {
+            attackReleaseCount = 0;
+            owner.RemoveAllSkillDamageHandler(2, SkillDamageHandler);
+            base.Clear();
+        }
+
+
+		public void SkillDamageHandler(ref EngineExportOnceData onceData,ref ExportValue ev)
+        {
+            if (onceData.skill == null) {
+                return;
+            }
+            
+			// Counts only kind 2 skills.
+			if (onceData.skill.modelData.kind != 2)
+			{
+				return;
+			}
+			// Fires every skillReleaseCount kind 2 damage events.
+			attackReleaseCount++;
+            if (attackReleaseCount >= skillReleaseCount)
+			{
+				attackReleaseCount = 0;
+
+				Dictionary<string, object> data = new Dictionary<string, object>();
+                data["onceData"] = onceData;
+				data["ev"] = ev;
+                RequestTrigger(data);
+			}
+
+            if (skillTalet.triggerNum <= 0) 
+            {
+				owner.RemoveAllSkillDamageHandler(2, SkillDamageHandler);
+            }
+           
+        }
+    }
+}

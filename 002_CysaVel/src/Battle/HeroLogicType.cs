@@ -1,0 +1,16 @@
+namespace Battle
+{
+	/// <summary>
+	/// Hero is 0, so it is the default value.
+	/// </summary>
+	public enum HeroLogicType
+	{
+		Hero,
+		SimpleModel,
+		CampModel,
+		NihibiModel,
+		Stuff,
+		Truck,
+		Flag
+	}
+}

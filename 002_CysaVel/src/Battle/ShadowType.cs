@@ -1,0 +1,12 @@
+namespace Battle
+{
+	/// <summary>
+	/// None is 0, so it is the default value.
+	/// </summary>
+	public enum ShadowType
+	{
+None,
+Dynamic,
+Mesh
+	}
+}

@@ -1,0 +1,13 @@
+namespace Battle
+{
+	/// <summary>
+	/// None is 0, so it is the default value.
+	/// </summary>
+	public enum ViewState
+	{
+		None,
+		Loading,
+		Running,
+		Exit
+	}
+}

@@ -1,0 +1,5 @@
+using CysaVel.PB;
+using Net;
+using UnityEngine;
+using UnityLibCs;
+using UnityStandard;

@@ -1,0 +1,16 @@
+using UnityEngine;
+using CysaVel;
+using GameTable;
+
+/// <summary>
+/// Row for a buff description. Init takes a buff id but sets nothing.
+/// </summary>
+public class BuffDesList : MonoBehaviour {
+
+    public UILabel m_buffDes;
+
+    public void Init(int buffId)
+    {
+        
+    }
+}

@@ -1,0 +1,7 @@
+namespace CysaVel
+{
+    public class ExeTrig_Load : ExeTriggerBase
+    {
+        public ExeTrig_Load() { }
+    }
+}

@@ -1,0 +1,12 @@
+namespace CysaVel
+{
+	public class GuideExeUnCondition : GuideExeCondition
+	{
+		public GuideExeUnCondition ()
+		{}
+		public override bool CheckCondition ()
+		{
+			return true;
+		}
+	}
+}

@@ -1,0 +1,43 @@
+namespace CysaVel
+{
+    public class LogicCommon
+    {
+        /// <summary>
+        /// Reports a failed request to the caller's callback with the server error code, or -1 when
+        /// no error body 10001 is present; always with null data.
+        /// </summary>
+        public static void HandleNetError(ReceivedPacket receiveData, NetCustom netCustom)
+        {
+            if (netCustom.customDelegate == null)
+            {
+                return;
+            }
+            ErrorMessage errMsg = (ErrorMessage)receiveData.GetPacketBody(10001);
+            if (errMsg != null)
+            {
+                (netCustom.customDelegate as LogicDelegate)(errMsg.code, null, netCustom.customObj);
+            }
+            else
+            {
+                (netCustom.customDelegate as LogicDelegate)(-1, null, netCustom.customObj);
+            }
+        }
+
+        /// <summary>
+        /// Same report without a packet: the callback gets -1, and a null wrapper or callback is
+        /// ignored.
+        /// </summary>
+        public static void HandleNetError(NetCustom netCustom)
+        {
+            if (netCustom == null)
+            {
+                return;
+            }
+            if (netCustom.customDelegate == null)
+            {
+                return;
+            }
+            (netCustom.customDelegate as LogicDelegate)(-1, null, netCustom.customObj);
+        }
+    }
+}

@@ -1,0 +1,18 @@
+namespace CysaVel.PB{
+
+	using global::System;
+	using global::System.Collections.Generic;
+	using global::ProtoBuf;
+
+	[global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"CSBloodBattleBuyTimes")]
+	public partial class CSBloodBattleBuyTimes : global::ProtoBuf.IExtensible
+	{
+		/// <summary>
+		/// An empty request; the type alone names the action.
+		/// </summary>
+		private global::ProtoBuf.IExtension extensionObject;
+		global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+			{ return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+	}
+	
+}

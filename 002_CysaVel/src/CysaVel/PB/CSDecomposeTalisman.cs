@@ -1,0 +1,22 @@
+using System;
+using ProtoBuf;
+
+namespace CysaVel.PB {
+  /// <summary>
+  /// Asks to break down a talisman, by id.
+  /// </summary>
+  [Serializable, ProtoContract(Name = @"CSDecomposeTalisman")]
+  public class CSDecomposeTalisman : IExtensible {
+    private long _talismanId;
+    [ProtoMember(1, IsRequired = false, Name = @"talismanId", DataFormat = DataFormat.TwosComplement)]
+    [System.ComponentModel.DefaultValue(default(long))]
+    public long talismanId {
+      get { return _talismanId; }
+      set { _talismanId = value; }
+    }
+    private IExtension extensionObject;
+    IExtension IExtensible.GetExtensionObject(bool createIfMissing) {
+      return Extensible.GetExtensionObject(ref extensionObject, createIfMissing);
+    }
+  }
+} // end of namespace CysaVel.PB

@@ -1,0 +1,23 @@
+namespace CysaVel.PB
+{
+    using global::System;
+    using global::System.Collections.Generic;
+    using global::ProtoBuf;
+    /// <summary>
+    /// Reply echoing the saved defending team. A reused instance appends to the existing entries.
+    /// </summary>
+    [global::System.Serializable, global::ProtoBuf.ProtoContract(Name = @"SCArenaChangeTeam")]
+    public class SCArenaChangeTeam : global::ProtoBuf.IExtensible
+    {
+        public SCArenaChangeTeam() { }
+        
+        private readonly global::System.Collections.Generic.List<BattleHero> _myTeam = new global::System.Collections.Generic.List<BattleHero>();
+        [global::ProtoBuf.ProtoMember(1, Name = @"myTeam", DataFormat = global::ProtoBuf.DataFormat.Default)]
+        public global::System.Collections.Generic.List<BattleHero> myTeam
+        {
+            get { return _myTeam; }
+        }
+        private global::ProtoBuf.IExtension extensionObject;
+        global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing) { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+    }
+}

@@ -1,0 +1,13 @@
+namespace CysaVel.PB
+{
+    /// <summary>
+    /// No Execute override; a reply only runs the base bookkeeping.
+    /// </summary>
+    public class SCChangeShowTitleHandler : Ipacket
+    {
+        // Methods
+        public SCChangeShowTitleHandler()
+        {
+        }
+    }
+}

@@ -1,0 +1,16 @@
+namespace CysaVel.PB
+{
+    /// <summary>
+    /// No Execute override, so this message type gets only the base Ipacket handling.
+    /// </summary>
+    public class SCDragonTreasureCancleSignHandler : Ipacket
+	{
+        #region
+
+        public SCDragonTreasureCancleSignHandler()
+		{
+		}
+       
+	    #endregion
+	}
+}

@@ -1,0 +1,17 @@
+namespace CysaVel.PB
+{
+    /// <summary>
+    /// No Execute override, so this message type gets only the base Ipacket handling.
+    /// </summary>
+    public class SCDragonTreasureHeroChangeHandler : Ipacket
+	{
+        
+	    #region
+
+        public SCDragonTreasureHeroChangeHandler()
+		{
+		}
+       
+	    #endregion
+	}
+}

@@ -1,0 +1,16 @@
+using System;
+using ProtoBuf;
+using ProtoBuf.Meta;
+
+namespace CysaVel.PB {
+	/// <summary>
+	/// Empty acknowledgement for a tutorial step change.
+	/// </summary>
+	[global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"SCGuideStepChange")]
+	public class SCGuideStepChange : global::ProtoBuf.IExtensible
+	{
+	  private ProtoBuf.IExtension extensionObject;
+	  global::ProtoBuf.IExtension global::ProtoBuf.IExtensible.GetExtensionObject(bool createIfMissing)
+	    { return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+	}
+}

@@ -1,0 +1,15 @@
+namespace CysaVel.PB
+{   
+    /// <summary>
+    /// Declares no Execute override, so this message gets only the Ipacket base behaviour.
+    /// </summary>
+    public class SCTeamFubenRebornHandler : Ipacket
+    {
+        public SCTeamFubenRebornHandler()
+        {
+        }
+
+
+
+    }
+}

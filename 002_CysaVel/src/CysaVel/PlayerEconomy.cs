@@ -1,0 +1,221 @@
+using System;
+using System.Linq;
+using CysaVel;
+using Comparision.Pb.Event;
+using CysaVel.PB;
+
+namespace CysaVel
+{
+    /// <summary>
+    /// Stores currencies in one array indexed by EconomyEnum, so every enum value below Count owns
+    /// one slot.
+    /// </summary>
+    public class PlayerEconomy
+    {
+        /// <summary>
+        /// Slots not filled by InitData, such as LiMing or ShengWang, stay 0 until a change
+        /// arrives.
+        /// </summary>
+        private Int64[] m_economy = new Int64[(int)EconomyEnum.Count];
+        public PlayerEconomy()
+        {
+
+        }
+
+        public void InitData(CysaVel.PB.InstPlayerEconomy playerEconomy)
+        {
+            m_economy[(int)EconomyEnum.RubyGive] = playerEconomy.ruby;
+            m_economy[(int)EconomyEnum.RubyRecharg] = playerEconomy.rechargeRuby;
+            m_economy[(int)EconomyEnum.RubyBind] = playerEconomy.bindRuby;
+            m_economy[(int)EconomyEnum.Gold] = playerEconomy.gold;
+            m_economy[(int)EconomyEnum.Pvp] = playerEconomy.pvpPoint;
+            m_economy[(int)EconomyEnum.BreakthroughMoney] = playerEconomy.breakthroughMoney;
+            m_economy[(int)EconomyEnum.JunGong] = playerEconomy.junGong;
+            m_economy[(int)EconomyEnum.JunGongDay] = playerEconomy.junGongDay;
+            m_economy[(int)EconomyEnum.ZhenFaPoint] = playerEconomy.zhenFaPoint;
+            m_economy[(int)EconomyEnum.EquipShopFragment] = playerEconomy.equipShopFragment;
+            m_economy[(int)EconomyEnum.GuildPoint] = playerEconomy.guildMoney;
+            m_economy[(int)EconomyEnum.TianTiPoint] = playerEconomy.tiantiCoin;
+        }
+
+        public Int64 GetValue(EconomyEnum type)
+        {
+            Int64 ret = 0;
+
+            // Out-of-range types are logged and read as 0 instead of throwing.
+            if (type < 0 || type >= EconomyEnum.Count)
+            {
+                LogFact.Inst().LogError("Not Find EconomyEnum:" + type);
+                ret = 0;
+            }
+            else
+            {
+                ret = m_economy[(int)type];
+            }
+            return ret;
+        }
+
+        public Int64 GetValueByObjId(int propId)
+        {
+            // An unmapped prop id gives -1, which GetValue rejects and reads as 0.
+            int id = PropIdToEconomyId(propId);
+
+            return GetValue((EconomyEnum)id);
+        }
+
+        public void UpdateValue(int propId, Int64 num)
+        {
+            int play_type = PropIdToEconomyId(propId);
+
+            // The upper bound accepts play_type equal to Count, one past the last slot.
+            if (play_type < 0 || play_type > (int)EconomyEnum.Count)
+            {
+                return;
+            }
+
+            m_economy[play_type] = num;
+        }
+
+        public void UpdateValueCheck(int propId, Int64 num, Int64 delta)
+        {
+            int play_type = PropIdToEconomyId(propId);
+
+            if (play_type < 0 || play_type > (int)EconomyEnum.Count)
+            {
+                return;
+            }
+
+
+            // If the stored value plus the increment does not equal the server's final value, the
+            // mismatch is logged; the server value is still stored, so the client always takes the
+            // server figure.
+            if (m_economy[play_type] + delta != num)
+            {
+                CysaVel.LogFact.Inst().LogError("Player Economy Update Is Not Sync:id=" + propId + " delta=" + delta);
+            }
+            m_economy[play_type] = num;
+        }
+        /// <summary>
+        /// EconomyEnum和PropIdDefine转换
+        /// </summary>
+        /// <param name="e"></param>
+        /// <returns></returns>
+        public static int EconomyidToPropid(EconomyEnum e)
+        {
+            int id = -1;
+            switch (e)
+            {
+                case EconomyEnum.RubyGive:
+                    id = (int)PropIdDefine.PROP_ID_RUBY_GIVE;
+                    break;
+                case EconomyEnum.Gold:
+                    id = (int)PropIdDefine.PROP_ID_COPPER;
+                    break;
+                case EconomyEnum.Pvp:
+                    id = (int)PropIdDefine.PROP_ID_PVP;
+                    break;
+                case EconomyEnum.BreakthroughMoney:
+                    id = (int)PropIdDefine.PROP_IDD_BREAKTHROUGH_MONEY;
+                    break;
+                case EconomyEnum.JunGong:
+                    id = (int)PropIdDefine.PROP_ID_JUNGONGCOUNT;
+                    break;
+                case EconomyEnum.JunGongDay:
+                    id = (int)PropIdDefine.PROP_ID_JUNGONGMAX;
+                    break;
+                case EconomyEnum.ZhenFaPoint:
+                    id = (int)PropIdDefine.PROP_ID_ZHENFA_POINT;
+                    break;
+                case EconomyEnum.EquipShopFragment:
+                    id = (int)PropIdDefine.PROP_ID_EQUIP_SHOP_FRAGMENT;
+                    break;
+                case EconomyEnum.GuildPoint:
+                    id = (int)PropIdDefine.PROP_ID_GUILD_MONEY;
+                    break;
+                case EconomyEnum.LiZhi:
+                    // LiZhi shares the experience prop id, so the two mappings go both ways.
+                    id = (int)PropIdDefine.PROP_ID_EXP;
+                    break;
+                case EconomyEnum.LiMing:
+                    id = (int)PropIdDefine.PROP_ID_LIMING;
+                    break;
+                case EconomyEnum.ShengWang:
+                    id = (int)PropIdDefine.PROP_ID_SHENGWANG;
+                    break;
+                case EconomyEnum.GongXun:
+                    id = (int)PropIdDefine.PROP_ID_GONGXUN;
+                    break;
+                case EconomyEnum.TianTiPoint:
+                    id = (int)PropIdDefine.PROP_ID_PVP_4V4_COIN;
+                    break;
+                default:
+                    LogFact.Inst().LogWarning("请补充propId的转化:" + e);
+                    break;
+            }
+
+            return id;
+        }
+
+        /// <summary>
+        /// 通过propid 得到经济
+        /// </summary>
+        /// <param name="propId"></param>
+        /// <returns></returns>
+        public static int PropIdToEconomyId(int propId)
+        {
+            int economyId = -1;
+            switch (propId)
+            {
+                case (int)PropIdDefine.PROP_ID_RUBY_GIVE:
+                    economyId = (int)EconomyEnum.RubyGive;
+                    break;
+                case (int)PropIdDefine.PROP_ID_COPPER:
+                    economyId = (int)EconomyEnum.Gold;
+                    break;
+                case (int)PropIdDefine.PROP_ID_PVP:
+                    economyId = (int)EconomyEnum.Pvp;
+                    break;
+                case (int)PropIdDefine.PROP_IDD_BREAKTHROUGH_MONEY:
+                    economyId = (int)EconomyEnum.BreakthroughMoney;
+                    break;
+                case (int)PropIdDefine.PROP_ID_JUNGONGCOUNT:
+                    economyId = (int)EconomyEnum.JunGong;
+                    break;
+                case (int)PropIdDefine.PROP_ID_JUNGONGMAX:
+                    economyId = (int)EconomyEnum.JunGongDay;
+                    break;
+                case (int)PropIdDefine.PROP_ID_ZHENFA_POINT:
+                    economyId = (int)EconomyEnum.ZhenFaPoint;
+                    break;
+                case (int)PropIdDefine.PROP_ID_EQUIP_SHOP_FRAGMENT:
+                    economyId = (int)EconomyEnum.EquipShopFragment;
+                    break;
+                case (int)PropIdDefine.PROP_ID_EXP:
+                    economyId = (int)EconomyEnum.LiZhi;
+                    break;
+                case (int)PropIdDefine.PROP_ID_LIMING:
+                    economyId = (int)EconomyEnum.LiMing;
+                    break;
+                case (int)PropIdDefine.PROP_ID_SHENGWANG:
+                    economyId = (int)EconomyEnum.ShengWang;
+                    break;
+                case (int)PropIdDefine.PROP_ID_GUILD_MONEY:
+                    economyId = (int)EconomyEnum.GuildPoint;
+                    break;
+                case (int)PropIdDefine.PROP_ID_GONGXUN:
+                    economyId = (int)EconomyEnum.GongXun;
+                    break;
+                case (int)PropIdDefine.PROP_ID_PVP_4V4_COIN:
+                    economyId = (int)EconomyEnum.TianTiPoint;
+                    break;
+                default:
+                    LogFact.Inst().LogWarning("请补充propId的转化:" + propId);
+                    break;
+            } return economyId;
+        }
+        public void SyncRechargeRuby(int preValue, int curValue)
+        {
+            m_economy[(int)EconomyEnum.RubyRecharg] = curValue;
+        }
+    }
+}

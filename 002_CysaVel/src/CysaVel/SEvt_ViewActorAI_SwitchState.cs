@@ -1,0 +1,23 @@
+using System;
+using UnityEngine;
+using Scene_Fight;
+
+namespace CysaVel
+{
+    /*-------------------------
+     * 角色AI切换状态
+     * ------------------------*/
+    public class SEvt_ViewActorAI_SwitchState : SceneEvent
+    {
+        /// <summary>
+        /// Actor whose AI switched state.
+        /// </summary>
+        public long guid;
+
+        public SEvt_ViewActorAI_SwitchState()
+            : base(Type.SEvt_ViewActorAI_SwitchState)
+        {
+
+        }
+    }
+}

@@ -1,0 +1,36 @@
+namespace CysaVel.UI
+{
+    using System.Collections.Generic;
+    using UnityEngine;
+
+    public class UICountryLogPage : UIPage
+    {
+        public UIScrollView m_ScrollView;
+        public UIGrid m_Grid;
+
+        /// <summary>
+        /// Rebuilds the grid from scratch, one cell per log entry in list order. An empty list
+        /// leaves it empty.
+        /// </summary>
+        public void Init(List<CountryHistoryLog> logs)
+        {
+            UITools.CleanParentChlid(this.m_Grid.gameObject);
+            for (int i = 0; i < logs.Count; i++)
+            {
+                GameObject obj2 = UITools.CreatObj("UI/Pages/CountryBattle/UICountryRecordCell");
+                if (obj2)
+                {
+                    UICountryRecordCell component = obj2.GetComponent<UICountryRecordCell>();
+                    if (component)
+                    {
+                        component.Init(logs[i], this.m_ScrollView);
+                    }
+                    // A cell is added only when its prefab was created.
+                    UITools.AddChild(obj2, this.m_Grid.gameObject);
+                }
+            }
+            this.m_Grid.enabled = true;
+            this.m_Grid.Reposition();
+        }
+    }
+}

@@ -1,0 +1,80 @@
+using CysaVel.PB;
+using System.Collections.Generic;
+using UnityEngine;
+
+namespace CysaVel.UI
+{
+    /// <summary>
+    /// Gift-code page: sends the typed code to the server and shows the result in a pop-up.
+    /// </summary>
+    public class UIExchangeCodePage : UIPage
+    {
+        public List<UILabel> m_fixLabels;
+        public UIInput m_input;
+
+        protected override void DoOpen()
+        {
+            this.InitPage();
+            base.DoOpen();
+        }
+
+        private void InitPage()
+        {
+            string[] array = new string[]
+            {
+                "inputExchangeCode",
+                "exchangeRule",
+                "return",
+                "receive"
+            };
+            for (int i = 0; i < this.m_fixLabels.Count; i++)
+            {
+                UILabel uILabel = this.m_fixLabels[i];
+                uILabel.text = LanguageManager.Instance.GetText("SetUp", array[i]);
+            }
+        }
+
+        public void OnExchangeBtn()
+        {
+            // An empty input never reaches the server; the player is asked to type a code instead.
+            if (this.m_input.value != string.Empty)
+            {
+                CSUseCDKey cSUseCDKey = new CSUseCDKey();
+                cSUseCDKey.cdkey = this.m_input.value;
+                cSUseCDKey.channel = PlatformSDK.Instance.PlatformId;
+                // Request id 56702 is paired with the reply body read as 56703 in
+                // OnUseCDKeyCallback; both must change together.
+                NetManager.Instance.SendHttp(56702, cSUseCDKey, new HttpHandler(this.OnUseCDKeyCallback), null, true, true, 2);
+            }
+            else
+            {
+                BoxManager.intance.CreatPopMsgBox(LanguageManager.Instance.GetText("SetUp", "plsInputExCode"));
+            }
+        }
+
+        private void OnUseCDKeyCallback(ReceivedPacket receiveData, bool bSuccess)
+        {
+            NetCustom netCustom = (NetCustom)receiveData.userCustomData;
+            if (bSuccess)
+            {
+                // The input is cleared on any reply that arrives, whether or not the server
+                // accepted the code.
+                this.m_input.value = string.Empty;
+                SCUseCDKey sCUseCDKey = (SCUseCDKey)receiveData.GetPacketBody(56703);
+                if (sCUseCDKey.isSuccess)
+                {
+                    BoxManager.intance.CreatPopMsgBox(LanguageManager.Instance.GetText("SetUp", "exchangeSuc"));
+                }
+                else
+                {
+                    // On a rejected code the server's own failCause text is shown as is.
+                    BoxManager.intance.CreatPopMsgBox(sCUseCDKey.failCause);
+                }
+            }
+            else
+            {
+                LogicCommon.HandleNetError(receiveData, netCustom);
+            }
+        }
+    }
+}

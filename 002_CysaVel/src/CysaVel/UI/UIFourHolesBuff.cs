@@ -1,0 +1,139 @@
+using LostPatch.Common;
+using System;
+using System.Collections.Generic;
+using CysaVel.DBManager;
+
+namespace CysaVel.UI
+{
+    using Entry.BreakThrough;
+    using UnityEngine;
+
+
+    /// <summary>
+    /// Panel that totals the attributes of all owned buffs, one row per attribute type, and sizes
+    /// itself to show at most 10 rows before scrolling.
+    /// </summary>
+    public class UIFourHolesBuff : MonoBehaviour
+    {
+
+        public UIGrid m_Grid;
+        public UISprite m_BgSp;
+        public UnityEngine.GameObject m_addBuffPref;
+        public UIScrollView m_scrollView;
+        public UILabel m_TitleLb;
+        public UIWidget m_Drag;
+        private const int Max_AttNum = 10;
+
+        public void Init(List<BreakThroughBuff> buffs)
+        {
+            UITools.CleanParentChlid(this.m_Grid.gameObject);
+            // Buffs whose effect way is NONE add nothing to the totals.
+            List<BreakThroughBuff> list = new List<BreakThroughBuff>(buffs);
+            List<Entry.Attribute> attList = new List<Entry.Attribute>();
+            for (int i = 0; i < list.Count; i++)
+            {
+                BreakThroughLevel_BuyBuff.EffectWay buffEffectWay = BreakThroughLevel_BuyBuff.GetBuffEffectWay(list[i].AttrId);
+                if (buffEffectWay == BreakThroughLevel_BuyBuff.EffectWay.NONE)
+                {
+                    continue;
+                }
+                attList = this.MergeAtt(attList, list[i].BuffAttribute);
+            }
+            for (int j = 0; j < attList.Count; j++)
+            {
+                // Only positive totals get a row. The background and scroll sizes are still
+                // computed from the full attribute count, zero entries included.
+                if (attList[j].Value > 0)
+                {
+                    UnityEngine.GameObject item = UITools.CreatObj("UI/UICom/ComAttCell");
+                    item.SetActive(true);
+                    ComAttCell component = item.GetComponent<ComAttCell>();
+                    component.Init(attList[j]);
+                    component.SetAttValueColor(new Color(1f, 1f, 1f));
+                    component.SetFontSize(18);
+                    component.SetDistance(90f);
+                    UITools.AddChild(item, this.m_Grid.gameObject);
+                }
+            }
+            this.m_Grid.enabled = true;
+            this.m_Grid.Reposition();
+            this.SetBgSize(attList.Count);
+            this.SetScrollViewSize(attList.Count);
+            this.m_TitleLb .text= LanguageManager.Instance.GetText("breakThrough", "buffDetail");
+            
+        }
+
+        /// <summary>
+        /// Adds att2 into a copy of att1, summing values by attribute Type and appending new types.
+        /// The list is copied but the Attribute objects are not, so the += also changes att1's
+        /// elements.
+        /// </summary>
+        private List<Entry.Attribute> MergeAtt(List<Entry.Attribute> att1, List<Entry.Attribute> att2)
+        {
+            List<Entry.Attribute> list = new List<Entry.Attribute>(att1);
+            List<Entry.Attribute> list2 = new List<Entry.Attribute>(att2);
+            foreach (Entry.Attribute current in list2)
+            {
+                int i;
+                for (i = 0; i < list.Count; i++)
+                {
+                    if (current.Type == list[i].Type)
+                    {
+                        list[i].Value += current.Value;
+                        break;
+                    }
+                }
+                if (i >= list.Count)
+                {
+                    Entry.Attribute item = new Entry.Attribute(current.Type, current.Value, current.ExtraValue, current.ValueType);
+                    list.Add(item);
+                }
+            }
+            return list;
+        }
+        /// <summary>
+        /// Up to 10 rows: the view fits the rows exactly and scrolling is off. More rows: the view
+        /// is capped at 10 rows and scrolling is on. AttNum is clamped so the grid offset uses the
+        /// visible count.
+        /// </summary>
+        private void SetScrollViewSize(int AttNum)
+        {
+            UIPanel component = this.m_scrollView.GetComponent<UIPanel>();
+            if (component == null)
+            {
+                return;
+            }
+            if (AttNum <= 10)
+            {
+                component.SetRect(0f, 0f, component.GetViewSize().x, this.m_Grid.cellHeight * (float)AttNum);
+                this.m_scrollView.enabled = false;
+            }
+            else
+            {
+                AttNum = 10;
+                component.SetRect(0f, 0f, component.GetViewSize().x, this.m_Grid.cellHeight * 10f);
+                this.m_scrollView.enabled = true;
+            }
+            this.m_Drag.height = (int)component.GetViewSize().y;
+            this.m_Drag.width = (int)component.GetViewSize().x;
+            // Shifts the grid up by half the height of the visible rows. Example: 4 rows of height
+            // 30 give y = 45.
+            this.m_Grid.transform.localPosition = new Vector3(15f, (float)(AttNum - 1) * this.m_Grid.cellHeight / 2f, 0f);
+            // Places the drag area and scroll view below the background's centre. Both use the
+            // same offset, which depends on SetBgSize having run first.
+            this.m_Drag.transform.localPosition = new Vector3(0f, (float)(-((this.m_BgSp.height - 46) / 2 + 40)), 0f);
+            this.m_scrollView.transform.localPosition = new Vector3(0f, (float)(-((this.m_BgSp.height - 46) / 2 + 40)), 0f);
+        }
+
+        private void SetBgSize(int AttNum)
+        {
+            if (AttNum > 10)
+            {
+                AttNum = 10;
+            }
+            // Background height is the visible rows times the cell height plus 50. Example: 3 rows
+            // of 30 give 140.
+            this.m_BgSp.height = (int)this.m_Grid.cellHeight * AttNum + 50;
+        }
+    }
+}

@@ -1,0 +1,103 @@
+using System.Collections.Generic;
+using System;
+using UnityEngine;
+
+/// <summary>
+/// Holds part_unit_quality_up_hero_group rows linking a heroId to a qualityUpGroupId, keyed by row
+/// id.
+/// </summary>
+public class DictPartUnitQualityUpHeroGroup
+{
+	private Dictionary<int, Model> m_dict;
+	private DictString_LoadFinishedCallBack m_loadFinishedCallBack;
+
+	public DictPartUnitQualityUpHeroGroup ()
+	{
+	}
+
+	public Dictionary<int, Model> Dict {
+		get {
+			return m_dict;
+		}
+	}
+
+	public Model GetModel (int id)
+	{
+		// Until DoParse has run m_dict is null; this logs and returns null.
+		if (m_dict == null) {
+			Debug.LogError ("DictPartUnitQualityUpHeroGroup m_dict Is Null");
+			return null;
+		}
+		
+		if (m_dict.ContainsKey (id)) {
+			return m_dict [id];
+		}
+		
+		return null;
+	}
+	
+	public void Load (string path, DictString_LoadFinishedCallBack callBack)
+	{
+		m_loadFinishedCallBack = callBack;
+		
+		if (!path.EndsWith ("/")) {
+			path += "/";
+		}
+		
+		path += GetFileName ();
+		
+		DictFileReader fileReader = new DictFileReader (path, DoParse);
+	}
+	
+	public string GetFileName ()
+	{
+		return "part_unit_quality_up_hero_group.txt";
+	}
+	
+	private void DoParse (DictFileReader fileReader)
+	{
+		m_dict = new Dictionary<int, Model> ();
+		
+		while (true) {
+			string[] row = fileReader.ReadRow ();
+			
+			// A null or empty row ends the table; each row needs at least three cells.
+			if (row == null || row.Length == 0) {
+				break;
+			}
+			
+			Model add = new Model ();
+			add.id = DictTypeConvert.ParseInt (row [0]);
+			add.heroId = DictTypeConvert.ParseInt (row [1]);
+			add.qualityUpGroupId = DictTypeConvert.ParseInt (row [2]);
+
+			// On duplicate ids only the first row is kept.
+			if (!m_dict.ContainsKey (add.id)) {
+				m_dict.Add (add.id, add);
+			} else {
+				Debug.LogError ("DictPartUnitQualityUpHeroGroup Parse:Same Key = " + add.id);
+			}
+		}
+		
+		if (m_loadFinishedCallBack != null) {
+			m_loadFinishedCallBack (GetFileName ());
+		}
+	}
+
+	[Serializable]
+	public class Model
+	{ 
+		public int id;
+		public int heroId;
+		public int qualityUpGroupId;
+
+		public Model ()
+		{ 
+		}
+
+		public virtual Model Clone ()
+		{
+			return MemberwiseClone () as Model;
+		}
+	}
+}

@@ -1,0 +1,4 @@
+/// <summary>
+/// This is a notification only, and unlike LoadComplete it carries no asset.
+/// </summary>
+public delegate void LoadCompleteNotify();

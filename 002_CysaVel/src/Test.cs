@@ -1,0 +1,8 @@
+using UnityEngine;
+
+/// <summary>
+/// This component is empty and has no behaviour.
+/// </summary>
+public class Test : MonoBehaviour {
+	
+}
