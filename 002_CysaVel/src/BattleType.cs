@@ -1,5 +1,2 @@
 using CysaVel.PB;
-using Net;
 using UnityEngine;
-using UnityLibCs;
-using UnityStandard;

@@ -1,6 +1,5 @@
 using UnityEngine;
 using CysaVel;
-using GameTable;
 
 /// <summary>
 /// Row for a buff description. Init takes a buff id but sets nothing.

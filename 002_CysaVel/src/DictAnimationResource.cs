@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using FastBuf;
 
 /// <summary>
 /// Holds the animation_resource table keyed by id, plus a lazily built grouping of the same rows by

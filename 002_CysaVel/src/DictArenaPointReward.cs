@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using FastBuf;
 
 /// <summary>
 /// Holds the arena_point_reward table keyed by arenaPointRewardId.

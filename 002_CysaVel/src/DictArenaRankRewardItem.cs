@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using FastBuf;
 
 /// <summary>
 /// Holds the arena_rank_reward_item table keyed by id, with classId, objId and num per row.

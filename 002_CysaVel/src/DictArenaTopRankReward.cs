@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using FastBuf;
 
 /// <summary>
 /// Holds the arena_top_rank_reward table keyed by id, with a rank and a reward list per row.

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using FastBuf;
 
 /// <summary>
 /// Holds the asset_bundle_not_contain table keyed by id, with a type id, a name path and a chapter

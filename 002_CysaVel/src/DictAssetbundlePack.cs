@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using FastBuf;
 
 /// <summary>
 /// Holds the assetbundle_pack table keyed by id, with a chapter, a pack id and a tip list per row.

@@ -4,7 +4,6 @@ using UnityEngine;
 using Battle;
 using CysaVel;
 
-using CustomAction;
 using LitJson;
 
 

@@ -1,4 +1,3 @@
-using SdkFramework;
 using LitJson;
 using UnityEngine;
 /// <summary>

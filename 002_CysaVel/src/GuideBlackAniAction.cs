@@ -1,9 +1,7 @@
 using UnityEngine;
 
-using GameEventHanding;
 using CysaVel;
 using CysaVel.UI;
-using Battle.Data;
 
 public class GuideBlackAniAction : Battle.Engine.EngineExeAction
 {

@@ -1,5 +1,4 @@
 using UnityEngine;
-using System.Collections.Generic.BadMan;
 using CysaVel;
 using CysaVel.UI;
 public class IPMessageBox : UIPage {

@@ -4,7 +4,6 @@ using CysaVel;
 using CysaVel.PB;
 using CysaVel.UI;
 using UnityEngine;
-using CysaVel.UI.Tooltip;
 
 /// <summary>
 /// Lazily created singleton for friendly duels: holds the invite countdown, the duel-scene

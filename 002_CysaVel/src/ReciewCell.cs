@@ -1,8 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
 using CysaVel;
-using bm.login.proto;
-using proto;
 using CysaVel.PB;
 using CysaVel.UI;
 

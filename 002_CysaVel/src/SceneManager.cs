@@ -7,10 +7,7 @@ using Battle.Engine.InputData;
 using CysaVel;
 using CysaVel.PB;
 using CysaVel.UI;
-using CysaVel.UI.Page;
-using BadMan.Ipacket;
 using LitJson;
-using CysaVel.UI.Mobile;
 
 public class SceneManager : MonoBehaviour
 {

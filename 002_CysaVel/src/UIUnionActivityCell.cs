@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using System.Collections.Generic.BadMan;
 using CysaVel;
 using CysaVel.PB;
 using CysaVel.UI;

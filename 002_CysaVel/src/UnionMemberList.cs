@@ -1,7 +1,6 @@
 using System;
 using CysaVel;
 using CysaVel.PB;
-using Comparision.Pb.Event;
 
 public class UnionMemberList
 {

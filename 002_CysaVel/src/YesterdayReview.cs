@@ -1,5 +1,4 @@
 using UnityEngine;
-using bm.login.proto;
 using CysaVel.PB;
 using CysaVel;
 using CysaVel.UI;

@@ -1,4 +1,3 @@
-using SysUtils;
 using System.Collections.Generic;
 using UnityEngine;
 using CysaVel;

@@ -1,6 +1,5 @@
 using Battle;
 using CysaVel;
-using BadMan.HttpModule;
 using Battle.Engine;
 using UnityEngine;
 

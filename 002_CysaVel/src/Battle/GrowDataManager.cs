@@ -1,8 +1,6 @@
 using UnityEngine;
 using CysaVel;
 using Battle.Engine;
-using SocialCore;
-using Framework.Main.ConfigModule;
 
 namespace Battle
 {

@@ -1,9 +1,6 @@
 using UnityEngine;
 using Battle.Engine;
-using Battle.Engine.AI;
-using Battle.Engine.Items;
 using CysaVel.PB;
-using Battle.Engine.AI.MoveUtility;
 
 namespace Battle
 {

@@ -2,8 +2,6 @@ using UnityEngine;
 using CysaVel;
 using CysaVel.PB;
 using Battle.Engine;
-using Battle.Engine.Events;
-using Battle.RVO;
 using System.Collections.Generic;
 using System;
 using DarkTonic.MasterAudio;

@@ -1,6 +1,5 @@
 using Battle.Engine;
 using CysaVel;
-using BaseAttribute;
 using UnityEngine;
 
 namespace Battle

@@ -1,6 +1,5 @@
 using CysaVel;
 using Battle.Engine;
-using Battle.Engine.Quest;
 
 namespace Battle
 {

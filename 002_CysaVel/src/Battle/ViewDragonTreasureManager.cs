@@ -2,7 +2,6 @@ using UnityEngine;
 using CysaVel;
 using CysaVel.UI;
 using CysaVel.PB;
-using CysaVel.Ipacket;
 using Battle.Engine;
 
 namespace Battle

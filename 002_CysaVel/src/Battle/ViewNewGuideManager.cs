@@ -1,8 +1,6 @@
 using System;
 using CysaVel.UI;
-using CysaVel.UI.Data;
 using Battle;
-using Battle.Data;
 using Battle.Engine;
 using LitJson;
 using UnityEngine;

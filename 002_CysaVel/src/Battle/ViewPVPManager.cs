@@ -3,9 +3,7 @@ using System.Collections;
 using System.Collections.Generic;
 using CysaVel;
 using CysaVel.UI;
-using CysaVel.UI.Data;
 using Battle;
-using Battle.Data;
 using Battle.Engine;
 using UnityEngine;
 

@@ -1,11 +1,8 @@
 using UnityEngine;
-using Player;
 using Battle.Engine;
 using CysaVel;
 using Battle;
-using NetLib;
 using System.Xml.Serialization;
-using Message;
 using CysaVel.UI;
 
 namespace Battle

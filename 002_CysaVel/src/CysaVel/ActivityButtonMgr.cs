@@ -1,5 +1,4 @@
 using CysaVel.UI;
-using Mobilenlog;
 using System.Collections.Generic;
 using UnityEngine;
 

@@ -5,10 +5,8 @@ using CysaVel;
 using CysaVel.UI;
 using Battle;
 using CysaVel.PB;
-using DictionaryData;
 using EZCameraShake;
 using UnityEngine;
-using CysaVel.UI.FlyText;
 
 namespace CysaVel
 {

@@ -1,6 +1,5 @@
 using UnityEngine;
 using CysaVel.UI;
-using DictionaryData;
 
 
 namespace CysaVel

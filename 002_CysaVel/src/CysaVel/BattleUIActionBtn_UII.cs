@@ -3,10 +3,6 @@ using UnityEngine;
 
 using CysaVel.UI;
 using Battle;
-using org.transgaming.Cg;
-using com.bad.gametest;
-using DictionaryData;
-using CysaVel.UI.FlyText;
 
 namespace CysaVel
 {

@@ -1,5 +1,3 @@
-using FlyingPoint;
-using FPMath;
 
 namespace CysaVel
 {

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using CysaVel.PB;
 using UnityEngine.SocialPlatforms;
 using Battle.Engine;
-using BaseAI;
 /// <summary>
 /// 名将管理器
 /// </summary>

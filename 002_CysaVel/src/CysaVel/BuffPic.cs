@@ -1,5 +1,4 @@
 using UnityEngine;
-using GameTable;
 
 namespace CysaVel
 {

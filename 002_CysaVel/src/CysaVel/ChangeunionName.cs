@@ -1,4 +1,3 @@
-using System.Collections.Generic.BadMan;
 using UnityEngine;
 namespace CysaVel {
     using PB;

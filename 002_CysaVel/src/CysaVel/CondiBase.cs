@@ -1,7 +1,6 @@
 using UnityEngine;
 using Battle;
 using Battle.Engine;
-using Msg.ClientMessage;
 
 namespace CysaVel
 {

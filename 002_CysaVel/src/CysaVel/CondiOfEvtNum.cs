@@ -1,6 +1,5 @@
 using UnityEngine;
 using Battle;
-using Msg.ClientMessage;
 
 namespace CysaVel
 {

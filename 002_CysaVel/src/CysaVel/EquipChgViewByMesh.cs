@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
 using Battle;
-using IxmeraUtils;
 using System.IO;
 
 

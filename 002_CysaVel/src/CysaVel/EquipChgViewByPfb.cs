@@ -2,7 +2,6 @@ using System;
 using UnityEngine;
 using LitJson;
 using Battle;
-using IxmeraUtils;
 
 namespace CysaVel
 {

@@ -1,6 +1,4 @@
 using Battle;
-using PlayerModel;
-using DataModel;
 
 namespace CysaVel
 {

@@ -1,7 +1,5 @@
 using System.Collections.Generic;
 using Battle;
-using PlayerModel;
-using DataModel;
 
 namespace CysaVel
 {

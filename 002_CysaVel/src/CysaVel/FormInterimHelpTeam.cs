@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using UnityEngine;
 using UnityEngine.UI;
 using CysaVel;
-using CysaVel.Guide;
 using CysaVel.PB;
 
 namespace CysaVel

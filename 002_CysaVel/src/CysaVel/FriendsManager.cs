@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using CysaVel.PB;
-using PBCustomType;
 using UnityEngine;
 
 namespace CysaVel

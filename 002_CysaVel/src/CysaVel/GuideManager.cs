@@ -1,4 +1,3 @@
-using CysaVel.Data;
 using CysaVel.UI;
 using UnityEngine;
 

@@ -1,5 +1,4 @@
 using Battle;
-using Protocol;
 using UnityEngine;
 
 namespace CysaVel

@@ -1,8 +1,6 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using Renvoro;
-using com.u3d.bases.debug;
 using CysaVel;
 using CysaVel.UI;
 using CysaVel.PB;

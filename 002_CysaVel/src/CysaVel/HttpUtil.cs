@@ -1,8 +1,6 @@
 using System;
 using System.Threading;
 using System.Net;
-using Renvoro;
-using com.u3d.bases.debug;
 using CysaVel;
 using CysaVel.UI;
 

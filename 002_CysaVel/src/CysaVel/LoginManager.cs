@@ -1,4 +1,3 @@
-using Protocol.CS;
 using System.Collections.Generic;
 
 namespace CysaVel

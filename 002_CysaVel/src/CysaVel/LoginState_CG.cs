@@ -1,4 +1,3 @@
-using Protocol.CS;
 using CysaVel.UI;
 using UnityEngine;
 

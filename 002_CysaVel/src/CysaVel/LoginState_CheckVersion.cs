@@ -1,4 +1,3 @@
-using Protocol.CS;
 using System.IO;
 using AssetLoad;
 using CysaVel.UI;

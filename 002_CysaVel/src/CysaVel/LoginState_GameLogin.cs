@@ -1,7 +1,6 @@
 using UnityEngine;
 using CysaVel;
 using CysaVel.PB;
-using CysaVel.Battle;
 
 namespace CysaVel
 {

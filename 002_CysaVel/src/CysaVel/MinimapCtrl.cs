@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using UnityEngine;
-using NJG.Actor;
 using Battle;
 using Battle.Engine;
 

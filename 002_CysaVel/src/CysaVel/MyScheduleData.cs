@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using PEMessage.Protocol;
 using CysaVel.PB;
 
 namespace CysaVel

@@ -1,4 +1,3 @@
-using PEMessage.Protocol;
 using CysaVel.PB;
 
 namespace CysaVel

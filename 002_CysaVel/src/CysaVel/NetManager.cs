@@ -1,4 +1,3 @@
-using GameNet;
 using UnityEngine;
 
 namespace CysaVel

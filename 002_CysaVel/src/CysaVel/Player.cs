@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using CysaVel;
-using Assets.Main.Scripts.Data.SceneEventData;
-using Comparision.Pb.Event;
 using CysaVel.PB;
 using CysaVel.UI;
 

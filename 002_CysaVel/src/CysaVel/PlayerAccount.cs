@@ -1,5 +1,4 @@
 using System;
-using Comparision.Pb.Event;
 using CysaVel;
 using CysaVel.PB;
 

@@ -1,7 +1,6 @@
 using System;
 using System.Linq;
 using CysaVel;
-using Comparision.Pb.Event;
 using CysaVel.PB;
 
 namespace CysaVel

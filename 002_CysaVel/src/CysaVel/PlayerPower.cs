@@ -1,6 +1,5 @@
 using CysaVel;
 using CysaVel.PB;
-using Comparision.Pb.Event;
 
 namespace CysaVel
 {

@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using CysaVel.PB;
 using UnityEngine;
 using CysaVel;
-using Ipacket;
 using CysaVel.UI;
 
 namespace CysaVel

@@ -1,6 +1,5 @@
 using System;
 using System.Collections;
-using Assets.scripts.sound;
 using UnityEngine;
 
 namespace CysaVel

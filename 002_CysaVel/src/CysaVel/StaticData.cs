@@ -1,5 +1,4 @@
 using UnityEngine;
-using SGameData;
 using CysaVel.UI;
 
 namespace CysaVel {

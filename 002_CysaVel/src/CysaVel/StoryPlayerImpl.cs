@@ -1,8 +1,5 @@
 using Battle;
 using CysaVel.UI;
-using Games.GlobeDefine;
-using Games.LogicObj;
-using Games.Scene;
 using System;
 using System.Collections;
 using System.Collections.Generic;

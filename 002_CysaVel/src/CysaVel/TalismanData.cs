@@ -1,8 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
-using Rapid.BML1;
 using Battle.Engine;
-using Config.Battle;
 using CysaVel.PB;
 using CysaVel.UI;
 

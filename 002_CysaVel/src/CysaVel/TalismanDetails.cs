@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
 using CysaVel.UI;
-using Rapid.BML1;
 using CysaVel.PB;
 
 namespace CysaVel

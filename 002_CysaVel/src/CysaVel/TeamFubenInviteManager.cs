@@ -1,7 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
 using CysaVel.PB;
-using CysaVel.Guide;
 
 namespace CysaVel{
     /// <summary>

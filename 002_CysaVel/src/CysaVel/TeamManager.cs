@@ -5,7 +5,6 @@ using UnityEngine;
 
 using CysaVel;
 using CysaVel.PB;
-using CysaVel.Battle;
 using CysaVel.UI;
 using Battle;
 

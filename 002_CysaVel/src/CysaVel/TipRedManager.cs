@@ -2,8 +2,6 @@ using System;
 using System.Collections.Generic;
 using CysaVel;
 using CysaVel.PB;
-using Config;
-using SDK;
 using UnityEngine;
 
 namespace CysaVel

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using CysaVel.PB;
 using Battle;
-using Toolset;
 
 namespace CysaVel
 {

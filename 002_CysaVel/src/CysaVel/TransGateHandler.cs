@@ -1,17 +1,10 @@
 using UnityEngine;
 using System.Collections;
-using Telnefen.Core.FrameState;
-using Telnefen.Plugins.Common;
 using LuaInterface;
-using Games.GlobeDefine;
-using Games.LogicObj;
 using Battle;
 using System.Collections.Generic;
 using ProtoBuf;
 using CysaVel.UI;
-using Games.Item;
-using Games.RoleData;
-using Common.ExtendComponent;
 using UnityEngine.Rendering;
 using UnityEngine.UI;
 

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using CysaVel.PB;
 using Battle;
-using Toolset;
 using UnityEngine;
 using Battle.Engine;
 using CysaVel.UI;

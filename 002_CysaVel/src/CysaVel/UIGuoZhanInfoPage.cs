@@ -1,7 +1,6 @@
 using CysaVel;
 using CysaVel.PB;
 using CysaVel.UI;
-using CysaVel.UIHelper;
 using UnityEngine;
 
 namespace CysaVel

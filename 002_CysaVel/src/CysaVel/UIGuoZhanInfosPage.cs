@@ -2,7 +2,6 @@ using System;
 using CysaVel;
 using CysaVel.PB;
 using CysaVel.UI;
-using CysaVel.UIHelper;
 using UnityEngine;
 
 namespace CysaVel

@@ -1,7 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using Battle.View;
-using Battle.ViewComponent;
 using Battle.Engine;
 using Battle;
 using CysaVel.UI;

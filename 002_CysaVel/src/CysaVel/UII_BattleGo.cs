@@ -1,6 +1,5 @@
 using UnityEngine;
 using Battle;
-using DataBase;
 
 namespace CysaVel
 {

@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using Zalderen.Common;
 using CysaVel.UI;
 using CysaVel.PB;
 

@@ -2,7 +2,6 @@ using UnityEngine;
 using System;
 using CysaVel;
 using CysaVel.UI;
-using DataTable;
 
 namespace CysaVel
 {

@@ -1,7 +1,6 @@
 using UnityEngine;
 using CysaVel.UI;
 using CysaVel;
-using DataTable;
 
 namespace CysaVel
 {

@@ -1,7 +1,6 @@
 using UnityEngine;
 using CysaVel;
 using CysaVel.UI;
-using DataTable;
 using System.Collections.Generic;
 namespace CysaVel
 {

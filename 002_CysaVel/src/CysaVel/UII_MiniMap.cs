@@ -1,5 +1,4 @@
 using UnityEngine;
-using Zalderen.Common;
 using CysaVel.UI;
 
 namespace CysaVel

@@ -1,4 +1,3 @@
-using CysaVel.MsgBody;
 using CysaVel;
 using UnityEngine;
 using CysaVel.PB;

@@ -2,7 +2,6 @@ using UnityEngine;
 using System.Collections.Generic;
 using CysaVel;
 using CysaVel.PB;
-using System.Collections.Generic.BadMan;
 using CysaVel.UI;
 namespace CysaVel {
     public class UIUnionActivityPage : UIPage {

@@ -2,7 +2,6 @@ using CysaVel.PB;
 using System.Collections.Generic;
 using UnityEngine;
 using CysaVel.UI;
-using ZhuxianLogic;
 
 namespace CysaVel
 {

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
 using CysaVel.UI;
-using ZhuxianLogic;
 using CysaVel.PB;
 namespace CysaVel
 {

@@ -3,9 +3,7 @@ using System.Collections.Generic;
 using UnityEngine;
 using Battle.Engine;
 using Battle.Engine.InputData;
-using Services.Account;
 using Battle;
-using BetaFramework;
 using UIWidgets;
 
 namespace CysaVel

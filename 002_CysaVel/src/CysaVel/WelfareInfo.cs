@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using CysaVel.PB;
-using Module.Log;
 
 namespace CysaVel
 {

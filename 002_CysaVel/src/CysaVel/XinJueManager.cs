@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using UnityEngine;
 using CysaVel.PB;
 using CysaVel.UI;
-using Core;
 
 namespace CysaVel
 {

@@ -1,7 +1,5 @@
 using PureMVC.Patterns;
-using bm.battle.proto;
 using CysaVel.UI;
-using LibCSharp;
 using UnityEngine;
 using CysaVel.PB;
 

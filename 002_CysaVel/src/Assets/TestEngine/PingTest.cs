@@ -3,7 +3,6 @@ using System.Net.Sockets;
 using ProtoBuf;
 using CysaVel.PB;
 using CysaVel;
-using BadMan.Net;
 
 
 using MsgHandle = BadMan.Net.MsgHandle;

@@ -2,7 +2,6 @@ namespace Battle.Engine {
     using System;
     using System.Collections.Generic;
     using UnityEngine;
-    using DataTable;
     using CysaVel;
 
     /// <summary>

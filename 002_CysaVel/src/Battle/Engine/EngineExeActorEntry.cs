@@ -1,6 +1,5 @@
 namespace Battle.Engine {
     using UnityEngine;
-    using DataTable;
 
     /// <summary>
     /// 角色入场 view

@@ -1,8 +1,6 @@
 namespace Battle.Engine {
     using UnityEngine;
     using System;
-    using DataTable;
-    using Bian;
     using CysaVel;
     using Vectrosity;
 

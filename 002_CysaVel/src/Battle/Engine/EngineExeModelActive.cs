@@ -1,6 +1,5 @@
 namespace Battle.Engine {
     using UnityEngine;
-    using DataTable;
 
     public class EngineExeModelActive : EngineExeAction {
         protected override bool OnActionStart(BaseTrigger trigger)

@@ -1,7 +1,5 @@
 namespace Battle.Engine {
     using UnityEngine;
-    using DataTable;
-    using Bian;
     using CysaVel;
     using Vectrosity;
 

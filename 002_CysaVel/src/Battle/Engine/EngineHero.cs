@@ -5,7 +5,6 @@ using Battle.Engine;
 using UnityEngine;
 using CysaVel;
 using Battle.Engine.InputData;
-using Battle.Engine.Export;
 
 namespace Battle.Engine
 {

@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using Battle.Engine.InputData;
 using UnityEngine;
-using LibGameData_NetMessage_Protocol;
 using CysaVel.PB;
 using BehaviorDesigner.Runtime;
 

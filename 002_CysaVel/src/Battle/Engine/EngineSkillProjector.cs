@@ -1,8 +1,6 @@
-using Battle.ClientModel;
 using System;
 using System.Collections.Generic;
 using UnityEngine;
-using Battle.EngineLogic;
 using CysaVel;
 
 namespace Battle.Engine

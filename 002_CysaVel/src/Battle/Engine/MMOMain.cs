@@ -2,7 +2,6 @@ using UnityEngine;
 
 
 using CysaVel;
-using Mogo.Util;
 
 namespace Battle.Engine
 {

@@ -1,4 +1,3 @@
-using Battle.Engine3D;
 
 namespace Battle.Engine
 {

@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using UnityEngine;
 using CysaVel.PB;
-using Battle.Engine.Analysis;
 
 namespace Battle.Engine
 {

@@ -1,5 +1,4 @@
 using UnityEngine;
-using GameLogic;
 using Battle;
 using Battle.Engine;
 using CysaVel;

@@ -1,6 +1,4 @@
 using Battle.Engine;
-using Battle.Engine.Skills;
-using Battle.Engine.Logic;
 
 namespace Battle.Engine
 {

@@ -1,4 +1,3 @@
-using Med;
 using System;
 using System.ComponentModel;
 using ProtoBuf;

@@ -1,5 +1,4 @@
 using UnityEngine;
-using Mobilenlog;
 using Battle.Engine;
 
 namespace CysaVel.UI

@@ -1,4 +1,3 @@
-using E;
 using UnityEngine;
 
 namespace CysaVel.UI

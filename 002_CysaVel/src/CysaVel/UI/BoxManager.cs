@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using UnityEngine;
 using CysaVel;
 using CysaVel.UI;
-using MuGame;
 
 namespace CysaVel.UI
 {

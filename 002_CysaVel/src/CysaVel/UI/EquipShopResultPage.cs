@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using UnityEngine;
 using Battle;
 using CysaVel.PB;
-using Logic;
 
 namespace CysaVel.UI
 {

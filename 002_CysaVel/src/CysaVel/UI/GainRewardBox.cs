@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using UnityEngine;
-using CysaVel.UI.Guide;
 
 namespace CysaVel.UI
 {

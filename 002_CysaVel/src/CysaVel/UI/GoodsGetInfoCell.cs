@@ -1,5 +1,4 @@
 using UnityEngine;
-using CysaVel.UI.Guide;
 
 namespace CysaVel.UI
 {

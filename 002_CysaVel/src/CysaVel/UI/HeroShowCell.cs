@@ -1,8 +1,6 @@
 using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
-using Framework.Data;
-using JetHero3D;
 namespace CysaVel.UI
 {
     public class HeroShowCell : MonoBehaviour

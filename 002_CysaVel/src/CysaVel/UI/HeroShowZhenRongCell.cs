@@ -1,5 +1,4 @@
 using UnityEngine;
-using Framework.Data;
 namespace CysaVel.UI
 {
     /// <summary>

@@ -1,6 +1,5 @@
 using System.Collections.Generic;
 using UnityEngine;
-using Utopia;
 namespace CysaVel.UI
 {
     /// <summary>

@@ -1,6 +1,5 @@
 using System;
 using UnityEngine;
-using CysaVel.UI.Guide;
 
 namespace CysaVel.UI
 {

@@ -1,4 +1,3 @@
-using CysaVel.Battle;
 using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;

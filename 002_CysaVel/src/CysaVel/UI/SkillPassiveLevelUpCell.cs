@@ -1,6 +1,4 @@
 using UnityEngine;
-using Logic;
-using DictionaryCsvData;
 
 namespace CysaVel.UI
 {

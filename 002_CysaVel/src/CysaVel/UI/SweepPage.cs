@@ -1,8 +1,6 @@
-using CysaVel.Guide;
 using UnityEngine;
 using System.Collections;
 using System.Collections.Generic;
-using CysaVel.Net;
 using CysaVel.PB;
 
 namespace CysaVel.UI{

@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using UnityEngine;
 using CysaVel;
 using ProtoBuf;
-using CysaVel.Net.ProtoFile;
 
 namespace CysaVel.UI
 {

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 using CysaVel;
-using CysaVel.Net.ProtoFile;
 
 namespace CysaVel.UI
 {

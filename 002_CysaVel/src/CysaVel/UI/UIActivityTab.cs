@@ -1,7 +1,4 @@
-using UI.Quest;
-using Data;
 using System;
-using Module.Log;
 using UnityEngine;
 
 namespace CysaVel.UI

@@ -1,5 +1,3 @@
-using UI.Quest;
-using Data;
 using System;
 using UnityEngine;
 

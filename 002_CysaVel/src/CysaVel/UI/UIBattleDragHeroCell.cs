@@ -2,8 +2,6 @@ namespace CysaVel.UI
 {
     using UnityEngine;
     using System;
-    using ZhuXian.Network;
-    using ZhuXian;
 
     /// <summary>
     /// One draggable hero in a lineup slot of the UIBattleShowHero page. Drops and clicks report

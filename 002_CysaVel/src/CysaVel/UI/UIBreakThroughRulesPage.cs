@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using UnityEngine;
 using CysaVel;
-using CysaVel.DBManager;
 
 namespace CysaVel.UI
 {

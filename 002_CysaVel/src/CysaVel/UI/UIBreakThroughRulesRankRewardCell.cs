@@ -1,6 +1,4 @@
 using CysaVel;
-using LostPatch;
-using LostPatch.Common;
 using System.Collections.Generic;
 
 namespace CysaVel.UI

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using CysaVel.Ball;
 using CysaVel.PB;
 using UnityEngine;
 

@@ -1,8 +1,6 @@
 using System;
 using System.Collections.Generic;
-using BehaviorFramework;
 using UnityEngine;
-using X3Battle;
 
 namespace CysaVel.UI
 {

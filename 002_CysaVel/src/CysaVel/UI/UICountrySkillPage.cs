@@ -1,5 +1,4 @@
 using UnityEngine;
-using BM;
 namespace CysaVel.UI
 {
     /// <summary>

@@ -1,8 +1,5 @@
 using System.Collections.Generic;
-using CysaVel.DBManager;
 using CysaVel.UI;
-using Entry;
-using Entry.BreakThrough;
 using UnityEngine;
 
 namespace CysaVel.UI

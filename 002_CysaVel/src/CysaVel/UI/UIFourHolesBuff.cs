@@ -1,11 +1,8 @@
-using LostPatch.Common;
 using System;
 using System.Collections.Generic;
-using CysaVel.DBManager;
 
 namespace CysaVel.UI
 {
-    using Entry.BreakThrough;
     using UnityEngine;
 
 

@@ -1,6 +1,4 @@
 using System.Collections.Generic;
-using CysaVel.DBManager;
-using Entry.BreakThrough;
 using UnityEngine;
 
 namespace CysaVel.UI

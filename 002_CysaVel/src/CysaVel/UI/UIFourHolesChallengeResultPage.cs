@@ -1,9 +1,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using Entry;
 using UnityEngine;
-using CysaVel.DBManager;
 using CysaVel.UI;
 using CysaVel;
 

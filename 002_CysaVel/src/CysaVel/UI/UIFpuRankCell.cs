@@ -1,5 +1,4 @@
 using UnityEngine;
-using MogoEngine.Events;
 using CysaVel.PB;
 
 namespace CysaVel.UI

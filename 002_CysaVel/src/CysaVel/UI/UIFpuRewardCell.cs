@@ -1,5 +1,4 @@
 using UnityEngine;
-using MogoEngine.Events;
 
 namespace CysaVel.UI
 {

@@ -3,7 +3,6 @@ using System.Diagnostics.CodeAnalysis;
 using System.Collections.Generic;
 using UnityEngine;
 using Xft;
-using UnityNative;
 
 namespace CysaVel.UI
 {

@@ -2,7 +2,6 @@ using System;
 using System.Diagnostics.CodeAnalysis;
 using UnityEngine;
 using Xft;
-using UnityNative;
 
 namespace CysaVel.UI
 {

@@ -1,7 +1,5 @@
 namespace CysaVel.UI {
 	using UnityEngine;
-	using ZhuXian.Network;
-	using ZhuXian;
 
     /// <summary>
     /// The page shown when a hero is obtained, with the spinning model, name, stars and title. It

@@ -1,8 +1,6 @@
 using UnityEngine;
-using CysaVel.UIHelper;
 using CysaVel.PB;
 using System.Collections.Generic;
-using CysaVel.TimerHeap;
 
 namespace CysaVel.UI
 {

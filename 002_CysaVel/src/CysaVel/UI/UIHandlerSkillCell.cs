@@ -1,11 +1,7 @@
 using System.Collections.Generic;
 using UnityEngine;
 using Battle;
-using Battle.View;
-using Battle.Instance;
-using Battle.InputData;
 using Battle.Engine;
-using Battle.ActorController;
 
 
 namespace CysaVel.UI

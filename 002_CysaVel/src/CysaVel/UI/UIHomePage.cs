@@ -1,8 +1,6 @@
 using UnityEngine;
 using System.Collections.Generic;
 using System;
-using DataBase;
-using PCustom;
 using CysaVel;
 
 namespace CysaVel.UI

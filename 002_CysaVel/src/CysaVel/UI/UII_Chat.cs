@@ -2,7 +2,6 @@ using System.Collections.Generic;
 using UnityEngine;
 using CysaVel;
 using System;
-using msg;
 
 namespace CysaVel.UI
 {

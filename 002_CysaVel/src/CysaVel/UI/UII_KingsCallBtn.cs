@@ -1,6 +1,5 @@
 using UnityEngine;
 using CysaVel;
-using DataTable;
 
 namespace CysaVel.UI
 {

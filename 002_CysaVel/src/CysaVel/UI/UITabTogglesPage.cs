@@ -1,7 +1,4 @@
 using System.Collections.Generic;
-using LantaZa.Common;
-using com.u3d.bases.debug;
-using LantaZa.Tool;
 using UnityEngine;
 
 namespace CysaVel.UI

@@ -1,4 +1,3 @@
-using DictionaryExtension;
 using UnityEngine;
 using AssetBundles;
 

@@ -2,7 +2,6 @@ namespace CysaVel.UI
 {
     using System.Collections.Generic;
     using UnityEngine;
-    using Protocol;
 
     public class UIUnionGambleRewardCell : MonoBehaviour
     {

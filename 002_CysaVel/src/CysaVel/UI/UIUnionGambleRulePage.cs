@@ -2,7 +2,6 @@ namespace CysaVel.UI
 {
     using System.Collections.Generic;
     using UnityEngine;
-    using Protocol;
 
     /// <summary>
     /// 描述:  牛魔探宝奖励说明 界面

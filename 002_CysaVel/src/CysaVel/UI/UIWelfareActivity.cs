@@ -1,8 +1,5 @@
-using UI.Quest;
-using Data;
 using System;
 using System.Collections.Generic;
-using Module.Log;
 using UnityEngine;
 
 namespace CysaVel.UI

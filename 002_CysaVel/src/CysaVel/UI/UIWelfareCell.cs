@@ -1,7 +1,6 @@
 using CysaVel.PB;
 using System;
 using System.Collections.Generic;
-using Module.Log;
 using UnityEngine;
 
 namespace CysaVel.UI

@@ -2,7 +2,6 @@ using PureMVC.Patterns;
 using UnityEngine;
 using System.Collections.Generic;
 using CysaVel.PB;
-using BM.FORM.CHAMPIONS;
 
 /// <summary>
 /// Plain pair of hero id and slot value collected from the shown icons and passed to

@@ -3,7 +3,6 @@ using PureMVC.Patterns;
 using UnityEngine;
 using CysaVel.PB;
 using System.Collections.Generic;
-using BM.FORM.CHAMPIONS;
 using CysaVel;
 
 namespace CysaVel.UI

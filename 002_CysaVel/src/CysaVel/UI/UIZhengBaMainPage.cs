@@ -2,7 +2,6 @@ using System.Collections;
 using System.Collections.Generic;
 using UnityEngine;
 using CysaVel;
-using bm.battle.proto;
 using CysaVel.PB;
 
 // <summary>

@@ -1,7 +1,5 @@
 using System.Collections;
-using Logic;
 using UnityEngine;
-using DictionaryCsvData;
 
 namespace CysaVel.UI
 {

@@ -1,8 +1,5 @@
-using UI.Quest;
-using Data;
 using System;
 using System.Collections.Generic;
-using Module.Log;
 using System.Collections;
 using UnityEngine;
 using CysaVel.PB;

@@ -1,9 +1,6 @@
-using UI.Quest;
-using Data;
 using System.Collections.Generic;
 using CysaVel;
 using CysaVel.PB;
-using Module.Log;
 using UnityEngine;
 
 namespace CysaVel.UI

@@ -2,8 +2,6 @@ namespace CysaVel.UI
 {
     using UnityEngine;
     using System.Collections.Generic;
-    using ZhuXian;
-    using ZhuXian.CommonUI;
 
     /// <summary>
     /// The quality-up ("break") panel. It shows the level, gold and material requirements for

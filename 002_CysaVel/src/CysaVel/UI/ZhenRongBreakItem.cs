@@ -1,7 +1,6 @@
 namespace CysaVel.UI
 {
     using UnityEngine;
-    using ZhuXian;
 
     public class ZhenRongBreakItem : MonoBehaviour
     {

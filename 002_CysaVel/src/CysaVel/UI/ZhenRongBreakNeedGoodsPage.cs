@@ -1,9 +1,7 @@
 namespace CysaVel.UI
 {
     using UnityEngine;
-    using ZhuXian.Network;
     using System.Collections.Generic;
-    using ZhuXian;
 
     /// <summary>
     /// Lists the materials still needed to raise the hero given in the "heroid" option to the next

@@ -2,13 +2,6 @@ using UnityEngine;
 using System.Collections.Generic;
 using System;
 using System.Linq;
-using Games.LogicObj;
-using Games.CarbonCopy;
-using Net;
-using TableTool;
-using Games.GlobeDefine;
-using Games.AdvMap;
-using Games.Data;
 using ChampionsFightType = Battle.ChampionsFightType;
 
 namespace CysaVel.UI

@@ -1,7 +1,5 @@
 using UnityEngine;
 using System;
-using Games.GlobeDefine;
-using Games.Data;
 using ChampionsFightType = Battle.ChampionsFightType;
 
 namespace CysaVel.UI
