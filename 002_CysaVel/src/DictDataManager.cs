@@ -110,6 +110,7 @@ public class DictDataManager {
         // Every table below reads from this same base path, so the path must point at the folder
         // that holds all of the table files.
         m_dataPath = path;
+        m_initCount = s_allFileName.Length;
         // Each Load call is given OnLoadFinished, and every table that completes decrements the
         // shared m_initCount once. This list follows the same order as s_allFileName, so add or
         // remove a table in both places.
@@ -238,7 +239,7 @@ public class DictDataManager {
         dictHeroStarProp.Load(m_dataPath, OnLoadFinished);
         dictHeroSummon.Load(m_dataPath, OnLoadFinished);
         dictHeroGatherAttri.Load(m_dataPath, OnLoadFinished);
-        dictHeroGatherAttriData.Load(m_dataPath, OnLoadFinished);
+        dictHeroGatherAttriData.Load(string.Empty, OnLoadFinished);
         dictHeroGatherCombination.Load(m_dataPath, OnLoadFinished);
         dictHeroGatherGiftFactor.Load(m_dataPath, OnLoadFinished);
         dictHeroGatherLevel.Load(m_dataPath, OnLoadFinished);
@@ -771,7 +772,7 @@ public class DictDataManager {
     public DictHeroGatherAttri dictHeroGatherAttri = new DictHeroGatherAttri();
 
     // 英雄聚力属性数据表
-    public DictHeroGatherAttriData dictHeroGatherAttriData = new DictHeroGatherAttriData();
+    public DictHeroGatherAttriDataManager dictHeroGatherAttriData = DictHeroGatherAttriDataManager.Instance;
 
     // 英雄聚力组合数据表
     public DictHeroGatherCombination dictHeroGatherCombination = new DictHeroGatherCombination();

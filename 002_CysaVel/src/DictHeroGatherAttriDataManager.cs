@@ -138,6 +138,7 @@ public class DictHeroGatherAttriDataManager
 			return;
 
 		m_curloadFile = file;
+		m_loadFinishedCallBack = callBack;
 
 		if(m_keySB != null)
 		{

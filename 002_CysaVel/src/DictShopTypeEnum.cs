@@ -3,6 +3,7 @@
 /// </summary>
 public enum DictShopTypeEnum
 {
+	None				=	0,
 	EquipShop			=	1,	//装备商店
 	GroceriesShop		=	2,	//杂货商店
 	GloryShop			=	3,	//荣耀商店

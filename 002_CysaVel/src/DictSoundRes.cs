@@ -37,7 +37,7 @@ public class DictSoundRes
         }
     }
 
-    public void Load(string path,DictString_LoadFinishedCallBack callBack)
+    public void Load(string path,DictString_LoadFinishedCallBack callBack = null)
     {
         m_loadFinishedCallBack = callBack;
         string tmpPath = path;

@@ -1,5 +1,5 @@
 /// <summary>
-/// Task target kinds run from 1 to 49 without gaps, so new kinds go after 49 and existing numbers
+/// Task target kinds run from 1 to 54 without gaps, so new kinds go after 54 and existing numbers
 /// must stay fixed.
 /// </summary>
 public enum DictTaskTargetTypeEnum
@@ -57,4 +57,9 @@ public enum DictTaskTargetTypeEnum
 	FREE_POWER_AT_SOME_TIME		=	47,		//某个时间点免费领取体力
 	CHOOSE_COUNTRY				=	48,		// 选国成功
 	ENTER_REXUE					=	49,		//进入玩法
+	TONGTIANTA					=	50,
+	REQUEST_REMOTE_TASK			=	51,
+	CHECK_OFFLINE_REWARD		=	52,
+	CHALLENGE_TEAM_PLAYER		=	53,
+	OPEN_BAIBIANQIYU			=	54,
 }
