@@ -7,6 +7,8 @@ namespace CysaVel.PB{
 	[global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"CSBloodBattleWarPlayerReborn")]
 	public partial class CSBloodBattleWarPlayerReborn : global::ProtoBuf.IExtensible
 	{
+		public const int PID = OpDefine.CSBloodBattleWarPlayerReborn;
+		public const int PID_BackTownReborn = OpDefine.SCBloodBattlePlayerReborn;
 		/// <summary>
 		/// 0 is the default and is not sent, so a reborn type of 0 reads as unset.
 		/// </summary>

@@ -9,6 +9,7 @@ namespace CysaVel.PB
   [Serializable, ProtoContract(Name=@"CSGetMMOTeamDieInfo")]
   public class CSGetMMOTeamDieInfo : IExtensible
   {
+    public const int PID = OpDefine.CSGetMMOTeamDieInfo;
     private IExtension extensionObject;
     IExtension IExtensible.GetExtensionObject(bool createIfMissing)
     { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }

@@ -5,6 +5,7 @@ namespace CysaVel.PB {
     [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"CSStandingRebornPanelMessage")]
     public partial class CSStandingRebornPanelMessage : global::ProtoBuf.IExtensible
     {
+        public const int PID = OpDefine.CSStandingRebornPanelMessage;
         /// <summary>
         /// Has no fields: the message type alone carries the request, and it encodes to zero bytes.
         /// </summary>

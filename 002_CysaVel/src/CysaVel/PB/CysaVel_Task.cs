@@ -61,7 +61,10 @@ namespace CysaVel.PB {
       FAIL = 4,
       
       [pb::ProtoEnum(Name = @"GIVEUP", Value = 5)]
-      GIVEUP = 5
+      GIVEUP = 5,
+      
+      [pb::ProtoEnum(Name = @"NOTOPEN", Value = 6)]
+      NOTOPEN = 6
     }
   
     /// <summary>

@@ -32,7 +32,9 @@ namespace CysaVel.PB
         [global::ProtoBuf.ProtoEnum(Name = @"REGION", Value = 0)]
         REGION = 0,
         [global::ProtoBuf.ProtoEnum(Name = @"GLOBAL", Value = 1)]
-        GLOBAL = 1
+        GLOBAL = 1,
+        [global::ProtoBuf.ProtoEnum(Name = @"SPECIAL", Value = 2)]
+        SPECIAL = 2
     }
     /// <summary>
     /// Values count stages rather than players: ROUND32 is 0 and ROUND2 is 4, so a larger value

@@ -55,6 +55,27 @@ namespace CysaVel.PB
 		{ return global::ProtoBuf.Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
 	
 		/// <summary>
+		/// Chat channel a red packet is sent in; the values are the chat channel numbers.
+		/// </summary>
+		[global::ProtoBuf.ProtoContract(Name=@"ChannelType")]
+		public enum ChannelType
+		{
+			[global::ProtoBuf.ProtoEnum(Name=@"WORLD", Value=2)]
+			WORLD = 2,
+			[global::ProtoBuf.ProtoEnum(Name=@"GUILD", Value=3)]
+			GUILD = 3
+		}
+
+		[global::ProtoBuf.ProtoContract(Name=@"HongbaoType")]
+		public enum HongbaoType
+		{
+			[global::ProtoBuf.ProtoEnum(Name=@"COIN", Value=0)]
+			COIN = 0,
+			[global::ProtoBuf.ProtoEnum(Name=@"RUBY", Value=1)]
+			RUBY = 1
+		}
+
+		/// <summary>
 		/// Wire values are fixed at 1..3; renumbering changes how existing data decodes. There is
 		/// no member for 0.
 		/// </summary>

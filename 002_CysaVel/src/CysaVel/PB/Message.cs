@@ -89,6 +89,8 @@ namespace CysaVel.PB {
   [Serializable]
   public class CSCountryWarPlayerReborn : IExtensible
   {
+    public const int PID = OpDefine.CSCountryWarPlayerReborn;
+    public const int PID_BackTownReborn = OpDefine.SCCountryWarPlayerReborn;
     private int _rebornType = default(int);
     [ProtoMember(1, IsRequired = false, Name="rebornType", DataFormat = global::ProtoBuf.DataFormat.TwosComplement)]
     [global::System.ComponentModel.DefaultValueAttribute(default(int))]

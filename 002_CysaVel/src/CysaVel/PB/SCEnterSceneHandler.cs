@@ -26,8 +26,8 @@ namespace CysaVel.PB
 			SceneManager.Instance.OnScEnterScene();
 			SceneManager.Instance.RefreshTeam();
 			SceneManager.Instance.InitTaskRefreshTimer();
-			// Any value other than ENTER_SCENE is handled as a line change.
-			if (SCEnterSceneHandler.m_handle_type == ENTER_SCENE_TYPE.ENTER_SCENE)
+			// Any value other than CHANGE_SCENE is handled as a line change.
+			if (SCEnterSceneHandler.m_handle_type == ENTER_SCENE_TYPE.CHANGE_SCENE)
 			{
 				SceneManager.Instance.m_netReceiveManger.OnSCEnterScene(scenter);
 				SceneManager.Instance.m_battleView.viewBattleTypeInterface.OnSCEnterScene(scenter);

@@ -11,6 +11,7 @@ namespace CysaVel.PB
   [Serializable, ProtoContract(Name=@"SCGetMMOTeamDieInfo")]
   public class SCGetMMOTeamDieInfo : IExtensible
   {
+    public const int PID = OpDefine.SCGetMMOTeamDieInfo;
     /// <summary>
     /// The list always exists and may be empty. Decoding appends into it rather than replacing it.
     /// </summary>

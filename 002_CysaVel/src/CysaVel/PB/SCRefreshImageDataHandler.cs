@@ -114,7 +114,7 @@ namespace CysaVel.PB
                 if (recInfo.refreahImageData.oldPlayerType != recInfo.refreahImageData.newPlayerType )
                 {
                     //玩家的rank类型
-                    enginePlayer.ExchangePlayerType((int)recInfo.refreahImageData.newPlayerType);
+                    enginePlayer.ExchangePlayerType(recInfo.refreahImageData.newPlayerType);
                     ((Battle.PlayerUI)(viewActor.actorUI)).RefreshFengCe();
                 }
 

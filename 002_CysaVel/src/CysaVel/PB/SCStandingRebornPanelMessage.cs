@@ -5,6 +5,7 @@ namespace CysaVel.PB {
     [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"SCStandingRebornPanelMessage")]
     public partial class SCStandingRebornPanelMessage : global::ProtoBuf.IExtensible
     {
+        public const int PID = OpDefine.SCStandingRebornPanelMessage;
         public SCStandingRebornPanelMessage() {}
         
         /// <summary>

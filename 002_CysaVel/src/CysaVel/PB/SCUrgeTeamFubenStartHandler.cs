@@ -4,7 +4,7 @@ namespace CysaVel.PB
 {
 	public class SCUrgeTeamFubenStartHandler : Ipacket
 	{
-        public static Ipacket.Void_Object s_callback;
+        public static Void_Object s_callback;
         /// <summary>
         /// With no s_callback set, the message is dropped; 0 is returned either way.
         /// </summary>

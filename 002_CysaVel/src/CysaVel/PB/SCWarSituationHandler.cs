@@ -7,7 +7,7 @@ namespace CysaVel.PB
 {
 	public class SCWarSituationHandler : Ipacket
 	{
-        public static Ipacket.Void_Object s_callback;
+        public static Void_Object s_callback;
         /// <summary>
         /// Passes the message to s_callback if one is set; otherwise it is ignored.
         /// </summary>

@@ -244,6 +244,9 @@ namespace CysaVel.PB {
     [global::System.Serializable, global::ProtoBuf.ProtoContract(Name=@"CSScenePlayerRequestReborn")]
     public class CSScenePlayerRequestReborn : global::ProtoBuf.IExtensible
     {
+        public const int PID = OpDefine.CSScenePlayerRequestReborn;
+        public const int PID_InplaceReborn = OpDefine.SCScenePlayerRequestReborn;
+        public const int PID_Save = OpDefine.SCScenePlayerRequestReborn;
         private int _rebornType;
         /// <summary>
         /// This field begins with a capital letter, unlike its neighbours, and the contract Name

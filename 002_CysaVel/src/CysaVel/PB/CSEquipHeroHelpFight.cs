@@ -1,0 +1,24 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using ProtoBuf;
+
+namespace CysaVel.PB {
+	[Serializable, ProtoContract(Name=@"CSEquipHeroHelpFight")]
+	public class CSEquipHeroHelpFight : IExtensible {
+		private int _heroId = default(int);
+		[ProtoMember(1, IsRequired=false, Name=@"heroId", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
+		public int heroId {
+			get { return _heroId; }
+			set { _heroId = value; }
+		}
+		private int _beEquipedHeroId = default(int);
+		[ProtoMember(2, IsRequired=false, Name=@"beEquipedHeroId", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
+		public int beEquipedHeroId {
+			get { return _beEquipedHeroId; }
+			set { _beEquipedHeroId = value; }
+		}
+		private IExtension extensionObject;
+		IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+	}
+}

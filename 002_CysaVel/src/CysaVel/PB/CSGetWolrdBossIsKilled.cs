@@ -1,0 +1,18 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using ProtoBuf;
+
+namespace CysaVel.PB {
+	[Serializable, ProtoContract(Name=@"CSGetWolrdBossIsKilled")]
+	public class CSGetWolrdBossIsKilled : IExtensible {
+		private int _countryType = default(int);
+		[ProtoMember(1, IsRequired=false, Name=@"countryType", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
+		public int countryType {
+			get { return _countryType; }
+			set { _countryType = value; }
+		}
+		private IExtension extensionObject;
+		IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+	}
+}

@@ -1,0 +1,12 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using ProtoBuf;
+
+namespace CysaVel.PB {
+	[Serializable, ProtoContract(Name=@"CSOpenCheckPage")]
+	public class CSOpenCheckPage : IExtensible {
+		private IExtension extensionObject;
+		IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+	}
+}

@@ -1,0 +1,24 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using ProtoBuf;
+
+namespace CysaVel.PB {
+	[Serializable, ProtoContract(Name=@"CSPromotePlayer")]
+	public class CSPromotePlayer : IExtensible {
+		private long _playerId = default(long);
+		[ProtoMember(1, IsRequired=false, Name=@"playerId", DataFormat = DataFormat.TwosComplement), DefaultValue(default(long))]
+		public long playerId {
+			get { return _playerId; }
+			set { _playerId = value; }
+		}
+		private int _PostId = default(int);
+		[ProtoMember(2, IsRequired=false, Name=@"PostId", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
+		public int PostId {
+			get { return _PostId; }
+			set { _PostId = value; }
+		}
+		private IExtension extensionObject;
+		IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+	}
+}

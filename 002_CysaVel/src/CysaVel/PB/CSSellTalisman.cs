@@ -1,0 +1,18 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using ProtoBuf;
+
+namespace CysaVel.PB {
+	[Serializable, ProtoContract(Name=@"CSSellTalisman")]
+	public class CSSellTalisman : IExtensible {
+		private long _talismanId = default(long);
+		[ProtoMember(1, IsRequired=false, Name=@"talismanId", DataFormat = DataFormat.TwosComplement), DefaultValue(default(long))]
+		public long talismanId {
+			get { return _talismanId; }
+			set { _talismanId = value; }
+		}
+		private IExtension extensionObject;
+		IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+	}
+}

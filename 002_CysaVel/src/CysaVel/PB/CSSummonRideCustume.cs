@@ -1,0 +1,24 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using ProtoBuf;
+
+namespace CysaVel.PB {
+	[Serializable, ProtoContract(Name=@"CSSummonRideCustume")]
+	public class CSSummonRideCustume : IExtensible {
+		private int _custumeId = default(int);
+		[ProtoMember(1, IsRequired=false, Name=@"custumeId", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
+		public int custumeId {
+			get { return _custumeId; }
+			set { _custumeId = value; }
+		}
+		private int _useGoodsId = default(int);
+		[ProtoMember(2, IsRequired=false, Name=@"useGoodsId", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
+		public int useGoodsId {
+			get { return _useGoodsId; }
+			set { _useGoodsId = value; }
+		}
+		private IExtension extensionObject;
+		IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+	}
+}

@@ -1,0 +1,24 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using ProtoBuf;
+
+namespace CysaVel.PB {
+	[Serializable, ProtoContract(Name=@"CSTongxuanUpLevel")]
+	public class CSTongxuanUpLevel : IExtensible {
+		private int _heroId = default(int);
+		[ProtoMember(1, IsRequired=false, Name=@"heroId", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
+		public int heroId {
+			get { return _heroId; }
+			set { _heroId = value; }
+		}
+		private int _tongxuanId = default(int);
+		[ProtoMember(2, IsRequired=false, Name=@"tongxuanId", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
+		public int tongxuanId {
+			get { return _tongxuanId; }
+			set { _tongxuanId = value; }
+		}
+		private IExtension extensionObject;
+		IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+	}
+}

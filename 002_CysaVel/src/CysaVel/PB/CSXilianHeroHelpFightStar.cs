@@ -1,0 +1,24 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using ProtoBuf;
+
+namespace CysaVel.PB {
+	[Serializable, ProtoContract(Name=@"CSXilianHeroHelpFightStar")]
+	public class CSXilianHeroHelpFightStar : IExtensible {
+		private int _heroId = default(int);
+		[ProtoMember(1, IsRequired=false, Name=@"heroId", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
+		public int heroId {
+			get { return _heroId; }
+			set { _heroId = value; }
+		}
+		private int _level = default(int);
+		[ProtoMember(2, IsRequired=false, Name=@"level", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
+		public int level {
+			get { return _level; }
+			set { _level = value; }
+		}
+		private IExtension extensionObject;
+		IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+	}
+}

@@ -1,0 +1,23 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using ProtoBuf;
+
+namespace CysaVel.PB {
+	[Serializable, ProtoContract(Name=@"DaySignInfo")]
+	public class DaySignInfo : IExtensible {
+		private int _status = default(int);
+		[ProtoMember(1, IsRequired=false, Name=@"status", DataFormat = DataFormat.TwosComplement), DefaultValue(default(int))]
+		public int status {
+			get { return _status; }
+			set { _status = value; }
+		}
+		private readonly List<SingleObject> _singleObject = new List<SingleObject>();
+		[ProtoMember(2, Name=@"singleObject", DataFormat = DataFormat.Default)]
+		public List<SingleObject> singleObject {
+			get { return _singleObject; }
+		}
+		private IExtension extensionObject;
+		IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+	}
+}

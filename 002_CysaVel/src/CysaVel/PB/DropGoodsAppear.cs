@@ -1,0 +1,24 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using ProtoBuf;
+
+namespace CysaVel.PB {
+	[Serializable, ProtoContract(Name=@"DropGoodsAppear")]
+	public class DropGoodsAppear : IExtensible {
+		private DropGoods _dropGoods = null;
+		[ProtoMember(1, IsRequired=false, Name=@"dropGoods", DataFormat = DataFormat.Default), DefaultValue(null)]
+		public DropGoods dropGoods {
+			get { return _dropGoods; }
+			set { _dropGoods = value; }
+		}
+		private long _time = default(long);
+		[ProtoMember(2, IsRequired=false, Name=@"time", DataFormat = DataFormat.TwosComplement), DefaultValue(default(long))]
+		public long time {
+			get { return _time; }
+			set { _time = value; }
+		}
+		private IExtension extensionObject;
+		IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+	}
+}

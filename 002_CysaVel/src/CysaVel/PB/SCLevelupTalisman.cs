@@ -1,0 +1,23 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using ProtoBuf;
+
+namespace CysaVel.PB {
+	[Serializable, ProtoContract(Name=@"SCLevelupTalisman")]
+	public class SCLevelupTalisman : IExtensible {
+		private TalismanInfo _talismanInfo = null;
+		[ProtoMember(1, IsRequired=false, Name=@"talismanInfo", DataFormat = DataFormat.Default), DefaultValue(null)]
+		public TalismanInfo talismanInfo {
+			get { return _talismanInfo; }
+			set { _talismanInfo = value; }
+		}
+		private readonly List<long> _talismanIds = new List<long>();
+		[ProtoMember(2, Name=@"talismanIds", DataFormat = DataFormat.TwosComplement)]
+		public List<long> talismanIds {
+			get { return _talismanIds; }
+		}
+		private IExtension extensionObject;
+		IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+	}
+}

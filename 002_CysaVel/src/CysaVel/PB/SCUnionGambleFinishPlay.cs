@@ -1,0 +1,23 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using ProtoBuf;
+
+namespace CysaVel.PB {
+	[Serializable, ProtoContract(Name=@"SCUnionGambleFinishPlay")]
+	public class SCUnionGambleFinishPlay : IExtensible {
+		private UnionGambleInfo _gambleInfo = null;
+		[ProtoMember(1, IsRequired=false, Name=@"gambleInfo", DataFormat = DataFormat.Default), DefaultValue(null)]
+		public UnionGambleInfo gambleInfo {
+			get { return _gambleInfo; }
+			set { _gambleInfo = value; }
+		}
+		private readonly List<SelectedItem> _rewardList = new List<SelectedItem>();
+		[ProtoMember(2, Name=@"rewardList", DataFormat = DataFormat.Default)]
+		public List<SelectedItem> rewardList {
+			get { return _rewardList; }
+		}
+		private IExtension extensionObject;
+		IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+	}
+}

@@ -1,0 +1,30 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using ProtoBuf;
+
+namespace CysaVel.PB {
+	[Serializable, ProtoContract(Name=@"TreasureAttackStateChange")]
+	public class TreasureAttackStateChange : IExtensible {
+		private long _guid = default(long);
+		[ProtoMember(1, IsRequired=false, Name=@"guid", DataFormat = DataFormat.TwosComplement), DefaultValue(default(long))]
+		public long guid {
+			get { return _guid; }
+			set { _guid = value; }
+		}
+		private bool _canBeAttack = default(bool);
+		[ProtoMember(2, IsRequired=false, Name=@"canBeAttack", DataFormat = DataFormat.Default), DefaultValue(default(bool))]
+		public bool canBeAttack {
+			get { return _canBeAttack; }
+			set { _canBeAttack = value; }
+		}
+		private long _time = default(long);
+		[ProtoMember(3, IsRequired=false, Name=@"time", DataFormat = DataFormat.TwosComplement), DefaultValue(default(long))]
+		public long time {
+			get { return _time; }
+			set { _time = value; }
+		}
+		private IExtension extensionObject;
+		IExtension IExtensible.GetExtensionObject(bool createIfMissing) { return Extensible.GetExtensionObject(ref extensionObject, createIfMissing); }
+	}
+}
