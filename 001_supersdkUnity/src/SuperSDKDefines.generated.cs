@@ -111,6 +111,12 @@ namespace supersdkUnity {
 		/// 取消
 		/// </summary>
 		PAY_CANCEL = 2004,
+		// The names the game's pay callback uses. A payment waiting to be checked is handled as
+		// finished and passed on for the order check.
+		PayResultSuccess = PAY_SUCCESS,
+		PayResultFail = PAY_FAIL,
+		PayResultFinish = PAY_WAIT_CHECK,
+		PayResultCancel = PAY_CANCEL,
 	}
 
 	/// <summary>
@@ -177,6 +183,25 @@ namespace supersdkUnity {
 		/// 扩展sdk
 		/// </summary>
 		EXTEND_SDK = 1407,
+		// The names the game's user callback uses. Switching account has no cancel code of its own,
+		// so a failed switch counts as cancelled; the VIP query goes through extend_call.
+		UserInitSuc = INIT_SUCCESS,
+		UserInitFail = INIT_FAIL,
+		UserLoginSuc = LOGIN_SUCCESS,
+		UserLoginFail = LOGIN_FAIL,
+		UserSwitchAccountSuc = ACCOUNTSWITCH_SUCCESS,
+		UserSwitchAccountCancel = ACCOUNTSWITCH_FAIL,
+		UserPause = PAUSE_PAGE,
+		UserLoginCancel = LOGIN_CANCEL,
+		UserLogout = LOGOUT_SUCCESS,
+		UserExit = EXIT_PAGE,
+		UserEnter = PLATFORM_ENTER,
+		UserOlderGetVipLevelResult = EXTEND_SDK,
+		// No code above stands for these four; they are numbered after the last one.
+		UserLogoutFail = 1408,
+		UserExitPlatform = 1409,
+		UserCreateOrderResult = 1410,
+		UserPayResult = 1411,
 	}
 
 	/// <summary>

@@ -346,7 +346,7 @@ public class PlatformSDK
     {
         // The device identifier is wrapped in a JSON object and sent as the "data" string, so the
         // login callback URL receives it together with the SDK's own login fields.
-        supersdkUnity.JsonData jdata = new supersdkUnity.JsonData();
+        LitJson.JsonData jdata = new LitJson.JsonData();
         jdata["deviceKey"] = DeviceInfo.DeviceIdentifier();
         string str = jdata.ToString();
 
@@ -357,7 +357,7 @@ public class PlatformSDK
     }
     private void DoOtherLogin()
     {
-        supersdkUnity.JsonData jdata = new supersdkUnity.JsonData();
+        LitJson.JsonData jdata = new LitJson.JsonData();
         jdata["deviceKey"] = DeviceInfo.DeviceIdentifier();
         string str = jdata.ToString();
 
@@ -563,7 +563,7 @@ public class PlatformSDK
     //角色创建 --> 渠道  角色进入大厅
     public void SubmitData_CreateRole()
     {
-        supersdkUnity.JsonData tempData = new supersdkUnity.JsonData();
+        LitJson.JsonData tempData = new LitJson.JsonData();
         tempData["roleId"] = UserManager.Instance.CurPlayer.Uid.ToString(); //角色ID
         tempData["roleName"] = UserManager.Instance.CurPlayer.NickName;//角色昵称
         tempData["zoneId"] = LoginManager.Instance.CurServer.ServerId.ToString();//服务器ID
@@ -593,7 +593,7 @@ public class PlatformSDK
     //角色上线/登陆游戏 --> 渠道 角色登陆游戏
     public void SubmitData_Login()
     {
-        supersdkUnity.JsonData tempData = new supersdkUnity.JsonData();
+        LitJson.JsonData tempData = new LitJson.JsonData();
         tempData["roleId"] = UserManager.Instance.CurPlayer.Uid.ToString(); //角色ID
         tempData["roleName"] = UserManager.Instance.CurPlayer.NickName;//角色昵称
         tempData["zoneId"] = LoginManager.Instance.CurServer.ServerId.ToString();//服务器ID
@@ -624,7 +624,7 @@ public class PlatformSDK
         if (!IsPlatformId("AND0052")) return;
         //TLOG 任务上报
         Debug.Log("Platform Tlog Task SubmitData");
-        supersdkUnity.JsonData tempData = new supersdkUnity.JsonData();
+        LitJson.JsonData tempData = new LitJson.JsonData();
         tempData["zoneId"] = LoginManager.Instance.CurServer.ServerId.ToString();//服务器ID
         tempData["zoneName"] = LoginManager.Instance.CurServer.ServerName; //服务器名称
         tempData["task_id"] = taskid;//任务id
@@ -667,7 +667,7 @@ public class PlatformSDK
             return;
         }
         Debug.Log("Platform Tlog Honor SubmitData");
-        supersdkUnity.JsonData tempData = new supersdkUnity.JsonData();
+        LitJson.JsonData tempData = new LitJson.JsonData();
         tempData["zoneId"] = LoginManager.Instance.CurServer.ServerId.ToString();//服务器ID
         tempData["zoneName"] = LoginManager.Instance.CurServer.ServerName; //服务器名称
         tempData["honor_id"] = honorid;//头衔id
@@ -682,7 +682,7 @@ public class PlatformSDK
     //角色升级--> 渠道  角色升级
     public void SubmitData_LevelUp()
     {
-        supersdkUnity.JsonData tempData = new supersdkUnity.JsonData();
+        LitJson.JsonData tempData = new LitJson.JsonData();
         tempData["roleId"] = UserManager.Instance.CurPlayer.Uid.ToString(); //角色ID
         tempData["roleName"] = UserManager.Instance.CurPlayer.NickName;//角色昵称
         tempData["zoneId"] = LoginManager.Instance.CurServer.ServerId.ToString();//服务器ID
@@ -717,7 +717,7 @@ public class PlatformSDK
         {
             return;
         }
-        supersdkUnity.JsonData tempData = new supersdkUnity.JsonData();
+        LitJson.JsonData tempData = new LitJson.JsonData();
         tempData["roleId"] = UserManager.Instance.CurPlayer.Uid.ToString(); //角色ID
         tempData["roleName"] = UserManager.Instance.CurPlayer.NickName;//角色昵称
         tempData["zoneId"] = LoginManager.Instance.CurServer.ServerId.ToString();//服务器ID
@@ -747,7 +747,7 @@ public class PlatformSDK
         {
             return;
         }
-        supersdkUnity.JsonData tempData = new supersdkUnity.JsonData();
+        LitJson.JsonData tempData = new LitJson.JsonData();
         tempData["roleId"] = UserManager.Instance.CurPlayer.Uid.ToString(); //角色ID
         tempData["roleName"] = UserManager.Instance.CurPlayer.NickName;//角色昵称
         tempData["zoneId"] = LoginManager.Instance.CurServer.ServerId.ToString();//服务器ID
@@ -786,7 +786,7 @@ public class PlatformSDK
         {
             return;
         }
-        supersdkUnity.JsonData tempData = new supersdkUnity.JsonData();
+        LitJson.JsonData tempData = new LitJson.JsonData();
         tempData["roleId"] = UserManager.Instance.CurPlayer.Uid.ToString(); //角色ID
         tempData["roleName"] = UserManager.Instance.CurPlayer.NickName;//角色昵称
         tempData["zoneId"] = LoginManager.Instance.CurServer.ServerId.ToString();//服务器ID
@@ -834,7 +834,7 @@ public class PlatformSDK
     //角色vip提升
     public void SubmitData_ChangeVipLevel()
     {
-        supersdkUnity.JsonData tempData = new supersdkUnity.JsonData();
+        LitJson.JsonData tempData = new LitJson.JsonData();
         tempData["roleId"] = UserManager.Instance.CurPlayer.Uid.ToString(); //角色ID
         tempData["roleName"] = UserManager.Instance.CurPlayer.NickName;//角色昵称
         tempData["zoneId"] = LoginManager.Instance.CurServer.ServerId.ToString();//服务器ID
@@ -863,7 +863,7 @@ public class PlatformSDK
     /// 下列参数中，不需要传入值的参数，可以不进行Dictionary类型的注册。
     /// </summary>
     /// <param name="jsondata"></param>
-    private void SubmitData(supersdkUnity.JsonData jsondata)
+    private void SubmitData(LitJson.JsonData jsondata)
     {
         Debug.Log("Platform SubmitData");
         // On the default channel, every SubmitData_* caller still builds its JSON, but nothing is
@@ -1015,7 +1015,7 @@ public class PlatformSDK
         // login, LevelUp, Exit, CreateOrder, Pay, VipLevelUp, complete_task, obtain_honor).
         supersdkUnity.SuperSDKUnity3D.call("submitData", paramMap);
     }
-    private string GetJsonDataString(string key, supersdkUnity.JsonData d)
+    private string GetJsonDataString(string key, LitJson.JsonData d)
     {
         string valueStr = string.Empty;
         // Returns an empty string when the key is absent. A present key's value is converted with

@@ -1,6 +1,7 @@
 using UnityEngine;
 using System;
 using supersdkUnity;
+using LitJson;
 using CysaVel;
 
 using CysaVel.UI;
