@@ -33,14 +33,12 @@ public static class NGUIText
 public static class NGUIMath
 {
     // The box around the enabled widgets at and below `root`, in root's space.
-/*TMPBOUNDS
     public static Bounds CalculateRelativeWidgetBounds(Transform root)
     {
         Rect r = WidgetRect(root);
         return new Bounds(new Vector3(r.center.x, r.center.y, 0f), new Vector3(r.width, r.height, 0f));
     }
 
-TMPBOUNDS*/
     internal static Rect WidgetRect(Transform root)
     {
         bool any = false;

@@ -63,7 +63,7 @@ public abstract class UITweener : MonoBehaviour
             case Method.BounceIn: v = 1f - Bounce(1f - v); break;
             case Method.BounceOut: v = Bounce(v); break;
         }
-        OnUpdate(v/*TMPUE*/, isFinished);
+        OnUpdate(animationCurve != null ? animationCurve.Evaluate(v) : v, isFinished);
     }
 
     // Rises to 1, then falls back a little three times, each time less.

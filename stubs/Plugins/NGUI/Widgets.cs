@@ -177,7 +177,8 @@ public class UITexture : UIBasicSprite
     public override void MakePixelPerfect()
     {
         base.MakePixelPerfect();
-        /*TMPUE*/
+        Texture t = mainTexture != null ? mainTexture : material != null ? material.mainTexture : null;
+        if (t != null) SetDimensions(t.width, t.height);
     }
 }
 
@@ -239,7 +240,7 @@ public class UIAtlas : MonoBehaviour
     public Material spriteMaterial;
     public List<UISpriteData> spriteList = new List<UISpriteData>();
 
-    public Texture texture { get { return null;/*TMPUE*/ } }
+    public Texture texture { get { return spriteMaterial != null ? spriteMaterial.mainTexture : null; } }
 
     public UISpriteData GetSprite(string name)
     {
