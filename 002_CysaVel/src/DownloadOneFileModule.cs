@@ -6,16 +6,6 @@ using UnityEngine;
 using System.Threading;
 
 
-public enum DownloadState
-{
-	Init = 1,//初始化
-	Ready = 1 << 1,//就绪
-	Downloading = 1 << 2,//下载中
-	Pause = 1 << 3,//暂停
-	Finish = 1 << 4,//完成
-	Error = 1 << 9,//错误
-}
-
 /// <summary>
 /// 下载某个文件的模块  可以进行断点续传
 /// </summary>

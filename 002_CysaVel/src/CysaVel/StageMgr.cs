@@ -34,6 +34,12 @@ namespace CysaVel
         eStageNewGuideBattle,
         eStageChapterBattle,
         eStageMax,
+        // Names some callers use for the same stages.
+        eStageBreakThrough = eStageBreakThroughBattle,
+        eStageHeroBiography = eStageBiographyBattle,
+        eStageQieCuo = eStageQieCuoBattle,
+        StageKuafuTiantiBattle = eStageKuafuTiantiBattle,
+        eStageTiantiBattle = eStageKuafuTiantiBattle,
     }
 
     /// <summary>

@@ -7,7 +7,7 @@ namespace Battle.Engine
 	/// Builds pooled once-data records for each kind of battle effect. Once filled, a record is
 	/// handed on and returned to the pool by PushAndSaveBattleOnceData.
 	/// </summary>
-	public class EngineOnceDataUtil{
+	public partial class EngineOnceDataUtil{
 		public EngineManager manager;
 		public EngineOnceDataUtil(EngineManager manager){
 			this.manager = manager;		
