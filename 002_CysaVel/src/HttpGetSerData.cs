@@ -1,6 +1,7 @@
 using UnityEngine;
 using System.Net;
 using supersdkUnity;
+using LitJson;
 using System.IO;
 using System;
 using System.Threading;
@@ -13,7 +14,7 @@ using System.Security.Cryptography.X509Certificates;
 /// </summary>
 public class HttpGetSerData
 {
-    public supersdkUnity.JsonData SerJsonData { get; set; }
+    public LitJson.JsonData SerJsonData { get; set; }
     public bool IsFail { get; set; }
     private const int MaxSendCount = 10;
     public void GetDownFileUrl(string serUrl)

@@ -110,17 +110,17 @@ public class KuaFuManager
     /// </summary>
     /// <param name="textType"></param>
     /// <returns></returns>
-    public string GetBattleTextInChinese(CysaVel.PB.EKuafuTextOther textType)
+    public string GetBattleTextInChinese(EKuafuTextOther textType)
     {
         switch (textType)
         {
-            case CysaVel.PB.EKuafuTextOther.Fu:
+            case EKuafuTextOther.Fu:
                 return "#";
-            case CysaVel.PB.EKuafuTextOther.Qiang:
+            case EKuafuTextOther.Qiang:
                 return "%";
-            case CysaVel.PB.EKuafuTextOther.SaiQu:
+            case EKuafuTextOther.SaiQu:
                 return "&";
-            case CysaVel.PB.EKuafuTextOther.JueSai:
+            case EKuafuTextOther.JueSai:
                 return "$";
         }
         return string.Empty;

@@ -131,7 +131,7 @@ public class MainScene : MonoBehaviour
         ser.GetDownFileUrl(this.GetSerIp());
     }
 
-    void SetData(supersdkUnity.JsonData j){
+    void SetData(LitJson.JsonData j){
         string curVersionKey = string.Empty;
         curVersionKey = CysaVel.Main.GetLangueType()+"_URL";
 

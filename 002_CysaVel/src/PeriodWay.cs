@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using supersdkUnity;
+using LitJson;
 using UnityEngine;
 using CysaVel;
 using CysaVel.PB;

@@ -135,7 +135,7 @@ public class QieCuoDataManager
     /// The callback is parked in SocketNetCustomDic under the reply message id and taken out again
     /// when the reply arrives.
     /// </summary>
-    public void CheckQieCuoPlayer(long playerid, LogicDelegate callback)
+    public void CheckQieCuoPlayer(long playerid, LogicDelegate callback = null)
     {
         NetCustom netCustom = new NetCustom();
         netCustom.customDelegate = callback;

@@ -408,7 +408,7 @@ public class SceneCamera : MonoBehaviour {
     /// Sets the target directly from caller values, lifting the focus by modelHeight like the start
     /// methods.
     /// </summary>
-    public void BattleTargetPos(Vector3 targetPos, Vector3 eulerAngles, float disZ, bool isLerp)
+    public void BattleTargetPos(Vector3 targetPos, Vector3 eulerAngles, float disZ, bool isLerp = false)
     {
         targetAxis.localEulerAngles = eulerAngles;
         targetCamera.localPosition = new Vector3(0, 0, disZ);

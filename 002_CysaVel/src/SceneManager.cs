@@ -8,6 +8,7 @@ using CysaVel;
 using CysaVel.PB;
 using CysaVel.UI;
 using LitJson;
+using PacketHandler = CysaVel.Ipacket.PacketHandler;
 
 public class SceneManager : MonoBehaviour
 {
@@ -15,7 +16,7 @@ public class SceneManager : MonoBehaviour
     public static bool NpcFromServer = false;
     public const float DELTA_TIME = 0.033f;
     public static SceneManager Instance;
-    public static int moveLayer = 1 << LayerMask.NameToLayer("MoveArea");
+    public static int moveLayer = 1 << UnityEngine.LayerMask.NameToLayer("MoveArea");
 
     public static void NewScene()
     {
@@ -405,7 +406,7 @@ public class SceneManager : MonoBehaviour
     /// <param name="teamId"></param>
     /// <param name="sceneID"></param>
     /// <param name="battleType"></param>
-    public void RequestLeaveMmoSceneForTeamFuben(long teamId, int sceneID, CysaVel.DictBattleTypeEnum battleType = CysaVel.DictBattleTypeEnum.TeamFuben)
+    public void RequestLeaveMmoSceneForTeamFuben(long teamId, int sceneID, DictBattleTypeEnum battleType = DictBattleTypeEnum.TeamFuben)
     {
         m_tarMmoSceneId = sceneID;
         currentTeamID = teamId;
@@ -422,10 +423,10 @@ public class SceneManager : MonoBehaviour
 
             switch (battleType)
             {
-                case CysaVel.DictBattleTypeEnum.TeamFuben:
+                case DictBattleTypeEnum.TeamFuben:
                     StageMgr.Inst().ChangeStage(CysaVel.EStageType.eStageTeamFuben);
                     break;
-                case CysaVel.DictBattleTypeEnum.UnionFuben:
+                case DictBattleTypeEnum.UnionFuben:
                     StageMgr.Inst().ChangeStage(CysaVel.EStageType.eStageUnionFuben);
                     break;
                 // Any battle type other than UnionFuben falls back to the team dungeon stage.
@@ -1277,7 +1278,7 @@ public class SceneManager : MonoBehaviour
         // sceneType decides whether time comes from server UTC (MMO) or from Unity time (PVE). See
         // useUtcTime.
         sceneType = CysaVel.SceneType.PVE;
-        battleType = CysaVel.DictBattleTypeEnum.Biography;
+        battleType = DictBattleTypeEnum.Biography;
 
         m_roomData = m_battleEngine.CreateBiographyPVERoom(
             BiographyManager.Instance.CurFightCopyId);
@@ -1292,7 +1293,7 @@ public class SceneManager : MonoBehaviour
             + "EngineLog.txt");
 
         sceneType = CysaVel.SceneType.PVE;
-        battleType = CysaVel.DictBattleTypeEnum.NewGuide;
+        battleType = DictBattleTypeEnum.NewGuide;
 
         // Both values are read from the battle config table as strings and converted to ints. A
         // missing row throws on nameValue.
@@ -1312,7 +1313,7 @@ public class SceneManager : MonoBehaviour
             + "EngineLog.txt");
 
         sceneType = CysaVel.SceneType.PVE;
-        battleType = CysaVel.DictBattleTypeEnum.Fuben;
+        battleType = DictBattleTypeEnum.Fuben;
 
         m_roomData = m_battleEngine.CreatePVERoom(
             FubenManager.Instance.CurFightCopyId);
@@ -1329,7 +1330,7 @@ public class SceneManager : MonoBehaviour
             + "EngineLog.txt");
 
         sceneType = CysaVel.SceneType.PVE;
-        battleType = CysaVel.DictBattleTypeEnum.Arena;
+        battleType = DictBattleTypeEnum.Arena;
 
         m_roomData = m_battleEngine.CreateArenaBattleRoom();
     }
@@ -1344,7 +1345,7 @@ public class SceneManager : MonoBehaviour
             + "EngineLog.txt");
 
         sceneType = CysaVel.SceneType.PVE;
-        battleType = CysaVel.DictBattleTypeEnum.KuafuTianti;
+        battleType = DictBattleTypeEnum.KuafuTianti;
 
         m_roomData = m_battleEngine.CreateKuafuTiantiBattleRoom();
     }
@@ -1357,7 +1358,7 @@ public class SceneManager : MonoBehaviour
             + "EngineLog.txt");
 
         sceneType = CysaVel.SceneType.MMO;
-        battleType = CysaVel.DictBattleTypeEnum.MMO;
+        battleType = DictBattleTypeEnum.MMO;
 
         // MMO rooms are built from the previous and target scene ids, so those must already be set
         // by the leave and enter flow.
@@ -1370,7 +1371,7 @@ public class SceneManager : MonoBehaviour
     {
         E_Debug.SetLogFiile(System.DateTime.Now.ToString("yyyy-MM-dd HH-mm-ss-ffff") + "EngineLog.txt");
         sceneType = CysaVel.SceneType.MMO;
-        battleType = CysaVel.DictBattleTypeEnum.CountryBattle;
+        battleType = DictBattleTypeEnum.CountryBattle;
 
         m_roomData = m_battleEngine.CreateCountrySelfData(
             m_preMmoSceneId,
@@ -1381,7 +1382,7 @@ public class SceneManager : MonoBehaviour
     {
         E_Debug.SetLogFiile(System.DateTime.Now.ToString("yyyy-MM-dd HH-mm-ss-ffff") + "EngineLog.txt");
         sceneType = CysaVel.SceneType.MMO;
-        battleType = CysaVel.DictBattleTypeEnum.RexueBattle;
+        battleType = DictBattleTypeEnum.RexueBattle;
 
         m_roomData = m_battleEngine.CreateCountrySelfData(
             m_preMmoSceneId,
@@ -1392,7 +1393,7 @@ public class SceneManager : MonoBehaviour
     {
         E_Debug.SetLogFiile(System.DateTime.Now.ToString("yyyy-MM-dd HH-mm-ss-ffff") + "EngineLog.txt");
         sceneType = CysaVel.SceneType.MMO;
-        battleType = CysaVel.DictBattleTypeEnum.TeamFuben;
+        battleType = DictBattleTypeEnum.TeamFuben;
 
         m_roomData = m_battleEngine.CreateTeamFubenData(
             m_preMmoSceneId,
@@ -1408,7 +1409,7 @@ public class SceneManager : MonoBehaviour
     {
         E_Debug.SetLogFiile(System.DateTime.Now.ToString("yyyy-MM-dd HH-mm-ss-ffff") + "EngineLog.txt");
         sceneType = CysaVel.SceneType.MMO;
-        battleType = CysaVel.DictBattleTypeEnum.UnionFuben;
+        battleType = DictBattleTypeEnum.UnionFuben;
 
         m_roomData = m_battleEngine.CreateTeamFubenData(
             m_preMmoSceneId,
@@ -1420,7 +1421,7 @@ public class SceneManager : MonoBehaviour
     {
         E_Debug.SetLogFiile(System.DateTime.Now.ToString("yyyy-MM-dd HH-mm-ss-ffff") + "EngineLog.txt");
         sceneType = CysaVel.SceneType.MMO;
-        battleType = CysaVel.DictBattleTypeEnum.WorldBoss;
+        battleType = DictBattleTypeEnum.WorldBoss;
 
         m_roomData = m_battleEngine.CreateWorldBossSelfData(
             m_preMmoSceneId,
@@ -1431,7 +1432,7 @@ public class SceneManager : MonoBehaviour
     {
         E_Debug.SetLogFiile(System.DateTime.Now.ToString("yyyy-MM-dd HH-mm-ss-ffff") + "EngineLog.txt");
         sceneType = CysaVel.SceneType.MMO;
-        battleType = CysaVel.DictBattleTypeEnum.QieCuo;
+        battleType = DictBattleTypeEnum.QieCuo;
 
         m_roomData = m_battleEngine.CreateMMORoomSelfData(
             m_preMmoSceneId,
@@ -1445,7 +1446,7 @@ public class SceneManager : MonoBehaviour
             + "EngineLog.txt");
 
         sceneType = CysaVel.SceneType.PVE;
-        battleType = CysaVel.DictBattleTypeEnum.BreakThrough;
+        battleType = DictBattleTypeEnum.BreakThrough;
 
         m_roomData = m_battleEngine.CreateBreakThroughBattleRoom();
     }
@@ -1457,7 +1458,7 @@ public class SceneManager : MonoBehaviour
             + "EngineLog.txt");
 
         sceneType = CysaVel.SceneType.PVE;
-        battleType = CysaVel.DictBattleTypeEnum.Champions;
+        battleType = DictBattleTypeEnum.Champions;
 
         m_roomData = m_battleEngine.CreateChampionsBattleRoom();
     }
@@ -1469,7 +1470,7 @@ public class SceneManager : MonoBehaviour
             + "EngineLog.txt");
 
         sceneType = CysaVel.SceneType.MMO;
-        battleType = CysaVel.DictBattleTypeEnum.DragonTreasure;
+        battleType = DictBattleTypeEnum.DragonTreasure;
 
         m_roomData = m_battleEngine.CreateDragonTreasureSelfData(
             m_preMmoSceneId,
@@ -1569,7 +1570,7 @@ public class SceneManager : MonoBehaviour
         }
         else
         {
-            PreloadHeroAnimationClip(_hero.id, CysaVel.DictBattleTypeEnum.Fuben);
+            PreloadHeroAnimationClip(_hero.id, DictBattleTypeEnum.Fuben);
         }
     }
 

@@ -1,6 +1,7 @@
 using CysaVel;
 using CysaVel.PB;
 using supersdkUnity;
+using LitJson;
 using UnityEngine;
 public class SlowNetWorkWay : StatWayBase
 {

@@ -4,6 +4,7 @@ using System.Text;
 using System.Collections.Generic;
 using CysaVel;
 using supersdkUnity;
+using LitJson;
 using UnityEngine;
 
 public class StatHttpManager

@@ -1,5 +1,6 @@
 using System.Collections.Generic;
 using supersdkUnity;
+using LitJson;
 using CysaVel.PB;
 /// <summary>
 /// 统计数据 model 

@@ -49,7 +49,7 @@ namespace AssetLoad
             return ret;
         }
 
-        public void LoadAsync(string pathName, LoadComplete callback)
+        public void LoadAsync(string pathName, LoadComplete callback = null)
         {
             if (UseBundle(pathName))
             {

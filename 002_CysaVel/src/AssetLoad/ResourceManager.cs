@@ -814,7 +814,7 @@ namespace AssetLoad
 
                 ResourceLoadObject loadObject = null;
                 //优先级从高到低查找
-                for (int i = (int)ResourceLoadPriority.Height; i >= 0; i--)
+                for (int i = (int)ResourceLoadPriority.High; i >= 0; i--)
                 {
                     if (m_waitingList_WithRef.ContainsKey((ResourceLoadPriority)i))
                     {
@@ -842,7 +842,7 @@ namespace AssetLoad
         private void CheckWaitingListTimeOut()
         {
             float curTime = Time.time;
-            for (int i = (int)ResourceLoadPriority.Height; i >= 0; i--)
+            for (int i = (int)ResourceLoadPriority.High; i >= 0; i--)
             {
                 if (m_waitingList_WithRef.ContainsKey((ResourceLoadPriority)i))
                 {

@@ -56,7 +56,7 @@ namespace Battle
 						SEvt_UltraSkillBlackScreen evt = new SEvt_UltraSkillBlackScreen ();
 						evt.state = 0;
 						evt.skillId = m_viewActor.skillId;
-						evt.skillTime=skill.endTime+skill.beforeTime + skill.afterTime;
+						evt.skillTime=(float)(skill.endTime+skill.beforeTime + skill.afterTime);
 						SceneEventManager.SendEvent (evt);
 					}
 					break;
@@ -69,7 +69,7 @@ namespace Battle
 						SEvt_UltraSkillBlackScreen evt = new SEvt_UltraSkillBlackScreen ();
 						evt.state = 0;
 						evt.skillId = m_viewActor.skillId;
-						float newSkillTime = skill.endTime;
+						float newSkillTime = (float)skill.endTime;
 						evt.skillTime=newSkillTime;
 						SceneEventManager.SendEvent (evt);
 					}

@@ -74,7 +74,7 @@ namespace Battle
             if (actor != null)
             {
                 DictSceneEnemy.Model sceneEnemyMode = actor.instHeroData.sceneEnemyData;
-                if (sceneEnemyMode != null && sceneEnemyMode.enemyType == (int)DictSceneEnemyEnemyTypeEnum.BOSS)
+                if (sceneEnemyMode != null && sceneEnemyMode.enemyType == (int)SceneEnmeySubType.SceneBoss)
                 {
                     isBoss = true;
                     bg.spriteName = "xuecao_img_02";
@@ -179,7 +179,7 @@ namespace Battle
             currentHp = actor.instHeroData.heroAttribtueManager.hp;
             // Champions battles take max HP from the server-provided value rather than the
             // attribute manager.
-            if (SceneManager.Instance.battleType == Battle.DictBattleTypeEnum.Champions)
+            if (SceneManager.Instance.battleType == DictBattleTypeEnum.Champions)
             {
                 maxHp = actor.instHeroData.championsServerMaxHp;
             }

@@ -5,6 +5,7 @@ using Battle.Engine;
 using CysaVel;
 using CysaVel.PB;
 using CysaVel.UI;
+using SpeState = Battle.Engine.SpeState;
 
 namespace Battle
 {

@@ -625,7 +625,7 @@ public class DataUtil
     private static void SetHeroSkill(InputHeroData inputHero, int correctLev = -1)
     {
         inputHero.skillPos = new Dictionary<int, int>();
-        inputHero.heroDictSkills = CysaVel.DictDataManager.Instance.dictHeroSkill.GetList_heroId(inputHero.heroId);
+        inputHero.heroDictSkills = DictDataManager.Instance.dictHeroSkill.GetList_heroId(inputHero.heroId);
 
 
 
@@ -924,11 +924,11 @@ public class DataUtil
     /// <param name="hero"></param>
     private static void SetPlayerSkill(InputHeroData data, CysaVel.PB.HeroInfo hero)
     {
-        data.heroDictSkills = CysaVel.DictDataManager.Instance.dictHeroSkill.GetList_heroId(hero.instPlayerHeros.heroId);
+        data.heroDictSkills = DictDataManager.Instance.dictHeroSkill.GetList_heroId(hero.instPlayerHeros.heroId);
         data.concludeSkillData = new Dictionary<int, InputSkillData>();
         foreach (var s in hero.instHeroSkills)
         {
-            DictHeroSkill.Model model = CysaVel.DictDataManager.Instance.dictHeroSkill.GetModel(s.skillId);
+            DictHeroSkill.Model model = DictDataManager.Instance.dictHeroSkill.GetModel(s.skillId);
             if (model == null) continue;
             if (data.concludeSkillData.ContainsKey(model.concludeSkillId))
             {
@@ -945,7 +945,7 @@ public class DataUtil
         // for known skills.
         foreach (var s in hero.scenePlayerSkillInfoList)
         {
-            DictHeroSkill.Model model = CysaVel.DictDataManager.Instance.dictHeroSkill.GetModel(s.skillId);
+            DictHeroSkill.Model model = DictDataManager.Instance.dictHeroSkill.GetModel(s.skillId);
             if (model == null) continue;
             if (!data.concludeSkillData.ContainsKey(model.concludeSkillId))
             {
@@ -981,7 +981,7 @@ public class DataUtil
         foreach (var item in player.heroDatas)
         {
 
-            DictHeroSkill.Model model = CysaVel.DictDataManager.Instance.dictHeroSkill.GetModel(skillid);
+            DictHeroSkill.Model model = DictDataManager.Instance.dictHeroSkill.GetModel(skillid);
             if (model != null)
             {
 
@@ -1029,7 +1029,7 @@ public class DataUtil
             {
                 if (pbDatas.ContainsKey(series.id))
                 {
-                    if (series.effectBattleType == (int)SceneManager.Instance.battleType || series.effectBattleType == (int)DictBattleTypeEnum.NONE)
+                    if (series.effectBattleType == (int)SceneManager.Instance.battleType || series.effectBattleType == (int)DictBattleTypeEnum.All)
                     {
                         InputZhenYanSkillData data = new InputZhenYanSkillData();
                         data.dictId = series.id;
@@ -1045,7 +1045,7 @@ public class DataUtil
                 }
                 else
                 {
-                    if (series.effectBattleType == (int)SceneManager.Instance.battleType || series.effectBattleType == (int)DictBattleTypeEnum.NONE)
+                    if (series.effectBattleType == (int)SceneManager.Instance.battleType || series.effectBattleType == (int)DictBattleTypeEnum.All)
                     {
                         InputZhenYanSkillData data = new InputZhenYanSkillData();
                         data.dictId = series.id;
@@ -1099,7 +1099,7 @@ public class DataUtil
             {
                 // Owned points also apply when the effect is for ARENA and the battle is QieCuo.
                 // The ladder clause repeats the first condition.
-                if (i.effectBattleType == (int)SceneManager.Instance.battleType || i.effectBattleType == (int)DictBattleTypeEnum.NONE || (i.effectBattleType == (int)DictBattleTypeEnum.ARENA && SceneManager.Instance.battleType == DictBattleTypeEnum.QieCuo) || (i.effectBattleType == (int)DictBattleTypeEnum.KuafuTianti && SceneManager.Instance.battleType == DictBattleTypeEnum.KuafuTianti))
+                if (i.effectBattleType == (int)SceneManager.Instance.battleType || i.effectBattleType == (int)DictBattleTypeEnum.All || (i.effectBattleType == (int)DictBattleTypeEnum.Arena && SceneManager.Instance.battleType == DictBattleTypeEnum.QieCuo) || (i.effectBattleType == (int)DictBattleTypeEnum.KuafuTianti && SceneManager.Instance.battleType == DictBattleTypeEnum.KuafuTianti))
                 {
                     InputChongxueSkillData data = new InputChongxueSkillData();
 
@@ -1118,7 +1118,7 @@ public class DataUtil
 
                 // Unowned points match only the exact battle type or NONE, then are added at level
                 // 1 and locked.
-                if (i.effectBattleType == (int)SceneManager.Instance.battleType || i.effectBattleType == (int)DictBattleTypeEnum.NONE)
+                if (i.effectBattleType == (int)SceneManager.Instance.battleType || i.effectBattleType == (int)DictBattleTypeEnum.All)
                 {
                     InputChongxueSkillData data = new InputChongxueSkillData();
                     data.skill.skillId = i.skillId;
@@ -1342,7 +1342,7 @@ public class DataUtil
 
     private static void SetLocalHeroSkill(InputHeroData inputHero, Hero hero)
     {
-        inputHero.heroDictSkills = CysaVel.DictDataManager.Instance.dictHeroSkill.GetList_heroId(hero.Id);
+        inputHero.heroDictSkills = DictDataManager.Instance.dictHeroSkill.GetList_heroId(hero.Id);
         // skillPos is shared with the Hero object, not copied, so engine changes to it reach the
         // hero.
         inputHero.skillPos = hero.SkillPos;
@@ -1358,7 +1358,7 @@ public class DataUtil
                 // Locked skills are left out of the engine input.
                 if (item.IsUnlock())
                 {
-                    DictHeroSkill.Model sk = CysaVel.DictDataManager.Instance.dictHeroSkill.GetModel(item.Model.id);
+                    DictHeroSkill.Model sk = DictDataManager.Instance.dictHeroSkill.GetModel(item.Model.id);
                     if (inputHero.concludeSkillData.ContainsKey(sk.concludeSkillId))
                     {
                         continue;
@@ -1502,7 +1502,7 @@ public class DataUtil
             if (item.HeroId == hero.heroId)
             {
                 // Points marked for MMO also apply in QieCuo.
-                if (item.EffectBattleType == SceneManager.Instance.battleType || item.EffectBattleType == DictBattleTypeEnum.NONE || (item.EffectBattleType == DictBattleTypeEnum.MMO && SceneManager.Instance.battleType == DictBattleTypeEnum.QieCuo))
+                if (item.EffectBattleType == SceneManager.Instance.battleType || item.EffectBattleType == DictBattleTypeEnum.All || (item.EffectBattleType == DictBattleTypeEnum.MMO && SceneManager.Instance.battleType == DictBattleTypeEnum.QieCuo))
                 {
                     InputChongxueSkillData data = new InputChongxueSkillData();
                     DictChongXueEffect.Model mode = DictDataManager.Instance.dictChongXueEffect.Dict[item.Id + item.HeroId * 100];
@@ -1535,7 +1535,7 @@ public class DataUtil
             {
                 if (zy.Model.heroCareers.Contains(heroMod.careerId))
                 {
-                    if (zy.EffectBattleType == SceneManager.Instance.battleType || zy.EffectBattleType == DictBattleTypeEnum.NONE)
+                    if (zy.EffectBattleType == SceneManager.Instance.battleType || zy.EffectBattleType == DictBattleTypeEnum.All)
                     {
                         DictZhenYan.Model mode = DictDataManager.Instance.dictZhenYan.Dict[zy.Id];
                         InputZhenYanSkillData data = new InputZhenYanSkillData();
@@ -2004,7 +2004,7 @@ public class DataUtil
     /// Npc placed from the scene table at its configured position point. A missing npc or point
     /// throws.
     /// </summary>
-    public static InputPlayerData GetInputPlayerData(CysaVel.DictScene.Model sceneData, int npcID, long guid)
+    public static InputPlayerData GetInputPlayerData(DictScene.Model sceneData, int npcID, long guid)
     {
         InputPlayerData retData = new InputPlayerData();
 
@@ -2025,7 +2025,7 @@ public class DataUtil
         {
             throw new Exception("the scene npc id:" + npcID + " is not at json data");
         }
-        DictScenePointManager.Model positionModel = CysaVel.DictScenePointManager.Instance.GetModel(sceneData.sence_res_id, scenemodel.position_id);
+        DictScenePointManager.Model positionModel = DictScenePointManager.Instance.GetModel(sceneData.sence_res_id, scenemodel.position_id);
         if (positionModel == null)
         {
             throw new Exception("the scene npc id:" + npcID + " position error");

@@ -1,5 +1,6 @@
 using UnityEngine;
 using Battle.Engine;
+using InputData = Battle.Engine.InputData;
 
 namespace Battle
 {

@@ -131,7 +131,7 @@ namespace Battle
             {
                 //通过获取本次是第几次浮空来获取解算时间
                 DictFloatTime.Model model = DictDataManager.Instance.dictFloatTime.GetFloattimeByCount(m_actor.instHeroData.FloatTime, (int)SceneManager.Instance.battleType);
-                float time = model.floatTime;
+                float time = (float)model.floatTime;
                 OnFloatTimeProgress(time);
             }
         }
@@ -335,7 +335,7 @@ namespace Battle
                 float height = EffectBonePos.GetMountPositionY(m_actor, HangPointType.HEAD_EXCURSION);
                 // The height is divided by the scale factor because the parent is scaled. For
                 // example, a height of 2 at a scale of 2 gives a local offset of 1.
-                m_actor.floatProtectEffectObj.transform.localPosition = new Vector3(0, height / m_actor.instHeroData.scaleFactor, 0);
+                m_actor.floatProtectEffectObj.transform.localPosition = new Vector3(0, height / (float)m_actor.instHeroData.scaleFactor, 0);
 
                 m_actor.floatProtectEffectObj.transform.localEulerAngles = Vector3.zero;
                 m_actor.floatProtectEffectObj.transform.localScale = Vector3.one;

@@ -81,7 +81,7 @@ namespace Battle
             transform.localScale = Vector3.one * (localPos.z * 0.1f);
             // Dividing by the actor's scaleFactor undoes the parent's scale, so large and small
             // models show the same overlay size.
-            transform.localScale = transform.localScale / viewActor.instHeroData.scaleFactor;
+            transform.localScale = transform.localScale / (float)viewActor.instHeroData.scaleFactor;
             // Recompute height only when the riding state changes; a fake model counts as not
             // riding.
             if (isRiding != (viewActor.actorRide.IsRiding() && !viewActor.actorModel.IsFakeModel))
@@ -108,17 +108,17 @@ namespace Battle
                 var info = viewActor.instHeroData.heroRideManager.HeadInfoHeight;
                 // Example: rideheight 1.5, HeadInfoHeight 0.3 gives 1.95 before dividing by
                 // scaleFactor.
-                height = viewActor.instHeroData.rideheight + info + HEAD_DISTANCE;
+                height = (float)(viewActor.instHeroData.rideheight + info + HEAD_DISTANCE);
                 isRiding = true;
             }
             else
             {
                 isRiding = false;
-                height = viewActor.instHeroData.height + HEAD_DISTANCE;
+                height = (float)(viewActor.instHeroData.height + HEAD_DISTANCE);
             }
             // Local position sits under the scaled actor, so height is divided by scaleFactor to
             // land at the right world height.
-            transform.localPosition = new Vector3(0, height / viewActor.instHeroData.scaleFactor, 0);
+            transform.localPosition = new Vector3(0, height / (float)viewActor.instHeroData.scaleFactor, 0);
         }
 
         /// <summary>
@@ -295,7 +295,7 @@ namespace Battle
             {
                 // With other players' titles switched off in settings, only the local player's
                 // title or office can show.
-                if (CysaVel.BaseSetDataManager.Instance.IsShowOtherTitle)
+                if (BaseSetDataManager.Instance.IsShowOtherTitle)
                 {
                     if (viewActor.instHeroData.player.isShowTitle)
                     {

@@ -11,6 +11,8 @@ namespace Battle
 		NihibiModel,
 		Stuff,
 		Truck,
-		Flag
+		Flag,
+		// The name some callers use for the player hero type.
+		PLAYER = Hero
 	}
 }

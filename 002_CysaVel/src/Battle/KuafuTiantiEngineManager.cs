@@ -206,7 +206,7 @@ namespace Battle
                 case TargetType.NONE:
                     return heros;
                 case TargetType.ALL:
-                    types = CampType.BOTH;
+                    types = (int)CampType.BOTH;
                     break;
                 case TargetType.ENERMY:
                     types = source.enemyTypes;

@@ -54,7 +54,7 @@ namespace Battle
                             Battle.Engine.CampType logicCampType = actor.instHeroData.logicCampType;
                             // A viewer whose country is InNation sees every other player as an
                             // ally.
-                            if (playerCountryType == DictCountryEnum.InNation)
+                            if (playerCountryType == DictCountryEnum.ZhongLi)
                             {
                                 CysaVel.MiniMapMgr.Inst.SetTrackMark(actor.gameObject, CysaVel.EMapFlagType.eArmyPlayer);
                             }

@@ -114,7 +114,7 @@ namespace Battle
 
         public void LoadObstacle(EngineObstacle instObstacle)
         {
-            if (instObstacle.currentState == ObstacleState.CLOSE)
+            if (instObstacle.currentState == ObstacleState.Close)
             {
                 stateType = StateType.CLOSE;
             }

@@ -10,6 +10,10 @@ Monster,
 SceneBoss,
 WolrdBoss,
 Truck,
-ZhangZiFan
+ZhangZiFan,
+// Names some callers use for the same kinds.
+None = NONE,
+SceneNormal = Monster,
+MonsterBoss = WolrdBoss
 	}
 }

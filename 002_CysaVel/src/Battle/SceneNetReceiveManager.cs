@@ -2,9 +2,10 @@ using UnityEngine;
 using CysaVel;
 using CysaVel.PB;
 using Battle.Engine;
+using InputData = Battle.Engine.InputData;
+using DeadExportData = CysaVel.PB.DeadExportData;
 using System.Collections.Generic;
 using System;
-using DarkTonic.MasterAudio;
 
 namespace Battle
 {

@@ -390,7 +390,7 @@ namespace Battle
         {
             get
             {
-                if (SceneManager.Instance.sceneType == SceneType.COPY)
+                if (SceneManager.Instance.sceneType == SceneType.PVE)
                 {
                     if (instHeroData.copyEnemyData != null)
                         return instHeroData.objType == ObjType.MONSTER && instHeroData.copyEnemyData.enemy_type==2;
@@ -406,7 +406,7 @@ namespace Battle
         {
             get
             {
-                if (SceneManager.Instance.sceneType == SceneType.COPY)
+                if (SceneManager.Instance.sceneType == SceneType.PVE)
                 {
                     if (instHeroData.copyEnemyData != null)
                         return instHeroData.objType == ObjType.MONSTER && instHeroData.copyEnemyData.enemy_type==1;

@@ -339,8 +339,8 @@ namespace Battle
                 // negative, so a positive debug value overrides the skill data.
                 if (currentRelease != null && force <= 0)
                 {
-                    force = currentRelease.forcePhyDie;
-                    liftForce = currentRelease.liftForce;
+                    force = (float)currentRelease.forcePhyDie;
+                    liftForce = (float)currentRelease.liftForce;
                 }
 
                 //这里是为了采样压缩动动作时间调长一点

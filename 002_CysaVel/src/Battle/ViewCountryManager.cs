@@ -106,7 +106,7 @@ namespace Battle {
                         // Order matters here: the default camp gets the same colour as the local
                         // player, any other camp gets the enemy colour, and then the same-camp
                         // check below overrides both.
-                        if( TargetActor.instHeroData.logicCampType == default(Engine.EngineCampType) ) {
+                        if( TargetActor.instHeroData.logicCampType == default(Engine.CampType) ) {
                             color = new Color32(0xEE, 0xDB, 0x7F, 0xFF);      //238 219 127
                         } else {
                             color = new Color32(0xEB, 0x61, 0x61, 0xFF);      //235 97 97
@@ -331,7 +331,7 @@ namespace Battle {
             //召唤坐骑
             if (!SceneManager.Instance.IsMainPlayerInBattling)
             {
-                m_viewActor.manager.ExportMainHeroRideState((int)HeroRideState.Wait);
+                m_viewActor.manager.ExportMainHeroRideState((int)RideState.Ride);
             }
         }
 

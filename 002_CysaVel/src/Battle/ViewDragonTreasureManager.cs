@@ -113,7 +113,7 @@ namespace Battle
                         }
                         else
                         {
-                            if (TargetActor.instHeroData.logicCampType == LogicCampType.ATTACKER)
+                            if (TargetActor.instHeroData.logicCampType == CampType.THE_LONE_RANGER)
                             {
                                 headNameColor = new Color32(238, 219, 127, 255);
                             }

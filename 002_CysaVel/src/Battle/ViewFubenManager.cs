@@ -278,8 +278,8 @@ namespace Battle
                 // or less. A positive parsed force overrides the skill values.
                 if (null != skillRelease && force <= 0)
                 {
-                    force = skillRelease.forcePhyDie;
-                    liftForce = skillRelease.liftForce;
+                    force = (float)skillRelease.forcePhyDie;
+                    liftForce = (float)skillRelease.liftForce;
                 }
 
                 UnityEngine.AnimationState animState = m_viewActor.actorModel.GetAnimState("ftd_1_1");

@@ -135,7 +135,7 @@ namespace Battle
                     }
                     else
                     {
-                        if (TargetActor.instHeroData.logicCampType == LogicCampType.B)
+                        if (TargetActor.instHeroData.logicCampType == CampType.THE_LONE_RANGER)
                         {
                             color = new Color32(238, 219, 127, 255);
                         }
@@ -444,7 +444,7 @@ namespace Battle
                 string effectResName = effectModel.resValue;                                                                                               //加载传送点特效
                 GameObject effectObj = UITools.CreatObj(effectResName); ViewTools.SetViewObjLayer(effectObj, "Ignore Raycast", true);      //设置layer属性是因为需要同特效点进行碰撞检测，
                 effectObj.transform.parent = SceneManager.Instance.m_battleView.transGateRoot.transform;
-                effectObj.transform.localPosition = new Vector3(modelScenePositon.positionx, modelScenePositon.PositionY, modelScenePositon.positionz);    //设置位置
+                effectObj.transform.localPosition = new Vector3((float)modelScenePositon.positionx, (float)modelScenePositon.PositionY, (float)modelScenePositon.positionz);    //设置位置
                 effectObj.transform.localScale = Vector3.one;
                 effectObj.transform.localEulerAngles = Vector3.zero;
 
@@ -610,7 +610,7 @@ namespace Battle
             // Returning from a team war: the leader restores the saved page stack and is flagged
             // to re-enter the room, while other members get the home page; any team request box
             // left open is closed.
-            if (StageMgr.Inst().GetLastStage().ID == (int)StageEnum.TEAMWAR && !TeamFubenManager.Inst.goToOtherPage)
+            if (StageMgr.Inst().GetLastStage().ID == (int)EStageType.eStageTeamFuben && !TeamFubenManager.Inst.goToOtherPage)
             {
                 if (TeamManager.Instance.IsMyselfLeader())
                 {
@@ -626,7 +626,7 @@ namespace Battle
                     CysaVel.UI.UIPageManager.Instance.CurPage.Close();
                 }
             }
-            else if (StageMgr.Inst().GetLastStage().ID == (int)StageEnum.TRUCK && SceneManager.Instance.transGateHandler.IsTransBegin)
+            else if (StageMgr.Inst().GetLastStage().ID == (int)EStageType.eStageMMoBattle && SceneManager.Instance.transGateHandler.IsTransBegin)
             {
                 //不打开UI
             }
@@ -803,7 +803,7 @@ namespace Battle
             }
             if (!SceneManager.Instance.IsMainPlayerInBattling)
             {
-                m_viewActor.manager.ExportMainHeroRideState((int)HeroRideState.eRING_SUB);
+                m_viewActor.manager.ExportMainHeroRideState((int)RideState.Ride);
             }
         }
 
@@ -867,7 +867,7 @@ namespace Battle
 
         public DictInitialSceneCamer.Model GetInitialSceneCameraDataByBattleType()
         {
-            DictInitialSceneCamer.Model initialSceneCameraModel = DictDataManager.Instance.dictInitialSceneCamer.GetModelByBattleType(SceneManager.Instance.m_roomData.sceneID, (int)DictMission.InitialCameraType.PlayOpenAnimation);
+            DictInitialSceneCamer.Model initialSceneCameraModel = DictDataManager.Instance.dictInitialSceneCamer.GetModelByBattleType(SceneManager.Instance.m_roomData.sceneID, (int)DictBattleTypeEnum.MMO);
             return initialSceneCameraModel;
         }
     }

@@ -108,7 +108,7 @@ namespace Battle
                     }
                     else
                     {
-                        if (TargetActor.instHeroData.logicCampType == BattleCampType.CAMP_LEFT)
+                        if (TargetActor.instHeroData.logicCampType == CampType.THE_LONE_RANGER)
                         {
                             _color = new Color32(238, 219, 127, 255);
                         }

@@ -167,7 +167,7 @@ namespace Battle
                     {
                         // For non-local players, Attacker is checked before the same-camp test. An
                         // attacker always shows gold, even when on the local player's side.
-                        if (TargetActor.instHeroData.logicCampType == LogicCampType.Attacker)
+                        if (TargetActor.instHeroData.logicCampType == CampType.THE_LONE_RANGER)
                         {
                             _color = new Color32(238, 219, 127, 255);
                         }
@@ -522,7 +522,7 @@ namespace Battle
         public DictInitialSceneCamer.Model GetInitialSceneCameraDataByBattleType()
         {
             // The camera data is looked up under TeamCopy with the current copyId.
-            var _model = DictDataManager.Instance.dictInitialSceneCamer.GetModelByBattleType(SceneManager.Instance.m_roomData.copyId, (int)EnterMapType.TeamCopy);
+            var _model = DictDataManager.Instance.dictInitialSceneCamer.GetModelByBattleType(SceneManager.Instance.m_roomData.copyId, (int)DictBattleTypeEnum.TeamFuben);
             return _model;
         }
 

@@ -162,7 +162,7 @@ namespace Battle
                     {
                         // Attackers are gold before the camp test is reached. Only non-attackers
                         // can be blue (same camp) or red.
-                        if (TargetActor.instHeroData.logicCampType == LogicCampType.Attacker)
+                        if (TargetActor.instHeroData.logicCampType == CampType.THE_LONE_RANGER)
                         {
                             _color = new Color32(238, 219, 127, 255);
                         }
@@ -497,7 +497,7 @@ namespace Battle
         public DictInitialSceneCamer.Model GetInitialSceneCameraDataByBattleType()
         {
             // The lookup uses TeamCopy as the map type, the same as the team dungeon handler.
-            var _model = DictDataManager.Instance.dictInitialSceneCamer.GetModelByBattleType(SceneManager.Instance.m_roomData.copyId, (int)EnterMapType.TeamCopy);
+            var _model = DictDataManager.Instance.dictInitialSceneCamer.GetModelByBattleType(SceneManager.Instance.m_roomData.copyId, (int)DictBattleTypeEnum.TeamFuben);
             return _model;
         }
 

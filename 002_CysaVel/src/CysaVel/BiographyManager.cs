@@ -148,7 +148,7 @@ namespace CysaVel
                 }
                 if (custom.customDelegate != null)
                 {
-                    custom.customDelegate(0, null, custom.customObj);
+                    ((LogicDelegate)custom.customDelegate)(0, null, custom.customObj);
                 }
             }
             else
@@ -197,7 +197,7 @@ namespace CysaVel
 
                 if (custom.customDelegate != null)
                 {
-                    custom.customDelegate(0, null, custom.customObj);
+                    ((LogicDelegate)custom.customDelegate)(0, null, custom.customObj);
                 }
             }
             else
@@ -248,7 +248,7 @@ namespace CysaVel
 
                 if (custom.customDelegate != null)
                 {
-                    custom.customDelegate(0, rewards, custom.customObj);
+                    ((LogicDelegate)custom.customDelegate)(0, rewards, custom.customObj);
                 }
             }
             else
@@ -302,7 +302,7 @@ namespace CysaVel
 
                 if (custom.customDelegate != null)
                 {
-                    custom.customDelegate(0, rewards, custom.customObj);
+                    ((LogicDelegate)custom.customDelegate)(0, rewards, custom.customObj);
                 }
             }
             else
@@ -364,7 +364,7 @@ namespace CysaVel
 
                 if (custom.customDelegate != null)
                 {
-                    custom.customDelegate(0, null, custom.customObj);
+                    ((LogicDelegate)custom.customDelegate)(0, null, custom.customObj);
                 }
 
                 // The stage switch comes after the callback, so callers see the updated battle
@@ -451,7 +451,7 @@ namespace CysaVel
 
                 if (custom.customDelegate != null)
                 {
-                    custom.customDelegate(0, null, custom.customObj);
+                    ((LogicDelegate)custom.customDelegate)(0, null, custom.customObj);
                 }
 
                 // Runs last so the battle view reads fully updated state.

@@ -3,6 +3,7 @@ using UnityEngine;
 
 using Battle;
 using Battle.Engine;
+using InputData = Battle.Engine.InputData;
 using System.Collections.Generic;
 
 

@@ -197,7 +197,7 @@ namespace CysaVel
                 damageInfo.Init(msg);
                 if (cus.customDelegate != null)
                 {
-                    cus.customDelegate(0, damageInfo, cus.customObj);
+                    ((LogicDelegate)cus.customDelegate)(0, damageInfo, cus.customObj);
                 }
             }
             else

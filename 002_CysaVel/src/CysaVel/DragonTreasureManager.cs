@@ -313,7 +313,7 @@ namespace CysaVel
         #region 活动时间HTTP协议
 
         // 请求活动时间
-        public void SendGetDragonTreasureTime(LogicDelegate callback, object customData)
+        public void SendGetDragonTreasureTime(LogicDelegate callback, object customData = null)
         {
             NetCustom netCustom = new NetCustom();
             netCustom.customDelegate = callback;

@@ -1,7 +1,5 @@
 using System;
 using System.Collections.Generic;
-using PureMVC.Interfaces;
-using PureMVC.Patterns;
 using CysaVel.UI;
 
 namespace CysaVel

@@ -78,7 +78,7 @@ namespace CysaVel
             PerfMgrFact.Inst().Start();
             // At the highest performance level the manager picks a level itself instead of keeping
             // the maximum.
-            if (PerfMgrFact.Inst().GetPerfLv() == E_Perf_Level.E_Perf_Max)
+            if (PerfMgrFact.Inst().GetPerfLv() == EPerfLv.eGood)
             {
                 PerfMgrFact.Inst().AutoPerfLv();
             }
@@ -91,12 +91,12 @@ namespace CysaVel
 
             // Only Init on the expand manager is called here; the null checks keep start-up going
             // when either update manager is missing.
-            if (CysaVel.AssetUpdateManager.Instance != null && CysaVel.AssetExpandUpdateManager.Instance != null)
+            if (AssetUpdateManager.Instance != null && AssetExpandUpdateManager.Instance != null)
             {
                 if (Debug.logger.logEnabled)
                     LogFact.Inst().LogMsg("AssetUpdateManager Start!");
 
-                CysaVel.AssetExpandUpdateManager.Instance.Init();
+                AssetExpandUpdateManager.Instance.Init();
             }
         }
 

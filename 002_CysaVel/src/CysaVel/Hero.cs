@@ -526,12 +526,12 @@ namespace CysaVel
             return model;
         }
 
-        public static XmlData.DictHero.Model GetModel(int id)
+        public static DictHero.Model GetModel(int id)
         {
             return DictDataManager.Instance.dictHero.GetModel(id);
         }
 
-        public static XmlData.DictHeroSummon.Model GetSummonModel(int id)
+        public static DictHeroSummon.Model GetSummonModel(int id)
         {
             return DictDataManager.Instance.dictHeroSummon.GetModel(id);
         }
@@ -598,19 +598,19 @@ namespace CysaVel
             return DictDataManager.Instance.dictHeroStar.GetMaxStar(aptitude);
         }
 
-        public static XmlData.DictHeroStarProp.Model GetStarPropModel(int star)
+        public static DictHeroStarProp.Model GetStarPropModel(int star)
         {
-            return XmlData.DictDataManager.Instance.dictHeroStarProp.GetModel(star);
+            return DictDataManager.Instance.dictHeroStarProp.GetModel(star);
         }
 
         public static List<DictHeroRelation.Model> GetRelationModelList(int heroId)
         {
-            return XmlData.DictDataManager.Instance.dictHeroRelation.GetList(heroId);
+            return DictDataManager.Instance.dictHeroRelation.GetList(heroId);
         }
 
         public static List<DictPartUnitRelation.Model> GetEquipRelationModelList(int heroId)
         {
-            return XmlData.DictDataManager.Instance.dictPartUnitRelation.GetList(heroId);
+            return DictDataManager.Instance.dictPartUnitRelation.GetList(heroId);
         }
         
 

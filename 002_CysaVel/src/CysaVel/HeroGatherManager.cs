@@ -233,7 +233,7 @@ namespace CysaVel
                 }
                 if (custom.customDelegate != null)
                 {
-                    custom.customDelegate(0, null, custom.customObj);
+                    ((LogicDelegate)custom.customDelegate)(0, null, custom.customObj);
                 }
             }
             else

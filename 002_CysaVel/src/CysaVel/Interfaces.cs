@@ -86,9 +86,9 @@ namespace CysaVel
         /// <summary>
         /// 添加需要加载的资源
         /// </summary>
-        void AddRes(ELoaderType type, string res, Void_Str_Obj userCB, string bundleName = "");
+        void AddRes(ELoaderType type, string res, Void_Str_Obj userCB = null, string bundleName = "");
 
-        void StartLoad(Void_Void loadDoneCB);
+        void StartLoad(Void_Void loadDoneCB = null);
     }
 
     /// <summary>

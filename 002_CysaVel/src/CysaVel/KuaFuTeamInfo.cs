@@ -77,7 +77,7 @@ namespace CysaVel
 				m_KuafuTeam = null;
 			}
 		}
-		public void ToSerBuyChangeTeamCount(LogicDelegate callBack, object customData = null)
+		public void ToSerBuyChangeTeamCount(LogicDelegate callBack = null, object customData = null)
 		{
 			NetCustom netCustom = new NetCustom ();
 			netCustom.customDelegate = callBack;

@@ -2,6 +2,10 @@ namespace CysaVel
 {
     public class LogicCommon
     {
+        // The errorCode a LogicDelegate gets when the request succeeded; callers test it against 0.
+        public const int SUCCESS = 0;
+        public const int SUCCESS_CODE = SUCCESS;
+
         /// <summary>
         /// Reports a failed request to the caller's callback with the server error code, or -1 when
         /// no error body 10001 is present; always with null data.

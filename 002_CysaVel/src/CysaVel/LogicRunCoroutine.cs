@@ -83,6 +83,11 @@ namespace CysaVel
             m_list.Add(cell);
         }
 
+        public void Remove(RunDelegate callBack)
+        {
+            m_list.RemoveAll(cell => cell.callBack == callBack);
+        }
+
         private IEnumerator Update()
         {
             while (true)

@@ -354,7 +354,7 @@ namespace CysaVel
             }
         }
 
-        public void SendGetModuleOnOffList(LogicDelegate callback, object customData)
+        public void SendGetModuleOnOffList(LogicDelegate callback, object customData = null)
         {
             CysaVel.NetCustom custom = new CysaVel.NetCustom();
             custom.customDelegate = callback;
@@ -382,7 +382,7 @@ namespace CysaVel
 
                 if (custom.customDelegate != null)
                 {
-                    custom.customDelegate((int)0, null, custom.customObj);
+                    ((LogicDelegate)custom.customDelegate)((int)0, null, custom.customObj);
                 }
             }
         }

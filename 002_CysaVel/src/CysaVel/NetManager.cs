@@ -98,7 +98,7 @@ namespace CysaVel
         /// <summary>
         /// 初始化HTTP连接
         /// </summary>
-        public void InitHttp(string domain, string ip, bool isDns)
+        public void InitHttp(string domain, string ip, bool isDns = false)
         {
             // SetUrl must come before Start so the connection starts on this address.
             HTTPManager.Instance.SetUrl(domain, ip, isDns);

@@ -121,7 +121,7 @@ namespace CysaVel {
 			m_paySucCallBack -= callBack;
 		}
 		
-		public void GetPaymentInfo(LogicDelegate callBack, object customData)
+		public void GetPaymentInfo(LogicDelegate callBack, object customData = null)
 		{
 			NetCustom customNetData = new NetCustom();
 			customNetData.customDelegate = callBack;

@@ -4,6 +4,7 @@ using System.Linq;
 using CysaVel;
 using CysaVel.PB;
 using CysaVel.UI;
+using TitleInfo = CysaVel.PB.TitleInfo;
 
 namespace CysaVel
 {

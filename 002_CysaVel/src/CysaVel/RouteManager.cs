@@ -91,7 +91,7 @@ namespace CysaVel
         /// <summary>
         /// Changes scene only; when a route is running, its doneCB is replaced by the given one.
         /// </summary>
-        public void GoToScene(int sceneid, Void_Void doneCB)
+        public void GoToScene(int sceneid, Void_Void doneCB = null)
         {
             if (!CheckInSameScene(sceneid) && sceneid > 0)
             {

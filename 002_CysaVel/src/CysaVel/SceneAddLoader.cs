@@ -52,7 +52,7 @@ namespace CysaVel
             Debug.Log("LoadSceneFromResources start: " + resName + ", time = " + Time.realtimeSinceStartup);
             // LoadScene finishes on the next frame, so the callback waits one yield before
             // signalling done.
-            SceneManager.LoadScene(resName, LoadSceneMode.Additive);
+            UnityEngine.SceneManagement.SceneManager.LoadScene(resName, LoadSceneMode.Additive);
             yield return null;
             Debug.Log("LoadSceneFromResources done: " + resName + ", time = " + Time.realtimeSinceStartup + ", cost = " + (Time.realtimeSinceStartup - t));
 
@@ -75,7 +75,7 @@ namespace CysaVel
             {
                 Debug.Log("Load SceneBundle Done: " + resName + ", time = " + Time.realtimeSinceStartup + ", cost = " + (Time.realtimeSinceStartup - t));
                 t = Time.realtimeSinceStartup;
-                SceneManager.LoadScene(resName, LoadSceneMode.Additive);
+                UnityEngine.SceneManagement.SceneManager.LoadScene(resName, LoadSceneMode.Additive);
 
                 // The bundle is unloaded only after this one-frame yield, once the scene has been
                 // instantiated from it.
@@ -93,7 +93,7 @@ namespace CysaVel
                 // replacement scene is added instead.
                 Debug.LogError(string.Format("Scene {0} not exist! use replace scene!", resName));
                 AssetLoad.AssetBundleManager.Instance.LoadSingleBundleBlock(m_ReplaseSceneName);
-                SceneManager.LoadScene(m_ReplaseSceneName, LoadSceneMode.Additive);
+                UnityEngine.SceneManagement.SceneManager.LoadScene(m_ReplaseSceneName, LoadSceneMode.Additive);
                 AssetLoad.AssetBundleManager.Instance.UnloadSingleBundle(m_ReplaseSceneName);
             }
             // The callback reports the requested name even when the fallback scene was used.

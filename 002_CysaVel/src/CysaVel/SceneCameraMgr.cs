@@ -425,7 +425,7 @@ namespace CysaVel
             }
         }
 
-		public void OnMotionBlur(bool enable, float amount)
+		public void OnMotionBlur(bool enable, float amount = 0f)
 		{
 			if (sceneCamera != null)
 			{

@@ -50,7 +50,7 @@ namespace CysaVel
         {
             float t = Time.realtimeSinceStartup;
             Debug.LogWarning("LoadSceneFromResources start: " + resName + ", time = " + Time.realtimeSinceStartup);
-            SceneManager.LoadScene(resName);
+            UnityEngine.SceneManagement.SceneManager.LoadScene(resName);
             Debug.LogWarning("LoadSceneFromResources done: " + resName + ", time = " + Time.realtimeSinceStartup + ", cost = " + (Time.realtimeSinceStartup - t));
             // WaitForSeconds uses scaled time, so the callback follows 0.5 game seconds later and
             // never while Time.timeScale is 0.
@@ -75,7 +75,7 @@ namespace CysaVel
             {
                 Debug.LogWarning("Load SceneBundle Done: " + resName + ", time = " + Time.realtimeSinceStartup + ", cost = " + (Time.realtimeSinceStartup - t));
                 t = Time.realtimeSinceStartup;
-                SceneManager.LoadScene(resName);
+                UnityEngine.SceneManagement.SceneManager.LoadScene(resName);
 
                 // The bundle is unloaded only after this one-frame yield, once the scene has been
                 // instantiated from it.
@@ -93,7 +93,7 @@ namespace CysaVel
                 // replacement scene replaces all open scenes.
                 Debug.LogError(string.Format("Scene {0} not exist! use replace scene!", resName));
                 AssetLoad.AssetBundleManager.Instance.LoadSingleBundleBlock(m_ReplaseSceneName);
-                SceneManager.LoadScene(m_ReplaseSceneName);
+                UnityEngine.SceneManagement.SceneManager.LoadScene(m_ReplaseSceneName);
                 AssetLoad.AssetBundleManager.Instance.UnloadSingleBundle(m_ReplaseSceneName);
             }
             // The callback reports the requested name even when the fallback scene was used.

@@ -47,7 +47,7 @@ namespace CysaVel
         /// Only eLoadScene loads replace the current main scene name; other loader types leave it
         /// unchanged. The name is set right after queuing, not when loading completes.
         /// </summary>
-        public void LoadSceneRes(string sceneName, ELoaderType type, Void_Str_Obj cb)
+        public void LoadSceneRes(string sceneName, ELoaderType type, Void_Str_Obj cb = null)
         {
             ResLoadMgrFact.Inst().AddRes(type, sceneName, cb, string.Empty);
             if (type == ELoaderType.eLoadScene)

@@ -3,6 +3,7 @@ using CysaVel.PB;
 using UnityEngine;
 using CysaVel;
 using CysaVel.UI;
+using PacketHandler = CysaVel.Ipacket.PacketHandler;
 
 namespace CysaVel
 {

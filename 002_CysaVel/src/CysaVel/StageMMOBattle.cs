@@ -1,5 +1,4 @@
 using UnityEngine;
-using MiniJSON;
 using LitJson;
 
 using AssetLoad;
@@ -78,8 +77,8 @@ namespace CysaVel
             // runs last so finCB fires only after all of it.
             SceneManager.Instance.Release();
             GameObjectPoolManager.Instance.Release();
-            CysaVel.AssetLoad.ResourceManager.Instance.Release();
-            CysaVel.AssetLoad.AssetBundleManager.Instance.Release();
+            AssetLoad.ResourceManager.Instance.Release();
+            AssetLoad.AssetBundleManager.Instance.Release();
             base.Destroy(finCB);
         }
         // Stage提供释放资源的接口

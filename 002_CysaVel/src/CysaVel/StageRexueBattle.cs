@@ -1,5 +1,4 @@
 using UnityEngine;
-using MiniJSON;
 using LitJson;
 
 using AssetLoad;
@@ -53,8 +52,8 @@ namespace CysaVel
             // Teardown order matches the other stages; finCB runs only from base.Destroy.
             SceneManager.Instance.Release();
             GameObjectPoolManager.Instance.Release();
-            CysaVel.AssetLoad.ResourceManager.Instance.Release();
-            CysaVel.AssetLoad.AssetBundleManager.Instance.Release();
+            AssetLoad.ResourceManager.Instance.Release();
+            AssetLoad.AssetBundleManager.Instance.Release();
             base.Destroy(finCB);
         }
         // Stage提供释放资源的接口

@@ -1,5 +1,4 @@
 using UnityEngine;
-using MiniJSON;
 using LitJson;
 
 using AssetLoad;
@@ -53,8 +52,8 @@ namespace CysaVel
             // Battle UI is released before the pools and bundles, unlike most other stages.
             BattleUIMgr.Release();
             GameObjectPoolManager.Instance.Release();
-            CysaVel.AssetLoad.ResourceManager.Instance.Release();
-            CysaVel.AssetLoad.AssetBundleManager.Instance.Release();
+            AssetLoad.ResourceManager.Instance.Release();
+            AssetLoad.AssetBundleManager.Instance.Release();
             base.Destroy(finCB);
         }
         // Stage提供释放资源的接口

@@ -1,5 +1,4 @@
 using UnityEngine;
-using MiniJSON;
 using LitJson;
 
 using AssetLoad;
@@ -52,8 +51,8 @@ namespace CysaVel
             // Scene, pools, resources, then bundles; base.Destroy with finCB last.
             SceneManager.Instance.Release();
             GameObjectPoolManager.Instance.Release();
-            CysaVel.AssetLoad.ResourceManager.Instance.Release();
-            CysaVel.AssetLoad.AssetBundleManager.Instance.Release();
+            AssetLoad.ResourceManager.Instance.Release();
+            AssetLoad.AssetBundleManager.Instance.Release();
             base.Destroy(finCB);
         }
         // Stage提供释放资源的接口

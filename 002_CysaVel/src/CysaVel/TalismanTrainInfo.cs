@@ -6,8 +6,6 @@ using CysaVel.PB;
 using CysaVel.UI;
 namespace CysaVel
 {
-    using HeroIDBattleSkill = Dictionary<int,SkillBattleShow>;
-    using CareerBattleSkill = Dictionary<CareeEnum,Dictionary<int, SkillBattleShow>>;
     
     
 }

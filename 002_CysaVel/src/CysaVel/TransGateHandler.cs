@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections;
-using LuaInterface;
 using Battle;
 using System.Collections.Generic;
 using ProtoBuf;

@@ -4,7 +4,6 @@ using UnityEngine;
 using Battle.Engine;
 using Battle.Engine.InputData;
 using Battle;
-using UIWidgets;
 
 namespace CysaVel
 {

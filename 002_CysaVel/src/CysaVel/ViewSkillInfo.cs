@@ -1,7 +1,6 @@
 using System.Collections.Generic;
 using Battle;
 using Battle.Engine;
-using UIWidgets;
 
 namespace CysaVel
 {

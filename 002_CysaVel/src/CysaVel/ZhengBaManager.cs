@@ -1,4 +1,3 @@
-using PureMVC.Patterns;
 using CysaVel.UI;
 using UnityEngine;
 using CysaVel.PB;

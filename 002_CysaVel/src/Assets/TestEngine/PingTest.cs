@@ -5,7 +5,7 @@ using CysaVel.PB;
 using CysaVel;
 
 
-using MsgHandle = BadMan.Net.MsgHandle;
+using MsgHandle = CysaVel.PB.OpDefine;
 
 namespace Assets.TestEngine
 {

@@ -10,6 +10,9 @@ namespace Battle.Engine
 		MAG = 2,
 		TREAT = 3,
 		HOLY = 4,
-		BOUNCE = 5
+		BOUNCE = 5,
+		// The handler slot the ultimate-skill triggers register in: the post handler (2), as the
+		// other skill triggers do.
+		UTL_ATTACK = 2
 	}
 }

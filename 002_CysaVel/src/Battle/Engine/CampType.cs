@@ -10,6 +10,14 @@ namespace Battle.Engine
         JING = 1,
         QI = 2,
         LIANG = 3,
-        PEACE = 4
+        PEACE = 4,
+        // Names some callers use: the player side of a copy or arena, the camp of bit 1 (the
+        // ZHONGLI list of the room); BOTH is the mask of all four battling camps.
+        ZHONGLI = THE_LONE_RANGER,
+        QUNXIONG = THE_LONE_RANGER,
+        LEFT = THE_LONE_RANGER,
+        THE_DEFENCE = THE_LONE_RANGER,
+        RedCamp = THE_LONE_RANGER,
+        BOTH = 15
     }
 }

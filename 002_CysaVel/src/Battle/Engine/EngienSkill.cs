@@ -181,7 +181,7 @@ namespace Battle.Engine
 			this.lastCastUTCTime = skillData.lastCastUTCTime;
 		}
 
-		public virtual void InitData(int skillId, Battle.Engine.InputData.InputSkillData skillData, EngineHero owner, bool locked, double extraVal = -1.0, bool fromServer = false)
+		public virtual void InitData(int skillId, Battle.Engine.InputData.InputSkillData skillData, EngineHero owner, bool locked = false, double extraVal = -1.0, bool fromServer = false)
 		{
 			this.owner = owner;
 			this.unUse = locked;
@@ -609,7 +609,7 @@ namespace Battle.Engine
 		/// run and no END export is made; only an interrupt export is sent. accord is passed on to
 		/// the exporter unchanged.
 		/// </summary>
-		public virtual void Interrupt(bool accord)
+		public virtual void Interrupt(bool accord = false)
 		{
 			this.skillingState = EngienSkill.SkillingSate.END;
 			for (int i = 0; i < this.skillCasts.Count; i++)

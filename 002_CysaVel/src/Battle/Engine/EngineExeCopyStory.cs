@@ -40,7 +40,7 @@ namespace Battle.Engine {
         public bool ActionSubTypeBubble() {
             int dialogId = int.Parse(vals["dialogId"]);
             string content = string.Empty;
-            List<DataTable.DictEpisodeStep.Model> contentList = DictDataManager.Instance.dictEpisodeStep.GetStepsInEpisode(dialogId);
+            List<DictEpisodeStep.Model> contentList = DictDataManager.Instance.dictEpisodeStep.GetStepsInEpisode(dialogId);
             // Only the first step of the episode is shown. An empty episode shows an empty bubble.
             if (contentList.Count > 0) {
                 content = contentList[0].content;

@@ -1,7 +1,6 @@
 namespace Battle.Engine {
     using UnityEngine;
     using CysaVel;
-    using Vectrosity;
 
     public class EngineExeEmptyAction : EngineExeAction {
 

@@ -2,7 +2,6 @@ namespace Battle.Engine {
     using UnityEngine;
     using System;
     using CysaVel;
-    using Vectrosity;
 
     public class EngineExeEnemyBattleActive : EngineExeAction {
         protected override bool OnActionStart(BaseTrigger trigger)

@@ -1,5 +1,6 @@
 namespace Battle.Engine {
     using UnityEngine;
+    using CysaVel;
 
     public class EngineExeModelActive : EngineExeAction {
         protected override bool OnActionStart(BaseTrigger trigger)

@@ -2,6 +2,8 @@ using UnityEngine;
 using System.Collections.Generic;
 using CysaVel;
 using CysaVel.PB;
+using HpExportEventData = CysaVel.HpExportEventData;
+using DeadExportData = CysaVel.PB.DeadExportData;
 
 namespace Battle.Engine
 {
@@ -515,7 +517,7 @@ namespace Battle.Engine
                             var brk7 = new FloatBreakData();
                             brk7.sourceGUID = source.guid;
                             brk7.targetGUID = o.target.guid;
-                            brk7.speState = SpeState.FLOAT;
+                            brk7.speState = CysaVel.PB.SpeState.FLOAT;
                             brk7.duration = (float)o.value;
                             brk7.height = (float)o.height;
                             exportMsg.floatBreakDatas.Add(brk7);
@@ -524,7 +526,7 @@ namespace Battle.Engine
                             var brk8 = new FloatBreakData();
                             brk8.sourceGUID = source.guid;
                             brk8.targetGUID = o.target.guid;
-                            brk8.speState = SpeState.FLOAT_BIG;
+                            brk8.speState = CysaVel.PB.SpeState.FLOAT_BIG;
                             brk8.duration = (float)o.value;
                             brk8.height = (float)o.height;
                             exportMsg.floatBreakDatas.Add(brk8);
@@ -533,7 +535,7 @@ namespace Battle.Engine
                             var brk21 = new FloatBreakData();
                             brk21.sourceGUID = source.guid;
                             brk21.targetGUID = o.target.guid;
-                            brk21.speState = SpeState.HIT_FLY;
+                            brk21.speState = CysaVel.PB.SpeState.HIT_FLY;
                             brk21.duration = (float)o.value;
                             brk21.height = (float)o.height;
                             exportMsg.floatBreakDatas.Add(brk21);
@@ -542,7 +544,7 @@ namespace Battle.Engine
                             var brk2 = new FloatBreakData();
                             brk2.sourceGUID = source.guid;
                             brk2.targetGUID = o.target.guid;
-                            brk2.speState = SpeState.NORMAL;
+                            brk2.speState = CysaVel.PB.SpeState.NORMAL;
                             brk2.duration = (float)o.value;
                             brk2.hitAniRes = o.hitAniRes;
                             exportMsg.floatBreakDatas.Add(brk2);
@@ -551,7 +553,7 @@ namespace Battle.Engine
                             var brk = new FloatBreakData();
                             brk.sourceGUID = source.guid;
                             brk.targetGUID = o.target.guid;
-                            brk.speState = SpeState.NONE_CONTROLLER_NORMAL;
+                            brk.speState = CysaVel.PB.SpeState.NONE_CONTROLLER_NORMAL;
                             brk.duration = (float)o.value;
                             exportMsg.floatBreakDatas.Add(brk);
                             break;
@@ -559,7 +561,7 @@ namespace Battle.Engine
                             var brk1 = new FloatBreakData();
                             brk1.sourceGUID = source.guid;
                             brk1.targetGUID = o.target.guid;
-                            brk1.speState = SpeState.HIT_DOWN;
+                            brk1.speState = CysaVel.PB.SpeState.HIT_DOWN;
                             brk1.duration = (float)o.value;
                             exportMsg.floatBreakDatas.Add(brk1);
                             break;
@@ -567,7 +569,7 @@ namespace Battle.Engine
                             var brk3 = new FloatBreakData();
                             brk3.sourceGUID = source.guid;
                             brk3.targetGUID = o.target.guid;
-                            brk3.speState = SpeState.AFTER_DOWN;
+                            brk3.speState = CysaVel.PB.SpeState.AFTER_DOWN;
                             brk3.duration = (float)o.value;
                             exportMsg.floatBreakDatas.Add(brk3);
                             break;
@@ -575,7 +577,7 @@ namespace Battle.Engine
                             var brk4 = new FloatBreakData();
                             brk4.sourceGUID = source.guid;
                             brk4.targetGUID = o.target.guid;
-                            brk4.speState = SpeState.BEFORE_DOWN;
+                            brk4.speState = CysaVel.PB.SpeState.BEFORE_DOWN;
                             brk4.duration = (float)o.value;
                             exportMsg.floatBreakDatas.Add(brk4);
                             break;

@@ -5,6 +5,7 @@ using Battle.Engine;
 using UnityEngine;
 using CysaVel;
 using Battle.Engine.InputData;
+using BehitState = Battle.Engine.SpeState;
 
 namespace Battle.Engine
 {
@@ -1563,7 +1564,7 @@ namespace Battle.Engine
             this.heroSkillManager.currentSkill.BeginSkill(null, 0);
         }
 
-        public void SimpleCastSkill(EngienSkill skill, EngineHero target)
+        public void SimpleCastSkill(EngienSkill skill, EngineHero target = null)
         {
             this.heroSkillManager.ConditionTargetSkill = null;
             this.Interrupt(true);
@@ -3607,7 +3608,7 @@ namespace Battle.Engine
         }
         public bool NeedPreloadRes()
         {
-            if (SceneManager.Instance.sceneType == SceneType.Story)
+            if (SceneManager.Instance.sceneType == SceneType.PVE)
             {
                 if (this.copyEnemyData != null && this.copyEnemyData.friend_type == 2)
                 {
@@ -3703,19 +3704,15 @@ namespace Battle.Engine
             // Hp and Speed are skipped because they were set above with their own rules. Default,
             // HightCrit and HightUnCrit are skipped too. Attributes with no matching property are
             // ignored.
-            for (int i = 0; i < (int)AttributeEnum.Max; i++)
+            for (int i = 0; i < (int)AttributeEnum.Count; i++)
             {
                 switch ((AttributeEnum)i)
                 {
-                    case AttributeEnum.Default:
+                    case AttributeEnum.Unkown:
                         continue;
                     case AttributeEnum.Speed:
                         continue;
                     case AttributeEnum.Hp:
-                        continue;
-                    case AttributeEnum.HightCrit:
-                        continue;
-                    case AttributeEnum.HightUnCrit:
                         continue;
                     default:
                         break;

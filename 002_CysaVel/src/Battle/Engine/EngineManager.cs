@@ -1639,7 +1639,7 @@ namespace Battle.Engine
                 return;
             }
 
-            if (joyStickEvent.state == JoyStickInputState.Pressed)
+            if (joyStickEvent.state == SceneEvent_Battle_SceneToLogic_JoyStick.State.Move)
             {
                 Vector3 direction = new Vector3(joyStickEvent.direction.x, 0, joyStickEvent.direction.y);
                 mainPlayerHero.logicTargetDir = direction.normalized;

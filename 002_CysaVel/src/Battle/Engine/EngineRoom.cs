@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using Battle.Engine.InputData;
 using UnityEngine;
 using CysaVel.PB;
-using BehaviorDesigner.Runtime;
 
 namespace Battle.Engine
 {

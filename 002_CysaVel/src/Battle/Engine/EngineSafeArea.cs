@@ -20,7 +20,7 @@ namespace Battle.Engine
             // Reads manager.roomData.senceData, so the room's senceID must be set before areas are
             // built, as Init does.
             var posModel = DictScenePointManager.Instance.GetModel(manager.roomData.senceData.sence_res_id, modelData.position_id);
-            centerPos = new Vector3(posModel.positionx, posModel.PositionY, posModel.positionz);
+            centerPos = new Vector3((float)posModel.positionx, (float)posModel.PositionY, (float)posModel.positionz);
             forward = CommonUtil.EulerTVector(posModel.eluery);
         }
 
@@ -71,7 +71,7 @@ namespace Battle.Engine
         {
             // Always drawn as a sphere with radiu, even for rectangular areas.
             Gizmos.color = new Color(1, 1, 0, 1.0f);
-            Gizmos.DrawWireSphere(this.centerPos, this.modelData.radiu);
+            Gizmos.DrawWireSphere(this.centerPos, (float)this.modelData.radiu);
         }
     }
 }

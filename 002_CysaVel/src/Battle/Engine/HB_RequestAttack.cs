@@ -155,7 +155,7 @@ namespace Battle.Engine
         {
             // After a Final_Spurt, a ready order skill takes priority over the normal combo
             // follow-up.
-            if (owner.heroSkillManager.currentSkill.modelData.kind == SkillKind.Final_Spurt)
+            if (owner.heroSkillManager.currentSkill.modelData.kind == (int)SkillKind.UTL)
             {
                 if (owner.IsOrderSkillReady(Vector3.zero, out EngienSkill orderSkill))
                     UpdateAutoNextAttack(orderSkill);

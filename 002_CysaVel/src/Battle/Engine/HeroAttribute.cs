@@ -1437,10 +1437,10 @@ namespace Battle.Engine
 
                 case BufferInfluenceType.SKILL_LEVEL_IMPROVE_CAREE://改变英雄同职业的技能等级
                     {
-                        // ALLCAREER matches every hero, and otherwise the career must equal the
+                        // Normal (all careers) matches every hero, and otherwise the career must equal the
                         // hero's. Every skill the hero has goes up by the value, truncated to an
                         // int.
-                        if (inf.effectCareer == CysaVel.PB.DictCareer.ALLCAREER || (int)inf.effectCareer == target.modelData.careerId)
+                        if (inf.effectCareer == CareeEnum.Normal || (int)inf.effectCareer == target.modelData.careerId)
                         {
                             foreach (var item in target.heroSkillManager.skills.Values)
                             {
@@ -1814,7 +1814,7 @@ namespace Battle.Engine
 
                 case BufferInfluenceType.SKILL_LEVEL_IMPROVE_CAREE://改变英雄同职业的技能等级
                     {
-                        if (inf.effectCareer == CysaVel.PB.DictCareer.ALLCAREER || (int)inf.effectCareer == target.modelData.careerId)
+                        if (inf.effectCareer == CareeEnum.Normal || (int)inf.effectCareer == target.modelData.careerId)
                         {
                             foreach (var item in target.heroSkillManager.skills.Values)
                             {

@@ -9,6 +9,18 @@ namespace Battle.Engine
     /// </summary>
     public class HeroPathTool
     {
+        /// <summary>
+        /// Masks of the scene's own physics layers (user layers 8 to 10) that path moves add to the
+        /// ignore bits of a collision test. They lie above the hero and obstacle bits (1, 2, 4), so
+        /// they switch none of those tests off, and no test reports them as hit.
+        /// </summary>
+        public enum LayerMask
+        {
+            MASK_GROUND = 1 << 8,
+            MASK_SCENE_BLOCKER = 1 << 9,
+            MASK_HERO_MOVEBLOCK = 1 << 10,
+        }
+
         private EngineHero owner;
         private EngineManager manager;
         private bool finding;

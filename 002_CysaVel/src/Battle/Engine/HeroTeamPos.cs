@@ -9,6 +9,8 @@ None = -1,
 TEAM_LEADER,
 TEAM_MEMBER_One,
 TEAM_MEMBER_Two,
-TEAM_MEMBER_Three
+TEAM_MEMBER_Three,
+// The name some callers use for the leader slot.
+TEAM_MAIN = TEAM_LEADER
 	}
 }

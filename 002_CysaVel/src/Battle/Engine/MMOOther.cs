@@ -22,10 +22,10 @@ namespace Battle.Engine
             this.owner.collideWithSyncPos = true;
             // Common-camp heroes keep their default collision layers; same-country heroes test the
             // spawn layer and enemies test the land layer.
-            if (this.owner.logicCampType == DictSCampEnum.COMMON)
+            if (this.owner.logicCampType == CampType.THE_LONE_RANGER)
             {
             }
-            else if (this.owner.logicCampType == CysaVel.UserManager.Instance.CurPlayer.MyCountryInfo.CountryType)
+            else if (this.owner.logicCampType == (CampType)CysaVel.UserManager.Instance.CurPlayer.MyCountryInfo.CountryType)
             {
                 this.owner.collideDetectLayer = GRIDCELLPART.SPAWN;
                 this.owner.ignoreCollideDetectLayer = GRIDCELLPART.LAND;

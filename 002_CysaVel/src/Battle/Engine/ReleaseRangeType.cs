@@ -7,5 +7,6 @@ namespace Battle.Engine
     {
         Circle, //圆
         Square, //方形
+        Sector = Circle, // a circle with an angle
     }
 }

@@ -10,5 +10,7 @@ namespace Battle.Engine
         SKILL,
         UTL,
         PASSITIVE,
+        // The name some callers use for the ultimate kind.
+        SP = UTL,
     }
 }

@@ -108,7 +108,7 @@ namespace Battle.Engine
 			OnPostTrigger = triggerFun;
 			foreach (KeyValuePair<int, EngineExeTrigger> item in triggerCollections) 
 			{
-				item.Value.Ready (new OnTrigger(InnerTrigger));
+				item.Value.Ready (new BaseTrigger.OnTrigger(InnerTrigger));
 			}
 		}
 

@@ -82,7 +82,7 @@ namespace CysaVel.DownloadMultiThread
             }
 
             oldcode = data;
-            supersdkUnity.JsonData jd = supersdkUnity.JsonMapper.ToObject(data);
+            LitJson.JsonData jd = LitJson.JsonMapper.ToObject(data);
             if(jd != null)
             {
                 string code = jd["code"].ToString();

@@ -524,7 +524,7 @@ namespace CysaVel.UI
             }
             // Requires a country other than Liang or NONE, and the World_BOSS module unlocked.
             if (UserManager.Instance.CurPlayer.MyCountryInfo.CountryType != DictCountryEnum.Liang
-                && UserManager.Instance.CurPlayer.MyCountryInfo.CountryType != DictCountryEnum.NONE && ModuleManager.Instance.IsUnlock(DictModuleEnum.World_BOSS) )
+                && UserManager.Instance.CurPlayer.MyCountryInfo.CountryType != DictCountryEnum.ZhongLi && ModuleManager.Instance.IsUnlock(DictModuleEnum.World_BOSS) )
             {
                 // Stages 0 and 4, and a killed boss, count as not showing.
                 if (!WorldBossManager.Instance.IsKilled && WorldBossManager.Instance.WorldBossStage != 0 && WorldBossManager.Instance.WorldBossStage != 4)

@@ -355,7 +355,7 @@ namespace CysaVel.UI
                     // Takes an unmodified copy of the saved acupoint state before the request, to
                     // serve as the starting point of the animation.
                     m_AniChongxue = ChongXueManager.Instance.GenerateXueForAddExp(m_Chongxue, 0);
-                    ChongXueManager.Instance.LevelUpUseGoods(m_Chongxue.HeroId, m_Chongxue.Id, useItems, UpCallBack);
+                    ChongXueManager.Instance.LevelUpUseGoods(m_Chongxue.HeroId, m_Chongxue.Id, useItems, UpCallBack, null);
                 }
                 else
                 {

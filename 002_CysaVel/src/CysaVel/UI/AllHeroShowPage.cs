@@ -193,16 +193,16 @@ namespace CysaVel.UI
             {
                 case HeroPageType.Battle:
                     ShowBattlePage();
-                    CreatHeroInfo(DictCareerEnum.ALL);
+                    CreatHeroInfo((DictCareerEnum)0);
                     break;
 
                 case HeroPageType.ZhenRong:
                     ShowZhenRongPage();
-                    CreatHeroInfo(DictCareerEnum.ALL);
+                    CreatHeroInfo((DictCareerEnum)0);
                     break;
                 case HeroPageType.ChangeLeader:
                     ShowChangeLeaderPage();
-                    CreatHeroInfo(DictCareerEnum.ALL);
+                    CreatHeroInfo((DictCareerEnum)0);
                     break;
             }
             SetToggle();
@@ -374,7 +374,7 @@ namespace CysaVel.UI
             switch (index)
             {
                 case (0):
-                    CreatHeroInfo(DictCareerEnum.ALL);
+                    CreatHeroInfo((DictCareerEnum)0);
                     return true;
                 case (1):
                     CreatHeroInfo(DictCareerEnum.Attacker);
@@ -394,7 +394,7 @@ namespace CysaVel.UI
 
         public void ShowAllHero(UIToggle toggle)
         {
-            CreatHeroInfo(DictCareerEnum.ALL);
+            CreatHeroInfo((DictCareerEnum)0);
         }
 
         public void ShowTankerHero(UIToggle toggle)
@@ -430,7 +430,7 @@ namespace CysaVel.UI
             PageIsDone = false;
             m_showHerotype = (int)type;
             m_ShowHeros = new List<int>();
-            if (type == DictCareerEnum.ALL)
+            if (type == (DictCareerEnum)0)
             {
                 foreach (int id in HeroManager.Instance.GetAllHerosId())
                 {

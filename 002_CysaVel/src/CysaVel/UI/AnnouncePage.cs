@@ -202,7 +202,7 @@ namespace CysaVel.UI
         // 检测并打开韩国礼包页面
         private static void CheckHanGuoGiftPage()
         {
-            PaymentManager.Instance.GetGiftPaymentInfo(CheckHanGuoGiftPageCallBack);
+            PaymentManager.Instance.GetGiftPaymentInfo(CheckHanGuoGiftPageCallBack, null);
         }
 
         /// <summary>
@@ -210,7 +210,7 @@ namespace CysaVel.UI
         /// </summary>
         private static void CheckHanGuoGiftPageCallBack(int errorCode, object extraObj, object customObj)
         {
-            if (errorCode == (int)CysaVel.OpStatusCode.Success)
+            if (errorCode == 0)
             {
                 PB.SCGetPaymentWindowInfo info = extraObj as PB.SCGetPaymentWindowInfo;
                 // Each list entry marked show opens its own page; gift types other than 1 and 2
@@ -248,7 +248,7 @@ namespace CysaVel.UI
         
         public static void OpenPageCallBack(int errorCode, object extraObj, object customObj)
         {
-            if (errorCode == (int)CysaVel.OpStatusCode.Success)
+            if (errorCode == 0)
             {
                 GetBackManager.GetBackListInfo info = extraObj as GetBackManager.GetBackListInfo;
                 UIPage page = UIPageManager.Instance.OpenPage("GetBack/GetBackPage", string.Empty, true);

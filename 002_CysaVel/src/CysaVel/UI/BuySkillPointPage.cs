@@ -45,7 +45,7 @@ namespace CysaVel.UI
             {
                 if (UserManager.Instance.GetCurPlayerEconomy(EconomyEnum.Ruby) >= sp.BuyCostRuby)
                 {
-                    SkillPointManager.Instance.BuySkillPoint();
+                    SkillPointManager.Instance.BuySkillPoint(null, null);
                 }
                 else
                 {

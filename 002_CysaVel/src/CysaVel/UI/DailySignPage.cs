@@ -119,7 +119,7 @@ namespace CysaVel.UI
                 m_dic.Add(info.day, go);
             }
 
-            TipRedManager.Instance.SetLoginReward(m_canGetNum <= 0 ? TipRedState.NoneRed : TipRedState.Red);
+            TipRedManager.Instance.SetLoginReward(m_canGetNum <= 0 ? TipRedState.Hide : TipRedState.Show);
 
 			m_scrollView.ResetPosition();
             m_grid.Reposition();
@@ -167,7 +167,7 @@ namespace CysaVel.UI
 				SceneEventManager.SendEvent(data);
 			}  
 			m_canGetNum--;
-			TipRedManager.Instance.SetLoginReward(m_canGetNum <= 0 ? TipRedState.NoneRed : TipRedState.Red);
+			TipRedManager.Instance.SetLoginReward(m_canGetNum <= 0 ? TipRedState.Hide : TipRedState.Show);
 		}
 
         /// <summary>

@@ -251,7 +251,7 @@ namespace CysaVel.UI
         {
             CSGetPlayerDetailInfoMessage msg = new CSGetPlayerDetailInfoMessage();
             msg.playerId = this.m_playerId;
-            NetManager.Instance.SendHttp((int)MessageType.CS_GET_PLAYER_DETAIL_INFO, msg, new HttpHandler(ReceiveGetPlayerDetailInfoMessage), null, true, true, WatingType.shortWating);
+            NetManager.Instance.SendHttp(PB.OpDefine.CSGetPlayerDetailInfoMessage, msg, new HttpHandler(ReceiveGetPlayerDetailInfoMessage), null, true, true, NetManager.SEND_TYR_COUNT);
         }
 
         private void ReceiveGetPlayerDetailInfoMessage(ReceivedPacket receiveData, bool bSuccess)
@@ -261,7 +261,7 @@ namespace CysaVel.UI
                 return;
             }
 
-            SCGetPlayerDetailInfoMessage receiveMsg = (SCGetPlayerDetailInfoMessage)receiveData.GetPacketBody((int)MessageType.SC_GET_PLAYER_DETAIL_INFO);
+            SCGetPlayerDetailInfoMessage receiveMsg = (SCGetPlayerDetailInfoMessage)receiveData.GetPacketBody(PB.OpDefine.SCGetPlayerDetailInfoMessage);
             UIPlayerInfoPage uiPlayerInfoPage = UIPageManager.Instance.OpenPage("PlayerInfo/UIPlayerInfoPage") as UIPlayerInfoPage;
             uiPlayerInfoPage.FreshData(receiveMsg);
         }

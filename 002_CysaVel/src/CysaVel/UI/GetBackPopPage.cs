@@ -58,7 +58,7 @@ namespace CysaVel.UI
         /// Copies the offered rewards, reads the current balance for the chosen currency and builds
         /// the UI; null allRewards gives an empty list.
         /// </summary>
-        public void GetRewards(List<SelectedItem> allRewards, long cost, int firstType, int type)
+        public void GetRewards(List<SelectedItem> allRewards, long cost, int firstType, int type = 0)
         {
             m_thisRewards.Clear();
             m_costMoney = cost;
@@ -119,7 +119,7 @@ namespace CysaVel.UI
             foreach (Reward r in m_thisRewards)
             {
                 ItemIcon item = IconFact.CreateRewardItemIcon(r);
-                item.gameObject.AddChild(this.m_grid.gameObject);
+                UITools.AddChild(item.gameObject, this.m_grid.gameObject);
 
                 if (r.ClassId == 2)
                 {

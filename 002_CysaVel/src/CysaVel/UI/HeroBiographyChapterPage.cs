@@ -21,7 +21,7 @@ namespace CysaVel.UI
             base.DoOpen();
             InitPage();
             PlayTween();
-            BiographyManager.Instance.GetBiographyChapterList(OnGetChapterListRecv);
+            BiographyManager.Instance.GetBiographyChapterList(OnGetChapterListRecv, null);
         }
 
         /// <summary>

@@ -39,7 +39,7 @@ namespace CysaVel.UI
             if (!HeroManager.Instance.IsOwnHero(m_heroId))
             {
                 //未拥有的武将，设置为灰态
-                UITools.GrayObj(gameObject);
+                UITools.GrayObj(gameObject, true);
             }
         }
 

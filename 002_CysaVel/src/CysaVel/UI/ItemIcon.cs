@@ -49,7 +49,7 @@ namespace CysaVel.UI
 
             // The economy name label is set before the prefab loads, so the label is filled even
             // if creating the prefab fails.
-            if (classId == (int)ClassID.CLASSID_ECONOMY)
+            if (classId == (int)DictClassEnum.Player)
             {
                 EconomyEnum Economylimit = (EconomyEnum)PlayerEconomy.PropIdToEconomyId(objId);
                 this.m_NameLb.text = UICommon.GetEconomyName(Economylimit);
@@ -67,7 +67,7 @@ namespace CysaVel.UI
                     UITools.AddChildAutoDepth(icon.gameObject, m_ItemIconWg);
                 }
             }
-            else if (classId == (int)ClassID.CLASSID_GOODS)
+            else if (classId == (int)DictClassEnum.Goods)
             {
                 GameObject goodsObj = UITools.CreatObj("UI/Part/UIIcon/GoodsIcon");
                 if(goodsObj!=null)
@@ -120,7 +120,7 @@ namespace CysaVel.UI
                     }
                     
                 }
-            }else if(classId == (int)ClassID.CLASSID_HERO)
+            }else if(classId == (int)DictClassEnum.Hero)
             {
                 Hero hero = HeroManager.Instance.GenerateDefalutHero(objId);
                 GameObject heroObj = UITools.CreatObj("UI/Part/UIIcon/HeroIcon");
@@ -155,7 +155,7 @@ namespace CysaVel.UI
         /// </summary>
         public void InitCostItem(int classId, int objId, ItemIcon.ClickCallBack callback = null)
         {
-            if(classId == (int)ClassID.CLASSID_GOODS || classId == (int)ClassID.CLASSID_ECONOMY)
+            if(classId == (int)DictClassEnum.Goods || classId == (int)DictClassEnum.Player)
             {
                 InitData(classId, objId, callback);
             }
@@ -163,7 +163,7 @@ namespace CysaVel.UI
 
         public void InitRewardItem(int classId, int objId, ItemIcon.ClickCallBack callback = null)
         {
-            if (classId == (int)ClassID.CLASSID_HERO)
+            if (classId == (int)DictClassEnum.Hero)
             {
                 InitData(classId, objId, callback);
             }
@@ -180,11 +180,11 @@ namespace CysaVel.UI
             // For a hero class the current count is not refreshed and keeps its earlier value. The
             // economy branch casts objId straight to EconomyEnum, unlike InitData, which maps it
             // first.
-            if (m_data_classId == (int)ClassID.CLASSID_ECONOMY)
+            if (m_data_classId == (int)DictClassEnum.Player)
             {
                 m_data_curNum = UserManager.Instance.GetCurPlayerEconomy((EconomyEnum)m_data_objId);
             }
-            else if (m_data_classId == (int)ClassID.CLASSID_GOODS)
+            else if (m_data_classId == (int)DictClassEnum.Goods)
             {
                 m_data_curNum = GoodsManager.Instance.GetGoodsNum(m_data_objId);
             }
@@ -241,7 +241,7 @@ namespace CysaVel.UI
         public void SetAddIcon(bool isShow)
         {
             GameObject icon = (this.m_ItemIconWg.transform.FindChild("icon")).gameObject;
-            if (m_data_classId == (int)ClassID.CLASSID_GOODS)
+            if (m_data_classId == (int)DictClassEnum.Goods)
             {
                 icon.GetComponent<GoodsIcon>().SetAddIcon(isShow);
             }
@@ -250,7 +250,7 @@ namespace CysaVel.UI
         public void SetGray()
         {
             GameObject icon = (this.m_ItemIconWg.transform.FindChild("icon")).gameObject;
-            if (m_data_classId == (int)ClassID.CLASSID_GOODS)
+            if (m_data_classId == (int)DictClassEnum.Goods)
             {            
                 icon.GetComponent<GoodsIcon>().SetGray();
             }
@@ -259,7 +259,7 @@ namespace CysaVel.UI
         public void ResetColor()
         {
             GameObject icon = (this.m_ItemIconWg.transform.FindChild("icon")).gameObject;
-            if (m_data_classId == (int)ClassID.CLASSID_GOODS)
+            if (m_data_classId == (int)DictClassEnum.Goods)
             {
                 icon.GetComponent<GoodsIcon>().ResetColor();
             }
@@ -367,7 +367,7 @@ namespace CysaVel.UI
                 m_Tip = MonoInstance<TipsMananger>.Instance.CreatGoodsTips(this.gameObject, m_data_classId, m_data_objId, m_data_needNum);
                 if (m_Tip != null)
                 {
-                    if (m_data_classId == (int)ClassID.CLASSID_HERO)
+                    if (m_data_classId == (int)DictClassEnum.Hero)
                     {
                         if (m_hero_star >= 0)
                         {
@@ -485,7 +485,7 @@ namespace CysaVel.UI
         /// </summary>
         public void SetHeroStar(int starLv)
         {
-            if(m_data_classId != (int)ClassID.CLASSID_HERO)
+            if(m_data_classId != (int)DictClassEnum.Hero)
             {
                 return;
             }

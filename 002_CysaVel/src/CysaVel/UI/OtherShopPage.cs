@@ -70,7 +70,7 @@ namespace CysaVel.UI
 			m_shopEconomyInfo.Init(shopType);
 
 			UIScreen uiScreen = UIScreen.FindObjectOfType<UIScreen>();
-			if (uiScreen.GetScreenSize() == UIScreen.ScreenType.LOW)
+			if (uiScreen.GetScreenSize() == UIScreen.ScreenSize.Narrower)
 			{
 				m_shopItemScl.GetComponent<UIPanel>().leftAnchor.absolute = UITools.GetShopPanelOffsetX();
 				m_shopItemScl.GetComponent<UIPanel>().rightAnchor.absolute = -20;
@@ -89,7 +89,7 @@ namespace CysaVel.UI
 		private void GetShopItemCallBack(Int32 errorCode, object extraObj, object customObj)
 		{
 			UITools.CleanParentChlid(m_shopItemGrid.gameObject);
-			if(errorCode == MsgHandler.ErrorCode.NO_ERR)
+			if(errorCode == 0)
 			{
 				this.shopData = new ShopData();
 				// The reply object replaces the instance created on the line above.
@@ -284,7 +284,7 @@ namespace CysaVel.UI
 
 		private void RefreshShopCallBack(Int32 errorCode, object extraObj, object customObj)
 		{
-			if(errorCode == MsgHandler.ErrorCode.NO_ERR)
+			if(errorCode == 0)
 			{
 				// The stock is replaced only on success. On failure the current list stays on
 				// screen.

@@ -1042,7 +1042,7 @@ namespace CysaVel.UI
             if (ModuleManager.Instance.IsUnlockAttention(DictModuleEnum.World_BOSS))
             {
                 if (UserManager.Instance.CurPlayer.MyCountryInfo.CountryType != DictCountryEnum.Liang
-                    && UserManager.Instance.CurPlayer.MyCountryInfo.CountryType != DictCountryEnum.noCountry)
+                    && UserManager.Instance.CurPlayer.MyCountryInfo.CountryType != DictCountryEnum.ZhongLi)
                 {
                     switch (WorldBossManager.Instance.WorldBossStage)
                     {

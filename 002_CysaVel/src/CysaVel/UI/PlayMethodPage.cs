@@ -95,7 +95,7 @@ namespace CysaVel.UI
         static void OnOutAllDataCome(int errorCode, object extraObj, object customObj)
         {
             // On any error code the page is never opened.
-            if (errorCode == (int)LogicErrorCode.Success)
+            if (errorCode == 0)
             {
                 PlayMethodPage page = UIPageManager.Instance.OpenPage("PlayMethod/PlayMethodPage", "isneeedServer=0") as PlayMethodPage;
             }
@@ -104,7 +104,7 @@ namespace CysaVel.UI
 
         void OnAllDataCome(int errorCode, object extraObj, object customObj)
         {
-            if (errorCode == (int)LogicErrorCode.Success)
+            if (errorCode == 0)
             {
                 Init();
             }
@@ -152,15 +152,15 @@ namespace CysaVel.UI
 
             switch(m_showMethod)
             {
-                case (int)ModuleIdEnum.jingjichang: 
+                case (int)DictModuleEnum.ARENA: 
                     PlayMethodCell.OpenArenaPlayerMethod();
                     break;
 
-                case (int)ModuleIdEnum.sidiyingfengchao:
+                case (int)DictModuleEnum.BREAK_THROUGH:
                     PlayMethodCell.OpenSiDiFaDongMethod();
                     break;
 
-                case (int)ModuleIdEnum.herostory:
+                case (int)DictModuleEnum.Hero_story:
                     PlayMethodCell.OpenHeroStoryMethod();
                     break;
             }

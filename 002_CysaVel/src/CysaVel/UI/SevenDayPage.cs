@@ -442,7 +442,7 @@ namespace CysaVel.UI
                 }
             }
 
-            TipRedManager.Instance.SetSevenDayActivityState(flag ? TipRedState.Tip : TipRedState.NoTip);
+            TipRedManager.Instance.SetSevenDayActivityState(flag ? TipRedState.Show : TipRedState.Hide);
         }
 
         public void UpdateTopRedTip()

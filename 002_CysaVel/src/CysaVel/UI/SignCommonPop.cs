@@ -133,13 +133,13 @@ namespace CysaVel.UI
                 Reward tempReward = new Reward(reward.ClassId,reward.ObjId,reward.Num);
                 ItemIcon item = IconFact.CreateRewardItemIcon(tempReward, false, null);
                 UITools.AddChild(item.gameObject, m_grid.gameObject);
-                if (tempReward.ClassId == (int)ClassEnum.CLASSGOODS)
+                if (tempReward.ClassId == (int)DictClassEnum.Goods)
                 {
                     string qualityColor = UICommon.GetGoodsQuaColor(Goods.GetGoodsModel(tempReward.ObjId).goodsQualityId);
                     item.SetRewardItemNameColorWithQuality(qualityColor, UICommon.GetItemName(tempReward));
                 }
                 //名称显示
-                if (tempReward.ClassId == (int)ClassEnum.CLASSRES)
+                if (tempReward.ClassId == (int)DictClassEnum.Player)
                 {
                     item.SetNameShow(true);
                 }
@@ -165,13 +165,13 @@ namespace CysaVel.UI
                 Reward tempReward = new Reward(reward.classId,reward.objId,reward.valNum);
                 ItemIcon item = IconFact.CreateRewardItemIcon(tempReward, false, null);
                 UITools.AddChild(item.gameObject,m_grid.gameObject);
-                if (tempReward.ClassId == (int) ClassEnum.CLASSGOODS)
+                if (tempReward.ClassId == (int) DictClassEnum.Goods)
                 {
                     string qualityColor = UICommon.GetGoodsQuaColor(Goods.GetGoodsModel(tempReward.ObjId).goodsQualityId);
                     item.SetRewardItemNameColorWithQuality(qualityColor,UICommon.GetItemName(tempReward));
                 }
                 //名称显示
-                if (tempReward.ClassId == (int)ClassEnum.CLASSRES)
+                if (tempReward.ClassId == (int)DictClassEnum.Player)
                 {
                     item.SetNameShow(true);
                 }
@@ -200,7 +200,7 @@ namespace CysaVel.UI
         /// </summary>
         public void CallBackBoxSign(int errorCode,object extraObj,object customObj)
         {
-            if (errorCode == (int) ErrorCodeEnum.OK)
+            if (errorCode == 0)
             {
                 ActivityManager.GetDailySignInfo data = extraObj as ActivityManager.GetDailySignInfo;
                 List<Reward> rewards = new List<Reward>();
@@ -238,7 +238,7 @@ namespace CysaVel.UI
         /// </summary>
         public void CallBackReSign(int errorCode,object extraObj,object customObj)
         {
-            if (errorCode == (int)ErrorCodeEnum.OK)
+            if (errorCode == 0)
             {
                 var data = extraObj as ActivityManager.ReMonthSignInfo;
                 var rewards = new List<Reward>();

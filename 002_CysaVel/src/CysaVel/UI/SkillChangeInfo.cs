@@ -154,7 +154,7 @@ namespace CysaVel.UI {
 			if (componentInChildren != null) {
 				scaleValue = componentInChildren.gameObject.transform.lossyScale.x;
 			}
-			ViewTools.ParticleScale(this.m_heroModel, scaleValue);
+			Battle.ViewTools.ParticleScale(this.m_heroModel, scaleValue);
 		}
 		public void OnShowSkillBtnClick() {
 			DictHeroSkill.Model model = DictDataManager.Instance.dictHeroSkill.GetModel(this.m_skill.Id);
@@ -261,7 +261,7 @@ namespace CysaVel.UI {
 			string text = string.Empty;
 			text = "Effect/" + name;
 			GameObject gameObject = Object.Instantiate(Resources.Load(text)) as GameObject;
-			ViewTools.SetViewObjLayer(gameObject, "UISkill", true);
+			Battle.ViewTools.SetViewObjLayer(gameObject, "UISkill", true);
 			gameObject.transform.parent = this.m_SkillModel.transform;
 			gameObject.transform.position = targetPos;
 			gameObject.transform.rotation = targetRot;
@@ -269,7 +269,7 @@ namespace CysaVel.UI {
 			// Toggling active restarts the particle systems at the new position and rotation.
 			gameObject.SetActive(false);
 			gameObject.SetActive(true);
-			ViewTools.ParticleScale(gameObject, scale);
+			Battle.ViewTools.ParticleScale(gameObject, scale);
 			Object.Destroy(gameObject, duration);
 			base.StartCoroutine(this.SetParticleLayer(gameObject));
 			return gameObject;
@@ -278,7 +278,7 @@ namespace CysaVel.UI {
 			// After 8 seconds the effect moves to the Battle layer and the skill effect camera is
 			// turned off; an effect that lives longer is no longer drawn by that camera.
 			yield return new WaitForSeconds(8f);
-			ViewTools.SetViewObjLayer(obj, "Battle", true);
+			Battle.ViewTools.SetViewObjLayer(obj, "Battle", true);
 			UIManager.Instance.UISkillEffectCamera.gameObject.SetActive(false);
 		}
 	}

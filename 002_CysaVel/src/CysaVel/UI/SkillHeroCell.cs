@@ -79,7 +79,7 @@ namespace CysaVel.UI
             heroIcon.ShowLevel = true;
             m_heroName.text = UICommon.GetHeroNameByStarAndQua(hero, hero.Star, 1);
             UITools.AddChildAutoDepth(heroIcon.gameObject, m_HeroWg);
-            if (UICommon.IsHeroBattle(hero.Id, ComGameType.Main))
+            if (UICommon.IsHeroBattle(hero.Id))
             {
                 m_IsBattle.gameObject.SetActive(true);
             }

@@ -40,7 +40,7 @@ namespace CysaVel.UI
             else if (isNeedFrame)
             {
                 // 大招
-                if (Skill.GetModel(skillId).kind == (int)SkillKindEnum.GreatSkill)
+                if (Skill.GetModel(skillId).kind == (int)SkillKindEnum.TerminateSkill)
                 {
                     frameName = "pu_img_dazhao_2";
                 }

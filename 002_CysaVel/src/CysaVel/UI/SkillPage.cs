@@ -755,7 +755,7 @@ namespace CysaVel.UI
                      {
                          if (UserManager.Instance.GetCurPlayerEconomy(EconomyEnum.Ruby) >= skillPoint.BuyCostRuby)
                          {
-                             SkillPointManager.Instance.BuySkillPoint();
+                             SkillPointManager.Instance.BuySkillPoint(null, null);
                          }
                          else
                          {
@@ -782,7 +782,7 @@ namespace CysaVel.UI
                 SkillChangeInfo scr = m_CurShowScr as SkillChangeInfo;
                 if (!SkillManager.Instance.IsHeroSkillPosSame(m_ShowHeroId, scr.UIUseSkillDic))
                 {
-                    SkillManager.Instance.ChangeHeroSkillPos(m_ShowHeroId, scr.UIUseSkillDic, ChangeSkillCallBack);
+                    SkillManager.Instance.ChangeHeroSkillPos(m_ShowHeroId, scr.UIUseSkillDic, ChangeSkillCallBack, null);
                 }
                 else
                 {

@@ -347,7 +347,7 @@ namespace CysaVel.UI
                                 {
                                     if (UserManager.Instance.GetCurPlayerEconomy(EconomyEnum.Ruby) >= skillPoint.BuyCostRuby)
                                     {
-                                        SkillPointManager.Instance.BuySkillPoint(RefreshPoint);
+                                        SkillPointManager.Instance.BuySkillPoint(RefreshPoint, null);
                                     }
                                     else // 红宝石不足
                                     {
@@ -371,7 +371,7 @@ namespace CysaVel.UI
         private void RefreshPoint(int errorCode, object extraObj, object customObj)
         {
             // Only a successful purchase updates the page's point count.
-            if (errorCode == (int)CommandErrorCode.SUCCESS)
+            if (errorCode == 0)
             {
                 if (page != null)
                     page.curPoint = SkillPointManager.Instance.CurPlayerSkillPoint.CurPoint;
@@ -439,7 +439,7 @@ namespace CysaVel.UI
                 {
                     m_oldFightPower = heroTmp.FightPower.BaseValue;
                 }
-                SkillManager.Instance.LevelUp(m_skill.HeroId, m_skill.Id, m_LevelCount, UpCallBack);
+                SkillManager.Instance.LevelUp(m_skill.HeroId, m_skill.Id, m_LevelCount, UpCallBack, null);
             }
         }
 
@@ -464,7 +464,7 @@ namespace CysaVel.UI
         //------------------------------------------------------------------------//
         private void UpCallBack(int errorCode, object extraObj, object customObj)
         {
-            if (errorCode == (int)CommandErrorCode.SUCCESS)
+            if (errorCode == 0)
             {
                 // On success the locally predicted skill is replaced with the manager's copy, and
                 // the batch, timer and gold total are cleared.

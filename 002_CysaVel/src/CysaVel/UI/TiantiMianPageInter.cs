@@ -68,7 +68,7 @@ namespace CysaVel.UI
 
         private static void OutEnterTaintiCallBack(int errorCode, object extraObj, object customObj)
         {
-            if (errorCode == (int)ProtoErrorCode.SUCCESS)
+            if (errorCode == 0)
             {
                 // AreanPageType=2 and isneeedServer=0 are parsed by the page; the 0 sends
                 // GetSerData down the path that skips the second request.
@@ -99,7 +99,7 @@ namespace CysaVel.UI
         
         void InEnterTaintiCallBack(int errorCode, object extraObj, object customObj)
         {
-            if (errorCode == (int)ProtoErrorCode.SUCCESS)
+            if (errorCode == 0)
             {
                 SetTiantiBase();
             }
@@ -301,7 +301,7 @@ namespace CysaVel.UI
 
     public void GetBattleInfoCallBack(int errorCode, object extraObj, object customObj)
         {
-            if (errorCode == (int)ProtoErrorCode.SUCCESS)
+            if (errorCode == 0)
             {
                 // On failure nothing is shown and the log list stays empty.
                 var battlelog = extraObj as List<ArenaBattleLog>;
@@ -353,7 +353,7 @@ namespace CysaVel.UI
         }
         void RefreshPlayerCallBack(int errorCode, object extraObj, object customObj)
         {
-            if (errorCode == (int)ProtoErrorCode.SUCCESS)
+            if (errorCode == 0)
             {
                 RefreshShowPlayer();
                 RefreshChangePlayerCount();
@@ -382,7 +382,7 @@ namespace CysaVel.UI
 
         void ResetAttactCallBack(int errorCode, object extraObj, object customObj)
         {
-            if (errorCode == (int)ProtoErrorCode.SUCCESS)
+            if (errorCode == 0)
             {
                 RefreshButton();
             }
@@ -421,7 +421,7 @@ namespace CysaVel.UI
 
         void BuyAttactCountCallBack(int errorCode, object extraObj, object customObj)
         {
-            if (errorCode == (int)ProtoErrorCode.SUCCESS)
+            if (errorCode == 0)
             {
                 RefreshButton();
             }
@@ -433,7 +433,7 @@ namespace CysaVel.UI
             // With no team changes left, the buy flow opens instead of the team page.
             if (KuaFuManager.Instance.KuafuTeam.LeftChangeTeamCount > 0)
             {
-        UIPageManager.Instance.OpenPage("Fuben/UIBattleShowHero", "type=" + (int)UIBattleShowHero.ShowType.KUA_FU);
+        UIPageManager.Instance.OpenPage("Fuben/UIBattleShowHero", "type=" + (int)HeroPageType.Kuafu);
             }
             else
             {
@@ -464,7 +464,7 @@ namespace CysaVel.UI
 
         void ReceiveGetPlayerDetailInfoMessage(int errorCode, object obj1, object obj2)
         {
-            if (errorCode == (int)ProtoErrorCode.SUCCESS)
+            if (errorCode == 0)
             {
                 var msg = obj1 as SCGetKuafuPlayerDetailInfo;
                 if(msg.playerDetailInfo!=null)
@@ -510,7 +510,7 @@ namespace CysaVel.UI
 
         void EnterTiantiBattleCallBack(int errorCode, object extraObj, object customObj)
         {
-            if (errorCode == (int)ProtoErrorCode.SUCCESS)
+            if (errorCode == 0)
             {
                 // On success the client leaves the MMO scene for the ladder battle scene.
                 SceneManager.Instance.RequestLeaveMmoSceneToKuafuTianti();
@@ -556,7 +556,7 @@ namespace CysaVel.UI
         void WordShipCallBack(int errorCode, object extraObj, object customObj)
         {
             
-            if (errorCode == (int)ProtoErrorCode.SUCCESS)
+            if (errorCode == 0)
             {
                 // Sets ShowPlayer to its own value so its setter runs and the worship button
                 // updates.
@@ -574,7 +574,7 @@ namespace CysaVel.UI
             // click does nothing.
             if (ModuleManager.Instance.IsUnlock(DictModuleEnum.CROCSS_RACE_SHOP))
             {
-        UIPageManager.Instance.OpenPage("Shop/UIShopPage", "type=" + (int)UIShopPage.ShopType.TIANTI_SHOP);
+        UIPageManager.Instance.OpenPage("Shop/UIShopPage", "type=" + (int)DictShopTypeEnum.CrossRaceShop);
             }
         }
     }

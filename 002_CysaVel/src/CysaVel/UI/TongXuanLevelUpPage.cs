@@ -349,7 +349,7 @@ namespace CysaVel.UI
                     return;
                 }
                 m_isStep = m_tongXuan.IsStep();
-                TongXuanManager.Instance.TongXuanLevelUp(m_tongXuan.HeroId, m_tongXuan.Id, RequestUpLevelCallBack);
+                TongXuanManager.Instance.TongXuanLevelUp(m_tongXuan.HeroId, m_tongXuan.Id, RequestUpLevelCallBack, null);
             }
         }
 

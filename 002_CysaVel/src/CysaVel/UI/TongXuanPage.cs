@@ -26,7 +26,7 @@ namespace CysaVel.UI
             m_heroId = heroId;
             // Buttons, cooldown and stats are filled only after the server answers; a failed
             // request leaves them as they were.
-            TongXuanManager.Instance.TongXuanMain(heroId, RequestTongXuanMainCallBack);
+            TongXuanManager.Instance.TongXuanMain(heroId, RequestTongXuanMainCallBack, null);
         }
 
         void RequestTongXuanMainCallBack(int errorCode, object extraObj, object customObj)

@@ -137,7 +137,7 @@ namespace CysaVel.UI
             m_isCallByEntry = true;
 
             //init bottom shader widget
-            if (UIScreen.FindObjectOfType<UIScreen>().GetScreenSize() == UIScreen.UIScreenSize._16X9)
+            if (UIScreen.FindObjectOfType<UIScreen>().GetScreenSize() == UIScreen.ScreenSize.Standard)
             {
                 UIWidget tempWidget = objShowAcitivityBg.GetComponent<UIWidget>();
                 if (null != tempWidget)

@@ -708,7 +708,7 @@ namespace CysaVel.UI
             DictGoods.Model goodsModel = DictDataManager.Instance.dictGoods.GetModel(m_CurSelectedId.goodsId);
             // Talisman goods are sold through the decompose-and-sale page, keyed by the talisman's
             // own id rather than the goods id.
-            if (goodsModel != null && goodsModel.goodsTypeId == (int)DictGoodsTypeEnum.TalismanType)
+            if (goodsModel != null && goodsModel.goodsTypeId == (int)DictGoodsTypeEnum.baowu)
             {
                 UIPageManager.Instance.OpenPage("Talisman/UITalismanDecomposeAndSalePage", m_CurSelectedId.specialId.ToString(), true);
                 return;

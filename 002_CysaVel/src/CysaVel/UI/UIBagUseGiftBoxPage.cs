@@ -168,7 +168,7 @@ namespace CysaVel.UI
 
         public void OnGetItemCallBack(int errorCode, object extraObj, object customObj)
         {
-            if (errorCode == (int)ErrorCode.OK)
+            if (errorCode == 0)
             {
                 // The page closes before the reward page opens, and it stays open on any error
                 // code.

@@ -244,7 +244,7 @@ namespace CysaVel.UI
 
         public void OnSaleCallBack(int errorCode, object extraObj, object customObj)
         {
-            if (errorCode == (int)ErrorCode.OK)
+            if (errorCode == 0)
             {
                 Close();
             }
@@ -252,7 +252,7 @@ namespace CysaVel.UI
 
         public void OnUseCallBack(int errorCode, object extraObj, object customObj)
         {
-            if (errorCode == (int)ErrorCode.OK)
+            if (errorCode == 0)
             {
                 Close();
                 List<Reward> tRewards = extraObj as List<Reward>;

@@ -47,7 +47,7 @@ namespace CysaVel.UI
         /// </summary>
         public void SetNormalBattleShowHeroData(DictCareerEnum type, List<int> heros)
         {
-            if (type == DictCareerEnum.ALL)
+            if (type == (DictCareerEnum)0)
 
             {
                 foreach (var heroId in heros)

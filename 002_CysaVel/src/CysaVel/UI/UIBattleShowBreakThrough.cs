@@ -56,9 +56,9 @@ namespace CysaVel.UI
             {
                 // A player opponent is entered by m_HeroId, a monster by m_MonsterId.
                 if (m_BattleshowModel.m_IsBreakThroughPlayer)
-                    BreakThroughManager.Instance.RequestEnterPlayerEnemyBattle(m_BattleshowModel.m_HeroId);
+                    BreakThroughManager.Instance.RequestEnterPlayerEnemyBattle(m_BattleshowModel.m_HeroId, null, null);
                 else
-                    BreakThroughManager.Instance.RequestEnterMonsterBattle(m_BattleshowModel.m_MonsterId);
+                    BreakThroughManager.Instance.RequestEnterMonsterBattle(m_BattleshowModel.m_MonsterId, null, null);
             }
         }
         void OnChangeBreakTeamCallBack(int errorCode, object extraObj, object customObj)
@@ -67,9 +67,9 @@ namespace CysaVel.UI
             if (errorCode == 0)
             {
                 if (m_BattleshowModel.m_IsBreakThroughPlayer)
-                    BreakThroughManager.Instance.RequestEnterPlayerEnemyBattle(m_BattleshowModel.m_HeroId);
+                    BreakThroughManager.Instance.RequestEnterPlayerEnemyBattle(m_BattleshowModel.m_HeroId, null, null);
                 else
-                    BreakThroughManager.Instance.RequestEnterMonsterBattle(m_BattleshowModel.m_MonsterId);
+                    BreakThroughManager.Instance.RequestEnterMonsterBattle(m_BattleshowModel.m_MonsterId, null, null);
             }
         }
 

@@ -298,7 +298,7 @@ namespace CysaVel.UI
             switch (index)
             {
                 case 0:
-                    CreatHeroInfo(DictCareerEnum.None);
+                    CreatHeroInfo((DictCareerEnum)0);
                     return true;
                 case 1:
                     CreatHeroInfo(DictCareerEnum.Attacker);
@@ -469,7 +469,7 @@ namespace CysaVel.UI
         {
             if (toggle.value)
             {
-                CreatHeroInfo(DictCareerEnum.None);
+                CreatHeroInfo((DictCareerEnum)0);
             }
 
         }

@@ -214,7 +214,7 @@ namespace CysaVel.UI
 		{
 			// Red packets need a country for the country channel and a guild for the guild
 			// channel.
-			if (m_curChannel == DictChatEnum.Country && UserManager.Instance.CurPlayer.MyCountryInfo.CountryType == CountryType.Null)
+			if (m_curChannel == DictChatEnum.Country && UserManager.Instance.CurPlayer.MyCountryInfo.CountryType == DictCountryEnum.ZhongLi)
 	        {
 	            BoxManager.intance.CreatPopMsgBox(LanguageManager.Instance.GetText("Chat", "countryChatLimitTip"));
 	            return;
@@ -590,7 +590,7 @@ namespace CysaVel.UI
 			DictChatEnum tempChannel = m_curChannel;
 			if (m_curTabType == ChatType.ChatAll)
 			{
-				tempChannel = DictChatEnum.All;
+				tempChannel = (DictChatEnum)ChatManager.AllChannel;
 			}
 			List<ChatMsgInfo> chatList = ChatManager.Instance.GetChatListByChannel((int)tempChannel);
 			// Layout restarts at the top. Each item moves this cursor down by its own height.
@@ -628,7 +628,7 @@ namespace CysaVel.UI
 			{
 				case (int)DictChatEnum.World:
 				{
-					channelRight = (int)ChatVipRightType.ChatWorld;
+					channelRight = (int)ChatType.ChatWorld;
 					// A world message refreshes the remaining free world-message count shown as
 					// left/VIP allowance.
 					m_leftChatCount.text = ChatManager.Instance.LeftChatCount.ToString() + "/" + VipManager.Instance.GetVipRight_StringValue(DictVipRightEnum.ChatWorldSayCount);
@@ -636,37 +636,37 @@ namespace CysaVel.UI
 				}
 				case (int)DictChatEnum.Country:
 				{
-					channelRight = (int)ChatVipRightType.ChatCountry;
+					channelRight = (int)ChatType.ChatCountry;
 					break;
 				}
 				case (int)DictChatEnum.Union:
 				{
-					channelRight = (int)ChatVipRightType.ChatGang;
+					channelRight = (int)ChatType.ChatGang;
 					break;
 				}
 				case (int)DictChatEnum.Team:
 				{
-					channelRight = (int)ChatVipRightType.ChatTeam;
+					channelRight = (int)ChatType.ChatTeam;
 					break;
 				}
 				case (int)DictChatEnum.Person:
 				{
-					channelRight = (int)ChatVipRightType.ChatPrivate;
+					channelRight = (int)ChatType.ChatPrivate;
 					break;
 				}
 				case (int)DictChatEnum.System:
 				{
-					channelRight = (int)ChatVipRightType.ChatSystem;
+					channelRight = (int)ChatType.ChatSystem;
 					break;
 				}
 				case (int)DictChatEnum.TreasureScene:
 				{
-					channelRight = (int)ChatVipRightType.ChatCurrent;
+					channelRight = (int)ChatType.ChatCurrent;
 					break;
 				}
 				case (int)DictChatEnum.QieCuo:
 				{
-					channelRight = (int)ChatVipRightType.ChatQieCuo;
+					channelRight = (int)ChatType.ChatQieCuo;
 					break;
 				}
 			}
@@ -778,7 +778,7 @@ namespace CysaVel.UI
 			{
 				case (int)DictChatEnum.Country:
 				{
-					if (UserManager.Instance.CurPlayer.MyCountryInfo.CountryType == CountryType.Null)
+					if (UserManager.Instance.CurPlayer.MyCountryInfo.CountryType == DictCountryEnum.ZhongLi)
 					{
 						if (withTip)
 						{

@@ -959,7 +959,7 @@ namespace CysaVel.UI
         public static string GetItemPath(int classId,int ObjId)
         {
             string ans = string.Empty;
-            if (classId==(int)DictClassEnum.Prop)
+            if (classId==(int)DictClassEnum.Player)
             {
                 int economyid = PlayerEconomy.PropIdToEconomyId(ObjId);
                 if (economyid != -1)
@@ -968,10 +968,10 @@ namespace CysaVel.UI
                 }
                 switch (ObjId)
                 {
-                    case (int)PropEnum.EXP:
+                    case (int)DictPropEnum.Exp:
                         ans = "shuhui_img_jinyan";
                         break;
-                    case (int)PropEnum.PowerJingMai:
+                    case (int)DictPropEnum.Power:
                         ans = "pu_img_tili";
                         break;
                 }
@@ -1097,16 +1097,16 @@ namespace CysaVel.UI
             string ans = string.Empty;
             switch ((int)linestage)
             {
-                case (int)ServerLine.LineState.Xishao:
+                case (int)ServerLine.LineState.FREE:
                     ans = "ditu_img_xishao_02";
                     break;
-                case (int)ServerLine.LineState.Changtong:
+                case (int)ServerLine.LineState.BUSY:
                     ans = "ditu_img_changtong_02";
                     break;
-                case (int)ServerLine.LineState.Fanmang:
+                case (int)ServerLine.LineState.FULL:
                     ans = "ditu_img_fanmang_02";
                     break;
-                case (int)ServerLine.LineState.Baoman:
+                case (int)ServerLine.LineState.OVERFLOW:
                     ans = "ditu_img_baoman_02";
                     break;
                 default:
@@ -1455,7 +1455,7 @@ namespace CysaVel.UI
         public static string GetItemName(Reward reward)
         {
             string ans = string.Empty;
-            if (reward.ClassId == (int)DictClassEnum.Prop)
+            if (reward.ClassId == (int)DictClassEnum.Player)
             {
                 ans = UICommon.GetEconomyName((EconomyEnum)PlayerEconomy.PropIdToEconomyId(reward.ObjId));
             }
@@ -1484,7 +1484,7 @@ namespace CysaVel.UI
         public static string GetItemNameAndColor(Reward reward)
         {
             string ans = string.Empty;
-            if (reward.ClassId == (int)DictClassEnum.Prop)
+            if (reward.ClassId == (int)DictClassEnum.Player)
             {
                 switch ((EconomyEnum)PlayerEconomy.PropIdToEconomyId(reward.ObjId))
                 {
@@ -1572,7 +1572,7 @@ namespace CysaVel.UI
             List<Item> rewards = new List<Item>();
             foreach (var item in its)
             {
-                if (item.ClassId == (int)DictClassEnum.Prop)
+                if (item.ClassId == (int)DictClassEnum.Player)
                     continue;
                 bool isAlereadyAdd = false;
                 foreach (var rw in rewards)
@@ -1638,7 +1638,7 @@ namespace CysaVel.UI
         /// </summary>
         public static string GetSceneTitleSpriteName(int titleId, bool isShowTitle, DictCountryTitleEnum countryTitle)
         {
-            if(countryTitle != DictCountryTitleEnum.None)
+            if(countryTitle != DictCountryTitleEnum.NONE)
             {
                 return GetCountryTitleSpriteName(countryTitle);
             }

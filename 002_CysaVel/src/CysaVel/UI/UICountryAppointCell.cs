@@ -40,7 +40,7 @@ namespace CysaVel.UI
 					HeroIcon icon = IconFact.CreateHeroIcon (captain, null);
 					icon.ShowInnerStar = true;
 					icon.ShowLevel = true;
-					icon.gameObject.AddChildAutoDepth (m_HeroWg);
+					UITools.AddChildAutoDepth(icon.gameObject, m_HeroWg);
 					icon.SetSize (ICONSIZE,ICONSIZE);
 				}
 			}

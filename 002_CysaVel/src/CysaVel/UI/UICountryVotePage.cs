@@ -299,7 +299,7 @@ namespace CysaVel.UI
             }
             if(m_voteSprite)
             {
-                m_voteSprite.spriteName = UICommon.GetEconomySprName(ShowEconomyEnum.Vote);
+                m_voteSprite.spriteName = UICommon.GetEconomySprName(EconomyEnum.Vote);
                 m_voteSprite.MakePixelPerfect();
             }
         }

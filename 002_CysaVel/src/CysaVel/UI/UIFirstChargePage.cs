@@ -61,7 +61,7 @@ namespace CysaVel.UI
                 {
                     return;
                 }
-                VipManager.Instance.BuyVipGift(m_vipGiftId, OnBuyGiftCallBack);
+                VipManager.Instance.BuyVipGift(m_vipGiftId, OnBuyGiftCallBack, null);
             }
             else
             {
@@ -157,7 +157,7 @@ namespace CysaVel.UI
 
                 for (int i = 0; i < singleObjectList.Count; i++)
                 {
-                    if (singleObjectList[i].classId == (int)GoodsClass.Hero)
+                    if (singleObjectList[i].classId == (int)DictClassEnum.Hero)
                     {
                         Hero hero = HeroManager.Instance.GetHero(singleObjectList[i].objId);
                         UIGetHeroPage page = UIPageManager.Instance.OpenPage("ZhenRong/UIGetHeroPage", string.Empty, true) as UIGetHeroPage;

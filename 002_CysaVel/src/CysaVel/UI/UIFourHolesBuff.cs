@@ -26,11 +26,11 @@ namespace CysaVel.UI
             UITools.CleanParentChlid(this.m_Grid.gameObject);
             // Buffs whose effect way is NONE add nothing to the totals.
             List<BreakThroughBuff> list = new List<BreakThroughBuff>(buffs);
-            List<Entry.Attribute> attList = new List<Entry.Attribute>();
+            List<Attribute> attList = new List<Attribute>();
             for (int i = 0; i < list.Count; i++)
             {
                 BreakThroughLevel_BuyBuff.EffectWay buffEffectWay = BreakThroughLevel_BuyBuff.GetBuffEffectWay(list[i].AttrId);
-                if (buffEffectWay == BreakThroughLevel_BuyBuff.EffectWay.NONE)
+                if (buffEffectWay == BreakThroughLevel_BuyBuff.EffectWay.Power)
                 {
                     continue;
                 }
@@ -65,11 +65,11 @@ namespace CysaVel.UI
         /// The list is copied but the Attribute objects are not, so the += also changes att1's
         /// elements.
         /// </summary>
-        private List<Entry.Attribute> MergeAtt(List<Entry.Attribute> att1, List<Entry.Attribute> att2)
+        private List<Attribute> MergeAtt(List<Attribute> att1, List<Attribute> att2)
         {
-            List<Entry.Attribute> list = new List<Entry.Attribute>(att1);
-            List<Entry.Attribute> list2 = new List<Entry.Attribute>(att2);
-            foreach (Entry.Attribute current in list2)
+            List<Attribute> list = new List<Attribute>(att1);
+            List<Attribute> list2 = new List<Attribute>(att2);
+            foreach (Attribute current in list2)
             {
                 int i;
                 for (i = 0; i < list.Count; i++)
@@ -82,7 +82,7 @@ namespace CysaVel.UI
                 }
                 if (i >= list.Count)
                 {
-                    Entry.Attribute item = new Entry.Attribute(current.Type, current.Value, current.ExtraValue, current.ValueType);
+                    Attribute item = new Attribute(current.Type, current.Value, current.ExtraValue, current.ValueType);
                     list.Add(item);
                 }
             }

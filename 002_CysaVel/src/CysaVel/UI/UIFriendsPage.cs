@@ -172,7 +172,7 @@ namespace CysaVel.UI
         /// first open from OutOpen it uses outOpenInfo directly. Any other flag, such as UpdateList
         /// passing m_curFrame, skips both checks and always asks the server again.
         /// </summary>
-        public void InitRightFrame(int type, int flag)
+        public void InitRightFrame(int type, int flag = -1)
         {
             if (flag == -1)
             {

@@ -2,7 +2,6 @@ using System;
 using System.Diagnostics.CodeAnalysis;
 using System.Collections.Generic;
 using UnityEngine;
-using Xft;
 
 namespace CysaVel.UI
 {
@@ -471,7 +470,7 @@ namespace CysaVel.UI
                     {
                         if (TeamManager.Instance.IsMyselfLeader())
                         {
-                            UIPageManager.Instance.OpenPage("Team/UITeamPage", "purpose=" + (int)CysaVel.TeamPurposeTypeEnum.SelfTeamCopy + "&ready=1", true);
+                            UIPageManager.Instance.OpenPage("Team/UITeamPage", "purpose=" + (int)DictTeamPurposeEnum.Team_Copy + "&ready=1", true);
                         }
                         else
                         {
@@ -588,7 +587,7 @@ namespace CysaVel.UI
 
 			// The needed VIP level is the index of the first non-zero parameter. For example,
 			// {0,0,1} gives VIP 2, and all zeros gives 0.
-			DictVipRight.Model model = VipManager.GetVipRightModel(DictVipRightEnum.OpenFubenSweepTen);
+			DictVipRight.Model model = VipManager.GetVipRightModel((int)DictVipRightEnum.OpenFubenSweepTen);
 
 			int needVipLevel = 0;
 			for (int i=0;i<model.vipParams.Count;i++)

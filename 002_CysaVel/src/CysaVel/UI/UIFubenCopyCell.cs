@@ -1,7 +1,6 @@
 using System;
 using System.Diagnostics.CodeAnalysis;
 using UnityEngine;
-using Xft;
 
 namespace CysaVel.UI
 {

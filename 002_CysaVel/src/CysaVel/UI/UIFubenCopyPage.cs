@@ -118,7 +118,7 @@ namespace CysaVel.UI
 				{
 					Id = chapters[0].Id;
 					// 查询数据
-					FubenManager.Instance.RefreshFubenCurInfo(Id);
+					FubenManager.Instance.RefreshFubenCurInfo(Id, null, null);
 				}
 				else
 				{

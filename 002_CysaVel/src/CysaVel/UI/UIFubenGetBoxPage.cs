@@ -45,13 +45,13 @@ namespace CysaVel.UI
                 UITools.AddChild(item.gameObject, m_Grid.gameObject);
                 
                 // 如果是物品显示物品品质
-                if(box.Rewards[i].ClassId == (int)GoodsClassType.Item)
+                if(box.Rewards[i].ClassId == (int)DictClassEnum.Goods)
 				{
 					string qualityColor = UICommon.GetGoodsQuaColor(Goods.GetGoodsModel(box.Rewards[i].ObjId).goodsQualityId);
 					item.SetRewardItemNameColorWithQuality(qualityColor, UICommon.GetItemName(box.Rewards[i]));
 				}
                 // 铜币
-                if (box.Rewards[i].ClassId == (int)GoodsClassType.Money)
+                if (box.Rewards[i].ClassId == (int)DictClassEnum.Player)
                 {
                     item.SetNameShow(true);
                 }

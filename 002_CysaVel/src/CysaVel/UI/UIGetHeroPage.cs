@@ -135,14 +135,14 @@ namespace CysaVel.UI {
                         }
 
                         spinComp.targets.Add(heroModel.transform);
-                        spinComp.axis.Add((int)SpinWithMouse.SpinAxis.V_AXIS_YAW);
+                        spinComp.axis.Add(2);
 
                         if (null != m_PlatModel)
                         {
                             // The platform turns together with the model, on the roll axis instead
                             // of yaw.
                             spinComp.targets.Add(this.m_PlatModel.transform);
-                            spinComp.axis.Add((int)SpinWithMouse.SpinAxis.V_AXIS_ROLL);
+                            spinComp.axis.Add(3);
                         }
                     }
                 }

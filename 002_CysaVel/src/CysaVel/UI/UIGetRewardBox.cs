@@ -33,17 +33,17 @@ namespace CysaVel.UI
 				ItemIcon item = IconFact.CreateRewardItemIcon(rewards[i], false);
 				UITools.AddChild(item.gameObject, m_Grid.gameObject);
 				//设置颜色
-				if (rewards[i].ClassId == (int)BonusTypeEnum.ITEM)
+				if (rewards[i].ClassId == (int)DictClassEnum.Goods)
 				{
 					string colorRGB = UICommon.GetGoodsQuaColor(Goods.GetGoodsModel(rewards[i].ObjId).goodsQualityId);
 					item.SetRewardItemNameColorWithQuality(colorRGB, UICommon.GetItemName(rewards[i]));
 				}
 				//设置数量
-				if (rewards[i].ClassId == (int)BonusTypeEnum.GEMSTONE)
+				if (rewards[i].ClassId == (int)DictClassEnum.Player)
 				{//名字旁边有数量的就显示名字
 					item.SetNameShow(true);
 				}
-				if (rewards[i].ClassId == (int)BonusTypeEnum.HERO)//补偿设置颜色和名字
+				if (rewards[i].ClassId == (int)DictClassEnum.Hero)//补偿设置颜色和名字
 				{
 					DictHero.Model model = DictDataManager.Instance.dictHero.Dict[rewards[i].ObjId];
 					Hero hero = HeroManager.Instance.GenerateDefalutHero((model.id));
@@ -87,17 +87,17 @@ namespace CysaVel.UI
 				ItemIcon item = IconFact.CreateRewardItemIcon(rewards[i], false);
 				UITools.AddChild(item.gameObject, m_Grid.gameObject);
 				//设置颜色
-				if (rewards[i].ClassId == (int)BonusTypeEnum.ITEM)
+				if (rewards[i].ClassId == (int)DictClassEnum.Goods)
 				{
 					string colorRGB = UICommon.GetGoodsQuaColor(Goods.GetGoodsModel(rewards[i].ObjId).goodsQualityId);
 					item.SetRewardItemNameColorWithQuality(colorRGB, UICommon.GetItemName(rewards[i]));
 				}
 
-				if (rewards[i].ClassId == (int)BonusTypeEnum.GEMSTONE)
+				if (rewards[i].ClassId == (int)DictClassEnum.Player)
 				{//名字旁边有数量的就显示名字
 					item.SetNameShow(true);
 				}
-				if (rewards[i].ClassId == (int)BonusTypeEnum.HERO)//补偿设置颜色和名字
+				if (rewards[i].ClassId == (int)DictClassEnum.Hero)//补偿设置颜色和名字
 				{
 					DictHero.Model model = DictDataManager.Instance.dictHero.Dict[rewards[i].ObjId];
 					Hero hero = HeroManager.Instance.GenerateDefalutHero(model.id);

@@ -166,7 +166,7 @@ namespace CysaVel.UI
             foreach (var r in rewards)
             {
                 ItemIcon item = IconFact.CreateRewardItemIcon(new Reward(r.classId, r.objId, r.number));
-                item.gameObject.AddChild(m_grid.gameObject);
+                UITools.AddChild(item.gameObject, m_grid.gameObject);
                 item.SetShowGoodsTip();
                 item.transform.localScale = Vector3.one * 0.8f;
             }
@@ -218,11 +218,11 @@ namespace CysaVel.UI
                 // Country 1 goes to the Jin list, any other to the Qin list.
                 if (r.country == 1)
                 {
-                    item.gameObject.AddChild(m_jinRank.gameObject);
+                    UITools.AddChild(item.gameObject, m_jinRank.gameObject);
                 }
                 else
                 {
-                    item.gameObject.AddChild(m_qinRank.gameObject);
+                    UITools.AddChild(item.gameObject, m_qinRank.gameObject);
                 }
             }
 

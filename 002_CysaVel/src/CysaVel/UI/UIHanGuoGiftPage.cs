@@ -83,7 +83,7 @@ namespace CysaVel.UI
         void OnPaymentFinished()
         {
             //刷新界面
-            PaymentManager.Instance.GetGiftPaymentInfo(OnGetGiftPaymentInfoCallBack);
+            PaymentManager.Instance.GetGiftPaymentInfo(OnGetGiftPaymentInfoCallBack, null);
         }
         /// <summary>
         /// Only the entry whose gift type matches the page is used. If none matches or the request
@@ -91,7 +91,7 @@ namespace CysaVel.UI
         /// </summary>
         void OnGetGiftPaymentInfoCallBack(int errorCode, object extraObj, object customObj)
         {
-            if (errorCode == (int)ErrorCodes.OK)
+            if (errorCode == 0)
             {
                 SCGetPaymentWindowInfo msg = extraObj as SCGetPaymentWindowInfo;
                 for (int i = 0; i < msg.paymentWindowInfoList.Count; i++)
@@ -116,7 +116,7 @@ namespace CysaVel.UI
             if (toggle.value != m_curCheckValue)
             {
                 m_curCheckValue = toggle.value;
-                PaymentManager.Instance.SetTodayNotShow(m_giftType, m_curCheckValue, null);
+                PaymentManager.Instance.SetTodayNotShow(m_giftType, m_curCheckValue, null, null);
             }
         }
     }

@@ -275,7 +275,7 @@ namespace CysaVel.UI
                 // ready, and the refresh returns without counting down updateTime.
                 if (SceneManager.Instance.m_battleEngine.mainPlayerHero.heroSkillManager.skills.ContainsKey(m_SkillId))
                 {
-                    Skill s = SceneManager.Instance.m_battleEngine.mainPlayerHero.heroSkillManager.skills[m_SkillId];
+                    var s = SceneManager.Instance.m_battleEngine.mainPlayerHero.heroSkillManager.skills[m_SkillId];
                     mpChange = s.modelData.mpChange;
                 }
                 else
@@ -560,7 +560,7 @@ namespace CysaVel.UI
                 Battle.ViewActor curViewActor = SceneManager.Instance.m_battleView.PlayerObjCtrl;
                 if (curViewActor != null && curViewActor.instHeroData.heroSkillManager.skills.ContainsKey(m_SkillId))
                 {
-                    Skill curSkill = curViewActor.instHeroData.heroSkillManager.skills[m_SkillId];
+                    var curSkill = curViewActor.instHeroData.heroSkillManager.skills[m_SkillId];
                     time = curSkill.GetCoolDownTime();
                     curAngler = curViewActor.instHeroData.heroAttribtueManager.anger;
                     maxAngler = curViewActor.instHeroData.heroAttribtueManager.maxAnger;

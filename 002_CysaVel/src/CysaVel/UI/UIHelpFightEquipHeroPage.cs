@@ -214,7 +214,7 @@ namespace CysaVel.UI
         /// </summary>
         void OnGetHeroHelpFightIdBack(int errorCode, object extraObj, object customObj)
         {
-            if (errorCode == (int)ErrorCodes.OK)
+            if (errorCode == 0)
             {
                 List<int> heroListMsg = extraObj as List<int>;
                 CreateHeroShowCell(heroListMsg);
@@ -229,7 +229,7 @@ namespace CysaVel.UI
         /// </summary>
         public void OnEquipHeroCallback(int errorCode, object extraObj, object customObj)
         {
-            if (errorCode == (int)ErrorCodes.OK)
+            if (errorCode == 0)
             {
                 Close();
             }

@@ -215,7 +215,7 @@ namespace CysaVel.UI {
             {
                 // Only INT attributes add text, but every attribute still advances count, so a
                 // skipped attribute leaves an empty half in its row.
-                if (m_hero.GetSumAttribute(atrType).ValueType == Attribute.Type.INT)
+                if (m_hero.GetSumAttribute(atrType).ValueType == AttributeValueEnum.Absolute)
                 {
                     text += "[baac83]" + m_hero.GetSumAttribute(atrType).Text + "：     [-][ffffff]" + m_hero.HelpFight.GetAttribute(atrType).ValueString+ "[-]";
                 }

@@ -359,5 +359,21 @@ namespace CysaVel.UI
                 SpringPanel.Begin(m_scrollView.gameObject, m_scrollView.transform.localPosition + tv3, 8f);
             }
         }
+
+        // True when pos lies above the top border (x) or below the bottom one (y); offset then
+        // moves it back onto that border.
+        private bool CheckPosition(Vector3 pos, out Vector3 offset)
+        {
+            offset = Vector3.zero;
+            if (pos.y > border.x)
+            {
+                offset.y = border.x - pos.y;
+            }
+            else if (pos.y < border.y)
+            {
+                offset.y = border.y - pos.y;
+            }
+            return offset.y != 0f;
+        }
     }
 }

@@ -134,7 +134,7 @@ namespace CysaVel.UI
             // leaves its half of the cell blank.
             foreach (AttributeEnum atrType in naturalAttrList)
             {
-                if (chosedHero.GetSumAttribute(atrType).ValueType == AttributeValueType.ADD_VALUE_FIX)
+                if (chosedHero.GetSumAttribute(atrType).ValueType == AttributeValueEnum.Absolute)
                 {
                     atrstr = atrstr + "[baac83]" + chosedHero.GetSumAttribute(atrType).Text + "：     [-][ffffff]" + chosedHero.HelpFight.GetAttribute(atrType, moduleType).ValueString + "[-]";         
                 }

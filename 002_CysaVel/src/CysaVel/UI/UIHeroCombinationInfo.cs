@@ -160,7 +160,7 @@ namespace CysaVel.UI
                 {
                     float scale = 880.0f / 1000.0f;
                     attriObj.transform.localScale = new Vector3(scale,scale,scale);
-                    if (attriList[i].Type != AttributeEnum.None && attriList[i].Type != AttributeEnum.Attack)
+                    if (attriList[i].Type != AttributeEnum.Unkown && attriList[i].Type != AttributeEnum.Attack)
                     {
                         valueLabel.transform.localPosition = new Vector3(valueLabel.transform.localPosition.x + 30, valueLabel.transform.localPosition.y, valueLabel.transform.localPosition.z);
                     }

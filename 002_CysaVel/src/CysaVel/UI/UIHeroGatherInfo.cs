@@ -279,8 +279,8 @@ namespace CysaVel.UI
             }
             gangList.Sort((id1, id2) =>
                 {
-                    GameTable.DictGang.Model gangModel1 = GameTable.DictDataManager.Instance.dictGang.GetModel(id1);
-                    GameTable.DictGang.Model gangModel2 = GameTable.DictDataManager.Instance.dictGang.GetModel(id2);
+                    DictGang.Model gangModel1 = DictDataManager.Instance.dictGang.GetModel(id1);
+                    DictGang.Model gangModel2 = DictDataManager.Instance.dictGang.GetModel(id2);
                     return gangModel2.order - gangModel1.order;
                 }
             );
@@ -345,7 +345,7 @@ namespace CysaVel.UI
             {
                 return true;
             }
-            DictGang.Model dictGang = GameTable.DictDataManager.Instance.dictGang.GetModel(dictHero.gangId);
+            DictGang.Model dictGang = DictDataManager.Instance.dictGang.GetModel(dictHero.gangId);
             if (dictGang == null)
             {
                 return true;

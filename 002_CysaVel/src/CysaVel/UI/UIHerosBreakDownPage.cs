@@ -144,7 +144,7 @@ namespace CysaVel.UI
         /// </summary>
         public void LoadReward(int errorCode, Hero hero, object extraObj, object customObj)
         {
-            if (errorCode == (int)LocalError.None)
+            if (errorCode == 0)
             {
                 List<Reward> list = extraObj as List<Reward>;
                 m_list = list;
@@ -222,7 +222,7 @@ namespace CysaVel.UI
         /// </summary>
         public void ResetCallBack(int errorCode, Hero hero, object extraObj, object customObj)
         {
-            if (errorCode == (int)(LocalError.None))
+            if (errorCode == 0)
             {
                 List<Reward> list = extraObj as List<Reward>;
 

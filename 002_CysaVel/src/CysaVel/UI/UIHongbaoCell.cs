@@ -49,7 +49,7 @@ namespace CysaVel.UI
             CysaVel.PB.CSGetPlayerDetailInfoMessage sendData = new CysaVel.PB.CSGetPlayerDetailInfoMessage();
             sendData.playerId = m_hongbaoInfo.m_playerId;
 
-            NetManager.Instance.SendHttp((int)NetProtocol.CSMessageId.CS_GET_PLAYER_DETAIL_INFO_MESSAGE_VALUE, sendData, ReceiveGetPlayerDetailInfoMessage, null, true, true, 2);
+            NetManager.Instance.SendHttp(PB.OpDefine.CSGetPlayerDetailInfoMessage, sendData, ReceiveGetPlayerDetailInfoMessage, null, true, true, 2);
         }
 
         private void ReceiveGetPlayerDetailInfoMessage(ReceivedPacket receiveData, bool bSuccess)
@@ -58,7 +58,7 @@ namespace CysaVel.UI
             // player.
             if (!bSuccess) return;
 
-            CysaVel.PB.SCGetPlayerDetailInfoMessage msgRecv = receiveData.GetPacketBody((int)NetProtocol.SCMessageId.SC_GET_PLAYER_DETAIL_INFO_MESSAGE_VALUE) as CysaVel.PB.SCGetPlayerDetailInfoMessage;
+            CysaVel.PB.SCGetPlayerDetailInfoMessage msgRecv = receiveData.GetPacketBody(PB.OpDefine.SCGetPlayerDetailInfoMessage) as CysaVel.PB.SCGetPlayerDetailInfoMessage;
 
             UIPlayerInfoPage uiPlayerInfoPage = UIPageManager.Instance.OpenPage("PlayerInfo/UIPlayerInfoPage", string.Empty, true) as UIPlayerInfoPage;
             uiPlayerInfoPage.FreshData(msgRecv); 

@@ -301,9 +301,9 @@ namespace CysaVel.UI
 		{
 			switch (channel) {
 			//国家频道 
-			case (int)DictChatEnum.GuoJia:
+			case (int)DictChatEnum.Country:
 				// Players with no country cannot use the country channel.
-				if (UserManager.Instance.CurPlayer.MyCountryInfo.CountryType == DictCountryEnum.None) {
+				if (UserManager.Instance.CurPlayer.MyCountryInfo.CountryType == DictCountryEnum.ZhongLi) {
 					if (withTip) {
 						BoxManager.intance.CreatPopMsgBox (LanguageManager.Instance.GetText ("Chat", "countryChatLimitTip"));
 					}
@@ -312,7 +312,7 @@ namespace CysaVel.UI
 					return true;
 				}
 			//公会
-			case (int)DictChatEnum.Gang:
+			case (int)DictChatEnum.Union:
 				return true;
 			//队伍
 			case (int)DictChatEnum.Team:
@@ -339,24 +339,24 @@ namespace CysaVel.UI
 			m_curChatType = (ChatType)index;
 			switch ((ChatType)index) {
 			case ChatType.ChatWorld:
-				if (CheckChannelUnlock ((int)DictChatEnum.Normal)) {
-					m_curChannel = (int)DictChatEnum.Normal;
+				if (CheckChannelUnlock ((int)DictChatEnum.World)) {
+					m_curChannel = (int)DictChatEnum.World;
 					m_curChannelSp.spriteName = "liaotian_img_shijie2";
 				} else {
 					return false;
 				}
 				break;
 			case ChatType.ChatCountry:
-				if (CheckChannelUnlock ((int)DictChatEnum.GuoJia)) {
-					m_curChannel = (int)DictChatEnum.GuoJia;
+				if (CheckChannelUnlock ((int)DictChatEnum.Country)) {
+					m_curChannel = (int)DictChatEnum.Country;
 					m_curChannelSp.spriteName = "liaotian_img_guojia2";
 				} else {
 					return false;
 				}
 				break;
 			case ChatType.ChatGang:
-				if (CheckChannelUnlock ((int)DictChatEnum.Gang)) {
-					m_curChannel = (int)DictChatEnum.Gang;
+				if (CheckChannelUnlock ((int)DictChatEnum.Union)) {
+					m_curChannel = (int)DictChatEnum.Union;
 					m_curChannelSp.spriteName = "liaotian_img_banghui2";
 				} else {
 					return false;
@@ -371,8 +371,8 @@ namespace CysaVel.UI
 				}
 				break;
 			case ChatType.ChatCurrent:
-				if (CheckChannelUnlock ((int)DictChatEnum.LongQuan)) {
-					m_curChannel = (int)DictChatEnum.LongQuan;
+				if (CheckChannelUnlock ((int)DictChatEnum.TreasureScene)) {
+					m_curChannel = (int)DictChatEnum.TreasureScene;
 					m_curChannelSp.spriteName = "liaotian_img_longquan2";
 				} else {
 					return false;

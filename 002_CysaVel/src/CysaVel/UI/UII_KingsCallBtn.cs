@@ -46,7 +46,7 @@ namespace CysaVel.UI
                 BoxManager.intance.CreatPopMsgBox(LanguageManager.Instance.GetText("KingsCall", "cooldowntip"));
                 return;
             }
-            KingCallManager.Instance.SendCheckKingCallSituation();
+            KingCallManager.Instance.SendCheckKingCallSituation(null, null);
         }
     }
 }

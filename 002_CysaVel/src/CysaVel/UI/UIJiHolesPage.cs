@@ -1,6 +1,5 @@
 using UnityEngine;
 using System.Collections.Generic;
-using CodeStage.AntiCheat.ObscuredTypes;
 using System;
 
 namespace CysaVel.UI

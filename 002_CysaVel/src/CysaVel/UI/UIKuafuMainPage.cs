@@ -107,7 +107,7 @@ namespace CysaVel.UI
 
         private void OnRefreshAllInfo(int errorcode, object obj, object obj2)
         {
-            if (errorcode == (int)EGLOBAL_ERRORCODE.SUCCESS)
+            if (errorcode == 0)
             {
                 var msg = obj as SCGetKuafuActivityInfo;
                 InitStages(msg.kuafuInfo);
@@ -133,7 +133,7 @@ namespace CysaVel.UI
 
         public static void OnGetKuafuInfoRecv(int errorcode, object obj, object obj2)
         {
-            if(errorcode == (int)EGLOBAL_ERRORCODE.SUCCESS)
+            if(errorcode == 0)
             {
                 var page = UIPageManager.Instance.OpenPage("Kuafu/UIKuafuMainPage", "inside=true") as UIKuafuMainPage;
                 var msg = obj as SCGetKuafuActivityInfo;
@@ -145,7 +145,7 @@ namespace CysaVel.UI
                 int.TryParse(obj2.ToString(), out nId);
                 switch(nId)
                 {
-                    case (int) NeedUpType.KUAFU_PLATFORM:
+                    case (int) NeedUpType.KuafuTianti:
                         {
                             TiantiMianPageInter.OutEnterTianti();
                             break;

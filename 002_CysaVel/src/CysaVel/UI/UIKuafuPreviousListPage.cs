@@ -46,7 +46,7 @@ namespace CysaVel.UI
 
         private void OnRefreshAllInfo(int errorcode, object obj, object obj2)
         {
-            if (errorcode == (int)EGLOBAL_ERRORCODE.SUCCESS)
+            if (errorcode == 0)
             {
                 var msg = obj as SCGetKuafuPreviousInfoList;
                 Init(msg);
@@ -60,7 +60,7 @@ namespace CysaVel.UI
 
         private static void OnRecvPreviousList(int errorcode, object obj, object obj2)
         {
-            if (errorcode == (int)EGLOBAL_ERRORCODE.SUCCESS)
+            if (errorcode == 0)
             {
                 var page = UIPageManager.Instance.OpenPage("Kuafu/UIKuafuPreviousListPage", "inside=true") as UIKuafuPreviousListPage;
                 var msg = obj as SCGetKuafuPreviousInfoList;

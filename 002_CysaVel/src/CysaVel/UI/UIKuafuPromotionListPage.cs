@@ -146,7 +146,7 @@ namespace CysaVel.UI
 
         private void OnGetPromotionListByServerIndex(int errorcode, object obj, object obj2)
         {
-            if (errorcode == (int)EGLOBAL_ERRORCODE.SUCCESS)
+            if (errorcode == 0)
             {
                 var msg = obj as SCGetKuafuPromotionList;
                 RefreshPlayerCells(msg.playerList);
@@ -163,7 +163,7 @@ namespace CysaVel.UI
 
         private static void OnRecvPromotionList(int errorcode, object obj, object obj2)
         {
-            if (errorcode == (int)EGLOBAL_ERRORCODE.SUCCESS)
+            if (errorcode == 0)
             {
                 // Parameters packed by OpenKuafuPromotionListPage; defaults of 1, 1, 0 apply when
                 // fewer than three values come back.

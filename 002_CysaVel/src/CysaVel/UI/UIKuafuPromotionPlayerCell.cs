@@ -70,7 +70,7 @@ namespace CysaVel.UI
 
         private void ReceiveGetPlayerDetailInfoMessage(int errorCode, object obj1, object obj2)
         {
-            if (errorCode == (int)EGLOBAL_ERRORCODE.SUCCESS)
+            if (errorCode == 0)
             {
                 var msg = obj1 as SCGetKuafuPlayerDetailInfo;
 

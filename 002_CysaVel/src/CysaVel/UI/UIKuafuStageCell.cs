@@ -590,7 +590,7 @@ namespace CysaVel.UI
             m_boxGrid.enabled = true;
             m_boxGrid.Reposition();
         }
-        public void RefreshBoxStage(int score)
+        public void RefreshBoxStage(int score = -1)
         {
             // m_boxes is built by RefreshBox, which Init calls; calling this before Init would
             // throw on a null list.

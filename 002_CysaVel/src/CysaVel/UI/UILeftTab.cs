@@ -8,7 +8,7 @@ namespace CysaVel.UI
     public class UILeftTab : MonoBehaviour
     {
         public delegate void OpenTab(int index);
-        public delegate void ShowRight(TitleInfo info, bool isWear, bool isActivite);
+        public delegate void ShowRight(PB.TitleInfo info, bool isWear, bool isActivite);
 
         public UISprite m_nameOnPic;
         public UISprite m_nameOffPic;
@@ -23,8 +23,8 @@ namespace CysaVel.UI
         int m_type;
         int str = -1;
 
-        private List<TitleInfo> m_hadTitleList = new List<TitleInfo>();
-        private List<TitleInfo> m_noHaveTitleList = new List<TitleInfo>();
+        private List<PB.TitleInfo> m_hadTitleList = new List<PB.TitleInfo>();
+        private List<PB.TitleInfo> m_noHaveTitleList = new List<PB.TitleInfo>();
 
         public void SetParentScroll(UIScrollView m_scroll)
         {
@@ -35,7 +35,7 @@ namespace CysaVel.UI
         /// <summary>
         /// 创建左表按钮
         /// </summary>
-        public void Init(int type, List<TitleInfo> info)
+        public void Init(int type, List<PB.TitleInfo> info)
         {
             
             m_type = type;
@@ -49,7 +49,7 @@ namespace CysaVel.UI
             List<int> ids = new List<int>();
             if (info != null)
             {
-                foreach (TitleInfo data in info)
+                foreach (PB.TitleInfo data in info)
                 {
                     if (data.isHave)
                     {
@@ -61,16 +61,16 @@ namespace CysaVel.UI
                     }
                 }
             }
-            m_hadTitleList.Sort(new Comparison<TitleInfo>(
-                           (TitleInfo a, TitleInfo b) =>
+            m_hadTitleList.Sort(new Comparison<PB.TitleInfo>(
+                           (PB.TitleInfo a, PB.TitleInfo b) =>
                            {
                                if (a.level <= b.level)
                                    return 1;
                                else
                                    return -1;
                            }));
-            m_noHaveTitleList.Sort(new Comparison<TitleInfo>(
-                          (TitleInfo a, TitleInfo b) =>
+            m_noHaveTitleList.Sort(new Comparison<PB.TitleInfo>(
+                          (PB.TitleInfo a, PB.TitleInfo b) =>
                           {
                               if (a.level <= b.level)
                                   return 1;
@@ -158,7 +158,7 @@ namespace CysaVel.UI
         /// <summary>
         /// 点击小表
         /// </summary>
-        public void ClickSmallTab(TitleInfo info, bool isWear, bool isActivite)
+        public void ClickSmallTab(PB.TitleInfo info, bool isWear, bool isActivite)
         {
             if (m_showRight != null)
             {

@@ -49,16 +49,16 @@ namespace CysaVel.UI
 		{
 			string spritename = string.Empty;
 			switch (type) {
-			case (int)Server.ServerState.New:
+			case (int)Server.ServerState.SERVER_STATE_RECOMMEND:
 				spritename = "ditu_img_jiaobiao_03";
 				break;
-			case (int)Server.ServerState.Normal:
+			case (int)Server.ServerState.SERVER_STATE_NORMAL:
 				spritename = "ditu_img_jiaobiao_04";
 				break;
-			case (int)Server.ServerState.Maintain:
+			case (int)Server.ServerState.SERVER_STATE_MAINTAIN:
 				spritename = "ditu_img_jiaobiao_01";
 				break;
-			case (int)Server.ServerState.Full:
+			case (int)Server.ServerState.SERVER_STATE_CONGESTION:
 				spritename = "ditu_img_jiaobiao_02";
 				break;
 			default:

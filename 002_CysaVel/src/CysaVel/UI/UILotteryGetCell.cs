@@ -13,7 +13,7 @@ namespace CysaVel.UI
         /// isRuby only changes which effect is built: on the premium path items get no effect, and
         /// hero effects are set active explicitly.
         /// </summary>
-        public void Init(Reward r, bool isRuby)
+        public void Init(Reward r, bool isRuby = false)
         {
             UITools.CleanParentChlid(m_IconWg.gameObject);
             m_Reward = r;

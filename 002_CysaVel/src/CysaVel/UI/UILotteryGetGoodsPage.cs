@@ -651,7 +651,7 @@ namespace CysaVel.UI
         }
         private void LotteryCallBack(int errorCode, object extraObj, object customObj)
         {
-            if (errorCode == (int)GameOp.NetErrorCode.RC_REQUEST_SUCCESS)
+            if (errorCode == 0)
             {
                 List<Reward> list = extraObj as List<Reward>;
                 // A single-item list goes to the single-reward Init, so m_IsOne and the labels
@@ -730,7 +730,7 @@ namespace CysaVel.UI
 
         private void OneCallBack(int errorCode, object extraObj, object customObj)
         {
-            if (errorCode == (int)GameOp.NetErrorCode.RC_REQUEST_SUCCESS)
+            if (errorCode == 0)
             {
                 Reward r = extraObj as Reward;
                 Init(r, LotteryGetType.LOTTERYGOLD);
@@ -750,7 +750,7 @@ namespace CysaVel.UI
 
         private void TenCallBack(int errorCode, object extraObj, object customObj)
         {
-            if (errorCode == (int)GameOp.NetErrorCode.RC_REQUEST_SUCCESS)
+            if (errorCode == 0)
             {
                 List<Reward> r = extraObj as List<Reward>;
                 Init(r, LotteryGetType.LOTTERYGOLD);
@@ -784,7 +784,7 @@ namespace CysaVel.UI
 
         private void OneRubyCallBack(int errorCode, object extraObj, object customObj)
         {
-            if (errorCode == (int)GameOp.NetErrorCode.RC_REQUEST_SUCCESS)
+            if (errorCode == 0)
             {
                 Reward r = extraObj as Reward;
                 Init(r, LotteryGetType.LOTTERYRUBY);
@@ -805,7 +805,7 @@ namespace CysaVel.UI
 
         private void TenRubyCallBack(int errorCode, object extraObj, object customObj)
         {
-            if (errorCode == (int)GameOp.NetErrorCode.RC_REQUEST_SUCCESS)
+            if (errorCode == 0)
             {
                 List<Reward> r = extraObj as List<Reward>;
                 Init(r, LotteryGetType.LOTTERYRUBY);

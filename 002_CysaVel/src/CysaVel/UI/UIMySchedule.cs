@@ -89,7 +89,7 @@ namespace CysaVel.UI
 
         private OneFightInfo m_lastFightInfo = null;
 
-        private ChampionsFightType m_fightType = ChampionsFightType.None;
+        private ChampionsFightType m_fightType = ChampionsFightType.NoStart;
         private string m_enemyName;
         private long m_oneFightUid;
         private bool m_isOutGame = false;

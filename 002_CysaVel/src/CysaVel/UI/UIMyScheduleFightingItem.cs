@@ -1,7 +1,6 @@
 using System.Collections;
 using System;
 using System.Collections.Generic;
-using JetBrains.Annotations;
 using UnityEngine;
 using CysaVel.PB;
 using System.Linq;

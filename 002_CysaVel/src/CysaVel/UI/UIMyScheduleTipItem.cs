@@ -1,7 +1,6 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
-using JetBrains.Annotations;
 using UnityEngine;
 using CysaVel.PB;
 
@@ -72,7 +71,7 @@ namespace CysaVel.UI
             m_lStartTime = startTime;
             StageCallback = callback;
             // Exactly one stage is queued, so the callback runs once per Init.
-            m_queue.Enqueue(MyScheduleStage.FirstTime);
+            m_queue.Enqueue(MyScheduleStage.Countdown);
         }
 
         public void Release()

@@ -28,7 +28,7 @@ namespace CysaVel.UI
             // straight over the base page.
             UIPageManager.Instance.ClosePagesRetainBottom();
             // The shop tab is passed as the argument "type=<int value of STORE7>".
-            UIPageManager.Instance.OpenPage("Shop/UIShopPage", "type=" + (int)ShopPage.ShopType.STORE7, true);
+            UIPageManager.Instance.OpenPage("Shop/UIShopPage", "type=" + (int)DictShopTypeEnum.MysteryShop, true);
         }
     }
 }

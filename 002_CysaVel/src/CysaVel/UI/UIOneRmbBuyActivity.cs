@@ -33,7 +33,7 @@ namespace CysaVel.UI
 
         private void RecvActivityInfo(int suc, object obj, object obj1)
         {
-            if (suc == (int)ErrorCodeEnum.OK)
+            if (suc == 0)
             {
                 StartCoroutine(RefreshActivity());
             }

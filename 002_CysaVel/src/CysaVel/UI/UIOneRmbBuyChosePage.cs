@@ -35,7 +35,7 @@ namespace CysaVel.UI
 
         private void RecvActivityInfo(int suc, object obj, object obj1)
         {
-            if (suc == (int)ErrorCodeEnum.OK)
+            if (suc == 0)
             {
                 Init();
             }

@@ -70,7 +70,7 @@ namespace CysaVel.UI
 
         void RecvGetGift(int success, object obj1, object obj2)
         {
-            if (success == (int) ErrorCodeEnum.OK)
+            if (success == 0)
             {
                 // Marks the shared product data as claimed so product cards built afterwards stop
                 // showing the claim tip.

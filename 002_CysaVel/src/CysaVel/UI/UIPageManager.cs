@@ -347,7 +347,7 @@ namespace CysaVel.UI
         /// <param name="pageName"></param>
         /// <param name="option"></param>
         /// <param name="isOut"></param>
-        public UIPage OpenPage(string pageName, string option, bool isOut = true)
+        public UIPage OpenPage(string pageName, string option = "", bool isOut = true)
         {
             UIPage curPage = CurPage;
             //重打开该界面
@@ -897,11 +897,11 @@ namespace CysaVel.UI
                     continue;
                 }
 
-                // The scene stays visible if any open, active page in the stack has HIDE_NO.
-                // Otherwise the scene camera and root are hidden.
+                // The scene is hidden behind the fake background while any open, active page in
+                // the stack hides it; otherwise the scene camera and root are shown.
                 if (page.IsOpen() && page.gameObject.activeSelf == true)
                 {
-                    if ((page as UIPage).HideSceneType == UIPage.HideSceneEnum.HIDE_NO)
+                    if ((page as UIPage).HideSceneType == UIPage.HideSceneEnum.Hide)
                     {
                         isOpenCamera = true;
                         break;
@@ -909,7 +909,7 @@ namespace CysaVel.UI
                     
                 }
             }
-            // The camera is on when some open, active page has HIDE_NO.
+            // The camera is off when some open, active page hides the scene.
             UIManager.Instance.SetSceneCameraState(!isOpenCamera);
             HideSceneRoot(isOpenCamera);
         }

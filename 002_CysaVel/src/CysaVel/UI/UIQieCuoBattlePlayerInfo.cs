@@ -108,12 +108,12 @@ namespace CysaVel.UI
             // Close runs DoClose, which removes the timer, before the reply is sent. m_info must
             // already be set by Init.
             Close();
-            QieCuoDataManager.Instance.AcceptQieCuo(false, m_info.FromPlayerId);
+            QieCuoDataManager.Instance.AcceptQieCuo(false, m_info.FromPlayerId, null);
         }
         public void Accept()
         {
             Close();
-            QieCuoDataManager.Instance.AcceptQieCuo(true, m_info.FromPlayerId);
+            QieCuoDataManager.Instance.AcceptQieCuo(true, m_info.FromPlayerId, null);
         }
         private void ClearTImerid()
         {

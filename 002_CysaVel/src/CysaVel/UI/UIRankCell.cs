@@ -440,12 +440,12 @@ namespace CysaVel.UI
 
             // The server sends the country as an int. Values other than the two known countries
             // leave the sprite unchanged.
-            switch ((CountryType)info.CountryType)
+            switch ((DictCountryEnum)info.CountryType)
             {
-                case CountryType.COUNTRYQI:
+                case DictCountryEnum.Qi:
                     m_countryNameSp.spriteName = GetCountryNameSp(DictCountryEnum.Qi);
                     break;
-                case CountryType.COUNTRYJIN:
+                case DictCountryEnum.Jin:
                     m_countryNameSp.spriteName = GetCountryNameSp(DictCountryEnum.Jin);
                     break;
             }

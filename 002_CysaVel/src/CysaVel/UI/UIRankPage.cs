@@ -936,7 +936,7 @@ namespace CysaVel.UI
 		/// </summary>
 		public static void GetRankInfoCallBack(int errorCode, object extraObj, object customObj)
 		{
-			if (errorCode == (int)CysaVelErrorCode.Sucess)
+			if (errorCode == 0)
 			{
 				ShowType t = (ShowType)(int)customObj;
 				// The option key keeps the triple-e spelling. It must match the key read in DoOpen
@@ -947,7 +947,7 @@ namespace CysaVel.UI
 
 		public void InGetRankInfoCallBack(int errorCode, object extraObj, object customObj)
 		{
-			if (errorCode == (int)CysaVelErrorCode.Sucess)
+			if (errorCode == 0)
 			{
 				RefreshShowType((int)m_type);
 			}

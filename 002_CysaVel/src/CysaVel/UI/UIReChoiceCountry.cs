@@ -189,7 +189,7 @@ namespace CysaVel.UI
         /// </summary>
         public void OnClickSystem()
         {
-            m_country = (int)DictCountryEnum.System;
+            m_country = (int)DictCountryEnum.ZhongLi;
             OpenComfirmBox();
         }
 
@@ -206,7 +206,7 @@ namespace CysaVel.UI
             string contanl = string.Empty;
             switch (m_country)
             {
-                case (int)DictCountryEnum.System:
+                case (int)DictCountryEnum.ZhongLi:
                     contanl = LanguageManager.Instance.GetText("country", "isRechooseBySystem");
                     break;
                 case (int)DictCountryEnum.Jin:

@@ -54,13 +54,13 @@ namespace CysaVel.UI
 			UITools.CleanParentChlid(this.m_EnemyGrid.gameObject);
 			foreach (EngineHero data in curBattleInfo.MyPlayerInfo())
 			{
-				GameObject gameObject = UITools.CreatObj("UI/Pages/BattleResult/DetailMyHeroCell", -1, null, true);
+				GameObject gameObject = UITools.CreatObj("UI/Pages/BattleResult/DetailMyHeroCell");
 				gameObject.GetComponent<DetailHeroCell>().InitMy(data);
 				UITools.AddChild(gameObject.gameObject, this.m_MyGrid.gameObject);
 			}
 			foreach (EngineHero data2 in curBattleInfo.EnemyPlayerInfo())
 			{
-				GameObject gameObject2 = UITools.CreatObj("UI/Pages/BattleResult/DetailEnemyHeroCell", -1, null, true);
+				GameObject gameObject2 = UITools.CreatObj("UI/Pages/BattleResult/DetailEnemyHeroCell");
 				gameObject2.GetComponent<DetailHeroCell>().Init(data2);
 				UITools.AddChild(gameObject2.gameObject, this.m_EnemyGrid.gameObject);
 			}

@@ -81,7 +81,7 @@ namespace CysaVel.UI
 			// laid out first, then each cell is shown 0.2s apart.
 			for (int i = 0; i < 4; i++)
 			{
-				UIResultFailedUpCell cell = UITools.CreatObj("UI/Pages/BattleResult/UIResultFailedUpCell", -1, null, true).GetComponent<UIResultFailedUpCell>();
+				UIResultFailedUpCell cell = UITools.CreatObj("UI/Pages/BattleResult/UIResultFailedUpCell").GetComponent<UIResultFailedUpCell>();
 				cell.Init((NeedUpType)i, this.m_resultType);
 				cell.gameObject.SetActive(false);
 				UITools.AddChild(cell.gameObject, this.m_NeedUpGrid.gameObject);

@@ -249,7 +249,7 @@ namespace CysaVel.UI
             Item item2 = RideCustume.GetSummonRideCustumeForeverNeedItem(m_RideKey);
             // Plain goods get icons showing the required count and how to get them; other kinds
             // use the generic reward icon.
-            if (item1.ClassId == (int)GoodType.E_GOOD)
+            if (item1.ClassId == (int)DictClassEnum.Goods)
             {
                 GoodsIcon gicon1 = IconFact.CreateGoodsIcon(item1.ObjId);
                 gicon1.SetNumAndNeedNum_Sync(item1.Num, true);
@@ -277,7 +277,7 @@ namespace CysaVel.UI
                 m_goodsNum.text = "[64e591ff]" + item1.Num.ToString() + "/" + GoodsManager.Instance.GetGoodsNum(item1.ObjId).ToString() + "[-]";
             }
 
-            if (item2.ClassId == (int)GoodType.E_GOOD)
+            if (item2.ClassId == (int)DictClassEnum.Goods)
             {
                 GoodsIcon gicon2 = IconFact.CreateGoodsIcon(item2.ObjId);
                 gicon2.SetNumAndNeedNum_Sync(item2.Num, true);

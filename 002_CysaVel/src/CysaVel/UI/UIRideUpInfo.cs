@@ -222,7 +222,7 @@ namespace CysaVel.UI
                     ComAttCell comAttCell = obj.GetComponent<ComAttCell>();
                     if (comAttCell)
                     {
-                        comAttCell.Init((float)m_Ride.GetAttribute(item));
+                        comAttCell.Init(m_Ride.GetAttribute(item));
                     }
                     UITools.AddChild(obj, m_CurGrid.gameObject);
                 }
@@ -282,7 +282,7 @@ namespace CysaVel.UI
                             // gets the green colour.
                             if (nextRide != null)
                             {
-                                comAttCell.Init((float)nextRide.GetAttribute(item));
+                                comAttCell.Init(nextRide.GetAttribute(item));
                             }
                             comAttCell.SetAttValueColor(new Color(100f / 255f, 229f / 255f, 145f / 255f, 1f));
                         }

@@ -70,7 +70,7 @@ namespace CysaVel.UI
 			// is the default.
 			if(m_options.ContainsKey("type"))
 			{
-				DictShopTypeEnum customShopType = (DictShopTypeEnum)Convert.ToInt(m_options["type"]);
+				DictShopTypeEnum customShopType = (DictShopTypeEnum)CysaVel.Convert.ToInt(m_options["type"]);
 				if(m_canShowShopType.Contains(customShopType))
 				{
 					shopType = customShopType;
@@ -84,7 +84,7 @@ namespace CysaVel.UI
             Invoke("OpenSoldItemPage", 0.5f);
 
 			UIScreen uiScreen = UIScreen.FindObjectOfType<UIScreen>();
-			if (uiScreen.GetScreenSize() == UIScreen.ScreenType.LOW)
+			if (uiScreen.GetScreenSize() == UIScreen.ScreenSize.Narrower)
 			{
 				m_bgObjNvdi.GetComponent<UIWidget>().rightAnchor.absolute = 285;
 			}

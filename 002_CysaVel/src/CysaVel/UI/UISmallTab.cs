@@ -5,7 +5,7 @@ namespace CysaVel.UI
 {
     public class UISmallTab : MonoBehaviour
     {
-        public delegate void OpenTab(TitleInfo info, bool isWear,bool isActivite);
+        public delegate void OpenTab(PB.TitleInfo info, bool isWear,bool isActivite);
         
         public UILabel            m_OnTitle;
         public UILabel            m_OffTitle;
@@ -20,11 +20,11 @@ namespace CysaVel.UI
         bool m_activityType = false;
         bool m_wearType = false;
         bool m_isHave = false;
-        TitleInfo thisInfo = new TitleInfo();
+        PB.TitleInfo thisInfo = new PB.TitleInfo();
         /// <summary>
         /// 初始化之前需要先设置该按钮所在UISrollView
         /// </summary>
-        public void Init(UIScrollView m_scroll, int type, TitleInfo info)
+        public void Init(UIScrollView m_scroll, int type, PB.TitleInfo info)
         {
             thisInfo = info;
             gameObject.AddComponent<UIDragScrollView>().scrollView = m_scroll;

@@ -136,7 +136,7 @@ namespace CysaVel.UI
             {
                 foreach (AttributeEnum type in m_OneAtr)
                 {
-                    if (m_hero.GetSumAttribute(type).ValueType == AttributeValueType.Absolute)
+                    if (m_hero.GetSumAttribute(type).ValueType == AttributeValueEnum.Absolute)
                     {
                         totalContent += "[baac83]" + m_hero.GetSumAttribute(type).Text + "：     [-][ffffff]" + m_hero.GetSumAttribute(type).ValueString + "[-]";
                     }
@@ -153,7 +153,7 @@ namespace CysaVel.UI
             {
                 foreach (AttributeEnum type in m_OneAtr)
                 {
-                    if (m_hero.GetHeroAttribute(type).ValueType == AttributeValueType.Absolute)
+                    if (m_hero.GetHeroAttribute(type).ValueType == AttributeValueEnum.Absolute)
                     {
                         totalContent += "[baac83]" + m_hero.GetHeroAttribute(type).Text + "：     [-][ffffff]" + m_hero.GetHeroAttribute(type).ValueString + "[-]";
                     }

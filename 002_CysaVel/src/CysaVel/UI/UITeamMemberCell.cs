@@ -167,26 +167,26 @@ namespace CysaVel.UI
                 switch (TeamManager.Instance.TeamPurpose)
                 {
                     case 1:
-                        configType = (int)DictCommonConfigEnum.TeamMojingAddition;
+                        configType = (int)DictCommonConfigEnum.TeamConvoyTaskRewardAddition;
                         break;
                     case 2:
-                        configType = (int)DictCommonConfigEnum.TeamGoldAddition;
+                        configType = (int)DictCommonConfigEnum.TeamDamageTaskRewardAddition;
                         break;
                     case 6:
                     case 7:
                     case 8:
                         optionStr = LanguageManager.Instance.GetText("team", "unionTeamRewardBonus");
-                        configType = (int)DictCommonConfigEnum.TeamUnionFightAddition_3;
+                        configType = (int)DictCommonConfigEnum.TeamUnionCopyRewardAddition;
                         break;
                     case 5:
                         optionStr = LanguageManager.Instance.GetText("team", "teamTaskCoinBonus");
-                        configType = (int)DictCommonConfigEnum.TeamGoldTaskAddition;
+                        configType = (int)DictCommonConfigEnum.TeamCirculationTaskRewardAddition;
                         break;
                 }
                 if(configType != -1)
                 {
                     m_bonusRoot.SetActive(true);
-                    if (configType == (int)DictCommonConfigEnum.TeamUnionFightAddition_3)
+                    if (configType == (int)DictCommonConfigEnum.TeamUnionCopyRewardAddition)
                     {
                         // Both helpers are given 100 as a base, so the result reads as a
                         // percentage.
@@ -245,7 +245,7 @@ namespace CysaVel.UI
             {
                 modelScale = model.gameObject.transform.lossyScale.x;
             }
-            CysaVel.Battle.ViewTools.ParticleScale(gameObject, modelScale);
+            Battle.ViewTools.ParticleScale(gameObject, modelScale);
         }
             
         void OnDestroy()

@@ -89,7 +89,7 @@ namespace CysaVel.UI
 
         private void OnAddFriendCallback(int errorCode, object extraObj, object customObj)
         {
-            if(errorCode == ErrorCodeCsvDefine.NoError)
+            if(errorCode == 0)
             {
                 BoxManager.intance.CreatPopMsgBox(LanguageManager.Instance.GetText("Friends", "yishenqing"));
             }

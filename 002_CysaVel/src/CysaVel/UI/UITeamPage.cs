@@ -197,12 +197,12 @@ namespace CysaVel.UI
             // Opening with a copyId or bossId marks the team copy or field boss as ready even if
             // "ready" was not passed. This runs after Init, so Init still sees the previous ready
             // state.
-            if (m_curPurpose == (int)HeroCopyType.TeamCopy&&
+            if (m_curPurpose == (int)DictTeamPurposeEnum.Team_Copy&&
                 !m_isReady && GetOptionValue("copyId")!=string.Empty)
             {
                 m_isReady = true;
             }
-            if (m_curPurpose == (int)HeroCopyType.Yewai_Boss &&
+            if (m_curPurpose == (int)DictTeamPurposeEnum.MMO_Battle &&
                 !m_isReady && GetOptionValue("bossId")!=string.Empty)
             {
                 m_isReady = true;
@@ -218,7 +218,7 @@ namespace CysaVel.UI
             // The menu is forced to the page purpose only when it is not Normal and differs from
             // the team's purpose, or when there is no team. A team already on that purpose keeps
             // its server setting.
-            if (m_curPurpose != (int)HeroCopyType.Normal &&
+            if (m_curPurpose != 0 &&
                      ((TeamManager.Instance.IsInTeam && m_curPurpose != TeamManager.Instance.TeamPurpose) ||
                       !TeamManager.Instance.IsInTeam))
             {
@@ -231,9 +231,9 @@ namespace CysaVel.UI
                 // moved to purpose 1 with that purpose's lowest level and the server is told.
                 switch (m_curPurpose)
                 {
-                    case (int)HeroCopyType.Arena :
-                    case (int)HeroCopyType.Arena_First :
-                    case (int)HeroCopyType.Arena_Second :
+                    case (int)DictTeamPurposeEnum.Defend_Task :
+                    case (int)DictTeamPurposeEnum.Challenge_Tian :
+                    case (int)DictTeamPurposeEnum.Challenge_Di :
                         long unionId = TeamManager.Instance.GetMyUnionId();
                         if (unionId == 0)
                         {
@@ -375,7 +375,7 @@ namespace CysaVel.UI
             m_inTeamRoot.Hide();
 
             // Purpose Normal maps to menu value -1 while browsing.
-            if (m_curPurpose == (int)HeroCopyType.Normal)
+            if (m_curPurpose == 0)
             {
                 m_purposeMenu.SetPurposeType(-1);
             }
@@ -392,7 +392,7 @@ namespace CysaVel.UI
         public void OnChatBtn()
         {
             Close();
-            UIPageManager.Instance.OpenPage("Chat/UIChatPage", "tab="+(int)UIChatPage.ChatType.Team, true);
+            UIPageManager.Instance.OpenPage("Chat/UIChatPage", "tab="+(int)ChatType.ChatTeam, true);
         }
 
         public void OnOutTabBtn(GameObject obj)

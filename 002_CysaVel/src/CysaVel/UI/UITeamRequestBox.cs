@@ -121,7 +121,7 @@ namespace CysaVel.UI
                 case TeamMsgBoxType.Task:
                     int taskId = (int)obj1;
                     m_taskId = taskId;
-                    string contentKey = taskId == (int)HeroCopyType.Yunbiao?"yunbiaoTip_3":"breakenemyTip_3";
+                    string contentKey = taskId == (int)DictTeamPurposeEnum.Convoy?"yunbiaoTip_3":"breakenemyTip_3";
                     m_content_1.text = LanguageManager.Instance.GetText("team", contentKey);
                     m_leftTime = ConfigManager.Instance.DictConfigValueToInt(DictCommonConfigEnum.TeamAnswerLeaderWaitTime)
                         - (int)(ServerTimerTool.ServerUtcNow - TeamManager.Instance.LastConfirmTime) / 1000;
@@ -141,7 +141,7 @@ namespace CysaVel.UI
                 case TeamMsgBoxType.SelfTask:
                     int selfTaskType = (int)obj1;
                     m_taskId = selfTaskType;
-                    if (selfTaskType == (int)HeroCopyType.Yunbiao)
+                    if (selfTaskType == (int)DictTeamPurposeEnum.Convoy)
                     {
                         if (!TeamManager.Instance.IsInTeam)
                         {
@@ -155,7 +155,7 @@ namespace CysaVel.UI
                             return;
                         }
                     }
-                    else if (selfTaskType == (int)HeroCopyType.Breakenemy)
+                    else if (selfTaskType == (int)DictTeamPurposeEnum.Destroy_The_Enemy)
                     {
                         if (!TeamManager.Instance.IsInTeam)
                         {
@@ -268,18 +268,18 @@ namespace CysaVel.UI
                     TeamManager.Instance.AnswerTeamConfirmRequest(1);
                     break;
                 case TeamMsgBoxType.SelfTask:
-                    if (m_taskId == (int)HeroCopyType.Yunbiao)
+                    if (m_taskId == (int)DictTeamPurposeEnum.Convoy)
                     {
                         if (!TeamManager.Instance.IsInTeam)
                         {
-                            UIPageManager.Instance.OpenPage("Team/UITeamPage", "purpose=" + (int)HeroCopyType.Yunbiao + "&ready=1", true);
+                            UIPageManager.Instance.OpenPage("Team/UITeamPage", "purpose=" + (int)DictTeamPurposeEnum.Convoy + "&ready=1", true);
                         }
                     }
-                    else if (m_taskId == (int)HeroCopyType.Breakenemy)
+                    else if (m_taskId == (int)DictTeamPurposeEnum.Destroy_The_Enemy)
                     {
                         if (!TeamManager.Instance.IsInTeam)
                         {
-                            UIPageManager.Instance.OpenPage("Team/UITeamPage", "purpose=" + (int)HeroCopyType.Breakenemy + "&ready=1", true);
+                            UIPageManager.Instance.OpenPage("Team/UITeamPage", "purpose=" + (int)DictTeamPurposeEnum.Destroy_The_Enemy + "&ready=1", true);
                         }
                     }
                     break;
@@ -342,14 +342,14 @@ namespace CysaVel.UI
                     TeamManager.Instance.AnswerTeamConfirmRequest(0);
                     break;
                 case TeamMsgBoxType.SelfTask:
-                    if (m_taskId == (int)HeroCopyType.Yunbiao)
+                    if (m_taskId == (int)DictTeamPurposeEnum.Convoy)
                     {
                         if (!TeamManager.Instance.IsInTeam)
                         {
                             TruckManager.Instance.SendGenerateTruck();
                         }
                     }
-                    else if (m_taskId == (int)HeroCopyType.Breakenemy)
+                    else if (m_taskId == (int)DictTeamPurposeEnum.Destroy_The_Enemy)
                     {
                         if (!TeamManager.Instance.IsInTeam)
                         {
@@ -359,14 +359,14 @@ namespace CysaVel.UI
                     break;
                 case TeamMsgBoxType.SelfTeamCopy:
                     if(!TeamManager.Instance.IsInTeam){
-                        UIPageManager.Instance.OpenPage("Team/UITeamPage", "purpose=" + (int)HeroCopyType.TeamCopy + "&copyId=" + m_copyId, true);
+                        UIPageManager.Instance.OpenPage("Team/UITeamPage", "purpose=" + (int)DictTeamPurposeEnum.Team_Copy + "&copyId=" + m_copyId, true);
                     }
                     break;
                 case TeamMsgBoxType.Task:
                     TeamManager.Instance.AnswerTeamConfirmRequest(1);
                     break;
                 case TeamMsgBoxType.SelfYewaiBoss:
-                    UIPageManager.Instance.OpenPage("Team/UITeamPage", "purpose=" + (int)HeroCopyType.Yewai_Boss + "&bossId=" + m_bossId, true);
+                    UIPageManager.Instance.OpenPage("Team/UITeamPage", "purpose=" + (int)DictTeamPurposeEnum.MMO_Battle + "&bossId=" + m_bossId, true);
                     break;
                 case TeamMsgBoxType.UnionCopy:
                     TeamManager.Instance.AnswerTeamConfirmRequest(0);

@@ -3,7 +3,6 @@ using CysaVel.PB;
 using System.Collections.Generic;
 using System.Collections;
 using System;
-using DG.Tweening;
 
 namespace CysaVel.UI
 {
@@ -65,8 +64,8 @@ namespace CysaVel.UI
         /// </summary>
         private int m_purpose;
 
-        private List<TitleInfo> m_newTitleInfoList = new List<TitleInfo>();
-        private Dictionary<int, List<TitleInfo>> m_newTitleDict = new Dictionary<int, List<TitleInfo>>();
+        private List<PB.TitleInfo> m_newTitleInfoList = new List<PB.TitleInfo>();
+        private Dictionary<int, List<PB.TitleInfo>> m_newTitleDict = new Dictionary<int, List<PB.TitleInfo>>();
 
         public void InitCommon()
         {
@@ -79,7 +78,7 @@ namespace CysaVel.UI
             m_titleLab[2].text = LanguageManager.Instance.GetText("chenghao", "getWay");
 
         }
-        public void Init(List<TitleInfo> infoList)
+        public void Init(List<PB.TitleInfo> infoList)
         {
             TipRedManager.Instance.SetChengaoTipRedState(TipRedState.Hide);
             m_type = 0;
@@ -90,11 +89,11 @@ namespace CysaVel.UI
             m_newTitleInfoList.AddRange(infoList);            
             // Groups titles by titleType. The lambda sort below returns 1 for equal keys, which is
             // harmless only because the keys are distinct.
-            foreach (TitleInfo item in infoList)
+            foreach (PB.TitleInfo item in infoList)
             {
                 if (!m_newTitleDict.ContainsKey(item.titleType))
                 {
-                    m_newTitleDict.Add(item.titleType, new List<TitleInfo>());
+                    m_newTitleDict.Add(item.titleType, new List<PB.TitleInfo>());
                     m_newTitleDict[item.titleType].Add(item);
                 }
                 else
@@ -120,7 +119,7 @@ namespace CysaVel.UI
                 GameObject obj = GameObject.Instantiate(m_leftObj) as GameObject;
                 if (keyList.Contains(i))
                 {
-                    List<TitleInfo> listTab = m_newTitleDict[i];
+                    List<PB.TitleInfo> listTab = m_newTitleDict[i];
                     //左侧页签
                     if (obj != null)
                     {
@@ -195,7 +194,7 @@ namespace CysaVel.UI
 
         }
 
-        public void ShowRight(TitleInfo info,bool isWear,bool isActivite)
+        public void ShowRight(PB.TitleInfo info,bool isWear,bool isActivite)
         {
             if (m_curIndex == info.titleId)
             {
@@ -449,7 +448,7 @@ namespace CysaVel.UI
         }
 
         //称号图片(有icon就都要有图)
-        public void SetTitle(TitleInfo info,bool isWear = false)
+        public void SetTitle(PB.TitleInfo info,bool isWear = false)
         {
             m_titlePic.gameObject.SetActive(true);
             m_titleIcon.gameObject.SetActive(false);

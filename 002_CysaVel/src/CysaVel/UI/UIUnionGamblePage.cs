@@ -283,7 +283,7 @@ namespace CysaVel.UI
             // can rely on CurUnionGambleInfo.
             UnionManager.Instance.GetUnionGambleInfo((suc, obj1, obj2) =>
             {
-                if (suc == (int)ErrorCodeEnum.SUCCESS)
+                if (suc == 0)
                 {
                     UIPageManager.Instance.OpenPage("Union/UIUnionGamblePage");
                 }
@@ -392,7 +392,7 @@ namespace CysaVel.UI
         /// <param name="obj2"></param>
         private void RecvPlayResult(int suc, object obj1, object obj2)
         {
-            if (suc == (int)ErrorCodeEnum.SUCCESS)
+            if (suc == 0)
             {
                 UnionGambleInfo unionGambleInfo = UnionManager.Instance.CurUnionGambleInfo;
                 if (unionGambleInfo != null)
@@ -420,7 +420,7 @@ namespace CysaVel.UI
         /// <param name="obj2"></param>
         private void RecvFinishGamble(int suc, object obj1, object obj2)
         {
-            if (suc == (int)ErrorCodeEnum.SUCCESS)
+            if (suc == 0)
             {
                 this.m_resultRoot.SetActive(false);
                 this.m_playRoot.SetActive(true);
@@ -459,7 +459,7 @@ namespace CysaVel.UI
         /// </summary>
         public void OnRankBtn()
         {
-            UIPageNeedOpenManager.OpenRankPage((int)(RankViewEnum.DailyBest));
+            UIPageNeedOpenManager.OpenRankPage((int)(UIRankPage.ShowType.UNIONLUCK));
         }
     }
 

@@ -390,7 +390,7 @@ namespace CysaVel.UI
 
                 return;
             }
-            VipManager.Instance.BuyVipGift ( _vipGiftId, OnBuyGiftCallBack );
+            VipManager.Instance.BuyVipGift ( _vipGiftId, OnBuyGiftCallBack, null );
         }
 
         //包含武将的礼包回调处理
@@ -479,16 +479,16 @@ namespace CysaVel.UI
             // none.
             for ( int i = 0; i < rewards.Count; i++ )
             {
-                if ( rewards [ i ].ClassId == ( int ) ClassIdEnum.GoodsTimes )//类型2的物品
+                if ( rewards [ i ].ClassId == ( int ) DictClassEnum.Goods )//类型2的物品
                 {
                     DictGoods.Model _goodsModel = Goods.GetGoodsModel ( rewards [ i ].ObjId );
 
-                    if ( _goodsModel.goodsTypeId == ( int ) GoodsTypeEnum.GoldHero )//type1 type2 type3
+                    if ( _goodsModel.goodsTypeId == ( int ) DictGoodsTypeEnum.HeroStone )//type1 type2 type3
                     {
                         return Goods.GetGoodsCanSummonHeroId ( rewards [ i ].ObjId );
                     }
                 }
-                else if ( rewards [ i ].ClassId == ( int ) ClassIdEnum.Hero )//武将类型
+                else if ( rewards [ i ].ClassId == ( int ) DictClassEnum.Hero )//武将类型
                 {
 
                     return rewards [ i ].ObjId;

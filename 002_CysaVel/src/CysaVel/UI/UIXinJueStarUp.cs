@@ -209,7 +209,7 @@ namespace CysaVel.UI
                     {
                         // Item costs whose goods model is missing are skipped, because the name
                         // and quality lookups below would fail on null.
-                        if (needItem[i].ClassId == (int)eCounterType.Item && Goods.GetGoodsModel((needItem[i].ObjId)) == null)
+                        if (needItem[i].ClassId == (int)DictClassEnum.Goods && Goods.GetGoodsModel((needItem[i].ObjId)) == null)
                         {
                             continue;
                         }
@@ -219,7 +219,7 @@ namespace CysaVel.UI
                             UITools.AddChild(icon.gameObject, m_needGoodsGrid.gameObject);
                             icon.SetNumShow(true);
                             icon.SetSize(70, 70);
-                            if (needItem[i].ClassId == (int)eCounterType.Item)
+                            if (needItem[i].ClassId == (int)DictClassEnum.Goods)
                             {
                                 string color = UICommon.GetGoodsQuaColor((int)Goods.GetGoodsModel((needItem[i].ObjId)).goodsQualityId);
                                 icon.SetRewardItemNameColorWithQuality(color, Goods.GetGoodsModel((needItem[i].ObjId)).goodsName);

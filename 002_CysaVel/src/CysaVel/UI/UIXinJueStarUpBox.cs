@@ -114,7 +114,7 @@ namespace CysaVel.UI
                 {
                     // Only an ITEM entry whose id is the hero's own summon goods counts as a
                     // shard; other entries in the cost list are ignored.
-                    if (item.ClassId == (int)ItemType.ITEM && item.ObjId == m_hero.SummonGoodsId)
+                    if (item.ClassId == (int)DictClassEnum.Goods && item.ObjId == m_hero.SummonGoodsId)
                     {
                         return item.Num;
                     }
@@ -138,7 +138,7 @@ namespace CysaVel.UI
                 List<Item> items = m_xinJue.GetStarUpNeedItem(m_xinJue.StarLv + 1);
                 foreach (Item item in items)
                 {
-                    if (item.ClassId == (int)ItemType.ECONOMY && item.ObjId == (int)PlayerEconomy.EconomyidToPropid(EconomyEnum.Gold))
+                    if (item.ClassId == (int)DictClassEnum.Player && item.ObjId == (int)PlayerEconomy.EconomyidToPropid(EconomyEnum.Gold))
                     {
                         return item.Num;
                     }
@@ -228,7 +228,7 @@ namespace CysaVel.UI
         public void OnStarUpCallBack(int errorCode, object extraObj, object customObj)
         {
             // On failure nothing happens here and the box stays open.
-            if (errorCode == (int)ErrorCodeEnum.OK)
+            if (errorCode == 0)
             {
                 if (m_starUpBoxCallBack != null)
                 {

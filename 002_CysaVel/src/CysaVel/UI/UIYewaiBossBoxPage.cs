@@ -37,16 +37,16 @@ namespace CysaVel.UI
                 // The name colour depends on the reward type: items take their quality colour,
                 // economy rewards just show their name, and heroes get a star- and quality-styled
                 // name built from a default hero.
-                if (rewards[i].ClassId == (int)ItemType.ITEM)
+                if (rewards[i].ClassId == (int)DictClassEnum.Goods)
                 {
                     string quaColor = UICommon.GetGoodsQuaColor(Goods.GetGoodsModel(rewards[i].ObjId).goodsQualityId);
                     itemIcon.SetRewardItemNameColorWithQuality(quaColor, UICommon.GetItemName(rewards[i]));
                 }
-                if (rewards[i].ClassId == (int)ItemType.ECONOMY)
+                if (rewards[i].ClassId == (int)DictClassEnum.Player)
                 {
                     itemIcon.SetNameShow(true);
                 }
-                if (rewards[i].ClassId == (int)ItemType.HERO)
+                if (rewards[i].ClassId == (int)DictClassEnum.Hero)
                 {
                     DictHero.Model dictHero = DictDataManager.Instance.dictHero.Dict[rewards[i].ObjId];
                     Hero tempHero = HeroManager.Instance.GenerateDefalutHero(dictHero.id);

@@ -1,5 +1,4 @@
 using System;
-using PureMVC.Patterns;
 using UnityEngine;
 using CysaVel.PB;
 using System.Collections.Generic;

@@ -296,7 +296,7 @@ namespace CysaVel.UI
 
 		private void ChampionsPointRaceCallBack( int errorCode, object extraObj, object customObj )
 		{
-			if( ( int )ErrorCode.ERR_OK == errorCode )
+			if( 0 == errorCode )
 			{
 				List<ChampionsFightLogInfo> fightLogInfos = extraObj as List<ChampionsFightLogInfo>;
 				if( null != fightLogInfos && fightLogInfos.Count >= 0 )
@@ -317,7 +317,7 @@ namespace CysaVel.UI
 		
 		private void EnterChampionsCallback( int errorCode, object extraObj, object customObj )
 		{
-			if( ( int )ErrorCode.ERR_OK == errorCode )
+			if( 0 == errorCode )
 			{
 				ChampionsFightType oldFightType = m_fightType;
 				m_fightType = ChampionsManager.Instance.ChampionsInfo.ChampionsFightType;
@@ -372,7 +372,7 @@ namespace CysaVel.UI
 		
 		public static void OpenLogPageCallBack( int errorCode, object extraObj, object customObj )
 		{
-			if( ( int )ErrorCode.ERR_OK == errorCode )
+			if( 0 == errorCode )
 			{
 				GameObject objParent = ( GameObject )customObj;
 				m_objParent = objParent;

@@ -3,6 +3,7 @@ using System;
 using CysaVel;
 using Battle;
 using CysaVel.PB;
+using ChampionsFightType = Battle.ChampionsFightType;
 using System.Collections.Generic;
 
 namespace CysaVel.UI
@@ -157,7 +158,7 @@ namespace CysaVel.UI
 				m_personNumObj.SetActive( true );
 
 				//更新阵容
-				ChampionsManager.Instance.RequestChampionsZhenRong( UserManager.Instance.CurPlayer.Uid, 0, 0 );
+				ChampionsManager.Instance.RequestChampionsZhenRong( UserManager.Instance.CurPlayer.Uid, 0, 0, null, null );
 				
 				break;
 			}
@@ -174,7 +175,7 @@ namespace CysaVel.UI
 		
 		private void RefreshPersonNumCallBack( int errorCode, object extraObj, object customObj )
 		{
-			if( (int)ErrorCode.ERR_OK == errorCode )
+			if( 0 == errorCode )
 			{
 				InitPersonNum();
 			}
@@ -202,7 +203,7 @@ namespace CysaVel.UI
 		
 		private void OnClickApplyBtnCallBack( int errorCode, object extraObj, object customObj )
 		{
-			if( (int)ErrorCode.ERR_OK == errorCode )
+			if( 0 == errorCode )
 			{
 				RefreshButtonState();
 				RefreshPersonNum();
@@ -284,7 +285,7 @@ namespace CysaVel.UI
 		
 		private void RequestRefreshButtonStateCallBack( int errorCode, object extraObj, object customObj )
 		{ 
-			if( ( int )ErrorCode.ERR_OK == errorCode )
+			if( 0 == errorCode )
 			{
 				ChampionsFightType oldFightType = m_fightType;
 				m_fightType = ChampionsManager.Instance.ChampionsInfo.ChampionsFightType;
@@ -315,7 +316,7 @@ namespace CysaVel.UI
 		
 		private void EnterChampionsCallback( int errorCode, object extraObj, object customObj )
 		{
-			if( ( int )ErrorCode.ERR_OK == errorCode )
+			if( 0 == errorCode )
 			{
 				// Entering the log page clears m_objParent's children, which destroys this page
 				// and its timers.
@@ -349,7 +350,7 @@ namespace CysaVel.UI
 		
 		public static void OnOpenEnterPageCallBack( int errorCode, object extraObj, object customObj )
 		{
-			if( ( int )ErrorCode.ERR_OK == errorCode )
+			if( 0 == errorCode )
 			{
 				GameObject objParent = ( GameObject )customObj;
 				// Stored statically so timer callbacks can tell whether the container is still set

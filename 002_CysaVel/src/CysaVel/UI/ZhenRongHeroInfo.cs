@@ -140,7 +140,7 @@ namespace CysaVel.UI
             {
                 foreach (var temp in m_OneAtr)
                 {
-                    if (m_Hero.GetSumAttribute(temp).ValueType == AttributeValueEnum.Number)
+                    if (m_Hero.GetSumAttribute(temp).ValueType == AttributeValueEnum.Absolute)
                     {
                         msg += "[baac83]" + m_Hero.GetSumAttribute(temp).Text + "：     [-]" + "[ffffff]" + m_Hero.GetSumAttribute(temp).ValueString + "[-]";
                     }
@@ -160,7 +160,7 @@ namespace CysaVel.UI
             {
                 foreach (var temp in m_OneAtr)
                 {
-                    if (m_Hero.GetHeroAttribute(temp).ValueType == AttributeValueEnum.Number)
+                    if (m_Hero.GetHeroAttribute(temp).ValueType == AttributeValueEnum.Absolute)
                     {
                         msg += "[baac83]" + m_Hero.GetHeroAttribute(temp).Text + "：     [-]" + "[ffffff]" + m_Hero.GetHeroAttribute(temp).ValueString + "[-]";
                     }

@@ -478,7 +478,7 @@ namespace CysaVel.UI
             {
                 m_curAudioId = GameAudioMgr.Inst.PlayHeroSpeakAudio(m_Hero.Id, HeroSpeakSound.ZHENRONG);
                 if (m_newHeroModle != null)
-                    UITools.PlayAniToOtherAniNoCross(m_Hero.Model.resoureName, m_newHeroModle, UICommon.ui_victory, "idle");
+                    UITools.PlayAniToOtherAniNoCross(m_Hero.Model.resoureName, m_newHeroModle, UICommon.ui_victory, "idle", WrapMode.Loop);
             } 
         }
         private void SetRedTips()
@@ -534,7 +534,7 @@ namespace CysaVel.UI
                         m_showUpEffect.gameObject.SetActive(true);
                     }
                     if (m_newHeroModle != null)
-                        UITools.PlayAniToOtherAniNoCross(m_Hero.Model.resoureName, m_newHeroModle, UICommon.ui_victory, "idle");
+                        UITools.PlayAniToOtherAniNoCross(m_Hero.Model.resoureName, m_newHeroModle, UICommon.ui_victory, "idle", WrapMode.Loop);
                     break;
                 case ShowInfo.BREAK:
                      
@@ -545,7 +545,7 @@ namespace CysaVel.UI
                         m_showBreakEffect.gameObject.SetActive(true);
                     }
                     if (m_newHeroModle != null)
-                        UITools.PlayAniToOtherAniNoCross(m_Hero.Model.resoureName, m_newHeroModle, UICommon.ui_victory, "idle");
+                        UITools.PlayAniToOtherAniNoCross(m_Hero.Model.resoureName, m_newHeroModle, UICommon.ui_victory, "idle", WrapMode.Loop);
                     // The lock blocks clicks until OpenShowPage removes it 1.2 seconds later.
                     m_EffectLock.SetActive(true);
                     StartCoroutine("OpenShowPage");
@@ -559,7 +559,7 @@ namespace CysaVel.UI
                     }
                     if (m_newHeroModle != null)
                     {
-                        UITools.PlayAniToOtherAniNoCross(m_Hero.Model.resoureName, m_newHeroModle, UICommon.ui_victory, "idle");
+                        UITools.PlayAniToOtherAniNoCross(m_Hero.Model.resoureName, m_newHeroModle, UICommon.ui_victory, "idle", WrapMode.Loop);
                     }              
                     m_EffectLock.SetActive(true);
                     // Requires the star panel to be the current entry in ShowDic. This throws if
@@ -578,7 +578,7 @@ namespace CysaVel.UI
                     }
                     if (m_newHeroModle != null)
                     {
-                        UITools.PlayAniToOtherAniNoCross(m_Hero.Model.resoureName, m_newHeroModle, UICommon.ui_victory, "idle");
+                        UITools.PlayAniToOtherAniNoCross(m_Hero.Model.resoureName, m_newHeroModle, UICommon.ui_victory, "idle", WrapMode.Loop);
                     }              
                     m_EffectLock.SetActive(true);
                     // The flag is read and cleared in OpenShowPage. The result page still takes

@@ -129,7 +129,7 @@ namespace CysaVel.UI
 
                 foreach (Attribute atr in atrs)
                 {
-                    if (atr.ValueType == AttriValueType.integer)
+                    if (atr.ValueType == AttributeValueEnum.Absolute)
                     {
                         str += atr.Text + "：       +" + atr.Value;
                     }
