@@ -2,12 +2,11 @@
 // calls go nowhere and calls that return give the type's empty value.
 namespace UnityEngine
 {
-    public class AndroidJavaObject : System.IDisposable
+    public class AndroidJavaObject
     {
         public AndroidJavaObject(string className, params object[] args) { this.className = className; }
         internal string className { get; private set; }
         public void Call(string methodName, params object[] args) { }
         public ReturnType Call<ReturnType>(string methodName, params object[] args) { return default(ReturnType); }
-        public void Dispose() { }
     }
 }

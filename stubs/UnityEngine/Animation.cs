@@ -6,12 +6,12 @@ namespace UnityEngine
 {
     public enum WrapMode { Default = 0, Once = 1, Loop = 2, PingPong = 4, ClampForever = 8 }
     public enum PlayMode { StopSameLayer = 0, StopAll = 4 }
+    public enum AnimationCullingType { AlwaysAnimate = 0, BasedOnRenderers = 1 }
     public enum AnimatorCullingMode { AlwaysAnimate = 0, CullUpdateTransforms = 1, CullCompletely = 2 }
 
     public class AnimationClip : Object
     {
         public float length { get; set; }
-        public WrapMode wrapMode { get; set; }
     }
 
     // A clip's place in an Animation: its time runs from when it was played, at its speed.
@@ -38,6 +38,7 @@ namespace UnityEngine
             set { m_offset = value; m_start = Time.time; }
         }
         public float normalizedTime { get { return length > 0f ? time / length : 0f; } set { time = value * length; } }
+        public static implicit operator bool(AnimationState s) { return s != null; }
         internal bool Running(WrapMode fallback)
         {
             WrapMode w = wrapMode == WrapMode.Default ? fallback : wrapMode;
@@ -45,15 +46,24 @@ namespace UnityEngine
         }
     }
 
-    public class Animation : Behaviour, IEnumerable
+    public class Animation : Behaviour
     {
-        readonly List<AnimationState> m_states = new List<AnimationState>();
+        List<AnimationState> m_states = new List<AnimationState>();
         public AnimationClip clip { get; set; }
         public WrapMode wrapMode { get; set; }
+        public AnimationCullingType cullingType { get; set; }
         public bool isPlaying { get { return m_states.Exists(s => s.Running(wrapMode)); } }
 
+        internal override Component CopyForClone()
+        {
+            Animation a = (Animation)base.CopyForClone();
+            a.m_states = new List<AnimationState>();
+            foreach (AnimationState s in m_states)
+                a.m_states.Add(new AnimationState(s.clip, s.name) { speed = s.speed, weight = s.weight, wrapMode = s.wrapMode });
+            return a;
+        }
+
         public AnimationState this[string name] { get { return m_states.Find(s => s.name == name); } }
-        public IEnumerator GetEnumerator() { return m_states.ToArray().GetEnumerator(); }
         public AnimationClip GetClip(string name) { AnimationState s = this[name]; return s != null ? s.clip : null; }
         public void AddClip(AnimationClip clip, string newName)
         {
@@ -64,7 +74,6 @@ namespace UnityEngine
         public void RemoveClip(string clipName) { m_states.RemoveAll(s => s.name == clipName); }
 
         public bool Play() { return clip != null && Play(clip.name); }
-        public bool Play(PlayMode mode) { return Play(); }
         public bool Play(string animation) { return Play(animation, PlayMode.StopSameLayer); }
         public bool Play(string animation, PlayMode mode)
         {
@@ -79,7 +88,6 @@ namespace UnityEngine
         public bool IsPlaying(string name) { AnimationState s = this[name]; return s != null && s.Running(wrapMode); }
         public void Stop() { foreach (AnimationState s in m_states) { s.enabled = false; s.time = 0f; } }
         public void Stop(string name) { AnimationState s = this[name]; if (s != null) { s.enabled = false; s.time = 0f; } }
-        public void Rewind() { foreach (AnimationState s in m_states) s.time = 0f; }
         public void Rewind(string name) { AnimationState s = this[name]; if (s != null) s.time = 0f; }
         public void Sample() { }
     }
@@ -114,7 +122,6 @@ namespace UnityEngine
             }
         }
         public int length { get { return m_keys.Length; } }
-        public Keyframe this[int index] { get { return m_keys[index]; } }
 
         public static AnimationCurve EaseInOut(float timeStart, float valueStart, float timeEnd, float valueEnd)
         {

@@ -4,7 +4,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Net;
 using System.Text;
-using System.Threading;
 
 namespace UnityEngine
 {
@@ -54,16 +53,19 @@ namespace UnityEngine
         public static string deviceName { get { return Environment.MachineName; } }
         public static string operatingSystem { get { return Environment.OSVersion.ToString(); } }
         public static int processorCount { get { return Environment.ProcessorCount; } }
-        public static int processorFrequency { get { return 0; } }
-        public static int systemMemorySize
+        // MHz and MB, read from /proc where there is one, else 0.
+        public static int processorFrequency { get { return (int)ProcValue("/proc/cpuinfo", "cpu MHz", ':'); } }
+        public static int systemMemorySize { get { return (int)(ProcValue("/proc/meminfo", "MemTotal", ':') / 1024); } }
+        static double ProcValue(string file, string key, char sep)
         {
-            get
+            if (!File.Exists(file)) return 0;
+            foreach (string line in File.ReadAllLines(file))
             {
-                if (File.Exists("/proc/meminfo"))
-                    foreach (string line in File.ReadAllLines("/proc/meminfo"))
-                        if (line.StartsWith("MemTotal:")) return (int)(long.Parse(line.Split(new[] { ' ' }, StringSplitOptions.RemoveEmptyEntries)[1]) / 1024);
-                return 0;
+                int i = line.IndexOf(sep);
+                if (i > 0 && line.Substring(0, i).Trim() == key)
+                    return double.Parse(line.Substring(i + 1).Trim().Split(' ')[0], System.Globalization.CultureInfo.InvariantCulture);
             }
+            return 0;
         }
         public static GraphicsDeviceType graphicsDeviceType { get { return GraphicsDeviceType.Null; } }
     }
@@ -77,10 +79,9 @@ namespace UnityEngine
     {
         public static int width { get; private set; }
         public static int height { get; private set; }
-        public static bool fullScreen { get; set; }
         public static int sleepTimeout { get; set; }
         static Screen() { width = 1280; height = 720; }
-        public static void SetResolution(int w, int h, bool fullscreen) { width = w; height = h; fullScreen = fullscreen; }
+        public static void SetResolution(int w, int h, bool fullscreen) { width = w; height = h; }
     }
 
     // Kept in DataFolder/playerprefs.txt, one "kind<TAB>key<TAB>value" line each, written on every change.
@@ -126,19 +127,10 @@ namespace UnityEngine
         public static void SetInt(string key, int value) { Set(key, 'i', value.ToString()); }
         public static int GetInt(string key) { return GetInt(key, 0); }
         public static int GetInt(string key, int defaultValue) { string v = Get(key, 'i'); return v == null ? defaultValue : int.Parse(v); }
-        public static void SetFloat(string key, float value) { Set(key, 'f', value.ToString("R", System.Globalization.CultureInfo.InvariantCulture)); }
-        public static float GetFloat(string key) { return GetFloat(key, 0f); }
-        public static float GetFloat(string key, float defaultValue)
-        {
-            string v = Get(key, 'f');
-            return v == null ? defaultValue : float.Parse(v, System.Globalization.CultureInfo.InvariantCulture);
-        }
         public static void SetString(string key, string value) { Set(key, 's', value ?? ""); }
-        public static string GetString(string key) { return GetString(key, ""); }
         public static string GetString(string key, string defaultValue) { return Get(key, 's') ?? defaultValue; }
         public static bool HasKey(string key) { return Values.ContainsKey(key); }
         public static void DeleteKey(string key) { if (Values.Remove(key)) Save(); }
-        public static void DeleteAll() { Values.Clear(); Save(); }
         public static void Save()
         {
             List<string> lines = new List<string>();
@@ -152,8 +144,6 @@ namespace UnityEngine
     public class TextAsset : Object
     {
         readonly byte[] m_bytes;
-        public TextAsset() : this(new byte[0]) { }
-        public TextAsset(string text) : this(Encoding.UTF8.GetBytes(text ?? "")) { }
         internal TextAsset(byte[] bytes) { m_bytes = bytes; }
         public byte[] bytes { get { return m_bytes; } }
         public string text { get { return WWW.Decode(m_bytes); } }
@@ -254,15 +244,12 @@ namespace UnityEngine
             else Console.Error.WriteLine(type + ": " + text);
         }
         public static void Log(object message) { Write(LogType.Log, message); }
-        public static void Log(object message, Object context) { Write(LogType.Log, message); }
         public static void LogWarning(object message) { Write(LogType.Warning, message); }
-        public static void LogWarning(object message, Object context) { Write(LogType.Warning, message); }
         public static void LogError(object message) { Write(LogType.Error, message); }
         public static void LogError(object message, Object context) { Write(LogType.Error, message); }
         public static void LogException(Exception exception) { Write(LogType.Exception, exception); }
         public static void LogFormat(string format, params object[] args) { Write(LogType.Log, string.Format(format, args)); }
         public static void LogWarningFormat(string format, params object[] args) { Write(LogType.Warning, string.Format(format, args)); }
-        public static void LogErrorFormat(string format, params object[] args) { Write(LogType.Error, string.Format(format, args)); }
         public static void DrawLine(Vector3 start, Vector3 end) { }
     }
 }

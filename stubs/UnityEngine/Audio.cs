@@ -19,6 +19,7 @@ namespace UnityEngine
             get { return m_started >= 0f && clip != null && (loop || Time.time - m_started < clip.length); }
         }
         public void Play() { m_started = Time.time; }
+        public void PlayDelayed(float delay) { m_started = Time.time + delay; }
         public void Stop() { m_started = -1f; }
     }
 }

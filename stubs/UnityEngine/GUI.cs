@@ -33,7 +33,6 @@ namespace UnityEngine
         public static void Label(string text, params GUILayoutOption[] options) { }
         public static void Label(string text, GUIStyle style, params GUILayoutOption[] options) { }
         public static bool Button(string text, params GUILayoutOption[] options) { return false; }
-        public static string TextField(string text, params GUILayoutOption[] options) { return text; }
         public static string TextField(string text, int maxLength, params GUILayoutOption[] options) { return text; }
         public static string TextArea(string text, params GUILayoutOption[] options) { return text; }
         public static float HorizontalSlider(float value, float leftValue, float rightValue, params GUILayoutOption[] options) { return value; }

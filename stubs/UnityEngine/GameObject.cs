@@ -23,15 +23,12 @@ namespace UnityEngine
             StandInHost.Register(this);
             StandInHost.Register(m_transform);
         }
-        public GameObject(string name, params Type[] components) : this(name)
-        {
-            foreach (Type t in components) AddComponent(t);
-        }
         internal GameObject(bool bare) { }
 
         public GameObject gameObject { get { return this; } }
         public Transform transform { get { return m_transform; } }
         public int layer { get; set; }
+        public bool isStatic { get; set; }
         public string tag { get { return m_tag; } set { m_tag = value ?? "Untagged"; } }
         public bool CompareTag(string tag) { return m_tag == tag; }
         public bool activeSelf { get { return m_activeSelf; } }
@@ -39,16 +36,10 @@ namespace UnityEngine
         {
             get { return m_activeSelf && (m_transform.m_parent == null || m_transform.m_parent.m_go.activeInHierarchy); }
         }
-        public bool active { get { return activeInHierarchy; } set { SetActive(value); } }
         public void SetActive(bool value)
         {
             if (m_activeSelf == value || m_destroyed) return;
             m_activeSelf = value;
-            RefreshTree();
-        }
-        public void SetActiveRecursively(bool state)
-        {
-            foreach (Transform t in m_transform.Subtree()) t.m_go.m_activeSelf = state;
             RefreshTree();
         }
         internal void RefreshTree()
@@ -88,8 +79,6 @@ namespace UnityEngine
             foreach (Component c in m_components) if (!c.m_destroyed && c.GetType().Name == type) return c;
             return null;
         }
-        public Component[] GetComponents(Type type) { return new List<Component>(Alive(type)).ToArray(); }
-        public T[] GetComponents<T>() { return Cast<T>(Alive(typeof(T))); }
 
         IEnumerable<Component> InChildren(Type type, bool includeInactive)
         {
@@ -103,11 +92,6 @@ namespace UnityEngine
         {
             foreach (Component c in InChildren(typeof(T), includeInactive)) return (T)(object)c;
             return default(T);
-        }
-        public Component[] GetComponentsInChildren(Type type) { return GetComponentsInChildren(type, false); }
-        public Component[] GetComponentsInChildren(Type type, bool includeInactive)
-        {
-            return new List<Component>(InChildren(type, includeInactive)).ToArray();
         }
         public T[] GetComponentsInChildren<T>() { return GetComponentsInChildren<T>(false); }
         public T[] GetComponentsInChildren<T>(bool includeInactive) { return Cast<T>(InChildren(typeof(T), includeInactive)); }
@@ -125,8 +109,6 @@ namespace UnityEngine
         }
         public Component GetComponentInParent(Type type) { foreach (Component c in InParent(type, false)) return c; return null; }
         public T GetComponentInParent<T>() { return (T)(object)GetComponentInParent(typeof(T)); }
-        public T[] GetComponentsInParent<T>() { return GetComponentsInParent<T>(false); }
-        public T[] GetComponentsInParent<T>(bool includeInactive) { return Cast<T>(InParent(typeof(T), includeInactive)); }
 
         static T[] Cast<T>(IEnumerable<Component> items)
         {
@@ -136,7 +118,6 @@ namespace UnityEngine
         }
 
         public void SendMessage(string methodName) { SendMessage(methodName, null, SendMessageOptions.RequireReceiver); }
-        public void SendMessage(string methodName, object value) { SendMessage(methodName, value, SendMessageOptions.RequireReceiver); }
         public void SendMessage(string methodName, SendMessageOptions options) { SendMessage(methodName, null, options); }
         public void SendMessage(string methodName, object value, SendMessageOptions options)
         {
@@ -150,13 +131,6 @@ namespace UnityEngine
             }
             if (!received && options == SendMessageOptions.RequireReceiver)
                 Debug.LogError("SendMessage " + methodName + " has no receiver!");
-        }
-        public void BroadcastMessage(string methodName) { BroadcastMessage(methodName, null, SendMessageOptions.RequireReceiver); }
-        public void BroadcastMessage(string methodName, object parameter) { BroadcastMessage(methodName, parameter, SendMessageOptions.RequireReceiver); }
-        public void BroadcastMessage(string methodName, object parameter, SendMessageOptions options)
-        {
-            foreach (Transform t in m_transform.Subtree())
-                if (t.m_go.activeInHierarchy) t.m_go.SendMessage(methodName, parameter, SendMessageOptions.DontRequireReceiver);
         }
 
         // Only the quad is called for: a one-unit square facing -z, with a mesh and a renderer.
@@ -188,18 +162,6 @@ namespace UnityEngine
             }
             return null;
         }
-        public static GameObject FindWithTag(string tag) { return FindGameObjectWithTag(tag); }
-        public static GameObject FindGameObjectWithTag(string tag)
-        {
-            GameObject[] all = FindGameObjectsWithTag(tag);
-            return all.Length > 0 ? all[0] : null;
-        }
-        public static GameObject[] FindGameObjectsWithTag(string tag)
-        {
-            List<GameObject> r = new List<GameObject>();
-            foreach (GameObject go in StandInHost.Objects()) if (go.activeInHierarchy && go.m_tag == tag) r.Add(go);
-            return r.ToArray();
-        }
     }
 
     // Instantiate: copies an object; a game object is copied with its whole tree and components, and
@@ -214,7 +176,8 @@ namespace UnityEngine
             return c != null ? c.transform : null;
         }
 
-        public static Object Clone(Object original, Transform parent, bool worldPositionStays)
+        // A game object's copy is placed at position and rotation, when given, before its scripts wake.
+        public static Object Clone(Object original, Vector3? position, Quaternion? rotation)
         {
             if (original == null) throw new ArgumentException("The Object you want to instantiate is null.");
             Transform root = TransformOf(original);
@@ -231,7 +194,8 @@ namespace UnityEngine
             top.m_name = root.m_go.m_name + "(Clone)";
             foreach (Object copy in map.Values)
                 if (copy is Component) Remap(copy, map);
-            if (parent != null) top.transform.SetParent(parent, worldPositionStays);
+            if (position.HasValue) top.transform.position = position.Value;
+            if (rotation.HasValue) top.transform.rotation = rotation.Value;
             foreach (Object copy in map.Values)
             {
                 GameObject go = copy as GameObject;
@@ -249,6 +213,7 @@ namespace UnityEngine
             go.m_name = sgo.m_name;
             go.m_tag = sgo.m_tag;
             go.layer = sgo.layer;
+            go.isStatic = sgo.isStatic;
             go.m_activeSelf = sgo.m_activeSelf;
             map[sgo] = go;
             foreach (Component c in sgo.m_components)
@@ -277,24 +242,29 @@ namespace UnityEngine
             Component copy;
             if (c.GetType().Assembly == typeof(Object).Assembly)
             {
-                copy = (Component)c.ShallowCopy();
-                Transform t = copy as Transform;
-                if (t != null) { t.m_children = new List<Transform>(); t.m_parent = null; }
-                Behaviour b = copy as Behaviour;
-                if (b != null) { b.m_awoken = false; b.m_on = false; }
+                copy = c.CopyForClone();
             }
             else
             {
                 copy = (Component)Activator.CreateInstance(c.GetType(), true);
                 for (Type ty = c.GetType(); ty != typeof(MonoBehaviour) && ty != typeof(Component) && ty != null; ty = ty.BaseType)
                     foreach (FieldInfo f in ty.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-                        if (Serialized(f)) f.SetValue(copy, f.GetValue(c));
+                        if (Serialized(f)) f.SetValue(copy, CopyValue(f.GetValue(c)));
                 Behaviour b = copy as Behaviour;
                 if (b != null) b.m_enabled = ((Behaviour)c).m_enabled;
             }
             copy.m_destroyed = false;
             copy.Renumber();
             return copy;
+        }
+
+        // Arrays and lists are the copy's own, as the engine's serialized copy gives.
+        static object CopyValue(object v)
+        {
+            Array a = v as Array;
+            if (a != null) return a.Clone();
+            if (v is IList && v.GetType().IsGenericType) return Activator.CreateInstance(v.GetType(), v);
+            return v;
         }
 
         static bool Serialized(FieldInfo f)

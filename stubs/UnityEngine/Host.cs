@@ -192,9 +192,7 @@ namespace UnityEngine
     public class AsyncOperation : YieldInstruction
     {
         public bool isDone { get; internal set; }
-        public float progress { get { return isDone ? 1f : 0f; } }
         public bool allowSceneActivation { get; set; }
-        public int priority { get; set; }
         internal AsyncOperation(bool done) { isDone = done; allowSceneActivation = true; }
     }
 

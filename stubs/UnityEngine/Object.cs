@@ -39,21 +39,9 @@ namespace UnityEngine
         public override int GetHashCode() { return m_id; }
         public override string ToString() { return name + " (" + GetType().FullName + ")"; }
 
-        public static Object Instantiate(Object original) { return Cloner.Clone(original, null, false); }
-        public static Object Instantiate(Object original, Transform parent) { return Cloner.Clone(original, parent, false); }
-        public static Object Instantiate(Object original, Transform parent, bool worldPositionStays)
-        {
-            return Cloner.Clone(original, parent, worldPositionStays);
-        }
-        public static Object Instantiate(Object original, Vector3 position, Quaternion rotation)
-        {
-            Object o = Cloner.Clone(original, null, false);
-            Transform t = Cloner.TransformOf(o);
-            if (t != null) { t.position = position; t.rotation = rotation; }
-            return o;
-        }
-        public static T Instantiate<T>(T original) where T : Object { return (T)Cloner.Clone(original, null, false); }
-        public static T Instantiate<T>(T original, Transform parent) where T : Object { return (T)Cloner.Clone(original, parent, false); }
+        public static Object Instantiate(Object original) { return Cloner.Clone(original, null, null); }
+        public static Object Instantiate(Object original, Vector3 position, Quaternion rotation) { return Cloner.Clone(original, position, rotation); }
+        public static T Instantiate<T>(T original) where T : Object { return (T)Cloner.Clone(original, null, null); }
 
         public static void Destroy(Object obj) { Destroy(obj, 0f); }
         public static void Destroy(Object obj, float t)
@@ -82,7 +70,7 @@ namespace UnityEngine
             return r;
         }
 
-        internal Object ShallowCopy() { return (Object)MemberwiseClone(); }
+        internal virtual Object ShallowCopy() { return (Object)MemberwiseClone(); }
         internal void Renumber() { m_id = ++s_nextId; }
     }
 
@@ -93,33 +81,16 @@ namespace UnityEngine
         public GameObject gameObject { get { return m_go; } }
         public Transform transform { get { return m_go != null ? m_go.transform : null; } }
         public string tag { get { return m_go.tag; } set { m_go.tag = value; } }
-        public bool CompareTag(string tag) { return m_go.CompareTag(tag); }
 
-        public Component GetComponent(Type type) { return m_go.GetComponent(type); }
         public T GetComponent<T>() { return m_go.GetComponent<T>(); }
-        public Component GetComponent(string type) { return m_go.GetComponent(type); }
-        public T[] GetComponents<T>() { return m_go.GetComponents<T>(); }
-        public Component[] GetComponents(Type type) { return m_go.GetComponents(type); }
         public T GetComponentInChildren<T>() { return m_go.GetComponentInChildren<T>(); }
-        public T GetComponentInChildren<T>(bool includeInactive) { return m_go.GetComponentInChildren<T>(includeInactive); }
-        public Component GetComponentInChildren(Type type) { return m_go.GetComponentInChildren(type); }
         public T[] GetComponentsInChildren<T>() { return m_go.GetComponentsInChildren<T>(); }
         public T[] GetComponentsInChildren<T>(bool includeInactive) { return m_go.GetComponentsInChildren<T>(includeInactive); }
         public void GetComponentsInChildren<T>(bool includeInactive, List<T> result) { m_go.GetComponentsInChildren<T>(includeInactive, result); }
-        public Component[] GetComponentsInChildren(Type type) { return m_go.GetComponentsInChildren(type); }
-        public Component[] GetComponentsInChildren(Type type, bool includeInactive) { return m_go.GetComponentsInChildren(type, includeInactive); }
         public T GetComponentInParent<T>() { return m_go.GetComponentInParent<T>(); }
-        public Component GetComponentInParent(Type type) { return m_go.GetComponentInParent(type); }
-        public T[] GetComponentsInParent<T>() { return m_go.GetComponentsInParent<T>(); }
-        public T[] GetComponentsInParent<T>(bool includeInactive) { return m_go.GetComponentsInParent<T>(includeInactive); }
 
-        public void SendMessage(string methodName) { m_go.SendMessage(methodName); }
-        public void SendMessage(string methodName, object value) { m_go.SendMessage(methodName, value); }
-        public void SendMessage(string methodName, object value, SendMessageOptions options) { m_go.SendMessage(methodName, value, options); }
-        public void SendMessage(string methodName, SendMessageOptions options) { m_go.SendMessage(methodName, options); }
-        public void BroadcastMessage(string methodName) { m_go.BroadcastMessage(methodName); }
-        public void BroadcastMessage(string methodName, object parameter) { m_go.BroadcastMessage(methodName, parameter); }
-        public void BroadcastMessage(string methodName, object parameter, SendMessageOptions options) { m_go.BroadcastMessage(methodName, parameter, options); }
+        // The engine part's copy for Instantiate; parts holding collections give the copy its own.
+        internal virtual Component CopyForClone() { return (Component)ShallowCopy(); }
     }
 
     public enum SendMessageOptions { RequireReceiver = 0, DontRequireReceiver = 1 }
@@ -135,6 +106,13 @@ namespace UnityEngine
             set { if (m_enabled == value) return; m_enabled = value; Refresh(); }
         }
         public bool isActiveAndEnabled { get { return m_on; } }
+
+        internal override Component CopyForClone()
+        {
+            Behaviour b = (Behaviour)base.CopyForClone();
+            b.m_awoken = b.m_on = false;
+            return b;
+        }
 
         // Brings Awake / OnEnable / OnDisable in line with the enabled flag and the object's active state.
         internal void Refresh()
@@ -160,8 +138,6 @@ namespace UnityEngine
         internal bool m_started;
         internal readonly List<Coroutine> m_routines = new List<Coroutine>();
         internal readonly List<InvokeCall> m_invokes = new List<InvokeCall>();
-
-        public bool useGUILayout { get; set; }
 
         public static void print(object message) { Debug.Log(message); }
 
@@ -189,7 +165,6 @@ namespace UnityEngine
             if (c != null) c.m_method = methodName;
             return c;
         }
-        public void StopCoroutine(IEnumerator routine) { foreach (Coroutine c in m_routines.ToArray()) if (c.m_root == routine) Stop(c); }
         public void StopCoroutine(Coroutine routine) { if (routine != null) Stop(routine); }
         public void StopCoroutine(string methodName) { foreach (Coroutine c in m_routines.ToArray()) if (c.m_method == methodName) Stop(c); }
         public void StopAllCoroutines() { foreach (Coroutine c in m_routines.ToArray()) Stop(c); }
@@ -202,8 +177,6 @@ namespace UnityEngine
         }
         public void CancelInvoke() { m_invokes.Clear(); }
         public void CancelInvoke(string methodName) { m_invokes.RemoveAll(i => i.method == methodName); }
-        public bool IsInvoking() { return m_invokes.Count > 0; }
-        public bool IsInvoking(string methodName) { return m_invokes.Exists(i => i.method == methodName); }
 
         internal void RunInvokes()
         {
@@ -234,21 +207,28 @@ namespace UnityEngine
         public InvokeCall(string method, float at, float rate) { this.method = method; this.at = at; this.rate = rate; }
     }
 
-    // Finds the messages (Awake, Update, ...) by name through reflection, once per type and name.
+    // Finds the messages (Awake, Update, ...) by name through reflection, once per type, name and
+    // number of arguments (none or one).
     internal static class Messages
     {
-        static readonly Dictionary<string, MethodInfo> s_cache = new Dictionary<string, MethodInfo>();
+        static readonly Dictionary<Type, Dictionary<string, MethodInfo[]>> s_cache = new Dictionary<Type, Dictionary<string, MethodInfo[]>>();
 
         public static MethodInfo Find(Type type, string name, int args)
         {
-            string key = type.AssemblyQualifiedName + ":" + name + ":" + args;
-            MethodInfo found;
-            if (s_cache.TryGetValue(key, out found)) return found;
-            for (Type t = type; t != null && found == null; t = t.BaseType)
-                foreach (MethodInfo m in t.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
-                    if (m.Name == name && m.GetParameters().Length == args && !m.IsGenericMethodDefinition) { found = m; break; }
-            s_cache[key] = found;
-            return found;
+            Dictionary<string, MethodInfo[]> byName;
+            if (!s_cache.TryGetValue(type, out byName)) s_cache[type] = byName = new Dictionary<string, MethodInfo[]>();
+            MethodInfo[] found;
+            if (!byName.TryGetValue(name, out found))
+            {
+                byName[name] = found = new MethodInfo[2];
+                for (Type t = type; t != null; t = t.BaseType)
+                    foreach (MethodInfo m in t.GetMethods(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+                    {
+                        int n = m.GetParameters().Length;
+                        if (m.Name == name && n < 2 && found[n] == null && !m.IsGenericMethodDefinition) found[n] = m;
+                    }
+            }
+            return args < 2 ? found[args] : null;
         }
 
         // Calls the message if the type has it; a coroutine message (IEnumerator) is started as a coroutine.
@@ -280,10 +260,6 @@ namespace UnityEngine
         public Type m_Type0, m_Type1, m_Type2;
         public RequireComponent(Type requiredComponent) { m_Type0 = requiredComponent; }
         public RequireComponent(Type requiredComponent, Type requiredComponent2) { m_Type0 = requiredComponent; m_Type1 = requiredComponent2; }
-        public RequireComponent(Type requiredComponent, Type requiredComponent2, Type requiredComponent3)
-        {
-            m_Type0 = requiredComponent; m_Type1 = requiredComponent2; m_Type2 = requiredComponent3;
-        }
     }
     [AttributeUsage(AttributeTargets.Method, AllowMultiple = true)]
     public sealed class ContextMenu : Attribute
@@ -296,11 +272,5 @@ namespace UnityEngine
     {
         public readonly float min, max;
         public RangeAttribute(float min, float max) { this.min = min; this.max = max; }
-    }
-    [AttributeUsage(AttributeTargets.Field)]
-    public sealed class TooltipAttribute : Attribute
-    {
-        public readonly string tooltip;
-        public TooltipAttribute(string tooltip) { this.tooltip = tooltip; }
     }
 }

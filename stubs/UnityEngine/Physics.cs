@@ -6,18 +6,14 @@ namespace UnityEngine
 {
     public struct Ray
     {
-        Vector3 m_origin, m_direction;
-        public Ray(Vector3 origin, Vector3 direction) { m_origin = origin; m_direction = direction.normalized; }
-        public Vector3 origin { get { return m_origin; } set { m_origin = value; } }
-        public Vector3 direction { get { return m_direction; } set { m_direction = value.normalized; } }
-        public Vector3 GetPoint(float distance) { return m_origin + m_direction * distance; }
+        public Ray(Vector3 origin, Vector3 direction) : this() { this.origin = origin; this.direction = direction.normalized; }
+        public Vector3 origin { get; private set; }
+        public Vector3 direction { get; private set; }
     }
 
     public struct RaycastHit
     {
         public Vector3 point { get; set; }
-        public Vector3 normal { get; set; }
-        public float distance { get; set; }
         public Collider collider { get; set; }
         public Transform transform { get { return collider != null ? collider.transform : null; } }
     }

@@ -16,29 +16,22 @@ namespace UnityEngine
         public float farClipPlane = 1000f;
         public bool orthographic;
         public float orthographicSize = 5f;
-        public float depth;
         public Color backgroundColor = new Color(0.19f, 0.3f, 0.47f, 0f);
         public RenderTexture targetTexture;
         public bool useOcclusionCulling = true;
         Shader m_replacement;
         string m_replacementTag;
 
-        // The first enabled camera tagged MainCamera.
-        public static Camera main
+        float m_aspect;
+        // The target's width over height, until set.
+        public float aspect
         {
             get
             {
-                foreach (Object o in StandInHost.FindAll(typeof(Camera), false))
-                {
-                    Camera c = (Camera)o;
-                    if (c.enabled && c.CompareTag("MainCamera")) return c;
-                }
-                return null;
+                if (m_aspect > 0f) return m_aspect;
+                return targetTexture != null ? (float)targetTexture.width / targetTexture.height : (float)Screen.width / Screen.height;
             }
-        }
-        public float aspect
-        {
-            get { return targetTexture != null ? (float)targetTexture.width / targetTexture.height : (float)Screen.width / Screen.height; }
+            set { m_aspect = value; }
         }
         float PixelWidth { get { return targetTexture != null ? targetTexture.width : Screen.width; } }
         float PixelHeight { get { return targetTexture != null ? targetTexture.height : Screen.height; } }
@@ -114,6 +107,7 @@ namespace UnityEngine
     public class Renderer : Component
     {
         Material[] m_materials = new Material[0];
+        Renderer m_ownedBy;
         bool m_enabled = true;
 
         public bool enabled { get { return m_enabled; } set { m_enabled = value; } }
@@ -123,25 +117,28 @@ namespace UnityEngine
         public Material sharedMaterial
         {
             get { return m_materials.Length > 0 ? m_materials[0] : null; }
-            set { if (m_materials.Length == 0) m_materials = new Material[1]; m_materials[0] = value; }
+            set { m_materials = (Material[])m_materials.Clone(); if (m_materials.Length == 0) m_materials = new Material[1]; m_materials[0] = value; m_ownedBy = null; }
         }
-        public Material[] sharedMaterials { get { return (Material[])m_materials.Clone(); } set { m_materials = (Material[])(value ?? new Material[0]).Clone(); } }
-        // Reading material(s) gives this renderer its own copies, as the engine does.
+        public Material[] sharedMaterials
+        {
+            get { return (Material[])m_materials.Clone(); }
+            set { m_materials = (Material[])(value ?? new Material[0]).Clone(); m_ownedBy = null; }
+        }
+        // Reading material(s) first gives this renderer its own copies, as the engine does; a copy
+        // made by Instantiate shares the materials until it reads them in turn.
         public Material material
         {
             get { Own(); return sharedMaterial; }
-            set { sharedMaterial = value; }
+            set { sharedMaterial = value; m_ownedBy = this; }
         }
-        public Material[] materials { get { Own(); return sharedMaterials; } set { sharedMaterials = value; } }
-        readonly HashSet<Material> m_owned = new HashSet<Material>();
+        public Material[] materials { get { Own(); return sharedMaterials; } set { sharedMaterials = value; m_ownedBy = this; } }
         void Own()
         {
+            if (m_ownedBy == this) return;
+            m_materials = (Material[])m_materials.Clone();
             for (int i = 0; i < m_materials.Length; i++)
-                if (m_materials[i] != null && !m_owned.Contains(m_materials[i]))
-                {
-                    m_materials[i] = new Material(m_materials[i]);
-                    m_owned.Add(m_materials[i]);
-                }
+                if (m_materials[i] != null) m_materials[i] = new Material(m_materials[i]);
+            m_ownedBy = this;
         }
     }
 
@@ -156,20 +153,24 @@ namespace UnityEngine
 
     public class MeshFilter : Component
     {
-        public Mesh sharedMesh;
-        // Reading mesh gives this filter its own copy, as the engine does.
+        Mesh m_shared;
+        MeshFilter m_ownedBy;
+        public Mesh sharedMesh { get { return m_shared; } set { m_shared = value; m_ownedBy = null; } }
+        // Reading mesh first gives this filter its own copy, as the engine does.
         public Mesh mesh
         {
             get
             {
-                if (sharedMesh == null) sharedMesh = new Mesh();
-                else if (!m_own) { Mesh m = new Mesh(); m.CopyFrom(sharedMesh); m.name = sharedMesh.name + " Instance"; sharedMesh = m; }
-                m_own = true;
-                return sharedMesh;
+                if (m_ownedBy != this)
+                {
+                    Mesh m = new Mesh();
+                    if (m_shared != null) { m.CopyFrom(m_shared); m.name = m_shared.name + " Instance"; }
+                    m_shared = m;
+                    m_ownedBy = this;
+                }
+                return m_shared;
             }
-            set { sharedMesh = value; m_own = false; }
         }
-        bool m_own;
     }
 
     public class Mesh : Object
@@ -179,6 +180,8 @@ namespace UnityEngine
         public int[] triangles = new int[0];
         public Color[] colors = new Color[0];
 
+        internal override Object ShallowCopy() { Mesh m = new Mesh(); m.CopyFrom(this); return m; }
+
         internal void CopyFrom(Mesh m)
         {
             vertices = (Vector3[])m.vertices.Clone();
@@ -187,8 +190,9 @@ namespace UnityEngine
             colors = (Color[])m.colors.Clone();
         }
 
-        // Joins the meshes into this one, each moved by its transform.
-        public void CombineMeshes(CombineInstance[] combine)
+        // Joins the meshes into this one, each moved by its transform when useMatrices; there are no
+        // sub-meshes here to keep apart.
+        public void CombineMeshes(CombineInstance[] combine, bool mergeSubMeshes, bool useMatrices)
         {
             List<Vector3> v = new List<Vector3>();
             List<Vector2> u = new List<Vector2>();
@@ -198,7 +202,7 @@ namespace UnityEngine
             {
                 if (ci.mesh == null) continue;
                 int start = v.Count;
-                foreach (Vector3 p in ci.mesh.vertices) v.Add(ci.transform.MultiplyPoint3x4(p));
+                foreach (Vector3 p in ci.mesh.vertices) v.Add(useMatrices ? ci.transform.MultiplyPoint3x4(p) : p);
                 u.AddRange(ci.mesh.uv);
                 c.AddRange(ci.mesh.colors);
                 foreach (int i in ci.mesh.triangles) t.Add(i + start);
@@ -220,8 +224,12 @@ namespace UnityEngine
     {
         readonly Dictionary<string, float> m_floats = new Dictionary<string, float>();
         readonly Dictionary<string, Texture> m_textures = new Dictionary<string, Texture>();
+        readonly Dictionary<string, Matrix4x4> m_matrices = new Dictionary<string, Matrix4x4>();
+        readonly Dictionary<string, Color> m_colors = new Dictionary<string, Color>();
+        readonly Dictionary<string, Vector2> m_offsets = new Dictionary<string, Vector2>();
 
-        public Material(Shader shader) { this.shader = shader; }
+        internal override Object ShallowCopy() { return new Material(this); }
+
         public Material(Material source)
         {
             shader = source.shader;
@@ -229,11 +237,20 @@ namespace UnityEngine
             renderQueue = source.renderQueue;
             m_floats = new Dictionary<string, float>(source.m_floats);
             m_textures = new Dictionary<string, Texture>(source.m_textures);
+            m_matrices = new Dictionary<string, Matrix4x4>(source.m_matrices);
+            m_colors = new Dictionary<string, Color>(source.m_colors);
+            m_offsets = new Dictionary<string, Vector2>(source.m_offsets);
         }
         public Shader shader { get; set; }
         public int renderQueue { get; set; }
         public Texture mainTexture { get { return GetTexture("_MainTex"); } set { SetTexture("_MainTex", value); } }
+        public Color color { get { return GetColor("_Color"); } set { SetColor("_Color", value); } }
+        public void SetColor(string name, Color value) { m_colors[name] = value; }
+        public Color GetColor(string name) { Color c; return m_colors.TryGetValue(name, out c) ? c : Color.clear; }
+        public void SetTextureOffset(string name, Vector2 value) { m_offsets[name] = value; }
         public void SetFloat(string name, float value) { m_floats[name] = value; }
+        public void SetFloat(int nameID, float value) { SetFloat(Shader.IdName(nameID), value); }
+        public void SetMatrix(string name, Matrix4x4 value) { m_matrices[name] = value; }
         public float GetFloat(string name) { float v; return m_floats.TryGetValue(name, out v) ? v : 0f; }
         public void SetTexture(string name, Texture value) { m_textures[name] = value; }
         public Texture GetTexture(string name) { Texture t; return m_textures.TryGetValue(name, out t) ? t : null; }
@@ -246,6 +263,8 @@ namespace UnityEngine
         static readonly HashSet<string> s_keywords = new HashSet<string>();
 
         public static int globalMaximumLOD { get; set; }
+        // Nothing is drawn, so no shader is turned away.
+        public bool isSupported { get { return true; } }
         // Shaders are known by name; asking for a name makes it known.
         public static Shader Find(string name)
         {
@@ -259,6 +278,7 @@ namespace UnityEngine
             if (i < 0) { s_ids.Add(name); i = s_ids.Count - 1; }
             return i;
         }
+        internal static string IdName(int id) { return s_ids[id]; }
         public static void EnableKeyword(string keyword) { s_keywords.Add(keyword); }
         public static void DisableKeyword(string keyword) { s_keywords.Remove(keyword); }
         public static void WarmupAllShaders() { }
@@ -274,7 +294,6 @@ namespace UnityEngine
     public class Texture2D : Texture
     {
         Color[] m_pixels;
-        public Texture2D(int width, int height) : this(width, height, TextureFormat.RGBA32, true) { }
         public Texture2D(int width, int height, TextureFormat format, bool mipmap)
         {
             base.width = width;
@@ -284,12 +303,6 @@ namespace UnityEngine
         }
         public TextureFormat format { get; private set; }
         public void SetPixel(int x, int y, Color color) { if (x >= 0 && y >= 0 && x < width && y < height) m_pixels[y * width + x] = color; }
-        public Color GetPixel(int x, int y)
-        {
-            x = Mathf.Clamp(x, 0, width - 1);
-            y = Mathf.Clamp(y, 0, height - 1);
-            return m_pixels[y * width + x];
-        }
         public void Apply() { }
     }
 
@@ -304,6 +317,7 @@ namespace UnityEngine
         }
         public int depth { get; set; }
         public int antiAliasing { get; set; }
+        public static RenderTexture GetTemporary(int width, int height) { return GetTemporary(width, height, 0); }
         public static RenderTexture GetTemporary(int width, int height, int depthBuffer) { return new RenderTexture(width, height, depthBuffer); }
         public bool Create() { m_created = true; return true; }
         public bool IsCreated() { return m_created; }
@@ -319,7 +333,8 @@ namespace UnityEngine
     // No glyph is rendered here: GetCharacterInfo finds none.
     public class Font : Object
     {
-        public static event Action<Font> textureRebuilt;
+        public static event Action<Font> textureRebuilt { add { } remove { } }
+        public int fontSize { get; set; }
         public Material material { get; set; }
         public void RequestCharactersInTexture(string characters, int size) { }
         public bool GetCharacterInfo(char ch, out CharacterInfo info, int size) { info = new CharacterInfo(); return false; }
@@ -345,6 +360,7 @@ namespace UnityEngine
     {
         public enum MaterialType { BuiltInStandard = 0, BuiltInLegacyDiffuse = 1, BuiltInLegacySpecular = 2, Custom = 3 }
         public TerrainData terrainData;
+        public bool drawTreesAndFoliage = true;
         public float detailObjectDistance = 80f, detailObjectDensity = 1f, heightmapPixelError = 5f, basemapDistance = 1000f;
         public int lightmapIndex { get; set; }
         public Vector4 lightmapScaleOffset { get; set; }
@@ -393,6 +409,8 @@ namespace UnityEngine
         }
         bool m_emitting = true;
         public EmissionModule emission { get { return new EmissionModule(this); } }
+        public bool enableEmission { get { return m_emitting; } set { m_emitting = value; } }
+        public float startSize { get; set; }
         public float time { get; set; }
         public bool isPlaying { get; private set; }
         public void Play() { isPlaying = true; }
@@ -422,11 +440,25 @@ namespace UnityEngine
         public static int masterTextureLimit { get; set; }
         public static int antiAliasing { get; set; }
         public static int GetQualityLevel() { return s_level; }
-        public static void SetQualityLevel(int index) { s_level = Mathf.Clamp(index, 0, names.Length - 1); }
-        public static void IncreaseLevel() { SetQualityLevel(s_level + 1); }
-        public static void DecreaseLevel() { SetQualityLevel(s_level - 1); }
+        public static void SetQualityLevel(int index, bool applyExpensiveChanges) { s_level = Mathf.Clamp(index, 0, names.Length - 1); }
+        public static void IncreaseLevel(bool applyExpensiveChanges) { SetQualityLevel(s_level + 1, applyExpensiveChanges); }
+        public static void DecreaseLevel(bool applyExpensiveChanges) { SetQualityLevel(s_level - 1, applyExpensiveChanges); }
     }
     public enum AnisotropicFiltering { Disable = 0, Enable = 1, ForceEnable = 2 }
+
+    // Sizes worked out from what the stand-in holds: pixels of a texture, arrays of a mesh, the managed heap.
+    public static class Profiler
+    {
+        public static uint GetMonoUsedSize() { return (uint)GC.GetTotalMemory(false); }
+        public static int GetRuntimeMemorySize(Object o)
+        {
+            Texture t = o as Texture;
+            if (t != null) return t.width * t.height * 4;
+            Mesh m = o as Mesh;
+            if (m != null) return m.vertices.Length * 12 + m.uv.Length * 8 + m.triangles.Length * 4 + m.colors.Length * 16;
+            return 0;
+        }
+    }
 
     public static class RenderSettings
     {

@@ -16,6 +16,14 @@ namespace UnityEngine
 
         internal Transform() { }
 
+        internal override Component CopyForClone()
+        {
+            Transform t = (Transform)base.CopyForClone();
+            t.m_children = new List<Transform>();
+            t.m_parent = null;
+            return t;
+        }
+
         public bool hasChanged { get; set; }
         public Vector3 localPosition { get { return m_pos; } set { m_pos = value; hasChanged = true; } }
         public Quaternion localRotation { get { return m_rot; } set { m_rot = value; hasChanged = true; } }
@@ -35,7 +43,6 @@ namespace UnityEngine
         public Vector3 eulerAngles { get { return rotation.eulerAngles; } set { rotation = Quaternion.Euler(value); } }
         public Vector3 lossyScale { get { return m_parent == null ? m_scale : Vector3.Scale(m_parent.lossyScale, m_scale); } }
         public Vector3 forward { get { return rotation * Vector3.forward; } set { rotation = Quaternion.LookRotation(value); } }
-        public Vector3 up { get { return rotation * Vector3.up; } }
         public Vector3 right { get { return rotation * Vector3.right; } }
 
         public Matrix4x4 localToWorldMatrix
@@ -51,26 +58,10 @@ namespace UnityEngine
         public Vector3 TransformPoint(Vector3 p) { return localToWorldMatrix.MultiplyPoint3x4(p); }
         public Vector3 InverseTransformPoint(Vector3 p) { return worldToLocalMatrix.MultiplyPoint3x4(p); }
         public Vector3 TransformDirection(Vector3 d) { return rotation * d; }
-        public Vector3 InverseTransformDirection(Vector3 d) { return Quaternion.Inverse(rotation) * d; }
 
-        public void Translate(Vector3 translation) { Translate(translation, Space.Self); }
         public void Translate(Vector3 translation, Space relativeTo)
         {
             position += relativeTo == Space.World ? translation : TransformDirection(translation);
-        }
-        public void Rotate(Vector3 eulers) { Rotate(eulers, Space.Self); }
-        public void Rotate(Vector3 eulers, Space relativeTo)
-        {
-            Quaternion q = Quaternion.Euler(eulers);
-            if (relativeTo == Space.Self) localRotation = m_rot * q;
-            else rotation = q * rotation;
-        }
-        public void Rotate(float x, float y, float z) { Rotate(new Vector3(x, y, z), Space.Self); }
-        public void Rotate(Vector3 axis, float angle) { Rotate(axis, angle, Space.Self); }
-        public void Rotate(Vector3 axis, float angle, Space relativeTo)
-        {
-            if (relativeTo == Space.Self) localRotation = m_rot * Quaternion.AngleAxis(angle, axis);
-            else rotation = Quaternion.AngleAxis(angle, axis) * rotation;
         }
         public void LookAt(Transform target) { LookAt(target.position, Vector3.up); }
         public void LookAt(Vector3 worldPosition) { LookAt(worldPosition, Vector3.up); }
@@ -111,16 +102,6 @@ namespace UnityEngine
             for (Transform t = this; t != null; t = t.m_parent) if (t == p) return true;
             return false;
         }
-        public int GetSiblingIndex() { return m_parent == null ? 0 : m_parent.m_children.IndexOf(this); }
-        public void SetSiblingIndex(int index)
-        {
-            if (m_parent == null) return;
-            List<Transform> l = m_parent.m_children;
-            l.Remove(this);
-            l.Insert(Mathf.Clamp(index, 0, l.Count), this);
-        }
-        public void SetAsFirstSibling() { SetSiblingIndex(0); }
-        public void SetAsLastSibling() { SetSiblingIndex(int.MaxValue); }
         public void DetachChildren() { foreach (Transform c in m_children.ToArray()) c.SetParent(null, true); }
 
         // Finds a child by name, or by a path of names separated by '/'.
