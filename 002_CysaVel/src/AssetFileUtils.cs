@@ -19,7 +19,7 @@ public class AssetFileUtils
         }
         catch (System.Exception ex)
         {
-            LogSystem.LogError(ex.ToString());
+            CysaVel.LogFact.Inst().LogError(ex.ToString());
         }
         return false;
     }
@@ -40,7 +40,7 @@ public class AssetFileUtils
         }
         catch (System.Exception e)
         {
-            LogSystem.LogError("WriteLocalAsset", e.ToString());
+            CysaVel.LogFact.Inst().LogError("WriteLocalAsset " + e.ToString());
         }
         return false;
     }

@@ -195,9 +195,9 @@ public class KuaFuManager
         msg.type = t;
         // This request keys its NetCustom by the SC ID, while the others use the CS ID; the
         // matching handler must use the same key.
-        CysaVel.SocketNetCustomDic.Instance.AddData((int)CysaVel.PB.MsgIDGame.SC_ProtoRulesRewar_ID, netCustom);
-        CysaVel.MainSocketController.Instance.Send((ushort)CysaVel.PB.MsgIDGame.CS_ProtoRulesRewar_ID, msg,
-            (int)CysaVel.PB.MsgIDGame.SC_ProtoRulesRewar_ID, OnSendSCRulesReward, true);
+        CysaVel.SocketNetCustomDic.Instance.AddData(CysaVel.PB.OpDefine.SCRulesReward, netCustom);
+        CysaVel.MainSocketController.Instance.Send(CysaVel.PB.OpDefine.CSRulesReward, msg,
+            CysaVel.PB.OpDefine.SCRulesReward, OnSendSCRulesReward, true);
     }
 
     /// <summary>
@@ -210,7 +210,7 @@ public class KuaFuManager
     {
         // The entry is always removed, even on failure, so a failed reply leaves nothing behind
         // for the next request.
-        CysaVel.NetCustom netCustom = CysaVel.SocketNetCustomDic.Instance.GetDataAndRemove((int)CysaVel.PB.MsgIDGame.SC_ProtoRulesRewar_ID);
+        CysaVel.NetCustom netCustom = CysaVel.SocketNetCustomDic.Instance.GetDataAndRemove(CysaVel.PB.OpDefine.SCRulesReward);
         if (bSuccess)
         {
             CysaVel.PB.SCRulesReward msg = (CysaVel.PB.SCRulesReward)ipacket;
@@ -223,7 +223,7 @@ public class KuaFuManager
             }
 
         }
-        return (uint)ErrorID.Success;
+        return CysaVel.LogicCommon.SUCCESS_CODE;
     }
 
     public long RegionStartTime
@@ -353,7 +353,7 @@ public class KuaFuManager
 
         // This request goes over HTTP, so NetCustom travels with the packet instead of through
         // SocketNetCustomDic.
-        CysaVel.NetManager.Instance.SendHttp((ushort)MsgIDGame.CS_ProtoGetKuafuActivityTime_ID, msg,
+        CysaVel.NetManager.Instance.SendHttp(CysaVel.PB.OpDefine.CSGetKuafuActivityTime, msg,
            RecvGetKuafuActivityTime, netCustom, true, true);
     }
 
@@ -362,7 +362,7 @@ public class KuaFuManager
         CysaVel.NetCustom netCustom = (CysaVel.NetCustom)receiveData.userCustomData;
         if (bSuccess)
         {
-            SCGetKuafuActivityTime msg = (SCGetKuafuActivityTime)receiveData.GetPacketBody((int)CysaVel.PB.MsgIDGame.SC_ProtoGetKuafuActivityTime_ID);
+            SCGetKuafuActivityTime msg = (SCGetKuafuActivityTime)receiveData.GetPacketBody(CysaVel.PB.OpDefine.SCGetKuafuActivityTime);
             // These times feed IsInKuafuRegionWeek and IsInKuafuGlobalWeek; they stay 0 until this
             // reply arrives.
             m_regionStartTime = msg.regionStartTime;
@@ -394,14 +394,14 @@ public class KuaFuManager
     private void SendGetKuafuActivityInfo(CysaVel.NetCustom netCustom)
     {
         var msg = new CysaVel.PB.CSGetKuafuActivityInfo();
-        CysaVel.SocketNetCustomDic.Instance.AddData((int)CysaVel.PB.MsgIDGame.CS_ProtoGetKuafuActivityInfo_ID, netCustom);
-        CysaVel.MainSocketController.Instance.Send((ushort)CysaVel.PB.MsgIDGame.CS_ProtoGetKuafuActivityInfo_ID, msg,
-            (int)CysaVel.PB.MsgIDGame.SC_ProtoGetKuafuActivityInfo_ID, RecvGetKuafuActivityInfo, true);
+        CysaVel.SocketNetCustomDic.Instance.AddData(CysaVel.PB.OpDefine.CSGetKuafuActivityInfo, netCustom);
+        CysaVel.MainSocketController.Instance.Send(CysaVel.PB.OpDefine.CSGetKuafuActivityInfo, msg,
+            CysaVel.PB.OpDefine.SCGetKuafuActivityInfo, RecvGetKuafuActivityInfo, true);
     }
 
     private uint RecvGetKuafuActivityInfo(object ipacket, bool success)
     {
-        CysaVel.NetCustom netCustom = CysaVel.SocketNetCustomDic.Instance.GetDataAndRemove((int)CysaVel.PB.MsgIDGame.CS_ProtoGetKuafuActivityInfo_ID);
+        CysaVel.NetCustom netCustom = CysaVel.SocketNetCustomDic.Instance.GetDataAndRemove(CysaVel.PB.OpDefine.CSGetKuafuActivityInfo);
         if (success)
         {
             CysaVel.PB.SCGetKuafuActivityInfo msg = (CysaVel.PB.SCGetKuafuActivityInfo)ipacket;
@@ -411,7 +411,7 @@ public class KuaFuManager
             }
 
         }
-        return (uint)ErrorID.Success;
+        return CysaVel.LogicCommon.SUCCESS_CODE;
     }
 
     /// <summary>
@@ -424,14 +424,14 @@ public class KuaFuManager
         msg.stageType = stageType;
         msg.serverIndex = serverindex;
         msg.activityIndex = activityIndex;
-        CysaVel.SocketNetCustomDic.Instance.AddData((int)CysaVel.PB.MsgIDGame.CS_ProtoGetKuafuPromotionList_ID, netCustom);
-        CysaVel.MainSocketController.Instance.Send((ushort)CysaVel.PB.MsgIDGame.CS_ProtoGetKuafuPromotionList_ID, msg,
-            (int)CysaVel.PB.MsgIDGame.SC_ProtoGetKuafuPromotionList_ID, RecvGetKuafuPromotionList, true);
+        CysaVel.SocketNetCustomDic.Instance.AddData(CysaVel.PB.OpDefine.CSGetKuafuPromotionList, netCustom);
+        CysaVel.MainSocketController.Instance.Send(CysaVel.PB.OpDefine.CSGetKuafuPromotionList, msg,
+            CysaVel.PB.OpDefine.SCGetKuafuPromotionList, RecvGetKuafuPromotionList, true);
     }
 
     private uint RecvGetKuafuPromotionList(object ipacket, bool success)
     {
-        CysaVel.NetCustom netCustom = CysaVel.SocketNetCustomDic.Instance.GetDataAndRemove((int)CysaVel.PB.MsgIDGame.CS_ProtoGetKuafuPromotionList_ID);
+        CysaVel.NetCustom netCustom = CysaVel.SocketNetCustomDic.Instance.GetDataAndRemove(CysaVel.PB.OpDefine.CSGetKuafuPromotionList);
         if (success)
         {
             CysaVel.PB.SCGetKuafuPromotionList msg = (CysaVel.PB.SCGetKuafuPromotionList)ipacket;
@@ -440,7 +440,7 @@ public class KuaFuManager
                 ((CysaVel.LogicDelegate)netCustom.customDelegate)(0, msg, netCustom.customObj);
             }
         }
-        return (uint)ErrorID.Success;
+        return CysaVel.LogicCommon.SUCCESS_CODE;
     }
 
     /// <summary>
@@ -450,14 +450,14 @@ public class KuaFuManager
     private void SendGetKuafuPreviousInfoList(CysaVel.NetCustom netCustom)
     {
         var msg = new CysaVel.PB.CSGetKuafuPreviousInfoList();
-        CysaVel.SocketNetCustomDic.Instance.AddData((int)CysaVel.PB.MsgIDGame.CS_ProtoGetKuafuPreviousInfoList_ID, netCustom);
-        CysaVel.MainSocketController.Instance.Send((ushort)CysaVel.PB.MsgIDGame.CS_ProtoGetKuafuPreviousInfoList_ID, msg,
-            (int)CysaVel.PB.MsgIDGame.SC_ProtoGetKuafuPreviousInfoList_ID, RecvGetKuafuPreviousInfoList, true);
+        CysaVel.SocketNetCustomDic.Instance.AddData(CysaVel.PB.OpDefine.CSGetKuafuPreviousInfoList, netCustom);
+        CysaVel.MainSocketController.Instance.Send(CysaVel.PB.OpDefine.CSGetKuafuPreviousInfoList, msg,
+            CysaVel.PB.OpDefine.SCGetKuafuPreviousInfoList, RecvGetKuafuPreviousInfoList, true);
     }
 
     private uint RecvGetKuafuPreviousInfoList(object ipacket, bool success)
     {
-        CysaVel.NetCustom netCustom = CysaVel.SocketNetCustomDic.Instance.GetDataAndRemove((int)CysaVel.PB.MsgIDGame.CS_ProtoGetKuafuPreviousInfoList_ID);
+        CysaVel.NetCustom netCustom = CysaVel.SocketNetCustomDic.Instance.GetDataAndRemove(CysaVel.PB.OpDefine.CSGetKuafuPreviousInfoList);
         if (success)
         {
             CysaVel.PB.SCGetKuafuPreviousInfoList msg = (CysaVel.PB.SCGetKuafuPreviousInfoList)ipacket;
@@ -467,7 +467,7 @@ public class KuaFuManager
             }
 
         }
-        return (uint)ErrorID.Success;
+        return CysaVel.LogicCommon.SUCCESS_CODE;
     }
 
     /// <summary>
@@ -478,14 +478,14 @@ public class KuaFuManager
     {
         var msg = new CysaVel.PB.CSGetKuafuPreviousAgainstInfo();
         msg.kuafuId = index;
-        CysaVel.SocketNetCustomDic.Instance.AddData((int)CysaVel.PB.MsgIDGame.CS_ProtoGetKuafuPreviousAgainstInfo_ID, netCustom);
-        CysaVel.MainSocketController.Instance.Send((ushort)CysaVel.PB.MsgIDGame.CS_ProtoGetKuafuPreviousAgainstInfo_ID, msg,
-            (int)CysaVel.PB.MsgIDGame.SC_ProtoGetKuafuPreviousAgainstInfo_ID, RecvGetKuafuPreviousAgainstInfo, true);
+        CysaVel.SocketNetCustomDic.Instance.AddData(CysaVel.PB.OpDefine.CSGetKuafuPreviousAgainstInfo, netCustom);
+        CysaVel.MainSocketController.Instance.Send(CysaVel.PB.OpDefine.CSGetKuafuPreviousAgainstInfo, msg,
+            CysaVel.PB.OpDefine.SCGetKuafuPreviousAgainstInfo, RecvGetKuafuPreviousAgainstInfo, true);
     }
 
     private uint RecvGetKuafuPreviousAgainstInfo(object ipacket, bool success)
     {
-        CysaVel.NetCustom netCustom = CysaVel.SocketNetCustomDic.Instance.GetDataAndRemove((int)CysaVel.PB.MsgIDGame.CS_ProtoGetKuafuPreviousAgainstInfo_ID);
+        CysaVel.NetCustom netCustom = CysaVel.SocketNetCustomDic.Instance.GetDataAndRemove(CysaVel.PB.OpDefine.CSGetKuafuPreviousAgainstInfo);
         if (success)
         {
             CysaVel.PB.SCGetKuafuPreviousAgainstInfo msg = (CysaVel.PB.SCGetKuafuPreviousAgainstInfo)ipacket;
@@ -494,7 +494,7 @@ public class KuaFuManager
                 ((CysaVel.LogicDelegate)netCustom.customDelegate)(0, msg, netCustom.customObj);
             }
         }
-        return (uint)ErrorID.Success;
+        return CysaVel.LogicCommon.SUCCESS_CODE;
     }
     /// <summary>
     /// 发送对战组
@@ -504,14 +504,14 @@ public class KuaFuManager
     {
         var msg = new CysaVel.PB.CSGetKuafuAgainstRecordList();
         msg.groupId = index;
-        CysaVel.SocketNetCustomDic.Instance.AddData((int)CysaVel.PB.MsgIDGame.CS_ProtoGetKuafuAgainstRecordList_ID, netCustom);
-        CysaVel.MainSocketController.Instance.Send((ushort)CysaVel.PB.MsgIDGame.CS_ProtoGetKuafuAgainstRecordList_ID, msg,
-            (int)CysaVel.PB.MsgIDGame.SC_ProtoGetKuafuAgainstRecordList_ID, RecvGetKuafuAgainstRecordList, true);
+        CysaVel.SocketNetCustomDic.Instance.AddData(CysaVel.PB.OpDefine.CSGetKuafuAgainstRecordList, netCustom);
+        CysaVel.MainSocketController.Instance.Send(CysaVel.PB.OpDefine.CSGetKuafuAgainstRecordList, msg,
+            CysaVel.PB.OpDefine.SCGetKuafuAgainstRecordList, RecvGetKuafuAgainstRecordList, true);
     }
 
     private uint RecvGetKuafuAgainstRecordList(object ipacket, bool success)
     {
-        CysaVel.NetCustom netCustom = CysaVel.SocketNetCustomDic.Instance.GetDataAndRemove((int)CysaVel.PB.MsgIDGame.CS_ProtoGetKuafuAgainstRecordList_ID);
+        CysaVel.NetCustom netCustom = CysaVel.SocketNetCustomDic.Instance.GetDataAndRemove(CysaVel.PB.OpDefine.CSGetKuafuAgainstRecordList);
         if (success)
         {
             CysaVel.PB.SCGetKuafuAgainstRecordList msg = (CysaVel.PB.SCGetKuafuAgainstRecordList)ipacket;
@@ -520,7 +520,7 @@ public class KuaFuManager
             ((CysaVel.LogicDelegate)netCustom.customDelegate)(0, msg, netCustom.customObj);
             }
         }
-        return (uint)ErrorID.Success;
+        return CysaVel.LogicCommon.SUCCESS_CODE;
     }
 
     /// <summary>
@@ -532,14 +532,14 @@ public class KuaFuManager
         var msg = new CysaVel.PB.CSGetKuafuPlayerDetailInfo();
         msg.playerId = playerId;
         msg.serverId = serverId;
-        CysaVel.SocketNetCustomDic.Instance.AddData((int)CysaVel.PB.MsgIDGame.CS_ProtoGetKuafuPlayerDetailInfo_ID, netCustom);
-        CysaVel.MainSocketController.Instance.Send((ushort)CysaVel.PB.MsgIDGame.CS_ProtoGetKuafuPlayerDetailInfo_ID, msg,
-            (int)CysaVel.PB.MsgIDGame.SC_ProtoGetKuafuPlayerDetailInfo_ID, RecvKuafuPlayerDetailInfo, true);
+        CysaVel.SocketNetCustomDic.Instance.AddData(CysaVel.PB.OpDefine.CSGetKuafuPlayerDetailInfo, netCustom);
+        CysaVel.MainSocketController.Instance.Send(CysaVel.PB.OpDefine.CSGetKuafuPlayerDetailInfo, msg,
+            CysaVel.PB.OpDefine.SCGetKuafuPlayerDetailInfo, RecvKuafuPlayerDetailInfo, true);
     }
 
     private uint RecvKuafuPlayerDetailInfo(object ipacket, bool success)
     {
-        CysaVel.NetCustom netCustom = CysaVel.SocketNetCustomDic.Instance.GetDataAndRemove((int)CysaVel.PB.MsgIDGame.CS_ProtoGetKuafuPlayerDetailInfo_ID);
+        CysaVel.NetCustom netCustom = CysaVel.SocketNetCustomDic.Instance.GetDataAndRemove(CysaVel.PB.OpDefine.CSGetKuafuPlayerDetailInfo);
         if (success)
         {
             CysaVel.PB.SCGetKuafuPlayerDetailInfo msg = (CysaVel.PB.SCGetKuafuPlayerDetailInfo)ipacket;
@@ -548,7 +548,7 @@ public class KuaFuManager
                 ((CysaVel.LogicDelegate)netCustom.customDelegate)(0, msg, netCustom.customObj);
             }
         }
-        return (uint)ErrorID.Success;
+        return CysaVel.LogicCommon.SUCCESS_CODE;
     }
     #endregion
 

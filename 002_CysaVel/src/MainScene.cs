@@ -246,7 +246,7 @@ public class MainScene : MonoBehaviour
 
     void ToLoginScene(){
         ReleaseHTTPDown();
-        SceneManager.LoadScene("login");
+        UnityEngine.SceneManagement.SceneManager.LoadScene("login");
     }
 
     private void Update()
@@ -336,7 +336,7 @@ public class MainScene : MonoBehaviour
                 DownloadFileByMultifile();
                 m_downloadFileM.Download();
             }else{
-                if(m_downloadFileM.DownloadFileState == DownloadState.Ready || m_downloadFileM.DownloadFileState == DownloadState.NoBegin){
+                if(m_downloadFileM.DownloadFileState == DownloadState.Ready || m_downloadFileM.DownloadFileState == DownloadState.Init){
                     m_downloadFileM.Download();
                 }else if(m_downloadFileM.DownloadFileState == DownloadState.Error){
                     m_downloadFileM.Release();

@@ -187,14 +187,14 @@ public class QieCuoDataManager
         send.toPlayerId = playerid;
         // Keyed only by reply id, so a second check sent before the first reply replaces the first
         // callback in the dictionary.
-        SocketNetCustomDic.Instance.AddData((int)MessageID.ID_SC_CheckQiecuoRet, netCustom);
-        MainSocketController.Instance.Send((int)MessageID.ID_CS_CheckQiecuo, send, (int)MessageID.ID_SC_CheckQiecuoRet, OnSendCheckQieCuoPlayer, true);
+        SocketNetCustomDic.Instance.AddData(OpDefine.SCCheckQiecuo, netCustom);
+        MainSocketController.Instance.Send(OpDefine.CSCheckQiecuo, send, OpDefine.SCCheckQiecuo, OnSendCheckQieCuoPlayer, true);
     }
 
     uint OnSendCheckQieCuoPlayer(object ipacket, bool success)
     {
         // Taken out before the success test, so a failed reply still clears the entry.
-        NetCustom netCustom = SocketNetCustomDic.Instance.GetDataAndRemove((int)MessageID.ID_SC_CheckQiecuoRet);
+        NetCustom netCustom = SocketNetCustomDic.Instance.GetDataAndRemove(OpDefine.SCCheckQiecuo);
         // On failure the callback is never called.
         if (success)
         {
@@ -202,7 +202,7 @@ public class QieCuoDataManager
             BoxManager.intance.CreatPopMsgBox(LanguageManager.Instance.GetText("Qiecuo", "inviteSuccess"));
             if (netCustom.customDelegate != null)
             {
-                ((LogicDelegate)(netCustom.customDelegate)).Invoke((int)ErrorCode.ERROR_SUCCESS, null, netCustom.customObj);
+                ((LogicDelegate)(netCustom.customDelegate)).Invoke(LogicCommon.SUCCESS_CODE, null, netCustom.customObj);
             }
         }
         return 0;
@@ -211,14 +211,14 @@ public class QieCuoDataManager
     void SendGetQieCuoPInfo( NetCustom netCustom)
     {
         CSGetQiecuoInfo send = new CSGetQiecuoInfo();
-        SocketNetCustomDic.Instance.AddData((int)MessageID.ID_SC_GetQiecuoInfo, netCustom);
-        MainSocketController.Instance.Send((int)MessageID.ID_CS_GetQiecuoInfo, send, (int)MessageID.ID_SC_GetQiecuoInfo, OnSendGetQieCuoPInfo, true);
+        SocketNetCustomDic.Instance.AddData(OpDefine.SCGetQiecuoInfo, netCustom);
+        MainSocketController.Instance.Send(OpDefine.CSGetQiecuoInfo, send, OpDefine.SCGetQiecuoInfo, OnSendGetQieCuoPInfo, true);
 
     }
 
     uint OnSendGetQieCuoPInfo(object ipacket, bool success)
     {
-        NetCustom netCustom = SocketNetCustomDic.Instance.GetDataAndRemove((int)MessageID.ID_SC_GetQiecuoInfo);
+        NetCustom netCustom = SocketNetCustomDic.Instance.GetDataAndRemove(OpDefine.SCGetQiecuoInfo);
         if (success)
         {
             SCGetQiecuoInfo receive = (SCGetQiecuoInfo)ipacket;
@@ -252,7 +252,7 @@ public class QieCuoDataManager
 
             if (netCustom.customDelegate != null)
             {
-                ((LogicDelegate)(netCustom.customDelegate)).Invoke((int)ErrorCode.ERROR_SUCCESS, info,netCustom.customObj);
+                ((LogicDelegate)(netCustom.customDelegate)).Invoke(LogicCommon.SUCCESS_CODE, info,netCustom.customObj);
             }
        
         }
@@ -264,13 +264,13 @@ public class QieCuoDataManager
         CSAcceptQiecuo send = new CSAcceptQiecuo();
         send.accept = accept;
         send.fromPlayerId = fromplayerid;
-        SocketNetCustomDic.Instance.AddData((int)MessageID.ID_SC_AcceptQiecuoRet, netCustom);
-        MainSocketController.Instance.Send((int)MessageID.ID_CS_AcceptQiecuo, send, (int)MessageID.ID_SC_AcceptQiecuoRet, OnSendAcceptQieCuo, true);
+        SocketNetCustomDic.Instance.AddData(OpDefine.SCAcceptQiecuo, netCustom);
+        MainSocketController.Instance.Send(OpDefine.CSAcceptQiecuo, send, OpDefine.SCAcceptQiecuo, OnSendAcceptQieCuo, true);
     }
 
     uint OnSendAcceptQieCuo(object ipacket, bool success)
     {
-        NetCustom netCustom = SocketNetCustomDic.Instance.GetDataAndRemove((int)MessageID.ID_SC_AcceptQiecuoRet);
+        NetCustom netCustom = SocketNetCustomDic.Instance.GetDataAndRemove(OpDefine.SCAcceptQiecuo);
         if (success)
         {
             // The cast succeeds only while customObj is the bool set in AcceptQieCuo.
@@ -282,7 +282,7 @@ public class QieCuoDataManager
 
             if (netCustom.customDelegate != null)
             {
-                ((LogicDelegate)(netCustom.customDelegate)).Invoke((int)ErrorCode.ERROR_SUCCESS, null, netCustom.customObj);
+                ((LogicDelegate)(netCustom.customDelegate)).Invoke(LogicCommon.SUCCESS_CODE, null, netCustom.customObj);
             }
         }
         return 0;
@@ -298,7 +298,7 @@ public class QieCuoDataManager
             LogFact.Inst().LogWarning("send SendCSEnterQieCuo");
 
         CSEnterQiecuoScene send = new CSEnterQiecuoScene();
-        MainSocketController.Instance.Send((int)MessageID.ID_CS_EnterQiecuoScene, send, (int)MessageID.ID_SC_EnterQiecuoScene, OnSendCSEnterQieCuo, true);
+        MainSocketController.Instance.Send(OpDefine.CSEnterQiecuoScene, send, OpDefine.SCEnterQiecuoScene, OnSendCSEnterQieCuo, true);
 
     }
     uint OnSendCSEnterQieCuo(object ipacket, bool success)
@@ -334,7 +334,7 @@ public class QieCuoDataManager
 
         CSLeaveQiecuoScene send = new CSLeaveQiecuoScene();
         // Fire-and-forget: no reply handler is registered for leaving.
-        MainSocketController.Instance.Send((int)MessageID.ID_CS_LeaveQiecuoScene, send, (int)MessageID.ID_SC_LeaveQiecuoScene, null, true);
+        MainSocketController.Instance.Send(OpDefine.CSLeaveQiecuoScene, send, OpDefine.SCLeaveQiecuoScene, null, true);
 
     }
 

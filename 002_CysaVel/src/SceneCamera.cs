@@ -145,7 +145,7 @@ public class SceneCamera : MonoBehaviour {
                 if (actor.actorRide.IsRiding())
                 {
                     var rideHeight = ConfigManager.Instance.DictConfigValueToFloat(DictCommonConfigEnum.RideHeight);
-                    return actor.instHeroData.rideheight * 0.5f + rideHeight;
+                    return (float)actor.instHeroData.rideheight * 0.5f + rideHeight;
                 }
                 return actor.instHeroData.modelData.height * 0.56666666f;
             }
@@ -296,7 +296,7 @@ public class SceneCamera : MonoBehaviour {
 
     void UpdateChangePVEState()
     {
-        if (SceneManager.Instance.sceneType != ViewSceneType.Battle)
+        if (SceneManager.Instance.sceneType != SceneType.PVE)
         {
             return;
         }
@@ -339,7 +339,7 @@ public class SceneCamera : MonoBehaviour {
         }
         else
         {
-            Vector3 rotaion = new Vector3(data.rotaionX, data.rotaionY, data.rotaionZ);
+            Vector3 rotaion = new Vector3((float)data.rotaionX, (float)data.rotaionY, (float)data.rotaionZ);
             targetAxis.localEulerAngles = rotaion;
             // Only configured data updates battleAxisRotaion; the default path leaves the previous
             // value.
@@ -371,11 +371,11 @@ public class SceneCamera : MonoBehaviour {
             }
             else
             {
-                targetCamera.localPosition = new Vector3(0, 0, data.distanceZ);
+                targetCamera.localPosition = new Vector3(0, 0, (float)data.distanceZ);
                 focusP.y += modelHeight;
                 targetAxis.position = focusP;
                 // Keeps the configured distance as the base that touch zoom starts from.
-                normalCameraPositionZ = data.distanceZ;
+                normalCameraPositionZ = (float)data.distanceZ;
             }
             if (!isLerp)
                 UpdateMoveToTargetImmediately();
@@ -395,10 +395,10 @@ public class SceneCamera : MonoBehaviour {
         }
         else
         {
-            targetCamera.localPosition = new Vector3(0, 0, data.distanceZ);
+            targetCamera.localPosition = new Vector3(0, 0, (float)data.distanceZ);
             focusP.y += modelHeight;
             targetAxis.position = focusP;
-            normalCameraPositionZ = data.distanceZ;
+            normalCameraPositionZ = (float)data.distanceZ;
         }
         if (!isLerp)
             UpdateMoveToTargetImmediately();

@@ -339,9 +339,9 @@ public class SceneManager : MonoBehaviour
 
         msg.sceneType = target_sceneID;
         MainSocketController.Instance.Send(
-            (int)MessageId.CS_C_ENTER_SCENE_MSGID,
+            OpDefine.CSEnterScene,
             msg,
-            (int)MessageId.SC_C_ENTER_SCENE_MSGID, null, true);
+            OpDefine.SCEnterScene, null, true);
     }
 
     /// <summary>
@@ -388,9 +388,9 @@ public class SceneManager : MonoBehaviour
             msg.sceneType = m_tarMmoSceneId;
             msg.lineId = lineId;
             MainSocketController.Instance.Send(
-                (int)MessageId.CS_C_ENTER_SCENE_MSGID,
+                OpDefine.CSEnterScene,
                 msg,
-                (int)MessageId.SC_C_ENTER_SCENE_MSGID, null, true);
+                OpDefine.SCEnterScene, null, true);
             
         };
     }
@@ -447,9 +447,9 @@ public class SceneManager : MonoBehaviour
         CSTeamFubenBegin csmsg = new CSTeamFubenBegin();
         csmsg.teamId = teamId;
         MainSocketController.Instance.Send(
-            (int)MessageId.CS_C_TEAMFUBEN_BEGIN_MSGID,
+            OpDefine.CSTeamFubenBegin,
             csmsg,
-            (int)MessageId.SC_C_TEAMFUBEN_BEGIN_MSGID, null, true);
+            OpDefine.SCTeamFubenBegin, null, true);
     }
 
     /// <summary>
@@ -464,9 +464,9 @@ public class SceneManager : MonoBehaviour
         {
             CSLeaveTeamFuben csmsg = new CSLeaveTeamFuben();
             MainSocketController.Instance.Send(
-                (int)MessageId.CS_C_PLAYER_LEAVE_TEAMFUBEN,
+                OpDefine.CSLeaveTeamFuben,
                 csmsg,
-                (int)MessageId.SC_C_PLAYER_LEAVE_TEAMFUBEN, null, true, false);
+                OpDefine.SCLeaveTeamFuben, null, true, false);
         }
 
         m_leaveSceneCB = () =>
@@ -534,9 +534,9 @@ public class SceneManager : MonoBehaviour
         CSEnterCountryWar msg = new CSEnterCountryWar();
 
         MainSocketController.Instance.Send(
-            (int)MessageId.CS_C_ENTER_COUNTRY_WAR_SCENE_MSGID,
+            OpDefine.CSEnterCountryWar,
             msg,
-            (int)MessageId.SC_C_ENTER_COUNTRY_WAR_SCENE_MSGID, null, true);
+            OpDefine.SCEnterCountryWar, null, true);
     }
 
     /// <summary>
@@ -551,9 +551,9 @@ public class SceneManager : MonoBehaviour
         {
             CSLeaveCountryWar msg = new CSLeaveCountryWar();
             MainSocketController.Instance.Send(
-                (int)MessageId.CS_C_LEAVE_COUNTRY_WAR_SCENE_MSGID,
+                OpDefine.CSLeaveCountryWar,
                 msg,
-                (int)MessageId.SC_C_LEAVE_COUNTRY_WAR_SCENE_MSGID, null, true, false);
+                OpDefine.SCLeaveCountryWar, null, true, false);
         }
 
         m_leaveSceneCB = () =>
@@ -575,20 +575,20 @@ public class SceneManager : MonoBehaviour
             // result handler removes it with GetDataAndRemove, so each check request must add
             // exactly one entry.
             NetCustom netCustom = new NetCustom();
-            SocketNetCustomDic.Instance.AddData((int)MessageId.SC_C_RESULT_CHECK_ENTER_COUNTRY_WAR_SCENE_MSGID, netCustom);
+            SocketNetCustomDic.Instance.AddData(OpDefine.SCCheckEnterCountryWar, netCustom);
         }
 
         MainSocketController.Instance.Send(
-            (int)MessageId.CS_C_CHECK_ENTER_COUNTRY_WAR_SCENE_MSGID,
+            OpDefine.CSCheckEnterCountryWar,
             msg,
-            (int)MessageId.SC_C_RESULT_CHECK_ENTER_COUNTRY_WAR_SCENE_MSGID, excuteEnent, true);
+            OpDefine.SCCheckEnterCountryWar, excuteEnent, true);
     }
 
     public uint OnCheckEnterCountryBattle(object ipacket, bool success)
     {
         // The entry is removed even though it is not read here, so entries do not build up across
         // repeated checks.
-        NetCustom netCustom = SocketNetCustomDic.Instance.GetDataAndRemove((int)MessageId.SC_C_RESULT_CHECK_ENTER_COUNTRY_WAR_SCENE_MSGID);
+        NetCustom netCustom = SocketNetCustomDic.Instance.GetDataAndRemove(OpDefine.SCCheckEnterCountryWar);
         SCCheckEnterCountryWar msg = (SCCheckEnterCountryWar)ipacket;
         if (success)
         {
@@ -599,7 +599,7 @@ public class SceneManager : MonoBehaviour
                 OnRequestCountryBattle();
             }
         }
-        return ErrorCode.OK;
+        return LogicCommon.SUCCESS_CODE;
     }
 
     /// <summary>
@@ -634,7 +634,7 @@ public class SceneManager : MonoBehaviour
         {
             CysaVel.LogFact.Inst().LogError("server bug! OnReconnect_CheckEnterCountryBattle run failed! success=false!");
         }
-        return ErrorCode.OK;
+        return LogicCommon.SUCCESS_CODE;
     }
 
     /// <summary>
@@ -667,9 +667,9 @@ public class SceneManager : MonoBehaviour
         msg.sceneType = SCCheckEnterDragonTreasureSceneHandler.m_sceneType;
         msg.lineId = SCCheckEnterDragonTreasureSceneHandler.m_lineId;
         MainSocketController.Instance.Send(
-            (int)MessageId.CS_C_ENTER_DRAGONTREASURE_SCENE_MSGID,
+            OpDefine.CSEnterDragonTreasureScene,
             msg,
-            (int)MessageId.CS_C_ENTER_DRAGONTREASURE_SCENE_MSGID, null, true);
+            OpDefine.CSEnterDragonTreasureScene, null, true);
     }
 
 
@@ -691,18 +691,18 @@ public class SceneManager : MonoBehaviour
 
         {//自定义的协议 SCCheckEnterDragonTreasureSceneHandler
             NetCustom netCustom = new NetCustom();
-            SocketNetCustomDic.Instance.AddData((int)MessageId.SC_C_RESULT_CHECK_ENTER_DRAGONTREASURE_SCENE_MSGID, netCustom);
+            SocketNetCustomDic.Instance.AddData(OpDefine.SCCheckEnterDragonTreasureScene, netCustom);
         }
 
         MainSocketController.Instance.Send(
-            (int)MessageId.CS_C_CHECK_ENTER_DRAGONTREASURE_SCENE_MSGID,
+            OpDefine.CSCheckEnterDragonTreasureScene,
             msg,
-            (int)MessageId.SC_C_RESULT_CHECK_ENTER_DRAGONTREASURE_SCENE_MSGID, excuteEnent, true);
+            OpDefine.SCCheckEnterDragonTreasureScene, excuteEnent, true);
     }
 
     public uint OnCheckEnterDragonTreasure(object ipacket, bool success)
     {
-        NetCustom netCustom = SocketNetCustomDic.Instance.GetDataAndRemove((int)MessageId.SC_C_RESULT_CHECK_ENTER_DRAGONTREASURE_SCENE_MSGID);
+        NetCustom netCustom = SocketNetCustomDic.Instance.GetDataAndRemove(OpDefine.SCCheckEnterDragonTreasureScene);
         SCCheckEnterDragonTreasureScene msg = (SCCheckEnterDragonTreasureScene)ipacket;
         if (success)
         {
@@ -755,7 +755,7 @@ public class SceneManager : MonoBehaviour
                 }
             }
         }
-        return ErrorCode.OK;
+        return LogicCommon.SUCCESS_CODE;
 
     }
 
@@ -786,9 +786,9 @@ public class SceneManager : MonoBehaviour
     void SendLeaveDragonTreasure()
     {
         CSLeaveDragonTreasure csmsg = new CSLeaveDragonTreasure();
-        MainSocketController.Instance.Send((int)MessageId.CS_C_LEAVE_DRAGONTREASURE_SCENE_MSGID,
+        MainSocketController.Instance.Send(OpDefine.CSLeaveDragonTreasure,
             csmsg,
-            (int)MessageId.CS_C_LEAVE_DRAGONTREASURE_SCENE_MSGID,
+            OpDefine.CSLeaveDragonTreasure,
             null,
             true);
     }
@@ -843,17 +843,17 @@ public class SceneManager : MonoBehaviour
         // The level travels in the NetCustom entry so the result handler can read it back without
         // shared state.
         netCustom.customObj = level;
-        SocketNetCustomDic.Instance.AddData((int)MessageId.SC_C_CHECK_ENTER_BLOODBATTLE_RESULT_MSGID, netCustom);
+        SocketNetCustomDic.Instance.AddData(OpDefine.SCCheckEnterBloodBattle, netCustom);
 
         MainSocketController.Instance.Send(
-            (int)MessageId.CS_C_CHECK_ENTER_BLOODBATTLE_MSGID,
+            OpDefine.CSCheckEnterBloodBattle,
             msg,
-            (int)MessageId.SC_C_CHECK_ENTER_BLOODBATTLE_RESULT_MSGID, excuteEnent, true);
+            OpDefine.SCCheckEnterBloodBattle, excuteEnent, true);
     }
 
     public uint OnCheckEnterRexueBattle(object ipacket, bool success)
     {
-        NetCustom netCustom = SocketNetCustomDic.Instance.GetDataAndRemove((int)MessageId.SC_C_CHECK_ENTER_BLOODBATTLE_RESULT_MSGID);
+        NetCustom netCustom = SocketNetCustomDic.Instance.GetDataAndRemove(OpDefine.SCCheckEnterBloodBattle);
         // The entry is cast before success is checked. A missing entry or a non-int payload throws
         // here.
         int level = (int)netCustom.customObj;
@@ -861,7 +861,7 @@ public class SceneManager : MonoBehaviour
         {
             DoRequestRexueBattle(level);
         }
-        return ErrorCode.OK;
+        return LogicCommon.SUCCESS_CODE;
     }
 
     /// <summary>
@@ -875,9 +875,9 @@ public class SceneManager : MonoBehaviour
         msg.difficulty = rexue_level;
 
         MainSocketController.Instance.Send(
-                (int)MessageId.CS_C_REQUEST_BLOODBATTLE_START_MSGID,
+                OpDefine.CSBloodBattleStart,
                 msg,
-                (int)MessageId.SC_C_REQUEST_BLOODBATTLE_START_RESULT_MSGID, null, true);
+                OpDefine.SCBloodBattleStart, null, true);
     }
 
     /// <summary>
@@ -892,9 +892,9 @@ public class SceneManager : MonoBehaviour
         {
             CSLeaveBloodBattle csmsg = new CSLeaveBloodBattle();
             MainSocketController.Instance.Send(
-                (int)MessageId.CS_C_PLAYER_LEAVE_BLOODBATTLE_MSGID,
+                OpDefine.CSLeaveBloodBattle,
                 csmsg,
-                (int)MessageId.SC_C_PLAYER_LEAVE_BLOODBATTLE_MSGID, null, true, false);
+                OpDefine.SCLeaveBloodBattle, null, true, false);
         }
 
         m_leaveSceneCB = () =>
@@ -912,9 +912,9 @@ public class SceneManager : MonoBehaviour
         // sends it without a reason.
         csmsg.leaveReason = (int)BloodLeaveReason.BLOOD_BATTLE_SEND_CS_TOWNREBORN;
         MainSocketController.Instance.Send(
-            (int)MessageId.CS_C_PLAYER_LEAVE_BLOODBATTLE_MSGID,
+            OpDefine.CSLeaveBloodBattle,
             csmsg,
-            (int)MessageId.SC_C_PLAYER_LEAVE_BLOODBATTLE_MSGID, null, true, false);
+            OpDefine.SCLeaveBloodBattle, null, true, false);
 
         m_leaveSceneCB = () =>
         {
@@ -941,7 +941,7 @@ public class SceneManager : MonoBehaviour
         {
             CysaVel.LogFact.Inst().LogError("server bug! OnReconnect_CheckEnterBloodBattle run failed! success==false!");
         }
-        return ErrorCode.OK;
+        return LogicCommon.SUCCESS_CODE;
     }
 
     /// <summary>
@@ -1022,9 +1022,9 @@ public class SceneManager : MonoBehaviour
         msg.countryType = (int)UserManager.Instance.CurPlayer.MyCountryInfo.CountryType;
 
         MainSocketController.Instance.Send(
-            (int)MessageId.CS_C_CHALLENGE_ENTER_WORLDBOSS_MSGID,
+            OpDefine.CSEnterWorldBoss,
             msg,
-            (int)MessageId.SC_C_CHALLENGE_ENTER_WORLDBOSS_MSGID, null, true);
+            OpDefine.SCEnterWorldBossScene, null, true);
     }
 
 
@@ -1037,9 +1037,9 @@ public class SceneManager : MonoBehaviour
             CSLeaveWorldBoss msg = new CSLeaveWorldBoss();
             msg.countryType = (int)UserManager.Instance.CurPlayer.MyCountryInfo.CountryType;
             MainSocketController.Instance.Send(
-                (int)MessageId.CS_C_CHALLENGE_LEAVE_WORLDBOSS_MSGID,
+                OpDefine.CSLeaveWorldBoss,
                 msg,
-                (int)MessageId.SC_C_CHALLENGE_LEAVE_WORLDBOSS_MSGID, null, true, false);
+                OpDefine.SCLeaveWorldBoss, null, true, false);
         }
 
         m_leaveSceneCB = () =>
@@ -1083,7 +1083,7 @@ public class SceneManager : MonoBehaviour
 
 
         }
-        return ErrorCode.OK;
+        return LogicCommon.SUCCESS_CODE;
     }
 
     /// <summary>
@@ -1213,9 +1213,9 @@ public class SceneManager : MonoBehaviour
         msg.leaveReason = reason;
         msg.targetSceneType = targetSceneId;
 
-        MainSocketController.Instance.Send((int)MessageId.CS_C_LEAVE_SCENE_MSGID,
+        MainSocketController.Instance.Send(OpDefine.CSLeaveScene,
             msg,
-            (int)MessageId.SC_C_LEAVE_SCENE_MSGID,
+            OpDefine.SCLeaveScene,
             null,
             true,
             false);

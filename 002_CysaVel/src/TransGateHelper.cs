@@ -161,7 +161,7 @@ public class TransGateHelper : MonoBehaviour
 		{
 			return;
 		}
-		GameObject prefab = EquipChangeMgr.Clone().CreateHeroActor(hero);
+		GameObject prefab = EquipChangeMgr.Clone().CreateHeroActor(hero, null);
 		if(prefab == null)
 		{
 			return;

@@ -102,7 +102,7 @@ public class UISoldItemBox : UIPage
 
     public void OnSaleCallBack(Int32 errorCode, object extraObj, object customObj)
     {
-        if(errorCode == MsgHandler.ErrorCode.NO_ERR)
+        if(errorCode == LogicCommon.SUCCESS_CODE)
         {
             String msg = LanguageManager.Instance.GetText("shop","sellsuccess");
             BoxManager.intance.CreatPopMsgBox(msg);

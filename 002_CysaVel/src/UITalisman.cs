@@ -199,8 +199,8 @@ public class UITalisman : UIPage
                         TopBar.TopType.MONEY,
                         TopBar.TopType.RUBY,
                     },
-                    offsetX: 20,
-                    type: TopBar.ShowType.NORMAL
+                    distance: 20,
+                    s: TopBar.ShowType.NORMAL
                 );
 
         UITools.AddChildAutoDepth(topBar, pageTopBar.m_topbarRoot);

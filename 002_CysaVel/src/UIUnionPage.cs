@@ -203,7 +203,7 @@ public class UIUnionPage : UITabTogglesPage
                 sceneEvent_GrowTogic_GuildNameChange.oldGuildName = string.Empty;
                 SceneEventManager.SendEvent(sceneEvent_GrowTogic_GuildNameChange);
                 SceneEvent_GrowTogic_GuildPostChange sceneEvent_GrowTogic_GuildPostChange = new SceneEvent_GrowTogic_GuildPostChange();
-                sceneEvent_GrowTogic_GuildPostChange.newGuildPost = (int)UnionPostDefine.APPLY;
+                sceneEvent_GrowTogic_GuildPostChange.newGuildPost = (int)DictUnionPositionNameEnum.BANGZHONG;
                 // oldGuildPost 100 is the value this event uses for having had no guild before.
                 sceneEvent_GrowTogic_GuildPostChange.oldGuildPost = 100;
                 SceneEventManager.SendEvent(sceneEvent_GrowTogic_GuildPostChange);
@@ -326,7 +326,7 @@ public class UIUnionPage : UITabTogglesPage
             SceneEventManager.SendEvent(sceneEvent_GrowTogic_GuildNameChange);
             SceneEvent_GrowTogic_GuildPostChange sceneEvent_GrowTogic_GuildPostChange = new SceneEvent_GrowTogic_GuildPostChange();
             // The creator's post goes from 100 (no guild) to LEADER.
-            sceneEvent_GrowTogic_GuildPostChange.newGuildPost = (int)UnionPostDefine.LEADER;
+            sceneEvent_GrowTogic_GuildPostChange.newGuildPost = (int)DictUnionPositionNameEnum.BANGZHU;
             sceneEvent_GrowTogic_GuildPostChange.oldGuildPost = 100;
             SceneEventManager.SendEvent(sceneEvent_GrowTogic_GuildPostChange);
             this.Close();

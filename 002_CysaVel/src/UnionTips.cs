@@ -316,7 +316,7 @@ public class UnionTips : UIPage
     //添加好友成功刷新申请状态
     public void RefreshFriendsPage(int errorCode,object extraObj,object customObj)
     {
-        if (errorCode == (int)ErrorCode.NoError)
+        if (errorCode == LogicCommon.SUCCESS_CODE)
         {
             BoxManager.intance.CreatPopMsgBox(LanguageManager.Instance.GetText("Friends", "applyOK"));
             if(m_updateList != null)
@@ -326,7 +326,7 @@ public class UnionTips : UIPage
     //任命 降职 回调
     private void promoteCallBack(int errorCode, object extraObj, object customObj)
     {
-        if (errorCode == (int)ErrorCode.NoError)
+        if (errorCode == LogicCommon.SUCCESS_CODE)
         {
             // The confirm text is chosen by the post code the server sends back, not by the button
             // that was pressed.
@@ -345,7 +345,7 @@ public class UnionTips : UIPage
 
     private void kickCallBack(int errorCode, object extraObj, object customObj)
     {
-        if (errorCode == (int)ErrorCode.NoError)
+        if (errorCode == LogicCommon.SUCCESS_CODE)
         {
             if (m_callbak != null) m_callbak();
             BoxManager.intance.CreatPopMsgBox(LanguageManager.Instance.GetText("union", "kickover"));
