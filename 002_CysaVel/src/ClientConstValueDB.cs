@@ -26,6 +26,8 @@ public enum DictBattleConfigEnum
     NewGuideAttack = 20,
     NewGuideDefence = 21,
     ClientAreaSpace = 22,
+    NEW_GUIDE_FUBEN_ID = 23,
+    NEW_FUBEN_HEROID = 24,
 }
 
 /// <summary>
@@ -881,6 +883,7 @@ public enum DictGangEnum
 
 /// <summary>
 /// Goods types below 100 and from 101 up form two numbered groups, and no member uses 11 to 100.
+/// The names after StarGoods are the same types under the names GoodsManager gives them.
 /// </summary>
 public enum DictGoodsTypeEnum
 {
@@ -921,6 +924,24 @@ public enum DictGoodsTypeEnum
     baowuEquip = 125,	// 宝物装备
     baowuUP = 126,	// 宝物升级道具
     zhuzhenReset = 127,
+    SkinReplaceGift = 128,
+    SkinPieceGift = 129,
+    QualityGoods = 130,
+    StarGoods = 131,
+    HeroGoods = HeroStone,	// 武将碎片，可召唤武将
+    HeroQualityStone = UpgradeMaterial,
+    RandomGift = RandomGiftBag,
+    ChestGift = NoviceGiftBag,	// 112是宝箱
+    PowerGoods = PowerPotion,
+    RideQuaGoods = RideCustom,
+    PlayerTopNameGoods = ChengHao,
+    TalismanDecompose = baowu,
+    TalismanCombine = baowuhecheng,
+    TalismanRebuild = baowuRebuild,
+    TalismanReset = baowuReset,
+    TalismanChange = baowuChange,
+    TalismanEquip = baowuEquip,
+    TalismanUp = baowuUP,
 }
 
 /// <summary>

@@ -547,7 +547,11 @@ public enum DictPropEnum
 	CrossRaceShopRefresh			= 303,						// 跨服战商店次数
 
 	/// <summary>
-	/// 304 is the highest ID, so new IDs go above it.
+	/// New IDs go above the highest one, GongXun (307).
 	/// </summary>
 	TiantiCoin					= 304,						//通天塔币
+
+	LiMing						= 305,						// 黎民
+	ShengWang					= 306,						// 声望
+	GongXun						= 307,						// 功勋
 }

@@ -79,10 +79,10 @@ public class DictScenePoint
 			model.point_id = DictTypeConvert.ParseInt(s[0]);
 			model.sence_res_id = DictTypeConvert.ParseString(s[1]);
 			model.position_id = DictTypeConvert.ParseInt(s[2]);
-			model.positionx = DictTypeConvert.ParseDouble(s[3]);
-			model.PositionY = DictTypeConvert.ParseDouble(s[4]);
-			model.positionz = DictTypeConvert.ParseDouble(s[5]);
-			model.eluery = DictTypeConvert.ParseDouble(s[6]);
+			model.positionx = (float)DictTypeConvert.ParseDouble(s[3]);
+			model.PositionY = (float)DictTypeConvert.ParseDouble(s[4]);
+			model.positionz = (float)DictTypeConvert.ParseDouble(s[5]);
+			model.eluery = (float)DictTypeConvert.ParseDouble(s[6]);
 
 			// A duplicate point_id keeps the first row and only logs later ones.
 			if(!m_dict.ContainsKey(model.point_id))
@@ -111,10 +111,10 @@ public class DictScenePoint
 		public int point_id;
 		public string sence_res_id;
 		public int position_id;
-		public double positionx;
-		public double PositionY;
-		public double positionz;
-		public double eluery;
+		public float positionx;
+		public float PositionY;
+		public float positionz;
+		public float eluery;
 		
 		public virtual Model Clone()
 		{

@@ -21,13 +21,13 @@ public class DictScenePointManager
 		// position_id
 		public int position_id;
 		// positionx
-		public double positionx;
+		public float positionx;
 		// PositionY
-		public double PositionY;
+		public float PositionY;
 		// positionz
-		public double positionz;
+		public float positionz;
 		// eluery
-		public double eluery;
+		public float eluery;
 	}
 	
 	private static DictScenePointManager m_instance;
@@ -180,13 +180,13 @@ public class DictScenePointManager
 			//position_id
 			model.position_id=DictTypeConvert.ParseInt(values[2]);
 			//positionx
-			model.positionx=DictTypeConvert.ParseDouble(values[3]);
+			model.positionx=(float)DictTypeConvert.ParseDouble(values[3]);
 			//PositionY
-			model.PositionY=DictTypeConvert.ParseDouble(values[4]);
+			model.PositionY=(float)DictTypeConvert.ParseDouble(values[4]);
 			//positionz
-			model.positionz=DictTypeConvert.ParseDouble(values[5]);
+			model.positionz=(float)DictTypeConvert.ParseDouble(values[5]);
 			//eluery
-			model.eluery=DictTypeConvert.ParseDouble(values[6]);
+			model.eluery=(float)DictTypeConvert.ParseDouble(values[6]);
 			if(!m_dict.ContainsKey(model.point_id))
 			{
 				m_dict.Add(model.point_id, model);

@@ -1,5 +1,5 @@
 /// <summary>
-/// Keys run from 1 to 18, and NewObstaclePosition (18) is a separate key from ObstaclePosition
+/// Keys run from 1 to 19, and NewObstaclePosition (18) is a separate key from ObstaclePosition
 /// (11).
 /// </summary>
 public enum DictWorldBossConfigEnum
@@ -21,5 +21,6 @@ public enum DictWorldBossConfigEnum
 	OpenNewLineCount = 15,
 	MaxLineCount = 16,
 	WorldBossRebornTime = 17,
-	NewObstaclePosition = 18
+	NewObstaclePosition = 18,
+	PrepareNoticeTime = 19	// 开战前提示时间（秒，逗号分隔）
 }

@@ -18,12 +18,14 @@ namespace CysaVel
     }
 
     /// <summary>
-    /// Only two scene kinds exist; code switching on this has no default case to fall back on.
+    /// Two scene kinds exist (SINGLE names the single-player PVE scene); NONE is the state before any scene.
     /// </summary>
     public enum SceneType
     {
         PVE = 0, 
         MMO = 1,
+        NONE = 2,
+        SINGLE = PVE,
     }
 
     // 玩家分组
@@ -196,8 +198,9 @@ namespace CysaVel
     }
 
     /// <summary>
-    /// Unkown is -1 and the real currencies run from 0, so Count (16) equals the number of real
-    /// currencies and can size per-currency arrays.
+    /// Unkown is -1 and the real currencies run from 0, so Count (19) equals the number of real
+    /// currencies and can size per-currency arrays. The names after GongXun are the same currencies
+    /// under the names PlayerEconomy gives them.
     /// </summary>
     public enum EconomyEnum
     {
@@ -218,11 +221,22 @@ namespace CysaVel
         Power = 13,             // 体力
         SkillPoint = 14,           // 技能点
         Vote = 15,    //选征
+        LiMing = 16,            // 黎民
+        ShengWang = 17,         // 声望
+        GongXun = 18,           // 功勋
+        RubyGive = Ruby,
+        RubyRecharg = RechargeRuby,
+        RubyBind = BindRuby,
+        Pvp = PVPPoint,
+        BreakthroughMoney = BreakThroughMoney,
+        LiZhi = Exp,
+        GuildPoint = GuildMoney,
+        TianTiPoint = TiantiCoin,
 
         /// <summary>
-        /// Count must stay one above Vote (15); raise it whenever a currency is added.
+        /// Count must stay one above GongXun (18); raise it whenever a currency is added.
         /// </summary>
-        Count = 16
+        Count = 19
     }
 
     /// <summary>
@@ -351,7 +365,7 @@ namespace CysaVel
     }
 
     /// <summary>
-    /// COUNT has no explicit value and follows RingTask, so it is 5.
+    /// COUNT has no explicit value and follows RingTask, so it is 5; MAX is the same bound.
     /// </summary>
     public enum FubenChapterEnum
     {
@@ -362,6 +376,7 @@ namespace CysaVel
         BIOGRAPHY = 3,  //名将传
         RingTask = 4,    // 秦岭军情
         COUNT,
+        MAX = COUNT,
     }
 
     public enum GuoZhanResult
