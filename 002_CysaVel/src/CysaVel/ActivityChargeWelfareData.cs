@@ -71,7 +71,7 @@ namespace CysaVel
         public long free { get; set; }
         public string paymentType { get; set; }
 
-        public void InitData(PaymentInfo info)
+        public void InitData(PB.PaymentInfo info)
         {
             money = info.money;
             free = info.free;

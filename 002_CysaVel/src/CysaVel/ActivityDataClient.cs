@@ -92,10 +92,10 @@ namespace CysaVel
                 // Type 3 also drives the monthly sign dot from its own flag.
                 if (info.activityType == 3)
                 {
-                    TipRedManager.Instance.SetMonthSignState(info.isHaveTipRed ? TipRedState.Active : TipRedState.Disappear);
+                    TipRedManager.Instance.SetMonthSignState(info.isHaveTipRed ? TipRedState.Show : TipRedState.Hide);
                 }
             }
-            TipRedManager.Instance.SetActivityState(tempHave ? TipRedState.Active : TipRedState.Disappear);
+            TipRedManager.Instance.SetActivityState(tempHave ? TipRedState.Show : TipRedState.Hide);
         }
     }
 

@@ -2162,7 +2162,7 @@ namespace CysaVel
             opgovipget.OppoVipLevel = oppovipLevel;
             // No response handler or callback is passed, so the reply is not processed here. This
             // method is static, so it works without the singleton.
-            NetManager.Instance.SendHttp(70763, opgovipget);
+            NetManager.Instance.SendHttp(70763, opgovipget, null);
         }
 
         // 每日充值数据
@@ -2197,15 +2197,15 @@ namespace CysaVel
             public int myScore = 2;
             public int myRank = 3;
             public List<SingleObject> itemsList = new List<SingleObject>();
-            public List<LimitHeroScoreRank> ranksList = new List<LimitHeroScoreRank>();
+            public List<PB.LimitHeroScoreRank> ranksList = new List<PB.LimitHeroScoreRank>();
             public List<int> itemIndexList = new List<int>();
         }
 
         // 限时神将积分排行榜奖励
         public class LuckDrawPointsRankReward
         {
-            public List<LimitHeroRankReward> ranksList = new List<LimitHeroRankReward>();
-            public List<LimitHeroScoreBox> pointsList = new List<LimitHeroScoreBox>();
+            public List<PB.LimitHeroRankReward> ranksList = new List<PB.LimitHeroRankReward>();
+            public List<PB.LimitHeroScoreBox> pointsList = new List<PB.LimitHeroScoreBox>();
         }
 
         // 挂机活动数据

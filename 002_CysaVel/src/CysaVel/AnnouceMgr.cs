@@ -190,7 +190,7 @@ namespace CysaVel
             {
                 if (kv.Value.channel == (int)m_showType)
                 {
-                    speed = kv.Value.speed;
+                    speed = (float)kv.Value.speed;
                     break;
                 }
             }

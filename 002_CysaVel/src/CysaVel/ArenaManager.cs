@@ -316,7 +316,7 @@ namespace CysaVel
             }
 
             NetManager.Instance.SendHttp(
-                (int)TabNetType.REQ_COMMAND_INIT_ARENA_TEAM,
+                (int)OpDefine.CSInitArenaTeam,
                 msg,
                 OnSendHttpInitArenaTeam,
                 custom,
@@ -332,7 +332,7 @@ namespace CysaVel
             NetCustom custom = (NetCustom)receiveData.userCustomData;
             if (bSuccess)
             {
-                SCInitArenaTeam msg = (SCInitArenaTeam)receiveData.GetPacketBody((int)TabNetType.RET_COMMAND_INIT_ARENA_TEAM);
+                SCInitArenaTeam msg = (SCInitArenaTeam)receiveData.GetPacketBody((int)OpDefine.SCInitArenaTeam);
 
                 // The player's arena team is replaced with the team the server confirmed, not the
                 // one that was requested.
@@ -356,7 +356,7 @@ namespace CysaVel
             CSEnterArena msg = new CSEnterArena();
 
             NetManager.Instance.SendHttp(
-                (int)TabNetType.REQ_COMMAND_ENTER_ARENA,
+                (int)OpDefine.CSEnterArena,
                 msg,
                 OnSendHttpGetEnterArenaInfo,
                 custom,
@@ -370,7 +370,7 @@ namespace CysaVel
             NetCustom custom = (NetCustom)receiveData.userCustomData;
             if (bSuccess)
             {
-                SCEnterArena msg = (SCEnterArena)receiveData.GetPacketBody((int)TabNetType.RET_COMMAND_ENTER_ARENA);
+                SCEnterArena msg = (SCEnterArena)receiveData.GetPacketBody((int)OpDefine.SCEnterArena);
 
                 m_arenaInfo = new ArenaInfo();
                 m_arenaInfo.InitData(msg);
@@ -400,7 +400,7 @@ namespace CysaVel
             CSChangeArenaEnemy msg = new CSChangeArenaEnemy();
 
             NetManager.Instance.SendHttp(
-                (int)TabNetType.REQ_COMMAND_CHANGE_ARENA_PLAYERS,
+                (int)OpDefine.CSChangeArenaEnemy,
                 msg,
                 OnSendHttpRefreshPlayers,
                 custom,
@@ -414,7 +414,7 @@ namespace CysaVel
             NetCustom custom = (NetCustom)receiveData.userCustomData;
             if (bSuccess)
             {
-                SCChangeArenaEnemy msg = (SCChangeArenaEnemy)receiveData.GetPacketBody((int)TabNetType.RET_COMMAND_CHANGE_ARENA_PLAYERS);
+                SCChangeArenaEnemy msg = (SCChangeArenaEnemy)receiveData.GetPacketBody((int)OpDefine.SCChangeArenaEnemy);
 
                 // 更新数据
                 CurArenaInfo.UpdatePlayers(msg.playerInfos);
@@ -441,7 +441,7 @@ namespace CysaVel
             msg.useArenaCardGoods = useGoods;
 
             NetManager.Instance.SendHttp(
-                (int)TabNetType.REQ_COMMAND_BUY_ARENA_ATTACK_NUM,
+                (int)OpDefine.CSBuyArenaAttackNum,
                 msg,
                 OnSendHttpBuyAttackNum,
                 custom,
@@ -455,7 +455,7 @@ namespace CysaVel
             NetCustom custom = (NetCustom)receiveData.userCustomData;
             if (bSuccess)
             {
-                SCBuyArenaAttackNum msg = (SCBuyArenaAttackNum)receiveData.GetPacketBody((int)TabNetType.RET_COMMAND_BUY_ARENA_ATTACK_NUM);
+                SCBuyArenaAttackNum msg = (SCBuyArenaAttackNum)receiveData.GetPacketBody((int)OpDefine.SCBuyArenaAttackNum);
 
                 // 更新数据
                 CurArenaInfo.UpdateAttackNum(msg.leftAttackNum, msg.buyAttackNumCount);
@@ -478,7 +478,7 @@ namespace CysaVel
             CSResetArenaAttackCd msg = new CSResetArenaAttackCd();
 
             NetManager.Instance.SendHttp(
-                (int)TabNetType.REQ_COMMAND_RESET_ARENA_ATTACK_CD,
+                (int)OpDefine.CSResetArenaAttackCd,
                 msg,
                 OnSendHttpResetAttackCD,
                 custom,
@@ -492,7 +492,7 @@ namespace CysaVel
             NetCustom custom = (NetCustom)receiveData.userCustomData;
             if (bSuccess)
             {
-                SCResetArenaAttackCd msg = (SCResetArenaAttackCd)receiveData.GetPacketBody((int)TabNetType.RET_COMMAND_RESET_ARENA_ATTACK_CD);
+                SCResetArenaAttackCd msg = (SCResetArenaAttackCd)receiveData.GetPacketBody((int)OpDefine.SCResetArenaAttackCd);
 
                 // 更新数据
                 CurArenaInfo.UpdateResetAttackCD(msg.resetCdCount);
@@ -516,7 +516,7 @@ namespace CysaVel
             msg.slogan = slogan;
 
             NetManager.Instance.SendHttp(
-                (int)TabNetType.REQ_COMMAND_WRITE_ARENA_SLOGAN,
+                (int)OpDefine.CSWriteArenaSlogan,
                 msg,
                 OnSendHttpWriteSlogan,
                 custom,
@@ -530,7 +530,7 @@ namespace CysaVel
             NetCustom custom = (NetCustom)receiveData.userCustomData;
             if (bSuccess)
             {
-                SCWriteArenaSlogan msg = (SCWriteArenaSlogan)receiveData.GetPacketBody((int)TabNetType.RET_COMMAND_WRITE_ARENA_SLOGAN);
+                SCWriteArenaSlogan msg = (SCWriteArenaSlogan)receiveData.GetPacketBody((int)OpDefine.SCWriteArenaSlogan);
 
                 // 更新数据
                 CurArenaInfo.UpdateSlogan(msg.slogan);
@@ -554,7 +554,7 @@ namespace CysaVel
             msg.playerId = playerId;
 
             NetManager.Instance.SendHttp(
-                (int)TabNetType.REQ_COMMAND_ARENA_WORSHIP,
+                (int)OpDefine.CSArenaWorshipPlayer,
                 msg,
                 OnSendHttpWorship,
                 custom,
@@ -568,7 +568,7 @@ namespace CysaVel
             NetCustom custom = (NetCustom)receiveData.userCustomData;
             if (bSuccess)
             {
-                SCArenaWorshipPlayer msg = (SCArenaWorshipPlayer)receiveData.GetPacketBody((int)TabNetType.RET_COMMAND_ARENA_WORSHIP);
+                SCArenaWorshipPlayer msg = (SCArenaWorshipPlayer)receiveData.GetPacketBody((int)OpDefine.SCArenaWorshipPlayer);
                 // SCArenaWorshipPlayer does not carry the target id. It is read back from the
                 // request body kept on the packet, which is the playerId sent by SendHttpWorship.
                 CSArenaWorshipPlayer content = (CSArenaWorshipPlayer)receiveData.sendPackt.kBody;
@@ -597,7 +597,7 @@ namespace CysaVel
             CSArenaWorshipOneKey msg = new CSArenaWorshipOneKey();
 
             NetManager.Instance.SendHttp(
-                (int)TabNetType.REQ_COMMAND_ARENA_WORSHIP_ONE_KEY,
+                (int)OpDefine.CSArenaWorshipOneKey,
                 msg,
                 OnSendHttpWorshipOneKey,
                 custom,
@@ -611,7 +611,7 @@ namespace CysaVel
             NetCustom custom = (NetCustom)receiveData.userCustomData;
             if (bSuccess)
             {
-                SCArenaWorshipOneKey msg = (SCArenaWorshipOneKey)receiveData.GetPacketBody((int)TabNetType.RET_COMMAND_ARENA_WORSHIP_ONE_KEY);
+                SCArenaWorshipOneKey msg = (SCArenaWorshipOneKey)receiveData.GetPacketBody((int)OpDefine.SCArenaWorshipOneKey);
                 // One-key worship can change the player's rank and opponent list as well as the
                 // worship list. All three are refreshed before the callback.
                 CurArenaInfo.UpdateCurRank(msg.rankNum);
@@ -636,7 +636,7 @@ namespace CysaVel
             CSGetArenaBattleLogs msg = new CSGetArenaBattleLogs();
 
             NetManager.Instance.SendHttp(
-                (int)TabNetType.REQ_COMMAND_GET_ARENA_BATTLE_LOG,
+                (int)OpDefine.CSGetArenaBattleLogs,
                 msg,
                 OnSendHttpGetBattleLogs,
                 custom,
@@ -650,7 +650,7 @@ namespace CysaVel
             NetCustom custom = (NetCustom)receiveData.userCustomData;
             if (bSuccess)
             {
-                SCGetArenaBattleLogs msg = (SCGetArenaBattleLogs)receiveData.GetPacketBody((int)TabNetType.RET_COMMAND_GET_ARENA_BATTLE_LOG);
+                SCGetArenaBattleLogs msg = (SCGetArenaBattleLogs)receiveData.GetPacketBody((int)OpDefine.SCGetArenaBattleLogs);
 
                 // 更新数据
                 List<ArenaBattleLog> logList = new List<ArenaBattleLog>();
@@ -681,7 +681,7 @@ namespace CysaVel
             CSGetArenaTopRankRewardsInfo msg = new CSGetArenaTopRankRewardsInfo();
 
             NetManager.Instance.SendHttp(
-                (int)TabNetType.REQ_COMMAND_GET_ARENA_TOP_REWARD_INFO,
+                (int)OpDefine.CSGetArenaTopRankRewardsInfo,
                 msg,
                 OnSendHttpGetArenaTopRankRewarsInfo,
                 custom,
@@ -695,7 +695,7 @@ namespace CysaVel
             NetCustom custom = (NetCustom)receiveData.userCustomData;
             if (bSuccess)
             {
-                SCGetArenaTopRankRewardsInfo msg = (SCGetArenaTopRankRewardsInfo)receiveData.GetPacketBody((int)TabNetType.REQ_COMMAND_RET_ARENA_TOP_REWARD_INFO);
+                SCGetArenaTopRankRewardsInfo msg = (SCGetArenaTopRankRewardsInfo)receiveData.GetPacketBody((int)OpDefine.SCGetArenaTopRankRewardsInfo);
 
                 // A new ArenaRankRewardInfo replaces the old one on every fetch. References held
                 // by callers go stale.
@@ -728,7 +728,7 @@ namespace CysaVel
             CSGetArenaPointRewardsInfo msg = new CSGetArenaPointRewardsInfo();
 
             NetManager.Instance.SendHttp(
-                (int)TabNetType.REQ_COMMAND_GET_ARENA_POINT_REWARD_INFO,
+                (int)OpDefine.CSGetArenaPointRewardsInfo,
                 msg,
                 OnSendHttpGetArenaPointRewarsInfo,
                 custom,
@@ -742,7 +742,7 @@ namespace CysaVel
             NetCustom custom = (NetCustom)receiveData.userCustomData;
             if (bSuccess)
             {
-                SCGetArenaPointRewardsInfo msg = (SCGetArenaPointRewardsInfo)receiveData.GetPacketBody((int)TabNetType.REQ_COMMAND_RET_ARENA_POINT_REWARD_INFO);
+                SCGetArenaPointRewardsInfo msg = (SCGetArenaPointRewardsInfo)receiveData.GetPacketBody((int)OpDefine.SCGetArenaPointRewardsInfo);
 
                 // Each fetch replaces the point reward info object, so earlier references no
                 // longer update.
@@ -777,7 +777,7 @@ namespace CysaVel
             msg.rewardId = rewardId;
 
             NetManager.Instance.SendHttp(
-                (int)TabNetType.REQ_COMMAND_RECEIVE_ARENA_TOP_RANK_REWARD,
+                (int)OpDefine.CSReceiveArenaTopRankReward,
                 msg,
                 OnSendHttpRecevieArenaTopRankReward,
                 custom,
@@ -791,7 +791,7 @@ namespace CysaVel
             NetCustom custom = (NetCustom)receiveData.userCustomData;
             if (bSuccess)
             {
-                SCReceiveArenaTopRankReward msg = (SCReceiveArenaTopRankReward)receiveData.GetPacketBody((int)TabNetType.REQ_COMMAND_RET_RECEIVE_ARENA_TOP_RANK_REWARD);
+                SCReceiveArenaTopRankReward msg = (SCReceiveArenaTopRankReward)receiveData.GetPacketBody((int)OpDefine.SCReceiveArenaTopRankReward);
 
                 // RankRewardInfo must have been loaded by GetArenaTopRankRewardsInfo before
                 // claiming. Only the received list is updated here, and the badge is recomputed
@@ -831,7 +831,7 @@ namespace CysaVel
             }
 
             NetManager.Instance.SendHttp(
-                (int)TabNetType.REQ_COMMAND_RECEIVE_ARENA_POINT_REWARD,
+                (int)OpDefine.CSReceiveArenaPointReward,
                 msg,
                 OnSendHttpRecevieArenaPointReward,
                 custom,
@@ -845,7 +845,7 @@ namespace CysaVel
             NetCustom custom = (NetCustom)receiveData.userCustomData;
             if (bSuccess)
             {
-                SCReceiveArenaPointReward msg = (SCReceiveArenaPointReward)receiveData.GetPacketBody((int)TabNetType.REQ_COMMAND_RET_RECEIVE_ARENA_POINT_REWARD);
+                SCReceiveArenaPointReward msg = (SCReceiveArenaPointReward)receiveData.GetPacketBody((int)OpDefine.SCReceiveArenaPointReward);
 
                 // PointRewardInfo must already be loaded by GetArenaPointRewardsInfo. The claimed
                 // list is merged and the badge recomputed.
@@ -895,7 +895,7 @@ namespace CysaVel
             }
 
             NetManager.Instance.SendHttp(
-                (int)TabNetType.REQ_COMMAND_CHANGE_ARENA_TEAM,
+                (int)OpDefine.CSArenaChangeTeam,
                 msg,
                 OnSendHttpRequestChangeArenaTeam,
                 custom,
@@ -909,7 +909,7 @@ namespace CysaVel
             NetCustom custom = (NetCustom)receiveData.userCustomData;
             if (bSuccess)
             {
-                SCArenaChangeTeam msg = (SCArenaChangeTeam)receiveData.GetPacketBody((int)TabNetType.RET_COMMAND_CHANGE_ARENA_TEAM);
+                SCArenaChangeTeam msg = (SCArenaChangeTeam)receiveData.GetPacketBody((int)OpDefine.SCArenaChangeTeam);
 
                 // As on init, the locally stored team follows the server's reply.
                 UserManager.Instance.CurPlayer.UpdateArenaTeam(msg.myTeam);
@@ -952,7 +952,7 @@ namespace CysaVel
             msg.version = string.Empty;
 
             NetManager.Instance.SendHttp(
-                (int)TabNetType.REQ_COMMAND_ARENA_ATTACK,
+                (int)OpDefine.CSArenaAttack,
                 msg,
                 OnSendRequestEnterPvpBattleCallBack,
                 custom,
@@ -966,7 +966,7 @@ namespace CysaVel
             NetCustom custom = (NetCustom)receiveData.userCustomData;
             if (bSuccess)
             {
-                SCArenaAttack msg = (SCArenaAttack)receiveData.GetPacketBody((int)TabNetType.RET_COMMAND_ARENA_ATTACK);
+                SCArenaAttack msg = (SCArenaAttack)receiveData.GetPacketBody((int)OpDefine.SCArenaAttack);
 
                 // 外部请求回调
                 if (custom.customDelegate != null)
@@ -1002,7 +1002,7 @@ namespace CysaVel
             CSArenaRecordPlay msg = new CSArenaRecordPlay();
             msg.battleId = battleid;
             NetManager.Instance.SendHttp(
-                (int)TabNetType.REQ_COMMAND_ARENA_RECORD_PLAY,
+                (int)OpDefine.CSArenaRecordPlay,
                 msg,
                 OnSendRequestRecordBattleCallBack,
                 custom,
@@ -1016,7 +1016,7 @@ namespace CysaVel
             NetCustom custom = (NetCustom)receiveData.userCustomData;
             if (bSuccess)
             {
-                SCArenaRecordPlay msg = (SCArenaRecordPlay)receiveData.GetPacketBody((int)TabNetType.RET_COMMAND_ARENA_RECORD_PLAY);
+                SCArenaRecordPlay msg = (SCArenaRecordPlay)receiveData.GetPacketBody((int)OpDefine.SCArenaRecordPlay);
 
                 // 记录战斗服务器数据                                                                
                 ArenaBattleInfo battleInfo = new ArenaBattleInfo(ArenaBattleInfoEnum.ARENA);
@@ -1061,7 +1061,7 @@ namespace CysaVel
             msg.version = string.Empty;
 
             NetManager.Instance.SendHttp(
-                (int)TabNetType.REQ_COMMAND_ARENA_ATTACK,
+                (int)OpDefine.CSArenaAttack,
                 msg,
                 OnSendRequestEnterPvpBattleCallBackCalculate,
                 custom,
@@ -1075,7 +1075,7 @@ namespace CysaVel
             NetCustom custom = (NetCustom)receiveData.userCustomData;
             if (bSuccess)
             {
-                SCArenaAttack msg = (SCArenaAttack)receiveData.GetPacketBody((int)TabNetType.RET_COMMAND_ARENA_ATTACK);
+                SCArenaAttack msg = (SCArenaAttack)receiveData.GetPacketBody((int)OpDefine.SCArenaAttack);
 
                 // 外部请求回调
                 if (custom.customDelegate != null)
@@ -1125,7 +1125,7 @@ namespace CysaVel
         public void SendHttpEndArenaBattle(bool iswin, NetCustom custom)
         {
             CSArenaResult msg = new CSArenaResult();
-            msg.result = iswin ? (int)ArenaBattleResult.WIN : (int)ArenaBattleResult.FAIL;
+            msg.result = iswin ? (int)ArenaBattleLog.BattleResult.Win : (int)ArenaBattleLog.BattleResult.Lose;
             // The seeds are echoed back from the BattleInfo recorded when the battle began. This
             // ties the result to that battle.
             msg.seed = CurArenaInfo.BattleInfo.Seed;
@@ -1141,7 +1141,7 @@ namespace CysaVel
             }
 
             NetManager.Instance.SendHttp(
-                (int)TabNetType.REQ_COMMAND_ARENA_RESULT,
+                (int)OpDefine.CSArenaResult,
                 msg,
                 OnSendRequestEndArenaBattle,
                 custom,
@@ -1155,7 +1155,7 @@ namespace CysaVel
             NetCustom custom = (NetCustom)receiveData.userCustomData;
             if (bSuccess)
             {
-                SCArenaResult msg = (SCArenaResult)receiveData.GetPacketBody((int)TabNetType.RET_COMMAND_ARENA_RESULT);
+                SCArenaResult msg = (SCArenaResult)receiveData.GetPacketBody((int)OpDefine.SCArenaResult);
 
                 OldRankNum = msg.beforeRank;
                 CurRankNum = msg.afterRank;
@@ -1163,7 +1163,7 @@ namespace CysaVel
 
                 // Any server result other than FAIL counts as a win, so a new result code would
                 // also be shown as a victory.
-                CurArenaInfo.BattleInfo.IsWin = msg.result == (int)ArenaBattleResult.FAIL ? false : true;
+                CurArenaInfo.BattleInfo.IsWin = msg.result == (int)ArenaBattleLog.BattleResult.Lose ? false : true;
 
                 // This must run after IsWin has been replaced by the server verdict. Otherwise a
                 // local win that the server rejected would not raise the loss event.
@@ -1210,7 +1210,7 @@ namespace CysaVel
             NetCustom customCallBack = new NetCustom();
             customCallBack.customDelegate = callBack;
             customCallBack.customObj = null;
-            NetManager.Instance.SendHttp((int)TabNetType.REQ_COMMAND_ARENA_SWEEP, msg, OnSendArenaSweepInfo, customCallBack, true, true, (int)NetProcType.CHECK_TIMEOUT);
+            NetManager.Instance.SendHttp((int)OpDefine.CSArenaSweep, msg, OnSendArenaSweepInfo, customCallBack, true, true, (int)NetProcType.CHECK_TIMEOUT);
         }
 
         void OnSendArenaSweepInfo(ReceivedPacket receiveData, bool bSuccess)
@@ -1218,7 +1218,7 @@ namespace CysaVel
             NetCustom custom = (NetCustom)receiveData.userCustomData;
             if (bSuccess)
             {
-                SCArenaSweep sCArenaSweep = (SCArenaSweep)receiveData.GetPacketBody((int)TabNetType.RET_COMMAND_ARENA_SWEEP);
+                SCArenaSweep sCArenaSweep = (SCArenaSweep)receiveData.GetPacketBody((int)OpDefine.SCArenaSweep);
 
                 // A sweep response carries only the attacks left. The current daily purchase count
                 // is passed through unchanged, so UpdateAttackNum keeps its value.
@@ -1276,7 +1276,7 @@ namespace CysaVel
                 }
                 else
                 {
-                    PlayMethodArenaSimpleInfo simpInfo = PlayMethodManager.Instance.GetPlayMethod(PlayMethodEnum.PMET_ARENA_COUNTER) as PlayMethodArenaSimpleInfo;
+                    PlayMethodArenaSimpleInfo simpInfo = PlayMethodManager.Instance.GetPlayMethod((int)DictModuleEnum.ARENA) as PlayMethodArenaSimpleInfo;
                     // If that summary is missing or of another type, the state stays Unkown. It is
                     // worked out again on the next call.
                     if (simpInfo != null)

@@ -73,14 +73,14 @@ namespace CysaVel
 
             double weaponFightPower = GetSpecialEquipStarUpFightPower(
                 hero,
-                (int)PartTypeEnum.Weapon,
+                (int)DictPartEnum.Weapon,
                 paramModel.weaponRate1,
                 paramModel.weaponRate2
                 );
 
             double clothFightPower = GetSpecialEquipStarUpFightPower(
                 hero,
-                (int)PartTypeEnum.Cloth,
+                (int)DictPartEnum.Cloth,
                 paramModel.clothRate1,
                 paramModel.clothRate2
                 );
@@ -1140,7 +1140,7 @@ namespace CysaVel
                     {
                         // Physical and magic attackers share defaultAttack and baseGrowAttack.
                         // Only the matching attack slot receives them.
-                        if (hero.Model.attackType == (int)HeroAttackTypeEnum.PhysicsAttack)
+                        if (hero.Model.attackType == (int)AttackEnum.Physics)
                         {
                             baseValue = hero.Model.defaultAttack;
                             growValue = hero.Model.baseGrowAttack;
@@ -1154,7 +1154,7 @@ namespace CysaVel
                     break;
                 case AttributeEnum.MagicAttack:
                     {
-                        if (hero.Model.attackType == (int)HeroAttackTypeEnum.MagicAttack)
+                        if (hero.Model.attackType == (int)AttackEnum.Magic)
                         {
                             baseValue = hero.Model.defaultAttack;
                             growValue = hero.Model.baseGrowAttack;
@@ -1757,7 +1757,7 @@ namespace CysaVel
         {
             // Acupoints tied to a particular battle type give no standing attributes here. Their
             // effect is only scored per type in the fight power.
-            if (xue == null || !xue.IsUnlock() || xue.EffectBattleType != XueBattleType.Default)
+            if (xue == null || !xue.IsUnlock() || xue.EffectBattleType != DictBattleTypeEnum.All)
             {
                 return new Dictionary<AttributeEnum, Attribute>();
             }
@@ -1786,7 +1786,7 @@ namespace CysaVel
         {
             // As with acupoints, only formation eyes for the default battle type give standing
             // attributes.
-            if (zhenYan == null || !zhenYan.IsUnlock() || zhenYan.EffectBattleType != ZhenFaBattleType.Default)
+            if (zhenYan == null || !zhenYan.IsUnlock() || zhenYan.EffectBattleType != DictBattleTypeEnum.All)
             {
                 return new Dictionary<AttributeEnum, Attribute>();
             }

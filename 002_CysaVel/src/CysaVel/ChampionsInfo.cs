@@ -87,9 +87,9 @@ namespace CysaVel
 		{
 			get
 			{
-				// In the Selection phase the team-change lock comes from the next phase's timing,
+				// In the NoStart (preparing) phase the team-change lock comes from the next phase's timing,
 				// not the current one; every other phase uses the current phase's lock time.
-				if (ChampionsFightType == Battle.ChampionsFightType.Selection)
+				if (ChampionsFightType == Battle.ChampionsFightType.NoStart)
 				{
 					return m_nextFightTime.m_noChangeTime;
 				}

@@ -74,7 +74,7 @@ namespace CysaVel
             while (this.myParam.satisfy)
             {
                 // Strict greater-than: an hp share exactly at the percent fails.
-                this.myParam.satisfy = (this.targetNpc.instHeroData.heroAttribtueManager.hp / this.targetNpc.instHeroData.heroAttribtueManager.maxHp.current > this.myParam.percent);
+                this.myParam.satisfy = (this.targetNpc.instHeroData.heroAttribtueManager.hp / this.targetNpc.instHeroData.heroAttribtueManager.maxHp.value > this.myParam.percent);
                 if (!this.myParam.satisfy)
                 {
                     this.NotifyChange();

@@ -69,7 +69,7 @@ namespace CysaVel
                 {
                     // Any single player below the share fails the whole objective, and polling
                     // stops for good.
-                    if (kv.Value.instHeroData.heroAttribtueManager.hp / kv.Value.instHeroData.heroAttribtueManager.maxHp.current < myParam.percent)
+                    if (kv.Value.instHeroData.heroAttribtueManager.hp / kv.Value.instHeroData.heroAttribtueManager.maxHp.value < myParam.percent)
                     {
                         myParam.satisfy = false;
                         break;

@@ -362,14 +362,14 @@ namespace CysaVel
             CSGetCountryWarResultRank req = new CSGetCountryWarResultRank();
             // The custom data is keyed by the response type. Only one pending request of this type
             // can be tracked, and a second send before the reply replaces the first entry.
-            SocketNetCustomDic.Instance.AddData((int)PBMessageType.S2C_GET_COUNTRY_WAR_RESULT, custom);
-            MainSocketController.Instance.Send((ushort)PBMessageType.C2S_GET_COUNTRY_WAR_RESULT, req, (int)PBMessageType.S2C_GET_COUNTRY_WAR_RESULT, OnSendGetWarRankReuslt, true, false);
+            SocketNetCustomDic.Instance.AddData((int)OpDefine.SCGetCountryWarResultRank, custom);
+            MainSocketController.Instance.Send((ushort)OpDefine.CSGetCountryWarResultRank, req, (int)OpDefine.SCGetCountryWarResultRank, OnSendGetWarRankReuslt, true, false);
         }
         private uint OnSendGetWarRankReuslt(object ipacket, bool success)
         {
             // The entry is removed before the success check, so a failed reply still clears it. On
             // failure the callback is never invoked and no error handling runs.
-            NetCustom custom = SocketNetCustomDic.Instance.GetDataAndRemove((int)PBMessageType.S2C_GET_COUNTRY_WAR_RESULT);
+            NetCustom custom = SocketNetCustomDic.Instance.GetDataAndRemove((int)OpDefine.SCGetCountryWarResultRank);
             if (success)
             {
                 var result = (SCGetCountryWarResultRank)ipacket;
@@ -388,7 +388,7 @@ namespace CysaVel
                
                 if (custom.customDelegate != null)
                 {
-                    (custom.customDelegate as LogicDelegate)(ErrorCode.Success, infos, custom.customObj);
+                    (custom.customDelegate as LogicDelegate)(LogicCommon.SUCCESS_CODE, infos, custom.customObj);
                 }
             }
             return 0;
@@ -406,7 +406,7 @@ namespace CysaVel
             CSChooseCountry req = new CSChooseCountry();
             req.country = (int)countryType;
 
-            NetManager.Instance.SendHttp((int)PBMessageType.C2S_CHOOSE_COUNTRY, req, OnSendHttpChooseCountry, netCustom);
+            NetManager.Instance.SendHttp((int)OpDefine.CSChooseCountry, req, OnSendHttpChooseCountry, netCustom);
         }
         /// <summary>
         /// 选择国家返回
@@ -419,7 +419,7 @@ namespace CysaVel
             NetCustom custom = (NetCustom)receiveData.userCustomData;
             if (bSuccess)
             {
-                var result = (SCChooseCountry)receiveData.GetPacketBody((int)PBMessageType.S2C_CHOOSE_COUNTRY);
+                var result = (SCChooseCountry)receiveData.GetPacketBody((int)OpDefine.SCChooseCountry);
                 // The old nation must be captured before UpdateCountryInfo overwrites CountryType.
                 // Player data needs both the old and the new nation to move membership.
                 DictCountryEnum oldCountry = CurCountryInfo.CountryType;
@@ -430,7 +430,7 @@ namespace CysaVel
                 WorldBossManager.Instance.SendGetWorldBossIsSkilled((int)CurCountryInfo.CountryType);
                 if (custom.customDelegate != null)
                 {
-                    (custom.customDelegate as LogicDelegate)(ErrorCode.Success, CurCountryInfo, custom.customObj);
+                    (custom.customDelegate as LogicDelegate)(LogicCommon.SUCCESS_CODE, CurCountryInfo, custom.customObj);
                 }
             }
             else
@@ -447,7 +447,7 @@ namespace CysaVel
         {
             CSChooseCountryBySystem req = new CSChooseCountryBySystem();
 
-            NetManager.Instance.SendHttp((int)PBMessageType.C2S_CHOOSE_COUNTRY_BY_SYSTEM, req, OnSendHttpChooseCountryBySystem, netCustom);
+            NetManager.Instance.SendHttp((int)OpDefine.CSChooseCountryBySystem, req, OnSendHttpChooseCountryBySystem, netCustom);
         }
 
         /// <summary>
@@ -460,7 +460,7 @@ namespace CysaVel
             NetCustom custom = (NetCustom)receiveData.userCustomData;
             if (bSuccess)
             {
-                var result = (SCChooseCountryBySystem)receiveData.GetPacketBody((int)PBMessageType.S2C_CHOOSE_COUNTRY_BY_SYSTEM);
+                var result = (SCChooseCountryBySystem)receiveData.GetPacketBody((int)OpDefine.SCChooseCountryBySystem);
                 // The old nation is read before the update, for the same reason as in the manual
                 // choose path.
                 DictCountryEnum oldCountry = CurCountryInfo.CountryType;
@@ -469,7 +469,7 @@ namespace CysaVel
                 WorldBossManager.Instance.SendGetWorldBossIsSkilled((int)CurCountryInfo.CountryType);
                 if (custom.customDelegate != null)
                 {
-                    (custom.customDelegate as LogicDelegate)(ErrorCode.Success, CurCountryInfo, custom.customObj);
+                    (custom.customDelegate as LogicDelegate)(LogicCommon.SUCCESS_CODE, CurCountryInfo, custom.customObj);
                 }
             }
             else
@@ -486,7 +486,7 @@ namespace CysaVel
         {
             CSMyCountryState req = new CSMyCountryState();
 
-            NetManager.Instance.SendHttp((int)PBMessageType.C2S_MY_COUNTRY_STATE, req, OnSendHttpGetCountryInfo, netCustom);
+            NetManager.Instance.SendHttp((int)OpDefine.CSMyCountryState, req, OnSendHttpGetCountryInfo, netCustom);
         }
         /// <summary>
         /// 收到请求回复：国家信息
@@ -498,7 +498,7 @@ namespace CysaVel
             NetCustom custom = (NetCustom)receiveData.userCustomData;
             if (bSuccess)
             {
-                var result = (SCMyCountryState)receiveData.GetPacketBody((int)PBMessageType.S2C_MY_COUNTRY_STATE);
+                var result = (SCMyCountryState)receiveData.GetPacketBody((int)OpDefine.SCMyCountryState);
                 UpdateCountryInfo(result.myCountryState);
                 // The buff info comes inside the same state message. It is applied after
                 // UpdateCountryInfo so that MyCountrySkill reflects this response.
@@ -509,7 +509,7 @@ namespace CysaVel
                 UserManager.Instance.CurPlayer.MyCountryInfo.UpdateData(CurCountryInfo.CountryType, CurCountryInfo.MyCountryTitle);
                 if (custom.customDelegate != null)
                 {
-                    (custom.customDelegate as LogicDelegate)(ErrorCode.Success, CurCountryInfo, custom.customObj);
+                    (custom.customDelegate as LogicDelegate)(LogicCommon.SUCCESS_CODE, CurCountryInfo, custom.customObj);
                 }
             }
             else
@@ -526,7 +526,7 @@ namespace CysaVel
         {
             CSGetKingCadidateInfo req = new CSGetKingCadidateInfo();
 
-            NetManager.Instance.SendHttp((int)PBMessageType.C2S_GET_KING_CADIDATE_INFO, req, OnSendHttpGetKingCadidateInfo, custom);
+            NetManager.Instance.SendHttp((int)OpDefine.CSGetKingCadidateInfo, req, OnSendHttpGetKingCadidateInfo, custom);
         }
         /// <summary>
         /// 收到请求回复：候选人列表
@@ -538,7 +538,7 @@ namespace CysaVel
             NetCustom custom = (NetCustom)receiveData.userCustomData;
             if (bSuccess)
             {
-                var recv = (SCGetKingCadidateInfo)receiveData.GetPacketBody((int)PBMessageType.S2C_GET_KING_CADIDATE_INFO);
+                var recv = (SCGetKingCadidateInfo)receiveData.GetPacketBody((int)OpDefine.SCGetKingCadidateInfo);
 
                 List<CountryKingCadidate> kingCadidate = GenerateKingCadidates(recv.cadidate);
 
@@ -559,7 +559,7 @@ namespace CysaVel
 
                 if (custom.customDelegate != null)
                 {
-                    (custom.customDelegate as LogicDelegate)(ErrorCode.Success, kingCadidate, custom.customObj);
+                    (custom.customDelegate as LogicDelegate)(LogicCommon.SUCCESS_CODE, kingCadidate, custom.customObj);
                 }
             }
             else
@@ -576,7 +576,7 @@ namespace CysaVel
         {
             CSCandidateApply req = new CSCandidateApply();
 
-            NetManager.Instance.SendHttp((int)PBMessageType.C2S_CANDIDATE_APPLY, req, OnSendHttpCandidateApply, custom);
+            NetManager.Instance.SendHttp((int)OpDefine.CSCandidateApply, req, OnSendHttpCandidateApply, custom);
         }
         /// <summary>
         /// 收到请求回复：候选人申请
@@ -588,7 +588,7 @@ namespace CysaVel
             NetCustom custom = (NetCustom)receiveData.userCustomData;
             if (bSuccess)
             {
-                var result = (SCCandidateApply)receiveData.GetPacketBody((int)PBMessageType.S2C_CANDIDATE_APPLY);
+                var result = (SCCandidateApply)receiveData.GetPacketBody((int)OpDefine.SCCandidateApply);
 
                 List<CountryKingCadidate> kingCadidate = GenerateKingCadidates(result.cadidate);
 
@@ -598,7 +598,7 @@ namespace CysaVel
                 UpdateTipRedCountrySignState();
                 if (custom.customDelegate != null)
                 {
-                    (custom.customDelegate as LogicDelegate)(ErrorCode.Success, kingCadidate, custom.customObj);
+                    (custom.customDelegate as LogicDelegate)(LogicCommon.SUCCESS_CODE, kingCadidate, custom.customObj);
                 }
             }
             else
@@ -617,7 +617,7 @@ namespace CysaVel
             CSVoteKing req = new CSVoteKing();
             req.playerId = userId;
 
-            NetManager.Instance.SendHttp((int)PBMessageType.C2S_VOTE_KING, req, OnSendHttpVoteKing, custom);
+            NetManager.Instance.SendHttp((int)OpDefine.CSVoteKing, req, OnSendHttpVoteKing, custom);
         }
         /// <summary>
         /// 收到请求回复：投票
@@ -629,7 +629,7 @@ namespace CysaVel
             NetCustom custom = (NetCustom)receiveData.userCustomData;
             if (bSuccess)
             {
-                var result = (SCVoteKing)receiveData.GetPacketBody((int)PBMessageType.S2C_VOTE_KING);
+                var result = (SCVoteKing)receiveData.GetPacketBody((int)OpDefine.SCVoteKing);
 
                 List<CountryKingCadidate> kingCadidate = GenerateKingCadidates(result.cadidate);
 
@@ -652,7 +652,7 @@ namespace CysaVel
 
                 if (custom.customDelegate != null)
                 {
-                    (custom.customDelegate as LogicDelegate)(ErrorCode.Success, kingCadidate, custom.customObj);
+                    (custom.customDelegate as LogicDelegate)(LogicCommon.SUCCESS_CODE, kingCadidate, custom.customObj);
                 }
             }
             else
@@ -669,7 +669,7 @@ namespace CysaVel
         {
             CSGetCanAppointOfficials req = new CSGetCanAppointOfficials();
 
-            NetManager.Instance.SendHttp((int)PBMessageType.C2S_GET_CAN_APPOINT_OFFICIALS, req, OnSendHttpGetCanAppointOfficials, netCustom);
+            NetManager.Instance.SendHttp((int)OpDefine.CSGetCanAppointOfficials, req, OnSendHttpGetCanAppointOfficials, netCustom);
         }
         /// <summary>
         /// 收到请求回复：可任命列表
@@ -681,12 +681,12 @@ namespace CysaVel
             NetCustom custom = (NetCustom)receiveData.userCustomData;
             if (bSuccess)
             {
-                var result = (SCGetCanAppointOfficials)receiveData.GetPacketBody((int)PBMessageType.S2C_GET_CAN_APPOINT_OFFICIALS);
+                var result = (SCGetCanAppointOfficials)receiveData.GetPacketBody((int)OpDefine.SCGetCanAppointOfficials);
 
                 List<PreviewPlayerSimple> userList = GenerateUserList(result.userList);
                 if (custom.customDelegate != null)
                 {
-                    (custom.customDelegate as LogicDelegate)(ErrorCode.Success, userList, custom.customObj);
+                    (custom.customDelegate as LogicDelegate)(LogicCommon.SUCCESS_CODE, userList, custom.customObj);
                 }
             }
             else
@@ -707,7 +707,7 @@ namespace CysaVel
             req.playerId = userId;
             req.officialTitle = (int)officialTitle;
 
-            NetManager.Instance.SendHttp((int)PBMessageType.C2S_APPOINT_OR_DISMISS_OFFICIALS, req, OnSendHttpAppointOrDismissOfficials, custom);
+            NetManager.Instance.SendHttp((int)OpDefine.CSAppointOrDismissOfficials, req, OnSendHttpAppointOrDismissOfficials, custom);
         }
         /// <summary>
         /// 收到请求回复：任命/罢免官员
@@ -719,14 +719,14 @@ namespace CysaVel
             NetCustom custom = (NetCustom)receiveData.userCustomData;
             if (bSuccess)
             {
-                var result = (SCAppointOrDismissOfficials)receiveData.GetPacketBody((int)PBMessageType.S2C_APPOINT_OR_DISMISS_OFFICIALS);
+                var result = (SCAppointOrDismissOfficials)receiveData.GetPacketBody((int)OpDefine.SCAppointOrDismissOfficials);
 
                 // The reply carries the full nation state, so appointments are refreshed from it.
                 // The callback receives null data.
                 UpdateCountryInfo(result.myCountryState);
                 if (custom.customDelegate != null)
                 {
-                    (custom.customDelegate as LogicDelegate)(ErrorCode.Success, null, custom.customObj);
+                    (custom.customDelegate as LogicDelegate)(LogicCommon.SUCCESS_CODE, null, custom.customObj);
                 }
             }
             else
@@ -745,7 +745,7 @@ namespace CysaVel
             CSWriteHuangbang req = new CSWriteHuangbang();
             req.huangbang = huangBang;
 
-            NetManager.Instance.SendHttp((int)PBMessageType.C2S_WRITE_HUANGBANG, req, OnSendHttpWriteHuangBang, custom);
+            NetManager.Instance.SendHttp((int)OpDefine.CSWriteHuangbang, req, OnSendHttpWriteHuangBang, custom);
         }
         /// <summary>
         /// 收到请求回复：编写皇榜
@@ -757,7 +757,7 @@ namespace CysaVel
             NetCustom custom = (NetCustom)receiveData.userCustomData;
             if (bSuccess)
             {
-                var result = (SCWriteHuangbang)receiveData.GetPacketBody((int)PBMessageType.S2C_WRITE_HUANGBANG);
+                var result = (SCWriteHuangbang)receiveData.GetPacketBody((int)OpDefine.SCWriteHuangbang);
 
                 // The stored notice is the text the server echoes back, which may differ from the
                 // text that was sent.
@@ -765,7 +765,7 @@ namespace CysaVel
 
                 if (custom.customDelegate != null)
                 {
-                    (custom.customDelegate as LogicDelegate)(ErrorCode.Success, huangBang, custom.customObj);
+                    (custom.customDelegate as LogicDelegate)(LogicCommon.SUCCESS_CODE, huangBang, custom.customObj);
                 }
             }
             else
@@ -784,7 +784,7 @@ namespace CysaVel
             CSWriteGuanbang req = new CSWriteGuanbang();
             req.guanbang = guanBang;
 
-            NetManager.Instance.SendHttp((int)PBMessageType.C2S_WRITE_GUANBANG, req, OnSendHttpWriteGuanBang, custom);
+            NetManager.Instance.SendHttp((int)OpDefine.CSWriteGuanbang, req, OnSendHttpWriteGuanBang, custom);
         }
         /// <summary>
         /// 收到请求回复：编写官榜
@@ -796,7 +796,7 @@ namespace CysaVel
             NetCustom custom = (NetCustom)receiveData.userCustomData;
             if (bSuccess)
             {
-                var result = (SCWriteGuanbang)receiveData.GetPacketBody((int)PBMessageType.S2C_WRITE_GUANBANG);
+                var result = (SCWriteGuanbang)receiveData.GetPacketBody((int)OpDefine.SCWriteGuanbang);
 
                 // The official notice is stored as the server returns it, the same way as the
                 // royal notice.
@@ -804,7 +804,7 @@ namespace CysaVel
 
                 if (custom.customDelegate != null)
                 {
-                    (custom.customDelegate as LogicDelegate)(ErrorCode.Success, guanBang, custom.customObj);
+                    (custom.customDelegate as LogicDelegate)(LogicCommon.SUCCESS_CODE, guanBang, custom.customObj);
                 }
             }
             else
@@ -821,7 +821,7 @@ namespace CysaVel
         {
             CSGetCountryHistory req = new CSGetCountryHistory();
 
-            NetManager.Instance.SendHttp((int)PBMessageType.C2S_GET_COUNTRY_HISTORY, req, OnSendHttpGetCountryHistoryLog, custom);
+            NetManager.Instance.SendHttp((int)OpDefine.CSGetCountryHistory, req, OnSendHttpGetCountryHistoryLog, custom);
         }
         /// <summary>
         /// 收到请求回复：获取国家历史
@@ -833,13 +833,13 @@ namespace CysaVel
             NetCustom custom = (NetCustom)receiveData.userCustomData;
             if (bSuccess)
             {
-                var recv = (SCGetCountryHistory)receiveData.GetPacketBody((int)PBMessageType.S2C_GET_COUNTRY_HISTORY);
+                var recv = (SCGetCountryHistory)receiveData.GetPacketBody((int)OpDefine.SCGetCountryHistory);
 
                 List<CountryHistoryLog> infos = GenerateCountryHistoryLogs(recv.history);
 
                 if (custom.customDelegate != null)
                 {
-                    (custom.customDelegate as LogicDelegate)(ErrorCode.Success, infos, custom.customObj);
+                    (custom.customDelegate as LogicDelegate)(LogicCommon.SUCCESS_CODE, infos, custom.customObj);
                 }
             }
             else
@@ -855,7 +855,7 @@ namespace CysaVel
             // The time is sent as the buff start time. The reply replaces the local HuangEn buff
             // info.
             req.huangenBuffBeginTime = time;
-            NetManager.Instance.SendHttp((int)PBMessageType.C2S_HUANGEN_HAODANG, req, OnSendHttpOpenHuangEn, custom);
+            NetManager.Instance.SendHttp((int)OpDefine.CSHuangEnHaoDang, req, OnSendHttpOpenHuangEn, custom);
         }
         /// <summary>
         /// 收到请求回复：打开荒恩
@@ -867,12 +867,12 @@ namespace CysaVel
             NetCustom custom = (NetCustom)receiveData.userCustomData;
             if (bSuccess)
             {
-                var result = (SCHuangEnHaoDang)receiveData.GetPacketBody((int)PBMessageType.S2C_HUANGEN_HAODANG);
+                var result = (SCHuangEnHaoDang)receiveData.GetPacketBody((int)OpDefine.SCHuangEnHaoDang);
 
                 UpdateCountryHuangEnSkillInfo(result.huangEnHaoDangInfo);
                 if (custom.customDelegate != null)
                 {
-                    (custom.customDelegate as LogicDelegate)(ErrorCode.Success, null, custom.customObj);
+                    (custom.customDelegate as LogicDelegate)(LogicCommon.SUCCESS_CODE, null, custom.customObj);
                 }
             }
             else
@@ -892,7 +892,7 @@ namespace CysaVel
             // The time is sent as the TunLiang buff start time. The reply replaces the local buff
             // info.
             req.tunliangBuffBeginTime = time;
-            NetManager.Instance.SendHttp((int)PBMessageType.C2S_BEIZHAN_TUNLIANG, req, OnSendHttpOpenTunLiang, custom);
+            NetManager.Instance.SendHttp((int)OpDefine.CSBeiZhanTunLiang, req, OnSendHttpOpenTunLiang, custom);
         }
         /// <summary>
         /// 收到请求回复：打开屯粮
@@ -904,12 +904,12 @@ namespace CysaVel
             NetCustom custom = (NetCustom)receiveData.userCustomData;
             if (bSuccess)
             {
-                var result = (SCBeiZhanTunLiang)receiveData.GetPacketBody((int)PBMessageType.S2C_BEIZHAN_TUNLIANG);
+                var result = (SCBeiZhanTunLiang)receiveData.GetPacketBody((int)OpDefine.SCBeiZhanTunLiang);
 
                 UpdateCountryTunLiangSkillInfo(result.beiZhanTunLiangInfo);
                 if (custom.customDelegate != null)
                 {
-                    (custom.customDelegate as LogicDelegate)(ErrorCode.Success, null, custom.customObj);
+                    (custom.customDelegate as LogicDelegate)(LogicCommon.SUCCESS_CODE, null, custom.customObj);
                 }
             }
             else
@@ -928,7 +928,7 @@ namespace CysaVel
             CSSearchCountryCadidatePlayer req = new CSSearchCountryCadidatePlayer();
             req.playerName = nickName;
 
-            NetManager.Instance.SendHttp((int)PBMessageType.C2S_SEARCH_COUNTRY_CADIDATE_PLAYER, req, OnSendHttpSearchCountryCandidatePlayer, custom);
+            NetManager.Instance.SendHttp((int)OpDefine.CSSearchCountryCadidatePlayer, req, OnSendHttpSearchCountryCandidatePlayer, custom);
         }
 
         /// <summary>
@@ -941,7 +941,7 @@ namespace CysaVel
             NetCustom custom = (NetCustom)receiveData.userCustomData;
             if (bSuccess)
             {
-                var recv = (SCSearchCountryCadidatePlayer)receiveData.GetPacketBody((int)PBMessageType.S2C_SEARCH_COUNTRY_CADIDATE_PLAYER);
+                var recv = (SCSearchCountryCadidatePlayer)receiveData.GetPacketBody((int)OpDefine.SCSearchCountryCadidatePlayer);
 
                 if (recv.cadidate != null)
                 {
@@ -951,14 +951,14 @@ namespace CysaVel
                     CountryKingCadidate kingCandidate = GenerateKingCadidate(recv.cadidate);
                     if (custom.customDelegate != null)
                     {
-                        (custom.customDelegate as LogicDelegate)(ErrorCode.Success, kingCandidate, custom.customObj);
+                        (custom.customDelegate as LogicDelegate)(LogicCommon.SUCCESS_CODE, kingCandidate, custom.customObj);
                     }
                 }
                 else
                 {
                     if (custom.customDelegate != null)
                     {
-                        (custom.customDelegate as LogicDelegate)(ErrorCode.Success, null, custom.customObj);
+                        (custom.customDelegate as LogicDelegate)(LogicCommon.SUCCESS_CODE, null, custom.customObj);
                     }
                 }
             }
@@ -978,7 +978,7 @@ namespace CysaVel
             CSGetMigrateCost req = new CSGetMigrateCost();
             req.toCountry = (int)countryType;
 
-            NetManager.Instance.SendHttp((int)PBMessageType.C2S_GET_MIGRATE_COST, req, OnSendHttpGetMigrateCost, custom);
+            NetManager.Instance.SendHttp((int)OpDefine.CSGetMigrateCost, req, OnSendHttpGetMigrateCost, custom);
         }
         /// <summary>
         /// 获取迁国消息
@@ -990,7 +990,7 @@ namespace CysaVel
             NetCustom custom = (NetCustom)receiveData.userCustomData;
             if (bSuccess)
             {
-                var recv = (SCGetMigrateCost)receiveData.GetPacketBody((int)PBMessageType.S2C_GET_MIGRATE_COST);
+                var recv = (SCGetMigrateCost)receiveData.GetPacketBody((int)OpDefine.SCGetMigrateCost);
                 List<List<Reward>> rewards = new List<List<Reward>>();
 
                 // The callback fires only when both lists are present. The data is a two-item
@@ -1016,7 +1016,7 @@ namespace CysaVel
 
                     if (custom.customDelegate != null)
                     {
-                        (custom.customDelegate as LogicDelegate)(ErrorCode.Success, rewards, custom.customObj);
+                        (custom.customDelegate as LogicDelegate)(LogicCommon.SUCCESS_CODE, rewards, custom.customObj);
                     }
                 }
             }
@@ -1036,7 +1036,7 @@ namespace CysaVel
             CSMigrateCountry req = new CSMigrateCountry();
             req.toCountry = chooseType;
 
-            NetManager.Instance.SendHttp((int)PBMessageType.C2S_MIGRATE_COUNTRY, req, OnSendHttpMigrateCountry, custom);
+            NetManager.Instance.SendHttp((int)OpDefine.CSMigrateCountry, req, OnSendHttpMigrateCountry, custom);
         }
 
         /// <summary>
@@ -1051,10 +1051,10 @@ namespace CysaVel
             {
                 // The reply body is read but not applied. Local nation state is not refreshed
                 // here, so callers need to request nation info again to see the new nation.
-                var recv = (SCMigrateCountry)receiveData.GetPacketBody((int)PBMessageType.S2C_MIGRATE_COUNTRY);
+                var recv = (SCMigrateCountry)receiveData.GetPacketBody((int)OpDefine.SCMigrateCountry);
                 if (custom.customDelegate != null)
                 {
-                    (custom.customDelegate as LogicDelegate)(ErrorCode.Success, null, custom.customObj);
+                    (custom.customDelegate as LogicDelegate)(LogicCommon.SUCCESS_CODE, null, custom.customObj);
                 }
             }
             else

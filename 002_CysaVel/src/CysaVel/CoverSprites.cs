@@ -188,10 +188,10 @@ namespace CysaVel
             {
                 // CleanParentChlid empties the hand first so that repeated guides do not stack
                 // duplicate effects on the same hand.
-                GameObject night = CysaVel.UI.UITools.CreatEffect("mf_xinshouyindao_wuqixiaojian",0);
-                CysaVel.UI.UITools.SetDepth(night,10);
-                CysaVel.UI.UITools.CleanParentChlid(currentHand);
-                CysaVel.UI.UITools.AddChildSafe(night, currentHand);
+                GameObject night = UITools.CreatEffect("mf_xinshouyindao_wuqixiaojian",0);
+                UITools.SetDepth(night,10);
+                UITools.CleanParentChlid(currentHand);
+                UITools.AddChildSafe(night, currentHand);
             }
         }
 
@@ -235,15 +235,15 @@ namespace CysaVel
             }
             if (currentHand != null)
             {
-                GameObject night = CysaVel.UI.UITools.CreatEffect("mf_xinshouyindao_wuqixiaojian", 0);
+                GameObject night = UITools.CreatEffect("mf_xinshouyindao_wuqixiaojian", 0);
 
                 //添加界面和遮罩的依赖
                 night.AddComponent<GuideOnPageClose>().DestroyAll(page);
 
                 // The free mode uses depth 3, below the 10 used in the forced mode.
-                CysaVel.UI.UITools.SetDepth(night, 3);
-                CysaVel.UI.UITools.CleanParentChlid(currentHand);
-                CysaVel.UI.UITools.AddChildSafe(night, currentHand);
+                UITools.SetDepth(night, 3);
+                UITools.CleanParentChlid(currentHand);
+                UITools.AddChildSafe(night, currentHand);
             }
         }
 

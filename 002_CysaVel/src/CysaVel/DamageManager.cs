@@ -224,7 +224,7 @@ namespace CysaVel
                 Vector3 _npcPos = ViewTools.GetPointVet(m_damageModel.npcId);
                 // Arrival is checked again by position, as the route callback alone is not relied
                 // on.
-                bool isArrive = ViewTools.IsGotoTargetPoint(((PlayerObjController)SceneManager.Instance.m_battleView.PlayerObjCtrl).gameObject.transform.position,_npcPos);
+                bool isArrive = ViewTools.IsGotoTargetPoint(((ViewActor)SceneManager.Instance.m_battleView.PlayerObjCtrl).gameObject.transform.position,_npcPos);
                 if (isArrive)
                 {
                     if (TeamManager.Instance.IsInTeam)
@@ -236,7 +236,7 @@ namespace CysaVel
                             // it.
                             if(TeamManager.Instance.IsAllMemberTogather()&&TeamManager.Instance.IsAllMemberTrustMode())
                             {
-                                TeamManager.Instance.SendTeamConfirm(TeamConfirmType.Task,(int)SelfTaskStatus.Damage);
+                                TeamManager.Instance.SendTeamConfirm(TeamConfirmType.Task,(int)DictTeamPurposeEnum.Destroy_The_Enemy);
                             }
                             else
                             {
@@ -266,7 +266,7 @@ namespace CysaVel
             }
             else
             {
-                UI.UIPageManager.Instance.OpenPage("Team/UITeamPage", "purpose=" + (int)SelfTaskStatus.Damage + "&ready=1");
+                UI.UIPageManager.Instance.OpenPage("Team/UITeamPage", "purpose=" + (int)DictTeamPurposeEnum.Destroy_The_Enemy + "&ready=1");
             }        
         }
 
@@ -281,7 +281,7 @@ namespace CysaVel
             }
             else
             {
-                UI.BoxManager.intance.CreateTeamMemberOptionTipBox(TeamMsgBoxType.SelfTask, (int)SelfTaskStatus.Damage);
+                UI.BoxManager.intance.CreateTeamMemberOptionTipBox(TeamMsgBoxType.SelfTask, (int)DictTeamPurposeEnum.Destroy_The_Enemy);
             }
         }
         private void OpenTipBox2(string str)

@@ -323,7 +323,7 @@ namespace CysaVel
 
             // Only the success path is handled in the receiver, so the caller's callback never
             // fires when this request fails.
-            NetManager.Instance.SendHttp(NetProto.CS_GET_DRAGONTREASURE_TIME, msgBody,
+            NetManager.Instance.SendHttp(OpDefine.CSGetDragonTreasureTime, msgBody,
                      new HttpHandler(RecvGetDragonTreasureTime), netCustom, true, true, 2);
         }
 
@@ -334,7 +334,7 @@ namespace CysaVel
 
             if (bSuccess)
             {
-                SCGetDragonTreasureTime msgBody = (SCGetDragonTreasureTime)receiveData.GetPacketBody(NetProto.SC_GET_DRAGONTREASURE_TIME);
+                SCGetDragonTreasureTime msgBody = (SCGetDragonTreasureTime)receiveData.GetPacketBody(OpDefine.SCGetDragonTreasureTime);
 
                 // The four stored times are left unchanged on failure and stay at 0 until the
                 // first successful reply.
@@ -346,7 +346,7 @@ namespace CysaVel
 
                 if (netCustom.customDelegate != null)
                 {
-                    ((LogicDelegate)(netCustom.customDelegate))((int)ErrorCode.SUCCESS, null, netCustom.customObj);
+                    ((LogicDelegate)(netCustom.customDelegate))(LogicCommon.SUCCESS_CODE, null, netCustom.customObj);
                 }
             }
         }
@@ -362,9 +362,9 @@ namespace CysaVel
             NetCustom netCustom = new NetCustom();
             // Registers an empty NetCustom under the request proto before sending, so the socket
             // layer has an entry to match against the reply.
-            SocketNetCustomDic.Instance.AddData(NetProto.CS_GET_DRAGONTREASURE_INFO, netCustom);
+            SocketNetCustomDic.Instance.AddData(OpDefine.CSGetDragonTreasureInfo, netCustom);
 
-            MainSocketController.Instance.Send(NetProto.CS_GET_DRAGONTREASURE_INFO, sendData, (int)NetProto.SC_GET_DRAGONTREASURE_INFO, excuteEnent, true, false);
+            MainSocketController.Instance.Send(OpDefine.CSGetDragonTreasureInfo, sendData, (int)OpDefine.SCGetDragonTreasureInfo, excuteEnent, true, false);
         }
 
         // 收到活动信息返回
@@ -384,9 +384,9 @@ namespace CysaVel
             CSDragonTreasureSign msg = new CSDragonTreasureSign();
 
             NetCustom netCustom = new NetCustom();
-            SocketNetCustomDic.Instance.AddData(NetProto.CS_DRAGONTREASURE_SIGN, netCustom);
+            SocketNetCustomDic.Instance.AddData(OpDefine.CSDragonTreasureSign, netCustom);
 
-            MainSocketController.Instance.Send(NetProto.CS_DRAGONTREASURE_SIGN, msg, (int)NetProto.SC_DRAGONTREASURE_SIGN, excuteEnent, true, false);
+            MainSocketController.Instance.Send(OpDefine.CSDragonTreasureSign, msg, (int)OpDefine.SCDragonTreasureSign, excuteEnent, true, false);
         }
 
         // 发协议取消报名
@@ -395,9 +395,9 @@ namespace CysaVel
             CSDragonTreasureCancleSign msg = new CSDragonTreasureCancleSign();
 
             NetCustom netCustom = new NetCustom();
-            SocketNetCustomDic.Instance.AddData(NetProto.CS_DRAGONTREASURE_CANCLE_SIGN, netCustom);
+            SocketNetCustomDic.Instance.AddData(OpDefine.CSDragonTreasureCancleSign, netCustom);
 
-            MainSocketController.Instance.Send(NetProto.CS_DRAGONTREASURE_CANCLE_SIGN, msg, (int)NetProto.SC_DRAGONTREASURE_CANCLE_SIGN, excuteEnent, true, false);
+            MainSocketController.Instance.Send(OpDefine.CSDragonTreasureCancleSign, msg, (int)OpDefine.SCDragonTreasureCancleSign, excuteEnent, true, false);
         }
         #endregion
 
@@ -418,7 +418,7 @@ namespace CysaVel
                 }
             }
 
-            MainSocketController.Instance.Send(NetProto.CS_DRAGONTREASURE_SETPROTECT, msg, -1, null, false, false);
+            MainSocketController.Instance.Send(OpDefine.CSDragonTreasureSetProtect, msg, -1, null, false, false);
         }
 
         // 收到隔绝返回
@@ -440,9 +440,9 @@ namespace CysaVel
             CSGetDragonTreasureCurLayerInfo sendData = new CSGetDragonTreasureCurLayerInfo();
 
             NetCustom netCustom = new NetCustom();
-            SocketNetCustomDic.Instance.AddData(NetProto.CS_GET_DRAGONTREASURE_CURLAYERINFO, netCustom);
+            SocketNetCustomDic.Instance.AddData(OpDefine.CSGetDragonTreasureCurLayerInfo, netCustom);
 
-            MainSocketController.Instance.Send(NetProto.CS_GET_DRAGONTREASURE_CURLAYERINFO, sendData, (int)NetProto.SC_GET_DRAGONTREASURE_CURLAYERINFO, excuteEnent, true, false);
+            MainSocketController.Instance.Send(OpDefine.CSGetDragonTreasureCurLayerInfo, sendData, (int)OpDefine.SCGetDragonTreasureCurLayerInfo, excuteEnent, true, false);
         }
 
         // 收到层信息返回
@@ -468,7 +468,7 @@ namespace CysaVel
             CSDragonTreasureClickBox msg = new CSDragonTreasureClickBox();
             msg.boxGuid = guid;
 
-            MainSocketController.Instance.Send(NetProto.CS_DRAGONTREASURE_CLICK_BOX, msg, -1, null, false, false);
+            MainSocketController.Instance.Send(OpDefine.CSDragonTreasureClickBox, msg, -1, null, false, false);
             return true;
         }
 
@@ -491,7 +491,7 @@ namespace CysaVel
             CSDragonTreasureClickBuilding msg = new CSDragonTreasureClickBuilding();
             msg.buildingGuid = guid;
 
-            MainSocketController.Instance.Send(NetProto.CS_DRAGONTREASURE_CLICK_BUILDING, msg, -1, null, false, false);
+            MainSocketController.Instance.Send(OpDefine.CSDragonTreasureClickBuilding, msg, -1, null, false, false);
             return true;
         }
 
@@ -511,7 +511,7 @@ namespace CysaVel
             CSDragonTreasureClickDrop msg = new CSDragonTreasureClickDrop();
             msg.dropId = guid;
 
-            MainSocketController.Instance.Send(NetProto.CS_DRAGONTREASURE_CLICK_DROP, msg, -1, null, false, false);
+            MainSocketController.Instance.Send(OpDefine.CSDragonTreasureClickDrop, msg, -1, null, false, false);
             return true;
         }
 
@@ -619,7 +619,7 @@ namespace CysaVel
                 msg.hero.Add(member);
             }
 
-            MainSocketController.Instance.Send(NetProto.CS_DRAGONTREASURE_CHANGEZHENRONG, msg, (int)NetProto.SC_DRAGONTREASURE_CHANGEZHENRONG, excuteEnent, true, false);
+            MainSocketController.Instance.Send(OpDefine.CSDragonTreasureHeroChange, msg, (int)OpDefine.SCDragonTreasureHeroChange, excuteEnent, true, false);
         }
         #endregion
 

@@ -63,7 +63,7 @@ namespace CysaVel
         {
             CSMailList msgBody = new CSMailList();
 
-            NetManager.Instance.SendHttp(NetProto.CS_MAIL_LIST, msgBody,
+            NetManager.Instance.SendHttp(OpDefine.CSMailList, msgBody,
                 new HttpHandler(ReceiveHttpPageOpen), custom, true, true, 2);
         }
 
@@ -77,13 +77,13 @@ namespace CysaVel
 
             if (bSuccess)
             {
-                SCMailList msgBody = (SCMailList)receiveData.GetPacketBody(NetProto.SC_MAIL_LIST);
+                SCMailList msgBody = (SCMailList)receiveData.GetPacketBody(OpDefine.SCMailList);
                 EmailListInfo listInfo = new EmailListInfo();
                 listInfo.m_emailListInfo = msgBody.mailList;
 
                 if (netCustom.customDelegate != null)
                 {
-                    ((LogicDelegate)(netCustom.customDelegate))((int)ErrorCode.SUCCESS, listInfo, netCustom.customObj);
+                    ((LogicDelegate)(netCustom.customDelegate))(LogicCommon.SUCCESS_CODE, listInfo, netCustom.customObj);
                 }
             }
             else
@@ -108,7 +108,7 @@ namespace CysaVel
             CSMailRead msgBody = new CSMailRead();
             msgBody.mailId = emailId;
 
-            NetManager.Instance.SendHttp(NetProto.CS_MAIL_READ, msgBody,
+            NetManager.Instance.SendHttp(OpDefine.CSMailRead, msgBody,
                 new HttpHandler(ReceiveHttpReadEmail), custom, true, true, 2);
         }
 
@@ -118,11 +118,11 @@ namespace CysaVel
 
             if (bSuccess)
             {
-                SCMailRead msgBody = (SCMailRead)receiveData.GetPacketBody(NetProto.SC_MAIL_READ);
+                SCMailRead msgBody = (SCMailRead)receiveData.GetPacketBody(OpDefine.SCMailRead);
 
                 if (netCustom.customDelegate != null)
                 {
-                    ((LogicDelegate)(netCustom.customDelegate))((int)ErrorCode.SUCCESS, msgBody, netCustom.customObj);
+                    ((LogicDelegate)(netCustom.customDelegate))(LogicCommon.SUCCESS_CODE, msgBody, netCustom.customObj);
                 }
             }
             else
@@ -150,7 +150,7 @@ namespace CysaVel
             CSMailGetAttachment msgBody = new CSMailGetAttachment();
             msgBody.mailId.AddRange(emailId);
 
-            NetManager.Instance.SendHttp(NetProto.CS_MAIL_GETATTACHMENT, msgBody,
+            NetManager.Instance.SendHttp(OpDefine.CSMailGetAttachment, msgBody,
                 new HttpHandler(ReceiveHttpGetItems), custom, true, true, 2);
         }
 
@@ -160,11 +160,11 @@ namespace CysaVel
 
             if (bSuccess)
             {
-                SCMailGetAttachment msgBody = (SCMailGetAttachment)receiveData.GetPacketBody(NetProto.SC_MAIL_GETATTACHMENT);
+                SCMailGetAttachment msgBody = (SCMailGetAttachment)receiveData.GetPacketBody(OpDefine.SCMailGetAttachment);
 
                 if (netCustom.customDelegate != null)
                 {
-                    ((LogicDelegate)(netCustom.customDelegate))((int)ErrorCode.SUCCESS, msgBody.attachments, netCustom.customObj);
+                    ((LogicDelegate)(netCustom.customDelegate))(LogicCommon.SUCCESS_CODE, msgBody.attachments, netCustom.customObj);
                 }
             }
             else
@@ -189,7 +189,7 @@ namespace CysaVel
             CSDeleteMail msgBody = new CSDeleteMail();
             msgBody.mailId.AddRange(emailId);
 
-            NetManager.Instance.SendHttp(NetProto.CS_MAIL_DELETEMAIL, msgBody,
+            NetManager.Instance.SendHttp(OpDefine.CSDeleteMail, msgBody,
                 new HttpHandler(ReceiveHttpDeleteEmail), custom, true, true, 2);
         }
 
@@ -199,11 +199,11 @@ namespace CysaVel
 
             if (bSuccess)
             {
-                SCDeleteMail msgBody = (SCDeleteMail)receiveData.GetPacketBody(NetProto.SC_MAIL_DELETEMAIL);
+                SCDeleteMail msgBody = (SCDeleteMail)receiveData.GetPacketBody(OpDefine.SCDeleteMail);
 
                 if (netCustom.customDelegate != null)
                 {
-                    ((LogicDelegate)(netCustom.customDelegate))((int)ErrorCode.SUCCESS, msgBody, netCustom.customObj);
+                    ((LogicDelegate)(netCustom.customDelegate))(LogicCommon.SUCCESS_CODE, msgBody, netCustom.customObj);
                 }
             }
             else

@@ -497,7 +497,7 @@ namespace CysaVel
 		public static int GetSpecialLevelUpExpForGoldFactor()
 		{
 			string _str = ConfigManager.Instance.DictConfigValue(DictCommonConfigEnum.PartUnitExpCostGold);
-			return Comm.Convert.ToInt(_str);
+			return Convert.ToInt(_str);
 		}
 
 		/// <summary>
@@ -1306,7 +1306,7 @@ namespace CysaVel
 
 				YuanFen _yuanFen = new YuanFen();
 				_yuanFen.Source = YuanFen.SourceEnum.EquipRelation;
-				if (_model.relationType == (int)RelationEnum.And)
+				if (_model.relationType == (int)YuanFenRelationType.AND)
 				{
 					_yuanFen.Active = false;
 				}
@@ -1330,7 +1330,7 @@ namespace CysaVel
 						_isActive = _hero.IsOwnEquip(_model.partUnitIds[i]);
 					}
 
-					if (_model.relationType == (int)RelationEnum.And)
+					if (_model.relationType == (int)YuanFenRelationType.AND)
 					{
 						_yuanFen.Active = _yuanFen.Active ? true : _isActive;
 					}

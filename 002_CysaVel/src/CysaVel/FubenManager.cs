@@ -615,7 +615,7 @@ namespace CysaVel
                 hero.heroId = kv.Value;
                 reqBody.pveTeam.Add(hero);
             }
-            NetManager.Instance.SendHttp((int)PacketCSType.CS_CHANGE_PVE_TEAM, reqBody,
+            NetManager.Instance.SendHttp((int)OpDefine.CSChangePveTeam, reqBody,
                 new HttpHandler(OnSendHttpChangeFubenTeam), customData, true, true);
         }
 
@@ -624,12 +624,12 @@ namespace CysaVel
             NetCustom customData = (NetCustom)receiveData.userCustomData;
             if (bSuccess)
             {
-                PB.SCChangePveTeam kResult = (PB.SCChangePveTeam)receiveData.GetPacketBody((int)PacketCSType.SC_CHANGE_PVE_TEAM);
+                PB.SCChangePveTeam kResult = (PB.SCChangePveTeam)receiveData.GetPacketBody((int)OpDefine.SCChangePveTeam);
                 UserManager.Instance.CurPlayer.UpdateFubenTeam(kResult.pveTeam);
 
                 if (customData.customDelegate != null)
                 {
-                    ((LogicDelegate)customData.customDelegate)((int)FubenErrEnum.NO_ERROR, null, customData.customObj);
+                    ((LogicDelegate)customData.customDelegate)(LogicCommon.SUCCESS_CODE, null, customData.customObj);
                 }
             }
             else
@@ -642,7 +642,7 @@ namespace CysaVel
         {
             CysaVel.PB.CSBeginFubenBattle reqBody = new CysaVel.PB.CSBeginFubenBattle();
             reqBody.fubenId = m_curFubenBattleInfo.CopyId;
-            NetManager.Instance.SendHttp((int)PacketCSType.CS_BEGIN_FUBEN_BATTLE, reqBody,
+            NetManager.Instance.SendHttp((int)OpDefine.CSBeginFubenBattle, reqBody,
                 new HttpHandler(OnSendHttpBeginFubenBattle), custom, true, true);
         }
 
@@ -651,7 +651,7 @@ namespace CysaVel
             NetCustom customData = (NetCustom)receiveData.userCustomData;
             if (bSuccess)
             {
-                PB.SCBeginFubenBattle kResult = (PB.SCBeginFubenBattle)receiveData.GetPacketBody((int)PacketCSType.SC_BEGIN_FUBEN_BATTLE);
+                PB.SCBeginFubenBattle kResult = (PB.SCBeginFubenBattle)receiveData.GetPacketBody((int)OpDefine.SCBeginFubenBattle);
                 // The seeds from the server must be stored before entering battle, since the end
                 // request sends Seed back.
                 m_curFubenBattleInfo.BattleSeed = kResult.battleRandomSeed;
@@ -663,7 +663,7 @@ namespace CysaVel
 
                 if (customData.customDelegate != null)
                 {
-                    ((LogicDelegate)customData.customDelegate)((int)FubenErrEnum.NO_ERROR, null, customData.customObj);
+                    ((LogicDelegate)customData.customDelegate)(LogicCommon.SUCCESS_CODE, null, customData.customObj);
                 }
 
                 // The battle scene is entered only after the caller's callback has run.
@@ -715,7 +715,7 @@ namespace CysaVel
             {
                 reqBody.checkData = (PB.FubenBattleCheckData)SceneManager.Instance.m_battleEngine.battleTypeInterface.GetCheckBattleData();
             }
-            NetManager.Instance.SendHttp((int)PacketCSType.CS_END_FUBEN_BATTLE, reqBody,
+            NetManager.Instance.SendHttp((int)OpDefine.CSEndFubenBattle, reqBody,
                 new HttpHandler(OnSendHttpEndFubenBattle), custom, true, true);
         }
 
@@ -724,7 +724,7 @@ namespace CysaVel
             NetCustom customData = (NetCustom)receiveData.userCustomData;
             if (bSuccess)
             {
-                PB.SCEndFubenBattle kResult = (PB.SCEndFubenBattle)receiveData.GetPacketBody((int)PacketCSType.SC_END_FUBEN_BATTLE);
+                PB.SCEndFubenBattle kResult = (PB.SCEndFubenBattle)receiveData.GetPacketBody((int)OpDefine.SCEndFubenBattle);
 
                 m_curFubenBattleInfo.IsWin = kResult.isWin;
                 int preStar = 0;
@@ -750,7 +750,7 @@ namespace CysaVel
 
                 if (customData.customDelegate != null)
                 {
-                    ((LogicDelegate)customData.customDelegate)((int)FubenErrEnum.NO_ERROR, null, customData.customObj);
+                    ((LogicDelegate)customData.customDelegate)(LogicCommon.SUCCESS_CODE, null, customData.customObj);
                 }
 
                 ShopManager.Instance.UpdateMysteryShopState(kResult.MysteryShopStatus, kResult.MysteryShopEndTime);
@@ -777,7 +777,7 @@ namespace CysaVel
         {
             CysaVel.PB.CSGetChapterBoxReward reqBody = new CysaVel.PB.CSGetChapterBoxReward();
             reqBody.chapterBoxId = rewardBoxId;
-            NetManager.Instance.SendHttp((int)PacketCSType.CS_GET_CHAPTER_BOX_REWARD, reqBody,
+            NetManager.Instance.SendHttp((int)OpDefine.CSGetChapterBoxReward, reqBody,
                 new HttpHandler(OnSendHttpRecieveRewardBox), custom, true, true);
         }
 
@@ -786,7 +786,7 @@ namespace CysaVel
             NetCustom customData = (NetCustom)receiveData.userCustomData;
             if (bSuccess)
             {
-                PB.SCGetChapterBoxReward kResult = (PB.SCGetChapterBoxReward)receiveData.GetPacketBody((int)PacketCSType.SC_GET_CHAPTER_BOX_REWARD);
+                PB.SCGetChapterBoxReward kResult = (PB.SCGetChapterBoxReward)receiveData.GetPacketBody((int)OpDefine.SCGetChapterBoxReward);
                 List<Reward> rewards = UserManager.Instance.SyncSingleObject(kResult.displayGotItem);
                 // The box id comes from the sent request, because the reply does not carry it.
                 int boxId = ((PB.CSGetChapterBoxReward)receiveData.sendPackt.kBody).chapterBoxId;
@@ -798,7 +798,7 @@ namespace CysaVel
 
                 if (customData.customDelegate != null)
                 {
-                    ((LogicDelegate)customData.customDelegate)((int)FubenErrEnum.NO_ERROR, rewards, customData.customObj);
+                    ((LogicDelegate)customData.customDelegate)(LogicCommon.SUCCESS_CODE, rewards, customData.customObj);
                 }
 
                 // customObj is cast to int as a chapter id, so callers must pass the chapter id as
@@ -815,7 +815,7 @@ namespace CysaVel
         {
             PB.CSResetEliteFubenTimes reqBody = new PB.CSResetEliteFubenTimes();
             reqBody.fubenId = copyId;
-            NetManager.Instance.SendHttp((int)PacketCSType.CS_RESET_ELITE_FUBEN_TIMES, reqBody,
+            NetManager.Instance.SendHttp((int)OpDefine.CSResetEliteFubenTimes, reqBody,
                 new HttpHandler(OnSendHttpResetCopyCount), custom, true, true);
         }
 
@@ -824,7 +824,7 @@ namespace CysaVel
             NetCustom customData = (NetCustom)receiveData.userCustomData;
             if (bSuccess)
             {
-                PB.SCResetEliteFubenTimes kResult = (PB.SCResetEliteFubenTimes)receiveData.GetPacketBody((int)PacketCSType.SC_RESET_ELITE_FUBEN_TIMES);
+                PB.SCResetEliteFubenTimes kResult = (PB.SCResetEliteFubenTimes)receiveData.GetPacketBody((int)OpDefine.SCResetEliteFubenTimes);
                 FubenCopy copy = GetFubenCopy(kResult.fubenInfo.fubenId);
                 if (copy != null)
                 {
@@ -833,7 +833,7 @@ namespace CysaVel
 
                 if (customData.customDelegate != null)
                 {
-                    ((LogicDelegate)customData.customDelegate)((int)FubenErrEnum.NO_ERROR, copy, customData.customObj);
+                    ((LogicDelegate)customData.customDelegate)(LogicCommon.SUCCESS_CODE, copy, customData.customObj);
                 }
             }
             else
@@ -847,7 +847,7 @@ namespace CysaVel
             PB.CSJumpFuben reqBody = new PB.CSJumpFuben();
             reqBody.fubenId = copyId;
             reqBody.battleNum = num;
-            NetManager.Instance.SendHttp((int)PacketCSType.CS_JUMP_FUBEN, reqBody,
+            NetManager.Instance.SendHttp((int)OpDefine.CSJumpFuben, reqBody,
                 new HttpHandler(OnSendHttpJumpCopy), custom, true, true);
         }
 
@@ -856,7 +856,7 @@ namespace CysaVel
             NetCustom customData = (NetCustom)receiveData.userCustomData;
             if (bSuccess)
             {
-                PB.SCJumpFuben kResult = (PB.SCJumpFuben)receiveData.GetPacketBody((int)PacketCSType.SC_JUMP_FUBEN);
+                PB.SCJumpFuben kResult = (PB.SCJumpFuben)receiveData.GetPacketBody((int)OpDefine.SCJumpFuben);
 
                 List<FubenJumpInfo> jumpInfo = new List<FubenJumpInfo>();
                 foreach (PB.JumpFubenResult result in kResult.jumpResult)
@@ -875,7 +875,7 @@ namespace CysaVel
                 ShopManager.Instance.UpdateMysteryShopState(kResult.MysteryShopStatus, kResult.MysteryShopEndTime);
                 if (customData.customDelegate != null)
                 {
-                    ((LogicDelegate)customData.customDelegate)((int)FubenErrEnum.NO_ERROR, jumpInfo, customData.customObj);
+                    ((LogicDelegate)customData.customDelegate)(LogicCommon.SUCCESS_CODE, jumpInfo, customData.customObj);
                 }
             }
             else
@@ -888,7 +888,7 @@ namespace CysaVel
         {
             CysaVel.PB.CSRefreshFubenInfo reqBody = new CysaVel.PB.CSRefreshFubenInfo();
             reqBody.chapterId = chapterId;
-            NetManager.Instance.SendHttp((int)PacketCSType.CS_REFRESH_FUBEN_INFO, reqBody,
+            NetManager.Instance.SendHttp((int)OpDefine.CSRefreshFubenInfo, reqBody,
                 new HttpHandler(ReciveHttpFubenCurInfo), custom, true, true);
 
         }
@@ -898,7 +898,7 @@ namespace CysaVel
             NetCustom customData = (NetCustom)receiveData.userCustomData;
             if (bSuccess)
             {
-                PB.SCRefreshFubenInfo kResult = (PB.SCRefreshFubenInfo)receiveData.GetPacketBody((int)PacketCSType.SC_REFRESH_FUBEN_INFO);
+                PB.SCRefreshFubenInfo kResult = (PB.SCRefreshFubenInfo)receiveData.GetPacketBody((int)OpDefine.SCRefreshFubenInfo);
                 m_leftNum = kResult.teamRewardLeftNum;
                 m_totalNum = kResult.teamRewardTotalNum;
 
@@ -913,7 +913,7 @@ namespace CysaVel
                 }
                 if (customData.customDelegate != null)
                 {
-                    ((LogicDelegate)customData.customDelegate)((int)FubenErrEnum.NO_ERROR, null, customData.customObj);
+                    ((LogicDelegate)customData.customDelegate)(LogicCommon.SUCCESS_CODE, null, customData.customObj);
                 }
             }
             else
@@ -929,7 +929,7 @@ namespace CysaVel
             NetCustom custom = new NetCustom();
             custom.customDelegate = callBack;
             custom.customObj = customData;
-            NetManager.Instance.SendHttp((int)CysaVel.PB.PacketCSType.CS_TEAM_FUBEN_TIMES_INFO, reqBody,
+            NetManager.Instance.SendHttp((int)OpDefine.CSTeamFubenTimesInfo, reqBody,
                 new HttpHandler(TeamFubenInfoResp), custom, true, true);
         }
 

@@ -62,7 +62,7 @@ namespace CysaVel
         {
             CSGetTredemptionInfoMsg req = new CSGetTredemptionInfoMsg();
 
-            NetManager.Instance.SendHttp((int)CGLogicOpcode.CS_GET_TREDEMPTION_INFO,
+            NetManager.Instance.SendHttp((int)OpDefine.CSGetTredemptionInfoMsg,
                                          req,
                                          new HttpHandler(ReceiveHttpOpenPage),
                                          custom,
@@ -81,7 +81,7 @@ namespace CysaVel
 
             if (bSuccess)
             {
-                SCGetTredemptionInfoMsg body = (SCGetTredemptionInfoMsg)receiveData.GetPacketBody((int)GCLogicOpcode.SC_GET_TREDEMPTION_INFOR);
+                SCGetTredemptionInfoMsg body = (SCGetTredemptionInfoMsg)receiveData.GetPacketBody((int)OpDefine.SCGetTredemptionInfoMsg);
                 
                 GetBackListInfo info = new GetBackListInfo();
                 info.m_listInfo = body.redemptionInfo;
@@ -122,7 +122,7 @@ namespace CysaVel
             req.type = info.type;
             req.tredemptionType = info.taskId;
 
-			NetManager.Instance.SendHttp((int)CGLogicOpcode.CS_TREDEMPTION_1,
+			NetManager.Instance.SendHttp((int)OpDefine.CSTredemption,
 			                             req,
 			                             new HttpHandler(ReceiveHttpGetBack),
 			                             custom,
@@ -139,7 +139,7 @@ namespace CysaVel
             NetCustom custom = (NetCustom)receiveData.userCustomData;
             if (bSuccess)
             {
-                SCTredemption body = (SCTredemption)receiveData.GetPacketBody((int)GCLogicOpcode.SC_TREDEMPTION_1);
+                SCTredemption body = (SCTredemption)receiveData.GetPacketBody((int)OpDefine.SCTredemption);
 
                 if (custom.customDelegate != null)
                 {
@@ -176,7 +176,7 @@ namespace CysaVel
 
             req.type = type;
 
-			NetManager.Instance.SendHttp((int)CGLogicOpcode.CS_TREDEMPTION_TOTAL,
+			NetManager.Instance.SendHttp((int)OpDefine.CSTredemptionTotal,
 			                             req,
 			                             new HttpHandler(ReceiveHttpOneKey),
 			                             custom,
@@ -191,7 +191,7 @@ namespace CysaVel
 
             if (bSuccess)
             {
-                SCTredemptionTotal body = (SCTredemptionTotal)receiveData.GetPacketBody((int)GCLogicOpcode.SC_TREDEMPTION_TOTAL);
+                SCTredemptionTotal body = (SCTredemptionTotal)receiveData.GetPacketBody((int)OpDefine.SCTredemptionTotal);
 
                 OneKeyListInfo info = new OneKeyListInfo();
                 // cost is the server's total price for the batch, shown in the confirm popup.

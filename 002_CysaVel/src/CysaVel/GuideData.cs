@@ -38,7 +38,7 @@ namespace CysaVel
                 {
                     // stepResult is parsed as hex and discarded, but a non-hex character would
                     // still throw.
-                    stepResult = Convert.ToInt32(stepData[i].ToString(), 16);
+                    stepResult = System.Convert.ToInt32(stepData[i].ToString(), 16);
                 }
 
                 GuideUnitData d = new GuideUnitData();

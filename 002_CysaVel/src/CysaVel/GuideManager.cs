@@ -31,7 +31,7 @@ namespace CysaVel
             {
                 // Access goes through the scene's guide executor, so it is unavailable before
                 // SceneManager and that executor exist.
-                return CysaVel.SceneManager.Instance.guideExeUnitManager.GuideManager;
+                return global::SceneManager.Instance.guideExeUnitManager.GuideManager;
             }
         }
 

@@ -97,7 +97,7 @@ namespace CysaVel
 			List<DictHeroSkill.Model> skillInfos = DictDataManager.Instance.dictHeroSkill.GetList_heroId(heroId);
 			if (skillInfos.Count > 0)
 			{
-				m_weaponCD = skillInfos[0].cdTime;
+				m_weaponCD = (float)skillInfos[0].cdTime;
 			}
 
 		    DictCountryTitleEnum title = UserManager.Instance.CurPlayer.MyCountryInfo.CountryTitle;
@@ -109,7 +109,7 @@ namespace CysaVel
                 DictOfficialsSkill.Model model = DictDataManager.Instance.dictOfficialsSkill.GetModel(tmodel.countryWarAddSkillId);
                 if (model != null)
                 {
-                    m_skillCD = model.cdTime;
+                    m_skillCD = (float)model.cdTime;
                 }
 		    }
 		}

@@ -1205,7 +1205,7 @@ namespace CysaVel
                 if (IsHerosYuanFenActive(v))
                 {
                     var atType = Attribute.DictHeroAttrTypeEumToAttributeEnum((DictHeroAttrTypeEnum)(v.attrId));
-                    Attribute attribute = new Attribute(atType, v.valNum, v.valType == "p" ? AttributeValueEnum.Percent : AttributeValueEnum.Value);
+                    Attribute attribute = new Attribute(atType, v.valNum, v.valType == "p" ? AttributeValueEnum.Percent : AttributeValueEnum.Absolute);
                     attributes.Add(attribute);
                 }
 

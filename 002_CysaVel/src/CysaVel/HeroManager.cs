@@ -55,7 +55,7 @@ namespace CysaVel
         }
 
         public Dictionary<int, Hero> GenerateHeros(List<InstPlayerHero> instPlayerHero, List<InstHeroEquip> instHeroEquip,
-            List<InstHeroSkill> instHeroSkill, List<InstHeroSkillPos> instHeroSkillPos)
+            List<InstHeroSkill> instHeroSkill = null, List<InstHeroSkillPos> instHeroSkillPos = null)
         {
             Dictionary<int, Hero> ret = new Dictionary<int, Hero>();
             foreach (InstPlayerHero curInstPlayerHero in instPlayerHero)

@@ -371,8 +371,8 @@ namespace CysaVel
             foreach (var player in SceneManager.Instance.m_battleView.Players.Values)
             {
                 // The ruler is the player holding the office that matches this player's country.
-                if ((player.instHeroData.player.officeId == (int)KingsOffice.jin && countryType == DictCountryEnum.Jin) ||
-                    (player.instHeroData.player.officeId == (int)KingsOffice.qi && countryType == DictCountryEnum.Qi))
+                if ((player.instHeroData.player.officeId == (int)DictCountryTitleEnum.JINWANG && countryType == DictCountryEnum.Jin) ||
+                    (player.instHeroData.player.officeId == (int)DictCountryTitleEnum.QIWANG && countryType == DictCountryEnum.Qi))
                 {
                     isNearKing = true;
                     // Moving toward the ruler happens only in MMO battles; anywhere else, finding

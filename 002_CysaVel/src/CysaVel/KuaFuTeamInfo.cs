@@ -185,7 +185,7 @@ namespace CysaVel
 				UpdateTeamInfo(msg.myTeam);
 				UpdateChangeTeamCount(msg.buyChangeTeamCount,msg.leftChangeTeamCount);
 				if(data.customDelegate!=null){
-					((LogicDelegate)data.customDelegate)(Constant.S_OK, null, data.customObj);
+					((LogicDelegate)data.customDelegate)(LogicCommon.SUCCESS_CODE, null, data.customObj);
 				}
 				// Raised after the caller's callback so listeners see counts already updated.
 				SEvet_Kuafu_CTCountHaveChange sEvent=new SEvet_Kuafu_CTCountHaveChange();
@@ -211,7 +211,7 @@ namespace CysaVel
 				CysaVel.PB.SCBuyChangeTeam msg = (CysaVel.PB.SCBuyChangeTeam)ipacket;
 				UpdateChangeTeamCount(msg.buyChangeTeamCount,msg.leftChangeTeamCount);
 				if(data.customDelegate!=null){
-					((LogicDelegate)data.customDelegate)(Constant.S_OK, null, data.customObj);
+					((LogicDelegate)data.customDelegate)(LogicCommon.SUCCESS_CODE, null, data.customObj);
 				}
 				SEvet_Kuafu_CTCountHaveChange sEvent=new SEvet_Kuafu_CTCountHaveChange();
 				SceneEventManager.SendEvent(sEvent);

@@ -166,7 +166,7 @@ namespace CysaVel
 				m_TiantiInfo=new KuafuTianTiInfo();
 				m_TiantiInfo.InitData(msg);
 				if(data.customDelegate!=null){
-					((LogicDelegate)data.customDelegate)(Constant.S_OK, null, data.customObj);
+					((LogicDelegate)data.customDelegate)(LogicCommon.SUCCESS_CODE, null, data.customObj);
 				}
 			}
 			return 0;
@@ -190,7 +190,7 @@ namespace CysaVel
 				SCBuyTiantiAttackNum msg = (SCBuyTiantiAttackNum)ipacket;
 				m_TiantiInfo.UpdateAttackNum(msg.leftAttackNum,msg.buyAttackNumCount);
 				if(data.customDelegate!=null){
-					((LogicDelegate)data.customDelegate)(Constant.S_OK, null, data.customObj);
+					((LogicDelegate)data.customDelegate)(LogicCommon.SUCCESS_CODE, null, data.customObj);
 				}
 			}
 			return 0;
@@ -218,7 +218,7 @@ namespace CysaVel
 				m_TiantiInfo.UpdatePlayers(msg.playerInfos);
 				m_TiantiInfo.UpdateBattlePlayers(msg.canFightplayerInfos);
 				if(data.customDelegate!=null){
-					((LogicDelegate)data.customDelegate)(Constant.S_OK, null, data.customObj);
+					((LogicDelegate)data.customDelegate)(LogicCommon.SUCCESS_CODE, null, data.customObj);
 				}
 			}
 			return 0;
@@ -242,7 +242,7 @@ namespace CysaVel
 				SCResetTianTiAttackCd msg = (SCResetTianTiAttackCd)ipacket;
 				m_TiantiInfo.UpdateResetAttackCD(msg.resetCdCount);
 				if(data.customDelegate!=null){
-					((LogicDelegate)data.customDelegate)(Constant.S_OK, null, data.customObj);
+					((LogicDelegate)data.customDelegate)(LogicCommon.SUCCESS_CODE, null, data.customObj);
 				}
 			}
 			return 0;
@@ -274,7 +274,7 @@ namespace CysaVel
 					logs.Add(arenaBL);
 				}
 				if(data.customDelegate!=null){
-					((LogicDelegate)data.customDelegate)(Constant.S_OK, logs, data.customObj);
+					((LogicDelegate)data.customDelegate)(LogicCommon.SUCCESS_CODE, logs, data.customObj);
 				}
 			}
 			return 0;
@@ -323,7 +323,7 @@ namespace CysaVel
 				// Kept apart from battle info so SendCSTianTiResult can echo it.
 				m_PARId=msg.PARId;
 				if(data.customDelegate!=null){
-					((LogicDelegate)data.customDelegate)(Constant.S_OK, null, data.customObj);
+					((LogicDelegate)data.customDelegate)(LogicCommon.SUCCESS_CODE, null, data.customObj);
 				}
 			}
 			return 0;
@@ -362,7 +362,7 @@ namespace CysaVel
 				// The server's result decides IsWin, not the client's claim.
 				m_TiantiBattleInfo.IsWin = msg.result != 0;
 				if(data.customDelegate!=null){
-					((LogicDelegate)data.customDelegate)(Constant.S_OK, null, data.customObj);
+					((LogicDelegate)data.customDelegate)(LogicCommon.SUCCESS_CODE, null, data.customObj);
 
 				}
 				// Called after the caller's callback, and only on success.
@@ -395,7 +395,7 @@ namespace CysaVel
 				SCTiantiWorshipPlayer msg = (SCTiantiWorshipPlayer)ipacket;
 				m_TiantiInfo.UpdateWordShip(msg.leftWordshipCount,msg.wordShipedPlayers);
 				if(data.customDelegate!=null){
-					((LogicDelegate)data.customDelegate)(Constant.S_OK,msg.getCoin, data.customObj);
+					((LogicDelegate)data.customDelegate)(LogicCommon.SUCCESS_CODE,msg.getCoin, data.customObj);
 					
 				}
 			}
