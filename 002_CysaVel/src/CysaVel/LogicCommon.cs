@@ -16,7 +16,7 @@ namespace CysaVel
             {
                 return;
             }
-            ErrorMessage errMsg = (ErrorMessage)receiveData.GetPacketBody(10001);
+            PB.ErrorMessage errMsg = (PB.ErrorMessage)receiveData.GetPacketBody(10001);
             if (errMsg != null)
             {
                 (netCustom.customDelegate as LogicDelegate)(errMsg.code, null, netCustom.customObj);

@@ -51,7 +51,7 @@ namespace CysaVel
             // creation; the flag decides which SDK reports are sent once player info arrives.
             m_isCreateActorLogin = (beginGameMsg.player.playerId == 0);
             
-            NetManager.Instance.SendHttp(Proto_Code_1.CS_BEGIN_GAME, beginGameMsg, OnSendHttpBeginGame, null, true, true, 2);
+            NetManager.Instance.SendHttp(OpDefine.CSBeginGame, beginGameMsg, OnSendHttpBeginGame, null, true, true, 2);
         }
 
         /// <summary>
@@ -62,7 +62,7 @@ namespace CysaVel
         {
             if (bSuccess)
             {
-                SCBeginGame beginGameMsg = (SCBeginGame)pack.GetPacket(Proto_Code_1.SC_BEGIN_GAME).kBody;
+                SCBeginGame beginGameMsg = (SCBeginGame)pack.GetPacket(OpDefine.SCBeginGame).kBody;
                 NetManager.Instance.playerID = beginGameMsg.playerId;
                 NetManager.Instance.sessionKey = beginGameMsg.sessionKey;
                 NetManager.Instance.facebookUrl = beginGameMsg.facebookUrl;
@@ -102,7 +102,7 @@ namespace CysaVel
                     int peopleCountStage = BaseSetDataManager.Instance.SrceenPeopleCountStage;
                     if (peopleCountStage < 0 || peopleCountStage > 3)
                     {
-                        peopleCountStage = (int)ScreenPeopleCountStage.Medium;
+                        peopleCountStage = (int)Battle.SrceenPeopelSetType.setMedium;
                     }
                 }
                
@@ -120,8 +120,8 @@ namespace CysaVel
                 ChatManager.Instance.IsHongbaoOpen = beginGameMsg.isHongbaoOpen;
                 // The server sends the move interval in milliseconds and the client keeps seconds,
                 // so 200 becomes 0.2f.
-                SceneConfigData.serverMoveMsgSpace = (float)beginGameMsg.moveInterval * 0.001f;
-                SceneConfigData.serverMoveAndSkillTimeoutms = beginGameMsg.moveSkillTimeOutms;
+                Battle.SceneConfigData.serverMoveMsgSpace = (float)beginGameMsg.moveInterval * 0.001f;
+                Battle.SceneConfigData.serverMoveAndSkillTimeoutms = beginGameMsg.moveSkillTimeOutms;
                 LimitHeroManager.Instance.UpDateActiveTime(beginGameMsg.limitHeroStartTime, beginGameMsg.limitHeroEndTime);
                 UserManager.Instance.OneRmbBuyEndTime = beginGameMsg.crowdFundingEndTime;
 
@@ -154,7 +154,7 @@ namespace CysaVel
         private void SendHttpGetPlayerInfo()
         {
             CSGetPlayerInfo getPlayerMsg = new CSGetPlayerInfo();
-            NetManager.Instance.SendHttp(Proto_Code_1.CS_GET_PLAYER_INFO, getPlayerMsg, OnSendHttpGetPlayerInfo, null, true, true, 2);
+            NetManager.Instance.SendHttp(OpDefine.CSGetPlayerInfo, getPlayerMsg, OnSendHttpGetPlayerInfo, null, true, true, 2);
         }
 
         /// <summary>
@@ -165,7 +165,7 @@ namespace CysaVel
         {
             if (bSuccess == true)
             {
-                SCGetPlayerInfo playerInfoMsg = (SCGetPlayerInfo)pack.GetPacket(Proto_Code_1.SC_GET_PLAYER_INFO).kBody;
+                SCGetPlayerInfo playerInfoMsg = (SCGetPlayerInfo)pack.GetPacket(OpDefine.SCGetPlayerInfo).kBody;
                 UserManager.Instance.InitPlayer(playerInfoMsg);
 
                 VoicePlugin.GetInstance().InitGVoice(UserManager.Instance.CurPlayer.Uid.ToString());
@@ -209,14 +209,14 @@ namespace CysaVel
         private void SendGetPlayerTaskInfo()
         {
             CSGetPlayerTaskInfo reqMsg = new CSGetPlayerTaskInfo();
-            NetManager.Instance.SendHttp(Proto_Code_1.CS_GET_PLAYER_TASK_INFO, reqMsg, OnSendGetPlayerTaskInfo, null, true, true, 2);
+            NetManager.Instance.SendHttp(OpDefine.CSGetPlayerTaskInfo, reqMsg, OnSendGetPlayerTaskInfo, null, true, true, 2);
         }
 
         private void OnSendGetPlayerTaskInfo(ReceivedPacket pack, bool bSuccess)
         {
             if (bSuccess == true)
             {
-                SCGetPlayerTaskInfo msg = (SCGetPlayerTaskInfo)pack.GetPacket(Proto_Code_1.SC_GET_PLAYER_TASK_INFO).kBody;
+                SCGetPlayerTaskInfo msg = (SCGetPlayerTaskInfo)pack.GetPacket(OpDefine.SCGetPlayerTaskInfo).kBody;
                 // ShowBtnMgr is initialised before the task update, which may rely on it.
                 ShowBtnMgr.Inst.Init();
                 TaskManager.Instance().UpdateTask(msg.taskInfo, msg.finishedTaskId);
@@ -228,14 +228,14 @@ namespace CysaVel
         private void SendHttpGetPlayerFubenInfo()
         {
             CSGetPlayerFubenInfo getCSGetPlayerFubenInfo = new CSGetPlayerFubenInfo();
-            NetManager.Instance.SendHttp(Proto_Code_1.CS_GET_PLAYER_FUBEN_INFO, getCSGetPlayerFubenInfo, OnSendHttpGetPlayerFubenInfo, null, true, true, 2);
+            NetManager.Instance.SendHttp(OpDefine.CSGetPlayerFubenInfo, getCSGetPlayerFubenInfo, OnSendHttpGetPlayerFubenInfo, null, true, true, 2);
         }
 
         private void OnSendHttpGetPlayerFubenInfo(ReceivedPacket pack, bool bSuccess)
         {
             if (bSuccess == true)
             {
-                SCGetPlayerFubenInfo msg = (SCGetPlayerFubenInfo)pack.GetPacket(Proto_Code_1.SC_GET_PLAYER_FUBEN_INFO).kBody;
+                SCGetPlayerFubenInfo msg = (SCGetPlayerFubenInfo)pack.GetPacket(OpDefine.SCGetPlayerFubenInfo).kBody;
                 UserManager.Instance.CurPlayer.InitFubenChapter(msg.fubens, msg.chapterBoxes);
                 // FubenManager reads the chapters that InitFubenChapter has just stored on
                 // CurPlayer, so these two calls must stay in this order.
@@ -249,14 +249,14 @@ namespace CysaVel
         private void SendHttpGetPlayerMainGrowInfo()
         {
             CSGetPlayerMainGrowInfo getCSGetPlayerMainGrowInfo = new CSGetPlayerMainGrowInfo();
-            NetManager.Instance.SendHttp(Proto_Code_1.CS_GET_PLAYER_MAINGROW_INFO, getCSGetPlayerMainGrowInfo, OnSendHttpGetPlayerMainGrowInfo, null, true, true, 2);
+            NetManager.Instance.SendHttp(OpDefine.CSGetPlayerMainGrowInfo, getCSGetPlayerMainGrowInfo, OnSendHttpGetPlayerMainGrowInfo, null, true, true, 2);
         }
 
         private void OnSendHttpGetPlayerMainGrowInfo(ReceivedPacket pack, bool bSuccess)
         {
             if (bSuccess == true)
             {
-                SCGetPlayerMainGrowInfo msg = (SCGetPlayerMainGrowInfo)pack.GetPacket(Proto_Code_1.SC_GET_PLAYER_MAINGROW_INFO).kBody;
+                SCGetPlayerMainGrowInfo msg = (SCGetPlayerMainGrowInfo)pack.GetPacket(OpDefine.SCGetPlayerMainGrowInfo).kBody;
                 UserManager.Instance.CurPlayer.InitPlayerHero(msg.hero,msg.heroExc,msg.heroSkill, msg.instHerosSkillPos);
                 UserManager.Instance.CurPlayer.InitTeam(msg.captainHeroId, msg.pveTeam, msg.arenaTeam);
                
@@ -268,14 +268,14 @@ namespace CysaVel
         private void SendHttpGetPlayerOtherGrowInfo()
         {
             CSGetPlayerOtherGrowInfo getCSGetPlayerOtherGrowInfo = new CSGetPlayerOtherGrowInfo();
-            NetManager.Instance.SendHttp(Proto_Code_1.CS_GET_PLAYER_OTHER_GROW_INFO, getCSGetPlayerOtherGrowInfo, OnSendHttpGetPlayerOtherGrowInfo, null, true, true, 2);
+            NetManager.Instance.SendHttp(OpDefine.CSGetPlayerOtherGrowInfo, getCSGetPlayerOtherGrowInfo, OnSendHttpGetPlayerOtherGrowInfo, null, true, true, 2);
         }
 
         private void OnSendHttpGetPlayerOtherGrowInfo(ReceivedPacket pack, bool bSuccess)
         {
             if (bSuccess == true)
             {
-                SCGetPlayerOtherGrowInfo msg = (SCGetPlayerOtherGrowInfo)pack.GetPacket(Proto_Code_1.SC_GET_PLAYER_OTHER_GROW_INFO).kBody;
+                SCGetPlayerOtherGrowInfo msg = (SCGetPlayerOtherGrowInfo)pack.GetPacket(OpDefine.SCGetPlayerOtherGrowInfo).kBody;
                 UserManager.Instance.CurPlayer.InitPlayerXues(msg.instXueInfos);
                 UserManager.Instance.CurPlayer.InitRide(msg.instRideInfo);
                 UserManager.Instance.CurPlayer.InitZhenFas(msg.zhenYanItems);
@@ -316,14 +316,14 @@ namespace CysaVel
         //获取充值信息后获取黑名单
         private void OnGetPaymentInfo(int errorCode, object extraObj, object customObj)
         {
-            if (errorCode == EC.NONE)
+            if (errorCode == LogicCommon.SUCCESS)
             {
                 FriendsManager.Instance().OpenBadListPage(OnGetBlackList);
             }
         }
         private void OnGetBlackList(int errorCode, object extraObj, object customObj)
         {
-            if (errorCode == EC.NONE)
+            if (errorCode == LogicCommon.SUCCESS)
             {
                 ModuleManager.Instance.SendGetModuleOnOffList(new LogicDelegate(OnGetModuleOnOffList));
             }
@@ -335,7 +335,7 @@ namespace CysaVel
         /// </summary>
         private void OnGetModuleOnOffList(int errorCode, object extraObj, object customObj)
         {
-            if (errorCode == EC.NONE)
+            if (errorCode == LogicCommon.SUCCESS)
             {
                 if (ModuleManager.Instance.IsModuleOnOrOff(DictOnoffEnum.Treasure))
                 {
@@ -350,7 +350,7 @@ namespace CysaVel
 
         private void OnGetDragonTreasureTime(int errorCode, object extraObj, object customObj)
         {
-            if (errorCode == EC.NONE)
+            if (errorCode == LogicCommon.SUCCESS)
             {
                 if (ModuleManager.Instance.IsModuleOnOrOff(DictOnoffEnum.KuafuOnOff))
                 {
@@ -365,7 +365,7 @@ namespace CysaVel
 
         private void OnGetKuafuActivityTime(int errorCode, object extraObj, object customObj)
         {
-            if (errorCode == EC.NONE)
+            if (errorCode == LogicCommon.SUCCESS)
             {
                 SendGetStatisticData();
             }
@@ -373,7 +373,7 @@ namespace CysaVel
         private void SendGetStatisticData()
         {
             CSGetStatisticsInfo msg = new CSGetStatisticsInfo();
-            NetManager.Instance.SendHttp(Proto_Code_3.CS_Statistics_Info, msg, OnSendGetStatisticData, null,true,true, 2);
+            NetManager.Instance.SendHttp(OpDefine.CSGetStatisticsInfo, msg, OnSendGetStatisticData, null,true,true, 2);
             LogFact.Inst().LogMsg("SendGetStatisticData ");
         }
 
@@ -381,9 +381,9 @@ namespace CysaVel
         {
             if (bSuccess == true)
             {
-                // The body is read using the response code under Proto_Code_3, not the request
+                // The body is read using the response code, not the request
                 // code.
-                SCGetStatisticsInfo msg = (SCGetStatisticsInfo)pack.GetPacketBody((int)Proto_Code_3.CS_Statistics_Info_Response);
+                SCGetStatisticsInfo msg = (SCGetStatisticsInfo)pack.GetPacketBody((int)OpDefine.SCGetStatisticsInfo);
                 NetStatFact.Instance.Init(msg);
                 SendEveryTimeConfigInfo();
             }
@@ -394,7 +394,7 @@ namespace CysaVel
         {
             CSEveryTimeConfigInfo everyTimeConfigInfoMsg = new CSEveryTimeConfigInfo();
             everyTimeConfigInfoMsg.deviceInfo = DeviceInfo.GenerateDeviceInfo();
-            NetManager.Instance.SendHttp(Proto_Code_1.CS_EVERYTIME_CONFIG_INFO, everyTimeConfigInfoMsg, OnSendHttpEveryTimeConfigInfo, null, true, true, 2);
+            NetManager.Instance.SendHttp(OpDefine.CSEveryTimeConfigInfo, everyTimeConfigInfoMsg, OnSendHttpEveryTimeConfigInfo, null, true, true, 2);
             Debug.Log(everyTimeConfigInfoMsg.deviceInfo.ToString());
         }
 
@@ -402,7 +402,7 @@ namespace CysaVel
         {
             if (bSuccess)
             {
-                SCEveryTimeConfigInfo everyTimeConfigInfoMsg = (SCEveryTimeConfigInfo)pack.GetPacketBody(Proto_Code_1.SC_EVERYTIME_CONFIG_INFO);
+                SCEveryTimeConfigInfo everyTimeConfigInfoMsg = (SCEveryTimeConfigInfo)pack.GetPacketBody(OpDefine.SCEveryTimeConfigInfo);
 
                 //低中高在线人数模型显示
                 //--配置

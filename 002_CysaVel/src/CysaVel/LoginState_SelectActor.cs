@@ -29,7 +29,7 @@ namespace CysaVel
             beginGameMsg.accountInfo = LoginAccountInfo.GeneratePBAccountInfo(LoginManager.Instance.LoginAccount);
             beginGameMsg.deviceInfo = DeviceInfo.GenerateDeviceInfo();
             beginGameMsg.platformId = PlatformSDK.Instance.PlatformId;
-            NetManager.Instance.SendHttp(Proto_Code_1.CS_PRE_BEGIN_GAME, beginGameMsg, OnSendHttpPreBeginGame, null, true, true, 2);
+            NetManager.Instance.SendHttp(PB.OpDefine.CSPreBeginGame, beginGameMsg, OnSendHttpPreBeginGame, null, true, true, 2);
     
         }
 
@@ -37,7 +37,7 @@ namespace CysaVel
         {
             if (bSuccess)
             {
-                PB.SCPreBeginGame beginGameMsg = (PB.SCPreBeginGame)pack.GetPacketBody(Proto_Code_1.SC_PRE_BEGIN_GAME);
+                PB.SCPreBeginGame beginGameMsg = (PB.SCPreBeginGame)pack.GetPacketBody(PB.OpDefine.SCPreBeginGame);
 
                
                 // A null pre-begin body means the server replied with a queue message instead, so
@@ -48,7 +48,7 @@ namespace CysaVel
                 }
                 else
                 {
-                   PB.QueueUpMessage sortLoginMsg = (PB.QueueUpMessage)pack.GetPacketBody(Proto_Code_1.S_QUEUE_UP_MESSAGE);
+                   PB.QueueUpMessage sortLoginMsg = (PB.QueueUpMessage)pack.GetPacketBody(PB.OpDefine.QueueUpMessage);
                    OnSortLogin(sortLoginMsg);
                 }
                

@@ -116,14 +116,14 @@ namespace CysaVel
             msg.accountInfo = LoginAccountInfo.GeneratePBAccountInfo(LoginManager.Instance.LoginAccount);
             // bHandleRet travels as userCustomData, so the response handler knows whether to
             // auto-select a default server.
-            NetManager.Instance.SendHttp(Proto_Code_1.CS_GET_SERVER_INFOS, msg, OnSendHttpGetServerList, bHandleRet, true, true, 2);
+            NetManager.Instance.SendHttp(OpDefine.CSGetServerInfos, msg, OnSendHttpGetServerList, bHandleRet, true, true, 2);
         }
 
         public void OnSendHttpGetServerList(ReceivedPacket pack, bool bSuccess)
         {
             if (bSuccess)
             {
-                SCGetServerInfos getServerMsg = (SCGetServerInfos)pack.GetPacketBody(Proto_Code_1.SC_GET_SERVER_INFOS);
+                SCGetServerInfos getServerMsg = (SCGetServerInfos)pack.GetPacketBody(OpDefine.SCGetServerInfos);
                 // Every collection is rebuilt on each response, so a refresh replaces the old list
                 // instead of adding to it.
                 m_maxServerId = 0;

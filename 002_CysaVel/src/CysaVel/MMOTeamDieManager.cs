@@ -268,7 +268,7 @@ namespace CysaVel
 			NetCustom socketCustom = new NetCustom ();
 			socketCustom.customDelegate = callBack;
 			socketCustom.customObj = null;
-			SocketNetCustomDic.Instance.AddData (CSGetMMOTeamDieInfo.PID, socketCustom);
+			SocketNetCustomDic.Instance.AddData (SCGetMMOTeamDieInfo.PID, socketCustom);
 			MainSocketController.Instance.Send (CSGetMMOTeamDieInfo.PID, m, SCGetMMOTeamDieInfo.PID, OnSendGetMMOTeamDieInfo);
 				}
 
@@ -280,7 +280,7 @@ namespace CysaVel
 						if (success) {
 								SCGetMMOTeamDieInfo a = (SCGetMMOTeamDieInfo)ipacket;
 								if (m_callBack != null) {
-										m_callBack ();
+										m_callBack (0, a, null);
 								}
 						} else {
 			LogicCommon.HandleNetError (socketCustom);
@@ -314,7 +314,7 @@ namespace CysaVel
 						if (success) {
 								SCChangePveTeam om = (SCChangePveTeam)ipacket;
 								if (m_callBack != null) {
-										m_callBack ();
+										m_callBack (0, om, null);
 								}
 
 						}

@@ -282,7 +282,7 @@ namespace CysaVel
         private void InitSocket()
         {
             // 主链路-创建初始化网络参数  10秒心跳
-            this.socketController.InitSocket(address, port, autoBeatTime, (int)PB.OpDefineEnum.HEART_BEAT);
+            this.socketController.InitSocket(address, port, autoBeatTime, (int)PB.OpDefineEnum.CSHeartBeat);
             // 赋值统一回调到委托 同一接受处理
             this.socketController.SetDefaultHandler(this.OnMainSocketHandler);
             // Setting CONNECTING lets Update start watching for the link to reach the working
@@ -543,7 +543,7 @@ namespace CysaVel
             if (pauseStatus)
             {
                 PB.CSAppEnterBackground csAppEnterBackground = new PB.CSAppEnterBackground();
-                this.Send((int)PB.OpDefineEnum.APP_ENTER_BACKGROUND, csAppEnterBackground);
+                this.Send((int)PB.OpDefineEnum.CSAppEnterBackground, csAppEnterBackground);
                 pauseTime = Time.realtimeSinceStartup;
                 Debug.LogWarning("进入后台");
             }
@@ -554,7 +554,7 @@ namespace CysaVel
                 lastReconnectTime = -1;
                 bWaitConnect= false;
                 PB.CSAppEnterForeground csAppEnterForeground = new PB.CSAppEnterForeground();
-                this.Send((int)PB.OpDefineEnum.APP_ENTER_FOREGROUND, csAppEnterForeground);
+                this.Send((int)PB.OpDefineEnum.CSAppEnterForeground, csAppEnterForeground);
                 // pauseTime uses realtimeSinceStartup because Time.time does not advance while the
                 // app is paused. The 30 s check only changes the log message.
                 if (Time.realtimeSinceStartup - pauseTime > 30f)

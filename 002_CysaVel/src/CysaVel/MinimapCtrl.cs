@@ -116,7 +116,7 @@ namespace CysaVel
                                             mapicon.sprite.color = new Color(1f, 1f, 1f, 1f);//白色
                                             mapicon.sprite.width = 29;
                                             mapicon.sprite.height = 29;
-                                            map.ChangeType((int)MapItemTypeEnum.QiWang);
+                                            map.ChangeType((int)EMapFlagType.eGuoWang);
                                         }
                                         else
                                         {
@@ -124,7 +124,7 @@ namespace CysaVel
                                             mapicon.sprite.color = new Color(0x20 / 255f, 0x99 / 255f, 1f, 1f);//蓝色
                                             mapicon.sprite.width = 10;
                                             mapicon.sprite.height = 10;
-                                            map.ChangeType((int)MapItemTypeEnum.OtherHero);
+                                            map.ChangeType((int)EMapFlagType.eArmyPlayer);
                                         }
                                     }
                                 }
@@ -156,7 +156,7 @@ namespace CysaVel
                                     }
                                     // A team member's map item type is set even if no icon
                                     // matched.
-                                    map.ChangeType((int)MapItemTypeEnum.teamHero);
+                                    map.ChangeType((int)EMapFlagType.eTeamPlayer);
                                 }
                             }
                         }

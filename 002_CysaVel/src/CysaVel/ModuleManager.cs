@@ -360,7 +360,7 @@ namespace CysaVel
             custom.customDelegate = callback;
             custom.customObj = customData;
             CSGetModulesOnOffList m = new CSGetModulesOnOffList();
-            NetManager.Instance.SendHttp((int)MessageID.ID_CSGetModulesOnOffList, m, this.RecvGetModuleOnOffList, custom, true, true);
+            NetManager.Instance.SendHttp((int)OpDefine.CSGetModulesOnOffList, m, this.RecvGetModuleOnOffList, custom, true, true);
         }
 
         List<ModuleOnOffInfo> m_moduleOnOffList = new List<ModuleOnOffInfo>();
@@ -370,7 +370,7 @@ namespace CysaVel
             NetCustom custom = (NetCustom)receiveData.userCustomData;
             if (bSuccess)
             {
-                SCGetModulesOnOffList msg = (SCGetModulesOnOffList)receiveData.GetPacketBody((int)MessageID.ID_SCGetModulesOnOffList);
+                SCGetModulesOnOffList msg = (SCGetModulesOnOffList)receiveData.GetPacketBody((int)OpDefine.SCGetModulesOnOffList);
 
                 m_moduleOnOffList.Clear();
                 for (int i=0; i<msg.modulesOnOffList.Count; i++)

@@ -67,7 +67,7 @@ namespace CysaVel
 
         private void ShowTaskGuide()
         {
-            var taskList = TaskManager.Instance().GetTasksForType(ConfigEvent.TaskCtrl_TaskType.TaskType_Main);
+            var taskList = TaskManager.Instance().GetTasksForType((int)TaskInfo.TaskType.MAIN_LINE);
             foreach(var task in taskList)
             {
                 // While any of these main tasks is active the hint is not shown.
@@ -243,7 +243,7 @@ namespace CysaVel
         private void OnTaskUpdate()
         {
             CancelShow();
-            var taskList = TaskManager.Instance().GetTasksForType(ConfigEvent.TaskCtrl_TaskType.TaskType_Main);
+            var taskList = TaskManager.Instance().GetTasksForType((int)TaskInfo.TaskType.MAIN_LINE);
             // With no main task the flags are left unchanged and nothing is scheduled.
             if(taskList.Count <= 0)
             {

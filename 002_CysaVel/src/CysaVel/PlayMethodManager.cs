@@ -184,9 +184,9 @@ namespace CysaVel
         private void SendHttpGetPlayMethodBaseInfo(NetCustom customData)
         {
             CSGetPlayMethodBaseInfo data = new CSGetPlayMethodBaseInfo();
-            // The request uses the CSBackFormPve id and the reply is read under
-            // SCBackFormPveBaseInfo. These ids must stay paired.
-            NetManager.Instance.SendHttp((int)SID.CSBackFormPve, data, OnSendHttpGetPlayMethodBaseInfo, customData);
+            // The request uses the CSGetPlayMethodBaseInfo id and the reply is read under
+            // SCGetPlayMethodBaseInfo. These ids must stay paired.
+            NetManager.Instance.SendHttp((int)OpDefine.CSGetPlayMethodBaseInfo, data, OnSendHttpGetPlayMethodBaseInfo, customData);
         }
 
         private void OnSendHttpGetPlayMethodBaseInfo(ReceivedPacket receiveData, bool bSuccess)
@@ -194,7 +194,7 @@ namespace CysaVel
             NetCustom custom = receiveData.userCustomData as NetCustom;
             if (bSuccess)
             {
-                SCGetPlayMethodBaseInfo msg = (SCGetPlayMethodBaseInfo)receiveData.GetPacketBody((int)SID.SCBackFormPveBaseInfo);
+                SCGetPlayMethodBaseInfo msg = (SCGetPlayMethodBaseInfo)receiveData.GetPacketBody((int)OpDefine.SCGetPlayMethodBaseInfo);
                 Init(msg);
                 if (custom.customDelegate != null)
                 {

@@ -574,7 +574,7 @@ namespace CysaVel
             Int64 value;
             switch (classId)
             {
-                case (int)dictSpiritEnum.PropItem:
+                case (int)DictClassEnum.Goods:
                     value = GoodsManager.Instance.GetGoodsNum(objId);
                     break;
                 // Class id 0 is taken to mean a currency, looked up through its prop id; this path
@@ -620,22 +620,22 @@ namespace CysaVel
         {
             switch (itemChange.classId)
             {
-                case (int)dictSpiritEnum.PropItem:
+                case (int)DictClassEnum.Goods:
                     // Final and increment counts are narrowed to int for goods, while currencies
                     // keep Int64.
                     GoodsManager.Instance.UpdateGoodsNumCheck(itemChange.objId, (int)itemChange.finalNum, (int)itemChange.incrNum);
                     UserManager.Instance.GoodsUpdateFlag = true;
                     break;
-                case (int)dictSpiritEnum.EconomyItem:
+                case (int)DictClassEnum.Player:
                     switch (itemChange.objId)
                     {
-                        case (int)PropIdDefine.PROP_ID_EXP:
+                        case (int)DictPropEnum.Exp:
                             // Experience is stored on the player rather than in the economy array,
                             // even though it has a currency mapping.
                             m_levelExp = (int)itemChange.finalNum;
                             UserManager.Instance.LevelExpUpdateFlag = true;
                             break;
-                        case (int)PropIdDefine.PROP_ID_LEVEL:
+                        case (int)DictPropEnum.Level:
                             int oldLevel = m_level;
                             m_level = (int)itemChange.finalNum;
                             // Level-up events, team updates, the platform report and the

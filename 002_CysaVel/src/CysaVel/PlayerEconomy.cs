@@ -105,47 +105,47 @@ namespace CysaVel
             switch (e)
             {
                 case EconomyEnum.RubyGive:
-                    id = (int)PropIdDefine.PROP_ID_RUBY_GIVE;
+                    id = (int)DictPropEnum.Ruby;
                     break;
                 case EconomyEnum.Gold:
-                    id = (int)PropIdDefine.PROP_ID_COPPER;
+                    id = (int)DictPropEnum.Gold;
                     break;
                 case EconomyEnum.Pvp:
-                    id = (int)PropIdDefine.PROP_ID_PVP;
+                    id = (int)DictPropEnum.PVPPoint;
                     break;
                 case EconomyEnum.BreakthroughMoney:
-                    id = (int)PropIdDefine.PROP_IDD_BREAKTHROUGH_MONEY;
+                    id = (int)DictPropEnum.BreakthroughMoney;
                     break;
                 case EconomyEnum.JunGong:
-                    id = (int)PropIdDefine.PROP_ID_JUNGONGCOUNT;
+                    id = (int)DictPropEnum.JunGong;
                     break;
                 case EconomyEnum.JunGongDay:
-                    id = (int)PropIdDefine.PROP_ID_JUNGONGMAX;
+                    id = (int)DictPropEnum.JunGongToday;
                     break;
                 case EconomyEnum.ZhenFaPoint:
-                    id = (int)PropIdDefine.PROP_ID_ZHENFA_POINT;
+                    id = (int)DictPropEnum.ZhenFaPoint;
                     break;
                 case EconomyEnum.EquipShopFragment:
-                    id = (int)PropIdDefine.PROP_ID_EQUIP_SHOP_FRAGMENT;
+                    id = (int)DictPropEnum.EquipShopFragment;
                     break;
                 case EconomyEnum.GuildPoint:
-                    id = (int)PropIdDefine.PROP_ID_GUILD_MONEY;
+                    id = (int)DictPropEnum.GuildMoney;
                     break;
                 case EconomyEnum.LiZhi:
                     // LiZhi shares the experience prop id, so the two mappings go both ways.
-                    id = (int)PropIdDefine.PROP_ID_EXP;
+                    id = (int)DictPropEnum.Exp;
                     break;
                 case EconomyEnum.LiMing:
-                    id = (int)PropIdDefine.PROP_ID_LIMING;
+                    id = (int)DictPropEnum.LiMing;
                     break;
                 case EconomyEnum.ShengWang:
-                    id = (int)PropIdDefine.PROP_ID_SHENGWANG;
+                    id = (int)DictPropEnum.ShengWang;
                     break;
                 case EconomyEnum.GongXun:
-                    id = (int)PropIdDefine.PROP_ID_GONGXUN;
+                    id = (int)DictPropEnum.GongXun;
                     break;
                 case EconomyEnum.TianTiPoint:
-                    id = (int)PropIdDefine.PROP_ID_PVP_4V4_COIN;
+                    id = (int)DictPropEnum.TiantiCoin;
                     break;
                 default:
                     LogFact.Inst().LogWarning("请补充propId的转化:" + e);
@@ -165,46 +165,46 @@ namespace CysaVel
             int economyId = -1;
             switch (propId)
             {
-                case (int)PropIdDefine.PROP_ID_RUBY_GIVE:
+                case (int)DictPropEnum.Ruby:
                     economyId = (int)EconomyEnum.RubyGive;
                     break;
-                case (int)PropIdDefine.PROP_ID_COPPER:
+                case (int)DictPropEnum.Gold:
                     economyId = (int)EconomyEnum.Gold;
                     break;
-                case (int)PropIdDefine.PROP_ID_PVP:
+                case (int)DictPropEnum.PVPPoint:
                     economyId = (int)EconomyEnum.Pvp;
                     break;
-                case (int)PropIdDefine.PROP_IDD_BREAKTHROUGH_MONEY:
+                case (int)DictPropEnum.BreakthroughMoney:
                     economyId = (int)EconomyEnum.BreakthroughMoney;
                     break;
-                case (int)PropIdDefine.PROP_ID_JUNGONGCOUNT:
+                case (int)DictPropEnum.JunGong:
                     economyId = (int)EconomyEnum.JunGong;
                     break;
-                case (int)PropIdDefine.PROP_ID_JUNGONGMAX:
+                case (int)DictPropEnum.JunGongToday:
                     economyId = (int)EconomyEnum.JunGongDay;
                     break;
-                case (int)PropIdDefine.PROP_ID_ZHENFA_POINT:
+                case (int)DictPropEnum.ZhenFaPoint:
                     economyId = (int)EconomyEnum.ZhenFaPoint;
                     break;
-                case (int)PropIdDefine.PROP_ID_EQUIP_SHOP_FRAGMENT:
+                case (int)DictPropEnum.EquipShopFragment:
                     economyId = (int)EconomyEnum.EquipShopFragment;
                     break;
-                case (int)PropIdDefine.PROP_ID_EXP:
+                case (int)DictPropEnum.Exp:
                     economyId = (int)EconomyEnum.LiZhi;
                     break;
-                case (int)PropIdDefine.PROP_ID_LIMING:
+                case (int)DictPropEnum.LiMing:
                     economyId = (int)EconomyEnum.LiMing;
                     break;
-                case (int)PropIdDefine.PROP_ID_SHENGWANG:
+                case (int)DictPropEnum.ShengWang:
                     economyId = (int)EconomyEnum.ShengWang;
                     break;
-                case (int)PropIdDefine.PROP_ID_GUILD_MONEY:
+                case (int)DictPropEnum.GuildMoney:
                     economyId = (int)EconomyEnum.GuildPoint;
                     break;
-                case (int)PropIdDefine.PROP_ID_GONGXUN:
+                case (int)DictPropEnum.GongXun:
                     economyId = (int)EconomyEnum.GongXun;
                     break;
-                case (int)PropIdDefine.PROP_ID_PVP_4V4_COIN:
+                case (int)DictPropEnum.TiantiCoin:
                     economyId = (int)EconomyEnum.TianTiPoint;
                     break;
                 default:

@@ -309,7 +309,7 @@ namespace CysaVel
             NetManager.Instance.SendHttp(58017,
                                                 sendMsg
                                             ,new HttpHandler(OnSendHttpCheckPushPay),
-                                            param  ,true,true ,HttpMsgPriority.High);
+                                            param  ,true,true);
         }
 
         private void OnSendHttpCheckPushPay(ReceivedPacket receiveData, bool bSuccess)
@@ -348,7 +348,7 @@ namespace CysaVel
             // Fire-and-forget. No user data is attached, and the handler below ignores the result.
             NetManager.Instance.SendHttp(58019,
                                                 sendMsg,
-                                                new HttpHandler(OnSendHttpCancelPay), null, false, false, HttpMsgPriority.High);
+                                                new HttpHandler(OnSendHttpCancelPay), null, false, false);
         }
 
 

@@ -275,7 +275,7 @@ namespace CysaVel
             send.countryType = (int)type;
             // Every rank request uses the same SendHttp flags and the trailing 2; the NetCustom
             // travels with the request and comes back as userCustomData.
-            NetManager.Instance.SendHttp((int)MessageID.ID_CS_GetTeamPowerRankInfo, send, OnSendHttpGetTeamRankInfo, netCustom, true, true, 2);
+            NetManager.Instance.SendHttp((int)OpDefine.CSGetTeamPowerRankInfo, send, OnSendHttpGetTeamRankInfo, netCustom, true, true, 2);
         }
 
         void OnSendHttpGetTeamRankInfo(ReceivedPacket receiveData, bool bSuccess)
@@ -285,7 +285,7 @@ namespace CysaVel
             NetCustom netCustom = (NetCustom)receiveData.userCustomData;
             if (bSuccess == true)
             {
-                SCGetTeamPowerRankInfo receive = (SCGetTeamPowerRankInfo)receiveData.GetPacketBody((int)MessageID.ID_SC_GetTeamPowerRankInfo);
+                SCGetTeamPowerRankInfo receive = (SCGetTeamPowerRankInfo)receiveData.GetPacketBody((int)OpDefine.SCGetTeamPowerRankInfo);
 
                 // The cache is rebuilt before myRank is updated, and both happen before the
                 // callback, so the callback sees consistent cached state.
@@ -293,7 +293,7 @@ namespace CysaVel
                 UpdateMyRank(receive.myRank);
                 if (netCustom.customDelegate != null)
                 {
-                    ((LogicDelegate)(netCustom.customDelegate)).Invoke((int)ErrorCode.ERROR_SUCCESS, rankInfos, netCustom.customObj);
+                    ((LogicDelegate)(netCustom.customDelegate)).Invoke((int)DictNetErrorEnum.SUCCESS, rankInfos, netCustom.customObj);
 
                 }
             }
@@ -309,7 +309,7 @@ namespace CysaVel
         {
             CSGetLevelRankInfo send = new CSGetLevelRankInfo();
             send.countryType = (int)type;
-            NetManager.Instance.SendHttp((int)MessageID.ID_CS_GetLevelRankInfo, send, OnSendHttpGetTeamLevelRankInfo, netCustom, true, true, 2);
+            NetManager.Instance.SendHttp((int)OpDefine.CSGetLevelRankInfo, send, OnSendHttpGetTeamLevelRankInfo, netCustom, true, true, 2);
         }
 
         void OnSendHttpGetTeamLevelRankInfo(ReceivedPacket receiveData, bool bSuccess)
@@ -317,13 +317,13 @@ namespace CysaVel
             NetCustom netCustom = (NetCustom)receiveData.userCustomData;
             if (bSuccess == true)
             {
-                SCGetLevelRankInfo receive = (SCGetLevelRankInfo)receiveData.GetPacketBody((int)MessageID.ID_SC_GetLevelRankInfo);
+                SCGetLevelRankInfo receive = (SCGetLevelRankInfo)receiveData.GetPacketBody((int)OpDefine.SCGetLevelRankInfo);
 
                 List<PlayerRankInfo> rankInfos = GeneratePlayerRankInfos(receive.rankInfo);
                 UpdateMyRank(receive.myRank);
                 if (netCustom.customDelegate != null)
                 {
-                    ((LogicDelegate)(netCustom.customDelegate)).Invoke((int)ErrorCode.ERROR_SUCCESS, rankInfos, netCustom.customObj);
+                    ((LogicDelegate)(netCustom.customDelegate)).Invoke((int)DictNetErrorEnum.SUCCESS, rankInfos, netCustom.customObj);
 
                 }
             }
@@ -338,7 +338,7 @@ namespace CysaVel
         {
             CSGetEliteFubenRankInfo send = new CSGetEliteFubenRankInfo();
             send.countryType = (int)type;
-            NetManager.Instance.SendHttp((int)MessageID.ID_CS_GetEliteFubenRankInfo, send, OnSendHttpGetEliteFubenRankInfo, netCustom, true, true, 2);
+            NetManager.Instance.SendHttp((int)OpDefine.CSGetEliteFubenRankInfo, send, OnSendHttpGetEliteFubenRankInfo, netCustom, true, true, 2);
         }
 
         void OnSendHttpGetEliteFubenRankInfo(ReceivedPacket receiveData, bool bSuccess)
@@ -346,13 +346,13 @@ namespace CysaVel
             NetCustom netCustom = (NetCustom)receiveData.userCustomData;
             if (bSuccess == true)
             {
-                SCGetEliteFubenRankInfo receive = (SCGetEliteFubenRankInfo)receiveData.GetPacketBody((int)MessageID.ID_SC_GetEliteFubenRankInfo);
+                SCGetEliteFubenRankInfo receive = (SCGetEliteFubenRankInfo)receiveData.GetPacketBody((int)OpDefine.SCGetEliteFubenRankInfo);
 
                 List<PlayerRankInfo> rankInfos = GeneratePlayerRankInfos(receive.rankInfo);
                 UpdateMyRank(receive.myRank);
                 if (netCustom.customDelegate != null)
                 {
-                    ((LogicDelegate)(netCustom.customDelegate)).Invoke((int)ErrorCode.ERROR_SUCCESS, rankInfos, netCustom.customObj);
+                    ((LogicDelegate)(netCustom.customDelegate)).Invoke((int)DictNetErrorEnum.SUCCESS, rankInfos, netCustom.customObj);
 
                 }
             }
@@ -366,7 +366,7 @@ namespace CysaVel
         {
             CSGetHeroRankInfo send = new CSGetHeroRankInfo();
             send.countryType = (int)type;
-            NetManager.Instance.SendHttp((int)MessageID.ID_CS_GetHeroRankInfo, send, OnSendHttpGetHeroRankInfo, netCustom, true, true, 2);
+            NetManager.Instance.SendHttp((int)OpDefine.CSGetHeroRankInfo, send, OnSendHttpGetHeroRankInfo, netCustom, true, true, 2);
         }
 
 
@@ -375,13 +375,13 @@ namespace CysaVel
             NetCustom netCustom = (NetCustom)receiveData.userCustomData;
             if (bSuccess == true)
             {
-                SCGetHeroRankInfo receive = (SCGetHeroRankInfo)receiveData.GetPacketBody((int)MessageID.ID_SC_GetHeroRankInfo);
+                SCGetHeroRankInfo receive = (SCGetHeroRankInfo)receiveData.GetPacketBody((int)OpDefine.SCGetHeroRankInfo);
 
                 List<PlayerRankInfo> rankInfos = GeneratePlayerRankInfos(receive.rankInfo);
                 UpdateMyRank(receive.myRank);
                 if (netCustom.customDelegate != null)
                 {
-                    ((LogicDelegate)(netCustom.customDelegate)).Invoke((int)ErrorCode.ERROR_SUCCESS, rankInfos, netCustom.customObj);
+                    ((LogicDelegate)(netCustom.customDelegate)).Invoke((int)DictNetErrorEnum.SUCCESS, rankInfos, netCustom.customObj);
                 }
             }
             else
@@ -394,7 +394,7 @@ namespace CysaVel
         {
             CSGetForeignerHeadsRankInfo send = new CSGetForeignerHeadsRankInfo();
             send.countryType = (int)type;
-            NetManager.Instance.SendHttp((int)MessageID.ID_CS_GetForeignerHeadsRankInfo, send, OnSendHttpGetForeignerHeadsRankInfo, netCustom, true, true, 2);
+            NetManager.Instance.SendHttp((int)OpDefine.CSGetForeignerHeadsRankInfo, send, OnSendHttpGetForeignerHeadsRankInfo, netCustom, true, true, 2);
         }
 
 
@@ -403,13 +403,13 @@ namespace CysaVel
             NetCustom netCustom = (NetCustom)receiveData.userCustomData;
             if (bSuccess == true)
             {
-                SCGetForeignerHeadsRankInfo receive = (SCGetForeignerHeadsRankInfo)receiveData.GetPacketBody((int)MessageID.ID_SC_GetForeignerHeadsRankInfo);
+                SCGetForeignerHeadsRankInfo receive = (SCGetForeignerHeadsRankInfo)receiveData.GetPacketBody((int)OpDefine.SCGetForeignerHeadsRankInfo);
 
                 List<PlayerRankInfo> rankInfos = GeneratePlayerRankInfos(receive.rankInfo);
                 UpdateMyRank(receive.myRank);
                 if (netCustom.customDelegate != null)
                 {
-                    ((LogicDelegate)(netCustom.customDelegate)).Invoke((int)ErrorCode.ERROR_SUCCESS, rankInfos, netCustom.customObj);
+                    ((LogicDelegate)(netCustom.customDelegate)).Invoke((int)DictNetErrorEnum.SUCCESS, rankInfos, netCustom.customObj);
                 }
             }
             else
@@ -423,7 +423,7 @@ namespace CysaVel
         {
             CSGetWarHeadsRankInfo send = new CSGetWarHeadsRankInfo();
             send.countryType = (int)type;
-            NetManager.Instance.SendHttp((int)MessageID.ID_CS_GetWarHeadsRankInfo, send, OnSendHttpGetCountryBattleKillRankInfo, netCustom, true, true, 2);
+            NetManager.Instance.SendHttp((int)OpDefine.CSGetWarHeadsRankInfo, send, OnSendHttpGetCountryBattleKillRankInfo, netCustom, true, true, 2);
         }
 
 
@@ -432,13 +432,13 @@ namespace CysaVel
             NetCustom netCustom = (NetCustom)receiveData.userCustomData;
             if (bSuccess == true)
             {
-                SCGetWarHeadsRankInfo receive = (SCGetWarHeadsRankInfo)receiveData.GetPacketBody((int)MessageID.ID_SC_GetWarHeadsRankInfo);
+                SCGetWarHeadsRankInfo receive = (SCGetWarHeadsRankInfo)receiveData.GetPacketBody((int)OpDefine.SCGetWarHeadsRankInfo);
 
                 List<PlayerRankInfo> rankInfos = GeneratePlayerRankInfos(receive.rankInfo);
                 UpdateMyRank(receive.myRank);
                 if (netCustom.customDelegate != null)
                 {
-                    ((LogicDelegate)(netCustom.customDelegate)).Invoke((int)ErrorCode.ERROR_SUCCESS, rankInfos, netCustom.customObj);
+                    ((LogicDelegate)(netCustom.customDelegate)).Invoke((int)DictNetErrorEnum.SUCCESS, rankInfos, netCustom.customObj);
                 }
             }
             else
@@ -453,7 +453,7 @@ namespace CysaVel
             send.countryType = (int)type;
             // This overload takes the reply, not the request; C# picks it by the delegate's
             // signature.
-            NetManager.Instance.SendHttp((int)MessageID.ID_CS_GetContinuousKillingRankInfo, send, SendHttpGetContinuousKillingRankInfo, netCustom, true, true, 2);
+            NetManager.Instance.SendHttp((int)OpDefine.CSGetContinuousKillingRankInfo, send, SendHttpGetContinuousKillingRankInfo, netCustom, true, true, 2);
         }
 
 
@@ -462,13 +462,13 @@ namespace CysaVel
             NetCustom netCustom = (NetCustom)receiveData.userCustomData;
             if (bSuccess == true)
             {
-                SCGetContinuousKillingRankInfo receive = (SCGetContinuousKillingRankInfo)receiveData.GetPacketBody((int)MessageID.ID_SC_GetContinuousKillingRankInfo);
+                SCGetContinuousKillingRankInfo receive = (SCGetContinuousKillingRankInfo)receiveData.GetPacketBody((int)OpDefine.SCGetContinuousKillingRankInfo);
 
                 List<PlayerRankInfo> rankInfos = GeneratePlayerRankInfos(receive.rankInfo);
                 UpdateMyRank(receive.myRank);
                 if (netCustom.customDelegate != null)
                 {
-                    ((LogicDelegate)(netCustom.customDelegate)).Invoke((int)ErrorCode.ERROR_SUCCESS, rankInfos, netCustom.customObj);
+                    ((LogicDelegate)(netCustom.customDelegate)).Invoke((int)DictNetErrorEnum.SUCCESS, rankInfos, netCustom.customObj);
                 }
             }
             else
@@ -481,7 +481,7 @@ namespace CysaVel
         {
             CSGetArenaRankInfo send = new CSGetArenaRankInfo();
             send.countryType = (int)type;
-            NetManager.Instance.SendHttp((int)MessageID.ID_CS_GetArenaRankInfo, send, OnSendHttpGetArenaRankInfo, netCustom, true, true, 2);
+            NetManager.Instance.SendHttp((int)OpDefine.CSGetArenaRankInfo, send, OnSendHttpGetArenaRankInfo, netCustom, true, true, 2);
         }
 
 
@@ -490,13 +490,13 @@ namespace CysaVel
             NetCustom netCustom = (NetCustom)receiveData.userCustomData;
             if (bSuccess == true)
             {
-                SCGetArenaRankInfo receive = (SCGetArenaRankInfo)receiveData.GetPacketBody((int)MessageID.ID_SC_GetArenaRankInfo);
+                SCGetArenaRankInfo receive = (SCGetArenaRankInfo)receiveData.GetPacketBody((int)OpDefine.SCGetArenaRankInfo);
 
                 List<PlayerRankInfo> rankInfos = GeneratePlayerRankInfos(receive.rankInfo);
                 UpdateMyRank(receive.myRank);
                 if (netCustom.customDelegate != null)
                 {
-                    ((LogicDelegate)(netCustom.customDelegate)).Invoke((int)ErrorCode.ERROR_SUCCESS, rankInfos, netCustom.customObj);
+                    ((LogicDelegate)(netCustom.customDelegate)).Invoke((int)DictNetErrorEnum.SUCCESS, rankInfos, netCustom.customObj);
                 }
             }
             else
@@ -509,7 +509,7 @@ namespace CysaVel
         {
             CSGetBreakThroughRankInfo send = new CSGetBreakThroughRankInfo();
             send.countryType = (int)type;
-            NetManager.Instance.SendHttp((int)MessageID.ID_CS_GetBreakThroughRankInfo, send, OnSendHttpGetBreakThroughRankInfo, netCustom, true, true, 2);
+            NetManager.Instance.SendHttp((int)OpDefine.CSGetBreakThroughRankInfo, send, OnSendHttpGetBreakThroughRankInfo, netCustom, true, true, 2);
         }
 
 
@@ -518,13 +518,13 @@ namespace CysaVel
             NetCustom netCustom = (NetCustom)receiveData.userCustomData;
             if (bSuccess == true)
             {
-                SCGetBreakThroughRankInfo receive = (SCGetBreakThroughRankInfo)receiveData.GetPacketBody((int)MessageID.ID_SC_GetBreakThroughRankInfo);
+                SCGetBreakThroughRankInfo receive = (SCGetBreakThroughRankInfo)receiveData.GetPacketBody((int)OpDefine.SCGetBreakThroughRankInfo);
 
                 List<PlayerRankInfo> rankInfos = GeneratePlayerRankInfos(receive.rankInfo);
                 UpdateMyRank(receive.myRank);
                 if (netCustom.customDelegate != null)
                 {
-                    ((LogicDelegate)(netCustom.customDelegate)).Invoke((int)ErrorCode.ERROR_SUCCESS, rankInfos, netCustom.customObj);
+                    ((LogicDelegate)(netCustom.customDelegate)).Invoke((int)DictNetErrorEnum.SUCCESS, rankInfos, netCustom.customObj);
                 }
             }
             else
@@ -537,7 +537,7 @@ namespace CysaVel
         {
             CSGetUnionRankInfo send = new CSGetUnionRankInfo();
             send.countryType = (int)type;
-            NetManager.Instance.SendHttp((int)MessageID.ID_CS_GetUnionRankInfo, send, OnSendHttpGetUnionRankInfo, custom, true, true, 2);
+            NetManager.Instance.SendHttp((int)OpDefine.CSGetUnionRankInfo, send, OnSendHttpGetUnionRankInfo, custom, true, true, 2);
         }
 
         void OnSendHttpGetUnionRankInfo(ReceivedPacket receiveData, bool bSuccess)
@@ -545,14 +545,14 @@ namespace CysaVel
             NetCustom netCustom = (NetCustom)receiveData.userCustomData;
             if (bSuccess == true)
             {
-                SCGetUnionRankInfo receive = (SCGetUnionRankInfo)receiveData.GetPacketBody((int)MessageID.ID_SC_GetUnionRankInfo);
+                SCGetUnionRankInfo receive = (SCGetUnionRankInfo)receiveData.GetPacketBody((int)OpDefine.SCGetUnionRankInfo);
                 // Guild board: fills the union cache, but the guild's rank still goes into the
                 // shared MyRank.
                 List<UnionRankInfo> rankInfos = GeneratePlayerUnionRankInfos(receive.rankInfo);
                 UpdateMyRank(receive.myRank);
                 if (netCustom.customDelegate != null)
                 {
-                    ((LogicDelegate)(netCustom.customDelegate)).Invoke((int)ErrorCode.ERROR_SUCCESS, rankInfos, netCustom.customObj);
+                    ((LogicDelegate)(netCustom.customDelegate)).Invoke((int)DictNetErrorEnum.SUCCESS, rankInfos, netCustom.customObj);
                 }
             }
             else
@@ -566,7 +566,7 @@ namespace CysaVel
         {
             CSGetUnionGambleRank send = new CSGetUnionGambleRank();
             send.type = type;
-            NetManager.Instance.SendHttp((int)MessageID.ID_CS_GetUnionGambleRank, send, OnSendHttpGetUnionLuckRankInfo, custom, true, true, 2);
+            NetManager.Instance.SendHttp((int)OpDefine.CSGetUnionGambleRank, send, OnSendHttpGetUnionLuckRankInfo, custom, true, true, 2);
         }
 
         void OnSendHttpGetUnionLuckRankInfo(ReceivedPacket receiveData, bool bSuccess)
@@ -574,7 +574,7 @@ namespace CysaVel
             NetCustom netCustom = (NetCustom)receiveData.userCustomData;
             if (bSuccess == true)
             {
-                SCGetUnionGambleRank receive = (SCGetUnionGambleRank)receiveData.GetPacketBody((int)MessageID.ID_SC_GetUnionGambleRank);
+                SCGetUnionGambleRank receive = (SCGetUnionGambleRank)receiveData.GetPacketBody((int)OpDefine.SCGetUnionGambleRank);
                 // The guild gamble reply uses rankList, not rankInfo.
                 List<PlayerRankInfo> rankInfos = GeneratePlayerRankInfos(receive.rankList);
 
@@ -584,7 +584,7 @@ namespace CysaVel
                 m_myValue2 = receive.myBest;
                 if (netCustom.customDelegate != null)
                 {
-                    ((LogicDelegate)(netCustom.customDelegate)).Invoke((int)ErrorCode.ERROR_SUCCESS, rankInfos, netCustom.customObj);
+                    ((LogicDelegate)(netCustom.customDelegate)).Invoke((int)DictNetErrorEnum.SUCCESS, rankInfos, netCustom.customObj);
                 }
             }
             else
@@ -597,7 +597,7 @@ namespace CysaVel
         {
             CSGetChampionRankInfo send = new CSGetChampionRankInfo();
             send.countryType = (int)type;
-            NetManager.Instance.SendHttp((int)MessageID.ID_CS_GetChampionRankInfo, send, OnSendHttpGetZhengBaRankInfo, custom, true, true, 2);
+            NetManager.Instance.SendHttp((int)OpDefine.CSGetChampionRankInfo, send, OnSendHttpGetZhengBaRankInfo, custom, true, true, 2);
         }
 
         void OnSendHttpGetZhengBaRankInfo(ReceivedPacket receiveData, bool bSuccess)
@@ -607,12 +607,12 @@ namespace CysaVel
             {
                 // Requested with the champion messages; the result is handled like any other
                 // player board.
-                SCGetChampionRankInfo receive = (SCGetChampionRankInfo)receiveData.GetPacketBody((int)MessageID.ID_SC_GetChampionRankInfo);
+                SCGetChampionRankInfo receive = (SCGetChampionRankInfo)receiveData.GetPacketBody((int)OpDefine.SCGetChampionRankInfo);
                 List<PlayerRankInfo> rankInfos = GeneratePlayerRankInfos(receive.rankInfo);
                 UpdateMyRank(receive.myRank);
                 if (netCustom.customDelegate != null)
                 {
-                    ((LogicDelegate)(netCustom.customDelegate)).Invoke((int)ErrorCode.ERROR_SUCCESS, rankInfos, netCustom.customObj);
+                    ((LogicDelegate)(netCustom.customDelegate)).Invoke((int)DictNetErrorEnum.SUCCESS, rankInfos, netCustom.customObj);
                 }
             }
             else

@@ -215,7 +215,7 @@ namespace CysaVel
         public void SendGetRingTaskInfo()
         {
             var pack = new CSCirculationTaskInfo();
-            MainSocketController.Instance.Send((int)MSG_PACKET_ID.ID_CS_CirculationTaskInfo, pack);
+            MainSocketController.Instance.Send((int)OpDefine.CSCirculationTaskInfo, pack);
         }
 
         //收到环任务数据
@@ -241,14 +241,14 @@ namespace CysaVel
                 }
             }
             var pack = new CSStartCirculationTeamCopy();
-            MainSocketController.Instance.Send((int)MSG_PACKET_ID.ID_CS_StartCirculationTeamCopy, pack);
+            MainSocketController.Instance.Send((int)OpDefine.CSStartCirculationTeamCopy, pack);
         }
 
         //接受环任务
         public void AcceptRingTask()
         {
             var pack = new CSAcceptCirculationTask();
-            MainSocketController.Instance.Send((int)MSG_PACKET_ID.ID_CS_AcceptCirculationTask, pack);
+            MainSocketController.Instance.Send((int)OpDefine.CSAcceptCirculationTask, pack);
         }
 
     }

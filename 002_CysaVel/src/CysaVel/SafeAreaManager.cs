@@ -79,8 +79,8 @@ namespace CysaVel
                     // A null point for a missing position id would throw on the next line and stop
                     // the remaining zones from loading.
                     DictScenePointManager.Model point = DictScenePointManager.Instance.GetModel(m_curSceneRes, safeModel.position_id);
-                    Vector3 center = new Vector3(point.positionx, point.PositionY, point.positionz);
-                    float eluery = point.eluery;
+                    Vector3 center = new Vector3((float)point.positionx, (float)point.PositionY, (float)point.positionz);
+                    float eluery = (float)point.eluery;
                     if (Debug.logger.logEnabled)
                         LogFact.Inst().LogMsg("LoadSafeAreaEffect. m_curSceneRes=" + m_curSceneRes + "  point=" + point.ToString());
                     SetEffect(safeModel, center, eluery);
@@ -101,7 +101,7 @@ namespace CysaVel
             float f1arc = farc / 12f;
 
             //获取圆的半径
-            float fr = _model.radiu;
+            float fr = (float)_model.radiu;
 
             //圆心
             Vector3 vcountPos = Vector3.zero;
@@ -164,11 +164,11 @@ namespace CysaVel
                 // rectangle of length by width. Other types keep the prefab's scale.
                 if (_model.areaType == 0)
                 {
-                    obj.transform.localScale = new Vector3(_model.radiu * 2, 1, _model.radiu * 2);
+                    obj.transform.localScale = new Vector3((float)_model.radiu * 2, 1, (float)_model.radiu * 2);
                 }
                 else if (_model.areaType == 1)
                 {
-                    obj.transform.localScale = new Vector3(_model.length, 1, _model.width);
+                    obj.transform.localScale = new Vector3((float)_model.length, 1, (float)_model.width);
                 }
 
                 // Only the Y rotation comes from the scene point, so the prefab's own X and Z tilt

@@ -146,7 +146,7 @@ namespace CysaVel
                             }
                             string resId = sceneModel.sence_res_id;
                             DictScenePointManager.Model point = DictScenePointManager.Instance.GetModel(resId, targetModel.positionId);
-                            AddPos(taskInfo.taskId, targetModel.sceneId, new Vector3((float)point.positionx, point.PositionY, point.positionz));
+                            AddPos(taskInfo.taskId, targetModel.sceneId, new Vector3((float)point.positionx, (float)point.PositionY, (float)point.positionz));
                         }
                     }
                 }

@@ -115,7 +115,7 @@ namespace CysaVel
 
             // A lastTime of 0 falls back to 2 seconds; the timer takes milliseconds, so 1.5
             // becomes 1500.
-            float lastTime = m_steps[m_curIdx].lastTime;
+            float lastTime = (float)m_steps[m_curIdx].lastTime;
             if (lastTime == 0f)
             {
                 lastTime = 2f;
@@ -206,7 +206,7 @@ namespace CysaVel
             }
             m_isPlaying = false;
             ReShowUI();
-            SceneEventManager.SendEvent(new Evt_LS_DialogEnd());
+            SceneEventManager.SendEvent(new SceneEvent(SceneEvent.Type.SEvt_LS_DialogEnd));
         }
 
         private UIPage m_curUIPage;

@@ -585,7 +585,7 @@ namespace CysaVel
                         else
                         {
                             Attributes.Add(attributeEnum,
-                                new Rapid.BML1.Attribute(attributeEnum, model.value, model.ValueType));
+                                new Attribute(attributeEnum, model.value, model.ValueType));
                         }
                     }
                 }

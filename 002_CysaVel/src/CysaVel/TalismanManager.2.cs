@@ -462,12 +462,12 @@ namespace CysaVel
             bool isNeedSyncItem = false;
             for (int i = 0; i < itemsChange.Count; i++)
             {
-                if (itemsChange[i].classId == ItemClass.ITEM_CLASS_GOODS)
+                if (itemsChange[i].classId == (int)DictClassEnum.Goods)
                 {
                     // GetModel's result is used without a null check, so an unknown objId throws
                     // here.
                     var model = DictDataManager.Instance.dictGoods.GetModel(itemsChange[i].objId);
-                    if (model.goodsTypeId == (int)BagType.Talisman60)
+                    if (model.goodsTypeId == (int)DictGoodsTypeEnum.baowu)
                     {
                         isNeedSyncItem = true;
                         break;
@@ -581,7 +581,7 @@ namespace CysaVel
             cs.isAutoSpendRuby = isAutoRuby;
             for (int i = 0; i < targetAttList.Count; i++)
             {
-                TargetOfResetTalismanAttr target = new TargetOfResetTalismanAttr();
+                PB.TargetOfResetTalismanAttr target = new PB.TargetOfResetTalismanAttr();
                 target.attrId = targetAttList[i];
                 cs.targetOfResetAttrList.Add(target);
             }
@@ -694,7 +694,7 @@ namespace CysaVel
                     for (int index = 0; index < hero.Talisman.ImproveSkill.Count; ++index)
                     {
                         var improve = hero.Talisman.ImproveSkill[index];
-                        if (improve.Career == CareerType.INVALID || improve.Career == (CareerType)hero.Model.careerId)
+                        if (improve.Career == Battle.Engine.CareeEnum.Normal || improve.Career == (Battle.Engine.CareeEnum)hero.Model.careerId)
                         {
                             if (improve.HeroID == 0 || improve.HeroID == hero.Id)
                             {
@@ -724,7 +724,7 @@ namespace CysaVel
                     for (int index = 0; index < hero.Talisman.ImproveSkill.Count; ++index)
                     {
                         var improve = hero.Talisman.ImproveSkill[index];
-                        if (improve.Career == CareerType.INVALID || improve.Career == (CareerType)hero.Model.careerId)
+                        if (improve.Career == Battle.Engine.CareeEnum.Normal || improve.Career == (Battle.Engine.CareeEnum)hero.Model.careerId)
                         {
                             if (improve.HeroID == 0 || improve.HeroID == hero.Id)
                             {

@@ -50,8 +50,8 @@ namespace CysaVel
         {
             get
             {
-                // Only "a" maps to Basic; every other type counts as Ratio.
-                return valueType.Equals("a") ? AttributeValueEnum.Basic : AttributeValueEnum.Ratio;
+                // Only "a" maps to Absolute; every other type counts as Percent.
+                return valueType.Equals("a") ? AttributeValueEnum.Absolute : AttributeValueEnum.Percent;
             }
         }
     }

@@ -108,7 +108,7 @@ namespace CysaVel
                 return;
             }
 
-            if (info.type == TaskInfo.TaskType.MAIN)
+            if (info.type == TaskInfo.TaskType.MAIN_LINE)
             {
                 ShowEffect();
             }

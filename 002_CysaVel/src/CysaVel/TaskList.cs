@@ -167,7 +167,7 @@ namespace CysaVel
                     TaskCell task = taskUi.GetComponent<TaskCell>();
                     task.FreshData(info);
 
-                    if (info.type == TaskInfo.TaskType.MAIN)
+                    if (info.type == TaskInfo.TaskType.MAIN_LINE)
                     {
                         m_aniCell = task;
                         m_aniEffect = task.m_MainLineEffect;

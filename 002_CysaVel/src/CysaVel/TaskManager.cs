@@ -1212,7 +1212,7 @@ namespace CysaVel
                 return;
             }
 
-            CysaVel.Battle.ViewActor player = SceneManager.Instance.m_battleView.PlayerObjCtrl;
+            Battle.ViewActor player = SceneManager.Instance.m_battleView.PlayerObjCtrl;
             player.StartFakeModel(model.model);
             UIHandler.m_fakeModelDisable = true;
         }
@@ -1225,7 +1225,7 @@ namespace CysaVel
                 return;
             }
 
-            CysaVel.Battle.ViewActor player = SceneManager.Instance.m_battleView.PlayerObjCtrl;
+            Battle.ViewActor player = SceneManager.Instance.m_battleView.PlayerObjCtrl;
             player.StopFakeModel();
             UIHandler.m_fakeModelDisable = false;
         }

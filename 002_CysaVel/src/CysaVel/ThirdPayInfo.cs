@@ -143,13 +143,13 @@ namespace CysaVel
                 exchangeValue.Append(leftInfoValue.ToString());
                 exchangeValue.Append("K VND = ");
                 exchangeValue.Append(RightInfo.Number);
-                exchangeValue.Append(CysaVel.LanguageManager.Instance.GetText("payment", "gameRuby"));
+                exchangeValue.Append(LanguageManager.Instance.GetText("payment", "gameRuby"));
                 return exchangeValue.ToString();
             }
             exchangeValue.Append(leftInfoValue.ToString());
             exchangeValue.Append("VND = ");
             exchangeValue.Append(RightInfo.Number);
-            exchangeValue.Append(CysaVel.LanguageManager.Instance.GetText("payment", "gameRuby"));
+            exchangeValue.Append(LanguageManager.Instance.GetText("payment", "gameRuby"));
             return exchangeValue.ToString();
         }
 

@@ -436,7 +436,7 @@ namespace CysaVel
         void SendLimitHeroAllInfo(NetCustom customData)
         {
             CSGetLimitHeroInfo sPacket = new CSGetLimitHeroInfo();
-            NetManager.Instance.SendHttp((int)ClientProto.C_GET_LIMIT_HERO_INFO, sPacket, OnSendLimitHeroAllInfo, customData);
+            NetManager.Instance.SendHttp((int)OpDefine.CSGetLimitHeroInfo, sPacket, OnSendLimitHeroAllInfo, customData);
         }
 
         void OnSendLimitHeroAllInfo(ReceivedPacket receiveData, bool bSuccess)
@@ -444,7 +444,7 @@ namespace CysaVel
             NetCustom cd = (NetCustom)receiveData.userCustomData;
             if (bSuccess)
             {
-                SCGetLimitHeroInfo scdata = (SCGetLimitHeroInfo)receiveData.GetPacketBody((int)ClientProto.S_GET_LIMIT_HERO_INFO);
+                SCGetLimitHeroInfo scdata = (SCGetLimitHeroInfo)receiveData.GetPacketBody((int)OpDefine.SCGetLimitHeroInfo);
                 // Rank reward tiers with no reward objects are skipped, and only the first reward
                 // object of each tier is kept.
                 m_rankRewards = new List<LimitHeroRankReward>();
@@ -531,7 +531,7 @@ namespace CysaVel
         void SendRefreshRank(NetCustom customData)
         {
             CSRefreshLimitInfo sPacket = new CSRefreshLimitInfo();
-            NetManager.Instance.SendHttp((int)ClientProto.C_REFRESH_LIMIT, sPacket, OnSendRefreshRank, customData);
+            NetManager.Instance.SendHttp((int)OpDefine.CSRefreshLimitInfo, sPacket, OnSendRefreshRank, customData);
         }
 
         void OnSendRefreshRank(ReceivedPacket receiveData, bool bSuccess)
@@ -539,7 +539,7 @@ namespace CysaVel
             NetCustom cd = (NetCustom)receiveData.userCustomData;
             if (bSuccess)
             {
-                SCRefreshLimitInfo scdata = (SCRefreshLimitInfo)receiveData.GetPacketBody((int)ClientProto.S_REFRESH_LIMIT);
+                SCRefreshLimitInfo scdata = (SCRefreshLimitInfo)receiveData.GetPacketBody((int)OpDefine.SCRefreshLimitInfo);
                 //积分排行
                 InitRankInfo(scdata.scoreRank, (int)scdata.score, scdata.rank);
                 if (cd.customDelegate != null)
@@ -561,7 +561,7 @@ namespace CysaVel
             CSLimitHeroLottery sPacket = new CSLimitHeroLottery();
             // times is passed to the server as given; the caller chooses the draw count.
             sPacket.times = times;
-            NetManager.Instance.SendHttp((int)ClientProto.C_LIMIT_HERO_LOTTERY, sPacket, OnSendLottery, customData);
+            NetManager.Instance.SendHttp((int)OpDefine.CSLimitHeroLottery, sPacket, OnSendLottery, customData);
         }
 
         void OnSendLottery(ReceivedPacket receiveData, bool bSuccess)
@@ -569,13 +569,13 @@ namespace CysaVel
             NetCustom cd = (NetCustom)receiveData.userCustomData;
             if (bSuccess)
             {
-                SCLimitHeroLottery scdata = (SCLimitHeroLottery)receiveData.GetPacketBody((int)ClientProto.S_LIMIT_HERO_LOTTERY);
+                SCLimitHeroLottery scdata = (SCLimitHeroLottery)receiveData.GetPacketBody((int)OpDefine.SCLimitHeroLottery);
                 List<Reward> rewards = new List<Reward>();
                 foreach (SingleObject sg in scdata.items)
                 {
                     // Heroes are pushed into HeroManager first so the hero roster is up to date
                     // before the reward popup shows them.
-                    if (sg.classId == SingleObjectType.SINGLE_OBJECT_HERO)
+                    if (sg.classId == (int)DictClassEnum.Hero)
                     {
                         HeroManager.Instance.UpdateSingleObject(sg);
                     }
@@ -612,7 +612,7 @@ namespace CysaVel
         {
             CSOpenLimitHeroBox sPacket = new CSOpenLimitHeroBox();
             sPacket.score = score;
-            NetManager.Instance.SendHttp((int)ClientProto.C_OPEN_LIMIT_HERO_BOX, sPacket, OnSendOpenScoreBox, customData);
+            NetManager.Instance.SendHttp((int)OpDefine.CSOpenLimitHeroBox, sPacket, OnSendOpenScoreBox, customData);
         }
 
         void OnSendOpenScoreBox(ReceivedPacket receiveData, bool bSuccess)
@@ -620,11 +620,11 @@ namespace CysaVel
             NetCustom cd = (NetCustom)receiveData.userCustomData;
             if (bSuccess)
             {
-                SCOpenLimitHeroBox scdata = (SCOpenLimitHeroBox)receiveData.GetPacketBody((int)ClientProto.S_OPEN_LIMIT_HERO_BOX);
+                SCOpenLimitHeroBox scdata = (SCOpenLimitHeroBox)receiveData.GetPacketBody((int)OpDefine.SCOpenLimitHeroBox);
                 List<Reward> rewards = new List<Reward>();
                 foreach (SingleObject sg in scdata.items)
                 {
-                    if (sg.classId == SingleObjectType.SINGLE_OBJECT_HERO)
+                    if (sg.classId == (int)DictClassEnum.Hero)
                     {
                         HeroManager.Instance.UpdateSingleObject(sg);
                     }

@@ -63,7 +63,7 @@ namespace CysaVel
 
         private void ChangeToRide()
         {
-            CysaVel.Battle.ViewActor player = SceneManager.Instance.m_battleView.PlayerObjCtrl;
+            Battle.ViewActor player = SceneManager.Instance.m_battleView.PlayerObjCtrl;
             if (player.actorAI.GetCurrentStateType() == Battle.ActorState.ATTACKING)
             {
                 player.OnSwitchIdle();

@@ -177,7 +177,7 @@ namespace CysaVel
         public void SendHttpGetTruckInfo(NetCustom custom)
         {
             CSConvoyTimesCdInfo msg = new CSConvoyTimesCdInfo();
-            NetManager.Instance.SendHttp((int) MessageTypeHttp.CM_GET_CONVOYTIMES_CDINFO, msg, OnSendHttpGetTruckInfo,
+            NetManager.Instance.SendHttp((int) OpDefine.CSConvoyTimesCdInfo, msg, OnSendHttpGetTruckInfo,
                 custom);
         }
 
@@ -187,7 +187,7 @@ namespace CysaVel
             NetCustom custom = (NetCustom) receiveData.userCustomData;
             if (bSuccess)
             {
-                SCConvoyTimesCdInfo msg = (SCConvoyTimesCdInfo) receiveData.GetPacketBody((int) MessageTypeHttp.SC_GET_CONVOYTIMES_CDINFO);
+                SCConvoyTimesCdInfo msg = (SCConvoyTimesCdInfo) receiveData.GetPacketBody((int) OpDefine.SCConvoyTimesCdInfo);
                 // Each reply replaces the whole info object, so older references keep the previous
                 // values.
                 m_truckInfo = new TruckInfo();
@@ -268,14 +268,14 @@ namespace CysaVel
             }
             else
             {
-                UIPageManager.Instance.OpenPage("Team/UITeamPage", "purpose=" + (int) TeamPurpose.Task + "&ready=1", true);
+                UIPageManager.Instance.OpenPage("Team/UITeamPage", "purpose=" + (int) DictTeamPurposeEnum.Convoy + "&ready=1", true);
             }
         }
 
         public void SendGenerateTruck()
         {
             var cs = new CSGenerateTruck();
-            MainSocketController.Instance.Send((int)MessageType.CM_GENERATETRUCK, cs);
+            MainSocketController.Instance.Send((int)OpDefine.CSGenerateTruck, cs);
         }
         
     }

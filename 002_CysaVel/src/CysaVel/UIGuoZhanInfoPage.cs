@@ -39,7 +39,7 @@ namespace CysaVel
                 SceneManager.Instance.battleType == DictBattleTypeEnum.MMO)
             {
                 CSWarSituation m_pDataSource = new CSWarSituation();
-                MainSocketController.Instance.Send(protocol.CS_CG_QueryWarSituation_52813, m_pDataSource);
+                MainSocketController.Instance.Send(OpDefine.CSWarSituation, m_pDataSource);
                 // The callback is a static slot, so the last opened page replaces any earlier
                 // handler.
                 SCWarSituationHandler.s_callback = OnReceiveWarSituation;
@@ -48,7 +48,7 @@ namespace CysaVel
             else
             {
                 CSBloodWarSituation m_pDataSource = new CSBloodWarSituation();
-                MainSocketController.Instance.Send(protocol.CS_CG_QueryBloodWarSituation_63012, m_pDataSource);
+                MainSocketController.Instance.Send(OpDefine.CSBloodWarSituation, m_pDataSource);
                 SCBloodWarSituationHandler.s_callback = OnReceiveBloodWarSituation;
             }
         }

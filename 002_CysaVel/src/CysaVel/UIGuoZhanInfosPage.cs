@@ -79,7 +79,7 @@ namespace CysaVel
             foreach (SelectedItem d in g)
             {
                 ItemIcon reward = IconFact.CreateRewardItemIcon(new Reward(d.classId, d.objId, d.number));
-                reward.gameObject.AddChild(m_rewardGrid.gameObject);
+                UITools.AddChild(reward.gameObject, m_rewardGrid.gameObject);
 
                 reward.SetShowGoodsTip();
                 reward.transform.localScale = Vector3.one * 0.65f;
@@ -108,7 +108,7 @@ namespace CysaVel
         public void OnLingquClick()
         {
             CSGetCountryWarDailyReward m_pDataSource = new CSGetCountryWarDailyReward();
-            MainSocketController.Instance.Send(protocol.CS_CG_GetCountryWarDailyReward_52818, m_pDataSource);
+            MainSocketController.Instance.Send(OpDefine.CSGetCountryWarDailyReward, m_pDataSource);
             // The button is hidden on any reply, with no check of the packet content.
             SCGetCountryWarDailyRewardHandler.s_callback = OnReceiveDailyReward;
         }

@@ -35,7 +35,7 @@ namespace CysaVel
                     countDownValue.text = WorldBossManager.Instance.BattleWaitTimeDecs;
                 }
                 else
-                if (WorldBossManager.Instance.WorldBossStage == (int)BossWorldOperateType_1.E_WB_ENETRY)
+                if (WorldBossManager.Instance.WorldBossStage == UI.WorldBossState.HaveOpen)
                 {
                     countDownTxt.gameObject.SetActive(true);
                     countDownTxt.text = LanguageManager.Instance.GetText("worldboss", "activeCD");

@@ -51,7 +51,7 @@ namespace CysaVel
         /// </summary>
         public void OnShowBuff()
         {
-            ViewActor cur = SceneManager.Instance.m_battleView.PlayerObjCtrl;
+            Battle.ViewActor cur = SceneManager.Instance.m_battleView.PlayerObjCtrl;
             long mainHeroGUID = cur.manager.MainHeroGUID;
             long target = SceneManager.Instance.m_battleView.PlayerObjCtrl.instHeroData.player.objGuid;
 
@@ -219,7 +219,7 @@ namespace CysaVel
                 m_sceneId = sceneModel.sence_id;
             }
             longBuffId.Clear();
-            ViewActor cur = SceneManager.Instance.m_battleView.PlayerObjCtrl;
+            Battle.ViewActor cur = SceneManager.Instance.m_battleView.PlayerObjCtrl;
             long mainHeroGUID = cur.manager.MainHeroGUID;
             long target = SceneManager.Instance.m_battleView.PlayerObjCtrl.instHeroData.player.objGuid;
 

@@ -53,7 +53,7 @@ namespace CysaVel
             m_activityBtns.Clear();
 
             //创建活动按钮
-            for (int i = 0; i < (int)ActivityButtonType.MAX_TYPE; i ++)
+            for (int i = 0; i < (int)ActivityButtonType.Count; i ++)
             {
                 GameObject actBtnObj = UITools.CreatObj("UI/UIcom/ActivityBtn");
                 UITools.AddChild(actBtnObj, m_tempBtnRoot);

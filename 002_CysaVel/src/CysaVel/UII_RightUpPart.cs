@@ -352,7 +352,7 @@ namespace CysaVel
 		{
 			foreach (UI.ActivityButton btnCtrl in m_activityBtns)
 			{
-				btnCtrl.UpdateButtonShow();
+				btnCtrl.UpdateButtonShow(true);
 			}
 
 			// Buttons may show or hide on each tick, so the grid is re-laid out every second.

@@ -412,7 +412,7 @@ namespace CysaVel
             // an auto-reset with no targets.
             for (int i = 0; i < targetAttList.Count; i++)
             {
-                TargetOfResetTalismanAttr atr = new TargetOfResetTalismanAttr();
+                PB.TargetOfResetTalismanAttr atr = new PB.TargetOfResetTalismanAttr();
                 atr.attrId = targetAttList[i];
                 body.targetOfResetAttrList.Add(atr);
             }

@@ -146,7 +146,7 @@ namespace CysaVel
                 infoList.AddRange(packet.info);
                 if (net.customDelegate != null)
                 {
-                    (net.customDelegate)(0, infoList, net.customObj);
+                    ((LogicDelegate)net.customDelegate)(0, infoList, net.customObj);
                 }
             }
             else
@@ -249,7 +249,7 @@ namespace CysaVel
 
                 if (net.customDelegate != null)
                 {
-                    (net.customDelegate)(0, packet, net.customObj);
+                    ((LogicDelegate)net.customDelegate)(0, packet, net.customObj);
                 }
             }
             else

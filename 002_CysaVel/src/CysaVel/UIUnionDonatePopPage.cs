@@ -245,7 +245,7 @@ namespace CysaVel
         /// <param name="customObj"></param>
         public void DonateCallBack(int errorCode, object extraObj, object customObj)
         {
-            if (errorCode == (int)ErrorCodeEnum.SUCCESS)
+            if (errorCode == (int)DictNetErrorEnum.SUCCESS)
             {
                 // The remaining count is decremented locally and is not taken from the reply, so
                 // the "left/max" label assumes exactly one donation per success.

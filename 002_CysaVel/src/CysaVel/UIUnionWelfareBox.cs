@@ -112,7 +112,7 @@ namespace CysaVel
         /// </summary>
         public void ClickCallBack(int errorCode, object extraObj, object customObj)
         {
-            if (errorCode == (int)ErrorCode.NoError)
+            if (errorCode == (int)DictNetErrorEnum.SUCCESS)
             {
                 List<PB.SelectedItem> rewards = extraObj as List<PB.SelectedItem>;
                 List<Reward> infos = new List<Reward>();

@@ -191,7 +191,7 @@ namespace CysaVel
 
         public static void CreatYewaiBossCallBack(int errorCode, object extraObj, object customObj)
         {
-            if (errorCode == (int)ErrorCodeEnum.OK)
+            if (errorCode == (int)DictNetErrorEnum.SUCCESS)
             {
                 UIPageManager.Instance.OpenPage("YewaiBoss/UIYewaiBossPage", string.Empty, true);
             }
@@ -516,7 +516,7 @@ namespace CysaVel
                 {
                     if (TeamManager.Instance.IsMyselfLeader())
                     {                 
-                        UIPageManager.Instance.OpenPage("Team/UITeamPage", "purpose=" + (int)purposeType.YW_Boss + "&ready=1");                        
+                        UIPageManager.Instance.OpenPage("Team/UITeamPage", "purpose=" + (int)DictTeamPurposeEnum.MMO_Battle + "&ready=1");                        
                     }
                     else
                     {

@@ -500,15 +500,15 @@ namespace CysaVel
             CysaVel.PB.CSChangeCaptainHeroId req = new CysaVel.PB.CSChangeCaptainHeroId();
             // The NetCustom is stored under the response code, so only one pending request per
             // code can be matched; a second send before the reply would clash.
-            SocketNetCustomDic.Instance.AddData((ushort)PB.ESSCommandCode.C2S_CHANGE_CAPTAIN_ID_RSP, custom);
-            MainSocketController.Instance.Send((int)PB.ESSCommandCode.C2S_CHANGE_CAPTAIN_ID_REQ, req,
-                        (int)PB.ESSCommandCode.C2S_CHANGE_CAPTAIN_ID_RSP, OnSendSocketChangeMMOCaptainId);
+            SocketNetCustomDic.Instance.AddData((ushort)PB.OpDefine.SCChangeCaptainHeroId, custom);
+            MainSocketController.Instance.Send((int)PB.OpDefine.CSChangeCaptainHeroId, req,
+                        (int)PB.OpDefine.SCChangeCaptainHeroId, OnSendSocketChangeMMOCaptainId);
         }
 
         private uint OnSendSocketChangeMMOCaptainId(object ipacket, bool success)
         {
             // Removes the stored entry so the next request under this code starts clean.
-            NetCustom custom = SocketNetCustomDic.Instance.GetDataAndRemove((ushort)PB.ESSCommandCode.C2S_CHANGE_CAPTAIN_ID_RSP);
+            NetCustom custom = SocketNetCustomDic.Instance.GetDataAndRemove((ushort)PB.OpDefine.SCChangeCaptainHeroId);
             if (success)
             {
                 if (custom.customDelegate != null)

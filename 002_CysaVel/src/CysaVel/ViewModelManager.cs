@@ -53,7 +53,7 @@ namespace CysaVel
         public bool IsCanLoadModel(ViewActor ctrl)
         {
             // The single-player scene and the local player's own character are never limited.
-            if (SceneManager.Instance.sceneType == SceneTypeEnum.SingleScene
+            if (SceneManager.Instance.sceneType == SceneType.SINGLE
             || ctrl.isLocalPlayer|| ctrl.instHeroData.player.playerID == NetManager.Instance.playerID )
                 return true;
             if(SceneManager.Instance.battleType== DictBattleTypeEnum.CountryBattle

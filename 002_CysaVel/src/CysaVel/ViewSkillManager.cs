@@ -255,7 +255,7 @@ namespace CysaVel
                 }
                 ctrl.OnPlaySkill(skillMsg.skillId, skillMsg.startSkillTime);
                 // Skill kinds 2 and 3 hide a player hero's head info bar while casting.
-                if (ctrl.instHeroData.modelData.heroLogicType == DictHeroLogicTypeEnum.PlayerHero)
+                if (ctrl.instHeroData.modelData.heroLogicType == (int)DictHeroLogicTypeEnum.PlayerHero)
                 {
                     var model = DictDataManager.Instance.dictHeroSkill.GetModel(skillMsg.skillId);
                     var playerui = (Battle.PlayerUI)ctrl.actorUI;

@@ -57,7 +57,7 @@ namespace CysaVel
                     }
                     // Players with no camp or on the main player's camp are not counted as
                     // enemies.
-                    if (ctrl.instHeroData.logicCampType == DictCampEnum.None || ctrl.instHeroData.logicCampType == mainPlayerCtrl.instHeroData.logicCampType)
+                    if (ctrl.instHeroData.logicCampType == Battle.Engine.CampType.NONE || ctrl.instHeroData.logicCampType == mainPlayerCtrl.instHeroData.logicCampType)
                     {
                         continue;
                     }

@@ -556,7 +556,7 @@ namespace CysaVel
         {
             CSBuyVipGift msg = new CSBuyVipGift();
             msg.vipGiftId = vipGiftId;
-            NetManager.Instance.SendHttp((int)CMDID.CS_BUY_VIP_GIFT, msg,
+            NetManager.Instance.SendHttp((int)OpDefine.CSBuyVipGift, msg,
                 new HttpHandler(this.OnSendHttpBuyVipGift),
                 netCustom, true, true, 2);
         }
@@ -565,7 +565,7 @@ namespace CysaVel
             NetCustom netCustom = (NetCustom)receiveData.userCustomData;
             if (bSuccess)
             {
-                SCBuyVipGift recvMsg = (SCBuyVipGift)receiveData.GetPacketBody((int)CMDID.SC_BUY_VIP_GIFT);
+                SCBuyVipGift recvMsg = (SCBuyVipGift)receiveData.GetPacketBody((int)OpDefine.SCBuyVipGift);
                 //状态更新
                 this.UpdateHaveBuyVipGiftIds(recvMsg.haveBuyVipGiftIds);
                 // Items granted by the purchase are applied before either callback fires.
@@ -578,7 +578,7 @@ namespace CysaVel
                 // items.
                 if (netCustom.customDelegate != null)
                 {
-                    ((LogicDelegate)(netCustom.customDelegate)).Invoke(ErrorCode.NO_ERROR, recvMsg.detailInfo, netCustom.customObj);
+                    ((LogicDelegate)(netCustom.customDelegate)).Invoke(LogicCommon.SUCCESS, recvMsg.detailInfo, netCustom.customObj);
                 }
             }
             else

@@ -104,7 +104,7 @@ namespace CysaVel
                 // Ranks are read from the first rank entry, which must exist, so an empty list
                 // throws. A tier applies only when both its kill flag matches the result and the
                 // rank falls in [minRank, maxRank].
-                if ((m_IsKill == (model.isKill == (int)BOOL_TYPE.TRUE ? true : false)) && m_RankPlayers[0].rank >= model.minRank && m_RankPlayers[0].rank <= model.maxRank)
+                if ((m_IsKill == (model.isKill == 1 ? true : false)) && m_RankPlayers[0].rank >= model.minRank && m_RankPlayers[0].rank <= model.maxRank)
                 {
                     foreach (int rewardId in model.rankRewards)
                     {

@@ -72,7 +72,7 @@ namespace CysaVel
                 int iObId = 0;
                 // Indexes the config dictionary directly, so a missing key throws rather than
                 // returning 0. The other config lookups below behave the same way.
-                DictWorldBossConfig.Model model = DictDataManager.Instance.dictWorldBossConfig.Dict[(int)WolrdBossConfigType.OID];
+                DictWorldBossConfig.Model model = DictDataManager.Instance.dictWorldBossConfig.Dict[(int)DictWorldBossConfigEnum.ObstacleId];
                 iObId = Convert.ToInt(model.nameValue);
                 return iObId;
             }
@@ -95,7 +95,7 @@ namespace CysaVel
             {
                 DictScene.Model sceneModel = DictDataManager.Instance.dictScene.GetModel(SceneId);
                 int iPointId = 0;
-                DictWorldBossConfig.Model model = DictDataManager.Instance.dictWorldBossConfig.Dict[(int)WolrdBossConfigType.POINTID];
+                DictWorldBossConfig.Model model = DictDataManager.Instance.dictWorldBossConfig.Dict[(int)DictWorldBossConfigEnum.ObstaclePosition];
                 iPointId = Convert.ToInt(model.nameValue);
                 DictScenePointManager.Model modelPoint = DictScenePointManager.Instance.GetModel(sceneModel.sence_res_id, iPointId);
 
@@ -108,7 +108,7 @@ namespace CysaVel
             get
             {
                 int iSceneId = 0;
-                DictWorldBossConfig.Model model = DictDataManager.Instance.dictWorldBossConfig.Dict[(int)WolrdBossConfigType.SCENEID];
+                DictWorldBossConfig.Model model = DictDataManager.Instance.dictWorldBossConfig.Dict[(int)DictWorldBossConfigEnum.WorldBossSceneId];
                 iSceneId = Convert.ToInt(model.nameValue);
                 return iSceneId;
             }
@@ -256,7 +256,7 @@ namespace CysaVel
                 int iTempStage = 0;
                 if (m_Iskiiled)                                                                                                                                                  
                 {
-                    iTempStage = (int)WorldBossStageDef.IsKilled;//杀害了
+                    iTempStage = (int)WorldBossState.HaveDie;//杀害了
                 }
                 else
                 {
@@ -403,7 +403,7 @@ namespace CysaVel
         public long GetPrepareTime()
         { 
             long iPareTime = 0;
-            DictWorldBossConfig.Model model = DictDataManager.Instance.dictWorldBossConfig.Dict[(int)WolrdBossConfigType.PREPARE_TIME];
+            DictWorldBossConfig.Model model = DictDataManager.Instance.dictWorldBossConfig.Dict[(int)DictWorldBossConfigEnum.BossPrepareTime];
             iPareTime = Convert.ToLong(model.nameValue) * 1000; //秒
             return iPareTime;
         }
@@ -411,7 +411,7 @@ namespace CysaVel
         public long GetBattlePrepareTime()
         {
             long iPareTime = 0;
-            DictWorldBossConfig.Model model = DictDataManager.Instance.dictWorldBossConfig.Dict[(int)WolrdBossConfigType.PREPARE_BATTLE_TIME];
+            DictWorldBossConfig.Model model = DictDataManager.Instance.dictWorldBossConfig.Dict[(int)DictWorldBossConfigEnum.BossBattleWaitTime];
             iPareTime = Convert.ToLong(model.nameValue) * 1000; //秒
             return iPareTime;
         }
@@ -446,7 +446,7 @@ namespace CysaVel
         {
             CSWorldBossLottery msg = new CSWorldBossLottery();
             msg.countryType = (int)UserManager.Instance.CurPlayer.MyCountryInfo.CountryType;
-            MainSocketController.Instance.Send((int)CMDID.CS_WORLD_BOSS_LOTTERY, msg, (int)CMDID.SC_WORLD_BOSS_LOTTERY);
+            MainSocketController.Instance.Send((int)OpDefine.CSWorldBossLottery, msg, (int)OpDefine.SCWorldBossLottery);
         }
 
 
@@ -456,7 +456,7 @@ namespace CysaVel
         public void SendIsCanEnterWorldBoss(Ipacket.PacketHandler excuteEnent)
         {
             CSCheckWorldBossEnter msg = new CSCheckWorldBossEnter();
-            MainSocketController.Instance.Send((int)CMDID.CS_CHECK_WORLD_BOSS_ENTER, msg, (int)CMDID.SC_CHECK_WORLD_BOSS_ENTER,excuteEnent); ;
+            MainSocketController.Instance.Send((int)OpDefine.CSCheckWorldBossEnter, msg, (int)OpDefine.SCCheckWorldBossEnter,excuteEnent); ;
         }
 
         uint OnSendIsCanEnterWorldBoss(object ipacket,bool success)
@@ -488,7 +488,7 @@ namespace CysaVel
             CSGetWolrdBossIsKilled msg = new CSGetWolrdBossIsKilled();
             // Sends the player's own country. The country argument is not used.
             msg.countryType = (int)UserManager.Instance.CurPlayer.MyCountryInfo.CountryType;
-            MainSocketController.Instance.Send((int)CMDID.CS_GET_WORLD_BOSS_IS_KILLED, msg, (int)CMDID.SC_GET_WORLD_BOSS_IS_KILLED);
+            MainSocketController.Instance.Send((int)OpDefine.CSGetWolrdBossIsKilled, msg, (int)OpDefine.SCWorldBossIsKilled);
         }
 
 
@@ -536,7 +536,7 @@ namespace CysaVel
         {
             m_tipRed_state = TipRedState.Hide;
             // The tip shows only in stages 1 and 2 (preparing or running).
-            if (WorldBossStage != 0 && WorldBossStage != (int)WorldBossStageDef.IsKilled)
+            if (WorldBossStage != 0 && WorldBossStage != (int)WorldBossState.HaveDie)
             {
                 m_tipRed_state = TipRedState.Show;
             }
