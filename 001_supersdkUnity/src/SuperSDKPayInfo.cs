@@ -5,7 +5,7 @@ namespace supersdkUnity
 	/// </summary>
 	public class SuperSDKPayInfo : SuperSDKResData
 	{
-		public SuperSDKPayInfo(SuperSDKResData resData) : base(resData.json)
+		public SuperSDKPayInfo(SuperSDKResData resData) : base(resData.Json())
 		{
 		}
 
@@ -23,5 +23,7 @@ namespace supersdkUnity
 		public string getProductCount() { return getData(SuperSDKDataKeys.Payment.PRODUCT_COUNT); }
 		public string getAppData() { return getData(SuperSDKDataKeys.Payment.APP_DATA); }
 		public string getAppId() { return getData(SuperSDKDataKeys.Common.APP_ID); }
+		public string getRoleName() { return getData(SuperSDKDataKeys.Payment.ROLE_NAME); }
+		public string getRoleBalance() { return getData(SuperSDKDataKeys.Payment.ROLE_BALANCE); }
 	}
 }

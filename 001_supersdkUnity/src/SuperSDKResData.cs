@@ -17,6 +17,11 @@ namespace supersdkUnity
 			this.json = json;
 		}
 
+		internal virtual JsonData Json()
+		{
+			return json;
+		}
+
 		public bool isOk()
 		{
 			return SuperSDKJson.GetText(json, SuperSDKDataKeys.STATUS) == "true";

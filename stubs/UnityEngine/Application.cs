@@ -156,21 +156,33 @@ namespace UnityEngine
         public Object asset { get; private set; }
     }
 
-    // Reads files under DataFolder/Resources: the path names a file without its extension; text and bytes
-    // come back as a TextAsset. No other kind of asset is here to load.
+    // Reads files under DataFolder/Resources: the path names a file without its extension; a .prefab file
+    // (Prefab.cs gives its form) comes back as a GameObject, loaded once; other text and bytes as a TextAsset.
+    // No other kind of asset is here to load.
     public static class Resources
     {
+        static readonly Dictionary<string, GameObject> s_prefabs = new Dictionary<string, GameObject>();
+
         public static Object Load(string path) { return Load(path, typeof(Object)); }
         public static T Load<T>(string path) where T : Object { return Load(path, typeof(T)) as T; }
         public static Object Load(string path, Type systemTypeInstance)
         {
-            if (path == null || !systemTypeInstance.IsAssignableFrom(typeof(TextAsset))) return null;
+            if (path == null) return null;
             string full = Path.Combine(Path.Combine(StandInHost.DataFolder, "Resources"), path);
             string dir = Path.GetDirectoryName(full), file = Path.GetFileName(full);
             if (!Directory.Exists(dir)) return null;
             foreach (string f in Directory.GetFiles(dir, file + ".*"))
                 if (Path.GetFileNameWithoutExtension(f) == file)
                 {
+                    if (f.EndsWith(".prefab", StringComparison.Ordinal))
+                    {
+                        if (!systemTypeInstance.IsAssignableFrom(typeof(GameObject))) continue;
+                        GameObject prefab;
+                        if (!s_prefabs.TryGetValue(f, out prefab) || prefab == null)
+                            s_prefabs[f] = prefab = PrefabText.Read(file, File.ReadAllLines(f, Encoding.UTF8));
+                        return prefab;
+                    }
+                    if (!systemTypeInstance.IsAssignableFrom(typeof(TextAsset))) continue;
                     TextAsset t = new TextAsset(File.ReadAllBytes(f));
                     t.name = file;
                     return t;

@@ -7,6 +7,12 @@ namespace UnityEngine
     }
 
     // Playing lasts the clip's length, or until stopped when it loops.
+    // The listener's master volume, kept as set.
+    public static class AudioListener
+    {
+        public static float volume = 1f;
+    }
+
     public class AudioSource : Behaviour
     {
         float m_started = -1f;

@@ -267,7 +267,7 @@ namespace UnityEngine
             return v;
         }
 
-        static bool Serialized(FieldInfo f)
+        internal static bool Serialized(FieldInfo f)
         {
             if (f.IsInitOnly || f.IsLiteral || f.IsDefined(typeof(NonSerializedAttribute), false)) return false;
             return f.IsPublic || f.IsDefined(typeof(SerializeField), false);

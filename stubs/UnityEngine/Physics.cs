@@ -18,6 +18,8 @@ namespace UnityEngine
         public Transform transform { get { return collider != null ? collider.transform : null; } }
     }
 
+    public class CharacterJoint : Component { }
+
     public class Rigidbody : Component
     {
         public Vector3 velocity { get; set; }

@@ -170,7 +170,33 @@ namespace UnityEngine
                 }
                 return m_shared;
             }
+            set { m_shared = value; m_ownedBy = this; }
         }
+    }
+
+    // Low-level graphics: only the projection conversion is called; it maps to the [0,1] depth range of
+    // the GPU and flips Y for a render texture.
+    public static class GL
+    {
+        public static Matrix4x4 GetGPUProjectionMatrix(Matrix4x4 proj, bool renderIntoTexture)
+        {
+            Matrix4x4 m = proj;
+            for (int c = 0; c < 4; c++)
+            {
+                if (renderIntoTexture) m[1, c] = -m[1, c];
+                m[2, c] = 0.5f * m[2, c] + 0.5f * m[3, c];
+            }
+            return m;
+        }
+    }
+
+    public enum FullScreenMovieControlMode { Full, Minimal, CancelOnInput, Hidden }
+    public enum FullScreenMovieScalingMode { None, AspectFit, AspectFill, Fill }
+
+    // The device's movie player: there is no screen, so a movie ends at once.
+    public static class Handheld
+    {
+        public static bool PlayFullScreenMovie(string path, Color bgColor, FullScreenMovieControlMode controlMode, FullScreenMovieScalingMode scalingMode) { return false; }
     }
 
     public class Mesh : Object

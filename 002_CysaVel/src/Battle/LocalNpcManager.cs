@@ -53,7 +53,7 @@ namespace Battle
 
         private void OnStartEngineBattle(object data)
         {
-            if (SceneManager.Instance.sceneType == DictSceneTypeEnum.Main)
+            if (SceneManager.Instance.sceneType == SceneType.MMO)
             {
                 return;
             }
@@ -186,7 +186,7 @@ namespace Battle
             {
                 return;
             }
-            if (SceneManager.Instance.sceneType == DictSceneTypeEnum.Main)
+            if (SceneManager.Instance.sceneType == SceneType.MMO)
             {
                 return;
             }

@@ -74,7 +74,7 @@ namespace Battle
 
         public void StartRunning()
         {
-            if (SceneManager.Instance.sceneType == DictSceneTypeEnum.Main)
+            if (SceneManager.Instance.sceneType == SceneType.MMO)
             {
                 return;
             }
@@ -180,7 +180,7 @@ namespace Battle
             {
                 return;
             }
-            if (SceneManager.Instance.sceneType == DictSceneTypeEnum.Main)
+            if (SceneManager.Instance.sceneType == SceneType.MMO)
             {
                 return;
             }

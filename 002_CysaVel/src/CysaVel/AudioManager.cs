@@ -106,6 +106,12 @@ namespace CysaVel
             }
         }
 
+        // The battle scripts name a track by its loader path ("Audio/" plus the file name).
+        public void PlayBGMWithPath(string path)
+        {
+            PlayBGM(path.Substring(path.LastIndexOf('/') + 1));
+        }
+
         public void StopBGM(Void_Void endCB = null)
         {
             // A later call replaces the pending callback; while a fade runs no second coroutine

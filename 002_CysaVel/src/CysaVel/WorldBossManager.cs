@@ -419,7 +419,7 @@ namespace CysaVel
         public List<long> GetPrepareNoticeTime()
         { 
             List<long> timeList = new List<long>();
-            DictWorldBossConfig.Model model = DictDataManager.Instance.dictWorldBossConfig.Dict[(int)WolrdBossConfigType.PREPARE_NOTICT_TIME];
+            DictWorldBossConfig.Model model = DictDataManager.Instance.dictWorldBossConfig.Dict[(int)DictWorldBossConfigEnum.PrepareNoticeTime];
             // Comma-separated seconds, for example "300,60" becomes 300000 and 60000 ms. A blank
             // or non-numeric entry makes long.Parse throw.
             string[] paramArray = model.nameValue.Split(',');

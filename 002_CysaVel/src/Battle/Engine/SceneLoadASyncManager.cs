@@ -116,7 +116,7 @@ namespace Battle.Engine
                 hlAsyncer.StartLoadSync();
                 return hlAsyncer;
             }
-            if (Immediate || sceneManager.sceneType == DictSceneTypeEnum.Mansion || sceneManager.battleType == DictBattleTypeEnum.CountryBattle)
+            if (Immediate || sceneManager.sceneType == CysaVel.SceneType.MMO || sceneManager.battleType == DictBattleTypeEnum.CountryBattle)
             {
                 if(GameObjectPoolManager.Instance.IsGameObjectCached(modelResourcePath))
                 {
