@@ -6,7 +6,11 @@ namespace UnityEngine
     {
         public AndroidJavaObject(string className, params object[] args) { this.className = className; }
         internal string className { get; private set; }
-        public void Call(string methodName, params object[] args) { }
+        // No device answers: each call is only written to the log, as "class.method(arguments)".
+        public void Call(string methodName, params object[] args)
+        {
+            Debug.Log(className + "." + methodName + "(" + string.Join(", ", args) + ")");
+        }
         public ReturnType Call<ReturnType>(string methodName, params object[] args)
         {
             return typeof(ReturnType) == typeof(string) ? (ReturnType)(object)"" : default(ReturnType);

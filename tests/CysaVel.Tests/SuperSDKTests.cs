@@ -1,27 +1,32 @@
-using System.Collections.Generic;
+using System;
+using System.IO;
+using System.Linq;
 using LitJson;
 using supersdkUnity;
 using Xunit;
 
-// The bridge hands its JSON straight to the Android helper object, which is not here; so these
-// tests build the SuperSDKParams that init and pay build and read what SuperSDKJson.ParamsToJson
-// makes of them, the string the helper would get.
+// The bridge hands its JSON to the Android helper object; the stand-in device answers nothing and
+// writes each call to the log, where these tests read the JSON that init and pay built.
 public class SuperSDKTests
 {
+    static JsonData SentToDevice(string method, System.Action call)
+    {
+        StringWriter log = new StringWriter();
+        TextWriter old = Console.Out;
+        Console.SetOut(log);
+        try { call(); }
+        finally { Console.SetOut(old); }
+        string prefix = "com.quavoria.supersdk.SuperSDKHelper." + method + "(";
+        string line = log.ToString().Split('\n').Single(l => l.StartsWith(prefix)).TrimEnd('\r');
+        return JsonMapper.ToObject(line.Substring(prefix.Length, line.Length - prefix.Length - 1));
+    }
+
     [Fact]
     public void InitJsonCarriesTheFunctionAndEveryInitField()
     {
         SuperSDKInitInfo info = new SuperSDKInitInfo("app-7", "secret", null, "UI Root", "Pay Root", "UserCallBackFun", "PayCallBackFun");
-        Dictionary<string, string> para = new Dictionary<string, string>();
-        para.Add(SuperSDKDataKeys.InitInfo.APP_ID, info.getAppId());
-        para.Add(SuperSDKDataKeys.InitInfo.APP_SECRET, info.getAppSecret());
-        para.Add(SuperSDKDataKeys.InitInfo.PRIVATE_KEY, info.getPrivateKey());
-        para.Add(SuperSDKDataKeys.InitInfo.GAME_OBJECT_FOR_USERCALLBACK, info.getGameObjectUserCallBack());
-        para.Add(SuperSDKDataKeys.InitInfo.GAME_OBJECT_FOR_PAYCALLBACK, info.getGameObjectPayCallBack());
-        para.Add(SuperSDKDataKeys.InitInfo.USERCALLBACK, info.getUserCallBackFun());
-        para.Add(SuperSDKDataKeys.InitInfo.PAYCALLBACK, info.getPayCallBackFun());
 
-        JsonData json = JsonMapper.ToObject(SuperSDKJson.ParamsToJson(new SuperSDKParams(SuperSDKDataKeys.Function.INIT, para)));
+        JsonData json = SentToDevice("init", () => SuperSDKUnity3D.init(info));
 
         Assert.Equal("init", (string)json["funName"]);
         JsonData param = json["param"];
@@ -39,19 +44,8 @@ public class SuperSDKTests
     public void PayJsonSendsNumbersAsTextAndKeepsNamesIntact()
     {
         SuperSDKPayment payment = new SuperSDKPayment("app_data", "ssdk-1", "g-9", 12, "李\"四", "r-5", 30, "880", "60 元宝", "p.60", 60, 6.5);
-        Dictionary<string, string> para = new Dictionary<string, string>();
-        para.Add(SuperSDKDataKeys.Payment.APP_DATA, payment.getAppData());
-        para.Add(SuperSDKDataKeys.Payment.SUPERSDK_UID, payment.getUid());
-        para.Add(SuperSDKDataKeys.Payment.GAME_UID, payment.getGameUid());
-        para.Add(SuperSDKDataKeys.Payment.SERVER_ID, payment.getServerId().ToString());
-        para.Add(SuperSDKDataKeys.Payment.ROLE_NAME, payment.getRoleName());
-        para.Add(SuperSDKDataKeys.Payment.ROLE_GRADE, payment.getRoleGrade().ToString());
-        para.Add(SuperSDKDataKeys.Payment.PRODUCT_NAME, payment.getProductName());
-        para.Add(SuperSDKDataKeys.Payment.PRODUCT_COUNT, payment.getProductCount().ToString());
-        para.Add(SuperSDKDataKeys.Payment.ORDER_AMOUNT, payment.getOrderAmount().ToString());
-        para.Add(SuperSDKDataKeys.Payment.CP_ORDER_ID, string.Empty);
 
-        JsonData json = JsonMapper.ToObject(SuperSDKJson.ParamsToJson(new SuperSDKParams(SuperSDKDataKeys.Function.PAY, para)));
+        JsonData json = SentToDevice("pay", () => SuperSDKUnity3D.pay(payment));
 
         Assert.Equal("pay", (string)json["funName"]);
         JsonData param = json["param"];
