@@ -36,6 +36,33 @@ public class UIPanel : UIRect
         }
     }
 
+    // Middles of the left, top, right and bottom sides of the visible area, in relativeTo's space.
+    public Vector3[] GetSides(Transform relativeTo)
+    {
+        Vector4 c = finalClipRegion;
+        float hx = c.z * 0.5f, hy = c.w * 0.5f;
+        Vector3[] sides = { new Vector3(c.x - hx, c.y, 0f), new Vector3(c.x, c.y + hy, 0f), new Vector3(c.x + hx, c.y, 0f), new Vector3(c.x, c.y - hy, 0f) };
+        for (int i = 0; i < 4; i++)
+        {
+            sides[i] = transform.TransformPoint(sides[i]);
+            if (relativeTo != null) sides[i] = relativeTo.InverseTransformPoint(sides[i]);
+        }
+        return sides;
+    }
+
+    // Sets the clip region from its bottom-left corner and size, in the panel's space.
+    public void SetRect(float x, float y, float w, float h) { baseClipRegion = new Vector4(x + w * 0.5f, y + h * 0.5f, w, h); }
+
+    protected override Vector4 edges
+    {
+        get
+        {
+            Vector3 p = transform.localPosition;
+            Vector4 c = finalClipRegion;
+            return new Vector4(p.x + c.x - c.z * 0.5f, p.y + c.y - c.w * 0.5f, p.x + c.x + c.z * 0.5f, p.y + c.y + c.w * 0.5f);
+        }
+    }
+
     protected override void OnAnchor(float left, float bottom, float right, float top)
     {
         Vector3 p = transform.localPosition;
@@ -80,32 +107,31 @@ public class UIRoot : MonoBehaviour
 public class UIGrid : MonoBehaviour
 {
     public enum Arrangement { Horizontal, Vertical }
-    public enum Sorting { None, Alphabetic, Horizontal, Vertical, Custom }
+    public enum Sorting { None, Custom }
 
     public Arrangement arrangement = Arrangement.Horizontal;
     public Sorting sorting = Sorting.None;
     public int maxPerLine;
     public float cellWidth = 200f;
     public float cellHeight = 200f;
-    public bool hideInactive = true;
     public bool repositionNow;
     public Comparison<Transform> onCustomSort;
 
     void OnEnable() { repositionNow = true; }
     void Update() { if (repositionNow) Reposition(); }
 
+    // All the children, inactive ones too, in sibling order or by onCustomSort.
     public List<Transform> GetChildList()
     {
+        List<Transform> list = Children(transform);
+        if (sorting == Sorting.Custom && onCustomSort != null) list.Sort(onCustomSort);
+        return list;
+    }
+
+    internal static List<Transform> Children(Transform parent)
+    {
         List<Transform> list = new List<Transform>();
-        for (int i = 0; i < transform.childCount; i++)
-        {
-            Transform t = transform.GetChild(i);
-            if (!hideInactive || t.gameObject.activeSelf) list.Add(t);
-        }
-        if (sorting == Sorting.Alphabetic) list.Sort((a, b) => string.CompareOrdinal(a.name, b.name));
-        else if (sorting == Sorting.Horizontal) list.Sort((a, b) => a.localPosition.x.CompareTo(b.localPosition.x));
-        else if (sorting == Sorting.Vertical) list.Sort((a, b) => b.localPosition.y.CompareTo(a.localPosition.y));
-        else if (sorting == Sorting.Custom && onCustomSort != null) list.Sort(onCustomSort);
+        for (int i = 0; i < parent.childCount; i++) list.Add(parent.GetChild(i));
         return list;
     }
 
@@ -132,11 +158,11 @@ public class UIGrid : MonoBehaviour
         return true;
     }
 
-    // Puts the children in cells of cellWidth x cellHeight, maxPerLine a line (0: one line), from the top left.
+    // Puts the active children in cells of cellWidth x cellHeight, maxPerLine a line (0: one line), from the top left.
     public void Reposition()
     {
         repositionNow = false;
-        List<Transform> list = GetChildList();
+        List<Transform> list = GetChildList().FindAll(t => t.gameObject.activeSelf);
         int along = 0, line = 0;
         foreach (Transform t in list)
         {
@@ -151,39 +177,22 @@ public class UIGrid : MonoBehaviour
 
 public class UITable : MonoBehaviour
 {
-    public enum Direction { Down, Up }
-
     public int columns;
-    public Direction direction = Direction.Down;
-    public UIGrid.Sorting sorting = UIGrid.Sorting.None;
     public UIWidget.Pivot pivot = UIWidget.Pivot.TopLeft;
     public Vector2 padding = Vector2.zero;
-    public bool hideInactive = true;
     public bool repositionNow;
-    public Comparison<Transform> onCustomSort;
 
     void OnEnable() { repositionNow = true; }
     void Update() { if (repositionNow) Reposition(); }
 
-    public List<Transform> GetChildList()
-    {
-        List<Transform> list = new List<Transform>();
-        for (int i = 0; i < transform.childCount; i++)
-        {
-            Transform t = transform.GetChild(i);
-            if (!hideInactive || t.gameObject.activeSelf) list.Add(t);
-        }
-        if (sorting == UIGrid.Sorting.Alphabetic) list.Sort((a, b) => string.CompareOrdinal(a.name, b.name));
-        else if (sorting == UIGrid.Sorting.Custom && onCustomSort != null) list.Sort(onCustomSort);
-        return list;
-    }
+    public List<Transform> GetChildList() { return UIGrid.Children(transform); }
 
-    // Lays the children out in rows of `columns` cells; each column is as wide and each row as tall as its
+    // Lays the active children out downwards in rows of `columns` cells (0: one row); each column is as wide and each row as tall as its
     // largest child's widgets, plus the padding on both sides.
     public void Reposition()
     {
         repositionNow = false;
-        List<Transform> list = GetChildList();
+        List<Transform> list = GetChildList().FindAll(t => t.gameObject.activeSelf);
         int cols = columns > 0 ? columns : Mathf.Max(1, list.Count);
         Rect[] b = new Rect[list.Count];
         float[] colW = new float[cols];
@@ -203,7 +212,7 @@ public class UITable : MonoBehaviour
                 int i = row * cols + col;
                 Transform t = list[i];
                 float px = x + padding.x - b[i].xMin;
-                float py = direction == Direction.Down ? -(y + padding.y) - b[i].yMax : y + padding.y - b[i].yMin;
+                float py = -(y + padding.y) - b[i].yMax;
                 t.localPosition = new Vector3(px, py, t.localPosition.z);
                 x += colW[col] + padding.x * 2f;
             }
@@ -228,7 +237,6 @@ public class UIScrollView : MonoBehaviour
     public Movement movement = Movement.Horizontal;
     public DragEffect dragEffect = DragEffect.MomentumAndSpring;
     public UIWidget.Pivot contentPivot = UIWidget.Pivot.TopLeft;
-    public UIProgressBar horizontalScrollBar;
     public UIProgressBar verticalScrollBar;
     public OnDragNotification onDragStarted;
     public OnDragNotification onDragFinished;
@@ -275,19 +283,13 @@ public class UIScrollView : MonoBehaviour
     void UpdateScrollbars()
     {
         UIPanel p = panel;
-        if (p == null || (horizontalScrollBar == null && verticalScrollBar == null)) return;
+        if (p == null || verticalScrollBar == null) return;
         Rect b = NGUIMath.WidgetRect(transform);
         Vector4 clip = p.finalClipRegion;
-        if (horizontalScrollBar != null) Bar(horizontalScrollBar, clip.x - clip.z * 0.5f - b.xMin, b.width, clip.z);
-        if (verticalScrollBar != null) Bar(verticalScrollBar, b.yMax - clip.y - clip.w * 0.5f, b.height, clip.w);
-    }
-
-    static void Bar(UIProgressBar bar, float scrolled, float content, float view)
-    {
-        float range = content - view;
-        bar.value = range > 0f ? scrolled / range : 0f;
-        UIScrollBar sb = bar as UIScrollBar;
-        if (sb != null) sb.barSize = content > 0f ? Mathf.Clamp01(view / content) : 1f;
+        float range = b.height - clip.w;
+        verticalScrollBar.value = range > 0f ? (b.yMax - clip.y - clip.w * 0.5f) / range : 0f;
+        UIScrollBar sb = verticalScrollBar as UIScrollBar;
+        if (sb != null) sb.barSize = b.height > 0f ? Mathf.Clamp01(clip.w / b.height) : 1f;
     }
 
     // Pulls the content back so that the window stays inside it (or, if it is smaller, to its start).

@@ -1,4 +1,5 @@
-// Part of the stand-in for the NGUI plug-in: helpers on the object tree, text alignment, widget bounds, draw calls.
+// Part of the stand-in for the NGUI plug-in: helpers on the object tree, text alignment, widget bounds, draw calls
+// and real time.
 using UnityEngine;
 
 public static class NGUITools
@@ -62,4 +63,10 @@ public static class NGUIMath
 public static class UIDrawCall
 {
     public static void ReleaseInactive() { }
+}
+
+// Time that the time scale does not slow down.
+public static class RealTime
+{
+    public static float deltaTime { get { return Time.unscaledDeltaTime; } }
 }

@@ -8,12 +8,9 @@ public abstract class UITweener : MonoBehaviour
     public enum Method { Linear, EaseIn, EaseOut, EaseInOut, BounceIn, BounceOut }
     public enum Style { Once, Loop, PingPong }
 
-    public static UITweener current;
-
     public Method method = Method.Linear;
     public Style style = Style.Once;
     public AnimationCurve animationCurve;
-    public bool ignoreTimeScale = true;
     public float delay;
     public float duration = 1f;
     public List<EventDelegate> onFinished = new List<EventDelegate>();
@@ -24,8 +21,7 @@ public abstract class UITweener : MonoBehaviour
 
     void Update()
     {
-        float time = ignoreTimeScale ? Time.unscaledTime : Time.time;
-        float delta = ignoreTimeScale ? Time.unscaledDeltaTime : Time.deltaTime;
+        float time = Time.unscaledTime, delta = Time.unscaledDeltaTime;
         if (!mStarted) { mStarted = true; mStartTime = time + delay; delta = 0f; }
         if (time < mStartTime) return;
 
@@ -43,10 +39,7 @@ public abstract class UITweener : MonoBehaviour
             mFactor = Mathf.Clamp01(mFactor);
             Sample(mFactor, true);
             enabled = false;
-            UITweener prev = current;
-            current = this;
             EventDelegate.Execute(onFinished);
-            current = prev;
         }
         else Sample(mFactor, false);
     }

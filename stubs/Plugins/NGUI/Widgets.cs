@@ -16,7 +16,7 @@ public abstract class UIRect : MonoBehaviour
         public void Set(float relative, float absolute) { this.relative = relative; this.absolute = Mathf.FloorToInt(absolute + 0.5f); }
     }
 
-    public enum AnchorUpdate { OnEnable, OnUpdate, OnStart }
+    public enum AnchorUpdate { OnEnable, OnUpdate }
 
     public AnchorPoint leftAnchor = new AnchorPoint(0f);
     public AnchorPoint rightAnchor = new AnchorPoint(1f);
@@ -55,14 +55,14 @@ public abstract class UIRect : MonoBehaviour
     {
         mAnchorPending = false;
         if (!isAnchored) return;
-        float l = Edge(leftAnchor, true), r = Edge(rightAnchor, true), b = Edge(bottomAnchor, false), t = Edge(topAnchor, false);
-        OnAnchor(l, b, r, t);
+        Vector4 cur = edges;
+        OnAnchor(leftAnchor.target ? Edge(leftAnchor, true) : cur.x, bottomAnchor.target ? Edge(bottomAnchor, false) : cur.y,
+            rightAnchor.target ? Edge(rightAnchor, true) : cur.z, topAnchor.target ? Edge(topAnchor, false) : cur.w);
     }
 
     // One edge, in the space of this rectangle's parent: the point at `relative` across the target plus `absolute`.
     float Edge(AnchorPoint p, bool horizontal)
     {
-        if (p.target == null) return horizontal ? transform.localPosition.x : transform.localPosition.y;
         Vector3[] c = WorldRectOf(p.target);
         Transform parent = transform.parent;
         Vector3 lo = parent != null ? parent.InverseTransformPoint(c[0]) : c[0];
@@ -82,6 +82,8 @@ public abstract class UIRect : MonoBehaviour
         return new[] { t.TransformPoint(new Vector3(r.x, r.y, 0f)), t.TransformPoint(new Vector3(r.z, r.w, 0f)) };
     }
 
+    // The current left, bottom, right and top edges in the parent's space; an edge without an anchor stays there.
+    protected abstract Vector4 edges { get; }
     protected abstract void OnAnchor(float left, float bottom, float right, float top);
 }
 
@@ -94,11 +96,11 @@ public class UIWidget : UIRect
     public Color color = Color.white;
     public Pivot pivot = Pivot.Center;
     public int depth;
-    protected int mWidth = 100, mHeight = 100;
+    int mWidth = 100, mHeight = 100;
 
     public override float alpha { get { return color.a; } set { Color c = color; c.a = value; color = c; } }
-    public virtual int width { get { return mWidth; } set { mWidth = Mathf.Max(value, 2); } }
-    public virtual int height { get { return mHeight; } set { mHeight = Mathf.Max(value, 2); } }
+    public int width { get { return mWidth; } set { mWidth = Mathf.Max(value, 2); } }
+    public int height { get { return mHeight; } set { mHeight = Mathf.Max(value, 2); } }
     public Vector2 localSize { get { return new Vector2(width, height); } }
 
     // 0..1 from the left and from the bottom edge to the pivot.
@@ -121,14 +123,6 @@ public class UIWidget : UIRect
 
     public void SetDimensions(int w, int h) { width = w; height = h; }
 
-    public void SetRect(float x, float y, float w, float h)
-    {
-        Vector2 po = PivotOffset(pivot);
-        width = Mathf.RoundToInt(w);
-        height = Mathf.RoundToInt(h);
-        transform.localPosition = new Vector3(x + po.x * w, y + po.y * h, transform.localPosition.z);
-    }
-
     public virtual void MakePixelPerfect()
     {
         Vector3 p = transform.localPosition;
@@ -137,6 +131,16 @@ public class UIWidget : UIRect
 
     protected override void OnEnable() { base.OnEnable(); if (!list.Contains(this)) list.Add(this); }
     protected virtual void OnDisable() { list.Remove(this); }
+
+    protected override Vector4 edges
+    {
+        get
+        {
+            Vector3 p = transform.localPosition;
+            Vector4 r = localRect;
+            return new Vector4(p.x + r.x, p.y + r.y, p.x + r.z, p.y + r.w);
+        }
+    }
 
     protected override void OnAnchor(float left, float bottom, float right, float top)
     {
@@ -189,9 +193,8 @@ public class UILabel : UIWidget
 
     public UIFont bitmapFont;
     public int fontSize = 16;
-    public int spacingX, spacingY;
+    public int spacingY;
     public Effect effectStyle = Effect.None;
-    public Color effectColor = Color.black;
     public Color gradientTop = Color.white, gradientBottom = new Color(0.7f, 0.7f, 0.7f, 1f);
     public NGUIText.Alignment alignment = NGUIText.Alignment.Automatic;
     Overflow mOverflow = Overflow.ShrinkContent;
@@ -218,7 +221,7 @@ public class UILabel : UIWidget
         foreach (string line in lines)
         {
             int w = 0;
-            foreach (char ch in line) w += (ch < 128 ? fontSize / 2 : fontSize) + spacingX;
+            foreach (char ch in line) w += ch < 128 ? fontSize / 2 : fontSize;
             if (mOverflow == Overflow.ResizeHeight && width > 0) lineCount += Mathf.Max(1, Mathf.CeilToInt(w / (float)width));
             else lineCount++;
             widest = Mathf.Max(widest, w);
