@@ -4,18 +4,21 @@ using System.IO;
 using System.Reflection;
 using Battle;
 using Battle.Engine;
-using Battle.Engine.InputData;
+using CysaVel;
+using CysaVel.PB;
 using UnityEngine;
 using Xunit;
 
 namespace CysaVel.Tests
 {
-    // A battle in the engine alone: two one-hero sides made here, set up the way EngineManager sets up
-    // a room (table data, exporter, battle type, EngineRoom.Init), then run frame by frame.
+    // An arena battle as the program sets it up: the server's attack reply (seed and both sides'
+    // player and hero messages) goes to ArenaManager, the scene prepares the arena room, which
+    // BattleDataIniter.GetArenaBattleData builds from that reply and the tables; then the engine
+    // runs it frame by frame.
     [Collection("StandInHost")]
     public class BattleTests : IDisposable
     {
-        const int Striker = 1001, Dummy = 1002, Slash = 101, SlashHit = 1011, Duel = 1;
+        const int Striker = 1001, Dummy = 1002, Slash = 101, SlashHit = 1011, Duel = 1, Arena = 1;
         readonly string m_oldFolder = StandInHost.DataFolder;
         readonly string m_folder = Path.Combine(Path.GetTempPath(), "battletests_" + Guid.NewGuid().ToString("N"));
         readonly DictDataManager m_dict = DictDataManager.Instance;
@@ -37,9 +40,21 @@ namespace CysaVel.Tests
             Load(m_dict.dictCommoneBehaviourCollection.GetFileName(), () => m_dict.dictCommoneBehaviourCollection.Load("Dict", f => { }));
             Load(m_dict.dictCommoneBehaviour.GetFileName(), () => m_dict.dictCommoneBehaviour.Load("Dict", f => { }));
             Load(m_dict.dictCommoneBehaviourCollectionCondition.GetFileName(), () => m_dict.dictCommoneBehaviourCollectionCondition.Load("Dict", f => { }));
+            Load(m_dict.dictCopy.GetFileName(), () => m_dict.dictCopy.Load("Dict", f => { }));
+            Load(m_dict.dictScene.GetFileName(), () => m_dict.dictScene.Load("Dict", f => { }));
+            Load(m_dict.dictRideQuality.GetFileName(), () => m_dict.dictRideQuality.Load("Dict", f => { }));
+            Load(m_dict.dictZhenYan.GetFileName(), () => m_dict.dictZhenYan.Load("Dict", f => { }));
+            Load(m_dict.dictChongXue.GetFileName(), () => m_dict.dictChongXue.Load("Dict", f => { }));
+            Load(m_dict.dictXinjue.GetFileName(), () => m_dict.dictXinjue.Load("Dict", f => { }));
 
             // An arena fight lasts at most 90 s.
-            m_dict.dictCommonConfig.Dict[(int)DictCommonConfigEnum.ArenaBattleTotleTime] = new DictCommonConfig.Model { id = (int)DictCommonConfigEnum.ArenaBattleTotleTime, nameValue = "90" };
+            Config(DictCommonConfigEnum.ArenaBattleTotleTime, "90");
+            // The arena scene and its born points: the attackers' leader stands on the first, the
+            // defenders' on the fifth (the scene's points 1 and 5, 4 apart).
+            Config(DictCommonConfigEnum.ArenaBattleSceneId, Arena.ToString());
+            Config(DictCommonConfigEnum.ArenaBattleBornPoints, "1|2|3|4|5");
+            m_dict.dictScene.Dict[Arena] = Row(new DictScene.Model { sence_id = Arena, sence_res_id = "arena" });
+            File.WriteAllText(Path.Combine(m_folder, "Resources", "Dict", "scene_point_arena.txt"), "1\tarena\t1\t-2\t0\t0\t90\n5\tarena\t5\t2\t0\t0\t270\n");
             AddHero(Striker);
             AddHero(Dummy);
             m_dict.dictHeroSkill.Dict[Slash] = Row(new DictHeroSkill.Model
@@ -48,6 +63,7 @@ namespace CysaVel.Tests
                 cdTime = 1, beforceTime = 0.1, afterTime = 0.3, animationTime = 0.6, releaseRange = 5,
                 startInsertTime = 0.5, endInstertTime = 0.6, concludeSkillId = Slash,
             });
+            m_dict.dictHeroSkill.InitCache();
             // One hit at 0.2 s on the enemies within 5 of the caster: 100% of attack less defence.
             m_dict.dictHeroSkillRelease.Dict[SlashHit] = Row(new DictHeroSkillRelease.Model
             {
@@ -98,70 +114,41 @@ namespace CysaVel.Tests
             m_dict.dictHero.Dict[id] = Row(new DictHero.Model { id = id, resoureName = "hero" + id, careerId = 1, radius = 0.5f, height = 2, speed = 3, sceneSpeed = 3 });
         }
 
-        static InputHeroData Hero(int heroId, CampType camp, double x, double hp, double attack, double defence, int skill)
+        void Config(DictCommonConfigEnum id, string value)
         {
-            InputHeroData hero = new InputHeroData();
-            hero.heroId = heroId;
-            hero.level = 1;
-            hero.randomSeed = heroId;
-            hero.positionX = x;
-            hero.EulerY = x < 0 ? 90 : 270;
-            hero.logicCampType = camp;
-            hero.objType = ObjType.MONSTER;
-            hero.aiClass = AIClass.PVP;
-            hero.hp = hp;
-            hero.maxhp = new InputHeroAttribute(hp);
-            hero.attackPhy = new InputHeroAttribute(attack);
-            hero.attackMagic = new InputHeroAttribute(0);
-            hero.phyDef = new InputHeroAttribute(defence);
-            hero.magDef = new InputHeroAttribute(0);
-            hero.moveSpeed = 3;
-            hero.critFactor = 1.5;
-            hero.heroDictSkills = new List<DictHeroSkill.Model>();
-            if (skill != 0)
-                hero.heroDictSkills.Add(DictDataManager.Instance.dictHeroSkill.GetModel(skill));
-            hero.concludeSkillData = new Dictionary<int, InputSkillData>();
-            hero.skillPos = new Dictionary<int, int>();
-            hero.heroTeamPos = HeroTeamPos.TEAM_LEADER;
-            return hero;
+            m_dict.dictCommonConfig.Dict[(int)id] = new DictCommonConfig.Model { id = (int)id, nameValue = value };
         }
 
-        static InputPlayerData Side(long guid, InputHeroData hero)
+        // One side of the server's attack reply: a level-1 player with one level-1 hero in the leader slot.
+        static PlayerFightingObj Side(long playerId, int heroId, float hp, float attack, float defence)
         {
-            InputPlayerData player = new InputPlayerData();
-            player.guid = guid;
-            player.playerId = -1;
-            player.level = 1;
-            player.playerName = "side " + guid;
-            player.heroDatas = new List<InputHeroData> { hero };
-            return player;
+            HeroInfo hero = new HeroInfo();
+            hero.instPlayerHeros = new InstPlayerHero { heroId = heroId, heroLevel = 1 };
+            hero.heroProps = new HeroProp { hp = hp, phyAtk = attack, phyDef = defence, moveSpeed = 3, critDamage = 1.5f };
+            hero.spareHP = hp;
+            PlayerFightingObj side = new PlayerFightingObj();
+            side.instPlayers = new InstPlayer { playerId = playerId, level = 1, nickName = "side " + playerId };
+            side.instRideInfo = new InstRideInfo();
+            side.heroInfos.Add(hero);
+            return side;
         }
 
-        // The arena room of the engine: the side that has no hero left loses.
-        static EngineManager NewArena(InputRoomData room)
+        static EngineManager NewArena(PlayerFightingObj attacker, PlayerFightingObj attacked)
         {
+            // SceneManager's own Init builds the view, camera and loading objects of a live scene;
+            // only its engine is made here, as Init makes it.
             SceneManager scene = new GameObject("SceneManager").AddComponent<SceneManager>();
-            scene.sceneType = SceneType.PVE;
-            scene.battleType = DictBattleTypeEnum.Arena;
             SceneManager.Instance = scene;
-            // An arena fight that the server does not check, as the arena reply leaves it.
-            typeof(ArenaManager).GetField("m_arenaInfo", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(ArenaManager.Instance, new ArenaInfo());
-            ArenaManager.Instance.CurArenaInfo.BattleInfo = new ArenaBattleInfo(ArenaBattleInfoEnum.ARENA);
             EngineManager engine = new GameObject("EngineManager").AddComponent<EngineManager>();
             scene.m_battleEngine = engine;
             engine.Init(scene);
-            typeof(EngineManager).GetMethod("SetData", BindingFlags.NonPublic | BindingFlags.Instance).Invoke(engine, new object[] { room });
+            // The arena info comes with the enter-arena reply, which needs a logged-in player.
+            typeof(ArenaManager).GetField("m_arenaInfo", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(ArenaManager.Instance, new ArenaInfo());
+            SCArenaAttack reply = new SCArenaAttack { randomSeed = 7, attackPlayerInfo = attacker, attackedPlayerInfo = attacked };
+            Dictionary<int, Packet> packets = new Dictionary<int, Packet> { { (int)OpDefine.SCArenaAttack, new Packet((int)OpDefine.SCArenaAttack, reply) } };
+            ArenaManager.Instance.OnSendRequestEnterPvpBattleCallBack(new ReceivedPacket(packets, null, new NetCustom()), true);
+            scene.PreapareArenaBattleData();
             return engine;
-        }
-
-        static InputRoomData Room(InputHeroData attacker, InputHeroData defender)
-        {
-            InputRoomData room = new InputRoomData();
-            room.senceID = 1;
-            room.attacker = new List<InputPlayerData> { Side(1, attacker) };
-            room.defender = new List<InputPlayerData> { Side(2, defender) };
-            room.obstacles = new List<InputObstacleData>();
-            return room;
         }
 
         // Runs the room frame by frame, 50 ms a frame, until the battle is over or 60 s have passed.
@@ -175,9 +162,7 @@ namespace CysaVel.Tests
         [Fact]
         public void ArenaBattleRunsUntilOneSideIsDead()
         {
-            InputHeroData striker = Hero(Striker, CampType.THE_LONE_RANGER, -2, 1000, 300, 0, Slash);
-            InputHeroData dummy = Hero(Dummy, CampType.LIANG, 2, 1000, 0, 50, 0);
-            EngineManager engine = NewArena(Room(striker, dummy));
+            EngineManager engine = NewArena(Side(1, Striker, 1000, 300, 0), Side(2, Dummy, 1000, 0, 50));
 
             Run(engine, () => false);
 
@@ -202,9 +187,7 @@ namespace CysaVel.Tests
 
         double FirstHitDamage(bool ignoreDefence)
         {
-            InputHeroData striker = Hero(Striker, CampType.THE_LONE_RANGER, -2, 1000, 300, 0, Slash);
-            InputHeroData dummy = Hero(Dummy, CampType.LIANG, 2, 1000, 0, 500, 0);
-            EngineManager engine = NewArena(Room(striker, dummy));
+            EngineManager engine = NewArena(Side(1, Striker, 1000, 300, 0), Side(2, Dummy, 1000, 0, 500));
             if (ignoreDefence)
                 engine.roomData.init_attackers[0].mainHero.heroAttribtueManager.AddInflunceTypeVal(BufferInfluenceType.UseSkillNoDefenceRate, 1);
             HeroAttribute target = engine.roomData.init_defenders[0].mainHero.heroAttribtueManager;
