@@ -56,7 +56,7 @@ public class HttpGetSerData
                 }
                 catch (WebException e)
                 {
-                    LogTools.Log("httpUtil:" + e.ToString());
+                    CysaVel.LogFact.Inst().LogMsg("httpUtil:" + e.ToString());
                 }
                 // response is non-null only when the body was fully read inside the try.
                 if (null != response)
@@ -73,7 +73,7 @@ public class HttpGetSerData
                     else
                     {
                         IsFail = true;
-                        LogTools.Log("获取不到数据");
+                        CysaVel.LogFact.Inst().LogMsg("获取不到数据");
                         break;
                     }
                 }

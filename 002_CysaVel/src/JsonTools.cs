@@ -56,7 +56,7 @@ public class JsonTools
         else
         {
             // A missing table is logged and null is returned, so callers must check.
-            LogTools.ServerLogError("JsonTools Load: Can't Find " + path + ".json");
+            CysaVel.LogFact.Inst().LogError("JsonTools Load: Can't Find " + path + ".json");
         }
 
         return null;

@@ -140,7 +140,7 @@ public class MainScene : MonoBehaviour
                 m_obbUrl = j[curVersionKey].ToString();
             }
         }catch(Exception e){
-            LogTools.Log(e.ToString());
+            CysaVel.LogFact.Inst().LogMsg(e.ToString());
             Debug.LogError("jsonData不包含"+curVersionKey+"  信息");
         }
     }

@@ -13,7 +13,7 @@ public class NetErrorHandle
 	/// </summary>
 	public static void ErrorMessage(string sErrorCode, string sErrorText)
 	{
-        LogTools.LogError("Error:" + sErrorText);
+        CysaVel.LogFact.Inst().LogError("Error:" + sErrorText);
 
         if (sErrorCode.Equals("i000105"))
         {

@@ -127,7 +127,7 @@ public class StatHttpManager
                 }
                 catch (WebException ex)
                 {
-                    LogTools.LogWarning("WebSubmitData Error:" + ex.ToString());
+                    CysaVel.LogFact.Inst().LogWarning("WebSubmitData Error:" + ex.ToString());
                 }
 
                 if (result != null)

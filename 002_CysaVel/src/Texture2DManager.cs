@@ -63,7 +63,7 @@ public class Texture2DManager
             Texture2D t2d = Resources.Load<Texture2D>(path);
             if (t2d == null)
             {
-                LogTools.LogError("Texture2DManager: can't find " + path);
+                CysaVel.LogFact.Inst().LogError("Texture2DManager: can't find " + path);
                 return null;
             }
             entry = new Entry() { texture = t2d };

@@ -14,7 +14,7 @@ public class UIIconTexture : MonoBehaviour
         // An empty name is logged and ignored. A null name throws at this call.
         if (name.Equals(string.Empty))
         {
-            LogTools.LogError(base.name + " icon Name:" + name);
+            CysaVel.LogFact.Inst().LogError(base.name + " icon Name:" + name);
             return;
         }
         string iconResourceName = name;

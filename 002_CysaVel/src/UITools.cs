@@ -48,7 +48,7 @@ public class UITools
 	public static GameObject AddChild(GameObject item, GameObject parent)
 	{
 		if (parent == null || item == null) {
-			LogTools.LogError("parent or item is null");
+			CysaVel.LogFact.Inst().LogError("parent or item is null");
 			return null;
 		}
 

@@ -34,7 +34,7 @@ public class WSAShow : MonoBehaviour
     {
         if (a == null || a.Announceinfos.Count <= 0)
         {
-            LogTools.LogError("公告数据为空");
+            CysaVel.LogFact.Inst().LogError("公告数据为空");
             return;
         }
         m_data = a;

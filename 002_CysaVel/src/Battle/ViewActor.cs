@@ -1273,7 +1273,7 @@ namespace Battle
                 DictHeroSkill.Model skillModel = DictDataManager.Instance.dictHeroSkill.GetModel(_skillId);
                 if (skillModel == null)
                 {
-                    LogTools.LogError("DictHeroSkill Not Find Model:" + _skillId.ToString());
+                    CysaVel.LogFact.Inst().LogError("DictHeroSkill Not Find Model:" + _skillId.ToString());
                 }
 
                 SEvt_V2V_RolePlaySkill _skillEvt = new SEvt_V2V_RolePlaySkill();

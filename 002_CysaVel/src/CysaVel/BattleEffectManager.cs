@@ -549,7 +549,7 @@ namespace CysaVel
                 DictHeroSkill.Model skillModel = DictDataManager.Instance.dictHeroSkill.GetModel(skillId);
                 if (skillModel == null)
                 {
-                    LogTools.LogError("OnPlaySkill() DictHeroSkill Not Find Model:" + skillId);
+                    CysaVel.LogFact.Inst().LogError("OnPlaySkill() DictHeroSkill Not Find Model:" + skillId);
                 }
                 else
                 {

@@ -248,7 +248,7 @@ namespace CysaVel
                 case HTTP_ERROR.ERROR_TIMEOUT:
                     if (responseData.sendPackt.isHandleError)
                     {
-                        LogTools.LogError(LanguageManager.Instance.GetText("net", "netError"));
+                        CysaVel.LogFact.Inst().LogError(LanguageManager.Instance.GetText("net", "netError"));
                         ShowNetDataErrorLayer(UINetDataErrorTip.NETDATAERROR.NetWorkError, responseData);
                     }
                     break;
@@ -264,7 +264,7 @@ namespace CysaVel
                             HandleCallBack(responseData, false);
                             Packet errorMsg = responseData.GetPacket(10001);
                             ErrorMessage message = (ErrorMessage)errorMsg.kBody;
-                            LogTools.LogWarning("net errorCode:" + message.code + " errorMsg:" + message.msg);
+                            CysaVel.LogFact.Inst().LogWarning("net errorCode:" + message.code + " errorMsg:" + message.msg);
 
                             DictNetErrorTypeEnum type = GetErrorMsgType(errorMsg);
                             if (type == DictNetErrorTypeEnum.Attention)
@@ -279,14 +279,14 @@ namespace CysaVel
                         case NET_DATA_ERROR.ERROR_SERIOUS_MSG:
                             if (responseData.sendPackt.isHandleError)
                             {
-                                LogTools.LogError(LanguageManager.Instance.GetText("net", "netDataError"));
+                                CysaVel.LogFact.Inst().LogError(LanguageManager.Instance.GetText("net", "netDataError"));
                                 ShowNetDataErrorLayer(UINetDataErrorTip.NETDATAERROR.DataError, responseData);
                             }
                             break;
                         case NET_DATA_ERROR.ERROR_DATA_FORMAT:
                             if (responseData.sendPackt.isHandleError)
                             {
-                                LogTools.LogError(LanguageManager.Instance.GetText("net", "netDataError"));
+                                CysaVel.LogFact.Inst().LogError(LanguageManager.Instance.GetText("net", "netDataError"));
                                 ShowNetDataErrorLayer(UINetDataErrorTip.NETDATAERROR.FormatError, responseData);
                             }
                             break;

@@ -133,7 +133,7 @@ namespace CysaVel
                     }
                     catch (WebException e)
                     {
-                        LogTools.Log("httpUtil:" + e.ToString());
+                        CysaVel.LogFact.Inst().LogMsg("httpUtil:" + e.ToString());
                     }
 
                     if (result != null)

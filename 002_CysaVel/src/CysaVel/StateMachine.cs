@@ -23,7 +23,7 @@ namespace CysaVel
         {
             if (m_states.ContainsKey(state.StateId))
             {
-                LogTools.LogError("StateMachine StateId Have Exited :" + state.StateId);
+                CysaVel.LogFact.Inst().LogError("StateMachine StateId Have Exited :" + state.StateId);
                 m_states[state.StateId] = state;
             }
             else

@@ -249,14 +249,14 @@ namespace CysaVel.UI
         {
             if (panel == null)
             {
-                LogTools.LogError("Add The Panel Is Null");
+                CysaVel.LogFact.Inst().LogError("Add The Panel Is Null");
                 return;
             }
 
             GameObject layerRoot = GetLayerRoot(layer);
             if (layerRoot == null)
             {
-                LogTools.LogError("Layer Not Exit:" + layer.ToString());
+                CysaVel.LogFact.Inst().LogError("Layer Not Exit:" + layer.ToString());
                 return;
             }
 

@@ -265,7 +265,7 @@ namespace CysaVel.UI
                 }
             } else 
             {
-                LogTools.LogError("Cannot find the page " + pageName);
+                CysaVel.LogFact.Inst().LogError("Cannot find the page " + pageName);
             }
 
             return page;
@@ -590,7 +590,7 @@ namespace CysaVel.UI
                 int removeIndex = StackRemove(key);
                 if (removeIndex == -1)
                 {
-                    LogTools.LogError("删除的页面，堆栈中不存在 :" + page.Name);
+                    CysaVel.LogFact.Inst().LogError("删除的页面，堆栈中不存在 :" + page.Name);
                     return;
                 }
 
@@ -620,7 +620,7 @@ namespace CysaVel.UI
                 DoClosePage(page);
             } else
             {
-                LogTools.LogError("不能关闭非复活的页面 :" + page.Name);
+                CysaVel.LogFact.Inst().LogError("不能关闭非复活的页面 :" + page.Name);
             }
             HandleSceneCamera();
             // The unused-resource sweep runs only when closing leaves exactly one page.
@@ -683,7 +683,7 @@ namespace CysaVel.UI
         {
             if (m_pageDictonary.ContainsKey(pageName))
             {
-                LogTools.LogError(pageName + "has already exist");
+                CysaVel.LogFact.Inst().LogError(pageName + "has already exist");
                 
             }
             m_pageDictonary[pageName] = page;
@@ -693,7 +693,7 @@ namespace CysaVel.UI
         {
             if (!m_pageDictonary.ContainsKey(pageName))
             {
-                LogTools.LogError(pageName + "has not exist");
+                CysaVel.LogFact.Inst().LogError(pageName + "has not exist");
                 
             }
             m_pageDictonary.Remove(pageName);
@@ -703,7 +703,7 @@ namespace CysaVel.UI
         {
             if (m_memoryPages.ContainsKey(pageName))
             {
-                LogTools.LogError(pageName + "has already exist");
+                CysaVel.LogFact.Inst().LogError(pageName + "has already exist");
                 
             }
             m_memoryPages[pageName] = page;
@@ -713,7 +713,7 @@ namespace CysaVel.UI
         {
             if (!m_memoryPages.ContainsKey(pageName))
             {
-                LogTools.LogError(pageName + "has not exist");
+                CysaVel.LogFact.Inst().LogError(pageName + "has not exist");
             }
             m_memoryPages.Remove(pageName);
         }
