@@ -19,9 +19,17 @@ static class Program
         main.m_GameCptAhrObj = anchor;
         mainGo.SetActive(true);
 
-        for (int i = 0; i < frames; i++)
+        int run = 0;
+        while (run < frames && !StandInHost.QuitRequested)
+        {
             StandInHost.RunFrame(FrameTime);
+            run++;
+        }
+        Console.WriteLine("player: " + run + " frames run, quitting");
         StandInHost.Quit();
+        Console.WriteLine("player: quit");
+        // The player's process ends here, as Unity's does, whatever threads the game left running.
+        Environment.Exit(0);
         return 0;
     }
 }

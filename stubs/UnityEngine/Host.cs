@@ -64,9 +64,11 @@ namespace UnityEngine
             foreach (MonoBehaviour b in Behaviours()) if (!b.m_destroyed) Messages.Send(b, "OnApplicationPause", paused);
         }
 
+        // Quitting: every script hears OnApplicationQuit, then every object goes (OnDisable, OnDestroy).
         public static void Quit()
         {
             foreach (MonoBehaviour b in Behaviours()) if (!b.m_destroyed) Messages.Send(b, "OnApplicationQuit");
+            foreach (GameObject go in Objects()) if (!go.m_destroyed && go.transform.m_parent == null) DestroyNow(go);
         }
 
         static List<MonoBehaviour> Behaviours()
