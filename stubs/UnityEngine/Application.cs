@@ -179,7 +179,10 @@ namespace UnityEngine
                         if (!systemTypeInstance.IsAssignableFrom(typeof(GameObject))) continue;
                         GameObject prefab;
                         if (!s_prefabs.TryGetValue(f, out prefab) || prefab == null)
+                        {
                             s_prefabs[f] = prefab = PrefabText.Read(file, File.ReadAllLines(f, Encoding.UTF8));
+                            Debug.Log("Resources: view " + path + " read, " + prefab.GetComponentsInChildren<Component>(true).Length + " components");
+                        }
                         return prefab;
                     }
                     if (!systemTypeInstance.IsAssignableFrom(typeof(TextAsset))) continue;
