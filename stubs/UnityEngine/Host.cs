@@ -57,13 +57,6 @@ namespace UnityEngine
                 }
         }
 
-        // The application going to the background (true) or coming back (false).
-        public static void SetPaused(bool paused)
-        {
-            foreach (MonoBehaviour b in Behaviours()) if (!b.m_destroyed) Messages.Send(b, "OnApplicationFocus", !paused);
-            foreach (MonoBehaviour b in Behaviours()) if (!b.m_destroyed) Messages.Send(b, "OnApplicationPause", paused);
-        }
-
         // Quitting: every script hears OnApplicationQuit, then every object goes (OnDisable, OnDestroy).
         public static void Quit()
         {
