@@ -1,6 +1,8 @@
 // Unity's part and no more: the scene's `Main` object with its CysaVel.Main component (and the
 // component anchor its m_GameCptAhrObj points at), then Awake, Start and Update frames, then quit.
+// Command line: player.exe [frames] [steps file]; the steps file holds the user's taps and typing (Steps.cs).
 using System;
+using System.Collections.Generic;
 using System.Globalization;
 using UnityEngine;
 
@@ -11,6 +13,8 @@ static class Program
     static int Main(string[] args)
     {
         int frames = args.Length > 0 ? int.Parse(args[0], CultureInfo.InvariantCulture) : 300;
+        List<Step> steps = args.Length > 1 ? Steps.Read(args[1]) : new List<Step>();
+        PageLog.Listen();
 
         GameObject mainGo = new GameObject("Main");
         mainGo.SetActive(false);
@@ -20,11 +24,18 @@ static class Program
         mainGo.SetActive(true);
 
         int run = 0;
+        int next = 0;
         while (run < frames && !StandInHost.QuitRequested)
         {
+            PageLog.Frame = run;
+            for (; next < steps.Count && steps[next].frame <= run; next++) Steps.Play(steps[next]);
+            PageLog.Frame = run + 1;
             StandInHost.RunFrame(FrameTime);
             run++;
+            PageLog.Check();
+            PageLog.Listen();
         }
+        if (next < steps.Count) Console.WriteLine("player: " + (steps.Count - next) + " steps not played");
         Console.WriteLine("player: " + run + " frames run, quitting");
         StandInHost.Quit();
         Console.WriteLine("player: quit");

@@ -1,0 +1,91 @@
+// The user's part: taps and typing, read from a steps file, one step a line (blank lines and lines starting
+// with '#' are skipped):
+//   <frame> tap <object path>
+//   <frame> type <object path> "<text>"
+// A step is played once the player has run <frame> frames, before the next one; steps of one frame in the
+// file's order. The object path is the object's full path from its root object, the names joined by '/'
+// (as "UI Root/Camera/..."), matched whole and exactly. A tap goes to that object as a touch does through
+// the UI camera; typing sets its UIInput's text (given between double quotes, "" for none) and submits it as
+// the return key does. A step whose object is not there or not active is logged and skipped.
+using System;
+using System.Collections.Generic;
+using System.Globalization;
+using System.IO;
+using System.Linq;
+using UnityEngine;
+
+sealed class Step
+{
+    public int frame;
+    public string verb, path, text;
+
+    public override string ToString() { return verb + " " + path + (text != null ? " \"" + text + "\"" : ""); }
+}
+
+static class Steps
+{
+    public static List<Step> Read(string file)
+    {
+        List<Step> steps = new List<Step>();
+        string[] lines = File.ReadAllLines(file);
+        for (int n = 0; n < lines.Length; n++)
+        {
+            string line = lines[n].Trim();
+            if (line.Length == 0 || line[0] == '#') continue;
+            string[] words = line.Split(new[] { ' ' }, 3, StringSplitOptions.RemoveEmptyEntries);
+            Step step = new Step();
+            string rest = words.Length == 3 ? words[2].Trim() : "";
+            int quote = rest.IndexOf('"');
+            if (words.Length == 3 && words[1] == "type" && quote > 0 && rest.Length > quote + 1 && rest[rest.Length - 1] == '"')
+            {
+                step.path = rest.Substring(0, quote).Trim();
+                step.text = rest.Substring(quote + 1, rest.Length - quote - 2);
+            }
+            else if (words.Length == 3 && words[1] == "tap") step.path = rest;
+            if (step.path == null || !int.TryParse(words[0], NumberStyles.None, CultureInfo.InvariantCulture, out step.frame))
+                throw new FormatException(file + " line " + (n + 1) + ": expected '<frame> tap <object path>' or '<frame> type <object path> \"<text>\"'");
+            step.verb = words[1];
+            steps.Add(step);
+        }
+        // OrderBy is stable: steps of one frame keep the file's order.
+        return steps.OrderBy(s => s.frame).ToList();
+    }
+
+    public static void Play(Step step)
+    {
+        string said = "player: frame " + step.frame + ": " + step + ": ";
+        GameObject go = Find(step.path);
+        if (go == null || !go.activeInHierarchy)
+        {
+            Console.WriteLine(said + (go == null ? "no such object" : "the object is not active") + ", skipped");
+            return;
+        }
+        if (step.verb == "tap")
+        {
+            Console.WriteLine(said + "tapped");
+            UICamera.Tap(go);
+            return;
+        }
+        UIInput input = go.GetComponent<UIInput>();
+        if (input == null)
+        {
+            Console.WriteLine(said + "the object has no UIInput, skipped");
+            return;
+        }
+        Console.WriteLine(said + "typed and submitted");
+        input.isSelected = true;
+        input.value = step.text;
+        input.Submit();
+    }
+
+    // The object at the path; an active one where several objects stand there.
+    static GameObject Find(string path)
+    {
+        GameObject found = null;
+        foreach (GameObject go in Resources.FindObjectsOfTypeAll<GameObject>())
+            if (go != null && PathOf(go.transform) == path && (found == null || go.activeInHierarchy)) found = go;
+        return found;
+    }
+
+    static string PathOf(Transform t) { return t.parent == null ? t.name : PathOf(t.parent) + "/" + t.name; }
+}
