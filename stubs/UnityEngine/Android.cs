@@ -1,19 +1,23 @@
-// Part of the stand-in for the Unity engine: the bridge to the phone's Java SDK, which reaches no device:
-// calls go nowhere and calls that return give the type's empty value ("" for a string: a device that answers nothing).
+// Part of the stand-in for the Unity engine: the bridge to the phone's Java classes. Each call is written to the
+// log as "class.method(arguments)". The phone SDK's helper class answers through its stand-in (SuperSDKDevice.cs);
+// any other class reaches no device, and its calls that return give the type's empty value ("" for a string).
 namespace UnityEngine
 {
     public class AndroidJavaObject
     {
         public AndroidJavaObject(string className, params object[] args) { this.className = className; }
         internal string className { get; private set; }
-        // No device answers: each call is only written to the log, as "class.method(arguments)".
+        bool IsSuperSDK { get { return className == SuperSDKDevice.ClassName; } }
         public void Call(string methodName, params object[] args)
         {
             Debug.Log(className + "." + methodName + "(" + string.Join(", ", args) + ")");
+            if (IsSuperSDK) SuperSDKDevice.Call(methodName, args);
         }
         public ReturnType Call<ReturnType>(string methodName, params object[] args)
         {
-            return typeof(ReturnType) == typeof(string) ? (ReturnType)(object)"" : default(ReturnType);
+            Debug.Log(className + "." + methodName + "(" + string.Join(", ", args) + ")");
+            string answer = IsSuperSDK ? SuperSDKDevice.Ask(methodName, args) : "";
+            return typeof(ReturnType) == typeof(string) ? (ReturnType)(object)answer : default(ReturnType);
         }
     }
 }
