@@ -348,7 +348,7 @@ public class PlatformSDK
         // login callback URL receives it together with the SDK's own login fields.
         LitJson.JsonData jdata = new LitJson.JsonData();
         jdata["deviceKey"] = DeviceInfo.DeviceIdentifier();
-        string str = jdata.ToString();
+        string str = jdata.ToJson();
 
         Dictionary<string, string> paramMap = new Dictionary<string, string>();
         paramMap.Add("loginReqUrl", m_userCallBackUrl);
@@ -359,7 +359,7 @@ public class PlatformSDK
     {
         LitJson.JsonData jdata = new LitJson.JsonData();
         jdata["deviceKey"] = DeviceInfo.DeviceIdentifier();
-        string str = jdata.ToString();
+        string str = jdata.ToJson();
 
         Dictionary<string, string> paramMap = new Dictionary<string, string>();
         paramMap.Add("loginReqUrl", m_userCallBackUrl);

@@ -22,7 +22,7 @@ namespace UnityEngine
     {
         internal const string ClassName = "com.quavoria.supersdk.SuperSDKHelper";
         // SuperSDK's codes: init and login results, the pay failure, and the errors that go with them.
-        const int InitSuccess = 1001, LoginSuccess = 1101, LoginFail = 1102, PayFail = 2002, PayResult = 1411;
+        const int InitSuccess = 1001, LoginSuccess = 1101, LoginFail = 1102, PayFail = 2002;
         const int GetUserInfoFailed = 10004, SdkPayFail = 10002;
 
         static string s_userObject, s_userMethod, s_payObject, s_payMethod;
@@ -77,18 +77,16 @@ namespace UnityEngine
             }
         }
 
-        // The order is numbered and reported back with its fields, unpaid: the step that failed is the payment.
+        // The order is numbered and reported back with its fields, unpaid.
         static void Pay(Dictionary<string, string> param)
         {
             param["order_id"] = "SSDK" + (++s_orders);
-            Dictionary<string, string> error = Error(SdkPayFail, "no billing service here: the order is not paid");
-            error.Add("action", PayResult.ToString());
-            Send(s_payObject, s_payMethod, PayFail, Result(false, param, null, error));
+            Send(s_payObject, s_payMethod, PayFail, Result(false, param, null, Error(SdkPayFail, "no billing service here: the order is not paid")));
         }
 
         static string Post(string url, string body)
         {
-            HttpWebRequest request = (HttpWebRequest)WebRequest.Create(url);
+            WebRequest request = WebRequest.Create(url);
             request.Method = "POST";
             request.ContentType = "application/json";
             request.Timeout = 10000;

@@ -3,10 +3,11 @@ using System.IO;
 using System.Linq;
 using LitJson;
 using supersdkUnity;
+using UnityEngine;
 using Xunit;
 
-// The bridge hands its JSON to the Android helper object; the stand-in device answers nothing and
-// writes each call to the log, where these tests read the JSON that init and pay built.
+// The bridge hands its JSON to the Android helper object, which writes each call to the log, where these
+// tests read the JSON that init and pay built.
 public class SuperSDKTests
 {
     static JsonData SentToDevice(string method, System.Action call)
@@ -14,7 +15,11 @@ public class SuperSDKTests
         StringWriter log = new StringWriter();
         TextWriter old = Console.Out;
         Console.SetOut(log);
-        try { call(); }
+        try
+        {
+            call();
+            StandInHost.RunFrame(0f); // the device's answer goes out on the frame loop, here to no object
+        }
         finally { Console.SetOut(old); }
         string prefix = "com.quavoria.supersdk.SuperSDKHelper." + method + "(";
         string line = log.ToString().Split('\n').Single(l => l.StartsWith(prefix)).TrimEnd('\r');
