@@ -157,7 +157,8 @@ namespace UnityEngine
     }
 
     // Reads files under DataFolder/Resources: the path names a file without its extension; a .prefab file
-    // (Prefab.cs gives its form) comes back as a GameObject, loaded once; other text and bytes as a TextAsset.
+    // (Prefab.cs gives its form) comes back as a GameObject, loaded once; other text and bytes as a TextAsset, or,
+    // asked as another type (a texture, a sound: the art is not here), as a blank object of that type.
     // No other kind of asset is here to load.
     public static class Resources
     {
@@ -185,10 +186,10 @@ namespace UnityEngine
                         }
                         return prefab;
                     }
-                    if (!systemTypeInstance.IsAssignableFrom(typeof(TextAsset))) continue;
-                    TextAsset t = new TextAsset(File.ReadAllBytes(f));
-                    t.name = file;
-                    return t;
+                    Object asset = systemTypeInstance.IsAssignableFrom(typeof(TextAsset)) ? new TextAsset(File.ReadAllBytes(f)) : AssetBundle.Blank(systemTypeInstance);
+                    if (asset == null) continue;
+                    asset.name = file;
+                    return asset;
                 }
             return null;
         }

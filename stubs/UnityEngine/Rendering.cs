@@ -319,7 +319,8 @@ namespace UnityEngine
 
     public class Texture2D : Texture
     {
-        Color[] m_pixels;
+        Color[] m_pixels = new Color[0];
+        Texture2D() { } // a blank texture, for art that is not here
         public Texture2D(int width, int height, TextureFormat format, bool mipmap)
         {
             base.width = width;

@@ -1,0 +1,57 @@
+using System;
+using System.IO;
+using System.Threading;
+using AssetLoad;
+using UnityEngine;
+using Xunit;
+
+// Issue #16: the login stage's resource step (LoginState_ResPrepare, then the table load that follows the
+// version check) on the data that ships beside the code.
+public class ResourceTests
+{
+    static void Copy(string from, string to)
+    {
+        Directory.CreateDirectory(to);
+        foreach (string file in Directory.GetFiles(from)) File.Copy(file, Path.Combine(to, Path.GetFileName(file)));
+        foreach (string dir in Directory.GetDirectories(from)) Copy(dir, Path.Combine(to, Path.GetFileName(dir)));
+    }
+
+    [Fact]
+    public void ResourceStepReadsBothManifestsAndLoadsEveryTable()
+    {
+        DirectoryInfo root = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory);
+        while (!Directory.Exists(Path.Combine(root.FullName, "002_CysaVel", "data"))) root = root.Parent;
+        string oldFolder = StandInHost.DataFolder;
+        string folder = Path.Combine(Path.GetTempPath(), "cysavel-res-" + Guid.NewGuid().ToString("N"));
+        Copy(Path.Combine(root.FullName, "002_CysaVel", "data"), folder);
+        StandInHost.DataFolder = folder;
+        StringWriter errors = new StringWriter();
+        TextWriter oldError = Console.Error;
+        Console.SetError(errors);
+        try
+        {
+            AssetBundleManager.Instance.Initialize();
+            for (int i = 0; i < 1000 && !AssetBundleManager.Instance.IsInitialized; i++)
+            {
+                StandInHost.RunFrame(1f / 30f);
+                Thread.Sleep(10);
+            }
+            Assert.True(AssetBundleManager.Instance.IsInitialized);
+
+            DictDataManager.Release();
+            DictDataManager.Instance.PreInit();
+            bool allLoaded = false;
+            DictDataManager.Instance.Init("Dict/", () => allLoaded = true);
+            Assert.True(allLoaded);
+            Assert.Equal("", errors.ToString());
+        }
+        finally
+        {
+            Console.SetError(oldError);
+            DictDataManager.Release();
+            StandInHost.Quit();
+            StandInHost.DataFolder = oldFolder;
+            Directory.Delete(folder, true);
+        }
+    }
+}
