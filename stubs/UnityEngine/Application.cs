@@ -201,7 +201,8 @@ namespace UnityEngine
         public static T[] FindObjectsOfTypeAll<T>() where T : Object { return (T[])StandInHost.FindAll(typeof(T), true); }
     }
 
-    // Fetches a URL (http, https or file) on a worker thread; a coroutine yielding it waits until it is done.
+    // Fetches a URL (http or https) on a worker thread, a local file at once; a coroutine yielding it waits until
+    // it is done.
     public sealed class WWW : IDisposable
     {
         volatile bool m_done;
@@ -221,7 +222,13 @@ namespace UnityEngine
                 else m_bytes = e.Result;
                 m_done = true;
             };
-            try { m_client.DownloadDataAsync(new Uri(url.Contains("://") ? url : Path.GetFullPath(url))); }
+            try
+            {
+                Uri uri = new Uri(url.Contains("://") ? url : Path.GetFullPath(url));
+                // A local file is read at once, as the engine does; the web goes through the worker.
+                if (uri.IsFile) { m_bytes = File.ReadAllBytes(uri.LocalPath); m_done = true; }
+                else m_client.DownloadDataAsync(uri);
+            }
             catch (Exception e) { m_error = e.Message; m_done = true; }
         }
         public string url { get; private set; }

@@ -1,6 +1,5 @@
 using System;
 using System.IO;
-using System.Threading;
 using AssetLoad;
 using UnityEngine;
 using Xunit;
@@ -31,11 +30,7 @@ public class ResourceTests
         try
         {
             AssetBundleManager.Instance.Initialize();
-            for (int i = 0; i < 1000 && !AssetBundleManager.Instance.IsInitialized; i++)
-            {
-                StandInHost.RunFrame(1f / 30f);
-                Thread.Sleep(10);
-            }
+            for (int i = 0; i < 10 && !AssetBundleManager.Instance.IsInitialized; i++) StandInHost.RunFrame(1f / 30f);
             Assert.True(AssetBundleManager.Instance.IsInitialized);
 
             DictDataManager.Release();
@@ -44,6 +39,8 @@ public class ResourceTests
             DictDataManager.Instance.Init("Dict/", () => allLoaded = true);
             Assert.True(allLoaded);
             Assert.Equal("", errors.ToString());
+            // A loading tip is a key of the text tables, shown as its text.
+            Assert.DoesNotContain("|", CysaVel.UI.UICommon.GetRandLoadingTips());
         }
         finally
         {
