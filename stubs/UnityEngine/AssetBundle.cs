@@ -1,9 +1,10 @@
 // Part of the stand-in for the Unity engine: asset bundles. The engine's packed bundle format is not read here;
 // a bundle is a small UTF-8 text file at its path (lines starting with '#' are comments), and a file that is not
 // there loads as null, as in Unity. Two kinds:
-//   manifest bundle   first line "AssetBundleManifest", then one line a bundle: its name and the names of the
-//                     bundles it depends on, separated by spaces ("ui/login.ab common/font.ab"). LoadAsset gives
-//                     the AssetBundleManifest; GetAllDependencies follows the dependencies of dependencies too.
+//   manifest bundle   first line (after comments) "AssetBundleManifest", then one line a bundle: its name and the
+//                     names of the bundles it depends on, separated by spaces ("ui/login.ab common/font.ab").
+//                     LoadAsset gives the AssetBundleManifest; GetAllDependencies follows the dependencies of
+//                     dependencies too.
 //   any other bundle  the art is not here: the file holds either nothing (a blank bundle) or a view in the text
 //                     prefab form of Prefab.cs. LoadAsset of a GameObject (or of no type) gives that view, or a
 //                     blank root object for a blank bundle; of a TextAsset, the file's text; of any other type, a
@@ -25,12 +26,9 @@ namespace UnityEngine
         public static AssetBundle LoadFromFile(string path)
         {
             if (!File.Exists(path)) return null;
-            List<string> lines = new List<string>();
-            foreach (string line in File.ReadAllLines(path, Encoding.UTF8))
-                if (line.Trim().Length > 0 && !line.TrimStart().StartsWith("#", StringComparison.Ordinal)) lines.Add(line);
             AssetBundle bundle = new AssetBundle();
             bundle.m_path = path;
-            bundle.m_lines = lines.ToArray();
+            bundle.m_lines = File.ReadAllLines(path, Encoding.UTF8);
             bundle.name = Path.GetFileName(path);
             return bundle;
         }
@@ -41,11 +39,13 @@ namespace UnityEngine
             string key = type.FullName + "/" + name;
             Object asset;
             if (m_assets.TryGetValue(key, out asset)) return asset;
-            bool manifest = m_lines.Length > 0 && m_lines[0].Trim() == "AssetBundleManifest";
-            if (manifest)
-                asset = type.IsAssignableFrom(typeof(AssetBundleManifest)) ? new AssetBundleManifest(m_lines) : null;
+            List<string> lines = new List<string>();
+            foreach (string line in m_lines)
+                if (line.Trim().Length > 0 && !line.TrimStart().StartsWith("#", StringComparison.Ordinal)) lines.Add(line.Trim());
+            if (lines.Count > 0 && lines[0] == "AssetBundleManifest")
+                asset = type.IsAssignableFrom(typeof(AssetBundleManifest)) ? new AssetBundleManifest(lines) : null;
             else if (type.IsAssignableFrom(typeof(GameObject)))
-                asset = PrefabText.Read(name, m_lines.Length > 0 ? m_lines : new[] { "." });
+                asset = PrefabText.Read(name, lines.Count > 0 ? m_lines : new[] { "." });
             else if (type.IsAssignableFrom(typeof(TextAsset)))
                 asset = new TextAsset(File.ReadAllBytes(m_path));
             else
@@ -84,9 +84,9 @@ namespace UnityEngine
         readonly Dictionary<string, string[]> m_dependencies = new Dictionary<string, string[]>();
 
         // The lines of a manifest bundle, its first line the header.
-        internal AssetBundleManifest(string[] lines)
+        internal AssetBundleManifest(List<string> lines)
         {
-            for (int i = 1; i < lines.Length; i++)
+            for (int i = 1; i < lines.Count; i++)
             {
                 string[] names = lines[i].Split((char[])null, StringSplitOptions.RemoveEmptyEntries);
                 string[] deps = new string[names.Length - 1];
