@@ -1,6 +1,6 @@
 // Unity's part and no more: the scene's `Main` object with its CysaVel.Main component (and the
 // component anchor its m_GameCptAhrObj points at), then Awake, Start and Update frames, then quit.
-// Command line: player.exe [frames] [steps file]; the steps file holds the user's taps and typing (Steps.cs).
+// One frame each 1/30 s of real time. Command line: player.exe [frames] [steps file]; the steps file holds the user's taps and typing (Steps.cs).
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -25,6 +25,8 @@ static class Program
 
         int run = 0;
         int next = 0;
+        // Frames keep Unity's real-time pace, so what the server and the threads answer arrives on the frame it would.
+        System.Diagnostics.Stopwatch clock = System.Diagnostics.Stopwatch.StartNew();
         while (run < frames && !StandInHost.QuitRequested)
         {
             PageLog.Frame = run;
@@ -34,6 +36,8 @@ static class Program
             run++;
             PageLog.Check();
             PageLog.Listen();
+            int ahead = (int)(run * FrameTime * 1000 - clock.ElapsedMilliseconds);
+            if (ahead > 0) System.Threading.Thread.Sleep(ahead);
         }
         if (next < steps.Count) Console.WriteLine("player: " + (steps.Count - next) + " steps not played");
         Console.WriteLine("player: " + run + " frames run, quitting");
