@@ -12,11 +12,17 @@ namespace CysaVel
         public const bool isDebugBuild = false;
 
         /// <summary>
-        /// An intranet flag of exactly "true" takes priority over the edition check; editions are
+        /// The address set in the data folder's serverIp.txt, where there is one, comes first. Else an
+        /// intranet flag of exactly "true" takes priority over the edition check; editions are
         /// checked in a fixed order and any other edition gets the last address.
         /// </summary>
         public static string DeviceServerIp()
         {
+            string setting = GetEditorServerIp();
+            if (!string.IsNullOrEmpty(setting))
+            {
+                return setting;
+            }
             string extraStr = PlatformSDK.Instance.GetUserDefinedValue("IsIntranet");
             if (extraStr == "true")
             {
@@ -48,11 +54,16 @@ namespace CysaVel
         }
 
         /// <summary>
-        /// Same precedence as DeviceServerIp: intranet first, then edition, then the default
+        /// Same precedence as DeviceServerIp: the setting, then intranet, then edition, then the default
         /// domain.
         /// </summary>
         public static string DeviceServerDoamin()
         {
+            string setting = GetEditorServerIp();
+            if (!string.IsNullOrEmpty(setting))
+            {
+                return setting;
+            }
             string extraStr = PlatformSDK.Instance.GetUserDefinedValue("IsIntranet");
 
 
@@ -142,13 +153,18 @@ namespace CysaVel
         }
 
         /// <summary>
-        /// Returns the first line that is not blank and not a comment, with any trailing // comment
-        /// removed; returns null if no such line exists.
+        /// The server setting: the first line of the data folder's serverIp.txt that is not blank and not
+        /// a comment, with any trailing // comment removed; null (unset) if no such file or line exists.
         /// </summary>
         static string GetEditorServerIp()
         {
             string resStr = null;
-            System.IO.FileStream fileStream = System.IO.File.OpenRead(UnityEngine.Application.dataPath + "/serverIp.txt");
+            string path = UnityEngine.Application.dataPath + "/serverIp.txt";
+            if (!System.IO.File.Exists(path))
+            {
+                return null;
+            }
+            System.IO.FileStream fileStream = System.IO.File.OpenRead(path);
             System.IO.StreamReader stream = new System.IO.StreamReader(fileStream);
             string str = stream.ReadLine();
             while (str != null)
