@@ -159,10 +159,18 @@ static class Program
                 Log("push: no message " + words[1]);
                 continue;
             }
-            lock (s_gatewayClients)
-                foreach (NetworkStream stream in s_gatewayClients)
-                    lock (stream) stream.Write(frame, 0, frame.Length);
-            Log("push " + words[1] + " to " + s_gatewayClients.Count + " client(s)");
+            Push(frame, words[1]);
+        }
+    }
+
+    // Sends a framed message to every client on the gateway, as the server pushes one.
+    public static void Push(byte[] frame, string name)
+    {
+        lock (s_gatewayClients)
+        {
+            foreach (NetworkStream stream in s_gatewayClients)
+                lock (stream) stream.Write(frame, 0, frame.Length);
+            Log("push " + name + " to " + s_gatewayClients.Count + " client(s)");
         }
     }
 }

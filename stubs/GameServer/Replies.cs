@@ -13,7 +13,7 @@ using CysaVel;
 using CysaVel.PB;
 using ProtoBuf;
 
-public class Replies
+public partial class Replies
 {
     public const string ApiPath = "/badperson/api";
     public const string ResPath = "/res/";
@@ -40,6 +40,9 @@ public class Replies
     static readonly HashSet<string> s_clientFields = new HashSet<string> { "platformId", "gameVersion", "deviceInfo", "accountInfo", "sessionKey", "resourceStep" };
     static readonly Dictionary<string, int> s_codes = new Dictionary<string, int>();
     static readonly Dictionary<int, string> s_names = new Dictionary<int, string>();
+    // Each feature's own replies stand in a file of their own (Replies.<Feature>.cs, a part of this class):
+    // every method named Feature... taking (object request, object reply) runs after the login chain.
+    static readonly List<MethodInfo> s_features = new List<MethodInfo>();
 
     readonly string m_address;
     readonly int m_gatewayPort;
@@ -51,6 +54,9 @@ public class Replies
 
     static Replies()
     {
+        foreach (MethodInfo m in typeof(Replies).GetMethods(BindingFlags.NonPublic | BindingFlags.Instance))
+            if (m.Name.StartsWith("Feature", StringComparison.Ordinal) && m.GetParameters().Length == 2)
+                s_features.Add(m);
         foreach (FieldInfo f in typeof(OpDefine).GetFields(BindingFlags.Public | BindingFlags.Static))
             if (f.IsLiteral && f.FieldType == typeof(int))
             {
@@ -135,6 +141,7 @@ public class Replies
         Fill(reply, 0);
         SetValue(reply, "serverTime", Now);
         LoginChain(request, reply);
+        foreach (MethodInfo feature in s_features) feature.Invoke(this, new object[] { request, reply });
         // A payment is never reported paid.
         SetValue(reply, "payStatus", string.Empty);
         if (m_current != null) Remember(request, m_current.Record);
