@@ -256,7 +256,14 @@ public partial class Replies
     public string SdkLoginCheck(NameValueCollection query, string body)
     {
         NameValueCollection form = System.Web.HttpUtility.ParseQueryString(body ?? string.Empty);
-        string uid = query["uid"] ?? form["uid"] ?? query["account_id"] ?? form["account_id"] ?? string.Empty;
+        string uid = query["uid"] ?? form["uid"] ?? query["account_id"] ?? form["account_id"];
+        // The SDK posts its user as JSON: the channel's own user id is sdk_uid.
+        if (uid == null && body != null && body.TrimStart().StartsWith("{", StringComparison.Ordinal))
+        {
+            LitJson.JsonData json = LitJson.JsonMapper.ToObject(body);
+            if (json.Keys.Contains("sdk_uid")) uid = json["sdk_uid"].ToString();
+        }
+        uid = uid ?? string.Empty;
         Account account;
         lock (m_lock) account = AccountOf(uid);
         Program.Log("HTTP ssdk login check: account " + uid);
