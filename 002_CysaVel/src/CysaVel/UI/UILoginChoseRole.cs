@@ -168,6 +168,8 @@ namespace CysaVel.UI
 
         private void MoveCamera(int index)
         {
+            // As in InitCamera, a scene without the moving cameras leaves them where they are.
+            if (this.m_camera == null || this.m_cameraSn == null) return;
             string moduleName = this.m_heros[index].moduleName;
             TweenPosition component = this.m_camera.GetComponent<TweenPosition>();
             TweenPosition position2 = this.m_cameraSn.GetComponent<TweenPosition>();
@@ -267,6 +269,7 @@ namespace CysaVel.UI
         {
             string moduleName = this.m_heros[index].moduleName;
             yield return new WaitForSeconds(0.25f);
+            if (this.m_camera == null || this.m_cameraSn == null) yield break;
             TweenPosition tweenpos = this.m_camera.GetComponent<TweenPosition>();
             TweenPosition tweenposSn = this.m_cameraSn.GetComponent<TweenPosition>();
             TweenRotation tweenRot = this.m_camera.GetComponent<TweenRotation>();
