@@ -1,0 +1,130 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading;
+using AssetLoad;
+using CysaVel;
+using CysaVel.PB;
+using CysaVel.UI;
+using UnityEngine;
+using Xunit;
+
+// Issue #27: the role's own pages (rides, talismans, titles, chong xue, tong xuan, xin jue, settings, player
+// info) opened through UIPageManager on the data that ships beside the code, with the role's records filled
+// as the login's reply handlers fill them; a tap goes through UICamera, and the request reaches a server
+// made here that answers with the reply the test gives.
+public class RideTests : IDisposable
+{
+    readonly string m_oldFolder = StandInHost.DataFolder;
+    readonly string m_folder = Path.Combine(Path.GetTempPath(), "cysavel-ride-" + Guid.NewGuid().ToString("N"));
+    readonly List<object> m_requests = new List<object>();
+    HttpListener m_server;
+    Func<object, object> m_reply;
+
+    public RideTests()
+    {
+        DirectoryInfo root = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory);
+        while (!Directory.Exists(Path.Combine(root.FullName, "002_CysaVel", "data"))) root = root.Parent;
+        Copy(Path.Combine(root.FullName, "002_CysaVel", "data"), m_folder);
+        StandInHost.DataFolder = m_folder;
+        AssetBundleManager.Instance.Initialize();
+        for (int i = 0; i < 10 && !AssetBundleManager.Instance.IsInitialized; i++) StandInHost.RunFrame(1f / 30f);
+        DictDataManager.Instance.PreInit();
+        DictDataManager.Instance.Init("Dict/", null);
+        SceneManager.NewScene();
+        UserManager.Instance.InitPlayer(new SCGetPlayerInfo
+        {
+            playerBaseInfo = new InstPlayer { playerId = 10001, nickName = "Wanderer", level = 30, startHeroId = 1001, iconHeroId = 1001 },
+            playerEconomy = new InstPlayerEconomy { gold = 1000, ruby = 100 },
+        });
+    }
+
+    public void Dispose()
+    {
+        if (m_server != null) m_server.Close();
+        UIPageManager.Release();
+        DictDataManager.Release();
+        StandInHost.Quit();
+        NetManager.ResetNet();
+        StandInHost.DataFolder = m_oldFolder;
+        Directory.Delete(m_folder, true);
+    }
+
+    static void Copy(string from, string to)
+    {
+        Directory.CreateDirectory(to);
+        foreach (string file in Directory.GetFiles(from)) File.Copy(file, Path.Combine(to, Path.GetFileName(file)));
+        foreach (string dir in Directory.GetDirectories(from)) Copy(dir, Path.Combine(to, Path.GetFileName(dir)));
+    }
+
+    // A server on this machine that keeps each request and answers it with what reply makes of it.
+    void Serve(Func<object, object> reply)
+    {
+        TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
+        probe.Start();
+        string address = "127.0.0.1:" + ((IPEndPoint)probe.LocalEndpoint).Port;
+        probe.Stop();
+        File.WriteAllText(Path.Combine(m_folder, "serverIp.txt"), address + "\n");
+        m_reply = reply;
+        m_server = new HttpListener();
+        m_server.Prefixes.Add("http://" + address + "/badperson/api/");
+        m_server.Start();
+        Thread answer = new Thread(() =>
+        {
+            while (m_server.IsListening)
+            {
+                HttpListenerContext context;
+                try { context = m_server.GetContext(); } catch (HttpListenerException) { return; } catch (ObjectDisposedException) { return; }
+                MemoryStream body = new MemoryStream();
+                context.Request.InputStream.CopyTo(body);
+                Dictionary<int, Packet> packets = new Dictionary<int, Packet>();
+                PacketBundle.ToObject(body.ToArray(), ref packets);
+                foreach (Packet packet in packets.Values)
+                {
+                    object sc = m_reply(packet.kBody);
+                    lock (m_requests) m_requests.Add(packet.kBody);
+                    byte[] data;
+                    PacketBundle.ToMsg((int)typeof(OpDefine).GetField(sc.GetType().Name).GetRawConstantValue(), sc, out data);
+                    context.Response.OutputStream.Write(data, 0, data.Length);
+                }
+                context.Response.Close();
+            }
+        });
+        answer.IsBackground = true;
+        answer.Start();
+        NetManager.Instance.InitMainServerNet();
+    }
+
+    // Frames run until the condition holds (a reply has come back) or three seconds pass.
+    static void RunUntil(Func<bool> done)
+    {
+        for (int i = 0; i < 300 && !done(); i++)
+        {
+            StandInHost.RunFrame(1f / 30f);
+            Thread.Sleep(10);
+        }
+    }
+
+    static void Tap(UIPage page, string path)
+    {
+        UICamera.Tap(page.transform.Find(path).gameObject);
+    }
+
+    [Fact]
+    public void PictureQualityChosenOnTheSettingsPageIsSavedAndTakenOnTheNextStart()
+    {
+        UIPage page = UIPageManager.Instance.OpenPage("SetUp/UISetupPage", string.Empty);
+        Tap(page, "Picture/High");
+        Tap(page, "Bottom/Music/Toggle");
+        for (int i = 0; i < 40; i++) StandInHost.RunFrame(1f / 30f);
+
+        Assert.Equal(EPerfLv.eGood, PerfMgrFact.Inst().GetPerfLv());
+        Assert.Equal(3, BaseSetDataManager.Instance.ScreenEffectLv);
+        Assert.False(BaseSetDataManager.Instance.IsOpenMusic);
+        // The next start reads the saved file: the chosen level and the music switch stand.
+        Assert.Contains("Screen_Effect_Lv\t3", File.ReadAllText(Path.Combine(m_folder, "playerprefs.txt")));
+        Assert.Equal(EPerfLv.eGood, new PerfMgrImpl().GetPerfLv());
+    }
+}
