@@ -97,12 +97,13 @@ public class RideTests : IDisposable
         NetManager.Instance.InitMainServerNet();
     }
 
-    // Frames run until the condition holds (a reply has come back) or three seconds pass.
+    // Frames run, the net's replies handled on each, until the condition holds or three seconds pass.
     static void RunUntil(Func<bool> done)
     {
         for (int i = 0; i < 300 && !done(); i++)
         {
             StandInHost.RunFrame(1f / 30f);
+            NetManager.Instance.NetTick(1f / 30f);   // as the game's own frame does
             Thread.Sleep(10);
         }
     }
@@ -126,5 +127,39 @@ public class RideTests : IDisposable
         // The next start reads the saved file: the chosen level and the music switch stand.
         Assert.Contains("Screen_Effect_Lv\t3", File.ReadAllText(Path.Combine(m_folder, "playerprefs.txt")));
         Assert.Equal(EPerfLv.eGood, new PerfMgrImpl().GetPerfLv());
+    }
+
+    [Fact]
+    public void TitleChosenOnTheTitlesPageIsWornAndTakenOff()
+    {
+        Serve(request =>
+        {
+            if (request is CSGetTitleList)
+            {
+                SCGetTitleList list = new SCGetTitleList();
+                list.info.Add(new CysaVel.PB.TitleInfo { titleId = 7, titleType = 0, titleName = "Wayfarer", level = 1, isHave = true });
+                list.info.Add(new CysaVel.PB.TitleInfo { titleId = 8, titleType = 1, titleName = "Sworn Blade", level = 2 });
+                return list;
+            }
+            return new SCPurposeTitle();
+        });
+        UserManager.Instance.CurPlayer.InitChengHao(new List<CysaVel.PB.TitleInfo>());   // the login's record: none yet
+        new GameObject("RightUp").AddComponent<UII_RightUpPart>().OnClickChengHao();
+        RunUntil(() => UIPageManager.Instance.CurPage is UITitlePage);
+        UITitlePage page = Assert.IsType<UITitlePage>(UIPageManager.Instance.CurPage);
+        StandInHost.RunFrame(1f / 30f);
+
+        // The first owned title is shown; wearing it sends its id with purpose 1, the reply marks it worn.
+        Tap(page, "WearBtn");
+        RunUntil(() => page.m_wearObj.activeSelf);
+        CSPurposeTitle wear = Assert.IsType<CSPurposeTitle>(m_requests[1]);
+        Assert.Equal(1, wear.purpose);
+        Assert.Equal(7, wear.titleId);
+        Assert.Equal(7, UITitleManager.Instance.GetWearChengHao().Id);
+
+        Tap(page, "WearBtn");
+        RunUntil(() => !page.m_wearObj.activeSelf);
+        Assert.Equal(3, ((CSPurposeTitle)m_requests[2]).purpose);
+        Assert.Null(UITitleManager.Instance.GetWearChengHao());
     }
 }
