@@ -1,0 +1,87 @@
+// Part of the game server stand-in: the role's ride, titles and other grow records (issue #27). What a
+// request asks for is taken as done and kept in memory per role (a level up is the next level, a skill level
+// up the skill's next level, a reset puts the skills back to nothing, a costume or title is the one the
+// request names); the replies carry the role's records as they now stand. No cost, cap or other game rule is
+// computed here: the client checks those itself before it sends.
+using System.Collections.Generic;
+using CysaVel.PB;
+
+public partial class Replies
+{
+    class Grow
+    {
+        public InstRideInfo Ride = new InstRideInfo { level = 1, qualityId = 1, useRide = true };
+        // The account's titles: one of each kind, the first owned.
+        public List<TitleInfo> Titles = new List<TitleInfo>
+        {
+            new TitleInfo { titleId = 1, titleType = 0, level = 1, titleName = "Wayfarer", isHave = true },
+            new TitleInfo { titleId = 2, titleType = 0, level = 2, titleName = "Swordsman", isHave = true },
+            new TitleInfo { titleId = 3, titleType = 1, level = 3, titleName = "Hero of the Realm" },
+        };
+    }
+
+    readonly Dictionary<long, Grow> m_grows = new Dictionary<long, Grow>();
+
+    Grow GrowOf(Role role)
+    {
+        Grow grow;
+        if (!m_grows.TryGetValue(role.PlayerId, out grow)) m_grows[role.PlayerId] = grow = new Grow();
+        return grow;
+    }
+
+    void FeatureRide(object request, object reply)
+    {
+        if (m_current == null) return;
+        Grow grow = GrowOf(m_current);
+        InstRideInfo ride = grow.Ride;
+        if (request is CSGetPlayerOtherGrowInfo)
+        {
+            SCGetPlayerOtherGrowInfo r = (SCGetPlayerOtherGrowInfo)reply;
+            r.instRideInfo = ride;
+            r.info.AddRange(grow.Titles);
+        }
+        else if (request is CSRideLevelUp)
+        {
+            ride.level++;
+            ((SCRideLevelUp)reply).rideInfo = ride;
+        }
+        else if (request is CSRideQualityUp)
+        {
+            ride.qualityId++;
+            ((SCRideQualityUp)reply).rideInfo = ride;
+        }
+        else if (request is CSRideSkillLevelUp)
+        {
+            int id = ((CSRideSkillLevelUp)request).skillId;
+            InstRideSkillInfo skill = ride.skillInfos.Find(x => x.rideSkillId == id);
+            if (skill == null) ride.skillInfos.Add(skill = new InstRideSkillInfo { rideSkillId = id });
+            skill.rideSkillLevel++;
+            ((SCRideSkillLevelUp)reply).rideSkillInfo = skill;
+            ((SCRideSkillLevelUp)reply).rideSkillPointNum = ride.rideSkillPointNum;
+        }
+        else if (request is CSRideSkillsReset)
+        {
+            ride.skillInfos.Clear();
+            ((SCRideSkillsReset)reply).rideSkillPointNum = ride.rideSkillPointNum;
+        }
+        else if (request is CSRideUseCustume)
+        {
+            ride.rideCustumeId = ((CSRideUseCustume)request).custumeId;
+            ((SCRideUseCustume)reply).rideCustumeId = ride.rideCustumeId;
+        }
+        else if (request is CSRideUseState) ride.useRide = ((CSRideUseState)request).useState;
+        else if (request is CSRideChangeUseCustumeShowState) ride.useCustumeShow = ((CSRideChangeUseCustumeShowState)request).useCustumeShow;
+        else if (request is CSGetTitleList) ((SCGetTitleList)reply).info.AddRange(grow.Titles);
+        else if (request is CSPurposeTitle)
+        {
+            // 1 wears, 2 activates, 3 takes off, 4 deactivates: one title at a time is worn and one active.
+            CSPurposeTitle q = (CSPurposeTitle)request;
+            foreach (TitleInfo title in grow.Titles)
+            {
+                bool named = title.titleId == q.titleId;
+                if (q.purpose == 1 || q.purpose == 3) title.isWear = q.purpose == 1 && named;
+                else title.isActivity = q.purpose == 2 && named;
+            }
+        }
+    }
+}
