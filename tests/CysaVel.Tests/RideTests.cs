@@ -130,6 +130,21 @@ public class RideTests : IDisposable
     }
 
     [Fact]
+    public void RenameRefusesANameOverSixCharactersWithThePagesTipAndSendsNothing()
+    {
+        Serve(request => new SCChangeNickname { nickname = ((CSChangeNickname)request).nickname });
+        UIPage page = UIPageManager.Instance.OpenPage("PlayerInfo/UIRenamePage");
+        ((UIRenamePage)page).m_input.value = "Wanderer of the Vale";
+        Tap(page, "ComTanbanBgWithBtn(Clone)/BtnOKOnly");
+        StandInHost.RunFrame(1f / 30f);
+
+        Assert.Equal(LanguageManager.Instance.GetText("playerInfo", "canNotMoreThanSix"), UnityEngine.Object.FindObjectOfType<PopMsgBox>().m_Content.text);
+        RunUntil(() => m_requests.Count > 0);
+        Assert.Empty(m_requests);
+        Assert.Equal("Wanderer", UserManager.Instance.CurPlayer.NickName);
+    }
+
+    [Fact]
     public void TitleChosenOnTheTitlesPageIsWornAndTakenOff()
     {
         Serve(request =>
