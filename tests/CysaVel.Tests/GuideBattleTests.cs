@@ -33,6 +33,8 @@ public class GuideBattleTests
         string folder = Path.Combine(Path.GetTempPath(), "cysavel-guide-" + Guid.NewGuid().ToString("N"));
         Copy(ShippedData(), folder);
         StandInHost.DataFolder = folder;
+        // The battle test leaves its own scene manager standing; the program makes its own at the start.
+        SceneManager.Instance = null;
         try
         {
             GameObject mainGo = new GameObject("Main");
@@ -42,6 +44,8 @@ public class GuideBattleTests
             mainGo.SetActive(true);
             for (int i = 0; i < 300 && !(LoginManager.Instance.CurState is LoginState_ResPrepare); i++) StandInHost.RunFrame(1f / 30f);
             // What the version check does before it hands on to the tutorial: the tables, then PreBattle.
+            DictDataManager.Release();
+            DictCommonAttributeManager.Release();
             DictDataManager.Instance.Init("Dict/", null);
             DictCommonAttributeManager.Instance.Load(string.Empty, null, true);
             LoginManager.Instance.ChangeState(LoginStateEnum.PreBattle);
@@ -59,12 +63,23 @@ public class GuideBattleTests
             Assert.Equal(EStageType.eStageLogin, StageMgr.Inst().GetCurStageType());
             Assert.IsType<LoginState_AccountLogin>(LoginManager.Instance.CurState);
             Assert.Equal(1, PlayerPrefs.GetInt("PRE_BATTLE_FLAG", 0));
+            // Entered again on this device, PreBattle goes straight on to the account login.
+            LoginManager.Instance.ChangeState(LoginStateEnum.PreBattle);
+            StandInHost.RunFrame(1f / 30f);
+            Assert.IsType<LoginState_AccountLogin>(LoginManager.Instance.CurState);
+            Assert.Equal(EStageType.eStageLogin, StageMgr.Inst().GetCurStageType());
         }
         finally
         {
             UIPageManager.Release();
             StandInHost.Quit();
             NetManager.ResetNet();
+            // The engine stand-in's state is global: what this run set up goes, so the next test starts anew.
+            PlayerPrefs.DeleteKey("PRE_BATTLE_FLAG");
+            SceneManager.Instance = null;
+            DictDataManager.Release();
+            DictCommonAttributeManager.Release();
+            LoginManager.Release();
             StandInHost.DataFolder = oldFolder;
         }
     }
