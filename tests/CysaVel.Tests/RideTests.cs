@@ -39,6 +39,8 @@ public class RideTests : IDisposable
             playerBaseInfo = new InstPlayer { playerId = 10001, nickName = "Wanderer", level = 30, startHeroId = 1001, iconHeroId = 1001 },
             playerEconomy = new InstPlayerEconomy { gold = 1000, ruby = 100 },
         });
+        SCGetPlayerMainGrowInfo grow = new SCGetPlayerMainGrowInfo();
+        UserManager.Instance.CurPlayer.InitPlayerHero(grow.hero, grow.heroExc, grow.heroSkill, grow.instHerosSkillPos);
     }
 
     public void Dispose()
@@ -108,9 +110,39 @@ public class RideTests : IDisposable
         }
     }
 
+    // The texts of the short messages showing now.
+    static List<string> Tips()
+    {
+        return new List<PopMsgBox>(UnityEngine.Object.FindObjectsOfType<PopMsgBox>()).ConvertAll(box => box.m_Content.text);
+    }
+
     static void Tap(UIPage page, string path)
     {
         UICamera.Tap(page.transform.Find(path).gameObject);
+    }
+
+    [Fact]
+    public void RideLevelsUpThroughItsPageAndAtItsCapGetsThePagesTipWithNothingSent()
+    {
+        Serve(request => new SCRideLevelUp { rideInfo = new InstRideInfo { level = 3, qualityId = 1, useRide = true } });
+        UserManager.Instance.CurPlayer.InitRide(new InstRideInfo { level = 2, qualityId = 1, useRide = true });
+        UIPage page = UIPageManager.Instance.OpenPage("Ride/UIRidePage", string.Empty);
+        RunUntil(() => page.GetComponentInChildren<UIRideUpInfo>() != null);   // its screens come in after 0.3 s
+        UIRideUpInfo info = page.GetComponentInChildren<UIRideUpInfo>();
+        Assert.Equal("2/3", info.m_LevelLb.text);
+
+        Tap(page, "RightScreen/UIRideUpInfo(Clone)/UpBtn");
+        RunUntil(() => RideManager.Instance.CurPlayerRide.Level == 3);
+        Assert.IsType<CSRideLevelUp>(Assert.Single(m_requests));
+        info = page.GetComponentInChildren<UIRideUpInfo>();
+        Assert.Equal("3/3", info.m_LevelLb.text);
+
+        // At the table's last level the page refuses by itself.
+        Tap(page, "RightScreen/UIRideUpInfo(Clone)/UpBtn");
+        StandInHost.RunFrame(1f / 30f);
+        Assert.Contains(LanguageManager.Instance.GetText("ride", "rideIsMaxLevel"), Tips());
+        RunUntil(() => m_requests.Count > 1);
+        Assert.Single(m_requests);
     }
 
     [Fact]
@@ -138,7 +170,7 @@ public class RideTests : IDisposable
         Tap(page, "ComTanbanBgWithBtn(Clone)/BtnOKOnly");
         StandInHost.RunFrame(1f / 30f);
 
-        Assert.Equal(LanguageManager.Instance.GetText("playerInfo", "canNotMoreThanSix"), UnityEngine.Object.FindObjectOfType<PopMsgBox>().m_Content.text);
+        Assert.Contains(LanguageManager.Instance.GetText("playerInfo", "canNotMoreThanSix"), Tips());
         RunUntil(() => m_requests.Count > 0);
         Assert.Empty(m_requests);
         Assert.Equal("Wanderer", UserManager.Instance.CurPlayer.NickName);
