@@ -1,4 +1,4 @@
-// Part of the game server stand-in: the role's ride, titles and other grow records (issue #27). What a
+// Part of the game server stand-in: the role's ride, titles, xin jue, tong xuan and chong xue (issue #27). What a
 // request asks for is taken as done and kept in memory per role (a level up is the next level, a skill level
 // up the skill's next level, a reset puts the skills back to nothing, a costume or title is the one the
 // request names); the replies carry the role's records as they now stand. No cost, cap or other game rule is
@@ -18,6 +18,9 @@ public partial class Replies
             new TitleInfo { titleId = 2, titleType = 0, level = 2, titleName = "Swordsman", isHave = true },
             new TitleInfo { titleId = 3, titleType = 1, level = 3, titleName = "Hero of the Realm" },
         };
+        public List<XinJueInfo> XinJues = new List<XinJueInfo>();
+        public List<InstTongXuanInfo> TongXuans = new List<InstTongXuanInfo>();
+        public List<InstXueInfo> Xues = new List<InstXueInfo>();
     }
 
     readonly Dictionary<long, Grow> m_grows = new Dictionary<long, Grow>();
@@ -39,6 +42,10 @@ public partial class Replies
             SCGetPlayerOtherGrowInfo r = (SCGetPlayerOtherGrowInfo)reply;
             r.instRideInfo = ride;
             r.info.AddRange(grow.Titles);
+            r.xinJueInfos.AddRange(grow.XinJues);
+            r.xinJueOpenHerosId.Add(m_current.HeroId);
+            r.instTongXuanInfos.AddRange(grow.TongXuans);
+            r.instXueInfos.AddRange(grow.Xues);
         }
         else if (request is CSRideLevelUp)
         {
@@ -71,6 +78,36 @@ public partial class Replies
         }
         else if (request is CSRideUseState) ride.useRide = ((CSRideUseState)request).useState;
         else if (request is CSRideChangeUseCustumeShowState) ride.useCustumeShow = ((CSRideChangeUseCustumeShowState)request).useCustumeShow;
+        else if (request is CSXinJuePromote)
+        {
+            int id = ((CSXinJuePromote)request).xinJueId;
+            XinJueInfo xinJue = grow.XinJues.Find(x => x.xueJueId == id);
+            // A technique not yet in the record stands at -1 (not active): the first promote activates it.
+            if (xinJue == null) grow.XinJues.Add(xinJue = new XinJueInfo { xueJueId = id, starLv = -1 });
+            xinJue.starLv++;
+            ((SCXinJuePromote)reply).xinJueInfo = xinJue;
+        }
+        else if (request is CSTongxuanUpLevel)
+        {
+            CSTongxuanUpLevel q = (CSTongxuanUpLevel)request;
+            InstTongXuanInfo tongXuan = grow.TongXuans.Find(x => x.heroId == q.heroId && x.id == q.tongxuanId);
+            if (tongXuan == null) grow.TongXuans.Add(tongXuan = new InstTongXuanInfo { heroId = q.heroId, id = q.tongxuanId });
+            tongXuan.level++;
+            ((SCTongxuanUpLevel)reply).tongXuanInfo = tongXuan;
+        }
+        else if (request is CSTongxuanReset)
+        {
+            grow.TongXuans.RemoveAll(x => x.heroId == ((CSTongxuanReset)request).heroId);
+            ((SCTongxuanReset)reply).resetTime = Now;
+        }
+        else if (request is CSLevelUpXueUseGoods)
+        {
+            CSLevelUpXueUseGoods q = (CSLevelUpXueUseGoods)request;
+            InstXueInfo xue = grow.Xues.Find(x => x.heroId == q.heroId && x.xueId == q.xueId);
+            if (xue == null) grow.Xues.Add(xue = new InstXueInfo { heroId = q.heroId, xueId = q.xueId });
+            xue.level++;
+            ((SCLevelUpXueUseGoods)reply).xueInfo = xue;
+        }
         else if (request is CSGetTitleList) ((SCGetTitleList)reply).info.AddRange(grow.Titles);
         else if (request is CSPurposeTitle)
         {
