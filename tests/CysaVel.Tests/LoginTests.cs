@@ -86,11 +86,14 @@ public class LoginTests
             mainGo.AddComponent<CysaVel.Main>().m_GameCptAhrObj = new GameObject("ComponentAnchor");
             mainGo.SetActive(true);
             for (int i = 0; i < 300 && !(LoginManager.Instance.CurState is LoginState_ResPrepare); i++) Frames(1);
+            // As the UI root's SDK callback does on waking (the UI manager adds it once, and an earlier test may
+            // have dropped the SDK since).
+            PlatformSDK.Instance.InitSDK();
             NetManager.Instance.InitMainServerNet();
             LoginManager.Instance.ChangeState(LoginStateEnum.AccountLogin);
             Frames(3);
             Assert.IsType<UISecretDesPage>(UIPageManager.Instance.CurPage).OnClickBtnOK();
-            Frames(3);
+            for (int i = 0; i < 100 && !(UIPageManager.Instance.CurPage is UILoginAccount); i++) Frames(1);
 
             UILoginAccount page = Assert.IsType<UILoginAccount>(UIPageManager.Instance.CurPage);
             page.m_input.value = "";
