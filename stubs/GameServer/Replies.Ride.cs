@@ -37,7 +37,9 @@ public partial class Replies
         if (m_current == null) return;
         Grow grow = GrowOf(m_current);
         InstRideInfo ride = grow.Ride;
-        if (request is CSGetPlayerOtherGrowInfo)
+        // The role's grade (title table's first row) until a grade up.
+        if (request is CSGetPlayerInfo) ((SCGetPlayerInfo)reply).playerBaseInfo.titleId = 1;
+        else if (request is CSGetPlayerOtherGrowInfo)
         {
             SCGetPlayerOtherGrowInfo r = (SCGetPlayerOtherGrowInfo)reply;
             r.instRideInfo = ride;

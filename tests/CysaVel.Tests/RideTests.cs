@@ -36,11 +36,23 @@ public class RideTests : IDisposable
         SceneManager.NewScene();
         UserManager.Instance.InitPlayer(new SCGetPlayerInfo
         {
-            playerBaseInfo = new InstPlayer { playerId = 10001, nickName = "Wanderer", level = 30, startHeroId = 1001, iconHeroId = 1001 },
+            playerBaseInfo = new InstPlayer { playerId = 10001, nickName = "Wanderer", level = 30, startHeroId = 1001, iconHeroId = 1001, titleId = 1 },
             playerEconomy = new InstPlayerEconomy { gold = 1000, ruby = 100 },
         });
-        SCGetPlayerMainGrowInfo grow = new SCGetPlayerMainGrowInfo();
-        UserManager.Instance.CurPlayer.InitPlayerHero(grow.hero, grow.heroExc, grow.heroSkill, grow.instHerosSkillPos);
+        Records(new SCGetPlayerMainGrowInfo());
+    }
+
+    // The role's records as the login's reply handlers keep them (LoginState_GameLogin), from these replies.
+    static void Records(SCGetPlayerMainGrowInfo main)
+    {
+        SCGetPlayerOtherGrowInfo other = new SCGetPlayerOtherGrowInfo();
+        Player player = UserManager.Instance.CurPlayer;
+        player.InitPlayerHero(main.hero, main.heroExc, main.heroSkill, main.instHerosSkillPos);
+        player.InitPlayerXues(other.instXueInfos);
+        player.InitZhenFas(other.zhenYanItems);
+        player.InitXinJues(other.xinJueInfos);
+        player.InitChengHao(other.info);
+        player.InitPlayerTongXuans(other.instTongXuanInfos);
     }
 
     public void Dispose()
@@ -146,6 +158,33 @@ public class RideTests : IDisposable
     }
 
     [Fact]
+    public void XinJueIsActivatedThroughItsPageAndAtFullStarsOffersNoStarUp()
+    {
+        Serve(request => new SCXinJuePromote { xinJueInfo = new XinJueInfo { xueJueId = 100201, starLv = 0 } });
+        // The role's hero, its techniques from the tables with none active yet, and the hero open for xin jue.
+        SCGetPlayerMainGrowInfo main = new SCGetPlayerMainGrowInfo();
+        main.hero.Add(new InstPlayerHero { heroId = 1002, heroLevel = 30 });
+        Records(main);
+        XinJueManager.Instance.InitOpenHeros(new List<int> { 1002 });
+        UIPage page = UIPageManager.Instance.OpenPage("XinJue/UIXinJuePage", "heroId=1002");
+        page.GetComponent<UIXinJuePage>().Init(1002);   // as the skill page shows its hero's xin jue
+
+        Tap(page, "Screen/UIXinJueActive(Clone)/ActiveBtn");
+        RunUntil(() => XinJueManager.Instance.GetXinJue(100201).StarLv == 0);
+        CSXinJuePromote promote = Assert.IsType<CSXinJuePromote>(Assert.Single(m_requests));
+        Assert.Equal(100201, promote.xinJueId);
+        Assert.NotNull(page.GetComponentInChildren<UIXinJueStarUp>());
+
+        // At the table's last star the screen offers no star up: its button gives way to the full stars text.
+        HeroManager.Instance.GetHero(1002).InitHeroXinjue(new XinJueInfo { xueJueId = 100201, starLv = 2 });
+        page.GetComponent<UIXinJuePage>().RefreshHeroMethod(1002);
+        StandInHost.RunFrame(1f / 30f);   // the screen it replaced goes at the frame's end
+        UIXinJueStarUp starUp = page.GetComponentInChildren<UIXinJueStarUp>();
+        Assert.False(starUp.m_starUpBtn.gameObject.activeSelf);
+        Assert.Equal(LanguageManager.Instance.GetText("xinJue", "isMaxStarLv"), starUp.m_maxLvLb.text);
+    }
+
+    [Fact]
     public void PictureQualityChosenOnTheSettingsPageIsSavedAndTakenOnTheNextStart()
     {
         UIPage page = UIPageManager.Instance.OpenPage("SetUp/UISetupPage", string.Empty);
@@ -190,7 +229,6 @@ public class RideTests : IDisposable
             }
             return new SCPurposeTitle();
         });
-        UserManager.Instance.CurPlayer.InitChengHao(new List<CysaVel.PB.TitleInfo>());   // the login's record: none yet
         new GameObject("RightUp").AddComponent<UII_RightUpPart>().OnClickChengHao();
         RunUntil(() => UIPageManager.Instance.CurPage is UITitlePage);
         UITitlePage page = Assert.IsType<UITitlePage>(UIPageManager.Instance.CurPage);
