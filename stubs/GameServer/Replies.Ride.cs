@@ -89,6 +89,14 @@ public partial class Replies
             xinJue.starLv++;
             ((SCXinJuePromote)reply).xinJueInfo = xinJue;
         }
+        else if (request is CSTongxuanMainInfo)
+        {
+            // The server's settings: five levels to a section, a step every five levels, a reset costs 50 rubies.
+            SCTongxuanMainInfo r = (SCTongxuanMainInfo)reply;
+            r.tongxuanLevelSection = 5;
+            r.tongxuanStepsSection = 5;
+            r.resetNeedItem = new SingleObject { classId = 0, objId = 2, valNum = 50 };
+        }
         else if (request is CSTongxuanUpLevel)
         {
             CSTongxuanUpLevel q = (CSTongxuanUpLevel)request;

@@ -185,6 +185,37 @@ public class RideTests : IDisposable
     }
 
     [Fact]
+    public void TongXuanLevelsUpThroughItsPageAndLockedGetsThePagesTipWithNothingSent()
+    {
+        Serve(request => request is CSTongxuanMainInfo
+            ? (object)new SCTongxuanMainInfo { tongxuanLevelSection = 5, tongxuanStepsSection = 5, resetNeedItem = new SingleObject { objId = 2, valNum = 50 } }
+            : new SCTongxuanUpLevel { tongXuanInfo = new InstTongXuanInfo { heroId = 1002, id = 1, level = 2 } });
+        SCGetPlayerMainGrowInfo main = new SCGetPlayerMainGrowInfo();
+        main.hero.Add(new InstPlayerHero { heroId = 1002, heroLevel = 30 });
+        Records(main);
+        HeroManager.Instance.GetHero(1002).InitHeroTongXuan(new List<InstTongXuanInfo> { new InstTongXuanInfo { heroId = 1002, id = 1, level = 1 } });
+        bool mainInfo = false;
+        TongXuanManager.Instance.TongXuanMain(1002, (code, extra, custom) => mainInfo = true, null);   // as the skill page's tong xuan part asks
+        RunUntil(() => mainInfo);
+        TongXuanLevelUpPage page = (TongXuanLevelUpPage)UIPageManager.Instance.OpenPage("TongXuan/TongXuanLevelUpPage", "heroid=1002&tongXuanId=1");
+        Assert.Equal("200", page.m_needGoldLab.text);   // the price of level 1 to 2, in the row of level 1's section
+
+        Tap(page, "UpBtn");
+        RunUntil(() => UIPageManager.Instance.CurPage is TongXuanUpLevelSuccessPage);
+        CSTongxuanUpLevel up = Assert.IsType<CSTongxuanUpLevel>(m_requests[1]);
+        Assert.Equal(1002, up.heroId);
+        Assert.Equal(1, up.tongxuanId);
+        Assert.Equal(2, TongXuanManager.Instance.GetTongXuan(1002, 1).Level);
+
+        // Level 3 needs a xin jue star, which the hero has not: the page refuses by itself.
+        Tap(page, "UpBtn");
+        StandInHost.RunFrame(1f / 30f);
+        Assert.Contains(LanguageManager.Instance.GetText("TongXuan", "tongxuanlock") + " " + TongXuanManager.Instance.GetUnlockDecs(TongXuanManager.Instance.GetTongXuan(1002, 1).LevelUnlockModel), Tips());
+        RunUntil(() => m_requests.Count > 2);
+        Assert.Equal(2, m_requests.Count);
+    }
+
+    [Fact]
     public void PictureQualityChosenOnTheSettingsPageIsSavedAndTakenOnTheNextStart()
     {
         UIPage page = UIPageManager.Instance.OpenPage("SetUp/UISetupPage", string.Empty);
