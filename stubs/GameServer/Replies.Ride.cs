@@ -111,13 +111,9 @@ public partial class Replies
             ((SCTongxuanReset)reply).resetTime = Now;
         }
         else if (request is CSLevelUpXueUseGoods)
-        {
-            CSLevelUpXueUseGoods q = (CSLevelUpXueUseGoods)request;
-            InstXueInfo xue = grow.Xues.Find(x => x.heroId == q.heroId && x.xueId == q.xueId);
-            if (xue == null) grow.Xues.Add(xue = new InstXueInfo { heroId = q.heroId, xueId = q.xueId });
-            xue.level++;
-            ((SCLevelUpXueUseGoods)reply).xueInfo = xue;
-        }
+            ((SCLevelUpXueUseGoods)reply).xueInfo = XueUp(grow, ((CSLevelUpXueUseGoods)request).heroId, ((CSLevelUpXueUseGoods)request).xueId);
+        else if (request is CSLevelUpXueUseRuby)
+            ((SCLevelUpXueUseRuby)reply).xueInfo = XueUp(grow, ((CSLevelUpXueUseRuby)request).heroId, ((CSLevelUpXueUseRuby)request).xueId);
         else if (request is CSGetTitleList) ((SCGetTitleList)reply).info.AddRange(grow.Titles);
         else if (request is CSPurposeTitle)
         {
@@ -130,5 +126,14 @@ public partial class Replies
                 else title.isActivity = q.purpose == 2 && named;
             }
         }
+    }
+
+    // A point not yet in the record stands at level 1, as every hero's points begin.
+    static InstXueInfo XueUp(Grow grow, int heroId, int xueId)
+    {
+        InstXueInfo xue = grow.Xues.Find(x => x.heroId == heroId && x.xueId == xueId);
+        if (xue == null) grow.Xues.Add(xue = new InstXueInfo { heroId = heroId, xueId = xueId, level = 1 });
+        xue.level++;
+        return xue;
     }
 }

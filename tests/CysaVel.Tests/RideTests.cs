@@ -216,6 +216,28 @@ public class RideTests : IDisposable
     }
 
     [Fact]
+    public void ChongXueLevelsUpWithTheChosenGoodsAndTheReplysLevelIsKept()
+    {
+        Serve(request => new SCLevelUpXueUseGoods { xueInfo = new InstXueInfo { heroId = 1002, xueId = 1, level = 2 } });
+        SCGetPlayerMainGrowInfo main = new SCGetPlayerMainGrowInfo();
+        main.hero.Add(new InstPlayerHero { heroId = 1002, heroLevel = 30 });
+        Records(main);
+        Assert.Equal(1, ChongXueManager.Instance.GetXue(1002, 1).Level);   // every point begins at level 1
+        ChongXue done = null;
+
+        // As the acupoint page asks, with the goods the user chose.
+        ChongXueManager.Instance.LevelUpUseGoods(1002, 1, new List<Item> { new Item((int)DictClassEnum.Goods, 30104, 3) }, (code, extra, custom) => done = (ChongXue)extra, null);
+        RunUntil(() => done != null);
+
+        CSLevelUpXueUseGoods up = Assert.IsType<CSLevelUpXueUseGoods>(Assert.Single(m_requests));
+        Assert.Equal(1, up.xueId);
+        Assert.Equal(30104, Assert.Single(up.usedItems).objId);
+        Assert.Equal(3, up.usedItems[0].number);
+        Assert.Equal(2, ChongXueManager.Instance.GetXue(1002, 1).Level);
+        Assert.Same(ChongXueManager.Instance.GetXue(1002, 1), done);
+    }
+
+    [Fact]
     public void PictureQualityChosenOnTheSettingsPageIsSavedAndTakenOnTheNextStart()
     {
         UIPage page = UIPageManager.Instance.OpenPage("SetUp/UISetupPage", string.Empty);
