@@ -406,14 +406,14 @@ public class AssetUpdateManager : MonoBehaviour
 
         if (!fileExist)
         {
-            WWW www = new WWW(baseUrl + "/" + ac.path);            
+            WWW www = new WWW(baseUrl + ac.path);            
             float prePercent = 0;
             float pretime = Time.unscaledTime;
             yield return www;
 
             if (www.error != null)
             {
-                Debug.LogError("下载超时：" + baseUrl + "/" + ac.path + "   www.error=" + www.error);
+                Debug.LogError("下载超时：" + baseUrl + ac.path + "   www.error=" + www.error);
                 if (!errorList.Contains(ac))
                 {
                     errorList.Add(ac);
