@@ -1,0 +1,153 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading;
+using CysaVel;
+using CysaVel.PB;
+using CysaVel.UI;
+using UnityEngine;
+using Xunit;
+
+// Issue #19: the server announces a newer resource version; the login's resource step downloads the
+// update's files into the persistent folder and keeps the version, and the download page takes the
+// expansion pack. A listener in the test answers the check-version exchange and serves the files.
+public class ResUpdateTests : IDisposable
+{
+    readonly string m_oldFolder = StandInHost.DataFolder;
+    readonly string m_folder = Path.Combine(Path.GetTempPath(), "cysavel-resupdate-" + Guid.NewGuid().ToString("N"));
+    readonly Dictionary<string, byte[]> m_served = new Dictionary<string, byte[]>();
+    readonly HttpListener m_server = new HttpListener();
+    readonly string m_address;
+
+    public ResUpdateTests()
+    {
+        TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
+        probe.Start();
+        m_address = "127.0.0.1:" + ((IPEndPoint)probe.LocalEndpoint).Port;
+        probe.Stop();
+        m_server.Prefixes.Add("http://" + m_address + "/");
+        m_server.Start();
+        new Thread(Serve) { IsBackground = true }.Start();
+
+        DirectoryInfo dir = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory);
+        while (!Directory.Exists(Path.Combine(dir.FullName, "002_CysaVel", "data"))) dir = dir.Parent;
+        string from = Path.Combine(dir.FullName, "002_CysaVel", "data");
+        foreach (string file in Directory.GetFiles(from, "*", SearchOption.AllDirectories))
+        {
+            string target = m_folder + file.Substring(from.Length);
+            Directory.CreateDirectory(Path.GetDirectoryName(target));
+            File.Copy(file, target, true);
+        }
+        File.WriteAllText(Path.Combine(m_folder, "serverIp.txt"), m_address + "\n");
+        StandInHost.DataFolder = m_folder;
+    }
+
+    public void Dispose()
+    {
+        m_server.Close();
+        UIPageManager.Release();
+        StandInHost.Quit();
+        NetManager.ResetNet();
+        StandInHost.DataFolder = m_oldFolder;
+        Directory.Delete(m_folder, true);
+    }
+
+    // The game's API answers each request with its reply: the check-version reply announces the update's
+    // version at /res/; /res/ serves the update's files.
+    void Serve()
+    {
+        while (m_server.IsListening)
+        {
+            HttpListenerContext context;
+            try { context = m_server.GetContext(); }
+            catch (Exception) { return; }
+            string path = context.Request.Url.AbsolutePath;
+            byte[] answer;
+            if (path == "/badperson/api")
+            {
+                MemoryStream body = new MemoryStream();
+                context.Request.InputStream.CopyTo(body);
+                Dictionary<int, Packet> packets = new Dictionary<int, Packet>();
+                PacketBundle.ToObject(body.ToArray(), ref packets);
+                List<byte> frames = new List<byte>();
+                foreach (Packet packet in packets.Values)
+                {
+                    CSCheckVersion check = packet.kBody as CSCheckVersion;
+                    object reply = check == null ? (object)new SCConfigInfo()
+                        : new SCCheckVersion { gameVersion = new GameVersion { appVersion = check.gameVersion.appVersion, resVersion = 2 }, resourceMethod = 1, resourceUpdateUrl = "http://" + m_address + "/res/" };
+                    byte[] frame;
+                    PacketBundle.ToMsg(check == null ? OpDefine.SCConfigInfo : OpDefine.SCCheckVersion, reply, out frame);
+                    frames.AddRange(frame);
+                }
+                answer = frames.ToArray();
+            }
+            else if (!path.StartsWith("/res/") || !m_served.TryGetValue(path.Substring(5), out answer))
+            {
+                context.Response.StatusCode = 404;
+                context.Response.Close();
+                continue;
+            }
+            context.Response.ContentLength64 = answer.Length;
+            if (context.Request.HttpMethod != "HEAD") context.Response.OutputStream.Write(answer, 0, answer.Length);
+            context.Response.Close();
+        }
+    }
+
+    void Put(Dictionary<string, byte[]> files, string path, string text, int loadLevel, StringBuilder manifest)
+    {
+        byte[] bytes = Encoding.UTF8.GetBytes(text);
+        files[path] = bytes;
+        string file = Path.Combine(m_folder, "md5");
+        File.WriteAllBytes(file, bytes);
+        manifest.Append(path + "\t" + AssetFileTool.GetMD5HashFromFile(file) + "\t" + bytes.Length + "\t" + loadLevel + "\n");
+    }
+
+    static bool RunUntil(Func<bool> done)
+    {
+        for (int i = 0; i < 900 && !done(); i++)
+        {
+            StandInHost.RunFrame(1f / 30f);
+            Thread.Sleep(5);
+        }
+        return done();
+    }
+
+    static void StartMain()
+    {
+        GameObject mainGo = new GameObject("Main");
+        mainGo.SetActive(false);
+        mainGo.AddComponent<CysaVel.Main>().m_GameCptAhrObj = new GameObject("ComponentAnchor");
+        mainGo.SetActive(true);
+    }
+
+    [Fact]
+    public void ANewerVersionIsDownloadedAfterTheBoxAndKeptAndThePageTakesTheExpansionPack()
+    {
+        StringBuilder manifest = new StringBuilder("2\n");
+        Put(m_served, "android", "AssetBundleManifest\n# version 2\n", 0, manifest);
+        Put(m_served, "scenes/chapter1.ab", "# chapter 1, version 2\n", 1, manifest);
+        m_served["assetmanifest"] = Encoding.UTF8.GetBytes(manifest.ToString());
+
+        StartMain();
+        Assert.True(RunUntil(() => UIPageManager.Instance.CurPage is OneButtonBox));
+        Assert.Equal(0, VersionConfig.resVersion);
+        ((OneButtonBox)UIPageManager.Instance.CurPage).OnClick();
+        Assert.True(RunUntil(() => LoginManager.Instance.CurState is LoginState_PreBattle));
+
+        string persistent = Application.persistentDataPath;
+        Assert.Equal(2, VersionConfig.resVersion);
+        Assert.Equal(m_served["android"], File.ReadAllBytes(Path.Combine(persistent, "android")));
+        Assert.Equal(2, AssetFileTool.LoadFromFile(Path.Combine(persistent, "assetmanifest")).version);
+        Assert.False(File.Exists(Path.Combine(persistent, "scenes/chapter1.ab")));
+
+        // The download page: its button starts the expansion pack, which lands and fills the bar.
+        ResDownLoadPage page = (ResDownLoadPage)UIPageManager.Instance.OpenPage("ResDownLoad/ResDownLoad", string.Empty, true);
+        page.OnClickBtn();
+        Assert.True(RunUntil(() => File.Exists(Path.Combine(persistent, "scenes/chapter1.ab")) && page.m_slider.value == 1));
+        Assert.Equal(m_served["scenes/chapter1.ab"], File.ReadAllBytes(Path.Combine(persistent, "scenes/chapter1.ab")));
+        Assert.Equal(LanguageManager.Instance.GetText("resDownLoad", "downOver"), page.m_downOK.text);
+    }
+}
