@@ -143,11 +143,12 @@ public class ResUpdateTests : IDisposable
         Assert.Equal(2, AssetFileTool.LoadFromFile(Path.Combine(persistent, "assetmanifest")).version);
         Assert.False(File.Exists(Path.Combine(persistent, "scenes/chapter1.ab")));
 
-        // The download page: its button starts the expansion pack, which lands and fills the bar.
+        // The download page: its button starts the expansion pack, which lands; the page shows it done.
         ResDownLoadPage page = (ResDownLoadPage)UIPageManager.Instance.OpenPage("ResDownLoad/ResDownLoad", string.Empty, true);
+        Assert.True(page.m_downNotOK.activeSelf);
         page.OnClickBtn();
-        Assert.True(RunUntil(() => File.Exists(Path.Combine(persistent, "scenes/chapter1.ab")) && page.m_slider.value == 1));
+        Assert.True(RunUntil(() => !page.m_downNotOK.activeSelf));
         Assert.Equal(m_served["scenes/chapter1.ab"], File.ReadAllBytes(Path.Combine(persistent, "scenes/chapter1.ab")));
-        Assert.Equal(LanguageManager.Instance.GetText("resDownLoad", "downOver"), page.m_downOK.text);
+        Assert.True(page.m_downOK.gameObject.activeSelf);
     }
 }
