@@ -151,4 +151,23 @@ public class ResUpdateTests : IDisposable
         Assert.Equal(m_served["scenes/chapter1.ab"], File.ReadAllBytes(Path.Combine(persistent, "scenes/chapter1.ab")));
         Assert.True(page.m_downOK.gameObject.activeSelf);
     }
+
+    [Fact]
+    public void AListedFileThatIsNotServedEndsInTheErrorBoxAndTheOldVersionStays()
+    {
+        StringBuilder manifest = new StringBuilder("2\n");
+        Put(new Dictionary<string, byte[]>(), "android", "AssetBundleManifest\n# version 2\n", 0, manifest);
+        m_served["assetmanifest"] = Encoding.UTF8.GetBytes(manifest.ToString());
+
+        StartMain();
+        Assert.True(RunUntil(() => UIPageManager.Instance.CurPage is OneButtonBox));
+        OneButtonBox ask = (OneButtonBox)UIPageManager.Instance.CurPage;
+        ask.OnClick();
+        Assert.True(RunUntil(() => UIPageManager.Instance.CurPage is OneButtonBox && UIPageManager.Instance.CurPage != ask));
+
+        Assert.Equal(LanguageManager.Instance.GetText("login", "failtologin"), ((OneButtonBox)UIPageManager.Instance.CurPage).m_Content.text);
+        Assert.Equal(0, VersionConfig.resVersion);
+        Assert.False(File.Exists(Path.Combine(Application.persistentDataPath, "assetmanifest")));
+        Assert.False(File.Exists(Path.Combine(Application.persistentDataPath, "android")));
+    }
 }
