@@ -51,6 +51,11 @@ public class ResUpdateTests : IDisposable
         UIPageManager.Release();
         StandInHost.Quit();
         NetManager.ResetNet();
+        // The resource step loaded the tables; the hero gather table's manager keeps its file for the process.
+        DictDataManager.Release();
+        DictHeroGatherAttriDataManager.Release();
+        // Leaving the version check turned the game's log off (its release behaviour); the next test logs.
+        Debug.logger.logEnabled = true;
         StandInHost.DataFolder = m_oldFolder;
         Directory.Delete(m_folder, true);
     }
@@ -121,6 +126,11 @@ public class ResUpdateTests : IDisposable
         mainGo.SetActive(false);
         mainGo.AddComponent<CysaVel.Main>().m_GameCptAhrObj = new GameObject("ComponentAnchor");
         mainGo.SetActive(true);
+        // As NetTests does: from the resource step (once its early tables are in) straight to the version
+        // check, without waiting on the SDK's init, which earlier tests of the SDK may have used up.
+        Assert.True(RunUntil(() => LoginManager.Instance.CurState is LoginState_ResPrepare && DictDataManager.Instance.dictAssetbundlePack.Dict != null));
+        NetManager.Instance.InitMainServerNet();
+        LoginManager.Instance.ChangeState(LoginStateEnum.CheckVersion);
     }
 
     [Fact]
