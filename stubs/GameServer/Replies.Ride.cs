@@ -1,4 +1,4 @@
-// Part of the game server stand-in: the role's ride, titles, xin jue, tong xuan and chong xue (issue #27). What a
+// Part of the game server stand-in: the role's ride, titles, xin jue, tong xuan, chong xue and talismans (issue #27). What a
 // request asks for is taken as done and kept in memory per role (a level up is the next level, a skill level
 // up the skill's next level, a reset puts the skills back to nothing, a costume or title is the one the
 // request names); the replies carry the role's records as they now stand. No cost, cap or other game rule is
@@ -21,6 +21,13 @@ public partial class Replies
         public List<XinJueInfo> XinJues = new List<XinJueInfo>();
         public List<InstTongXuanInfo> TongXuans = new List<InstTongXuanInfo>();
         public List<InstXueInfo> Xues = new List<InstXueInfo>();
+        // The account's talismans: two, neither worn.
+        public List<TalismanInfo> Talismans = new List<TalismanInfo>
+        {
+            new TalismanInfo { talismanId = 1, name = "Jade Seal", goodsId = 30201, quality = 2, durability = 100, durabilityMax = 100, score = 120 },
+            new TalismanInfo { talismanId = 2, name = "Bronze Mirror", goodsId = 30202, quality = 3, durability = 100, durabilityMax = 100, score = 180 },
+        };
+        public List<int> TalismanHeroes = new List<int>();
     }
 
     readonly Dictionary<long, Grow> m_grows = new Dictionary<long, Grow>();
@@ -48,6 +55,32 @@ public partial class Replies
             r.xinJueOpenHerosId.Add(m_current.HeroId);
             r.instTongXuanInfos.AddRange(grow.TongXuans);
             r.instXueInfos.AddRange(grow.Xues);
+            r.TalismanList.AddRange(grow.Talismans);
+            r.heroTalismanUnlocked.AddRange(grow.TalismanHeroes);
+        }
+        else if (request is CSGetTalismanInfos) ((SCGetTalismanInfos)reply).talismanInfos.AddRange(grow.Talismans);
+        else if (request is CSEquipTalisman)
+        {
+            // The hero's talisman is the one asked for; the one it wore before comes off.
+            CSEquipTalisman q = (CSEquipTalisman)request;
+            SCEquipTalisman r = (SCEquipTalisman)reply;
+            foreach (TalismanInfo t in grow.Talismans)
+                if (t.equippedHero == q.heroId && t.talismanId != q.talismanId) { t.equippedHero = 0; r.unequipTalismanId = t.talismanId; }
+            r.talismanInfo = grow.Talismans.Find(t => t.talismanId == q.talismanId);
+            if (r.talismanInfo != null) r.talismanInfo.equippedHero = q.heroId;
+        }
+        else if (request is CSUnequipTalisman)
+        {
+            TalismanInfo worn = grow.Talismans.Find(t => t.equippedHero == ((CSUnequipTalisman)request).heroId);
+            if (worn != null) worn.equippedHero = 0;
+            ((SCUnequipTalisman)reply).talismanInfo = worn;
+        }
+        else if (request is CSUnlockTalisman) grow.TalismanHeroes.Add(((CSUnlockTalisman)request).heroId);
+        else if (request is CSDecomposeTalismanList || request is CSSellTalismanList)
+        {
+            // The ids asked for are gone (the reply carries them back by name); what they give is a game rule, not sent.
+            List<long> ids = request is CSSellTalismanList ? ((CSSellTalismanList)request).talismanId : ((CSDecomposeTalismanList)request).talismanId;
+            grow.Talismans.RemoveAll(t => ids.Contains(t.talismanId));
         }
         else if (request is CSRideLevelUp)
         {

@@ -238,6 +238,32 @@ public class RideTests : IDisposable
     }
 
     [Fact]
+    public void TalismansChosenForDecomposingAndSellingAreSentAndTheReplysOnesAreGone()
+    {
+        Serve(request => request is CSDecomposeTalismanList
+            ? (object)new SCDecomposeTalismanList { talismanId = { 1 } }
+            : new SCSellTalismanList { talismanId = { 2 } });
+        // The login's record of the role's talismans.
+        TalismanManager.Instance.InittAllTalismanInfo(new List<TalismanInfo>
+        {
+            new TalismanInfo { talismanId = 1, name = "Jade Seal", goodsId = 30201, quality = 2, durabilityMax = 100 },
+            new TalismanInfo { talismanId = 2, name = "Bronze Mirror", goodsId = 30202, quality = 3, durabilityMax = 100 },
+            new TalismanInfo { talismanId = 3, name = "Iron Bell", goodsId = 30203, quality = 1, durabilityMax = 100 },
+        });
+        bool decomposed = false, sold = false;
+
+        // As the decompose and sell page asks, with the talismans the user chose.
+        TalismanManager.Instance.DecomposeTalisman(new List<long> { 1 }, (code, extra, custom) => decomposed = true);
+        RunUntil(() => decomposed);
+        TalismanManager.Instance.SellTalisman(new List<long> { 2 }, (code, extra, custom) => sold = true);
+        RunUntil(() => sold);
+
+        Assert.Equal(new List<long> { 1 }, Assert.IsType<CSDecomposeTalismanList>(m_requests[0]).talismanId);
+        Assert.Equal(new List<long> { 2 }, Assert.IsType<CSSellTalismanList>(m_requests[1]).talismanId);
+        Assert.Equal(new List<long> { 3 }, TalismanManager.Instance.GetAllTalismanInfo().ConvertAll(t => t.talismanId));
+    }
+
+    [Fact]
     public void PictureQualityChosenOnTheSettingsPageIsSavedAndTakenOnTheNextStart()
     {
         UIPage page = UIPageManager.Instance.OpenPage("SetUp/UISetupPage", string.Empty);
