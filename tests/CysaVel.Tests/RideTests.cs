@@ -39,6 +39,7 @@ public class RideTests : IDisposable
             playerBaseInfo = new InstPlayer { playerId = 10001, nickName = "Wanderer", level = 30, startHeroId = 1001, iconHeroId = 1001, titleId = 1 },
             playerEconomy = new InstPlayerEconomy { gold = 1000, ruby = 100 },
         });
+        UserManager.Instance.CurPlayer.InitPlayerPower(new InstPlayerPower());
         Records(new SCGetPlayerMainGrowInfo());
     }
 
@@ -277,6 +278,24 @@ public class RideTests : IDisposable
         // The next start reads the saved file: the chosen level and the music switch stand.
         Assert.Contains("Screen_Effect_Lv\t3", File.ReadAllText(Path.Combine(m_folder, "playerprefs.txt")));
         Assert.Equal(EPerfLv.eGood, new PerfMgrImpl().GetPerfLv());
+    }
+
+    [Fact]
+    public void OwnInfoPageShowsTheRolesNameAndLevelAndOpensTheRenamePage()
+    {
+        Serve(request => new SCGetPlayerDetailRankInfos());
+        SCGetPlayerMainGrowInfo main = new SCGetPlayerMainGrowInfo();
+        main.hero.Add(new InstPlayerHero { heroId = 1002, heroLevel = 30 });
+        main.pveTeam.Add(new BattleHero { heroId = 1002 });
+        Records(main);
+        UserManager.Instance.CurPlayer.InitTeam(1002, main.pveTeam, main.arenaTeam);
+
+        UISelfInfoPage page = (UISelfInfoPage)UIPageManager.Instance.OpenPage("PlayerInfo/UISelfInfoPage");
+        Assert.Equal("Wanderer", page.m_labName.text);
+        Assert.Equal("30", page.m_labLv.text);
+
+        Tap(page, "RenameBtn");
+        Assert.IsType<UIRenamePage>(UIPageManager.Instance.CurPage);
     }
 
     [Fact]
