@@ -96,7 +96,8 @@ static class Program
             context.Response.StatusCode = 404;
             return;
         }
-        context.Response.OutputStream.Write(answer, 0, answer.Length);
+        context.Response.ContentLength64 = answer.Length;
+        if (context.Request.HttpMethod != "HEAD") context.Response.OutputStream.Write(answer, 0, answer.Length);
     }
 
     static void AcceptGateway(TcpListener gateway, Replies replies)

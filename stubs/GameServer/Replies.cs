@@ -43,6 +43,10 @@ public partial class Replies
     // Each feature's own replies stand in a file of their own (Replies.<Feature>.cs, a part of this class):
     // every method named Feature... taking (object request, object reply) runs after the login chain.
     static readonly List<MethodInfo> s_features = new List<MethodInfo>();
+    // Replies of requests whose pair is not found by name (request name -> reply name): a feature names
+    // them from its own static fields (no initializer here: the order of the parts' initializers is not fixed).
+    static Dictionary<string, string> s_pairs;
+    static bool Pair(string request, string reply) { (s_pairs ?? (s_pairs = new Dictionary<string, string>()))[request] = reply; return true; }
 
     readonly string m_address;
     readonly int m_gatewayPort;
@@ -132,7 +136,8 @@ public partial class Replies
         replyCode = 0;
         string name;
         if (!s_names.TryGetValue(code, out name) || !name.StartsWith("CS", StringComparison.Ordinal)
-            || !s_codes.TryGetValue("SC" + name.Substring(2), out replyCode))
+            || !(s_codes.TryGetValue("SC" + name.Substring(2), out replyCode)
+                 || s_pairs != null && s_pairs.ContainsKey(name) && s_codes.TryGetValue(s_pairs[name], out replyCode)))
             return null;
         object reply = PBConvert.toObject(replyCode, new byte[0]);
         if (reply == null) return null;

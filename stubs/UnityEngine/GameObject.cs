@@ -316,9 +316,17 @@ namespace UnityEngine
             for (Type ty = copy.GetType(); ty != null; ty = ty.BaseType)
                 foreach (FieldInfo f in ty.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                 {
-                    Object o = f.GetValue(copy) as Object;
+                    object v = f.GetValue(copy);
+                    Object o = v as Object;
                     Object m;
                     if (o != null && map.TryGetValue(o, out m)) f.SetValue(copy, m);
+                    else if (v is Array && v.GetType().GetElementType().IsClass && !typeof(Object).IsAssignableFrom(v.GetType().GetElementType()) && v.GetType().GetElementType() != typeof(string))
+                    {
+                        // Nested items (as a delegate's parameters) are the copy's own too.
+                        Array a = (Array)((Array)v).Clone();
+                        for (int i = 0; i < a.Length; i++) if (a.GetValue(i) != null) a.SetValue(ItemCopy(a.GetValue(i), map), i);
+                        f.SetValue(copy, a);
+                    }
                 }
             return copy;
         }
