@@ -1,0 +1,103 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using CysaVel;
+using CysaVel.PB;
+using CysaVel.UI;
+using UnityEngine;
+using Xunit;
+
+// Issue #26: the tasks, sign-in, seven days, the guide and the other pages of the town's side, opened
+// as the game opens them, on the shipped tables and views, with the records filled by the game's own
+// reply handlers.
+[Collection("StandInHost")]
+public class TaskTests : IDisposable
+{
+    readonly string m_oldFolder = StandInHost.DataFolder;
+    readonly string m_folder = Path.Combine(Path.GetTempPath(), "cysavel-tasks-" + Guid.NewGuid().ToString("N"));
+
+    static string ShippedData()
+    {
+        for (DirectoryInfo dir = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory); dir != null; dir = dir.Parent)
+        {
+            string data = Path.Combine(dir.FullName, "002_CysaVel", "data");
+            if (Directory.Exists(data)) return data;
+        }
+        throw new DirectoryNotFoundException("002_CysaVel/data");
+    }
+
+    static void Copy(string from, string to)
+    {
+        Directory.CreateDirectory(to);
+        foreach (string file in Directory.GetFiles(from)) File.Copy(file, Path.Combine(to, Path.GetFileName(file)), true);
+        foreach (string dir in Directory.GetDirectories(from)) Copy(dir, Path.Combine(to, Path.GetFileName(dir)));
+    }
+
+    // The shipped data, its tables loaded, a scene for the pages and the role as the player reply gives it.
+    public TaskTests()
+    {
+        Copy(ShippedData(), m_folder);
+        StandInHost.DataFolder = m_folder;
+        // The money bar that the pages put on top (issue #23's view): its plainest form where it hasn't landed.
+        string bar = Path.Combine(m_folder, "Resources", "UI", "Part", "UITopBar");
+        if (!File.Exists(Path.Combine(bar, "TopBar.prefab")))
+        {
+            Directory.CreateDirectory(bar);
+            File.WriteAllText(Path.Combine(bar, "TopBar.prefab"), ". UIWidget CysaVel.UI.TopBar\nGrid UIGrid\n. m_Grid = Grid\n");
+            File.WriteAllText(Path.Combine(bar, "TopBarCell.prefab"), ". UIWidget CysaVel.UI.TopBarCell\nValue UILabel\nSprite UISprite\nBtn UIButton\n. m_ValueLb = Value\n. m_Sprite = Sprite\n. m_Btn = Btn\n");
+        }
+        DictDataManager.Release();
+        DictDataManager.Instance.PreInit();
+        DictDataManager.Instance.Init("Dict/", null);
+        new GameObject("ComponentAnchor");   // where the game's timers run, as Main makes it
+        SceneManager.NewScene();
+        UserManager.Instance.InitPlayer(new SCGetPlayerInfo { playerBaseInfo = new InstPlayer { playerId = 10001, nickName = "Wanderer", level = 5 }, playerEconomy = new InstPlayerEconomy() });
+    }
+
+    public void Dispose()
+    {
+        UIPageManager.Release();
+        TaskManager.Release();
+        StandInHost.Quit();
+        StandInHost.DataFolder = m_oldFolder;
+        try { Directory.Delete(m_folder, true); } catch (IOException) { }
+    }
+
+    static TaskInfo Task(int id, TaskInfo.TaskType type, TaskInfo.TaskState state, int targetId, bool achieved)
+    {
+        TaskInfo info = new TaskInfo { taskId = id, type = type, state = state };
+        info.goals.Add(new TaskTarget { targetId = targetId, achieved = achieved, progress = achieved ? 1 : 0 });
+        return info;
+    }
+
+    [Fact]
+    public void TheTaskPageListsTheDailyTasksAndADoneOneCanBeHandedIn()
+    {
+        SCRefreshTaskInfo reply = new SCRefreshTaskInfo();
+        reply.taskInfo.Add(Task(1001, TaskInfo.TaskType.MAIN_LINE, TaskInfo.TaskState.DOING, 100101, false));
+        reply.taskInfo.Add(Task(6001, TaskInfo.TaskType.DAILY, TaskInfo.TaskState.OK, 600101, true));
+        reply.taskInfo.Add(Task(6002, TaskInfo.TaskType.DAILY, TaskInfo.TaskState.DOING, 600201, false));
+        TaskManager.Instance().OnReceiveFreshRemoteTask(reply);
+
+        UITaskPage page = Assert.IsType<UITaskPage>(UIPageManager.Instance.OpenPage("Task/UITaskPage", string.Empty));
+        Assert.Contains("Find the innkeeper", page.m_labTitle.text);
+        page.m_taskTypeTable.transform.Find("TaskTypeBtn_6").GetComponent<TaskTypeBtn>().OnBtnClick();
+        Assert.True(page.m_node2.activeSelf);
+        TaskLine first = page.m_taskLines.transform.Find("TaskLine_0").GetComponent<TaskLine>();
+        Assert.Equal(6001, first.m_data.taskId);
+        Assert.True(first.m_btnCommit.activeSelf);
+
+        // Handed in: a second tap while the first waits for its answer gets the code's own tip.
+        first.OnCommitClick();
+        Assert.Null(UnityEngine.Object.FindObjectOfType<PopMsgBox>());
+        first.OnCommitClick();
+        Assert.Equal(LanguageManager.Instance.GetText("task", "netIsConnectPleaseWait"), UnityEngine.Object.FindObjectOfType<PopMsgBox>().m_Content.text);
+
+        // The server's update finishes it: it leaves the list and the lines are drawn anew.
+        SCTaskInfoUpdate update = new SCTaskInfoUpdate();
+        update.taskInfo.Add(Task(6001, TaskInfo.TaskType.DAILY, TaskInfo.TaskState.FINISHED, 600101, true));
+        TaskManager.Instance().OnTaskInfoUpdate(update);
+        Assert.True(TaskManager.Instance().isTaskFinished(6001));
+        Assert.Equal(6002, page.m_taskLines.GetComponentsInChildren<TaskLine>()[0].m_data.taskId);
+    }
+}
