@@ -63,6 +63,17 @@ public class TaskTests : IDisposable
         try { Directory.Delete(m_folder, true); } catch (IOException) { }
     }
 
+    // The request the game queued for the server, answered with this reply through its own handler.
+    static T Answer<T>(object reply)
+    {
+        SendPacket sent = HTTPManager.Instance.m_sendQueue.Dequeue();
+        int code = (int)typeof(OpDefine).GetField(reply.GetType().Name).GetRawConstantValue();
+        sent.httpHandler(new ReceivedPacket(new Dictionary<int, Packet> { { code, new Packet(code, reply) } }, sent, sent.userCustomData), true);
+        return (T)sent.kBody;
+    }
+
+    static SingleObject Gold(int num) { return new SingleObject { classId = 0, objId = 1, valNum = num }; }
+
     static TaskInfo Task(int id, TaskInfo.TaskType type, TaskInfo.TaskState state, int targetId, bool achieved)
     {
         TaskInfo info = new TaskInfo { taskId = id, type = type, state = state };
@@ -99,5 +110,27 @@ public class TaskTests : IDisposable
         TaskManager.Instance().OnTaskInfoUpdate(update);
         Assert.True(TaskManager.Instance().isTaskFinished(6001));
         Assert.Equal(6002, page.m_taskLines.GetComponentsInChildren<TaskLine>()[0].m_data.taskId);
+    }
+
+    [Fact]
+    public void DailySignInListsTheDaysAndTakesTheOneDue()
+    {
+        new GameObject("RightUpPart").AddComponent<UII_RightUpPart>().OnLoginGiftBtnClick();
+        SCGetDaySign days = new SCGetDaySign { loginDays = 2 };
+        days.info.Add(new DaySignInfo { status = 3 });
+        days.info.Add(new DaySignInfo { status = 2 });
+        days.info.Add(new DaySignInfo { status = 1 });
+        foreach (DaySignInfo day in days.info) day.singleObject.Add(Gold(100));
+        Assert.IsType<CSGetDaySign>(Answer<object>(days));
+
+        DailySignPage page = Assert.IsType<DailySignPage>(UIPageManager.Instance.CurPage);
+        DailySignCell[] cells = page.m_grid.GetComponentsInChildren<DailySignCell>();
+        Assert.Equal(3, cells.Length);
+        DailySignCell due = Array.Find(cells, c => c.m_getBtn.activeSelf);
+        due.OnClickGetBtn();
+        CSGetDaySignReward asked = Answer<CSGetDaySignReward>(new SCGetDaySignReward { singleObject = { Gold(100) } });
+        Assert.Equal(2, asked.theDay);
+        Assert.NotNull(UnityEngine.Object.FindObjectOfType<UIGetRewardBox>());
+        Assert.True(due.m_okBtn.activeSelf);
     }
 }
