@@ -133,4 +133,29 @@ public class TaskTests : IDisposable
         Assert.NotNull(UnityEngine.Object.FindObjectOfType<UIGetRewardBox>());
         Assert.True(due.m_okBtn.activeSelf);
     }
+
+    [Fact]
+    public void SevenDaysShowsTodaysTargetsTakesOneAndRefusesADayNotYetCome()
+    {
+        new GameObject("LeftMiddlePart").AddComponent<UII_LeftMiddlePart>().OnSevenDaysHappy();
+        SCGetSevenTargetInfo info = new SCGetSevenTargetInfo { curDay = 1, totalTask = 5, endTime = ServerTimerTool.ServerUtcNow + 86400000L * 6 };
+        info.canReward.Add(101);
+        Assert.IsType<CSGetSevenTargetInfo>(Answer<object>(info));
+
+        SevenDayPage page = Assert.IsType<SevenDayPage>(UIPageManager.Instance.CurPage);
+        SevenDayListContent[] cells = page.m_rightGrid.GetComponentsInChildren<SevenDayListContent>();
+        Assert.Equal(2, cells.Length);
+        Assert.True(cells[0].m_getBtn.activeSelf);
+        Assert.True(cells[1].m_goBtn.activeSelf);
+
+        cells[0].OnClickGet();
+        Assert.Equal(101, Answer<CSClaimReward>(new SCClaimReward { items = { Gold(500) } }).id);
+        Assert.NotNull(UnityEngine.Object.FindObjectOfType<UIGetRewardBox>());
+        Assert.True(cells[0].m_okPic.activeSelf);
+
+        // Day 3 has not come: the page's own tip, and nothing is asked.
+        page.OnClickLeftTab(2);
+        Assert.Equal(string.Format(LanguageManager.Instance.GetText("sevenDay", "openDay"), 3), UnityEngine.Object.FindObjectOfType<PopMsgBox>().m_Content.text);
+        Assert.Empty(HTTPManager.Instance.m_sendQueue);
+    }
 }
