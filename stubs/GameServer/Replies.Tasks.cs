@@ -19,6 +19,9 @@ public partial class Replies
     }
 
     readonly Dictionary<long, TaskRecord> m_taskRecords = new Dictionary<long, TaskRecord>();
+    // The days and seven-day targets each role has taken, as it asked for them.
+    readonly Dictionary<long, HashSet<int>> m_signed = new Dictionary<long, HashSet<int>>();
+    readonly Dictionary<long, HashSet<int>> m_sevenTaken = new Dictionary<long, HashSet<int>>();
 
     // The rows of a shipped table, tab-separated cells, or none where the file is not found.
     static List<string[]> Rows(string table)
@@ -105,6 +108,73 @@ public partial class Replies
             // Its answer is the task update itself, where the server part pairs the two.
             if (reply is SCTaskInfoUpdate) ((SCTaskInfoUpdate)reply).taskInfo.Add(info);
             else PushTask(info);
+        }
+    }
+
+    static HashSet<int> Of(Dictionary<long, HashSet<int>> records, Role role)
+    {
+        HashSet<int> set;
+        if (!records.TryGetValue(role.PlayerId, out set)) records[role.PlayerId] = set = new HashSet<int>();
+        return set;
+    }
+
+    // The day of the role's life that this is, its first being 1.
+    int RoleDay { get { return 1 + (int)((Now - m_current.Created) / 86400000L); } }
+
+    static SingleObject RewardOf(string[] cells, int from)
+    {
+        return new SingleObject { classId = Cell(cells, from), objId = Cell(cells, from + 1), valNum = Cell(cells, from + 2) };
+    }
+
+    // Daily sign-in: a day a reward row of task_reward (the stand-in has no table of its own for them), the
+    // days come so far due, the ones taken as the role took them. Seven days: every target of the days
+    // come counts as reached (the stand-in counts no progress), the ones taken as the role took them.
+    void FeatureSignIn(object request, object reply)
+    {
+        if (m_current == null) return;
+        List<string[]> rewards = Rows("task_reward");
+        HashSet<int> signed = Of(m_signed, m_current);
+        if (request is CSGetDaySign)
+        {
+            SCGetDaySign r = (SCGetDaySign)reply;
+            r.loginDays = RoleDay;
+            for (int day = 1; day <= rewards.Count; day++)
+            {
+                DaySignInfo info = new DaySignInfo { status = signed.Contains(day) ? 3 : day <= RoleDay ? 2 : 1 };
+                info.singleObject.Add(RewardOf(rewards[day - 1], 1));
+                r.info.Add(info);
+            }
+        }
+        else if (request is CSGetDaySignReward)
+        {
+            int day = ((CSGetDaySignReward)request).theDay;
+            if (day < 1 || day > rewards.Count) return;
+            signed.Add(day);
+            ((SCGetDaySignReward)reply).singleObject.Add(RewardOf(rewards[day - 1], 1));
+        }
+        else if (request is CSGetSevenTargetInfo)
+        {
+            SCGetSevenTargetInfo r = (SCGetSevenTargetInfo)reply;
+            HashSet<int> taken = Of(m_sevenTaken, m_current);
+            r.curDay = Math.Min(RoleDay, 7);
+            r.endTime = m_current.Created + 7 * 86400000L;
+            r.finalReward = taken.Contains(0);
+            foreach (string[] row in Rows("seven_target"))
+            {
+                if (Cell(row, 2) == 12) continue;
+                r.totalTask++;
+                if (taken.Contains(Cell(row, 0))) r.hasReward.Add(Cell(row, 0));
+                else if (Cell(row, 1) <= RoleDay) r.canReward.Add(Cell(row, 0));
+            }
+        }
+        else if (request is CSClaimReward)
+        {
+            int id = ((CSClaimReward)request).id;
+            Of(m_sevenTaken, m_current).Add(id);
+            foreach (string[] row in Rows("seven_target"))
+                if (Cell(row, 0) == id || id == 0 && Cell(row, 2) == 12)
+                    foreach (string reward in row[6].Split('|'))
+                        ((SCClaimReward)reply).items.Add(RewardOf(reward.Split(','), 0));
         }
     }
 
