@@ -158,4 +158,30 @@ public class TaskTests : IDisposable
         Assert.Equal(string.Format(LanguageManager.Instance.GetText("sevenDay", "openDay"), 3), UnityEngine.Object.FindObjectOfType<PopMsgBox>().m_Content.text);
         Assert.Empty(HTTPManager.Instance.m_sendQueue);
     }
+
+    [Fact]
+    public void TheGuideLeadsThroughItsStepsOnTheTaskPage()
+    {
+        // As the game login does with the player reply: no unit done yet, the units from the table.
+        StaticData.guideData = new GuideData();
+        StaticData.guideData.SetDataBySetverData("0");
+        SceneManager.Instance.guideExeUnitManager.SetDataBySetverData();
+        SceneManager.Instance.guideExeUnitManager.working = true;   // as the scene starts it
+        UIPageManager.Instance.OpenPage("Task/UITaskPage", string.Empty);
+
+        // Step 11: the go-on page opens over the tasks, and the next step waits under it.
+        StandInHost.RunFrame(1f / 30f);
+        Assert.IsType<UIGuideNextStepPage>(UIPageManager.Instance.CurPage);
+        GuideExeUnit unit = SceneManager.Instance.guideExeUnitManager.currentGuideUnit;
+        Assert.Equal(12, unit.currentStep.modelData.guide_step_id);
+        StandInHost.RunFrame(1f / 30f);
+        Assert.Equal(12, unit.currentStep.modelData.guide_step_id);
+
+        // A tap closes it; step 12 runs on the task page and the unit is done.
+        UIPageManager.Instance.CurPage.Close();
+        StandInHost.RunFrame(1f / 30f);
+        Assert.IsType<UITaskPage>(UIPageManager.Instance.CurPage);
+        Assert.True(StaticData.guideData.units[1].isDone);
+        Assert.Null(SceneManager.Instance.guideExeUnitManager.currentGuideUnit);
+    }
 }
