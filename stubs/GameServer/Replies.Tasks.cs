@@ -22,6 +22,7 @@ public partial class Replies
     // The days and seven-day targets each role has taken, as it asked for them.
     readonly Dictionary<long, HashSet<int>> m_signed = new Dictionary<long, HashSet<int>>();
     readonly Dictionary<long, HashSet<int>> m_sevenTaken = new Dictionary<long, HashSet<int>>();
+    readonly Dictionary<long, HashSet<int>> m_guideDone = new Dictionary<long, HashSet<int>>();
 
     // The rows of a shipped table, tab-separated cells, or none where the file is not found.
     static List<string[]> Rows(string table)
@@ -175,6 +176,21 @@ public partial class Replies
                 if (Cell(row, 0) == id || id == 0 && Cell(row, 2) == 12)
                     foreach (string reward in row[6].Split('|'))
                         ((SCClaimReward)reply).items.Add(RewardOf(reward.Split(','), 0));
+        }
+    }
+
+    // The guide units the role has done, as the client said, go back with the player record: a digit a
+    // unit id, 1 where done.
+    void FeatureGuide(object request, object reply)
+    {
+        if (m_current == null) return;
+        HashSet<int> done = Of(m_guideDone, m_current);
+        if (request is CSGuideUnitDone) done.Add(((CSGuideUnitDone)request).unitID);
+        else if (request is CSGetPlayerInfo)
+        {
+            char[] units = new char[128];
+            for (int i = 0; i < units.Length; i++) units[i] = done.Contains(i) ? '1' : '0';
+            ((SCGetPlayerInfo)reply).guideUnitData = new string(units);
         }
     }
 
