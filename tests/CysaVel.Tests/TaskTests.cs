@@ -44,12 +44,15 @@ public class TaskTests : IDisposable
         {
             Directory.CreateDirectory(bar);
             File.WriteAllText(Path.Combine(bar, "TopBar.prefab"), ". UIWidget CysaVel.UI.TopBar\nGrid UIGrid\n. m_Grid = Grid\n");
-            File.WriteAllText(Path.Combine(bar, "TopBarCell.prefab"), ". UIWidget CysaVel.UI.TopBarCell\nValue UILabel\nSprite UISprite\nBtn UIButton\n. m_ValueLb = Value\n. m_Sprite = Sprite\n. m_Btn = Btn\n");
+            foreach (string cell in new[] { "TopBarCell", "TopBarCellShop" })
+                File.WriteAllText(Path.Combine(bar, cell + ".prefab"), ". UIWidget CysaVel.UI.TopBarCell\nValue UILabel\nSprite UISprite\nBtn UIButton\n. m_ValueLb = Value\n. m_Sprite = Sprite\n. m_Btn = Btn\n");
         }
         DictDataManager.Release();
         DictDataManager.Instance.PreInit();
         DictDataManager.Instance.Init("Dict/", null);
         new GameObject("ComponentAnchor");   // where the game's timers run, as Main makes it
+        // The screen's shape that pages ask the UI root for.
+        if (UnityEngine.Object.FindObjectOfType<UIScreen>() == null) new GameObject("UIScreen").AddComponent<UIScreen>();
         SceneManager.NewScene();
         UserManager.Instance.InitPlayer(new SCGetPlayerInfo { playerBaseInfo = new InstPlayer { playerId = 10001, nickName = "Wanderer", level = 5 }, playerEconomy = new InstPlayerEconomy() });
     }
@@ -59,6 +62,7 @@ public class TaskTests : IDisposable
         UIPageManager.Release();
         TaskManager.Release();
         StandInHost.Quit();
+        NetManager.ResetNet();
         StandInHost.DataFolder = m_oldFolder;
         try { Directory.Delete(m_folder, true); } catch (IOException) { }
     }
@@ -91,7 +95,7 @@ public class TaskTests : IDisposable
         TaskManager.Instance().OnReceiveFreshRemoteTask(reply);
 
         UITaskPage page = Assert.IsType<UITaskPage>(UIPageManager.Instance.OpenPage("Task/UITaskPage", string.Empty));
-        Assert.Contains("Find the innkeeper", page.m_labTitle.text);
+        Assert.Contains("尋找客棧老闆", page.m_labTitle.text);
         page.m_taskTypeTable.transform.Find("TaskTypeBtn_6").GetComponent<TaskTypeBtn>().OnBtnClick();
         Assert.True(page.m_node2.activeSelf);
         TaskLine first = page.m_taskLines.transform.Find("TaskLine_0").GetComponent<TaskLine>();
@@ -183,5 +187,35 @@ public class TaskTests : IDisposable
         Assert.IsType<UITaskPage>(UIPageManager.Instance.CurPage);
         Assert.True(StaticData.guideData.units[1].isDone);
         Assert.Null(SceneManager.Instance.guideExeUnitManager.currentGuideUnit);
+    }
+
+    [Fact]
+    public void TheActivitiesListTheirTabsAndALoginDaysRewardIsTaken()
+    {
+        UIActivityMainPage.CreatePage(DictActivityTypeEnum.TOTAL_LOGIN);
+        SCActivityList list = new SCActivityList();
+        list.activityInfo.Add(new ActivityInfo { activityType = (int)DictActivityTypeEnum.TOTAL_LOGIN, is_show = true });
+        Assert.IsType<CSActivityList>(Answer<object>(list));
+        UIActivityMainPage page = Assert.IsType<UIActivityMainPage>(UIPageManager.Instance.CurPage);
+        UIActivityTab tab = page.gridTab.GetComponentInChildren<UIActivityTab>();
+        Assert.True(tab.toggle.value);
+
+        // The chosen tab asks its activity, and its view shows a line a number of days.
+        tab.OnBtnClick(tab.toggle);
+        SCGetTotalLoginActivityInfo info = new SCGetTotalLoginActivityInfo();
+        info.itemList.Add(new ActivityItem { index = 0, condition = 1, isSatisfy = true, rewardList = { new SelectedItem { classId = 0, objId = 1, number = 300 } } });
+        info.itemList.Add(new ActivityItem { index = 1, condition = 3, isSatisfy = false });
+        Answer<CSGetTotalLoginActivityInfo>(info);
+        UICumulativeLoginCell[] cells = page.CurActivty.GetComponent<UICumulativeLoginActivity>().grid.GetComponentsInChildren<UICumulativeLoginCell>();
+        Assert.Equal(2, cells.Length);
+        Assert.True(cells[1].objNotSatisfy.activeSelf);
+
+        cells[0].OnClickGetReward();
+        Assert.Equal(0, Answer<CSGetTotalLoginActivityReward>(new SCGetTotalLoginActivityReward()).index);
+        Assert.True(cells[0].objBtnGetRewardGray.activeSelf);
+        Assert.NotNull(UnityEngine.Object.FindObjectOfType<UIGetRewardBox>());
+        // Taken: a second tap asks nothing.
+        cells[0].OnClickGetReward();
+        Assert.Empty(HTTPManager.Instance.m_sendQueue);
     }
 }
