@@ -54,7 +54,8 @@ public class TaskTests : IDisposable
         // The screen's shape that pages ask the UI root for.
         if (UnityEngine.Object.FindObjectOfType<UIScreen>() == null) new GameObject("UIScreen").AddComponent<UIScreen>();
         SceneManager.NewScene();
-        UserManager.Instance.InitPlayer(new SCGetPlayerInfo { playerBaseInfo = new InstPlayer { playerId = 10001, nickName = "Wanderer", level = 5 }, playerEconomy = new InstPlayerEconomy() });
+        HTTPManager.Instance.Stop();   // requests wait in the queue for the test's answers, not for a server
+        UserManager.Instance.InitPlayer(new SCGetPlayerInfo { playerBaseInfo = new InstPlayer { playerId = 10001, nickName = "Wanderer", level = 5 }, playerEconomy = new InstPlayerEconomy { gold = 1000 } });
     }
 
     public void Dispose()
@@ -217,5 +218,35 @@ public class TaskTests : IDisposable
         // Taken: a second tap asks nothing.
         cells[0].OnClickGetReward();
         Assert.Empty(HTTPManager.Instance.m_sendQueue);
+    }
+
+    [Fact]
+    public void GetBackTakesBackForMoneyAndRefusesWhatTheRoleCannotPay()
+    {
+        new GameObject("RightUpPart").AddComponent<UII_RightUpPart>().OnClickGetBackBtn();
+        SCGetTredemptionInfoMsg missed = new SCGetTredemptionInfoMsg();
+        missed.redemptionInfo.Add(new RedemptionInfo { id = 1, num = 2, totalCostGold = 100, totalCostRuby = 50, selectedItem = { new SelectedItem { classId = 0, objId = 1, number = 200 } } });
+        Assert.IsType<CSGetTredemptionInfoMsg>(Answer<object>(missed));
+        GetBackPage page = Assert.IsType<GetBackPage>(UIPageManager.Instance.CurPage);
+        GetBackContent line = page.m_grid.GetComponentInChildren<GetBackContent>();
+        Assert.Equal("日常任務", line.m_taskText.text);
+
+        // For rubies: the role has none, so the page's own tip and nothing is asked.
+        line.OnClickDiamondBtn();
+        GetBackPopPage pop = Assert.IsType<GetBackPopPage>(UIPageManager.Instance.CurPage);
+        pop.OnClickOKBtn();
+        Assert.Equal(LanguageManager.Instance.GetText("getback", "rubyNot"), UnityEngine.Object.FindObjectOfType<PopMsgBox>().m_Content.text);
+        Assert.Empty(HTTPManager.Instance.m_sendQueue);
+        pop.OnClickCancelBtn();
+
+        // For money, which it has: asked with the line's kind, and the line goes.
+        line.OnClickNormalBtn();
+        ((GetBackPopPage)UIPageManager.Instance.CurPage).OnClickOKBtn();
+        CSTredemption asked = Answer<CSTredemption>(new SCTredemption());
+        Assert.Equal(1, asked.tredemptionType);
+        Assert.Equal(0, asked.type);
+        Assert.IsType<GetBackPage>(UIPageManager.Instance.CurPage);
+        StandInHost.RunFrame(1f / 30f);
+        Assert.Null(page.m_grid.GetComponentInChildren<GetBackContent>());
     }
 }
