@@ -23,6 +23,7 @@ public partial class Replies
     readonly Dictionary<long, HashSet<int>> m_signed = new Dictionary<long, HashSet<int>>();
     readonly Dictionary<long, HashSet<int>> m_sevenTaken = new Dictionary<long, HashSet<int>>();
     readonly Dictionary<long, HashSet<int>> m_guideDone = new Dictionary<long, HashSet<int>>();
+    readonly Dictionary<long, HashSet<int>> m_gotBack = new Dictionary<long, HashSet<int>>();
 
     // The rows of a shipped table, tab-separated cells, or none where the file is not found.
     static List<string[]> Rows(string table)
@@ -192,6 +193,28 @@ public partial class Replies
             for (int i = 0; i < units.Length; i++) units[i] = done.Contains(i) ? '1' : '0';
             ((SCGetPlayerInfo)reply).guideUnitData = new string(units);
         }
+    }
+
+    // Get back: what the role missed is a time of each getbackinfo row, its reward the task reward row of
+    // the same place, at no money or at ten rubies; a kind got back leaves the list, as the role asked.
+    void FeatureGetBack(object request, object reply)
+    {
+        if (m_current == null) return;
+        HashSet<int> got = Of(m_gotBack, m_current);
+        if (request is CSGetTredemptionInfoMsg)
+        {
+            List<string[]> rewards = Rows("task_reward");
+            List<string[]> kinds = Rows("getbackinfo");
+            for (int i = 0; i < kinds.Count && i < rewards.Count; i++)
+            {
+                if (got.Contains(Cell(kinds[i], 0))) continue;
+                RedemptionInfo info = new RedemptionInfo { id = Cell(kinds[i], 0), num = 1, totalCostGold = 0, totalCostRuby = 10 };
+                info.selectedItem.Add(new SelectedItem { classId = Cell(rewards[i], 1), objId = Cell(rewards[i], 2), number = Cell(rewards[i], 3) });
+                ((SCGetTredemptionInfoMsg)reply).redemptionInfo.Add(info);
+            }
+        }
+        else if (request is CSTredemption)
+            got.Add(((CSTredemption)request).tredemptionType);
     }
 
     static void PushTask(TaskInfo info)
