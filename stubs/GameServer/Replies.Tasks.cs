@@ -217,6 +217,14 @@ public partial class Replies
             got.Add(((CSTredemption)request).tredemptionType);
     }
 
+    // The server's pop windows (pop_window rows of the server kind, 4) go out with the player record.
+    void FeaturePopWindows(object request, object reply)
+    {
+        if (m_current == null || !(request is CSGetPlayerInfo)) return;
+        foreach (string[] row in Rows("pop_window"))
+            if (Cell(row, 2) == 4) ((SCGetPlayerInfo)reply).advertisementId.Add(Cell(row, 0));
+    }
+
     static void PushTask(TaskInfo info)
     {
         SCTaskInfoUpdate update = new SCTaskInfoUpdate();

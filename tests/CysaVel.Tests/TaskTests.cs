@@ -249,4 +249,17 @@ public class TaskTests : IDisposable
         StandInHost.RunFrame(1f / 30f);
         Assert.Null(page.m_grid.GetComponentInChildren<GetBackContent>());
     }
+
+    [Fact]
+    public void APopWindowOfTomorrowsGiftGoesOnToTheSignIn()
+    {
+        UIPopWindowPage.DirectShow("ad_img_denglu_08", 10);
+        UIPopWindowPage pop = Assert.IsType<UIPopWindowPage>(UIPageManager.Instance.CurPage);
+        Assert.True(pop.objBtnGoNow.activeSelf);
+        Assert.False(pop.objBtnKnow.activeSelf);
+
+        pop.BtnGoNow();
+        Assert.IsType<CSGetDaySign>(Answer<object>(new SCGetDaySign { loginDays = 1 }));
+        Assert.IsType<DailySignPage>(UIPageManager.Instance.CurPage);
+    }
 }
