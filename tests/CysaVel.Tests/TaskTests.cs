@@ -1,0 +1,265 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using CysaVel;
+using CysaVel.PB;
+using CysaVel.UI;
+using UnityEngine;
+using Xunit;
+
+// Issue #26: the tasks, sign-in, seven days, the guide and the other pages of the town's side, opened
+// as the game opens them, on the shipped tables and views, with the records filled by the game's own
+// reply handlers.
+[Collection("StandInHost")]
+public class TaskTests : IDisposable
+{
+    readonly string m_oldFolder = StandInHost.DataFolder;
+    readonly string m_folder = Path.Combine(Path.GetTempPath(), "cysavel-tasks-" + Guid.NewGuid().ToString("N"));
+
+    static string ShippedData()
+    {
+        for (DirectoryInfo dir = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory); dir != null; dir = dir.Parent)
+        {
+            string data = Path.Combine(dir.FullName, "002_CysaVel", "data");
+            if (Directory.Exists(data)) return data;
+        }
+        throw new DirectoryNotFoundException("002_CysaVel/data");
+    }
+
+    static void Copy(string from, string to)
+    {
+        Directory.CreateDirectory(to);
+        foreach (string file in Directory.GetFiles(from)) File.Copy(file, Path.Combine(to, Path.GetFileName(file)), true);
+        foreach (string dir in Directory.GetDirectories(from)) Copy(dir, Path.Combine(to, Path.GetFileName(dir)));
+    }
+
+    // The shipped data, its tables loaded, a scene for the pages and the role as the player reply gives it.
+    public TaskTests()
+    {
+        Copy(ShippedData(), m_folder);
+        StandInHost.DataFolder = m_folder;
+        // The money bar that the pages put on top (issue #23's view): its plainest form where it hasn't landed.
+        string bar = Path.Combine(m_folder, "Resources", "UI", "Part", "UITopBar");
+        if (!File.Exists(Path.Combine(bar, "TopBar.prefab")))
+        {
+            Directory.CreateDirectory(bar);
+            File.WriteAllText(Path.Combine(bar, "TopBar.prefab"), ". UIWidget CysaVel.UI.TopBar\nGrid UIGrid\n. m_Grid = Grid\n");
+            foreach (string cell in new[] { "TopBarCell", "TopBarCellShop" })
+                File.WriteAllText(Path.Combine(bar, cell + ".prefab"), ". UIWidget CysaVel.UI.TopBarCell\nValue UILabel\nSprite UISprite\nBtn UIButton\n. m_ValueLb = Value\n. m_Sprite = Sprite\n. m_Btn = Btn\n");
+        }
+        DictDataManager.Release();
+        DictDataManager.Instance.PreInit();
+        DictDataManager.Instance.Init("Dict/", null);
+        new GameObject("ComponentAnchor");   // where the game's timers run, as Main makes it
+        // The screen's shape that pages ask the UI root for.
+        if (UnityEngine.Object.FindObjectOfType<UIScreen>() == null) new GameObject("UIScreen").AddComponent<UIScreen>();
+        SceneManager.NewScene();
+        HTTPManager.Instance.Stop();   // requests wait in the queue for the test's answers, not for a server
+        UserManager.Instance.InitPlayer(new SCGetPlayerInfo { playerBaseInfo = new InstPlayer { playerId = 10001, nickName = "Wanderer", level = 5 }, playerEconomy = new InstPlayerEconomy { gold = 1000 } });
+    }
+
+    public void Dispose()
+    {
+        UIPageManager.Release();
+        TaskManager.Release();
+        StandInHost.Quit();
+        NetManager.ResetNet();
+        StandInHost.DataFolder = m_oldFolder;
+        try { Directory.Delete(m_folder, true); } catch (IOException) { }
+    }
+
+    // The request the game queued for the server, answered with this reply through its own handler.
+    static T Answer<T>(object reply)
+    {
+        SendPacket sent = HTTPManager.Instance.m_sendQueue.Dequeue();
+        int code = (int)typeof(OpDefine).GetField(reply.GetType().Name).GetRawConstantValue();
+        sent.httpHandler(new ReceivedPacket(new Dictionary<int, Packet> { { code, new Packet(code, reply) } }, sent, sent.userCustomData), true);
+        return (T)sent.kBody;
+    }
+
+    static SingleObject Gold(int num) { return new SingleObject { classId = 0, objId = 1, valNum = num }; }
+
+    static TaskInfo Task(int id, TaskInfo.TaskType type, TaskInfo.TaskState state, int targetId, bool achieved)
+    {
+        TaskInfo info = new TaskInfo { taskId = id, type = type, state = state };
+        info.goals.Add(new TaskTarget { targetId = targetId, achieved = achieved, progress = achieved ? 1 : 0 });
+        return info;
+    }
+
+    [Fact]
+    public void TheTaskPageListsTheDailyTasksAndADoneOneCanBeHandedIn()
+    {
+        SCRefreshTaskInfo reply = new SCRefreshTaskInfo();
+        reply.taskInfo.Add(Task(1001, TaskInfo.TaskType.MAIN_LINE, TaskInfo.TaskState.DOING, 100101, false));
+        reply.taskInfo.Add(Task(6001, TaskInfo.TaskType.DAILY, TaskInfo.TaskState.OK, 600101, true));
+        reply.taskInfo.Add(Task(6002, TaskInfo.TaskType.DAILY, TaskInfo.TaskState.DOING, 600201, false));
+        TaskManager.Instance().OnReceiveFreshRemoteTask(reply);
+
+        UITaskPage page = Assert.IsType<UITaskPage>(UIPageManager.Instance.OpenPage("Task/UITaskPage", string.Empty));
+        Assert.Contains("尋找客棧老闆", page.m_labTitle.text);
+        page.m_taskTypeTable.transform.Find("TaskTypeBtn_6").GetComponent<TaskTypeBtn>().OnBtnClick();
+        Assert.True(page.m_node2.activeSelf);
+        TaskLine first = page.m_taskLines.transform.Find("TaskLine_0").GetComponent<TaskLine>();
+        Assert.Equal(6001, first.m_data.taskId);
+        Assert.True(first.m_btnCommit.activeSelf);
+
+        // Handed in: a second tap while the first waits for its answer gets the code's own tip.
+        first.OnCommitClick();
+        Assert.Null(UnityEngine.Object.FindObjectOfType<PopMsgBox>());
+        first.OnCommitClick();
+        Assert.Equal(LanguageManager.Instance.GetText("task", "netIsConnectPleaseWait"), UnityEngine.Object.FindObjectOfType<PopMsgBox>().m_Content.text);
+
+        // The server's update finishes it: it leaves the list and the lines are drawn anew.
+        SCTaskInfoUpdate update = new SCTaskInfoUpdate();
+        update.taskInfo.Add(Task(6001, TaskInfo.TaskType.DAILY, TaskInfo.TaskState.FINISHED, 600101, true));
+        TaskManager.Instance().OnTaskInfoUpdate(update);
+        Assert.True(TaskManager.Instance().isTaskFinished(6001));
+        Assert.Equal(6002, page.m_taskLines.GetComponentsInChildren<TaskLine>()[0].m_data.taskId);
+    }
+
+    [Fact]
+    public void DailySignInListsTheDaysAndTakesTheOneDue()
+    {
+        new GameObject("RightUpPart").AddComponent<UII_RightUpPart>().OnLoginGiftBtnClick();
+        SCGetDaySign days = new SCGetDaySign { loginDays = 2 };
+        days.info.Add(new DaySignInfo { status = 3 });
+        days.info.Add(new DaySignInfo { status = 2 });
+        days.info.Add(new DaySignInfo { status = 1 });
+        foreach (DaySignInfo day in days.info) day.singleObject.Add(Gold(100));
+        Assert.IsType<CSGetDaySign>(Answer<object>(days));
+
+        DailySignPage page = Assert.IsType<DailySignPage>(UIPageManager.Instance.CurPage);
+        DailySignCell[] cells = page.m_grid.GetComponentsInChildren<DailySignCell>();
+        Assert.Equal(3, cells.Length);
+        DailySignCell due = Array.Find(cells, c => c.m_getBtn.activeSelf);
+        due.OnClickGetBtn();
+        CSGetDaySignReward asked = Answer<CSGetDaySignReward>(new SCGetDaySignReward { singleObject = { Gold(100) } });
+        Assert.Equal(2, asked.theDay);
+        Assert.NotNull(UnityEngine.Object.FindObjectOfType<UIGetRewardBox>());
+        Assert.True(due.m_okBtn.activeSelf);
+    }
+
+    [Fact]
+    public void SevenDaysShowsTodaysTargetsTakesOneAndRefusesADayNotYetCome()
+    {
+        new GameObject("LeftMiddlePart").AddComponent<UII_LeftMiddlePart>().OnSevenDaysHappy();
+        SCGetSevenTargetInfo info = new SCGetSevenTargetInfo { curDay = 1, totalTask = 5, endTime = ServerTimerTool.ServerUtcNow + 86400000L * 6 };
+        info.canReward.Add(101);
+        Assert.IsType<CSGetSevenTargetInfo>(Answer<object>(info));
+
+        SevenDayPage page = Assert.IsType<SevenDayPage>(UIPageManager.Instance.CurPage);
+        SevenDayListContent[] cells = page.m_rightGrid.GetComponentsInChildren<SevenDayListContent>();
+        Assert.Equal(2, cells.Length);
+        Assert.True(cells[0].m_getBtn.activeSelf);
+        Assert.True(cells[1].m_goBtn.activeSelf);
+
+        cells[0].OnClickGet();
+        Assert.Equal(101, Answer<CSClaimReward>(new SCClaimReward { items = { Gold(500) } }).id);
+        Assert.NotNull(UnityEngine.Object.FindObjectOfType<UIGetRewardBox>());
+        Assert.True(cells[0].m_okPic.activeSelf);
+
+        // Day 3 has not come: the page's own tip, and nothing is asked.
+        page.OnClickLeftTab(2);
+        Assert.Equal(string.Format(LanguageManager.Instance.GetText("sevenDay", "openDay"), 3), UnityEngine.Object.FindObjectOfType<PopMsgBox>().m_Content.text);
+        Assert.Empty(HTTPManager.Instance.m_sendQueue);
+    }
+
+    [Fact]
+    public void TheGuideLeadsThroughItsStepsOnTheTaskPage()
+    {
+        // As the game login does with the player reply: no unit done yet, the units from the table.
+        StaticData.guideData = new GuideData();
+        StaticData.guideData.SetDataBySetverData("0");
+        SceneManager.Instance.guideExeUnitManager.SetDataBySetverData();
+        SceneManager.Instance.guideExeUnitManager.working = true;   // as the scene starts it
+        UIPageManager.Instance.OpenPage("Task/UITaskPage", string.Empty);
+
+        // Step 11: the go-on page opens over the tasks, and the next step waits under it.
+        StandInHost.RunFrame(1f / 30f);
+        Assert.IsType<UIGuideNextStepPage>(UIPageManager.Instance.CurPage);
+        GuideExeUnit unit = SceneManager.Instance.guideExeUnitManager.currentGuideUnit;
+        Assert.Equal(12, unit.currentStep.modelData.guide_step_id);
+        StandInHost.RunFrame(1f / 30f);
+        Assert.Equal(12, unit.currentStep.modelData.guide_step_id);
+
+        // A tap closes it; step 12 runs on the task page and the unit is done.
+        UIPageManager.Instance.CurPage.Close();
+        StandInHost.RunFrame(1f / 30f);
+        Assert.IsType<UITaskPage>(UIPageManager.Instance.CurPage);
+        Assert.True(StaticData.guideData.units[1].isDone);
+        Assert.Null(SceneManager.Instance.guideExeUnitManager.currentGuideUnit);
+    }
+
+    [Fact]
+    public void TheActivitiesListTheirTabsAndALoginDaysRewardIsTaken()
+    {
+        UIActivityMainPage.CreatePage(DictActivityTypeEnum.TOTAL_LOGIN);
+        SCActivityList list = new SCActivityList();
+        list.activityInfo.Add(new ActivityInfo { activityType = (int)DictActivityTypeEnum.TOTAL_LOGIN, is_show = true });
+        Assert.IsType<CSActivityList>(Answer<object>(list));
+        UIActivityMainPage page = Assert.IsType<UIActivityMainPage>(UIPageManager.Instance.CurPage);
+        UIActivityTab tab = page.gridTab.GetComponentInChildren<UIActivityTab>();
+        Assert.True(tab.toggle.value);
+
+        // The chosen tab asks its activity, and its view shows a line a number of days.
+        tab.OnBtnClick(tab.toggle);
+        SCGetTotalLoginActivityInfo info = new SCGetTotalLoginActivityInfo();
+        info.itemList.Add(new ActivityItem { index = 0, condition = 1, isSatisfy = true, rewardList = { new SelectedItem { classId = 0, objId = 1, number = 300 } } });
+        info.itemList.Add(new ActivityItem { index = 1, condition = 3, isSatisfy = false });
+        Answer<CSGetTotalLoginActivityInfo>(info);
+        UICumulativeLoginCell[] cells = page.CurActivty.GetComponent<UICumulativeLoginActivity>().grid.GetComponentsInChildren<UICumulativeLoginCell>();
+        Assert.Equal(2, cells.Length);
+        Assert.True(cells[1].objNotSatisfy.activeSelf);
+
+        cells[0].OnClickGetReward();
+        Assert.Equal(0, Answer<CSGetTotalLoginActivityReward>(new SCGetTotalLoginActivityReward()).index);
+        Assert.True(cells[0].objBtnGetRewardGray.activeSelf);
+        Assert.NotNull(UnityEngine.Object.FindObjectOfType<UIGetRewardBox>());
+        // Taken: a second tap asks nothing.
+        cells[0].OnClickGetReward();
+        Assert.Empty(HTTPManager.Instance.m_sendQueue);
+    }
+
+    [Fact]
+    public void GetBackTakesBackForMoneyAndRefusesWhatTheRoleCannotPay()
+    {
+        new GameObject("RightUpPart").AddComponent<UII_RightUpPart>().OnClickGetBackBtn();
+        SCGetTredemptionInfoMsg missed = new SCGetTredemptionInfoMsg();
+        missed.redemptionInfo.Add(new RedemptionInfo { id = 1, num = 2, totalCostGold = 100, totalCostRuby = 50, selectedItem = { new SelectedItem { classId = 0, objId = 1, number = 200 } } });
+        Assert.IsType<CSGetTredemptionInfoMsg>(Answer<object>(missed));
+        GetBackPage page = Assert.IsType<GetBackPage>(UIPageManager.Instance.CurPage);
+        GetBackContent line = page.m_grid.GetComponentInChildren<GetBackContent>();
+        Assert.Equal("日常任務", line.m_taskText.text);
+
+        // For rubies: the role has none, so the page's own tip and nothing is asked.
+        line.OnClickDiamondBtn();
+        GetBackPopPage pop = Assert.IsType<GetBackPopPage>(UIPageManager.Instance.CurPage);
+        pop.OnClickOKBtn();
+        Assert.Equal(LanguageManager.Instance.GetText("getback", "rubyNot"), UnityEngine.Object.FindObjectOfType<PopMsgBox>().m_Content.text);
+        Assert.Empty(HTTPManager.Instance.m_sendQueue);
+        pop.OnClickCancelBtn();
+
+        // For money, which it has: asked with the line's kind, and the line goes.
+        line.OnClickNormalBtn();
+        ((GetBackPopPage)UIPageManager.Instance.CurPage).OnClickOKBtn();
+        CSTredemption asked = Answer<CSTredemption>(new SCTredemption());
+        Assert.Equal(1, asked.tredemptionType);
+        Assert.Equal(0, asked.type);
+        Assert.IsType<GetBackPage>(UIPageManager.Instance.CurPage);
+        StandInHost.RunFrame(1f / 30f);
+        Assert.Null(page.m_grid.GetComponentInChildren<GetBackContent>());
+    }
+
+    [Fact]
+    public void APopWindowOfTomorrowsGiftGoesOnToTheSignIn()
+    {
+        UIPopWindowPage.DirectShow("ad_img_denglu_08", 10);
+        UIPopWindowPage pop = Assert.IsType<UIPopWindowPage>(UIPageManager.Instance.CurPage);
+        Assert.True(pop.objBtnGoNow.activeSelf);
+        Assert.False(pop.objBtnKnow.activeSelf);
+
+        pop.BtnGoNow();
+        Assert.IsType<CSGetDaySign>(Answer<object>(new SCGetDaySign { loginDays = 1 }));
+        Assert.IsType<DailySignPage>(UIPageManager.Instance.CurPage);
+    }
+}
