@@ -130,4 +130,92 @@ public partial class Replies
         else if (request is CSExitUnion && mine != null)
             mine.Members.Remove(me);
     }
+
+    // The country each role chose, the candidates who signed up (in that order) and the votes cast.
+    readonly Dictionary<Role, int> m_countries = new Dictionary<Role, int>();
+    readonly List<Role> m_candidates = new List<Role>();
+    readonly Dictionary<Role, Role> m_votes = new Dictionary<Role, Role>();
+
+    int CountryOf(Role role) { int c; return m_countries.TryGetValue(role, out c) ? c : 0; }
+
+    // With no country chosen the role is in none; else its country's election is open (no king is made
+    // here: that would be a rule of the game's server).
+    MyCountryState StateOf(Role role)
+    {
+        int country = CountryOf(role);
+        MyCountryState state = new MyCountryState { huangEnHaoDangInfo = new HuangEnHaoDangInfo(), beiZhanTunLiangInfo = new BeiZhanTunLiangInfo() };
+        if (country == 0) { state.stateType = MyCountryState.CountryStateType.NON; return state; }
+        state.stateType = MyCountryState.CountryStateType.PARTICIPANT;
+        state.participantState = new MyCountryState.ParticipantStateInfo
+        {
+            country = country, stateEndTime = Now + 86400000L, signed = m_candidates.Contains(role), voted = m_votes.ContainsKey(role), canSign = true, canVote = true,
+        };
+        return state;
+    }
+
+    KingCadidateInfo CandidateOf(Role role)
+    {
+        int votes = 0;
+        foreach (Role v in m_votes.Values) if (v == role) votes++;
+        PlayerSimpleInfo info = SimpleOf(role);
+        info.countryType = CountryOf(role);
+        return new KingCadidateInfo { playerInfo = info, voteNum = votes, rank = m_candidates.IndexOf(role) + 1 };
+    }
+
+    void Candidates(Role me, List<KingCadidateInfo> list)
+    {
+        foreach (Role c in m_candidates) if (CountryOf(c) == CountryOf(me)) list.Add(CandidateOf(c));
+    }
+
+    void FeatureCountry(object request, object reply)
+    {
+        Role me = Me;
+        if (request is CSChooseCountry)
+        {
+            m_countries[me] = ((CSChooseCountry)request).country;
+            Program.Log("country: " + me.Nickname + " chose country " + m_countries[me]);
+            ((SCChooseCountry)reply).myCountryState = StateOf(me);
+        }
+        else if (request is CSMigrateCountry)
+        {
+            m_countries[me] = ((CSMigrateCountry)request).toCountry;
+            m_candidates.Remove(me);
+            m_votes.Remove(me);
+            Program.Log("country: " + me.Nickname + " migrated to country " + m_countries[me]);
+        }
+        else if (request is CSMyCountryState)
+            ((SCMyCountryState)reply).myCountryState = StateOf(me);
+        else if (request is CSGetKingCadidateInfo)
+        {
+            SCGetKingCadidateInfo r = (SCGetKingCadidateInfo)reply;
+            Candidates(me, r.cadidate);
+            if (m_candidates.Contains(me)) r.personal = CandidateOf(me);
+            r.cadidateAmount = r.cadidate.Count;
+        }
+        else if (request is CSCandidateApply)
+        {
+            if (!m_candidates.Contains(me)) m_candidates.Add(me);
+            Program.Log("country: " + me.Nickname + " signed up for king");
+            Candidates(me, ((SCCandidateApply)reply).cadidate);
+        }
+        else if (request is CSVoteKing)
+        {
+            Role to = m_candidates.Find(c => c.PlayerId == ((CSVoteKing)request).playerId);
+            if (to != null) m_votes[me] = to;
+            Program.Log("country: " + me.Nickname + " voted for " + (to == null ? "nobody" : to.Nickname));
+            SCVoteKing r = (SCVoteKing)reply;
+            Candidates(me, r.cadidate);
+            if (m_candidates.Contains(me)) r.personal = CandidateOf(me);
+            r.cadidateAmount = r.cadidate.Count;
+        }
+        else if (request is CSGetCanAppointOfficials)
+        {
+            foreach (KeyValuePair<Role, int> c in m_countries)
+                if (c.Key != me && c.Value == CountryOf(me)) ((SCGetCanAppointOfficials)reply).userList.Add(SimpleOf(c.Key));
+        }
+        else if (request is CSAppointOrDismissOfficials)
+            ((SCAppointOrDismissOfficials)reply).myCountryState = StateOf(me);
+        else if (request is CSChooseCountryBySystem)
+            ((SCChooseCountryBySystem)reply).myCountryState = StateOf(me);
+    }
 }

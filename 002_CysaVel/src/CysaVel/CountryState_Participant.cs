@@ -36,8 +36,8 @@ namespace CysaVel
             // Starts with an empty candidate record, so CurPlayerCadidate is never null before
             // UpdateMyCadidateInfo is called.
             m_curPlayer = new CountryKingCadidate();
-            // IsCanVote is never set here, so it stays false.
             m_IsCanSign = stateInfo.canSign;
+            m_IsCanVote = stateInfo.canVote;
         }
 
         public void UpdateVotedState(bool isVoted)
