@@ -218,4 +218,126 @@ public partial class Replies
         else if (request is CSChooseCountryBySystem)
             ((SCChooseCountryBySystem)reply).myCountryState = StateOf(me);
     }
+
+    // The arena's players in the order they entered (that order is their rank here), their slogans and
+    // how often each was worshipped.
+    readonly List<Role> m_arena = new List<Role>();
+    readonly Dictionary<Role, string> m_slogans = new Dictionary<Role, string>();
+    readonly Dictionary<Role, int> m_worships = new Dictionary<Role, int>();
+
+    ArenaPlayerInfo ArenaOf(Role role)
+    {
+        string slogan;
+        int worships;
+        m_slogans.TryGetValue(role, out slogan);
+        m_worships.TryGetValue(role, out worships);
+        PlayerArenaSimpleInfo simple = new PlayerArenaSimpleInfo { playerId = role.PlayerId, nickName = role.Nickname, level = role.Level, captainHeroId = role.HeroId, areanRank = m_arena.IndexOf(role) + 1, countryType = CountryOf(role) };
+        simple.heros.Add(new InstPlayerHero { playerId = role.PlayerId, heroId = role.HeroId, heroLevel = role.Level });
+        return new ArenaPlayerInfo { arenaSimpleInfo = simple, slogan = slogan ?? string.Empty, worshipSumCount = worships };
+    }
+
+    void Enemies(Role me, List<ArenaPlayerInfo> list)
+    {
+        foreach (Role r in m_arena) if (r != me) list.Add(ArenaOf(r));
+    }
+
+    void FeatureArena(object request, object reply)
+    {
+        Role me = Me;
+        if (request is CSEnterArena)
+        {
+            if (!m_arena.Contains(me)) m_arena.Add(me);
+            SCEnterArena r = (SCEnterArena)reply;
+            Enemies(me, r.playerInfos);
+            r.rankNum = m_arena.IndexOf(me) + 1;
+            r.totalAttackNum = 5;
+            r.leftAttackNum = 5;
+            string slogan;
+            if (m_slogans.TryGetValue(me, out slogan)) r.slogan = slogan;
+            r.team.Add(new BattleHero { playerId = me.PlayerId, heroId = me.HeroId });
+        }
+        else if (request is CSChangeArenaEnemy)
+            Enemies(me, ((SCChangeArenaEnemy)reply).playerInfos);
+        else if (request is CSWriteArenaSlogan)
+        {
+            m_slogans[me] = ((CSWriteArenaSlogan)request).slogan ?? string.Empty;
+            Program.Log("arena: " + me.Nickname + "'s slogan: " + m_slogans[me]);
+        }
+        else if (request is CSArenaWorshipPlayer)
+        {
+            Role to = m_arena.Find(x => x.PlayerId == ((CSArenaWorshipPlayer)request).playerId);
+            if (to == null) return;
+            int n;
+            m_worships.TryGetValue(to, out n);
+            m_worships[to] = n + 1;
+            ((SCArenaWorshipPlayer)reply).playerWorshipNum = n + 1;
+            Program.Log("arena: " + me.Nickname + " worships " + to.Nickname);
+        }
+        else if (request is CSArenaSweep)
+            Program.Log("arena: " + me.Nickname + " sweeps player " + ((CSArenaSweep)request).targetId);
+    }
+
+    // The champions' entrants in the order they applied, and each role's bet.
+    readonly List<Role> m_champions = new List<Role>();
+    readonly Dictionary<Role, long> m_bets = new Dictionary<Role, long>();
+
+    void FeatureChampions(object request, object reply)
+    {
+        Role me = Me;
+        if (request is CSApplyChampions)
+        {
+            if (!m_champions.Contains(me)) m_champions.Add(me);
+            Program.Log("champions: " + me.Nickname + " applies");
+            ((SCApplyChampions)reply).canApply = ChampionsApplyType.AlreadyApply;
+        }
+        else if (request is CSMainChampionsNoStart)
+        {
+            SCMainChampionsNoStart r = (SCMainChampionsNoStart)reply;
+            r.canApply = m_champions.Contains(me) ? ChampionsApplyType.AlreadyApply : ChampionsApplyType.CanApply;
+            foreach (Role c in m_champions) r.championsPlayers.Add(new ChampionsPlayerInfo { simpleInfo = SimpleOf(c), championsRank = m_champions.IndexOf(c) + 1 });
+            r.curApplyNum = m_champions.Count;
+            r.applyMax = 64;
+            r.applyEndTime = Now + 86400000L;
+        }
+        else if (request is CSMainChampions)
+            ((SCMainChampions)reply).applyType = m_champions.Contains(me) ? ChampionsApplyType.AlreadyApply : ChampionsApplyType.CanApply;
+        else if (request is CSGetChampionsGamble)
+        {
+            SCGetChampionsGamble r = (SCGetChampionsGamble)reply;
+            foreach (Role c in m_champions) r.gamblePlayerInfo.Add(new ChampionsGamblePlayerInfo { gamblesimpleinfo = new ChampionsGambleSimpleInfo(), playerinfo = SimpleOf(c) });
+            long bet;
+            r.isGamble = m_bets.TryGetValue(me, out bet);
+            r.gamblePlayerid = bet;
+        }
+        else if (request is CSChampionsGambleDone)
+        {
+            m_bets[me] = ((CSChampionsGambleDone)request).playerid;
+            Program.Log("champions: " + me.Nickname + " bets on player " + m_bets[me]);
+        }
+        else if (request is CSRequestChampionsZhenRong)
+            ((SCRequestChampionsZhenRong)reply).player = SimpleOf(me);
+        else if (request is CSSaveChampionsZhenRong)
+            Program.Log("champions: " + me.Nickname + " saves a team of " + ((CSSaveChampionsZhenRong)request).zhenRongHeros.Count);
+    }
+
+    // Each ranking lists what the server was told: the roles in the order they were made (their level as
+    // the number shown), the unions in the order they were made.
+    void FeatureRank(object request, object reply)
+    {
+        string name = reply.GetType().Name;
+        if (!name.StartsWith("SCGet", StringComparison.Ordinal) || !name.EndsWith("RankInfo", StringComparison.Ordinal)) return;
+        System.Reflection.PropertyInfo list = reply.GetType().GetProperty("rankInfo");
+        if (list == null) return;
+        System.Collections.IList items = (System.Collections.IList)list.GetValue(reply, null);
+        if (list.PropertyType == typeof(List<PlayerRankItem>))
+            foreach (Account a in m_accounts.Values)
+                foreach (Role r in a.Roles)
+                {
+                    items.Add(new PlayerRankItem { playerInfo = SimpleOf(r), rank = items.Count + 1, number = r.Level });
+                    if (r == m_current) SetValue(reply, "myRank", items.Count);
+                }
+        else if (list.PropertyType == typeof(List<UnionRankItem>))
+            foreach (Union u in m_unions)
+                items.Add(new UnionRankItem { id = u.Id, name = u.Name, icon = u.IconId, leaderName = u.Members.Count > 0 ? u.Members[0].Nickname : string.Empty, rank = items.Count + 1 });
+    }
 }
