@@ -1,0 +1,196 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Reflection;
+using CysaVel;
+using CysaVel.PB;
+using CysaVel.UI;
+using UnityEngine;
+using Xunit;
+
+// Issue #25: the union, country, arena, champions and ranking pages, opened and used through the game's own
+// code on the views that ship. Each request the page sends waits in the net queue; the test answers it as the
+// server would and hands the answer to the request's own handler.
+public class UnionTests : IDisposable
+{
+    readonly string m_oldFolder = StandInHost.DataFolder;
+    readonly string m_folder = Path.Combine(Path.GetTempPath(), "cysavel-union-" + Guid.NewGuid().ToString("N"));
+
+    public UnionTests()
+    {
+        DirectoryInfo dir = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory);
+        while (!Directory.Exists(Path.Combine(dir.FullName, "002_CysaVel", "data"))) dir = dir.Parent;
+        Copy(Path.Combine(dir.FullName, "002_CysaVel", "data"), m_folder);
+        // The top bar the pages put over themselves (the town's issue ships the real one).
+        Write("UI/Part/UITopBar/TopBar.prefab", ". UIWidget CysaVel.UI.TopBar\nGrid UIGrid\n. m_Grid = Grid\n");
+        Write("UI/Part/UITopBar/TopBarCell.prefab", ". UIWidget CysaVel.UI.TopBarCell\nValue UILabel\nIcon UISprite\nBtn UIButton\n. m_ValueLb = Value\n. m_Sprite = Icon\n. m_Btn = Btn\n");
+        Write("UI/Part/UITopBar/PageTopBar.prefab", ". UIWidget CysaVel.UI.PageTopBar\nBg UIWidget\nTitle UIWidget\nTitle/Sp UISprite\nBack UIWidget\nTopBar UIWidget\n. m_titleSp = Title/Sp\n. m_topbarRoot = TopBar\n. m_bgRoot = Bg\n. m_titleRoot = Title\n. m_backRoot = Back\n");
+        StandInHost.DataFolder = m_folder;
+        SceneManager.NewScene();
+        new GameObject("ComponentAnchor");
+        HTTPManager.Instance.Stop();
+        HTTPManager.Instance.m_sendQueue.Clear();
+    }
+
+    public void Dispose()
+    {
+        UIPageManager.Release();
+        HTTPManager.Instance.m_sendQueue.Clear();
+        StandInHost.DataFolder = m_oldFolder;
+        Directory.Delete(m_folder, true);
+    }
+
+    static void Copy(string from, string to)
+    {
+        Directory.CreateDirectory(to);
+        foreach (string file in Directory.GetFiles(from)) File.Copy(file, Path.Combine(to, Path.GetFileName(file)));
+        foreach (string dir in Directory.GetDirectories(from)) Copy(dir, Path.Combine(to, Path.GetFileName(dir)));
+    }
+
+    void Write(string path, string text)
+    {
+        string file = Path.Combine(m_folder, "Resources", path);
+        Directory.CreateDirectory(Path.GetDirectoryName(file));
+        File.WriteAllText(file, text);
+    }
+
+    // The requests waiting to be sent, oldest first.
+    static List<SendPacket> Sent()
+    {
+        return new List<SendPacket>(HTTPManager.Instance.m_sendQueue);
+    }
+
+    // Answers the waiting request of the reply's pair (SCxxx answers CSxxx) through the request's handler.
+    static TRequest Answer<TRequest>(object reply)
+    {
+        foreach (SendPacket sent in Sent())
+            if (sent.kBody is TRequest)
+            {
+                int code = (int)typeof(OpDefine).GetField(reply.GetType().Name).GetRawConstantValue();
+                Dictionary<int, Packet> packets = new Dictionary<int, Packet> { { code, new Packet(code, reply) } };
+                List<SendPacket> rest = Sent();
+                rest.Remove(sent);
+                HTTPManager.Instance.m_sendQueue = new Queue<SendPacket>(rest);
+                sent.httpHandler(new ReceivedPacket(packets, sent, sent.userCustomData), true);
+                return (TRequest)sent.kBody;
+            }
+        throw new Exception("no " + typeof(TRequest).Name + " was sent");
+    }
+
+    static void Call(object target, string method, params object[] args)
+    {
+        Type type = target as Type ?? target.GetType();
+        type.GetMethod(method, BindingFlags.Instance | BindingFlags.Static | BindingFlags.Public | BindingFlags.NonPublic).Invoke(target is Type ? null : target, args);
+    }
+
+    [Fact]
+    public void TheUnionListOpensWithTheUnionsAndANewUnionOpensItsMainPage()
+    {
+        // The town's union button: no union yet, so the list and creation page opens and asks for the list.
+        UII_OtherBtns buttons = new GameObject("Buttons").AddComponent<UII_OtherBtns>();
+        UnionManager.Instance.GetUnionInfo((LogicDelegate)Delegate.CreateDelegate(typeof(LogicDelegate), buttons, "GetInfoCallBack"));
+        Answer<CSGetUnionInfo>(new SCGetUnionInfo { recommends = new UnionBaseInfo() });
+        UIUnionPage page = Assert.IsType<UIUnionPage>(UIPageManager.Instance.CurPage);
+        SCOpenUnionPage list = new SCOpenUnionPage { totalPage = 1 };
+        list.unions.Add(new UnionListInfo { rank = 1, unionId = 7, unionName = "Riverside", memberNum = 3, memberMaxNum = 30, iconId = 2, level = 1 });
+        Assert.Null(Answer<CSOpenUnionPage>(list).searchKey);
+        UIUnionCell cell = page.grid.GetComponentInChildren<UIUnionCell>();
+        Assert.Equal("Riverside", cell.m_UnionName.text);
+        Assert.Equal("1/1", page.m_PageLab.text);
+
+        // The name typed goes out with the creation, and the new union's main page opens.
+        page.UnionName.value = "Brotherhood";
+        page.CreateUnionBtn();
+        CSCreateUnion create = Answer<CSCreateUnion>(new SCCreateUnion { recommends = new UnionBaseInfo { UnionId = 8, unionName = "Brotherhood" } });
+        Assert.Equal("Brotherhood", create.unionName);
+        Assert.IsType<UIUnionMainPage>(UIPageManager.Instance.CurPage);
+    }
+
+    // The player the login makes, with no heroes and empty teams.
+    static void LogIn()
+    {
+        UserManager.Instance.InitPlayer(new SCGetPlayerInfo { playerBaseInfo = new InstPlayer { playerId = 10001, nickName = "Wanderer", level = 30 }, playerEconomy = new InstPlayerEconomy() });
+        UserManager.Instance.CurPlayer.InitTeam(0, new List<BattleHero>(), new List<BattleHero>());
+    }
+
+    [Fact]
+    public void ChoosingACountryTakesTheChosenOneAndChoosingNoneOnlyGetsTheTip()
+    {
+        LogIn();
+        CountryManager.Instance.GetCountryInfo((LogicDelegate)Delegate.CreateDelegate(typeof(LogicDelegate), typeof(UII_OtherBtns), "OpenCountryCallBack"));
+        Answer<CSMyCountryState>(new SCMyCountryState { myCountryState = new MyCountryState { stateType = MyCountryState.CountryStateType.NON } });
+        UIChoiceCountry page = Assert.IsType<UIChoiceCountry>(UIPageManager.Instance.CurPage);
+
+        // No country picked: the page's own tip, and nothing is sent.
+        page.OnClickChoose();
+        Assert.Empty(Sent());
+        Assert.Same(page, UIPageManager.Instance.CurPage);
+        Assert.Equal(LanguageManager.Instance.GetText("country", "chooseCountryFirst"), ((PopMsgBox)UnityEngine.Object.FindObjectOfType(typeof(PopMsgBox))).m_Content.text);
+
+        page.OnClickJinCountry();
+        page.OnClickChoose();
+        UICountryChoseTipBox confirm = Assert.IsType<UICountryChoseTipBox>(UIPageManager.Instance.CurPage);
+        confirm.OnClickConfirm();
+        MyCountryState chosen = new MyCountryState { stateType = MyCountryState.CountryStateType.PARTICIPANT, participantState = new MyCountryState.ParticipantStateInfo { country = (int)DictCountryEnum.Jin, canSign = true, canVote = true } };
+        Assert.Equal((int)DictCountryEnum.Jin, Answer<CSChooseCountry>(new SCChooseCountry { myCountryState = chosen }).country);
+        Assert.IsType<UIChooseCountryResultShow>(UIPageManager.Instance.CurPage);
+        Assert.Equal(DictCountryEnum.Jin, CountryManager.Instance.CurCountryInfo.CountryType);
+        // The election is open for votes as the reply says.
+        Assert.True(((CountryState_Participant)CountryManager.Instance.CurCountryInfo.CurCountryState).IsCanVote);
+    }
+
+    [Fact]
+    public void TheArenaShowsItsEnemiesAndTheSloganTypedIsSent()
+    {
+        LogIn();
+        UIArenaMainPage.SendServerGetData();
+        SCEnterArena enter = new SCEnterArena { rankNum = 2, totalAttackNum = 5, leftAttackNum = 5 };
+        enter.playerInfos.Add(new ArenaPlayerInfo { arenaSimpleInfo = new PlayerArenaSimpleInfo { playerId = 10002, nickName = "Rival", level = 12, areanRank = 1 } });
+        Answer<CSEnterArena>(enter);
+        UIArenaMainPage page = Assert.IsType<UIArenaMainPage>(UIPageManager.Instance.CurPage);
+        Assert.Equal("2", page.m_rankLb.text);
+        Assert.Equal("Rival", page.m_grid.GetComponentInChildren<UIArenaPlayerCell>().m_playerName.text);
+
+        page.OnClickManifestoBtn();
+        UIArenaManifestoPage slogan = Assert.IsType<UIArenaManifestoPage>(UIPageManager.Instance.CurPage);
+        slogan.m_Input.value = "Come and try";
+        slogan.SaveInfoToSer();
+        Assert.Equal("Come and try", Answer<CSWriteArenaSlogan>(new SCWriteArenaSlogan { slogan = "Come and try" }).slogan);
+        Assert.Same(page, UIPageManager.Instance.CurPage);
+    }
+
+    [Fact]
+    public void TheChampionsEntryShowsTheEntrantsAndApplyingIsSent()
+    {
+        LogIn();
+        UIZhengBaMainPage.CreateZhengbaMainPage();
+        Answer<CSMainChampions>(new SCMainChampions());
+        Assert.IsType<UIZhengBaMainPage>(UIPageManager.Instance.CurPage);
+        // The main site tab asks again, and before the start its entry page asks for the entrants.
+        Answer<CSMainChampions>(new SCMainChampions());
+        SCMainChampionsNoStart entrants = new SCMainChampionsNoStart { canApply = ChampionsApplyType.CanApply, curApplyNum = 1, applyMax = 64 };
+        entrants.championsPlayers.Add(new ChampionsPlayerInfo { simpleInfo = new PlayerSimpleInfo { playerId = 10002, nickName = "Rival" }, championsRank = 1 });
+        Answer<CSMainChampionsNoStart>(entrants);
+        UIZhengBaMainArena entry = UnityEngine.Object.FindObjectOfType<UIZhengBaMainArena>();
+        Assert.Contains("1", entry.m_personNumLab.text);
+
+        entry.OnClickApplyBtn();
+        Answer<CSApplyChampions>(new SCApplyChampions { canApply = ChampionsApplyType.AlreadyApply });
+        Assert.Equal(ChampionsApplyType.AlreadyApply, ChampionsManager.Instance.ApplyType);
+    }
+
+    [Fact]
+    public void TheRankingShowsTheLevelListInItsOrder()
+    {
+        LogIn();
+        UIRankPage.CreatRankPage(UIRankPage.ShowType.TEAMLEVEL);
+        SCGetLevelRankInfo levels = new SCGetLevelRankInfo { myRank = 2 };
+        levels.rankInfo.Add(new PlayerRankItem { rank = 1, number = 40, playerInfo = new PlayerSimpleInfo { playerId = 10002, nickName = "Rival", level = 40 } });
+        levels.rankInfo.Add(new PlayerRankItem { rank = 2, number = 30, playerInfo = new PlayerSimpleInfo { playerId = 10001, nickName = "Wanderer", level = 30 } });
+        Answer<CSGetLevelRankInfo>(levels);
+        UIRankPage page = Assert.IsType<UIRankPage>(UIPageManager.Instance.CurPage);
+        UIRankCell[] cells = page.m_rankCellGrid.GetComponentsInChildren<UIRankCell>();
+        Assert.Equal(new[] { "Rival", "Wanderer" }, Array.ConvertAll(cells, c => c.m_playerName.text));
+        Assert.Equal("2", page.m_myRank.text);
+    }
+}
