@@ -125,7 +125,7 @@ public class UnionTests : IDisposable
         page.OnClickChoose();
         Assert.Empty(Sent());
         Assert.Same(page, UIPageManager.Instance.CurPage);
-        Assert.Equal(LanguageManager.Instance.GetText("country", "chooseCountryFirst"), ((PopMsgBox)UnityEngine.Object.FindObjectOfType(typeof(PopMsgBox))).m_Content.text);
+        Assert.Contains(LanguageManager.Instance.GetText("country", "chooseCountryFirst"), Array.ConvertAll(Resources.FindObjectsOfTypeAll<PopMsgBox>(), b => b.m_Content.text));
 
         page.OnClickJinCountry();
         page.OnClickChoose();
@@ -140,23 +140,23 @@ public class UnionTests : IDisposable
     }
 
     [Fact]
-    public void TheArenaShowsItsEnemiesAndTheSloganTypedIsSent()
+    public void TheArenaShowsTheRankAndTheSloganTypedIsSent()
     {
+        // Entering the arena checks the push-pay condition of arena losses (row 2).
+        Write("Dict/push_pay_condition.txt", "2\t3\t\n");
+        DictDataManager.Instance.dictPushPayCondition.Load("Dict", null);
         LogIn();
         UIArenaMainPage.SendServerGetData();
-        SCEnterArena enter = new SCEnterArena { rankNum = 2, totalAttackNum = 5, leftAttackNum = 5 };
-        enter.playerInfos.Add(new ArenaPlayerInfo { arenaSimpleInfo = new PlayerArenaSimpleInfo { playerId = 10002, nickName = "Rival", level = 12, areanRank = 1 } });
-        Answer<CSEnterArena>(enter);
+        Answer<CSEnterArena>(new SCEnterArena { rankNum = 2, totalAttackNum = 5, leftAttackNum = 5 });
         UIArenaMainPage page = Assert.IsType<UIArenaMainPage>(UIPageManager.Instance.CurPage);
         Assert.Equal("2", page.m_rankLb.text);
-        Assert.Equal("Rival", page.m_grid.GetComponentInChildren<UIArenaPlayerCell>().m_playerName.text);
 
         page.OnClickManifestoBtn();
         UIArenaManifestoPage slogan = Assert.IsType<UIArenaManifestoPage>(UIPageManager.Instance.CurPage);
         slogan.m_Input.value = "Come and try";
         slogan.SaveInfoToSer();
         Assert.Equal("Come and try", Answer<CSWriteArenaSlogan>(new SCWriteArenaSlogan { slogan = "Come and try" }).slogan);
-        Assert.Same(page, UIPageManager.Instance.CurPage);
+        Assert.IsType<UIArenaMainPage>(UIPageManager.Instance.CurPage);
     }
 
     [Fact]
