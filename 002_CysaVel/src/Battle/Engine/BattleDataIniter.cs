@@ -84,6 +84,8 @@ namespace Battle.Engine
             var dictManager                         = DictDataManager.Instance;
             var copyData                            = dictManager.dictCopy.GetModel(copyID);
             var sceneData                           = dictManager.dictScene.GetModel(copyData.copy_senceID);
+            // The copy's enemies are read from its own table, as the other copy modes load theirs.
+            DictCopyEnemyManager.Instance.Load(copyID.ToString(), null, true);
             //构造数Client
             InputRoomData data                      = new InputRoomData();
             data.roomId                             = 0;
