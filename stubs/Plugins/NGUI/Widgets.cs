@@ -243,12 +243,15 @@ public class UIAtlas : MonoBehaviour
     public Material spriteMaterial;
     public List<UISpriteData> spriteList = new List<UISpriteData>();
 
-    public Texture texture { get { return spriteMaterial != null ? spriteMaterial.mainTexture : null; } }
+    // The atlas's picture is not here either: with no material it is a blank texture.
+    readonly Texture m_blank = new Texture();
+    public Texture texture { get { return spriteMaterial != null ? spriteMaterial.mainTexture : m_blank; } }
 
     public UISpriteData GetSprite(string name)
     {
         foreach (UISpriteData s in spriteList) if (s.name == name) return s;
-        return null;
+        // The game's art is not here: a sprite the atlas doesn't list is a blank one of that name.
+        return new UISpriteData { name = name };
     }
 }
 
