@@ -109,6 +109,8 @@ public class BattleStageTests
         player.InitData(new InstPlayer { playerId = 10001, nickName = "tester", level = 1, startHeroId = Hero });
         player.InitPlayerHero(new List<InstPlayerHero> { new InstPlayerHero { playerId = 10001, heroId = Hero, heroLevel = 1 } }, new List<InstHeroEquip>(), new List<InstHeroSkill>(), new List<InstHeroSkillPos>());
         player.InitTeam(Hero, new List<BattleHero> { new BattleHero { playerId = 10001, heroId = Hero } }, new List<BattleHero>());
+        player.InitPlayerEconomy(new InstPlayerEconomy());
+        player.InitPlayerPower(new InstPlayerPower());
         player.InitPlayerXues(new List<InstXueInfo>());
         player.InitRide(new InstRideInfo());
         player.InitZhenFas(new List<ZhenYanItem>());
