@@ -3,7 +3,9 @@
 // the goods it names from the role's bag, a shop purchase adds the goods of the ware it names, each change
 // pushed through the gateway as the item change message. The shop offers the wares below (the client's
 // shop_item.txt rows), a refresh offers them again. Prices, sale returns, box contents and draws are game
-// rules: none is computed, so money never moves and a draw or a box brings nothing.
+// rules: none is computed, so money never moves and a draw or a box brings nothing. The payment list
+// offers the two products below; an order request gets a new order id, and the order check never says
+// paid (Replies.cs clears every payStatus).
 using System.Collections.Generic;
 using CysaVel;
 using CysaVel.PB;
@@ -55,6 +57,23 @@ public partial class Replies
                     shop.shopItems.Add(new ShopItem { shopItemId = w[0], shopId = w[1], position = w[2], singleObject = new SingleObject { classId = (int)DictClassEnum.Goods, objId = w[3], valNum = w[4] }, costType = w[5], price = w[6], canMaxNum = 99 });
             if (reply is SCRefreshShop) ((SCRefreshShop)reply).shopData = shop;
             else ((SCAskShopItemList)reply).shopData = shop;
+        }
+        else if (reply is SCGetPaymentInfo)
+        {
+            SCGetPaymentInfo r = (SCGetPaymentInfo)reply;
+            r.shopId = "stand-in";
+            r.paymentInfoList.Add(new CysaVel.PB.PaymentInfo { paymentId = "ruby60", paymentType = "once", money = 6, moneyType = "RMB", charge = 60, paymentName = "60 Ruby", paymentDesc = "60 Ruby" });
+            r.paymentInfoList.Add(new CysaVel.PB.PaymentInfo { paymentId = "ruby300", paymentType = "once", money = 30, moneyType = "RMB", charge = 300, paymentName = "300 Ruby", paymentDesc = "300 Ruby" });
+        }
+        else if (reply is SCGenerateOrderEditor)
+        {
+            ((SCGenerateOrderEditor)reply).orderId = "order-" + m_current.PlayerId + "-" + System.Guid.NewGuid().ToString("N").Substring(0, 8);
+            ((SCGenerateOrderEditor)reply).payNoticeUrl = string.Empty;
+        }
+        else if (reply is SCGenerateOrder)
+        {
+            ((SCGenerateOrder)reply).orderId = "order-" + m_current.PlayerId + "-" + System.Guid.NewGuid().ToString("N").Substring(0, 8);
+            ((SCGenerateOrder)reply).payNoticeUrl = string.Empty;
         }
         else if (request is CSBuyItemInShop)
         {

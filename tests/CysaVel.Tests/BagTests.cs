@@ -56,10 +56,14 @@ public class BagTests : IDisposable
         DictDataManager.Instance.Init("Dict/", null);
         NetManager.Instance.InitMainServerNet();
         SceneManager.NewScene();
+        new GameObject("ComponentAnchor");      // the scene's anchor, where the timers run
         // The role as the game's login reply makes it: its money and goods.
         SCGetPlayerInfo info = new SCGetPlayerInfo { playerBaseInfo = new InstPlayer { playerId = 7, nickName = "Hero", level = 10 }, playerEconomy = new InstPlayerEconomy { gold = 500, ruby = 50 } };
         foreach (int id in new[] { 30001, 30002, 30003, 30004, 30005, 30006 }) info.playerGoods.Add(new InstPlayerGoods { goodsId = id, stackNum = 5 });
         UserManager.Instance.InitPlayer(info);
+        Server server = new Server();
+        server.InitData(new ServerInfo { serverId = 1, serverName = "S1" });
+        LoginManager.Instance.SaveServerInfo(server);
     }
 
     void Answer()
@@ -98,6 +102,9 @@ public class BagTests : IDisposable
         StandInHost.Quit();
         NetManager.ResetNet();
         UserManager.Release();
+        PaymentManager.Release();
+        LoginManager.Release();
+        TimerFactory.Release();
         StandInHost.DataFolder = m_oldFolder;
         Directory.Delete(m_folder, true);
     }
@@ -153,5 +160,42 @@ public class BagTests : IDisposable
         Assert.Equal(30001, sold.toSell[0].objId);
         Assert.Equal(4, sold.toSell[0].number);
         Assert.Same(bag, UIPageManager.Instance.CurPage);
+    }
+
+    [Fact]
+    public void APaymentMakesAnOrderThatStaysUnpaidUntilTheTestsOwnAnswerSaysPaid()
+    {
+        string payStatus = string.Empty;
+        m_answer = request =>
+        {
+            if (request is CSGetPaymentInfo)
+            {
+                SCGetPaymentInfo info = new SCGetPaymentInfo { shopId = "test" };
+                info.paymentInfoList.Add(new CysaVel.PB.PaymentInfo { paymentId = "ruby60", paymentType = "once", money = 6, moneyType = "RMB", charge = 60, paymentName = "60 Ruby", paymentDesc = "" });
+                return info;
+            }
+            if (request is CSGenerateOrderEditor) return new SCGenerateOrderEditor { orderId = "order-1", payNoticeUrl = "" };
+            if (request is CSCheckOrderEditor) return new SCCheckOrderEditor { payStatus = payStatus };
+            return null;
+        };
+        bool paid = false;
+        PaymentManager.Instance.RegisterPaymentSuc(() => paid = true);
+        bool listed = false;
+        PaymentManager.Instance.GetPaymentInfo((code, info, custom) => listed = true);
+        RunUntil(() => listed);
+        UIPaymentPage page = UIPaymentPage.CreatePage();
+        Assert.Equal(1, page.m_grid.transform.childCount);
+
+        UICamera.Tap(page.m_grid.transform.GetChild(0).gameObject);
+        RunUntil(() => m_requests.FindAll(r => r is CSCheckOrderEditor).Count >= 2);
+
+        Assert.Equal("ruby60", Sent<CSGenerateOrderEditor>().paymentId);
+        Assert.Equal("order-1", Sent<CSCheckOrderEditor>().orderId);
+        Assert.False(paid);
+        Assert.Equal(2, m_requests.FindAll(r => r is CSCheckOrderEditor).Count);
+
+        payStatus = "PAY_STATUS_SUCCESS";
+        RunUntil(() => paid);
+        Assert.True(paid);
     }
 }
