@@ -30,14 +30,28 @@ public class BagTests : IDisposable
         foreach (string dir in Directory.GetDirectories(from)) Copy(dir, Path.Combine(to, Path.GetFileName(dir)));
     }
 
+    void Rows(string table, params string[] rows)
+    {
+        string file = Path.Combine(m_folder, "Resources", "Dict", table);
+        List<string> have = new List<string>(File.ReadAllLines(file));
+        foreach (string row in rows) if (!have.Contains(row)) File.AppendAllText(file, row + "\n");
+    }
+
     public BagTests()
     {
         DirectoryInfo root = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory);
         while (!Directory.Exists(Path.Combine(root.FullName, "002_CysaVel", "data"))) root = root.Parent;
         Copy(Path.Combine(root.FullName, "002_CysaVel", "data"), m_folder);
-        // Rows of tables that other issues ship: the goods' qualities, and the quality from which a sale asks first.
-        File.AppendAllText(Path.Combine(m_folder, "Resources", "Dict", "quality.txt"), "1\tbai\tffffff\n2\tlv\t55ff55\n3\tlan\t5599ff\n4\tzi\tcc55ff\n");
-        File.AppendAllText(Path.Combine(m_folder, "Resources", "Dict", "common_config.txt"), "138\t4\n");
+        // Rows of tables that other issues ship: the goods' qualities, the quality from which a sale asks first and
+        // the costs of a gold and a ruby draw, once and ten times; the announcer's channels.
+        Rows("quality.txt", "1\tbai\tffffff", "2\tlv\t55ff55", "3\tlan\t5599ff", "4\tzi\tcc55ff");
+        Rows("common_config.txt", "138\t4", "125\t100", "126\t900", "130\t20", "131\t180");
+        Rows("tip_show_type.txt", "1\t1|2\t100", "2\t2\t100", "3\t3\t100", "4\t4\t100");
+        // The reward slot's view, which another issue ships.
+        string itemIcon = Path.Combine(m_folder, "Resources", "UI", "Part", "UIIcon", "ItemIcon.prefab");
+        if (!File.Exists(itemIcon))
+            File.WriteAllText(itemIcon, ". UIWidget CysaVel.UI.ItemIcon\nIcon UIWidget\nEffect\nNum UILabel\nFirstDrop UISprite\nFrame UIWidget\nName UILabel\nSign\nVipBg\nVipBg/Lab UILabel\nGetNum UILabel\n" +
+                ". m_ItemIconWg = Icon\n. m_Effect = Effect\n. m_numLabel = Num\n. m_firstDropSp = FirstDrop\n. m_frame = Frame\n. m_NameLb = Name\n. m_signPic = Sign\n. m_vipBg = VipBg\n. m_vipLab = VipBg/Lab\n. m_getNumLab = GetNum\n");
         TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
         probe.Start();
         string address = "127.0.0.1:" + ((IPEndPoint)probe.LocalEndpoint).Port;
@@ -197,5 +211,41 @@ public class BagTests : IDisposable
         payStatus = "PAY_STATUS_SUCCESS";
         RunUntil(() => paid);
         Assert.True(paid);
+    }
+
+    [Fact]
+    public void AGoldDrawShowsWhatItBroughtAndTenRubyDrawsNeedMoreRubyThanTheRoleHas()
+    {
+        m_answer = request =>
+        {
+            if (request is CSChouKaQuery) return new SCChouKaQuery { lotteryData = new LotteryBaseData() };
+            if (request is CSGoldOneTime)
+                return new SCGoldOneTime { lotteryData = new LotteryBaseData(), singleObject = new SingleObject { classId = (int)DictClassEnum.Goods, objId = 30005, valNum = 1 } };
+            return null;
+        };
+        bool listed = false;
+        PaymentManager.Instance.GetPaymentInfo((code, info, custom) => listed = true);     // as the login does
+        UILotteryPage.SendSerGetData(0);
+        RunUntil(() => listed && UIPageManager.Instance.CurPage is UILotteryPage);
+        UILotteryPage lottery = (UILotteryPage)UIPageManager.Instance.CurPage;
+
+        lottery.OnClickFind();
+        UIFindLottery gold = lottery.m_ShowGm.GetComponentInChildren<UIFindLottery>();
+        gold.OnClickOneMoney();
+        RunUntil(() => UIPageManager.Instance.CurPage is UILotteryGetGoodsPage);
+        Assert.Equal(CSGoldOneTime.GoldChouKaType.GOLD, Sent<CSGoldOneTime>().chouKaType);
+        UILotteryGetGoodsPage got = Assert.IsType<UILotteryGetGoodsPage>(UIPageManager.Instance.CurPage);
+        RunUntil(() => got.m_ShowGrid.GetComponentInChildren<UILotteryGetCell>() != null);
+        Assert.Contains("Star Stone", got.m_ShowGrid.GetComponentInChildren<UILotteryGetCell>().m_IconName.text);
+        got.OnClcikBack();
+        RunUntil(() => UIPageManager.Instance.CurPage is UILotteryPage);
+
+        lottery.OnClcikRecruitHero();
+        UIRecruitLottery ruby = lottery.m_ShowGm.GetComponentInChildren<UIRecruitLottery>();
+        ruby.OnClickTenRuby();
+        YesAndNoBox tip = Assert.IsType<YesAndNoBox>(UIPageManager.Instance.CurPage);
+        Assert.Null(Sent<CSRubyTenTime>());
+        UICamera.Tap(tip.m_LeftBtn.gameObject);
+        Assert.IsType<UIPaymentPage>(UIPageManager.Instance.CurPage);
     }
 }
