@@ -1,5 +1,6 @@
 // Part of the game server stand-in: the bag, shop and lottery. A role starts with the goods and money below
-// (ids of the client's goods.txt); its info reply carries them, and a sell, use or choice-box request takes
+// (ids of the client's goods.txt); its info reply carries them, its game start says the mystery shop is
+// open for the next hour, and a sell, use or choice-box request takes
 // the goods it names from the role's bag, a shop purchase adds the goods of the ware it names, each change
 // pushed through the gateway as the item change message. The shop offers the wares below (the client's
 // shop_item.txt rows), a refresh offers them again. Prices, sale returns, box contents and draws are game
@@ -21,7 +22,7 @@ public partial class Replies
 
     static readonly int[][] s_startGoods = { new[] { 30001, 5 }, new[] { 30002, 20 }, new[] { 30003, 2 }, new[] { 30004, 1 }, new[] { 30005, 3 }, new[] { 30006, 3 } };
     // shopItemId, shop type, position, goods, count, cost type, price
-    static readonly int[][] s_wares = { new[] { 1001, 0, 1, 30001, 1, 1, 100 }, new[] { 1002, 0, 2, 30005, 1, 1, 300 }, new[] { 1003, 0, 3, 30006, 1, 2, 80 } };
+    static readonly int[][] s_wares = { new[] { 1001, 2, 1, 30001, 1, 1, 100 }, new[] { 1002, 2, 2, 30005, 1, 1, 300 }, new[] { 1003, 2, 3, 30006, 1, 2, 80 }, new[] { 7001, 7, 1, 30004, 1, 2, 30 } };
 
     readonly Dictionary<long, Bag> m_bags = new Dictionary<long, Bag>();
 
@@ -35,7 +36,13 @@ public partial class Replies
             foreach (int[] g in s_startGoods) bag.Goods[g[0]] = g[1];
             m_bags[m_current.PlayerId] = bag;
         }
-        if (reply is SCGetPlayerInfo)
+        if (reply is SCBeginGame)
+        {
+            // The mystery shop stands open for the next hour.
+            ((SCBeginGame)reply).MysteryShopStatus = 1;
+            ((SCBeginGame)reply).MysteryShopEndTime = Now + 3600000;
+        }
+        else if (reply is SCGetPlayerInfo)
         {
             SCGetPlayerInfo r = (SCGetPlayerInfo)reply;
             r.playerEconomy = new InstPlayerEconomy { playerId = m_current.PlayerId, gold = bag.Gold, ruby = bag.Ruby };

@@ -248,4 +248,38 @@ public class BagTests : IDisposable
         UICamera.Tap(tip.m_LeftBtn.gameObject);
         Assert.IsType<UIPaymentPage>(UIPageManager.Instance.CurPage);
     }
+
+    [Fact]
+    public void TheShopShowsItsWaresBuysTheChosenOneAndRefusesOneTheRoleCannotPay()
+    {
+        m_answer = request =>
+        {
+            if (!(request is CSAskShopItemList)) return null;
+            InstShopData shop = new InstShopData { refreshCost = 20 };
+            shop.shopItems.Add(new ShopItem { shopItemId = 1001, shopId = 2, position = 1, singleObject = new SingleObject { classId = (int)DictClassEnum.Goods, objId = 30001, valNum = 1 }, costType = 1, price = 100, canMaxNum = 99 });
+            shop.shopItems.Add(new ShopItem { shopItemId = 1003, shopId = 2, position = 3, singleObject = new SingleObject { classId = (int)DictClassEnum.Goods, objId = 30006, valNum = 1 }, costType = 2, price = 80, canMaxNum = 99 });
+            return new SCAskShopItemList { shopData = shop };
+        };
+        UIShopPage page = (UIShopPage)UIPageManager.Instance.OpenPage("Shop/UIShopPage", "type=2", true);
+        RunUntil(() => page.m_otherShopObj.m_shopItemGrid.transform.childCount == 2);
+        Assert.Equal(2, Sent<CSAskShopItemList>().shopType);
+        ShopItemPref[] wares = page.m_otherShopObj.m_shopItemGrid.GetComponentsInChildren<ShopItemPref>();
+        Assert.Contains("Iron Ore", wares[0].m_shopItemName.text);
+        Assert.Equal("80", wares[1].m_shopItemPrice.text);
+
+        wares[0].OnClickShopItem();
+        BuyShopItemPage buy = Assert.IsType<BuyShopItemPage>(UIPageManager.Instance.CurPage);
+        buy.OnClickBuyBtn();
+        RunUntil(() => UIPageManager.Instance.CurPage == page);
+        CSBuyItemInShop bought = Sent<CSBuyItemInShop>();
+        Assert.Equal(2, bought.shopType);
+        Assert.Equal(1001, bought.shopItemId);
+        Assert.True(wares[0].m_isSelledSpr.enabled);
+
+        // 80 ruby: the role has 50.
+        wares[1].OnClickShopItem();
+        ((BuyShopItemPage)UIPageManager.Instance.CurPage).OnClickBuyBtn();
+        Assert.IsType<YesAndNoBox>(UIPageManager.Instance.CurPage);
+        Assert.Equal(1, m_requests.FindAll(r => r is CSBuyItemInShop).Count);
+    }
 }
