@@ -4,7 +4,8 @@
 // the goods it names from the role's bag, a shop purchase adds the goods of the ware it names, each change
 // pushed through the gateway as the item change message. The shop offers the wares below (the client's
 // shop_item.txt rows), a refresh offers them again. Prices, sale returns, box contents and draws are game
-// rules: none is computed, so money never moves and a draw or a box brings nothing. The payment list
+// rules: none is computed, so money never moves, a draw or a box brings nothing and an equipment's level,
+// quality and stars stay as they are. The payment list
 // offers the two products below; an order request gets a new order id, and the order check never says
 // paid (Replies.cs clears every payStatus).
 using System.Collections.Generic;
@@ -42,6 +43,10 @@ public partial class Replies
             ((SCBeginGame)reply).MysteryShopStatus = 1;
             ((SCBeginGame)reply).MysteryShopEndTime = Now + 3600000;
         }
+        else if (reply is SCGetPlayerMainGrowInfo)
+            ((SCGetPlayerMainGrowInfo)reply).heroExc.Add(WeaponOf(m_current));
+        else if (request is CSEquipLevelUp || request is CSEquipBatchLevelUp || request is CSEquipBreak || request is CSEquipStarUp || request is CSEquipStarDown)
+            SetValue(reply, "heroEquip", WeaponOf(m_current));
         else if (reply is SCGetPlayerInfo)
         {
             SCGetPlayerInfo r = (SCGetPlayerInfo)reply;
@@ -88,6 +93,12 @@ public partial class Replies
             foreach (int[] w in s_wares)
                 if (w[0] == q.shopItemId) Change(bag, w[3], w[4] * q.itemNum);
         }
+    }
+
+    // The role's hero holds the first weapon of part_unit.txt; an equipment request gets it back as it is.
+    static InstHeroEquip WeaponOf(Role role)
+    {
+        return new InstHeroEquip { heroId = role.HeroId, partId = 1, equipId = 51001, equipLevel = 1, curQualityId = 1 };
     }
 
     void Change(Bag bag, int goodsId, int by)

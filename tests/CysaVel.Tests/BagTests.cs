@@ -43,9 +43,11 @@ public class BagTests : IDisposable
         while (!Directory.Exists(Path.Combine(root.FullName, "002_CysaVel", "data"))) root = root.Parent;
         Copy(Path.Combine(root.FullName, "002_CysaVel", "data"), m_folder);
         // Rows of tables that other issues ship: the goods' qualities, the quality from which a sale asks first and
-        // the costs of a gold and a ruby draw, once and ten times; the announcer's channels.
+        // the costs of a gold and a ruby draw, once and ten times; the announcer's channels; a role's hero, and the title module's level (above a new role's).
         Rows("quality.txt", "1\tbai\tffffff", "2\tlv\t55ff55", "3\tlan\t5599ff", "4\tzi\tcc55ff");
         Rows("common_config.txt", "138\t4", "125\t100", "126\t900", "130\t20", "131\t180");
+        Rows("hero.txt", "1001\thero|1001\t\t\t\t\tlixingyun\tlixingyun_icon\t1\t1\t1\t0\t1\t1\t1\t0\t0\t0\t0.5\t2\t0\t5\t5\t5\t1\t1\t1000\t100\t0\t100\t50\t50\t0\t0\t0\t0\t0\t0\t0\t0\t0\t0\t10\t5\t3\t3\t0\t0");
+        Rows("module.txt", "30101\t\t\t0\t30\t0\t0\t\tGRADE\t0\t\t\t0\t");
         Rows("tip_show_type.txt", "1\t1|2\t100", "2\t2\t100", "3\t3\t100", "4\t4\t100");
         // The reward slot's view, which another issue ships.
         string itemIcon = Path.Combine(m_folder, "Resources", "UI", "Part", "UIIcon", "ItemIcon.prefab");
@@ -69,6 +71,7 @@ public class BagTests : IDisposable
         DictDataManager.Instance.PreInit();
         DictDataManager.Instance.Init("Dict/", null);
         NetManager.Instance.InitMainServerNet();
+        UIManager.Release();                    // the UI root is made anew from its view in this scene
         SceneManager.NewScene();
         new GameObject("ComponentAnchor");      // the scene's anchor, where the timers run
         // The role as the game's login reply makes it: its money and goods.
@@ -281,5 +284,54 @@ public class BagTests : IDisposable
         ((BuyShopItemPage)UIPageManager.Instance.CurPage).OnClickBuyBtn();
         Assert.IsType<YesAndNoBox>(UIPageManager.Instance.CurPage);
         Assert.Equal(1, m_requests.FindAll(r => r is CSBuyItemInShop).Count);
+    }
+
+    [Fact]
+    public void AnEquipmentLevelsUpStarsUpAndDownAndBreaksThroughAsTheRepliesSay()
+    {
+        List<InstPlayerHero> heroes = new List<InstPlayerHero> { new InstPlayerHero { playerId = 7, heroId = 1001, heroLevel = 10 } };
+        List<InstHeroEquip> equips = new List<InstHeroEquip> { new InstHeroEquip { heroId = 1001, partId = 1, equipId = 51001, equipLevel = 1, curQualityId = 1 } };
+        UserManager.Instance.CurPlayer.InitPlayerHero(heroes, equips, new List<InstHeroSkill>(), new List<InstHeroSkillPos>());
+        UserManager.Instance.CurPlayer.InitZhenFas(new List<ZhenYanItem>());       // as the login's other grow info does
+        Equip weapon = EquipManager.Instance.GetEquipForPartId(1001, 1);
+        InstHeroEquip next = new InstHeroEquip { heroId = 1001, partId = 1, equipId = 51001, equipLevel = 1, curQualityId = 1 };
+        m_answer = request =>
+        {
+            if (request is CSEquipLevelUp) { next.equipLevel = 2; return new SCEquipLevelUp { heroEquip = next }; }
+            if (request is CSEquipBatchLevelUp) { next.equipLevel = 5; return new SCEquipBatchLevelUp { heroEquip = next }; }
+            if (request is CSEquipBreak) { next.curQualityId = 2; return new SCEquipBreak { heroEquip = next }; }
+            if (request is CSEquipStarUp) { next.equipId = 51002; return new SCEquipStarUp { heroEquip = next }; }
+            if (request is CSEquipStarDown) { next.equipId = 51001; return new SCEquipStarDown { heroEquip = next }; }
+            return null;
+        };
+        int answered = 0;
+        EquipManager.EquipDelegate done = (code, equip, other, custom) => answered++;
+
+        EquipManager.Instance.LevelUp(weapon, new List<Item> { Item.GoodsToItem(30002, 2) }, done);
+        RunUntil(() => answered == 1);
+        Assert.Equal(1, answered);
+        CSEquipLevelUp levelUp = Sent<CSEquipLevelUp>();
+        Assert.Equal(1001, levelUp.heroId);
+        Assert.Equal(1, levelUp.partId);
+        Assert.Equal(30002, levelUp.usedItems[0].objId);
+        Assert.Equal(2, levelUp.usedItems[0].number);
+        Assert.Equal(2, weapon.Level);
+
+        EquipManager.Instance.OneKeyLevelUp(weapon, done);
+        RunUntil(() => answered == 2);
+        Assert.Equal(2, answered);
+        Assert.Equal(5, weapon.Level);
+        EquipManager.Instance.QualityUp(weapon, done);
+        RunUntil(() => answered == 3);
+        Assert.Equal(3, answered);
+        Assert.Equal(1, Sent<CSEquipBreak>().partId);
+        EquipManager.Instance.StarUp(weapon, done);
+        RunUntil(() => answered == 4);
+        Assert.Equal(4, answered);
+        Assert.Equal(51002, weapon.Id);
+        EquipManager.Instance.StarDown(weapon, done);
+        RunUntil(() => answered == 5);
+        Assert.Equal(5, answered);
+        Assert.Equal(51001, weapon.Id);
     }
 }
