@@ -334,4 +334,37 @@ public class BagTests : IDisposable
         Assert.Equal(5, answered);
         Assert.Equal(51001, weapon.Id);
     }
+
+    [Fact]
+    public void TheBagOpensAPackTakesTheChosenThingOfAChestAndShowsWhereGoodsComeFrom()
+    {
+        UIBagMainPage bag = (UIBagMainPage)UIPageManager.Instance.OpenPage("Bag/UIBagMainPage", string.Empty, true);
+        StandInHost.RunFrame(1f / 30f);
+        Slot(bag, 30003).OnClickBg();
+        bag.OnClickUse();
+        UIBagUseOrSaleBox use = Assert.IsType<UIBagUseOrSaleBox>(UIPageManager.Instance.CurPage);
+        Assert.Equal("5", use.m_OperateNum.text);       // at most the pack's own limit of ten, all five held
+        UICamera.Tap(use.m_OperateBtn.gameObject);
+        RunUntil(() => UIPageManager.Instance.CurPage == bag);
+        Assert.Equal(30003, Sent<CSUseRandomBox>().toUse[0].objId);
+        Assert.Equal(5, Sent<CSUseRandomBox>().toUse[0].number);
+
+        Slot(bag, 30004).OnClickBg();
+        bag.OnClickUse();
+        UIBagUseGiftBoxPage chest = Assert.IsType<UIBagUseGiftBoxPage>(UIPageManager.Instance.CurPage);
+        ItemIcon[] things = chest.m_grids.GetComponentsInChildren<ItemIcon>();
+        Assert.Equal(2, things.Length);
+        chest.OnClickConfirm();                         // nothing chosen: the page's own tip, nothing sent
+        Assert.Null(Sent<CSGetOneMoreBoxReward>());
+        chest.OnClickItem((int)DictClassEnum.Goods, 30006, things[1]);
+        chest.OnClickConfirm();
+        RunUntil(() => Sent<CSGetOneMoreBoxReward>() != null && UIPageManager.Instance.CurPage == bag);
+        Assert.Equal(2, Sent<CSGetOneMoreBoxReward>().boxId);
+        Assert.Equal(1, Sent<CSGetOneMoreBoxReward>().itemNum);
+
+        UICommon.OpenGoodsGetInfoPage(30001);
+        GoodsGetInfoPage from = Assert.IsType<GoodsGetInfoPage>(UIPageManager.Instance.CurPage);
+        Assert.Contains("Iron Ore", from.m_GoodsName.text);
+        Assert.Equal(1, from.m_Grid.transform.childCount);
+    }
 }
