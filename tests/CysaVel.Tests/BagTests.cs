@@ -153,6 +153,11 @@ public class BagTests : IDisposable
     [Fact]
     public void TheBagShowsItsGoodsByTypeAndSellsTheChosenOnes()
     {
+        UIBagMainPageLoop town = (UIBagMainPageLoop)UIPageManager.Instance.OpenPage("Bag/UIBagMainPageLoop", string.Empty);
+        StandInHost.RunFrame(1f / 30f);
+        Assert.Equal(6, town.m_goodsIdList.Count);
+        UIPageManager.Instance.ClosePage(town);
+
         UIBagMainPage bag = (UIBagMainPage)UIPageManager.Instance.OpenPage("Bag/UIBagMainPage", string.Empty, true);
         StandInHost.RunFrame(1f / 30f);
         Assert.NotNull(Slot(bag, 30002));
