@@ -23,7 +23,7 @@ public partial class Replies
 
     static readonly int[][] s_startGoods = { new[] { 30001, 5 }, new[] { 30002, 20 }, new[] { 30003, 2 }, new[] { 30004, 1 }, new[] { 30005, 3 }, new[] { 30006, 3 } };
     // shopItemId, shop type, position, goods, count, cost type, price
-    static readonly int[][] s_wares = { new[] { 1001, 2, 1, 30001, 1, 1, 100 }, new[] { 1002, 2, 2, 30005, 1, 1, 300 }, new[] { 1003, 2, 3, 30006, 1, 2, 80 }, new[] { 7001, 7, 1, 30004, 1, 2, 30 } };
+    static readonly int[][] s_wares = { new[] { 1001, 2, 1, 30001, 1, 1, 100 }, new[] { 1002, 2, 2, 30005, 1, 1, 300 }, new[] { 1003, 2, 3, 30006, 1, 2, 80 }, new[] { 7001, 7, 1, 30005, 1, 2, 30 } };
 
     readonly Dictionary<long, Bag> m_bags = new Dictionary<long, Bag>();
 
