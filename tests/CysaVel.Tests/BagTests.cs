@@ -43,7 +43,8 @@ public class BagTests : IDisposable
         while (!Directory.Exists(Path.Combine(root.FullName, "002_CysaVel", "data"))) root = root.Parent;
         Copy(Path.Combine(root.FullName, "002_CysaVel", "data"), m_folder);
         // Rows of tables that other issues ship: the goods' qualities, the quality from which a sale asks first and
-        // the costs of a gold and a ruby draw, once and ten times; the announcer's channels; a role's hero, and the title module's level (above a new role's).
+        // the costs of a gold and a ruby draw, once and ten times; a role's hero and the title module's level
+        // (above a new role's); the announcer's channels.
         Rows("quality.txt", "1\tbai\tffffff", "2\tlv\t55ff55", "3\tlan\t5599ff", "4\tzi\tcc55ff");
         Rows("common_config.txt", "138\t4", "125\t100", "126\t900", "130\t20", "131\t180");
         Rows("hero.txt", "1001\thero|1001\t\t\t\t\tlixingyun\tlixingyun_icon\t1\t1\t1\t0\t1\t1\t1\t0\t0\t0\t0.5\t2\t0\t5\t5\t5\t1\t1\t1000\t100\t0\t100\t50\t50\t0\t0\t0\t0\t0\t0\t0\t0\t0\t0\t10\t5\t3\t3\t0\t0");
@@ -143,6 +144,11 @@ public class BagTests : IDisposable
         lock (m_requests) return m_requests.FindLast(r => r is T) as T;
     }
 
+    int Count<T>()
+    {
+        lock (m_requests) return m_requests.FindAll(r => r is T).Count;
+    }
+
     static BackpackIcon Slot(UIBagMainPage bag, int goodsId)
     {
         foreach (Transform slot in bag.m_Grid.transform)
@@ -209,12 +215,12 @@ public class BagTests : IDisposable
         Assert.Equal(1, page.m_grid.transform.childCount);
 
         UICamera.Tap(page.m_grid.transform.GetChild(0).gameObject);
-        RunUntil(() => m_requests.FindAll(r => r is CSCheckOrderEditor).Count >= 2);
+        RunUntil(() => Count<CSCheckOrderEditor>() >= 2);
 
         Assert.Equal("ruby60", Sent<CSGenerateOrderEditor>().paymentId);
         Assert.Equal("order-1", Sent<CSCheckOrderEditor>().orderId);
         Assert.False(paid);
-        Assert.Equal(2, m_requests.FindAll(r => r is CSCheckOrderEditor).Count);
+        Assert.Equal(2, Count<CSCheckOrderEditor>());
 
         payStatus = "PAY_STATUS_SUCCESS";
         RunUntil(() => paid);
@@ -288,7 +294,7 @@ public class BagTests : IDisposable
         wares[1].OnClickShopItem();
         ((BuyShopItemPage)UIPageManager.Instance.CurPage).OnClickBuyBtn();
         Assert.IsType<YesAndNoBox>(UIPageManager.Instance.CurPage);
-        Assert.Equal(1, m_requests.FindAll(r => r is CSBuyItemInShop).Count);
+        Assert.Equal(1, Count<CSBuyItemInShop>());
     }
 
     [Fact]
