@@ -30,31 +30,11 @@ public class BagTests : IDisposable
         foreach (string dir in Directory.GetDirectories(from)) Copy(dir, Path.Combine(to, Path.GetFileName(dir)));
     }
 
-    void Rows(string table, params string[] rows)
-    {
-        string file = Path.Combine(m_folder, "Resources", "Dict", table);
-        List<string> have = new List<string>(File.ReadAllLines(file));
-        foreach (string row in rows) if (!have.Contains(row)) File.AppendAllText(file, row + "\n");
-    }
-
     public BagTests()
     {
         DirectoryInfo root = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory);
         while (!Directory.Exists(Path.Combine(root.FullName, "002_CysaVel", "data"))) root = root.Parent;
         Copy(Path.Combine(root.FullName, "002_CysaVel", "data"), m_folder);
-        // Rows of tables that other issues ship: the goods' qualities, the quality from which a sale asks first and
-        // the costs of a gold and a ruby draw, once and ten times; a role's hero and the title module's level
-        // (above a new role's); the announcer's channels.
-        Rows("quality.txt", "1\tbai\tffffff", "2\tlv\t55ff55", "3\tlan\t5599ff", "4\tzi\tcc55ff");
-        Rows("common_config.txt", "138\t4", "125\t100", "126\t900", "130\t20", "131\t180");
-        Rows("hero.txt", "1001\thero|1001\t\t\t\t\tlixingyun\tlixingyun_icon\t1\t1\t1\t0\t1\t1\t1\t0\t0\t0\t0.5\t2\t0\t5\t5\t5\t1\t1\t1000\t100\t0\t100\t50\t50\t0\t0\t0\t0\t0\t0\t0\t0\t0\t0\t10\t5\t3\t3\t0\t0");
-        Rows("module.txt", "30101\t\t\t0\t30\t0\t0\t\tGRADE\t0\t\t\t0\t");
-        Rows("tip_show_type.txt", "1\t1|2\t100", "2\t2\t100", "3\t3\t100", "4\t4\t100");
-        // The reward slot's view, which another issue ships.
-        string itemIcon = Path.Combine(m_folder, "Resources", "UI", "Part", "UIIcon", "ItemIcon.prefab");
-        if (!File.Exists(itemIcon))
-            File.WriteAllText(itemIcon, ". UIWidget CysaVel.UI.ItemIcon\nIcon UIWidget\nEffect\nNum UILabel\nFirstDrop UISprite\nFrame UIWidget\nName UILabel\nSign\nVipBg\nVipBg/Lab UILabel\nGetNum UILabel\n" +
-                ". m_ItemIconWg = Icon\n. m_Effect = Effect\n. m_numLabel = Num\n. m_firstDropSp = FirstDrop\n. m_frame = Frame\n. m_NameLb = Name\n. m_signPic = Sign\n. m_vipBg = VipBg\n. m_vipLab = VipBg/Lab\n. m_getNumLab = GetNum\n");
         TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
         probe.Start();
         string address = "127.0.0.1:" + ((IPEndPoint)probe.LocalEndpoint).Port;
