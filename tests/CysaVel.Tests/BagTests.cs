@@ -244,14 +244,15 @@ public class BagTests : IDisposable
     }
 
     [Fact]
-    public void TheShopShowsItsWaresBuysTheChosenOneAndRefusesOneTheRoleCannotPay()
+    public void TheShopShowsItsWaresBuysTheChosenOneRefusesOneTheRoleCannotPayAndRefreshes()
     {
         m_answer = request =>
         {
-            if (!(request is CSAskShopItemList)) return null;
+            if (!(request is CSAskShopItemList || request is CSRefreshShop)) return null;
             InstShopData shop = new InstShopData { refreshCost = 20 };
             shop.shopItems.Add(new ShopItem { shopItemId = 1001, shopId = 2, position = 1, singleObject = new SingleObject { classId = (int)DictClassEnum.Goods, objId = 30001, valNum = 1 }, costType = 1, price = 100, canMaxNum = 99 });
             shop.shopItems.Add(new ShopItem { shopItemId = 1003, shopId = 2, position = 3, singleObject = new SingleObject { classId = (int)DictClassEnum.Goods, objId = 30006, valNum = 1 }, costType = 2, price = 80, canMaxNum = 99 });
+            if (request is CSRefreshShop) return new SCRefreshShop { shopData = shop };
             return new SCAskShopItemList { shopData = shop };
         };
         UIShopPage page = (UIShopPage)UIPageManager.Instance.OpenPage("Shop/UIShopPage", "type=2", true);
@@ -275,6 +276,14 @@ public class BagTests : IDisposable
         ((BuyShopItemPage)UIPageManager.Instance.CurPage).OnClickBuyBtn();
         Assert.IsType<YesAndNoBox>(UIPageManager.Instance.CurPage);
         Assert.Equal(1, Count<CSBuyItemInShop>());
+        ((YesAndNoBox)UIPageManager.Instance.CurPage).NoClick();
+        Assert.Same(page, UIPageManager.Instance.CurPage);
+
+        // A refresh for 20 ruby, asked first and then confirmed.
+        page.m_otherShopObj.OnClickRefreshBtn();
+        ((UINeedEcomTwoBtnBox)UIPageManager.Instance.CurPage).YesClick();
+        RunUntil(() => Sent<CSRefreshShop>() != null && page.m_otherShopObj.m_shopItemGrid.GetComponentsInChildren<ShopItemPref>().Length == 2);
+        Assert.Equal(2, Sent<CSRefreshShop>().shopType);
     }
 
     [Fact]
