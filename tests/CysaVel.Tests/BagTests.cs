@@ -59,6 +59,7 @@ public class BagTests : IDisposable
         SCGetPlayerInfo info = new SCGetPlayerInfo { playerBaseInfo = new InstPlayer { playerId = 7, nickName = "Hero", level = 10 }, playerEconomy = new InstPlayerEconomy { gold = 500, ruby = 50 } };
         foreach (int id in new[] { 30001, 30002, 30003, 30004, 30005, 30006 }) info.playerGoods.Add(new InstPlayerGoods { goodsId = id, stackNum = 5 });
         UserManager.Instance.InitPlayer(info);
+        VipManager.Instance.InitHaveBuyVipGiftIds(info.haveBuyVipGiftIds);
         Server server = new Server();
         server.InitData(new ServerInfo { serverId = 1, serverName = "S1" });
         LoginManager.Instance.SaveServerInfo(server);
@@ -101,6 +102,7 @@ public class BagTests : IDisposable
         NetManager.ResetNet();
         UserManager.Release();
         PaymentManager.Release();
+        VipManager.Release();
         LoginManager.Release();
         TimerFactory.Release();
         StandInHost.DataFolder = m_oldFolder;
@@ -191,7 +193,10 @@ public class BagTests : IDisposable
         bool listed = false;
         PaymentManager.Instance.GetPaymentInfo((code, info, custom) => listed = true);
         RunUntil(() => listed);
-        UIPaymentPage page = UIPaymentPage.CreatePage();
+        // The first recharge's page: with no VIP gift to take, its button goes to the recharge page.
+        UIFirstChargePage first = (UIFirstChargePage)UIPageManager.Instance.OpenPage("FirstCharge/UIFirstChargePage", string.Empty);
+        first.BtnGo();
+        UIPaymentPage page = Assert.IsType<UIPaymentPage>(UIPageManager.Instance.CurPage);
         Assert.Equal(1, page.m_grid.transform.childCount);
 
         UICamera.Tap(page.m_grid.transform.GetChild(0).gameObject);
