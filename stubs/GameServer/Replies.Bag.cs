@@ -1,13 +1,13 @@
-// Part of the game server stand-in: the bag, shop and lottery. A role starts with the goods and money below
-// (ids of the client's goods.txt); its info reply carries them, its game start says the mystery shop is
-// open for the next hour, and a sell, use or choice-box request takes
-// the goods it names from the role's bag, a shop purchase adds the goods of the ware it names, each change
-// pushed through the gateway as the item change message. The shop offers the wares below (the client's
-// shop_item.txt rows), a refresh offers them again. Prices, sale returns, box contents and draws are game
-// rules: none is computed, so money never moves, a draw or a box brings nothing and an equipment's level,
-// quality and stars stay as they are. The payment list
-// offers the two products below; an order request gets a new order id, and the order check never says
-// paid (Replies.cs clears every payStatus).
+// Part of the game server stand-in: the bag, shop, lottery, equipment and payment. A role starts with the
+// goods and money below (ids of the client's goods.txt) and its hero with the first weapon of part_unit.txt;
+// its info and grow replies carry them, its game start says the mystery shop is open for the next hour. A
+// sell, use or choice-box request takes the goods it names from the role's bag and a shop purchase adds the
+// goods of the ware it names, each change pushed through the gateway as the item change message. The shops
+// offer the wares below (the client's shop_item.txt rows); a refresh offers them again. Prices, sale
+// returns, box contents, draws and equipment growth are game rules: none is computed, so money never moves,
+// a draw or a box brings nothing and an equipment request gets the weapon back as it is. The payment list
+// offers the two products below; an order request gets a new order id, and the order check never says paid
+// (Replies.cs clears every payStatus).
 using System.Collections.Generic;
 using CysaVel;
 using CysaVel.PB;
