@@ -63,6 +63,15 @@ public class RideTests : IDisposable
         DictDataManager.Release();
         StandInHost.Quit();
         NetManager.ResetNet();
+        // The role's records go with the test, as a new login makes them anew.
+        UserManager.Release();
+        HeroManager.Release();
+        RideManager.Release();
+        TalismanManager.Release();
+        UITitleManager.Release();
+        XinJueManager.Release();
+        TongXuanManager.Release();
+        ChongXueManager.Release();
         StandInHost.DataFolder = m_oldFolder;
         Directory.Delete(m_folder, true);
     }
@@ -266,6 +275,20 @@ public class RideTests : IDisposable
 
     [Fact]
     public void PictureQualityChosenOnTheSettingsPageIsSavedAndTakenOnTheNextStart()
+    {
+        // The engine stand-in keeps one PlayerPrefs for all tests: the keys the page sets are put back after.
+        string[] keys = { "Screen_Effect_Lv", "Is_Open_Music", "quality", "quality_prior" };
+        Dictionary<string, int> before = new Dictionary<string, int>();
+        foreach (string key in keys) if (PlayerPrefs.HasKey(key)) before[key] = PlayerPrefs.GetInt(key);
+        try { SettingsPage(); }
+        finally
+        {
+            foreach (string key in keys)
+                if (before.ContainsKey(key)) PlayerPrefs.SetInt(key, before[key]); else PlayerPrefs.DeleteKey(key);
+        }
+    }
+
+    void SettingsPage()
     {
         UIPage page = UIPageManager.Instance.OpenPage("SetUp/UISetupPage", string.Empty);
         Tap(page, "Picture/High");
