@@ -337,7 +337,7 @@ public class RideTests : IDisposable
     }
 
     [Fact]
-    public void TitleChosenOnTheTitlesPageIsWornAndTakenOff()
+    public void TitleChosenOnTheTitlesPageIsWornAndChangedForAnother()
     {
         Serve(request =>
         {
@@ -345,7 +345,8 @@ public class RideTests : IDisposable
             {
                 SCGetTitleList list = new SCGetTitleList();
                 list.info.Add(new CysaVel.PB.TitleInfo { titleId = 7, titleType = 0, titleName = "Wayfarer", level = 1, isHave = true });
-                list.info.Add(new CysaVel.PB.TitleInfo { titleId = 8, titleType = 1, titleName = "Sworn Blade", level = 2 });
+                list.info.Add(new CysaVel.PB.TitleInfo { titleId = 9, titleType = 0, titleName = "Swordsman", level = 2, isHave = true });
+                list.info.Add(new CysaVel.PB.TitleInfo { titleId = 8, titleType = 1, titleName = "Sworn Blade", level = 3 });
                 return list;
             }
             return new SCPurposeTitle();
@@ -355,17 +356,20 @@ public class RideTests : IDisposable
         UITitlePage page = Assert.IsType<UITitlePage>(UIPageManager.Instance.CurPage);
         StandInHost.RunFrame(1f / 30f);
 
-        // The first owned title is shown; wearing it sends its id with purpose 1, the reply marks it worn.
+        // The highest owned title is shown first; wearing it sends its id with purpose 1.
         Tap(page, "WearBtn");
         RunUntil(() => page.m_wearObj.activeSelf);
         CSPurposeTitle wear = Assert.IsType<CSPurposeTitle>(m_requests[1]);
         Assert.Equal(1, wear.purpose);
-        Assert.Equal(7, wear.titleId);
-        Assert.Equal(7, UITitleManager.Instance.GetWearChengHao().Id);
+        Assert.Equal(9, wear.titleId);
+        Assert.Equal(9, UITitleManager.Instance.GetWearChengHao().Id);
 
+        // Another title's tap shows it, not worn; wearing it changes the worn title.
+        Tap(page, "Left/Table/0/Grid/7");
+        Assert.False(page.m_wearObj.activeSelf);
         Tap(page, "WearBtn");
-        RunUntil(() => !page.m_wearObj.activeSelf);
-        Assert.Equal(3, ((CSPurposeTitle)m_requests[2]).purpose);
-        Assert.Null(UITitleManager.Instance.GetWearChengHao());
+        RunUntil(() => page.m_wearObj.activeSelf);
+        Assert.Equal(7, ((CSPurposeTitle)m_requests[2]).titleId);
+        Assert.Equal(7, UITitleManager.Instance.GetWearChengHao().Id);
     }
 }
