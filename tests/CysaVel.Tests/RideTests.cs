@@ -168,6 +168,29 @@ public class RideTests : IDisposable
     }
 
     [Fact]
+    public void RideCostumeChosenOnTheCostumeTabIsRiddenIn()
+    {
+        Serve(request => new SCRideUseCustume { rideCustumeId = ((CSRideUseCustume)request).custumeId });
+        // The role owns the White Stag for ever (leftSecond -1), not ridden in yet.
+        InstRideInfo ride = new InstRideInfo { level = 2, qualityId = 1, useRide = true };
+        ride.custumeInfos.Add(new InstRideCustumeInfo { custumeId = 1, leftSecond = -1 });
+        UserManager.Instance.CurPlayer.InitRide(ride);
+        UIPage page = UIPageManager.Instance.OpenPage("Ride/UIRidePage", "type=2");
+        RunUntil(() => page.GetComponentInChildren<UIRideChangeLeftScreen>() != null);
+
+        UIRideNameCell[] cells = page.GetComponentsInChildren<UIRideNameCell>();
+        Assert.Equal(2, cells.Length);   // no costume, and the White Stag
+        UICamera.Tap(cells[1].m_Toggle.gameObject);
+        StandInHost.RunFrame(1f / 30f);
+        UIRideChangeRightScreen right = page.GetComponentInChildren<UIRideChangeRightScreen>();
+        UICamera.Tap(right.m_activeToggle.gameObject);
+        RunUntil(() => RideManager.Instance.CurPlayerRide.CustumeId == 1);
+
+        Assert.Equal(1, Assert.IsType<CSRideUseCustume>(Assert.Single(m_requests)).custumeId);
+        Assert.Equal(1, RideManager.Instance.CurPlayerRide.CustumeId);
+    }
+
+    [Fact]
     public void XinJueIsActivatedThroughItsPageAndAtFullStarsOffersNoStarUp()
     {
         Serve(request => new SCXinJuePromote { xinJueInfo = new XinJueInfo { xueJueId = 100201, starLv = 0 } });
