@@ -177,6 +177,7 @@ public class RideTests : IDisposable
         UserManager.Instance.CurPlayer.InitRide(ride);
         UIPage page = UIPageManager.Instance.OpenPage("Ride/UIRidePage", "type=2");
         RunUntil(() => page.GetComponentInChildren<UIRideChangeLeftScreen>() != null);
+        StandInHost.RunFrame(1f / 30f);   // the list's toggles start
 
         UIRideNameCell[] cells = page.GetComponentsInChildren<UIRideNameCell>();
         Assert.Equal(2, cells.Length);   // no costume, and the White Stag
