@@ -1,0 +1,351 @@
+// Part of the game server stand-in: friends, chat, mail and team (issue #24). What these replies carry is
+// held here in memory, a record a role: its friends, the applications it got, its black list, the power it
+// gave and took, its mails and its team. The other players of the server, the application, the gift, the
+// mail and the team invitation that each new role finds come from social.txt beside the stand-in (its top
+// says the form); the roles that clients make are players too. A chat message sent to a channel comes back
+// through the gateway as the server pushes one. No game rule is computed here.
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Linq;
+using CysaVel.PB;
+
+public partial class Replies
+{
+    class Player
+    {
+        public long Id;
+        public string Name;
+        public int Level;
+        public bool Online;
+    }
+
+    class Social
+    {
+        public readonly List<long> Friends = new List<long>();
+        public readonly List<LogFriendApply> Applies = new List<LogFriendApply>();
+        public readonly List<long> Black = new List<long>();
+        public readonly HashSet<long> GaveTo = new HashSet<long>();
+        public readonly HashSet<long> TookFrom = new HashSet<long>();
+        public readonly List<MailInfo> Mails = new List<MailInfo>();
+        public string TeamId = string.Empty;
+        public int TeamPurpose;
+        public int TeamLimit;
+        public readonly List<long> TeamMembers = new List<long>();
+        public bool Invited;
+    }
+
+    class SocialFile
+    {
+        public readonly List<Player> Players = new List<Player>();
+        public readonly List<string[]> Applies = new List<string[]>();
+        public readonly HashSet<long> Gifts = new HashSet<long>();
+        public readonly List<string[]> Mails = new List<string[]>();
+        public readonly List<string[]> Teams = new List<string[]>();
+        public readonly Dictionary<string, int> Settings = new Dictionary<string, int>();
+    }
+
+    static readonly SocialFile s_social = ReadSocial();
+    readonly Dictionary<long, Social> m_social = new Dictionary<long, Social>();
+    readonly List<ChatInfo> m_chat = new List<ChatInfo>();
+    long m_nextSocialId = 1;
+
+    static SocialFile ReadSocial()
+    {
+        SocialFile file = new SocialFile();
+        string path = null;
+        for (DirectoryInfo dir = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory); dir != null && path == null; dir = dir.Parent)
+            if (File.Exists(Path.Combine(dir.FullName, "social.txt"))) path = Path.Combine(dir.FullName, "social.txt");
+        if (path == null) return file;
+        foreach (string line in File.ReadAllLines(path))
+        {
+            if (line.Trim().Length == 0 || line.TrimStart().StartsWith("#", StringComparison.Ordinal)) continue;
+            string[] w = line.Split('\t');
+            switch (w[0])
+            {
+                case "player": file.Players.Add(new Player { Id = long.Parse(w[1]), Name = w[2], Level = int.Parse(w[3]), Online = w[4] == "1" }); break;
+                case "apply": file.Applies.Add(w); break;
+                case "gift": file.Gifts.Add(long.Parse(w[1])); break;
+                case "mail": file.Mails.Add(w); break;
+                case "team": file.Teams.Add(w); break;
+                case "setting": file.Settings[w[1]] = int.Parse(w[2]); break;
+            }
+        }
+        return file;
+    }
+
+    static int Setting(string name)
+    {
+        int value;
+        return s_social.Settings.TryGetValue(name, out value) ? value : 0;
+    }
+
+    // A new role finds the application and the mail of the file.
+    Social SocialOf(long playerId)
+    {
+        Social social;
+        if (m_social.TryGetValue(playerId, out social)) return social;
+        social = new Social();
+        m_social[playerId] = social;
+        foreach (string[] w in s_social.Applies)
+        {
+            Player from = PlayerOf(long.Parse(w[1]));
+            if (from != null)
+                social.Applies.Add(new LogFriendApply { friendApplyId = m_nextSocialId++, player = Simple(from), applyTime = Now, applyContent = w[2] });
+        }
+        foreach (string[] w in s_social.Mails)
+        {
+            MailInfo mail = new MailInfo { mailId = m_nextSocialId++, sender = w[1], title = w[2], content = w[3], sendTime = Now };
+            foreach (string item in w.Skip(4))
+            {
+                string[] parts = item.Split(':');
+                mail.attachment.Add(new SelectedItem { classId = int.Parse(parts[0]), objId = int.Parse(parts[1]), number = int.Parse(parts[2]) });
+            }
+            social.Mails.Add(mail);
+        }
+        return social;
+    }
+
+    // The players of the file and the roles that clients made.
+    IEnumerable<Player> Players()
+    {
+        foreach (Player p in s_social.Players) yield return p;
+        foreach (Account account in m_accounts.Values)
+            foreach (Role role in account.Roles)
+                yield return new Player { Id = role.PlayerId, Name = role.Nickname, Level = role.Level, Online = m_sessions.ContainsValue(role) };
+    }
+
+    Player PlayerOf(long id)
+    {
+        return Players().FirstOrDefault(p => p.Id == id);
+    }
+
+    static PlayerSimpleInfo Simple(Player p)
+    {
+        return new PlayerSimpleInfo { playerId = p.Id, nickName = p.Name, level = p.Level, online = p.Online, lastLoginTime = Now };
+    }
+
+    FriendRelationInfo Relation(Social mine, long friendId)
+    {
+        Player p = PlayerOf(friendId);
+        Social theirs;
+        bool gave = s_social.Gifts.Contains(friendId) || (m_social.TryGetValue(friendId, out theirs) && theirs.GaveTo.Contains(m_current.PlayerId));
+        return new FriendRelationInfo
+        {
+            friendId = friendId,
+            playerInfo = Simple(p),
+            powerFromMeState = mine.GaveTo.Contains(friendId) ? 1 : 0,
+            powerToMeState = mine.TookFrom.Contains(friendId) ? 1 : gave ? 2 : 0,
+        };
+    }
+
+    void FeatureSocial(object request, object reply)
+    {
+        if (m_current == null) return;
+        Social mine = SocialOf(m_current.PlayerId);
+        if (reply is SCOpenFriendPage)
+        {
+            SCOpenFriendPage r = (SCOpenFriendPage)reply;
+            r.friends.AddRange(mine.Friends.Where(id => PlayerOf(id) != null).Select(id => Relation(mine, id)));
+            r.maxFriendsNum = Setting("maxFriends");
+        }
+        else if (reply is SCOpenOnlineFriendPage)
+            ((SCOpenOnlineFriendPage)reply).friends.AddRange(mine.Friends.Select(PlayerOf).Where(p => p != null && p.Online).Select(Simple));
+        else if (reply is SCOpenSearchFriendPage || reply is SCChangeOtherPlayers)
+        {
+            List<PlayerSimpleInfo> list = reply is SCOpenSearchFriendPage ? ((SCOpenSearchFriendPage)reply).recommends : ((SCChangeOtherPlayers)reply).recommends;
+            list.AddRange(Players().Where(p => p.Id != m_current.PlayerId && !mine.Friends.Contains(p.Id) && !mine.Black.Contains(p.Id)).Select(Simple));
+        }
+        else if (request is CSSearchFriend)
+        {
+            string key = ((CSSearchFriend)request).searchKey ?? string.Empty;
+            ((SCSearchFriend)reply).player.AddRange(Players().Where(p => p.Id != m_current.PlayerId && (p.Name.Contains(key) || p.Id.ToString() == key)).Select(Simple));
+        }
+        else if (request is CSSendApply)
+        {
+            // An application to another role waits in that role's record; the file's players don't answer.
+            foreach (FriendApplyInfo apply in ((CSSendApply)request).applyPlayers)
+            {
+                Social theirs;
+                if (m_social.TryGetValue(apply.playerId, out theirs) && !theirs.Applies.Any(a => a.player.playerId == m_current.PlayerId))
+                    theirs.Applies.Add(new LogFriendApply { friendApplyId = m_nextSocialId++, player = Simple(PlayerOf(m_current.PlayerId)), applyTime = Now, applyContent = apply.sendContent });
+                Program.Log("friends: " + m_current.Nickname + " applies to " + apply.playerId);
+            }
+        }
+        else if (reply is SCOpenApplyPage)
+            ((SCOpenApplyPage)reply).applys.AddRange(mine.Applies);
+        else if (request is CSApplyFriendApproval)
+        {
+            foreach (FriendApprovalInfo approval in ((CSApplyFriendApproval)request).friendApprovalInfos)
+            {
+                LogFriendApply apply = mine.Applies.Find(a => a.friendApplyId == approval.friendApplyId);
+                if (apply == null) continue;
+                mine.Applies.Remove(apply);
+                if (approval.state == 1) Befriend(m_current.PlayerId, apply.player.playerId);
+                Program.Log("friends: " + m_current.Nickname + (approval.state == 1 ? " approves " : " refuses ") + apply.player.nickName);
+            }
+        }
+        else if (request is CSDeleteFriend)
+        {
+            long id = ((CSDeleteFriend)request).playerFriendId;
+            Unfriend(m_current.PlayerId, id);
+            Program.Log("friends: " + m_current.Nickname + " deletes friend " + id);
+        }
+        else if (request is CSAddBlacklist)
+        {
+            long id = ((CSAddBlacklist)request).playerId;
+            Unfriend(m_current.PlayerId, id);
+            if (!mine.Black.Contains(id)) mine.Black.Add(id);
+            Program.Log("friends: " + m_current.Nickname + " puts " + id + " on the black list");
+        }
+        else if (reply is SCOpenBlackListPage)
+        {
+            SCOpenBlackListPage r = (SCOpenBlackListPage)reply;
+            r.blackLists.AddRange(mine.Black.Select(PlayerOf).Where(p => p != null).Select(p => new BlackListInfo { blackListId = p.Id, playerInfo = Simple(p), addTime = Now }));
+            r.maxSize = Setting("maxBlack");
+        }
+        else if (request is CSDeleteBlackList)
+            mine.Black.Remove(((CSDeleteBlackList)request).blackListId);
+        else if (request is CSClearBlackLists)
+            mine.Black.Clear();
+        else if (reply is SCOpenFeudPage)
+            ((SCOpenFeudPage)reply).maxSize = Setting("maxFeud");
+        else if (request is CSGivePower)
+        {
+            foreach (long id in ((CSGivePower)request).playerFriendId) mine.GaveTo.Add(id);
+            Program.Log("friends: " + m_current.Nickname + " gives power to " + string.Join(",", ((CSGivePower)request).playerFriendId));
+        }
+        else if (request is CSReceivePower)
+        {
+            foreach (long id in ((CSReceivePower)request).playerFriendId) mine.TookFrom.Add(id);
+            Program.Log("friends: " + m_current.Nickname + " takes the power of " + string.Join(",", ((CSReceivePower)request).playerFriendId));
+        }
+        else if (reply is SCOpenReceivePowerPage)
+        {
+            SCOpenReceivePowerPage r = (SCOpenReceivePowerPage)reply;
+            r.friendReceivePowers.AddRange(mine.Friends.Where(id => PlayerOf(id) != null).Select(id => Relation(mine, id)).Where(f => f.powerToMeState != 0));
+            r.curReceiveTimes = mine.TookFrom.Count;
+            r.maxReceiveTimes = Setting("maxReceive");
+            r.friendGivePowerUnit = Setting("powerUnit");
+        }
+    }
+
+    void Befriend(long a, long b)
+    {
+        if (!SocialOf(a).Friends.Contains(b)) SocialOf(a).Friends.Add(b);
+        if (m_accounts.Values.Any(x => x.Roles.Any(r => r.PlayerId == b)) && !SocialOf(b).Friends.Contains(a)) SocialOf(b).Friends.Add(a);
+    }
+
+    void Unfriend(long a, long b)
+    {
+        SocialOf(a).Friends.Remove(b);
+        Social theirs;
+        if (m_social.TryGetValue(b, out theirs)) theirs.Friends.Remove(a);
+    }
+
+    void FeatureChat(object request, object reply)
+    {
+        if (m_current == null) return;
+        if (request is CSChatSend)
+        {
+            CSChatSend q = (CSChatSend)request;
+            ChatInfo info = new ChatInfo { sendChannel = q.sendChannel, senderInfo = Simple(PlayerOf(m_current.PlayerId)), sendContent = q.sendContent, sendTime = Now, chatId = (m_nextSocialId++).ToString() };
+            m_chat.Add(info);
+            SCChatPush push = new SCChatPush { chatInfo = info };
+            Program.Push(Frame(OpDefine.SCChatPush, push), "SCChatPush (" + m_current.Nickname + " on channel " + q.sendChannel + ": " + q.sendContent + ")");
+        }
+        else if (request is CSChatList)
+        {
+            int channel = ((CSChatList)request).channel;
+            ((SCChatList)reply).chatInfoList.AddRange(m_chat.Where(c => channel == 0 || c.sendChannel == channel));
+        }
+    }
+
+    void FeatureMail(object request, object reply)
+    {
+        if (m_current == null) return;
+        Social mine = SocialOf(m_current.PlayerId);
+        if (reply is SCMailList)
+            ((SCMailList)reply).mailList.AddRange(mine.Mails);
+        else if (request is CSMailRead)
+        {
+            MailInfo mail = mine.Mails.Find(m => m.mailId == ((CSMailRead)request).mailId);
+            if (mail != null) mail.readState = true;
+            ((SCMailRead)reply).success = mail != null;
+        }
+        else if (request is CSMailGetAttachment)
+        {
+            SCMailGetAttachment r = (SCMailGetAttachment)reply;
+            foreach (MailInfo mail in mine.Mails.Where(m => ((CSMailGetAttachment)request).mailId.Contains(m.mailId) && !m.getState))
+            {
+                mail.getState = mail.readState = true;
+                r.attachments.AddRange(mail.attachment.Select(a => new SingleObject { classId = a.classId, objId = a.objId, valNum = a.number }));
+                Program.Log("mail: " + m_current.Nickname + " takes the attachment of mail " + mail.mailId);
+            }
+            r.success = true;
+        }
+        else if (request is CSDeleteMail)
+        {
+            mine.Mails.RemoveAll(m => ((CSDeleteMail)request).mailId.Contains(m.mailId));
+            Program.Log("mail: " + m_current.Nickname + " deletes mail " + string.Join(",", ((CSDeleteMail)request).mailId));
+        }
+    }
+
+    // The team requests have no paired reply: the server answers them with pushes of the team as it stands.
+    void FeatureTeam(object request, object reply)
+    {
+        if (m_current == null) return;
+        Social mine = SocialOf(m_current.PlayerId);
+        if (request is CSGetSceneTeam)
+        {
+            string[] team = s_social.Teams.FirstOrDefault();
+            if (mine.TeamId.Length > 0) PushTeam(mine);
+            else if (team != null && !mine.Invited && PlayerOf(long.Parse(team[1])) != null)
+            {
+                mine.Invited = true;
+                SCInviteSceneTeamRequst invite = new SCInviteSceneTeamRequst { teamId = "T" + team[1], teamPurpose = int.Parse(team[2]), playerInfo = Simple(PlayerOf(long.Parse(team[1]))) };
+                Program.Push(Frame(OpDefine.SCInviteSceneTeamRequst, invite), "SCInviteSceneTeamRequst (team " + invite.teamId + ")");
+            }
+        }
+        else if (request is CSCreateSceneTeam)
+        {
+            CSCreateSceneTeam q = (CSCreateSceneTeam)request;
+            mine.TeamId = "T" + m_current.PlayerId;
+            mine.TeamPurpose = q.purpose;
+            mine.TeamLimit = q.limitLevel;
+            mine.TeamMembers.Clear();
+            mine.TeamMembers.Add(m_current.PlayerId);
+            PushTeam(mine);
+        }
+        else if (request is CSAgreeInviteSceneTeam)
+        {
+            string[] team = s_social.Teams.FirstOrDefault(t => "T" + t[1] == ((CSAgreeInviteSceneTeam)request).teamId);
+            if (team == null) return;
+            mine.TeamId = "T" + team[1];
+            mine.TeamPurpose = int.Parse(team[2]);
+            mine.TeamMembers.Clear();
+            mine.TeamMembers.Add(long.Parse(team[1]));
+            mine.TeamMembers.Add(m_current.PlayerId);
+            PushTeam(mine);
+        }
+        else if (request is CSInviteSceneTeam)
+            Program.Log("team: " + m_current.Nickname + " invites " + ((CSInviteSceneTeam)request).playerId + " to team " + mine.TeamId);
+        else if (request is CSQuitSceneTeam)
+        {
+            Program.Log("team: " + m_current.Nickname + " leaves team " + mine.TeamId);
+            mine.TeamId = string.Empty;
+            mine.TeamMembers.Clear();
+        }
+    }
+
+    void PushTeam(Social mine)
+    {
+        SCSceneTeamInfoChange team = new SCSceneTeamInfoChange { teamId = mine.TeamId, purpose = mine.TeamPurpose, limitLevel = mine.TeamLimit };
+        foreach (long id in mine.TeamMembers)
+        {
+            Player p = PlayerOf(id);
+            if (p != null) team.members.Add(new SceneTeamMemberInfo { playerId = p.Id, playerName = p.Name, level = p.Level, isOnline = p.Online, isLeader = id == mine.TeamMembers[0] });
+        }
+        Program.Push(Frame(OpDefine.SCSceneTeamInfoChange, team), "SCSceneTeamInfoChange (team " + mine.TeamId + ", " + team.members.Count + " member(s))");
+    }
+}
