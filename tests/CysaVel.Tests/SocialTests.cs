@@ -30,6 +30,16 @@ public class SocialTests : IDisposable
         // Rows handed on for tables that other helpers hold (/work/wt/rows/h24), until they stand in main.
         foreach (string file in Directory.GetFiles("/work/wt/rows/h24/002_CysaVel/data", "*", SearchOption.AllDirectories))
             File.AppendAllText(m_folder + file.Substring("/work/wt/rows/h24/002_CysaVel/data".Length), File.ReadAllText(file));
+        // The pages' top bar, until its views (issue #21's) stand in main.
+        Missing("UI/Part/UITopBar/PageTopBar.prefab", ". UIWidget CysaVel.UI.PageTopBar\nBg UIWidget\nTitle UIWidget\nTitle/Sp UISprite\nBack UIWidget\nTopBar UIWidget\n" +
+            ". m_titleSp = Title/Sp\n. m_topbarRoot = TopBar\n. m_bgRoot = Bg\n. m_titleRoot = Title\n. m_backRoot = Back\n");
+        Missing("UI/Part/UITopBar/TopBar.prefab", ". UIWidget CysaVel.UI.TopBar\nGrid UIGrid\n. m_Grid = Grid\n");
+        Missing("UI/Part/UITopBar/TopBarCell.prefab", ". UIWidget CysaVel.UI.TopBarCell\nValue UILabel\nSprite UISprite\nBtn UIButton\n. m_ValueLb = Value\n. m_Sprite = Sprite\n. m_Btn = Btn\n");
+        // The reward icons, until their views (issue #28's) stand in main.
+        Missing("UI/Part/UIIcon/ItemIcon.prefab", ". UIWidget UIButton CysaVel.UI.ItemIcon\nIcon UIWidget\nEffect\nNum UILabel\nFirstDrop UISprite\nFrame UIWidget\nName UILabel\nSign\nVipBg\nVipBg/Lab UILabel\nGetNum UILabel\n" +
+            ". m_ItemIconWg = Icon\n. m_Effect = Effect\n. m_numLabel = Num\n. m_firstDropSp = FirstDrop\n. m_frame = Frame\n. m_NameLb = Name\n. m_signPic = Sign\n. m_vipBg = VipBg\n. m_vipLab = VipBg/Lab\n. m_getNumLab = GetNum\n");
+        Missing("UI/Part/UIIcon/EconomyIcon.prefab", ". UIWidget CysaVel.UI.EconomyIcon\nIcon UIIconTexture UITexture\nFrame UISprite\nBg UISprite\nAdd UISprite\nNum UILabel\n" +
+            ". m_icon = Icon\n. m_frame = Frame\n. m_bg = Bg\n. m_addIcon = Add\n. m_numLabel = Num\nIcon m_UITexture = Icon\n");
         StandInHost.DataFolder = m_folder;
         GameObject mainGo = new GameObject("Main");
         mainGo.SetActive(false);
@@ -49,10 +59,23 @@ public class SocialTests : IDisposable
         Directory.Delete(m_folder, true);
     }
 
-    static string Text(string path)
+    void Missing(string view, string text)
     {
-        GameObject go = GameObject.Find(path);
-        return go == null ? null : go.GetComponent<UILabel>().text;
+        string file = Path.Combine(m_folder, "Resources", view);
+        Directory.CreateDirectory(Path.GetDirectoryName(file));
+        if (!File.Exists(file)) File.WriteAllText(file, text);
+    }
+
+    // A reply that the server sent to a request made with a callback, as the net code hands it on.
+    static ReceivedPacket Reply(int code, object body, LogicDelegate callback)
+    {
+        return new ReceivedPacket(new Dictionary<int, Packet> { { code, new Packet(code, body) } }, null, new NetCustom { customDelegate = callback });
+    }
+
+    // The town's bar of other buttons, as UIHomePage adds it.
+    static UII_OtherBtns OtherButtons()
+    {
+        return UITools.CreatObj("UI/Pages/Home/OtherBtn").GetComponentInChildren<UII_OtherBtns>();
     }
 
     static PopMsgBox Tip()
@@ -75,5 +98,23 @@ public class SocialTests : IDisposable
         UIChatItemNormal row = page.m_container.GetComponentsInChildren<UIChatItemNormal>().Single();
         Assert.Equal("Anyone for the mine?", row.m_chatContent.text);
         Assert.Contains("Mira", row.m_playerName.text);
+    }
+
+    [Fact]
+    public void MailPageListsTheMailsOfTheReplyAndShowsTheFirstWithItsAttachmentToTake()
+    {
+        SCMailList list = new SCMailList();
+        list.mailList.Add(new MailInfo { mailId = 7, sender = "Town Hall", title = "Welcome", content = "A small gift to start with.", sendTime = 1 });
+        list.mailList[0].attachment.Add(new SelectedItem { classId = 0, objId = 1, number = 100 });
+        list.mailList.Add(new MailInfo { mailId = 8, sender = "Mira", title = "Read me", content = "Seen.", readState = true, sendTime = 1 });
+
+        EmailManager.Instance().ReceiveHttpPageOpen(Reply(OpDefine.SCMailList, list, OtherButtons().GetEmailInfo), true);
+
+        UIEmailPage page = Assert.IsType<UIEmailPage>(UIPageManager.Instance.CurPage);
+        EmailList[] rows = page.m_grid.GetComponentsInChildren<EmailList>();
+        Assert.Equal(new[] { "Welcome", "Read me" }, rows.Select(r => r.m_emailTitle.text));
+        Assert.Equal("A small gift to start with.", page.m_rightContent.text);
+        Assert.True(page.m_rightBtn.gameObject.activeSelf);
+        Assert.True(rows[0].m_boxPic.gameObject.activeSelf);
     }
 }
