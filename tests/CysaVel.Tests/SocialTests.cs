@@ -117,4 +117,24 @@ public class SocialTests : IDisposable
         Assert.True(page.m_rightBtn.gameObject.activeSelf);
         Assert.True(rows[0].m_boxPic.gameObject.activeSelf);
     }
+
+    [Fact]
+    public void FriendsPageShowsTheFriendsOfTheReplyAndAnEmptySearchGetsItsTipAndNoRequest()
+    {
+        SCOpenFriendPage friends = new SCOpenFriendPage { maxFriendsNum = 50 };
+        friends.friends.Add(new FriendRelationInfo { friendId = 20002, powerToMeState = 2, playerInfo = new PlayerSimpleInfo { playerId = 20002, nickName = "Oskar", level = 9, online = true } });
+
+        FriendsManager.Instance().ReceiveHttpFirstOpen(Reply(OpDefine.SCOpenFriendPage, friends, OtherButtons().OpenFriendsPage), true);
+
+        UIFriendsPage page = Assert.IsType<UIFriendsPage>(UIPageManager.Instance.CurPage);
+        FriendsListContent row = page.m_rightGrid.GetComponentsInChildren<FriendsListContent>().Single();
+        Assert.Equal("Oskar", row.m_nameLabel.text);
+        Assert.True(row.m_sendBtn.gameObject.activeSelf);
+        Assert.Equal("1/50", page.m_bottomLabelNum.text);
+
+        page.m_inputText.value = string.Empty;
+        page.onSearchBtn();
+        Assert.Equal(LanguageManager.Instance.GetText("Friends", "searchText"), Tip().m_Content.text);
+        Assert.Single(page.m_rightGrid.GetComponentsInChildren<FriendsListContent>());
+    }
 }
