@@ -28,8 +28,10 @@ public class SocialTests : IDisposable
             File.Copy(file, target, true);
         }
         // Rows handed on for tables that other helpers hold (/work/wt/rows/h24), until they stand in main.
-        foreach (string file in Directory.GetFiles("/work/wt/rows/h24/002_CysaVel/data", "*", SearchOption.AllDirectories))
-            File.AppendAllText(m_folder + file.Substring("/work/wt/rows/h24/002_CysaVel/data".Length), File.ReadAllText(file));
+        const string rows = "/work/wt/rows/h24/002_CysaVel/data";
+        if (Directory.Exists(rows))
+            foreach (string file in Directory.GetFiles(rows, "*", SearchOption.AllDirectories))
+                File.AppendAllText(m_folder + file.Substring(rows.Length), File.ReadAllText(file));
         // The pages' top bar, until its views (issue #21's) stand in main.
         Missing("UI/Part/UITopBar/PageTopBar.prefab", ". UIWidget CysaVel.UI.PageTopBar\nBg UIWidget\nTitle UIWidget\nTitle/Sp UISprite\nBack UIWidget\nTopBar UIWidget\n" +
             ". m_titleSp = Title/Sp\n. m_topbarRoot = TopBar\n. m_bgRoot = Bg\n. m_titleRoot = Title\n. m_backRoot = Back\n");
