@@ -18,6 +18,7 @@ public partial class Replies
         public string Name;
         public int Level;
         public bool Online;
+        public int Hero;
     }
 
     class Social
@@ -63,7 +64,7 @@ public partial class Replies
             string[] w = line.Split('\t');
             switch (w[0])
             {
-                case "player": file.Players.Add(new Player { Id = long.Parse(w[1]), Name = w[2], Level = int.Parse(w[3]), Online = w[4] == "1" }); break;
+                case "player": file.Players.Add(new Player { Id = long.Parse(w[1]), Name = w[2], Level = int.Parse(w[3]), Online = w[4] == "1", Hero = int.Parse(w[5]) }); break;
                 case "apply": file.Applies.Add(w); break;
                 case "gift": file.Gifts.Add(long.Parse(w[1])); break;
                 case "mail": file.Mails.Add(w); break;
@@ -112,7 +113,7 @@ public partial class Replies
         foreach (Player p in s_social.Players) yield return p;
         foreach (Account account in m_accounts.Values)
             foreach (Role role in account.Roles)
-                yield return new Player { Id = role.PlayerId, Name = role.Nickname, Level = role.Level, Online = m_sessions.ContainsValue(role) };
+                yield return new Player { Id = role.PlayerId, Name = role.Nickname, Level = role.Level, Online = m_sessions.ContainsValue(role), Hero = role.HeroId };
     }
 
     Player PlayerOf(long id)
@@ -307,6 +308,12 @@ public partial class Replies
                 Program.Push(Frame(OpDefine.SCInviteSceneTeamRequst, invite), "SCInviteSceneTeamRequst (team " + invite.teamId + ")");
             }
         }
+        else if (reply is SCFindSceneTeam)
+        {
+            // The teams of the file that are open, and those of other roles.
+            foreach (string[] team in s_social.Teams.Where(t => "T" + t[1] != mine.TeamId))
+                ((SCFindSceneTeam)reply).sceneSceneTeamInfos.Add(new SceneTeamInfo { teamId = "T" + team[1], purpose = int.Parse(team[2]), currentNum = 1, maxNum = 3 });
+        }
         else if (request is CSCreateSceneTeam)
         {
             CSCreateSceneTeam q = (CSCreateSceneTeam)request;
@@ -344,7 +351,7 @@ public partial class Replies
         foreach (long id in mine.TeamMembers)
         {
             Player p = PlayerOf(id);
-            if (p != null) team.members.Add(new SceneTeamMemberInfo { playerId = p.Id, playerName = p.Name, level = p.Level, isOnline = p.Online, isLeader = id == mine.TeamMembers[0] });
+            if (p != null) team.members.Add(new SceneTeamMemberInfo { playerId = p.Id, playerName = p.Name, avatar = p.Hero, level = p.Level, isOnline = p.Online, isLeader = id == mine.TeamMembers[0] });
         }
         Program.Push(Frame(OpDefine.SCSceneTeamInfoChange, team), "SCSceneTeamInfoChange (team " + mine.TeamId + ", " + team.members.Count + " member(s))");
     }
