@@ -34,6 +34,7 @@ public partial class Replies
         public int TeamLimit;
         public readonly List<long> TeamMembers = new List<long>();
         public bool Invited;
+        public int WorldChats = Setting("worldChats");
     }
 
     class SocialFile
@@ -252,9 +253,13 @@ public partial class Replies
             CSChatSend q = (CSChatSend)request;
             ChatInfo info = new ChatInfo { sendChannel = q.sendChannel, senderInfo = Simple(PlayerOf(m_current.PlayerId)), sendContent = q.sendContent, sendTime = Now, chatId = (m_nextSocialId++).ToString() };
             m_chat.Add(info);
+            Social mine = SocialOf(m_current.PlayerId);
+            if (q.sendChannel == 2 && mine.WorldChats > 0) mine.WorldChats--;
             SCChatPush push = new SCChatPush { chatInfo = info };
             Program.Push(Frame(OpDefine.SCChatPush, push), "SCChatPush (" + m_current.Nickname + " on channel " + q.sendChannel + ": " + q.sendContent + ")");
         }
+        else if (reply is SCGetPlayerInfo)
+            ((SCGetPlayerInfo)reply).leftChatCountInWorld = SocialOf(m_current.PlayerId).WorldChats;
         else if (request is CSChatList)
         {
             int channel = ((CSChatList)request).channel;
