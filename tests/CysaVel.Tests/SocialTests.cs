@@ -32,16 +32,18 @@ public class SocialTests : IDisposable
         if (Directory.Exists(rows))
             foreach (string file in Directory.GetFiles(rows, "*", SearchOption.AllDirectories))
                 File.AppendAllText(m_folder + file.Substring(rows.Length), File.ReadAllText(file));
-        // The pages' top bar, until its views (issue #21's) stand in main.
+        // The pages' top bar, until its views (h23's, the bag issue) stand in main.
         Missing("UI/Part/UITopBar/PageTopBar.prefab", ". UIWidget CysaVel.UI.PageTopBar\nBg UIWidget\nTitle UIWidget\nTitle/Sp UISprite\nBack UIWidget\nTopBar UIWidget\n" +
             ". m_titleSp = Title/Sp\n. m_topbarRoot = TopBar\n. m_bgRoot = Bg\n. m_titleRoot = Title\n. m_backRoot = Back\n");
         Missing("UI/Part/UITopBar/TopBar.prefab", ". UIWidget CysaVel.UI.TopBar\nGrid UIGrid\n. m_Grid = Grid\n");
         Missing("UI/Part/UITopBar/TopBarCell.prefab", ". UIWidget CysaVel.UI.TopBarCell\nValue UILabel\nSprite UISprite\nBtn UIButton\n. m_ValueLb = Value\n. m_Sprite = Sprite\n. m_Btn = Btn\n");
-        // The reward icons, until their views (issue #28's) stand in main.
+        // The reward icons, until their views (h26's, the task issue) stand in main.
         Missing("UI/Part/UIIcon/ItemIcon.prefab", ". UIWidget UIButton CysaVel.UI.ItemIcon\nIcon UIWidget\nEffect\nNum UILabel\nFirstDrop UISprite\nFrame UIWidget\nName UILabel\nSign\nVipBg\nVipBg/Lab UILabel\nGetNum UILabel\n" +
             ". m_ItemIconWg = Icon\n. m_Effect = Effect\n. m_numLabel = Num\n. m_firstDropSp = FirstDrop\n. m_frame = Frame\n. m_NameLb = Name\n. m_signPic = Sign\n. m_vipBg = VipBg\n. m_vipLab = VipBg/Lab\n. m_getNumLab = GetNum\n");
         Missing("UI/Part/UIIcon/EconomyIcon.prefab", ". UIWidget CysaVel.UI.EconomyIcon\nIcon UIIconTexture UITexture\nFrame UISprite\nBg UISprite\nAdd UISprite\nNum UILabel\n" +
             ". m_icon = Icon\n. m_frame = Frame\n. m_bg = Bg\n. m_addIcon = Add\n. m_numLabel = Num\nIcon m_UITexture = Icon\n");
+        // The guide's layer, until its view (h26's, the task issue) stands in main.
+        Missing("UI/Guide/GuideManager.prefab", ". UIPanel CysaVel.GuideManager\n");
         StandInHost.DataFolder = m_folder;
         GameObject mainGo = new GameObject("Main");
         mainGo.SetActive(false);
@@ -138,5 +140,34 @@ public class SocialTests : IDisposable
         page.onSearchBtn();
         Assert.Equal(LanguageManager.Instance.GetText("Friends", "searchText"), Tip().m_Content.text);
         Assert.Single(page.m_rightGrid.GetComponentsInChildren<FriendsListContent>());
+    }
+
+    [Fact]
+    public void AnInvitationShowsOnTheTeamPageAndTheTeamThatTheGatewayPushesShowsOnTheLeftOfTheTown()
+    {
+        GameObject anchor = new GameObject("LeftPartAnchor");
+        UITools.AddChild(UITools.CreatObj("UI/Pages/Home/LeftPart"), anchor);
+        LeftPartCtrl left = new LeftPartCtrl(anchor);
+        left.Open();                                   // as UIHomePage opens its parts
+
+        SCInviteSceneTeamRequst invite = new SCInviteSceneTeamRequst { teamId = "T20001", teamPurpose = 4, playerInfo = new PlayerSimpleInfo { playerId = 20001, nickName = "Mira", level = 12 } };
+        new SCInviteSceneTeamRequstHandler().Execute(invite);
+        UITeamPage page = (UITeamPage)UIPageManager.Instance.OpenPage("Team/UITeamPage", string.Empty);
+        page.OnOutTabBtn(page.m_tabBtnList[1].gameObject);
+        UITeamInviteCell cell = page.m_inviteTab.m_grid.GetComponentsInChildren<UITeamInviteCell>().Single();
+        Assert.Equal("Mira", cell.m_leaderNameLb.text);
+        cell.OnAgreeBtn();                             // accepted: the town's left part turns to the team
+        page.Close();
+
+        SCSceneTeamInfoChange team = new SCSceneTeamInfoChange { teamId = "T20001", purpose = 4, limitLevel = 20 };
+        team.members.Add(new SceneTeamMemberInfo { playerId = 20001, playerName = "Mira", level = 12, isLeader = true, isOnline = true });
+        team.members.Add(new SceneTeamMemberInfo { playerId = UserManager.Instance.CurPlayer.Uid, playerName = "Wanderer", level = 3, isOnline = true });
+        new SCSceneTeamInfoChangeHandler().Execute(team);
+
+        UITeamOnLeftPart part = left.uiiLeftpart.m_nodeTeam.GetComponent<UITeamOnLeftPart>();
+        Assert.True(part.m_rootInTeam.activeSelf);
+        UITeamCellOnLeftPart[] members = part.m_grid.GetComponentsInChildren<UITeamCellOnLeftPart>();
+        Assert.Equal(new[] { true, false }, members.Select(m => m.m_leaderMark.activeSelf));
+        Assert.EndsWith("3", members[1].m_playerLevel.text);
     }
 }
