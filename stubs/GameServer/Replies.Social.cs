@@ -124,7 +124,9 @@ public partial class Replies
 
     static PlayerSimpleInfo Simple(Player p)
     {
-        return new PlayerSimpleInfo { playerId = p.Id, nickName = p.Name, level = p.Level, online = p.Online, lastLoginTime = Now };
+        PlayerSimpleInfo info = new PlayerSimpleInfo { playerId = p.Id, nickName = p.Name, level = p.Level, online = p.Online, lastLoginTime = Now, captainHeroId = p.Hero };
+        if (p.Hero > 0) info.heros.Add(new InstPlayerHero { playerId = p.Id, heroId = p.Hero, heroLevel = p.Level });
+        return info;
     }
 
     FriendRelationInfo Relation(Social mine, long friendId)
