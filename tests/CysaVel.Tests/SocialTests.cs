@@ -90,6 +90,10 @@ public class SocialTests : IDisposable
     [Fact]
     public void ChatPageShowsTheTipForAnEmptyMessageAndTheMessagesThatTheGatewayPushes()
     {
+        GameObject anchor = new GameObject("ChatAnchor");
+        UITools.AddChild(UITools.CreatObj("UI/Pages/Home/ChatBrief"), anchor);
+        ChatCtrl bar = new ChatCtrl(anchor);
+        bar.Open();                                    // the town's chat bar, as UIHomePage opens it
         UIChatPage page = (UIChatPage)UIPageManager.Instance.OpenPage("Chat/UIChatPage", "tab=1");
 
         page.m_input.value = "   ";
@@ -102,6 +106,7 @@ public class SocialTests : IDisposable
         UIChatItemNormal row = page.m_container.GetComponentsInChildren<UIChatItemNormal>().Single();
         Assert.Equal("Anyone for the mine?", row.m_chatContent.text);
         Assert.Contains("Mira", row.m_playerName.text);
+        Assert.EndsWith("[Mira][-]Anyone for the mine?", bar.uii.m_chatContent.text);
     }
 
     [Fact]
