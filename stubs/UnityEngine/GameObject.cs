@@ -316,11 +316,24 @@ namespace UnityEngine
             for (Type ty = copy.GetType(); ty != null; ty = ty.BaseType)
                 foreach (FieldInfo f in ty.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
                 {
-                    Object o = f.GetValue(copy) as Object;
+                    object v = f.GetValue(copy);
+                    Object o = v as Object;
                     Object m;
                     if (o != null && map.TryGetValue(o, out m)) f.SetValue(copy, m);
+                    else if (v is Array && IsPlainClass(v.GetType().GetElementType()))
+                    {
+                        // Items of a plain class in an array (as an event delegate's arguments) are the copy's own.
+                        Array a = (Array)((Array)v).Clone();
+                        for (int i = 0; i < a.Length; i++) if (a.GetValue(i) != null) a.SetValue(ItemCopy(a.GetValue(i), map), i);
+                        f.SetValue(copy, a);
+                    }
                 }
             return copy;
+        }
+
+        static bool IsPlainClass(Type t)
+        {
+            return t.IsClass && t != typeof(string) && !typeof(Object).IsAssignableFrom(t);
         }
 
         sealed class RefComparer : IEqualityComparer<Object>
