@@ -44,6 +44,7 @@ public partial class Replies
         public readonly HashSet<long> Gifts = new HashSet<long>();
         public readonly List<string[]> Mails = new List<string[]>();
         public readonly List<string[]> Teams = new List<string[]>();
+        public readonly List<string[]> Chats = new List<string[]>();
         public readonly Dictionary<string, int> Settings = new Dictionary<string, int>();
     }
 
@@ -70,6 +71,7 @@ public partial class Replies
                 case "gift": file.Gifts.Add(long.Parse(w[1])); break;
                 case "mail": file.Mails.Add(w); break;
                 case "team": file.Teams.Add(w); break;
+                case "chat": file.Chats.Add(w); break;
                 case "setting": file.Settings[w[1]] = int.Parse(w[2]); break;
             }
         }
@@ -265,6 +267,12 @@ public partial class Replies
         else if (request is CSChatList)
         {
             int channel = ((CSChatList)request).channel;
+            foreach (string[] w in s_social.Chats)
+            {
+                Player from = PlayerOf(long.Parse(w[1]));
+                if (from != null && (channel == 0 || channel == int.Parse(w[2])))
+                    ((SCChatList)reply).chatInfoList.Add(new ChatInfo { sendChannel = int.Parse(w[2]), senderInfo = Simple(from), sendContent = w[3], sendTime = Now - 60000, chatId = "file" + w[1] });
+            }
             ((SCChatList)reply).chatInfoList.AddRange(m_chat.Where(c => channel == 0 || c.sendChannel == channel));
         }
     }
