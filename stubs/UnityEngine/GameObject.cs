@@ -320,20 +320,15 @@ namespace UnityEngine
                     Object o = v as Object;
                     Object m;
                     if (o != null && map.TryGetValue(o, out m)) f.SetValue(copy, m);
-                    else if (v is Array && IsPlainClass(v.GetType().GetElementType()))
+                    else if (v is Array && v.GetType().GetElementType().IsClass && !typeof(Object).IsAssignableFrom(v.GetType().GetElementType()) && v.GetType().GetElementType() != typeof(string))
                     {
-                        // Items of a plain class in an array (as an event delegate's arguments) are the copy's own.
+                        // Nested items (as a delegate's parameters) are the copy's own too.
                         Array a = (Array)((Array)v).Clone();
                         for (int i = 0; i < a.Length; i++) if (a.GetValue(i) != null) a.SetValue(ItemCopy(a.GetValue(i), map), i);
                         f.SetValue(copy, a);
                     }
                 }
             return copy;
-        }
-
-        static bool IsPlainClass(Type t)
-        {
-            return t.IsClass && t != typeof(string) && !typeof(Object).IsAssignableFrom(t);
         }
 
         sealed class RefComparer : IEqualityComparer<Object>
