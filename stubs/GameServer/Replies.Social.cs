@@ -3,7 +3,8 @@
 // gave and took, its mails and its team. The other players of the server, the application, the gift, the
 // mail and the team invitation that each new role finds come from social.txt beside the stand-in (its top
 // says the form); the roles that clients make are players too. A chat message sent to a channel comes back
-// through the gateway as the server pushes one. No game rule is computed here.
+// through the gateway as the server pushes one, and a waiting team invitation is pushed when the role comes
+// online. No game rule is computed here.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -307,25 +308,27 @@ public partial class Replies
         }
     }
 
-    // The team requests have no paired reply: the server answers them with pushes of the team as it stands.
+    // The team requests that the server answers with the team as it stands.
+    static readonly bool s_teamPairs = Pair("CSCreateSceneTeam", "SCSceneTeamInfoChange") && Pair("CSAgreeInviteSceneTeam", "SCSceneTeamInfoChange");
+
     void FeatureTeam(object request, object reply)
     {
         if (m_current == null) return;
         Social mine = SocialOf(m_current.PlayerId);
-        if (request is CSGetSceneTeam)
+        if (request is CSLoginTcp)
         {
+            // An invitation that waits for the role comes when it is online.
             string[] team = s_social.Teams.FirstOrDefault();
-            if (mine.TeamId.Length > 0) PushTeam(mine);
-            else if (team != null && !mine.Invited && PlayerOf(long.Parse(team[1])) != null)
+            if (team != null && !mine.Invited && mine.TeamId.Length == 0 && PlayerOf(long.Parse(team[1])) != null)
             {
                 mine.Invited = true;
                 SCInviteSceneTeamRequst invite = new SCInviteSceneTeamRequst { teamId = "T" + team[1], teamPurpose = int.Parse(team[2]), playerInfo = Simple(PlayerOf(long.Parse(team[1]))) };
-                Program.Push(Frame(OpDefine.SCInviteSceneTeamRequst, invite), "SCInviteSceneTeamRequst (team " + invite.teamId + ")");
+                Program.Push(Frame(OpDefine.SCInviteSceneTeamRequst, invite), "SCInviteSceneTeamRequst (team " + invite.teamId + " of " + invite.playerInfo.nickName + ")");
             }
         }
         else if (reply is SCFindSceneTeam)
         {
-            // The teams of the file that are open, and those of other roles.
+            // The teams of the file that the role is not in.
             foreach (string[] team in s_social.Teams.Where(t => "T" + t[1] != mine.TeamId))
                 ((SCFindSceneTeam)reply).sceneSceneTeamInfos.Add(new SceneTeamInfo { teamId = "T" + team[1], purpose = int.Parse(team[2]), currentNum = 1, maxNum = 3 });
         }
@@ -337,21 +340,21 @@ public partial class Replies
             mine.TeamLimit = q.limitLevel;
             mine.TeamMembers.Clear();
             mine.TeamMembers.Add(m_current.PlayerId);
-            PushTeam(mine);
+            Team(mine, (SCSceneTeamInfoChange)reply);
         }
         else if (request is CSAgreeInviteSceneTeam)
         {
             string[] team = s_social.Teams.FirstOrDefault(t => "T" + t[1] == ((CSAgreeInviteSceneTeam)request).teamId);
-            if (team == null) return;
-            mine.TeamId = "T" + team[1];
-            mine.TeamPurpose = int.Parse(team[2]);
-            mine.TeamMembers.Clear();
-            mine.TeamMembers.Add(long.Parse(team[1]));
-            mine.TeamMembers.Add(m_current.PlayerId);
-            PushTeam(mine);
+            if (team != null)
+            {
+                mine.TeamId = "T" + team[1];
+                mine.TeamPurpose = int.Parse(team[2]);
+                mine.TeamMembers.Clear();
+                mine.TeamMembers.Add(long.Parse(team[1]));
+                mine.TeamMembers.Add(m_current.PlayerId);
+            }
+            Team(mine, (SCSceneTeamInfoChange)reply);
         }
-        else if (request is CSInviteSceneTeam)
-            Program.Log("team: " + m_current.Nickname + " invites " + ((CSInviteSceneTeam)request).playerId + " to team " + mine.TeamId);
         else if (request is CSQuitSceneTeam)
         {
             Program.Log("team: " + m_current.Nickname + " leaves team " + mine.TeamId);
@@ -360,14 +363,16 @@ public partial class Replies
         }
     }
 
-    void PushTeam(Social mine)
+    void Team(Social mine, SCSceneTeamInfoChange team)
     {
-        SCSceneTeamInfoChange team = new SCSceneTeamInfoChange { teamId = mine.TeamId, purpose = mine.TeamPurpose, limitLevel = mine.TeamLimit };
+        team.teamId = mine.TeamId;
+        team.purpose = mine.TeamPurpose;
+        team.limitLevel = mine.TeamLimit;
         foreach (long id in mine.TeamMembers)
         {
             Player p = PlayerOf(id);
             if (p != null) team.members.Add(new SceneTeamMemberInfo { playerId = p.Id, playerName = p.Name, avatar = p.Hero, level = p.Level, isOnline = p.Online, isLeader = id == mine.TeamMembers[0] });
         }
-        Program.Push(Frame(OpDefine.SCSceneTeamInfoChange, team), "SCSceneTeamInfoChange (team " + mine.TeamId + ", " + team.members.Count + " member(s))");
+        Program.Log("team: " + m_current.Nickname + " is in team " + mine.TeamId + " with " + string.Join(", ", team.members.Select(m => m.playerName)));
     }
 }
