@@ -154,6 +154,7 @@ public class SocialTests : IDisposable
         UITools.AddChild(UITools.CreatObj("UI/Pages/Home/LeftPart"), anchor);
         LeftPartCtrl left = new LeftPartCtrl(anchor);
         left.Open();                                   // as UIHomePage opens its parts
+        GuideManager.Instance.HideGuide();             // no guide runs (the guide's view starts with its panels shown)
 
         SCInviteSceneTeamRequst invite = new SCInviteSceneTeamRequst { teamId = "T20001", teamPurpose = 4, playerInfo = new PlayerSimpleInfo { playerId = 20001, nickName = "Mira", level = 12 } };
         new SCInviteSceneTeamRequstHandler().Execute(invite);
