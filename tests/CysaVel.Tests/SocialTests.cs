@@ -27,23 +27,6 @@ public class SocialTests : IDisposable
             Directory.CreateDirectory(Path.GetDirectoryName(target));
             File.Copy(file, target, true);
         }
-        // Rows handed on for tables that other helpers hold (/work/wt/rows/h24), until they stand in main.
-        const string rows = "/work/wt/rows/h24/002_CysaVel/data";
-        if (Directory.Exists(rows))
-            foreach (string file in Directory.GetFiles(rows, "*", SearchOption.AllDirectories))
-                File.AppendAllText(m_folder + file.Substring(rows.Length), File.ReadAllText(file));
-        // The pages' top bar, until its views (h23's, the bag issue) stand in main.
-        Missing("UI/Part/UITopBar/PageTopBar.prefab", ". UIWidget CysaVel.UI.PageTopBar\nBg UIWidget\nTitle UIWidget\nTitle/Sp UISprite\nBack UIWidget\nTopBar UIWidget\n" +
-            ". m_titleSp = Title/Sp\n. m_topbarRoot = TopBar\n. m_bgRoot = Bg\n. m_titleRoot = Title\n. m_backRoot = Back\n");
-        Missing("UI/Part/UITopBar/TopBar.prefab", ". UIWidget CysaVel.UI.TopBar\nGrid UIGrid\n. m_Grid = Grid\n");
-        Missing("UI/Part/UITopBar/TopBarCell.prefab", ". UIWidget CysaVel.UI.TopBarCell\nValue UILabel\nSprite UISprite\nBtn UIButton\n. m_ValueLb = Value\n. m_Sprite = Sprite\n. m_Btn = Btn\n");
-        // The reward icons, until their views (h26's, the task issue) stand in main.
-        Missing("UI/Part/UIIcon/ItemIcon.prefab", ". UIWidget UIButton CysaVel.UI.ItemIcon\nIcon UIWidget\nEffect\nNum UILabel\nFirstDrop UISprite\nFrame UIWidget\nName UILabel\nSign\nVipBg\nVipBg/Lab UILabel\nGetNum UILabel\n" +
-            ". m_ItemIconWg = Icon\n. m_Effect = Effect\n. m_numLabel = Num\n. m_firstDropSp = FirstDrop\n. m_frame = Frame\n. m_NameLb = Name\n. m_signPic = Sign\n. m_vipBg = VipBg\n. m_vipLab = VipBg/Lab\n. m_getNumLab = GetNum\n");
-        Missing("UI/Part/UIIcon/EconomyIcon.prefab", ". UIWidget CysaVel.UI.EconomyIcon\nIcon UIIconTexture UITexture\nFrame UISprite\nBg UISprite\nAdd UISprite\nNum UILabel\n" +
-            ". m_icon = Icon\n. m_frame = Frame\n. m_bg = Bg\n. m_addIcon = Add\n. m_numLabel = Num\nIcon m_UITexture = Icon\n");
-        // The guide's layer, until its view (h26's, the task issue) stands in main.
-        Missing("UI/Guide/GuideManager.prefab", ". UIPanel CysaVel.GuideManager\n");
         StandInHost.DataFolder = m_folder;
         GameObject mainGo = new GameObject("Main");
         mainGo.SetActive(false);
@@ -61,13 +44,6 @@ public class SocialTests : IDisposable
         NetManager.ResetNet();
         StandInHost.DataFolder = m_oldFolder;
         Directory.Delete(m_folder, true);
-    }
-
-    void Missing(string view, string text)
-    {
-        string file = Path.Combine(m_folder, "Resources", view);
-        Directory.CreateDirectory(Path.GetDirectoryName(file));
-        if (!File.Exists(file)) File.WriteAllText(file, text);
     }
 
     // A reply that the server sent to a request made with a callback, as the net code hands it on.
