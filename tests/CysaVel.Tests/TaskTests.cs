@@ -186,7 +186,7 @@ public class TaskTests : IDisposable
         UIPageManager.Instance.CurPage.Close();
         StandInHost.RunFrame(1f / 30f);
         Assert.IsType<UITaskPage>(UIPageManager.Instance.CurPage);
-        Assert.True(StaticData.guideData.units[1].isDone);
+        Assert.True(StaticData.guideData.units[2].isDone);
         Assert.Null(SceneManager.Instance.guideExeUnitManager.currentGuideUnit);
     }
 
