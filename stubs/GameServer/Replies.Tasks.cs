@@ -3,7 +3,8 @@
 // Dict, found above the program, or under CYSAVEL_DATA) and hold what the account told them since; the
 // stand-in counts no progress and computes no game rule. Its starting day: every task of task_base is the
 // role's, a daily one with its goal reached (what a played day leaves), every other one as its row opens it
-// (autoOpen 1: doing, else to take) with its goal as the client reports it. Nothing is ever paid.
+// (autoOpen 1: doing, else to take) with its goal as the client reports it. Nothing is ever paid: a push pay
+// check is answered with no offer, and a VIP gift asked for comes back with nothing bought.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -223,6 +224,12 @@ public partial class Replies
         if (m_current == null || !(request is CSGetPlayerInfo)) return;
         foreach (string[] row in Rows("pop_window"))
             if (Cell(row, 2) == 4) ((SCGetPlayerInfo)reply).advertisementId.Add(Cell(row, 0));
+    }
+
+    void FeaturePay(object request, object reply)
+    {
+        if (reply is SCCheckPushPay) ((SCCheckPushPay)reply).checkResult = 0;
+        else if (reply is SCBuyVipGift) ((SCBuyVipGift)reply).haveBuyVipGiftIds.Clear();
     }
 
     static void PushTask(TaskInfo info)

@@ -62,6 +62,7 @@ public class TaskTests : IDisposable
     {
         UIPageManager.Release();
         TaskManager.Release();
+        PushPayManager.Release();
         StandInHost.Quit();
         NetManager.ResetNet();
         StandInHost.DataFolder = m_oldFolder;
@@ -261,5 +262,26 @@ public class TaskTests : IDisposable
         pop.BtnGoNow();
         Assert.IsType<CSGetDaySign>(Answer<object>(new SCGetDaySign { loginDays = 1 }));
         Assert.IsType<DailySignPage>(UIPageManager.Instance.CurPage);
+    }
+
+    [Fact]
+    public void APushPayConditionAsksTheServerUntilItsCountIsReached()
+    {
+        PushPayManager.Instance.ReachCondition(DictPushPayConditionEnum.GetHero);
+        Assert.Equal((int)DictPushPayConditionEnum.GetHero, Answer<CSCheckPushPay>(new SCCheckPushPay { checkResult = 1 }).behaviorId);
+
+        // Its count reached: the next time the condition holds, nothing is asked.
+        PushPayManager.Instance.ReachCondition(DictPushPayConditionEnum.GetHero);
+        Assert.Empty(HTTPManager.Instance.m_sendQueue);
+    }
+
+    [Fact]
+    public void AVipGiftAskedForAndNotPaidStaysUnbought()
+    {
+        bool answered = false;
+        VipManager.Instance.BuyVipGift(2, (code, extra, custom) => answered = code == 0, null);
+        Assert.Equal(2, Answer<CSBuyVipGift>(new SCBuyVipGift()).vipGiftId);
+        Assert.True(answered);
+        Assert.False(VipManager.Instance.IsHaveBuyVipGift(2));
     }
 }
