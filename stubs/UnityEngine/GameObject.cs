@@ -300,7 +300,27 @@ namespace UnityEngine
                         foreach (object e in (IList)v) l.Add(e is Object && map.TryGetValue((Object)e, out m) ? m : e);
                         f.SetValue(copy, l);
                     }
+                    else if (v is IList && v.GetType().IsGenericType && v.GetType().GetGenericArguments()[0].IsClass && v.GetType().GetGenericArguments()[0] != typeof(string))
+                    {
+                        // Items of a plain class (as NGUI's event delegates) are copied by value, their objects remapped.
+                        IList l = (IList)Activator.CreateInstance(v.GetType());
+                        foreach (object e in (IList)v) l.Add(e == null ? null : ItemCopy(e, map));
+                        f.SetValue(copy, l);
+                    }
                 }
+        }
+
+        static object ItemCopy(object item, Dictionary<Object, Object> map)
+        {
+            object copy = typeof(object).GetMethod("MemberwiseClone", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(item, null);
+            for (Type ty = copy.GetType(); ty != null; ty = ty.BaseType)
+                foreach (FieldInfo f in ty.GetFields(BindingFlags.Instance | BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.DeclaredOnly))
+                {
+                    Object o = f.GetValue(copy) as Object;
+                    Object m;
+                    if (o != null && map.TryGetValue(o, out m)) f.SetValue(copy, m);
+                }
+            return copy;
         }
 
         sealed class RefComparer : IEqualityComparer<Object>

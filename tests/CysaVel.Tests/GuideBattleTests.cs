@@ -64,7 +64,9 @@ public class GuideBattleTests
             Assert.IsType<LoginState_AccountLogin>(LoginManager.Instance.CurState);
             Assert.Equal(1, PlayerPrefs.GetInt("PRE_BATTLE_FLAG", 0));
             // Entered again on this device, PreBattle goes straight on to the account login.
+            // PreBattle enters on the first frame and hands on to the account login on the next.
             LoginManager.Instance.ChangeState(LoginStateEnum.PreBattle);
+            StandInHost.RunFrame(1f / 30f);
             StandInHost.RunFrame(1f / 30f);
             Assert.IsType<LoginState_AccountLogin>(LoginManager.Instance.CurState);
             Assert.Equal(EStageType.eStageLogin, StageMgr.Inst().GetCurStageType());

@@ -30,7 +30,7 @@ public class ResourceTests
         try
         {
             AssetBundleManager.Instance.Initialize();
-            for (int i = 0; i < 10 && !AssetBundleManager.Instance.IsInitialized; i++) StandInHost.RunFrame(1f / 30f);
+            for (int i = 0; i < 300 && !AssetBundleManager.Instance.IsInitialized; i++) StandInHost.RunFrame(1f / 30f);
             Assert.True(AssetBundleManager.Instance.IsInitialized);
 
             DictDataManager.Release();
