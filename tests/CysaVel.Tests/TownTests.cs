@@ -1,0 +1,230 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading;
+using Battle;
+using CysaVel;
+using CysaVel.PB;
+using CysaVel.UI;
+using UnityEngine;
+using Xunit;
+
+// Issues #18 and #20: the town entered as the TCP login enters it, with the role's records as the login's
+// handlers leave them, and the gateway's scene answer given to the game's own handler.
+public class TownTests
+{
+    const int Hero = 1002;
+    const string Name = "Wanderer";
+
+    static void Copy(string from, string to)
+    {
+        Directory.CreateDirectory(to);
+        foreach (string file in Directory.GetFiles(from)) File.Copy(file, Path.Combine(to, Path.GetFileName(file)), true);
+        foreach (string dir in Directory.GetDirectories(from)) Copy(dir, Path.Combine(to, Path.GetFileName(dir)));
+    }
+
+    static void Frames(Func<bool> until, int max = 30 * 60)
+    {
+        for (int i = 0; i < max && !until(); i++)
+        {
+            StandInHost.RunFrame(1f / 30f);
+            Thread.Sleep(2);
+        }
+    }
+
+    // The game server's part for the login's records: each request gets its reply by name, empty but for the
+    // role (its player record, its hero and team); the gateway's address is not given.
+    static HttpListener Serve(out string address)
+    {
+        TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
+        probe.Start();
+        address = "127.0.0.1:" + ((IPEndPoint)probe.LocalEndpoint).Port;
+        probe.Stop();
+        HttpListener server = new HttpListener();
+        server.Prefixes.Add("http://" + address + "/");
+        server.Start();
+        Thread thread = new Thread(() =>
+        {
+            while (true)
+            {
+                HttpListenerContext context;
+                try { context = server.GetContext(); }
+                catch (Exception) { return; }
+                MemoryStream body = new MemoryStream();
+                context.Request.InputStream.CopyTo(body);
+                Dictionary<int, Packet> packets = new Dictionary<int, Packet>();
+                PacketBundle.ToObject(body.ToArray(), ref packets);
+                List<byte> data = new List<byte>();
+                foreach (Packet packet in packets.Values)
+                {
+                    string name = "SC" + packet.kBody.GetType().Name.Substring(2);
+                    System.Reflection.FieldInfo code = typeof(OpDefine).GetField(name);
+                    Type type = typeof(SCBeginGame).Assembly.GetType("CysaVel.PB." + name);
+                    if (code == null || type == null || packet.kBody is CSGetGatewayInfo) continue;
+                    object reply = PBConvert.toObject((int)code.GetValue(null), new byte[0]);
+                    // A record the reply holds is there, empty, as the server sends a role's records.
+                    foreach (System.Reflection.PropertyInfo field in type.GetProperties())
+                        if (field.CanWrite && field.PropertyType.Namespace == type.Namespace && field.GetValue(reply) == null)
+                            field.SetValue(reply, Activator.CreateInstance(field.PropertyType));
+                    if (reply is SCBeginGame) ((SCBeginGame)reply).playerId = 10001;
+                    if (reply is SCGetPlayerInfo)
+                        ((SCGetPlayerInfo)reply).playerBaseInfo = new InstPlayer { playerId = 10001, nickName = Name, level = 1, startHeroId = Hero, iconHeroId = Hero };
+                    SCGetPlayerMainGrowInfo grow = reply as SCGetPlayerMainGrowInfo;
+                    if (grow != null)
+                    {
+                        grow.hero.Add(new InstPlayerHero { playerId = 10001, heroId = Hero, heroLevel = 1 });
+                        grow.captainHeroId = Hero;
+                        grow.pveTeam.Add(new BattleHero { playerId = 10001, heroId = Hero });
+                    }
+                    byte[] frame;
+                    PacketBundle.ToMsg((int)code.GetValue(null), reply, out frame);
+                    data.AddRange(frame);
+                }
+                context.Response.OutputStream.Write(data.ToArray(), 0, data.Count);
+                context.Response.Close();
+            }
+        });
+        thread.IsBackground = true;
+        thread.Start();
+        return server;
+    }
+
+    // Started on the shipped data, the role taken and logged in by the login's own state (its handlers keep
+    // the role's records), then the town stage entered as LoginTcpHandler enters it and the gateway's
+    // SCEnterScene handed to its handler.
+    static HttpListener EnterTown()
+    {
+        string address;
+        HttpListener server = Serve(out address);
+        DirectoryInfo dir = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory);
+        while (!Directory.Exists(Path.Combine(dir.FullName, "002_CysaVel", "data"))) dir = dir.Parent;
+        string folder = Path.Combine(Path.GetTempPath(), "cysavel-town-" + Guid.NewGuid().ToString("N"));
+        Copy(Path.Combine(dir.FullName, "002_CysaVel", "data"), folder);
+        // The role hero's xin jue row (issue #27's table), when the shipped table has none yet.
+        string xinjue = Path.Combine(folder, "Resources", "Dict", "xinjue.txt");
+        if (new FileInfo(xinjue).Length == 0) File.WriteAllText(xinjue, "100201\t1002\t0\txinjue_2\txinjue|100201\t1\t0\t0\t0\t0\t0\n");
+        File.WriteAllText(Path.Combine(folder, "serverIp.txt"), address + "\n");
+        StandInHost.DataFolder = folder;
+        SceneManager.Instance = null;
+        GameObject mainGo = new GameObject("Main");
+        mainGo.SetActive(false);
+        mainGo.AddComponent<CysaVel.Main>().m_GameCptAhrObj = new GameObject("ComponentAnchor");
+        mainGo.SetActive(true);
+        Frames(() => LoginManager.Instance.CurState is LoginState_ResPrepare, 300);
+        DictDataManager.Release();
+        bool loaded = false;
+        DictDataManager.Instance.Init("Dict/", () => loaded = true);
+        Frames(() => loaded, 300);
+        // As the UI root's SDK callback does on waking.
+        PlatformSDK.Instance.InitSDK();
+        NetManager.Instance.InitHttp(address, address);
+        LoginAccountInfo account = new LoginAccountInfo();
+        account.InitData("tester", "key", string.Empty);
+        LoginManager.Instance.OnAccountLoginSuc(account);
+        Server chosen = new Server();
+        chosen.InitData(new ServerInfo { globalId = 1, serverId = 1, serverName = "stand-in", serverIp = address, serverDomain = address });
+        LoginManager.Instance.SaveServerInfo(chosen);
+        LoginManager.Instance.PreEnterPlayer = new CysaVel.PreEnterPlayerInfo { PlayerId = 10001, HeroId = Hero, Nickname = Name, Level = 1 };
+        LoginManager.Instance.ChangeState(LoginStateEnum.GameLogin);
+        Frames(() => LoginManager.Instance.CurState is LoginState_TcpLogin);
+
+        MiniMapMgr.Inst.targetGo = null;
+        SceneManager.Instance.SetLastSceneId(100);
+        SceneManager.Instance.RequestFirstEnterMmoScene();
+        // The scene's loading ends in ViewMMOManager.OnSceneLoadFinished, which marks the hero on the mini map
+        // and asks the gateway for the scene.
+        Frames(() => MiniMapMgr.Inst.targetGo != null);
+        EnterScene(100);
+        return server;
+    }
+
+    // What the gateway answers to CSEnterScene, given to the game's handler as the socket gives it.
+    static void EnterScene(int sceneId)
+    {
+        SCEnterSceneHandler.m_handle_type = ENTER_SCENE_TYPE.CHANGE_SCENE;
+        new SCEnterSceneHandler().Execute(new SCEnterScene { sceneInfo = new SceneInfo { sceneType = sceneId, lineId = 1, players = { Self() } } });
+        Frames(() => UIPageManager.Instance.GetPage("Home/UIHomePage") != null, 60);
+    }
+
+    // The role in the scene as the gateway reports it: its player record and its hero with the hero's
+    // attributes (the hero table's, as the game itself reckons them).
+    static ScenePlayer Self()
+    {
+        Hero hero = HeroManager.Instance.GetHero(Hero);
+        hero.UpdateSumAttribute(false);
+        HeroProp props = new HeroProp
+        {
+            hp = (float)hero.GetSumAttribute(AttributeEnum.Hp).Value, maxHp = new MaxHp { baseHp = (float)hero.GetSumAttribute(AttributeEnum.Hp).Value },
+            mp = (float)hero.GetSumAttribute(AttributeEnum.Mp).Value,
+            moveSpeed = (float)hero.GetSumAttribute(AttributeEnum.Speed).Value,
+        };
+        return new ScenePlayer
+        {
+            guid = 10001, pos = new ScenePosition(),
+            playerAndHeroInfo = new PlayerFightingObj
+            {
+                instPlayers = new InstPlayer { playerId = 10001, nickName = Name, level = 1, startHeroId = Hero },
+                instRideInfo = new InstRideInfo(),
+                heroInfos = { new HeroInfo { instPlayerHeros = new InstPlayerHero { playerId = 10001, heroId = Hero, heroLevel = 1 }, heroProps = props, spareHP = props.hp, spareMP = props.mp } },
+            },
+        };
+    }
+
+    static void Leave(HttpListener server, string oldFolder)
+    {
+        if (server != null) server.Close();
+        UIPageManager.Release();
+        StandInHost.Quit();
+        NetManager.ResetNet();
+        SceneManager.Instance = null;
+        DictDataManager.Release();
+        LoginManager.Release();
+        StandInHost.DataFolder = oldFolder;
+    }
+
+    [Fact]
+    public void TheTownOpensItsHomePageWithTheRolesHero()
+    {
+        string oldFolder = StandInHost.DataFolder;
+        HttpListener server = null;
+        try
+        {
+            server = EnterTown();
+            Assert.Equal(100, SceneManager.Instance.GetCurMmoSceneData().sence_id);
+            Assert.IsType<UIHomePage>(UIPageManager.Instance.CurPage);
+            ViewActor hero = SceneManager.Instance.m_battleView.PlayerObjCtrl;
+            Assert.Equal(Name, hero.instHeroData.player.playerName);
+            Assert.Equal(Hero, hero.instHeroData.heroId);
+        }
+        finally
+        {
+            Leave(server, oldFolder);
+        }
+    }
+
+    [Fact]
+    public void AWalkTakesTheHeroToItsPointAndTheMiniMapFollows()
+    {
+        string oldFolder = StandInHost.DataFolder;
+        HttpListener server = null;
+        try
+        {
+            server = EnterTown();
+            ViewActor hero = SceneManager.Instance.m_battleView.PlayerObjCtrl;
+            bool done = false;
+            RouteManager.Inst.GoToTarget(new Vector3(10f, 0f, 6f), () => done = true);
+            Frames(() => done, 30 * 20);
+            Assert.True(done);
+            Assert.True((hero.LocalPosition - new Vector3(10f, hero.LocalPosition.y, 6f)).magnitude < 0.5f);
+            // The mini map's title follows the hero: the scene's name and its place (100 + x, 100 + z).
+            Frames(() => false, 2);
+            Assert.EndsWith("110,106", UnityEngine.Object.FindObjectOfType<UII_MiniMap>().titleTxt.text);
+        }
+        finally
+        {
+            Leave(server, oldFolder);
+        }
+    }
+}
