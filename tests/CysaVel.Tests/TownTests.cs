@@ -71,6 +71,9 @@ public class TownTests
                     if (reply is SCBeginGame) ((SCBeginGame)reply).playerId = 10001;
                     if (reply is SCGetPlayerInfo)
                         ((SCGetPlayerInfo)reply).playerBaseInfo = new InstPlayer { playerId = 10001, nickName = Name, level = 1, startHeroId = Hero, iconHeroId = Hero };
+                    // The role's main line task: talk with the town's guard (the task's first target).
+                    if (reply is SCGetPlayerTaskInfo)
+                        ((SCGetPlayerTaskInfo)reply).taskInfo.Add(new TaskInfo { taskId = 1001, state = TaskInfo.TaskState.DOING, goals = { new TaskTarget { targetId = 100101 } } });
                     SCGetPlayerMainGrowInfo grow = reply as SCGetPlayerMainGrowInfo;
                     if (grow != null)
                     {
@@ -105,6 +108,9 @@ public class TownTests
         // The role hero's xin jue row (issue #27's table), when the shipped table has none yet.
         string xinjue = Path.Combine(folder, "Resources", "Dict", "xinjue.txt");
         if (new FileInfo(xinjue).Length == 0) File.WriteAllText(xinjue, "100201\t1002\t0\txinjue_2\txinjue|100201\t1\t0\t0\t0\t0\t0\n");
+        // The main line task's chat is the guard's episode 1 (issue #26's target row, as h20 hands it on).
+        string targets = Path.Combine(folder, "Resources", "Dict", "task_target.txt");
+        File.WriteAllText(targets, File.ReadAllText(targets).Replace("100101\t1001\t1\ttask|100101_desc\t1\t1\t0\t", "100101\t1001\t1\ttask|100101_desc\t1\t1\t1\t"));
         File.WriteAllText(Path.Combine(folder, "serverIp.txt"), address + "\n");
         StandInHost.DataFolder = folder;
         SceneManager.Instance = null;
@@ -214,13 +220,38 @@ public class TownTests
             server = EnterTown();
             ViewActor hero = SceneManager.Instance.m_battleView.PlayerObjCtrl;
             bool done = false;
-            RouteManager.Inst.GoToTarget(new Vector3(10f, 0f, 6f), () => done = true);
+            RouteManager.Inst.GoToTarget(new Vector3(10.5f, 0f, 6.5f), () => done = true);
             Frames(() => done, 30 * 20);
             Assert.True(done);
-            Assert.True((hero.LocalPosition - new Vector3(10f, hero.LocalPosition.y, 6f)).magnitude < 0.5f);
+            Assert.True((hero.LocalPosition - new Vector3(10.5f, hero.LocalPosition.y, 6.5f)).magnitude < 0.5f);
             // The mini map's title follows the hero: the scene's name and its place (100 + x, 100 + z).
             Frames(() => false, 2);
             Assert.EndsWith("110,106", UnityEngine.Object.FindObjectOfType<UII_MiniMap>().titleTxt.text);
+        }
+        finally
+        {
+            Leave(server, oldFolder);
+        }
+    }
+
+    [Fact]
+    public void TheMainLineTaskWalksToTheGuardWhoseDialogShowsHisLines()
+    {
+        string oldFolder = StandInHost.DataFolder;
+        HttpListener server = null;
+        try
+        {
+            server = EnterTown();
+            // What the task list's cell does when tapped.
+            TaskManager.Instance().GuideTask(1001);
+            Frames(() => UIPageManager.Instance.CurPage is UIDialogPage, 30 * 40);
+            UIDialogPage page = Assert.IsType<UIDialogPage>(UIPageManager.Instance.CurPage);
+            Vector3 guard = new Vector3(8f, 0f, 5f);
+            Assert.True((SceneManager.Instance.m_battleView.PlayerObjCtrl.LocalPosition - guard).magnitude < 1.6f);
+            Assert.Equal("城門守衛", page.m_name.text);
+            Assert.Equal("遠道而來的俠客，主城以北便是郊野。", page.m_content.text);
+            page.OnBtnClick();
+            Assert.Equal("多謝指點。", page.m_contentRight.text);
         }
         finally
         {
