@@ -1,7 +1,8 @@
 // The game server's stand-in, the town's part (issue #20): the scene a role enters holds the role itself (its
 // player record and its hero, with the hero table's base attributes: the stand-in reckons no growth), at the
 // place it last reported in that scene; the moves it reports are kept and logged, and its own move is not
-// echoed back to it (SCScenePlayerOperate carries the moves of others). No game rule is computed here.
+// echoed back to it (SCScenePlayerOperate carries the moves of others). The escort's and the camp damage's
+// daily times are the config's. No game rule is computed here.
 using System;
 using System.Collections.Generic;
 using CysaVel.PB;
@@ -31,6 +32,12 @@ public partial class Replies
             Program.Log("scene " + m_townScene + " line " + scene.lineId + ": " + m_current.Nickname + " enters at " + place.posX + "," + place.posZ);
             return;
         }
+        // The escort's and the camp damage's times a day are the game's config (106 and 113); the stand-in
+        // keeps no count of them, so all are left and no cool down runs.
+        SCConvoyTimesCdInfo convoy = reply as SCConvoyTimesCdInfo;
+        if (convoy != null) convoy.dailyCanUseTimes = convoy.dailyMaxTimes = TownConfig(106);
+        SCDamageTimesCdInfo damage = reply as SCDamageTimesCdInfo;
+        if (damage != null) damage.dailyCanUseTimes = damage.dailyMaxTimes = TownConfig(113);
         CSSceneMoveOperate move = request as CSSceneMoveOperate;
         if (move != null && move.move != null)
         {
@@ -38,6 +45,12 @@ public partial class Replies
             ((SCScenePlayerOperate)reply).move.Clear();
             Program.Log("scene " + m_townScene + ": " + m_current.Nickname + " at " + move.move.nextPosX.ToString("0.00") + "," + move.move.nextPosZ.ToString("0.00"));
         }
+    }
+
+    static int TownConfig(int id)
+    {
+        string[] row = Rows("common_config").Find(cells => cells[0] == id.ToString());
+        return row == null ? 0 : Cell(row, 1);
     }
 
     ScenePlayer TownSelf(ScenePosition place)

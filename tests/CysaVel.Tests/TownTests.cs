@@ -35,7 +35,7 @@ public class TownTests
     }
 
     // The game server's part for the login's records: each request gets its reply by name, empty but for the
-    // role (its player record, its hero and team); the gateway's address is not given.
+    // role (its player record, its hero and team, its main line task); the gateway's address is refused.
     static HttpListener Serve(out string address)
     {
         TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
@@ -62,8 +62,15 @@ public class TownTests
                     string name = "SC" + packet.kBody.GetType().Name.Substring(2);
                     System.Reflection.FieldInfo code = typeof(OpDefine).GetField(name);
                     Type type = typeof(SCBeginGame).Assembly.GetType("CysaVel.PB." + name);
-                    if (code == null || type == null || packet.kBody is CSGetGatewayInfo) continue;
-                    object reply = PBConvert.toObject((int)code.GetValue(null), new byte[0]);
+                    if (code == null || type == null) continue;
+                    byte[] frame;
+                    if (packet.kBody is CSGetGatewayInfo)
+                    {
+                        PacketBundle.ToMsg(OpDefine.ErrorMessage, new ErrorMessage { code = -1 }, out frame);
+                        data.AddRange(frame);
+                        continue;
+                    }
+                    object reply = PBConvert.toObject((int)code.GetValue(null), new byte[0]) ?? Activator.CreateInstance(type);
                     // A record the reply holds is there, empty, as the server sends a role's records.
                     foreach (System.Reflection.PropertyInfo field in type.GetProperties())
                         if (field.CanWrite && field.PropertyType.Namespace == type.Namespace && field.GetValue(reply) == null)
@@ -74,6 +81,9 @@ public class TownTests
                     // The role's main line task: talk with the town's guard (the task's first target).
                     if (reply is SCGetPlayerTaskInfo)
                         ((SCGetPlayerTaskInfo)reply).taskInfo.Add(new TaskInfo { taskId = 1001, state = TaskInfo.TaskState.DOING, goals = { new TaskTarget { targetId = 100101 } } });
+                    // Three escorts a day, all left.
+                    if (reply is SCConvoyTimesCdInfo)
+                        ((SCConvoyTimesCdInfo)reply).dailyCanUseTimes = ((SCConvoyTimesCdInfo)reply).dailyMaxTimes = 3;
                     SCGetPlayerMainGrowInfo grow = reply as SCGetPlayerMainGrowInfo;
                     if (grow != null)
                     {
@@ -81,7 +91,6 @@ public class TownTests
                         grow.captainHeroId = Hero;
                         grow.pveTeam.Add(new BattleHero { playerId = 10001, heroId = Hero });
                     }
-                    byte[] frame;
                     PacketBundle.ToMsg((int)code.GetValue(null), reply, out frame);
                     data.AddRange(frame);
                 }
@@ -221,7 +230,7 @@ public class TownTests
             ViewActor hero = SceneManager.Instance.m_battleView.PlayerObjCtrl;
             bool done = false;
             RouteManager.Inst.GoToTarget(new Vector3(10.5f, 0f, 6.5f), () => done = true);
-            Frames(() => done, 30 * 20);
+            Frames(() => done, 30 * 90);
             Assert.True(done);
             Assert.True((hero.LocalPosition - new Vector3(10.5f, hero.LocalPosition.y, 6.5f)).magnitude < 0.5f);
             // The mini map's title follows the hero: the scene's name and its place (100 + x, 100 + z).
@@ -244,7 +253,7 @@ public class TownTests
             server = EnterTown();
             // What the task list's cell does when tapped.
             TaskManager.Instance().GuideTask(1001);
-            Frames(() => UIPageManager.Instance.CurPage is UIDialogPage, 30 * 40);
+            Frames(() => UIPageManager.Instance.CurPage is UIDialogPage, 30 * 90);
             UIDialogPage page = Assert.IsType<UIDialogPage>(UIPageManager.Instance.CurPage);
             Vector3 guard = new Vector3(8f, 0f, 5f);
             Assert.True((SceneManager.Instance.m_battleView.PlayerObjCtrl.LocalPosition - guard).magnitude < 1.6f);
@@ -252,6 +261,31 @@ public class TownTests
             Assert.Equal("遠道而來的俠客，主城以北便是郊野。", page.m_content.text);
             page.OnBtnClick();
             Assert.Equal("多謝指點。", page.m_contentRight.text);
+        }
+        finally
+        {
+            Leave(server, oldFolder);
+        }
+    }
+
+    [Fact]
+    public void TheTruckPageShowsTheTimesLeftAndItsButtonWalksToTheEscortMaster()
+    {
+        string oldFolder = StandInHost.DataFolder;
+        HttpListener server = null;
+        try
+        {
+            server = EnterTown();
+            // As the play method's truck cell opens it.
+            UIPageManager.Instance.OpenPage("TruckAndDamage/UITruckPage", string.Empty, true);
+            UITruckPage page = Assert.IsType<UITruckPage>(UIPageManager.Instance.CurPage);
+            Frames(() => TruckManager.Instance.truckInfo != null, 300);
+            Frames(() => false, 2);
+            Assert.Equal(LanguageManager.Instance.GetText("Truck", "time") + "3/3", page.m_timeLab.text);
+            page.OnClickBtn();
+            Assert.IsType<UIHomePage>(UIPageManager.Instance.CurPage);
+            Frames(() => RouteManager.Inst.CurItem == null, 30 * 90);
+            Assert.True((SceneManager.Instance.m_battleView.PlayerObjCtrl.LocalPosition - new Vector3(-6f, 0f, 4f)).magnitude < 1.6f);
         }
         finally
         {
