@@ -1,0 +1,172 @@
+// Part of the game server stand-in: the role's ride, titles, xin jue, tong xuan, chong xue and talismans (issue #27). What a
+// request asks for is taken as done and kept in memory per role (a level up is the next level, a skill level
+// up the skill's next level, a reset puts the skills back to nothing, a costume or title is the one the
+// request names); the replies carry the role's records as they now stand. No cost, cap or other game rule is
+// computed here: the client checks those itself before it sends.
+using System.Collections.Generic;
+using CysaVel.PB;
+
+public partial class Replies
+{
+    class Grow
+    {
+        public InstRideInfo Ride = new InstRideInfo { level = 1, qualityId = 1, useRide = true };
+        // The account's titles: one of each kind, the first owned.
+        public List<TitleInfo> Titles = new List<TitleInfo>
+        {
+            new TitleInfo { titleId = 1, titleType = 0, level = 1, titleName = "Wayfarer", isHave = true },
+            new TitleInfo { titleId = 2, titleType = 0, level = 2, titleName = "Swordsman", isHave = true },
+            new TitleInfo { titleId = 3, titleType = 1, level = 3, titleName = "Hero of the Realm" },
+        };
+        public List<XinJueInfo> XinJues = new List<XinJueInfo>();
+        public List<InstTongXuanInfo> TongXuans = new List<InstTongXuanInfo>();
+        public List<InstXueInfo> Xues = new List<InstXueInfo>();
+        // The account's talismans: two, neither worn.
+        public List<TalismanInfo> Talismans = new List<TalismanInfo>
+        {
+            new TalismanInfo { talismanId = 1, name = "Jade Seal", goodsId = 30201, quality = 2, durability = 100, durabilityMax = 100, score = 120 },
+            new TalismanInfo { talismanId = 2, name = "Bronze Mirror", goodsId = 30202, quality = 3, durability = 100, durabilityMax = 100, score = 180 },
+        };
+        public List<int> TalismanHeroes = new List<int>();
+    }
+
+    readonly Dictionary<long, Grow> m_grows = new Dictionary<long, Grow>();
+
+    Grow GrowOf(Role role)
+    {
+        Grow grow;
+        if (!m_grows.TryGetValue(role.PlayerId, out grow)) m_grows[role.PlayerId] = grow = new Grow();
+        return grow;
+    }
+
+    void FeatureRide(object request, object reply)
+    {
+        if (m_current == null) return;
+        Grow grow = GrowOf(m_current);
+        InstRideInfo ride = grow.Ride;
+        // The role's grade (title table's first row) until a grade up.
+        if (request is CSGetPlayerInfo) ((SCGetPlayerInfo)reply).playerBaseInfo.titleId = 1;
+        else if (request is CSGetPlayerOtherGrowInfo)
+        {
+            SCGetPlayerOtherGrowInfo r = (SCGetPlayerOtherGrowInfo)reply;
+            r.instRideInfo = ride;
+            r.info.AddRange(grow.Titles);
+            r.xinJueInfos.AddRange(grow.XinJues);
+            r.xinJueOpenHerosId.Add(m_current.HeroId);
+            r.instTongXuanInfos.AddRange(grow.TongXuans);
+            r.instXueInfos.AddRange(grow.Xues);
+            r.TalismanList.AddRange(grow.Talismans);
+            r.heroTalismanUnlocked.AddRange(grow.TalismanHeroes);
+        }
+        else if (request is CSGetTalismanInfos) ((SCGetTalismanInfos)reply).talismanInfos.AddRange(grow.Talismans);
+        else if (request is CSEquipTalisman)
+        {
+            // The hero's talisman is the one asked for; the one it wore before comes off.
+            CSEquipTalisman q = (CSEquipTalisman)request;
+            SCEquipTalisman r = (SCEquipTalisman)reply;
+            foreach (TalismanInfo t in grow.Talismans)
+                if (t.equippedHero == q.heroId && t.talismanId != q.talismanId) { t.equippedHero = 0; r.unequipTalismanId = t.talismanId; }
+            r.talismanInfo = grow.Talismans.Find(t => t.talismanId == q.talismanId);
+            if (r.talismanInfo != null) r.talismanInfo.equippedHero = q.heroId;
+        }
+        else if (request is CSUnequipTalisman)
+        {
+            TalismanInfo worn = grow.Talismans.Find(t => t.equippedHero == ((CSUnequipTalisman)request).heroId);
+            if (worn != null) worn.equippedHero = 0;
+            ((SCUnequipTalisman)reply).talismanInfo = worn;
+        }
+        else if (request is CSUnlockTalisman) grow.TalismanHeroes.Add(((CSUnlockTalisman)request).heroId);
+        else if (request is CSDecomposeTalismanList || request is CSSellTalismanList)
+        {
+            // The ids asked for are gone (the reply carries them back by name); what they give is a game rule, not sent.
+            List<long> ids = request is CSSellTalismanList ? ((CSSellTalismanList)request).talismanId : ((CSDecomposeTalismanList)request).talismanId;
+            grow.Talismans.RemoveAll(t => ids.Contains(t.talismanId));
+        }
+        else if (request is CSRideLevelUp)
+        {
+            ride.level++;
+            ((SCRideLevelUp)reply).rideInfo = ride;
+        }
+        else if (request is CSRideQualityUp)
+        {
+            ride.qualityId++;
+            ((SCRideQualityUp)reply).rideInfo = ride;
+        }
+        else if (request is CSRideSkillLevelUp)
+        {
+            int id = ((CSRideSkillLevelUp)request).skillId;
+            InstRideSkillInfo skill = ride.skillInfos.Find(x => x.rideSkillId == id);
+            if (skill == null) ride.skillInfos.Add(skill = new InstRideSkillInfo { rideSkillId = id });
+            skill.rideSkillLevel++;
+            ((SCRideSkillLevelUp)reply).rideSkillInfo = skill;
+            ((SCRideSkillLevelUp)reply).rideSkillPointNum = ride.rideSkillPointNum;
+        }
+        else if (request is CSRideSkillsReset)
+        {
+            ride.skillInfos.Clear();
+            ((SCRideSkillsReset)reply).rideSkillPointNum = ride.rideSkillPointNum;
+        }
+        else if (request is CSRideUseCustume)
+        {
+            ride.rideCustumeId = ((CSRideUseCustume)request).custumeId;
+            ((SCRideUseCustume)reply).rideCustumeId = ride.rideCustumeId;
+        }
+        else if (request is CSRideUseState) ride.useRide = ((CSRideUseState)request).useState;
+        else if (request is CSRideChangeUseCustumeShowState) ride.useCustumeShow = ((CSRideChangeUseCustumeShowState)request).useCustumeShow;
+        else if (request is CSXinJuePromote)
+        {
+            int id = ((CSXinJuePromote)request).xinJueId;
+            XinJueInfo xinJue = grow.XinJues.Find(x => x.xueJueId == id);
+            // A technique not yet in the record stands at -1 (not active): the first promote activates it.
+            if (xinJue == null) grow.XinJues.Add(xinJue = new XinJueInfo { xueJueId = id, starLv = -1 });
+            xinJue.starLv++;
+            ((SCXinJuePromote)reply).xinJueInfo = xinJue;
+        }
+        else if (request is CSTongxuanMainInfo)
+        {
+            // The server's settings: five levels to a section, a step every five levels, a reset costs 50 rubies.
+            SCTongxuanMainInfo r = (SCTongxuanMainInfo)reply;
+            r.tongxuanLevelSection = 5;
+            r.tongxuanStepsSection = 5;
+            r.resetNeedItem = new SingleObject { classId = 0, objId = 2, valNum = 50 };
+        }
+        else if (request is CSTongxuanUpLevel)
+        {
+            CSTongxuanUpLevel q = (CSTongxuanUpLevel)request;
+            InstTongXuanInfo tongXuan = grow.TongXuans.Find(x => x.heroId == q.heroId && x.id == q.tongxuanId);
+            if (tongXuan == null) grow.TongXuans.Add(tongXuan = new InstTongXuanInfo { heroId = q.heroId, id = q.tongxuanId });
+            tongXuan.level++;
+            ((SCTongxuanUpLevel)reply).tongXuanInfo = tongXuan;
+        }
+        else if (request is CSTongxuanReset)
+        {
+            grow.TongXuans.RemoveAll(x => x.heroId == ((CSTongxuanReset)request).heroId);
+            ((SCTongxuanReset)reply).resetTime = Now;
+        }
+        else if (request is CSLevelUpXueUseGoods)
+            ((SCLevelUpXueUseGoods)reply).xueInfo = XueUp(grow, ((CSLevelUpXueUseGoods)request).heroId, ((CSLevelUpXueUseGoods)request).xueId);
+        else if (request is CSLevelUpXueUseRuby)
+            ((SCLevelUpXueUseRuby)reply).xueInfo = XueUp(grow, ((CSLevelUpXueUseRuby)request).heroId, ((CSLevelUpXueUseRuby)request).xueId);
+        else if (request is CSGetTitleList) ((SCGetTitleList)reply).info.AddRange(grow.Titles);
+        else if (request is CSPurposeTitle)
+        {
+            // 1 wears, 2 activates, 3 takes off, 4 deactivates: one title at a time is worn and one active.
+            CSPurposeTitle q = (CSPurposeTitle)request;
+            foreach (TitleInfo title in grow.Titles)
+            {
+                bool named = title.titleId == q.titleId;
+                if (q.purpose == 1 || q.purpose == 3) title.isWear = q.purpose == 1 && named;
+                else title.isActivity = q.purpose == 2 && named;
+            }
+        }
+    }
+
+    // A point not yet in the record stands at level 1, as every hero's points begin.
+    static InstXueInfo XueUp(Grow grow, int heroId, int xueId)
+    {
+        InstXueInfo xue = grow.Xues.Find(x => x.heroId == heroId && x.xueId == xueId);
+        if (xue == null) grow.Xues.Add(xue = new InstXueInfo { heroId = heroId, xueId = xueId, level = 1 });
+        xue.level++;
+        return xue;
+    }
+}
