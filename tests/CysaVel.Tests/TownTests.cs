@@ -81,6 +81,9 @@ public class TownTests
                     // The role's main line task: talk with the town's guard (the task's first target).
                     if (reply is SCGetPlayerTaskInfo)
                         ((SCGetPlayerTaskInfo)reply).taskInfo.Add(new TaskInfo { taskId = 1001, state = TaskInfo.TaskState.DOING, goals = { new TaskTarget { targetId = 100101 } } });
+                    // The role's mount, as a new role has it.
+                    if (reply is SCGetPlayerOtherGrowInfo)
+                        ((SCGetPlayerOtherGrowInfo)reply).instRideInfo = new InstRideInfo { level = 1, qualityId = 1, useRide = true };
                     // Three escorts a day, all left.
                     if (reply is SCConvoyTimesCdInfo)
                         ((SCConvoyTimesCdInfo)reply).dailyCanUseTimes = ((SCConvoyTimesCdInfo)reply).dailyMaxTimes = 3;
@@ -181,7 +184,7 @@ public class TownTests
             playerAndHeroInfo = new PlayerFightingObj
             {
                 instPlayers = new InstPlayer { playerId = 10001, nickName = Name, level = 1, startHeroId = Hero },
-                instRideInfo = new InstRideInfo(),
+                instRideInfo = new InstRideInfo { level = 1, qualityId = 1, useRide = true },
                 heroInfos = { new HeroInfo { instPlayerHeros = new InstPlayerHero { playerId = 10001, heroId = Hero, heroLevel = 1 }, heroProps = props, spareHP = props.hp, spareMP = props.mp } },
             },
         };
