@@ -38,6 +38,9 @@ public partial class Replies
         if (convoy != null) convoy.dailyCanUseTimes = convoy.dailyMaxTimes = TownConfig(106);
         SCDamageTimesCdInfo damage = reply as SCDamageTimesCdInfo;
         if (damage != null) damage.dailyCanUseTimes = damage.dailyMaxTimes = TownConfig(113);
+        // No field boss is alive at the stand-in: the lists are empty, and no refresh is due.
+        SCGetYewaiBossInfo bosses = reply as SCGetYewaiBossInfo;
+        if (bosses != null) bosses.limitNoRefrehTime = bosses.nolimitNoRefrehTime = string.Empty;
         CSSceneMoveOperate move = request as CSSceneMoveOperate;
         if (move != null && move.move != null)
         {

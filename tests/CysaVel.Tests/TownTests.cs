@@ -295,4 +295,28 @@ public class TownTests
             Leave(server, oldFolder);
         }
     }
+
+    [Fact]
+    public void TheFieldBossPageOpensOnTheGatewaysAnswerWithItsTabs()
+    {
+        string oldFolder = StandInHost.DataFolder;
+        HttpListener server = null;
+        try
+        {
+            server = EnterTown();
+            // As the play method's cell asks for it; the gateway's answer (no boss alive) goes to the handler that
+            // the request named, as the socket hands it on.
+            UIYewaiBossPage.CreatYeWaiBossPage();
+            typeof(YeWaiBossManager).GetMethod("OnSendGetYewaibossInfo", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                .Invoke(YeWaiBossManager.Instance, new object[] { new SCGetYewaiBossInfo { limitNoRefrehTime = string.Empty, nolimitNoRefrehTime = string.Empty }, true });
+            Frames(() => false, 3);
+            UIYewaiBossPage page = Assert.IsType<UIYewaiBossPage>(UIPageManager.Instance.CurPage);
+            Assert.Equal(LanguageManager.Instance.GetText("yewaiboss", "title"), page.m_labTitle.text);
+            Assert.Empty(page.m_bossItemList);
+        }
+        finally
+        {
+            Leave(server, oldFolder);
+        }
+    }
 }
