@@ -1,0 +1,328 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading;
+using Battle;
+using CysaVel;
+using CysaVel.PB;
+using CysaVel.UI;
+using UnityEngine;
+using Xunit;
+
+// Issues #18 and #20: the town entered as the TCP login enters it, with the role's records as the login's
+// handlers leave them, and the gateway's scene answer given to the game's own handler.
+public class TownTests
+{
+    const int Hero = 1002;
+    const string Name = "Wanderer";
+
+    static void Copy(string from, string to)
+    {
+        Directory.CreateDirectory(to);
+        foreach (string file in Directory.GetFiles(from)) File.Copy(file, Path.Combine(to, Path.GetFileName(file)), true);
+        foreach (string dir in Directory.GetDirectories(from)) Copy(dir, Path.Combine(to, Path.GetFileName(dir)));
+    }
+
+    static void Frames(Func<bool> until, int max = 30 * 60)
+    {
+        for (int i = 0; i < max && !until(); i++)
+        {
+            StandInHost.RunFrame(1f / 30f);
+            Thread.Sleep(2);
+        }
+    }
+
+    // The game server's part for the login's records: each request gets its reply by name, empty but for the
+    // role (its player record, its hero and team, its main line task); the gateway's address is refused.
+    static HttpListener Serve(out string address)
+    {
+        TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
+        probe.Start();
+        address = "127.0.0.1:" + ((IPEndPoint)probe.LocalEndpoint).Port;
+        probe.Stop();
+        HttpListener server = new HttpListener();
+        server.Prefixes.Add("http://" + address + "/");
+        server.Start();
+        Thread thread = new Thread(() =>
+        {
+            while (true)
+            {
+                HttpListenerContext context;
+                try { context = server.GetContext(); }
+                catch (Exception) { return; }
+                MemoryStream body = new MemoryStream();
+                context.Request.InputStream.CopyTo(body);
+                Dictionary<int, Packet> packets = new Dictionary<int, Packet>();
+                PacketBundle.ToObject(body.ToArray(), ref packets);
+                List<byte> data = new List<byte>();
+                foreach (Packet packet in packets.Values)
+                {
+                    string name = "SC" + packet.kBody.GetType().Name.Substring(2);
+                    System.Reflection.FieldInfo code = typeof(OpDefine).GetField(name);
+                    Type type = typeof(SCBeginGame).Assembly.GetType("CysaVel.PB." + name);
+                    if (code == null || type == null) continue;
+                    byte[] frame;
+                    if (packet.kBody is CSGetGatewayInfo)
+                    {
+                        PacketBundle.ToMsg(OpDefine.ErrorMessage, new ErrorMessage { code = -1 }, out frame);
+                        data.AddRange(frame);
+                        continue;
+                    }
+                    object reply = PBConvert.toObject((int)code.GetValue(null), new byte[0]) ?? Activator.CreateInstance(type);
+                    // A record the reply holds is there, empty, as the server sends a role's records.
+                    foreach (System.Reflection.PropertyInfo field in type.GetProperties())
+                        if (field.CanWrite && field.PropertyType.Namespace == type.Namespace && field.GetValue(reply) == null)
+                            field.SetValue(reply, Activator.CreateInstance(field.PropertyType));
+                    if (reply is SCBeginGame) ((SCBeginGame)reply).playerId = 10001;
+                    if (reply is SCGetPlayerInfo)
+                        ((SCGetPlayerInfo)reply).playerBaseInfo = new InstPlayer { playerId = 10001, nickName = Name, level = 1, startHeroId = Hero, iconHeroId = Hero };
+                    // The role's main line task: talk with the town's guard (the task's first target).
+                    if (reply is SCGetPlayerTaskInfo)
+                        ((SCGetPlayerTaskInfo)reply).taskInfo.Add(new TaskInfo { taskId = 1001, state = TaskInfo.TaskState.DOING, goals = { new TaskTarget { targetId = 100101 } } });
+                    // The role's mount, as a new role has it.
+                    if (reply is SCGetPlayerOtherGrowInfo)
+                        ((SCGetPlayerOtherGrowInfo)reply).instRideInfo = new InstRideInfo { level = 1, qualityId = 1, useRide = true };
+                    // Three escorts a day, all left.
+                    if (reply is SCConvoyTimesCdInfo)
+                        ((SCConvoyTimesCdInfo)reply).dailyCanUseTimes = ((SCConvoyTimesCdInfo)reply).dailyMaxTimes = 3;
+                    SCGetPlayerMainGrowInfo grow = reply as SCGetPlayerMainGrowInfo;
+                    if (grow != null)
+                    {
+                        grow.hero.Add(new InstPlayerHero { playerId = 10001, heroId = Hero, heroLevel = 1 });
+                        grow.captainHeroId = Hero;
+                        grow.pveTeam.Add(new BattleHero { playerId = 10001, heroId = Hero });
+                    }
+                    PacketBundle.ToMsg((int)code.GetValue(null), reply, out frame);
+                    data.AddRange(frame);
+                }
+                context.Response.OutputStream.Write(data.ToArray(), 0, data.Count);
+                context.Response.Close();
+            }
+        });
+        thread.IsBackground = true;
+        thread.Start();
+        return server;
+    }
+
+    // Started on the shipped data, the role taken and logged in by the login's own state (its handlers keep
+    // the role's records), then the town stage entered as LoginTcpHandler enters it and the gateway's
+    // SCEnterScene handed to its handler.
+    static HttpListener EnterTown()
+    {
+        string address;
+        HttpListener server = Serve(out address);
+        DirectoryInfo dir = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory);
+        while (!Directory.Exists(Path.Combine(dir.FullName, "002_CysaVel", "data"))) dir = dir.Parent;
+        string folder = Path.Combine(Path.GetTempPath(), "cysavel-town-" + Guid.NewGuid().ToString("N"));
+        Copy(Path.Combine(dir.FullName, "002_CysaVel", "data"), folder);
+        // The role hero's xin jue row (issue #27's table), when the shipped table has none yet.
+        string xinjue = Path.Combine(folder, "Resources", "Dict", "xinjue.txt");
+        if (new FileInfo(xinjue).Length == 0) File.WriteAllText(xinjue, "100201\t1002\t0\txinjue_2\txinjue|100201\t1\t0\t0\t0\t0\t0\n");
+        // The task list's cell (issue #26's view), when the shipped data has none yet.
+        string cell = Path.Combine(folder, "Resources", "UI", "Pages", "Home", "Task", "TaskCell.prefab");
+        Directory.CreateDirectory(Path.GetDirectoryName(cell));
+        if (!File.Exists(cell))
+            File.WriteAllText(cell, ". UIWidget BoxCollider UIButton CysaVel.TaskCell\nType UILabel\nTitle UILabel\nState UILabel\nTarget UILabel\nTargetState UILabel\nEffect\nBg\n"
+                + ". m_type = Type\n. m_title = Title\n. m_state = State\n. m_target = Target\n. m_targetState = TargetState\n. m_MainLineEffect = Effect\n. m_bgGo = Bg\n");
+        // The main line task's chat is the guard's episode 1 (issue #26's target row, as h20 hands it on).
+        string targets = Path.Combine(folder, "Resources", "Dict", "task_target.txt");
+        File.WriteAllText(targets, File.ReadAllText(targets).Replace("100101\t1001\t1\ttask|100101_desc\t1\t1\t0\t", "100101\t1001\t1\ttask|100101_desc\t1\t1\t1\t"));
+        File.WriteAllText(Path.Combine(folder, "serverIp.txt"), address + "\n");
+        StandInHost.DataFolder = folder;
+        SceneManager.Instance = null;
+        GameObject mainGo = new GameObject("Main");
+        mainGo.SetActive(false);
+        mainGo.AddComponent<CysaVel.Main>().m_GameCptAhrObj = new GameObject("ComponentAnchor");
+        mainGo.SetActive(true);
+        Frames(() => LoginManager.Instance.CurState is LoginState_ResPrepare, 300);
+        DictDataManager.Release();
+        bool loaded = false;
+        DictDataManager.Instance.Init("Dict/", () => loaded = true);
+        Frames(() => loaded, 300);
+        // As the UI root's SDK callback does on waking.
+        PlatformSDK.Instance.InitSDK();
+        NetManager.Instance.InitHttp(address, address);
+        LoginAccountInfo account = new LoginAccountInfo();
+        account.InitData("tester", "key", string.Empty);
+        LoginManager.Instance.OnAccountLoginSuc(account);
+        Server chosen = new Server();
+        chosen.InitData(new ServerInfo { globalId = 1, serverId = 1, serverName = "stand-in", serverIp = address, serverDomain = address });
+        LoginManager.Instance.SaveServerInfo(chosen);
+        LoginManager.Instance.PreEnterPlayer = new CysaVel.PreEnterPlayerInfo { PlayerId = 10001, HeroId = Hero, Nickname = Name, Level = 1 };
+        LoginManager.Instance.ChangeState(LoginStateEnum.GameLogin);
+        Frames(() => LoginManager.Instance.CurState is LoginState_TcpLogin);
+
+        MiniMapMgr.Inst.targetGo = null;
+        SceneManager.Instance.SetLastSceneId(100);
+        SceneManager.Instance.RequestFirstEnterMmoScene();
+        // The scene's loading ends in ViewMMOManager.OnSceneLoadFinished, which marks the hero on the mini map
+        // and asks the gateway for the scene.
+        Frames(() => MiniMapMgr.Inst.targetGo != null);
+        EnterScene(100);
+        return server;
+    }
+
+    // What the gateway answers to CSEnterScene, given to the game's handler as the socket gives it.
+    static void EnterScene(int sceneId)
+    {
+        SCEnterSceneHandler.m_handle_type = ENTER_SCENE_TYPE.CHANGE_SCENE;
+        new SCEnterSceneHandler().Execute(new SCEnterScene { sceneInfo = new SceneInfo { sceneType = sceneId, lineId = 1, players = { Self() } } });
+        Frames(() => UIPageManager.Instance.GetPage("Home/UIHomePage") != null, 60);
+    }
+
+    // The role in the scene as the gateway reports it: its player record and its hero with the hero's
+    // attributes (the hero table's, as the game itself reckons them).
+    static ScenePlayer Self()
+    {
+        Hero hero = HeroManager.Instance.GetHero(Hero);
+        hero.UpdateSumAttribute(false);
+        HeroProp props = new HeroProp
+        {
+            hp = (float)hero.GetSumAttribute(AttributeEnum.Hp).Value, maxHp = new MaxHp { baseHp = (float)hero.GetSumAttribute(AttributeEnum.Hp).Value },
+            mp = (float)hero.GetSumAttribute(AttributeEnum.Mp).Value,
+            moveSpeed = (float)hero.GetSumAttribute(AttributeEnum.Speed).Value,
+        };
+        return new ScenePlayer
+        {
+            guid = 10001, pos = new ScenePosition(),
+            playerAndHeroInfo = new PlayerFightingObj
+            {
+                instPlayers = new InstPlayer { playerId = 10001, nickName = Name, level = 1, startHeroId = Hero },
+                instRideInfo = new InstRideInfo { level = 1, qualityId = 1, useRide = true },
+                heroInfos = { new HeroInfo { instPlayerHeros = new InstPlayerHero { playerId = 10001, heroId = Hero, heroLevel = 1 }, heroProps = props, spareHP = props.hp, spareMP = props.mp } },
+            },
+        };
+    }
+
+    static void Leave(HttpListener server, string oldFolder)
+    {
+        if (server != null) server.Close();
+        UIPageManager.Release();
+        StandInHost.Quit();
+        NetManager.ResetNet();
+        SceneManager.Instance = null;
+        DictDataManager.Release();
+        LoginManager.Release();
+        StandInHost.DataFolder = oldFolder;
+    }
+
+    [Fact]
+    public void TheTownOpensItsHomePageWithTheRolesHero()
+    {
+        string oldFolder = StandInHost.DataFolder;
+        HttpListener server = null;
+        try
+        {
+            server = EnterTown();
+            Assert.Equal(100, SceneManager.Instance.GetCurMmoSceneData().sence_id);
+            Assert.IsType<UIHomePage>(UIPageManager.Instance.CurPage);
+            ViewActor hero = SceneManager.Instance.m_battleView.PlayerObjCtrl;
+            Assert.Equal(Name, hero.instHeroData.player.playerName);
+            Assert.Equal(Hero, hero.instHeroData.heroId);
+        }
+        finally
+        {
+            Leave(server, oldFolder);
+        }
+    }
+
+    [Fact]
+    public void AWalkTakesTheHeroToItsPointAndTheMiniMapFollows()
+    {
+        string oldFolder = StandInHost.DataFolder;
+        HttpListener server = null;
+        try
+        {
+            server = EnterTown();
+            ViewActor hero = SceneManager.Instance.m_battleView.PlayerObjCtrl;
+            bool done = false;
+            RouteManager.Inst.GoToTarget(new Vector3(10.5f, 0f, 6.5f), () => done = true);
+            Frames(() => done, 30 * 90);
+            Assert.True(done);
+            Assert.True((hero.LocalPosition - new Vector3(10.5f, hero.LocalPosition.y, 6.5f)).magnitude < 0.5f);
+            // The mini map's title follows the hero: the scene's name and its place (100 + x, 100 + z).
+            Frames(() => false, 2);
+            Assert.EndsWith("110,106", UnityEngine.Object.FindObjectOfType<UII_MiniMap>().titleTxt.text);
+        }
+        finally
+        {
+            Leave(server, oldFolder);
+        }
+    }
+
+    [Fact]
+    public void TheMainLineTaskWalksToTheGuardWhoseDialogShowsHisLines()
+    {
+        string oldFolder = StandInHost.DataFolder;
+        HttpListener server = null;
+        try
+        {
+            server = EnterTown();
+            // What the task list's cell does when tapped.
+            TaskManager.Instance().GuideTask(1001);
+            Frames(() => UIPageManager.Instance.CurPage is UIDialogPage, 30 * 90);
+            UIDialogPage page = Assert.IsType<UIDialogPage>(UIPageManager.Instance.CurPage);
+            Vector3 guard = new Vector3(8f, 0f, 5f);
+            Assert.True((SceneManager.Instance.m_battleView.PlayerObjCtrl.LocalPosition - guard).magnitude < 1.6f);
+            Assert.Equal("城門守衛", page.m_name.text);
+            Assert.Equal("遠道而來的俠客，主城以北便是郊野。", page.m_content.text);
+            page.OnBtnClick();
+            Assert.Equal("多謝指點。", page.m_contentRight.text);
+        }
+        finally
+        {
+            Leave(server, oldFolder);
+        }
+    }
+
+    [Fact]
+    public void TheTruckPageShowsTheTimesLeftAndItsButtonWalksToTheEscortMaster()
+    {
+        string oldFolder = StandInHost.DataFolder;
+        HttpListener server = null;
+        try
+        {
+            server = EnterTown();
+            // As the play method's truck cell opens it.
+            UIPageManager.Instance.OpenPage("TruckAndDamage/UITruckPage", string.Empty, true);
+            UITruckPage page = Assert.IsType<UITruckPage>(UIPageManager.Instance.CurPage);
+            Frames(() => TruckManager.Instance.truckInfo != null, 300);
+            Frames(() => false, 2);
+            Assert.Equal(LanguageManager.Instance.GetText("Truck", "time") + "3/3", page.m_timeLab.text);
+            page.OnClickBtn();
+            Assert.IsType<UIHomePage>(UIPageManager.Instance.CurPage);
+            Frames(() => RouteManager.Inst.CurItem == null, 30 * 90);
+            Assert.True((SceneManager.Instance.m_battleView.PlayerObjCtrl.LocalPosition - new Vector3(-6f, 0f, 4f)).magnitude < 1.6f);
+        }
+        finally
+        {
+            Leave(server, oldFolder);
+        }
+    }
+
+    [Fact]
+    public void TheFieldBossPageOpensOnTheGatewaysAnswerWithItsTabs()
+    {
+        string oldFolder = StandInHost.DataFolder;
+        HttpListener server = null;
+        try
+        {
+            server = EnterTown();
+            // As the play method's cell asks for it; the gateway's answer (no boss alive) goes to the handler that
+            // the request named, as the socket hands it on.
+            UIYewaiBossPage.CreatYeWaiBossPage();
+            typeof(YeWaiBossManager).GetMethod("OnSendGetYewaibossInfo", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                .Invoke(YeWaiBossManager.Instance, new object[] { new SCGetYewaiBossInfo { limitNoRefrehTime = string.Empty, nolimitNoRefrehTime = string.Empty }, true });
+            Frames(() => false, 3);
+            UIYewaiBossPage page = Assert.IsType<UIYewaiBossPage>(UIPageManager.Instance.CurPage);
+            Assert.Equal(LanguageManager.Instance.GetText("yewaiboss", "title"), page.m_labTitle.text);
+            Assert.Empty(page.m_bossItemList);
+        }
+        finally
+        {
+            Leave(server, oldFolder);
+        }
+    }
+}
