@@ -21,12 +21,13 @@ namespace CysaVel.Tests
         const int Striker = 1001, Dummy = 1002, Slash = 101, SlashHit = 1011, Duel = 1, Arena = 1;
         readonly string m_oldFolder = StandInHost.DataFolder;
         readonly string m_folder = Path.Combine(Path.GetTempPath(), "battletests_" + Guid.NewGuid().ToString("N"));
-        readonly DictDataManager m_dict = DictDataManager.Instance;
+        readonly DictDataManager m_dict;
 
         public BattleTests()
         {
             Directory.CreateDirectory(Path.Combine(m_folder, "Resources", "Dict"));
-            StandInHost.DataFolder = m_folder;
+            Reset.To(m_folder);
+            m_dict = DictDataManager.Instance;
             // The tables start empty; the rows the battle reads are added below.
             Load(m_dict.dictCommonConfig.GetFileName(), () => m_dict.dictCommonConfig.Load("Dict", f => { }));
             Load(m_dict.dictHero.GetFileName(), () => m_dict.dictHero.Load("Dict", f => { }));
@@ -89,7 +90,7 @@ namespace CysaVel.Tests
 
         public void Dispose()
         {
-            StandInHost.DataFolder = m_oldFolder;
+            Reset.To(m_oldFolder);
             Directory.Delete(m_folder, true);
         }
 

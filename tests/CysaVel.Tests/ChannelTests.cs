@@ -46,13 +46,12 @@ public class ChannelTests
         string folder = Path.Combine(Path.GetTempPath(), "cysavel-channel-" + Guid.NewGuid().ToString("N"));
         Directory.CreateDirectory(folder);
         File.WriteAllText(Path.Combine(folder, "supersdk.txt"), "SSDK_CHANNEL_ID=AND0001\naccount=alice\n");
-        StandInHost.DataFolder = folder;
+        Reset.To(folder);
         StringWriter log = new StringWriter();
         TextWriter oldOut = Console.Out;
         Console.SetOut(log);
         try
         {
-            PlatformSDK.Release();
             WebRequest.RegisterPrefix(IPConfig.SuperSDKUserCallBackUrl(), new LoginCheck());
             new GameObject("UI Root").AddComponent<PlatformSDKCallBack>();
             StandInHost.RunFrame(1f / 30f);
@@ -76,11 +75,7 @@ public class ChannelTests
         finally
         {
             Console.SetOut(oldOut);
-            PlatformSDK.Release();
-            LoginManager.Release();
-            UserManager.Release();
-            StandInHost.Quit();
-            StandInHost.DataFolder = oldFolder;
+            Reset.To(oldFolder);
         }
         string text = log.ToString();
         Assert.Contains("call({\"funName\":\"submitData\"", text);

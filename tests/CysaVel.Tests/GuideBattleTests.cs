@@ -32,9 +32,7 @@ public class GuideBattleTests
         string oldFolder = StandInHost.DataFolder;
         string folder = Path.Combine(Path.GetTempPath(), "cysavel-guide-" + Guid.NewGuid().ToString("N"));
         Copy(ShippedData(), folder);
-        StandInHost.DataFolder = folder;
-        // The battle test leaves its own scene manager standing; the program makes its own at the start.
-        SceneManager.Instance = null;
+        Reset.To(folder);
         try
         {
             GameObject mainGo = new GameObject("Main");
@@ -73,16 +71,7 @@ public class GuideBattleTests
         }
         finally
         {
-            UIPageManager.Release();
-            StandInHost.Quit();
-            NetManager.ResetNet();
-            // The engine stand-in's state is global: what this run set up goes, so the next test starts anew.
-            PlayerPrefs.DeleteKey("PRE_BATTLE_FLAG");
-            SceneManager.Instance = null;
-            DictDataManager.Release();
-            DictCommonAttributeManager.Release();
-            LoginManager.Release();
-            StandInHost.DataFolder = oldFolder;
+            Reset.To(oldFolder);
         }
     }
 }

@@ -6,13 +6,20 @@ using UnityEngine;
 using Xunit;
 
 // Issue #10: a rule of the log front end, of a timer, and of the asset-version check.
-public class LogicTests
+public class LogicTests : IDisposable
 {
+    readonly string m_oldFolder = StandInHost.DataFolder;
+
+    public void Dispose()
+    {
+        Reset.To(m_oldFolder);
+    }
+
     static string NewDataFolder()
     {
         string dir = Path.Combine(Path.GetTempPath(), "cysavel-logic-" + Guid.NewGuid().ToString("N"));
         Directory.CreateDirectory(dir);
-        StandInHost.DataFolder = dir;
+        Reset.To(dir);
         return dir;
     }
 

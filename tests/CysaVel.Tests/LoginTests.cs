@@ -78,7 +78,7 @@ public class LoginTests
         string folder = Path.Combine(Path.GetTempPath(), "cysavel-login-" + Guid.NewGuid().ToString("N"));
         CopyShippedData(folder);
         File.WriteAllText(Path.Combine(folder, "serverIp.txt"), address + "\n");
-        StandInHost.DataFolder = folder;
+        Reset.To(folder);
         try
         {
             GameObject mainGo = new GameObject("Main");
@@ -114,13 +114,7 @@ public class LoginTests
         finally
         {
             server.Close();
-            UIPageManager.Release();
-            StandInHost.Quit();
-            LoginManager.Release();
-            LoginUIManager.Release();
-            EditorAccount.Release();
-            NetManager.ResetNet();
-            StandInHost.DataFolder = oldFolder;
+            Reset.To(oldFolder);
         }
     }
 }

@@ -94,7 +94,7 @@ public class NetTests
         string folder = NewFolder();
         CopyShippedData(folder);
         File.WriteAllText(Path.Combine(folder, "serverIp.txt"), address + "\n");
-        StandInHost.DataFolder = folder;
+        Reset.To(folder);
         try
         {
             GameObject mainGo = new GameObject("Main");
@@ -117,10 +117,7 @@ public class NetTests
         finally
         {
             server.Close();
-            CysaVel.UI.UIPageManager.Release();
-            StandInHost.Quit();
-            NetManager.ResetNet();
-            StandInHost.DataFolder = oldFolder;
+            Reset.To(oldFolder);
         }
     }
 }

@@ -42,21 +42,13 @@ public class ResUpdateTests : IDisposable
             File.Copy(file, target, true);
         }
         File.WriteAllText(Path.Combine(m_folder, "serverIp.txt"), m_address + "\n");
-        StandInHost.DataFolder = m_folder;
+        Reset.To(m_folder);
     }
 
     public void Dispose()
     {
         m_server.Close();
-        UIPageManager.Release();
-        StandInHost.Quit();
-        NetManager.ResetNet();
-        // The resource step loaded the tables; the hero gather table's manager keeps its file for the process.
-        DictDataManager.Release();
-        DictHeroGatherAttriDataManager.Release();
-        // Leaving the version check turned the game's log off (its release behaviour); the next test logs.
-        Debug.logger.logEnabled = true;
-        StandInHost.DataFolder = m_oldFolder;
+        Reset.To(m_oldFolder);
         Directory.Delete(m_folder, true);
     }
 

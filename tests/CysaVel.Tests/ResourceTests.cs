@@ -23,7 +23,7 @@ public class ResourceTests
         string oldFolder = StandInHost.DataFolder;
         string folder = Path.Combine(Path.GetTempPath(), "cysavel-res-" + Guid.NewGuid().ToString("N"));
         Copy(Path.Combine(root.FullName, "002_CysaVel", "data"), folder);
-        StandInHost.DataFolder = folder;
+        Reset.To(folder);
         StringWriter errors = new StringWriter();
         TextWriter oldError = Console.Error;
         Console.SetError(errors);
@@ -45,9 +45,7 @@ public class ResourceTests
         finally
         {
             Console.SetError(oldError);
-            DictDataManager.Release();
-            StandInHost.Quit();
-            StandInHost.DataFolder = oldFolder;
+            Reset.To(oldFolder);
             Directory.Delete(folder, true);
         }
     }

@@ -31,7 +31,7 @@ public class StartTests
         string oldFolder = StandInHost.DataFolder;
         string folder = Path.Combine(Path.GetTempPath(), "cysavel-start-" + Guid.NewGuid().ToString("N"));
         Copy(ShippedData(), folder);
-        StandInHost.DataFolder = folder;
+        Reset.To(folder);
         try
         {
             GameObject mainGo = new GameObject("Main");
@@ -47,10 +47,7 @@ public class StartTests
         }
         finally
         {
-            UIPageManager.Release();
-            StandInHost.Quit();
-            NetManager.ResetNet();
-            StandInHost.DataFolder = oldFolder;
+            Reset.To(oldFolder);
         }
     }
 }

@@ -19,13 +19,12 @@ namespace CysaVel.Tests
         public UITests()
         {
             Directory.CreateDirectory(Path.Combine(m_folder, "Resources", "Dict"));
-            StandInHost.DataFolder = m_folder;
+            Reset.To(m_folder);
         }
 
         public void Dispose()
         {
-            UIPageManager.Release();
-            StandInHost.DataFolder = m_oldFolder;
+            Reset.To(m_oldFolder);
             Directory.Delete(m_folder, true);
         }
 
