@@ -1,0 +1,343 @@
+// Part of the game server stand-in: the replies of the union, country, arena, champions and ranking pages.
+// They carry what the accounts told the server, held in memory: the unions created and who is in them,
+// the country each role chose and the votes cast, the arena's players (the roles that entered it) and
+// slogans, the champions' entries. No game rule is computed here: no fight, no reward, no rank order
+// beyond the order in which things were told.
+using System;
+using System.Collections.Generic;
+using CysaVel.PB;
+
+public partial class Replies
+{
+    class Union
+    {
+        public int Id;
+        public string Name;
+        public int IconId;
+        public string Notice = string.Empty;
+        public readonly List<Role> Members = new List<Role>();
+        public readonly List<Role> Applicants = new List<Role>();
+    }
+
+    readonly List<Union> m_unions = new List<Union>();
+    // Without a logged-in role, requests are answered for one role of nobody's.
+    readonly Role m_nobody = new Role { PlayerId = 0, Nickname = string.Empty };
+
+    Role Me { get { return m_current ?? m_nobody; } }
+
+    Union UnionOf(Role role) { return m_unions.Find(u => u.Members.Contains(role)); }
+
+    static PlayerSimpleInfo SimpleOf(Role role)
+    {
+        return new PlayerSimpleInfo { playerId = role.PlayerId, nickName = role.Nickname, level = role.Level, captainHeroId = role.HeroId, lastLoginTime = Now };
+    }
+
+    UnionBaseInfo BaseOf(Union union, Role role)
+    {
+        UnionBaseInfo info = new UnionBaseInfo();
+        if (union == null) return info;
+        info.UnionId = union.Id;
+        info.unionName = union.Name;
+        info.unionIconId = union.IconId;
+        info.chairManName = union.Members.Count > 0 ? union.Members[0].Nickname : string.Empty;
+        info.memberNum = union.Members.Count;
+        info.maxNum = 30;
+        info.level = 1;
+        info.rank = m_unions.IndexOf(union) + 1;
+        info.type = union.Members.IndexOf(role) == 0 ? UnionBaseInfo.PostType.BANGZHU : UnionBaseInfo.PostType.BANGZHONG;
+        return info;
+    }
+
+    void FeatureUnion(object request, object reply)
+    {
+        Role me = Me;
+        Union mine = UnionOf(me);
+        if (request is CSCreateUnion)
+        {
+            CSCreateUnion q = (CSCreateUnion)request;
+            if (mine == null)
+            {
+                mine = new Union { Id = m_unions.Count + 1, Name = q.unionName ?? string.Empty, IconId = q.unionIconId };
+                mine.Members.Add(me);
+                m_unions.Add(mine);
+                Program.Log("union " + mine.Id + " created: " + mine.Name + ", by " + me.Nickname);
+            }
+            ((SCCreateUnion)reply).recommends = BaseOf(mine, me);
+        }
+        else if (request is CSGetUnionInfo)
+            ((SCGetUnionInfo)reply).recommends = BaseOf(mine, me);
+        else if (request is CSOpenUnionPage)
+        {
+            CSOpenUnionPage q = (CSOpenUnionPage)request;
+            SCOpenUnionPage r = (SCOpenUnionPage)reply;
+            foreach (Union u in m_unions)
+            {
+                if (!string.IsNullOrEmpty(q.searchKey) && !u.Name.Contains(q.searchKey) && u.Id.ToString() != q.searchKey) continue;
+                r.unions.Add(new UnionListInfo
+                {
+                    rank = m_unions.IndexOf(u) + 1, unionId = u.Id, unionName = u.Name, memberNum = u.Members.Count, memberMaxNum = 30,
+                    limitDesc = 1, iconId = u.IconId, level = 1,
+                    type = u.Applicants.Contains(me) ? UnionListInfo.JoinType.APPLYING : UnionListInfo.JoinType.CANJOIN,
+                });
+            }
+            r.totalPage = r.unions.Count > 0 ? 1 : 0;
+        }
+        else if (request is CSApplyUnionCount)
+            ((SCApplyUnionCount)reply).count = 5;
+        else if (request is CSSendUnionApply)
+        {
+            CSSendUnionApply q = (CSSendUnionApply)request;
+            Union u = m_unions.Find(x => x.Id == q.UnionId);
+            if (u == null) return;
+            if (q.isCancel == 0 && !u.Applicants.Contains(me)) u.Applicants.Add(me);
+            if (q.isCancel == 1) u.Applicants.Remove(me);
+            Program.Log("union " + u.Id + ": " + me.Nickname + (q.isCancel == 0 ? " applies" : " withdraws"));
+        }
+        else if (request is CSOpenUnionInfoPage)
+        {
+            SCOpenUnionInfoPage r = (SCOpenUnionInfoPage)reply;
+            r.baseInfo = BaseOf(mine, me);
+            if (mine != null)
+                foreach (Role m in mine.Members)
+                    r.memberInfo.Add(new UnionMemberInfo { playerInfo = SimpleOf(m), type = mine.Members.IndexOf(m) == 0 ? UnionMemberInfo.PostType.BANGZHU : UnionMemberInfo.PostType.BANGZHONG });
+        }
+        else if (request is CSOpenCheckPage)
+        {
+            if (mine != null)
+                foreach (Role a in mine.Applicants)
+                    ((SCOpenCheckPage)reply).players.Add(new ApplyPlayersInfo { playerInfo = SimpleOf(a), applyTime = Now });
+        }
+        else if (request is CSAgreeApply)
+        {
+            CSAgreeApply q = (CSAgreeApply)request;
+            if (mine == null) return;
+            foreach (Role a in mine.Applicants.ToArray())
+                if (q.playerId.Contains(a.PlayerId))
+                {
+                    mine.Applicants.Remove(a);
+                    if (q.checkId == 0 && UnionOf(a) == null) mine.Members.Add(a);
+                    Program.Log("union " + mine.Id + ": " + a.Nickname + (q.checkId == 0 ? " admitted" : " refused"));
+                }
+        }
+        else if (request is CSChangeUnionNotice && mine != null)
+            mine.Notice = ((CSChangeUnionNotice)request).noticeMsg ?? string.Empty;
+        else if (request is CSGetUnionNotice && mine != null)
+        {
+            SCGetUnionNotice r = (SCGetUnionNotice)reply;
+            r.noticeMsg = mine.Notice;
+            r.canChange = mine.Members.IndexOf(me) == 0;
+        }
+        else if (request is CSExitUnion && mine != null)
+            mine.Members.Remove(me);
+    }
+
+    // The country each role chose, the candidates who signed up (in that order) and the votes cast.
+    readonly Dictionary<Role, int> m_countries = new Dictionary<Role, int>();
+    readonly List<Role> m_candidates = new List<Role>();
+    readonly Dictionary<Role, Role> m_votes = new Dictionary<Role, Role>();
+
+    int CountryOf(Role role) { int c; return m_countries.TryGetValue(role, out c) ? c : 0; }
+
+    // With no country chosen the role is in none; else its country's election is open (no king is made
+    // here: that would be a rule of the game's server).
+    MyCountryState StateOf(Role role)
+    {
+        int country = CountryOf(role);
+        MyCountryState state = new MyCountryState { huangEnHaoDangInfo = new HuangEnHaoDangInfo(), beiZhanTunLiangInfo = new BeiZhanTunLiangInfo() };
+        if (country == 0) { state.stateType = MyCountryState.CountryStateType.NON; return state; }
+        state.stateType = MyCountryState.CountryStateType.PARTICIPANT;
+        state.participantState = new MyCountryState.ParticipantStateInfo
+        {
+            country = country, stateEndTime = Now + 86400000L, signed = m_candidates.Contains(role), voted = m_votes.ContainsKey(role), canSign = true, canVote = true,
+        };
+        return state;
+    }
+
+    KingCadidateInfo CandidateOf(Role role)
+    {
+        int votes = 0;
+        foreach (Role v in m_votes.Values) if (v == role) votes++;
+        PlayerSimpleInfo info = SimpleOf(role);
+        info.countryType = CountryOf(role);
+        return new KingCadidateInfo { playerInfo = info, voteNum = votes, rank = m_candidates.IndexOf(role) + 1 };
+    }
+
+    void Candidates(Role me, List<KingCadidateInfo> list)
+    {
+        foreach (Role c in m_candidates) if (CountryOf(c) == CountryOf(me)) list.Add(CandidateOf(c));
+    }
+
+    void FeatureCountry(object request, object reply)
+    {
+        Role me = Me;
+        if (request is CSChooseCountry)
+        {
+            m_countries[me] = ((CSChooseCountry)request).country;
+            Program.Log("country: " + me.Nickname + " chose country " + m_countries[me]);
+            ((SCChooseCountry)reply).myCountryState = StateOf(me);
+        }
+        else if (request is CSMigrateCountry)
+        {
+            m_countries[me] = ((CSMigrateCountry)request).toCountry;
+            m_candidates.Remove(me);
+            m_votes.Remove(me);
+            Program.Log("country: " + me.Nickname + " migrated to country " + m_countries[me]);
+        }
+        else if (request is CSMyCountryState)
+            ((SCMyCountryState)reply).myCountryState = StateOf(me);
+        else if (request is CSGetKingCadidateInfo)
+        {
+            SCGetKingCadidateInfo r = (SCGetKingCadidateInfo)reply;
+            Candidates(me, r.cadidate);
+            if (m_candidates.Contains(me)) r.personal = CandidateOf(me);
+            r.cadidateAmount = r.cadidate.Count;
+        }
+        else if (request is CSCandidateApply)
+        {
+            if (!m_candidates.Contains(me)) m_candidates.Add(me);
+            Program.Log("country: " + me.Nickname + " signed up for king");
+            Candidates(me, ((SCCandidateApply)reply).cadidate);
+        }
+        else if (request is CSVoteKing)
+        {
+            Role to = m_candidates.Find(c => c.PlayerId == ((CSVoteKing)request).playerId);
+            if (to != null) m_votes[me] = to;
+            Program.Log("country: " + me.Nickname + " voted for " + (to == null ? "nobody" : to.Nickname));
+            SCVoteKing r = (SCVoteKing)reply;
+            Candidates(me, r.cadidate);
+            if (m_candidates.Contains(me)) r.personal = CandidateOf(me);
+            r.cadidateAmount = r.cadidate.Count;
+        }
+        else if (request is CSGetCanAppointOfficials)
+        {
+            foreach (KeyValuePair<Role, int> c in m_countries)
+                if (c.Key != me && c.Value == CountryOf(me)) ((SCGetCanAppointOfficials)reply).userList.Add(SimpleOf(c.Key));
+        }
+        else if (request is CSAppointOrDismissOfficials)
+            ((SCAppointOrDismissOfficials)reply).myCountryState = StateOf(me);
+        else if (request is CSChooseCountryBySystem)
+            ((SCChooseCountryBySystem)reply).myCountryState = StateOf(me);
+    }
+
+    // The arena's players in the order they entered (that order is their rank here), their slogans and
+    // how often each was worshipped.
+    readonly List<Role> m_arena = new List<Role>();
+    readonly Dictionary<Role, string> m_slogans = new Dictionary<Role, string>();
+    readonly Dictionary<Role, int> m_worships = new Dictionary<Role, int>();
+
+    ArenaPlayerInfo ArenaOf(Role role)
+    {
+        string slogan;
+        int worships;
+        m_slogans.TryGetValue(role, out slogan);
+        m_worships.TryGetValue(role, out worships);
+        PlayerArenaSimpleInfo simple = new PlayerArenaSimpleInfo { playerId = role.PlayerId, nickName = role.Nickname, level = role.Level, captainHeroId = role.HeroId, areanRank = m_arena.IndexOf(role) + 1, countryType = CountryOf(role) };
+        simple.heros.Add(new InstPlayerHero { playerId = role.PlayerId, heroId = role.HeroId, heroLevel = role.Level });
+        return new ArenaPlayerInfo { arenaSimpleInfo = simple, slogan = slogan ?? string.Empty, worshipSumCount = worships };
+    }
+
+    void Enemies(Role me, List<ArenaPlayerInfo> list)
+    {
+        foreach (Role r in m_arena) if (r != me) list.Add(ArenaOf(r));
+    }
+
+    void FeatureArena(object request, object reply)
+    {
+        Role me = Me;
+        if (request is CSEnterArena)
+        {
+            if (!m_arena.Contains(me)) m_arena.Add(me);
+            SCEnterArena r = (SCEnterArena)reply;
+            Enemies(me, r.playerInfos);
+            r.rankNum = m_arena.IndexOf(me) + 1;
+            r.totalAttackNum = 5;
+            r.leftAttackNum = 5;
+            string slogan;
+            if (m_slogans.TryGetValue(me, out slogan)) r.slogan = slogan;
+            r.team.Add(new BattleHero { playerId = me.PlayerId, heroId = me.HeroId });
+        }
+        else if (request is CSChangeArenaEnemy)
+            Enemies(me, ((SCChangeArenaEnemy)reply).playerInfos);
+        else if (request is CSWriteArenaSlogan)
+        {
+            m_slogans[me] = ((CSWriteArenaSlogan)request).slogan ?? string.Empty;
+            Program.Log("arena: " + me.Nickname + "'s slogan: " + m_slogans[me]);
+        }
+        else if (request is CSArenaWorshipPlayer)
+        {
+            Role to = m_arena.Find(x => x.PlayerId == ((CSArenaWorshipPlayer)request).playerId);
+            if (to == null) return;
+            int n;
+            m_worships.TryGetValue(to, out n);
+            m_worships[to] = n + 1;
+            ((SCArenaWorshipPlayer)reply).playerWorshipNum = n + 1;
+            Program.Log("arena: " + me.Nickname + " worships " + to.Nickname);
+        }
+        else if (request is CSArenaSweep)
+            Program.Log("arena: " + me.Nickname + " sweeps player " + ((CSArenaSweep)request).targetId);
+    }
+
+    // The champions' entrants in the order they applied, and each role's bet.
+    readonly List<Role> m_champions = new List<Role>();
+    readonly Dictionary<Role, long> m_bets = new Dictionary<Role, long>();
+
+    void FeatureChampions(object request, object reply)
+    {
+        Role me = Me;
+        if (request is CSApplyChampions)
+        {
+            if (!m_champions.Contains(me)) m_champions.Add(me);
+            Program.Log("champions: " + me.Nickname + " applies");
+            ((SCApplyChampions)reply).canApply = ChampionsApplyType.AlreadyApply;
+        }
+        else if (request is CSMainChampionsNoStart)
+        {
+            SCMainChampionsNoStart r = (SCMainChampionsNoStart)reply;
+            r.canApply = m_champions.Contains(me) ? ChampionsApplyType.AlreadyApply : ChampionsApplyType.CanApply;
+            foreach (Role c in m_champions) r.championsPlayers.Add(new ChampionsPlayerInfo { simpleInfo = SimpleOf(c), championsRank = m_champions.IndexOf(c) + 1 });
+            r.curApplyNum = m_champions.Count;
+            r.applyMax = 64;
+            r.applyEndTime = Now + 86400000L;
+        }
+        else if (request is CSMainChampions)
+            ((SCMainChampions)reply).applyType = m_champions.Contains(me) ? ChampionsApplyType.AlreadyApply : ChampionsApplyType.CanApply;
+        else if (request is CSGetChampionsGamble)
+        {
+            SCGetChampionsGamble r = (SCGetChampionsGamble)reply;
+            foreach (Role c in m_champions) r.gamblePlayerInfo.Add(new ChampionsGamblePlayerInfo { gamblesimpleinfo = new ChampionsGambleSimpleInfo(), playerinfo = SimpleOf(c) });
+            long bet;
+            r.isGamble = m_bets.TryGetValue(me, out bet);
+            r.gamblePlayerid = bet;
+        }
+        else if (request is CSChampionsGambleDone)
+        {
+            m_bets[me] = ((CSChampionsGambleDone)request).playerid;
+            Program.Log("champions: " + me.Nickname + " bets on player " + m_bets[me]);
+        }
+        else if (request is CSRequestChampionsZhenRong)
+            ((SCRequestChampionsZhenRong)reply).player = SimpleOf(me);
+        else if (request is CSSaveChampionsZhenRong)
+            Program.Log("champions: " + me.Nickname + " saves a team of " + ((CSSaveChampionsZhenRong)request).zhenRongHeros.Count);
+    }
+
+    // Each ranking lists what the server was told: the roles in the order they were made (their level as
+    // the number shown), the unions in the order they were made.
+    void FeatureRank(object request, object reply)
+    {
+        string name = reply.GetType().Name;
+        if (!name.StartsWith("SCGet", StringComparison.Ordinal) || !name.EndsWith("RankInfo", StringComparison.Ordinal)) return;
+        System.Reflection.PropertyInfo list = reply.GetType().GetProperty("rankInfo");
+        if (list == null) return;
+        System.Collections.IList items = (System.Collections.IList)list.GetValue(reply, null);
+        if (list.PropertyType == typeof(List<PlayerRankItem>))
+            foreach (Account a in m_accounts.Values)
+                foreach (Role r in a.Roles)
+                {
+                    items.Add(new PlayerRankItem { playerInfo = SimpleOf(r), rank = items.Count + 1, number = r.Level });
+                    if (r == m_current) SetValue(reply, "myRank", items.Count);
+                }
+        else if (list.PropertyType == typeof(List<UnionRankItem>))
+            foreach (Union u in m_unions)
+                items.Add(new UnionRankItem { id = u.Id, name = u.Name, icon = u.IconId, leaderName = u.Members.Count > 0 ? u.Members[0].Nickname : string.Empty, rank = items.Count + 1 });
+    }
+}

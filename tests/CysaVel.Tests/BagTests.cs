@@ -1,0 +1,375 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading;
+using AssetLoad;
+using CysaVel;
+using CysaVel.PB;
+using CysaVel.UI;
+using UnityEngine;
+using Xunit;
+
+// Issue #23: the bag, equipment, shop, lottery and payment jobs on the data that ships beside the code, their
+// pages opened through UIPageManager, their requests sent by the game's own net code to a server in the test
+// that keeps what it got and answers with the paired reply.
+public class BagTests : IDisposable
+{
+    readonly string m_oldFolder = StandInHost.DataFolder;
+    readonly string m_folder = Path.Combine(Path.GetTempPath(), "cysavel-bag-" + Guid.NewGuid().ToString("N"));
+    readonly HttpListener m_server = new HttpListener();
+    readonly List<object> m_requests = new List<object>();
+    // The test's own answer to a request (null: the paired reply, empty, with the success code).
+    Func<object, object> m_answer = request => null;
+
+    static void Copy(string from, string to)
+    {
+        Directory.CreateDirectory(to);
+        foreach (string file in Directory.GetFiles(from)) File.Copy(file, Path.Combine(to, Path.GetFileName(file)));
+        foreach (string dir in Directory.GetDirectories(from)) Copy(dir, Path.Combine(to, Path.GetFileName(dir)));
+    }
+
+    public BagTests()
+    {
+        DirectoryInfo root = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory);
+        while (!Directory.Exists(Path.Combine(root.FullName, "002_CysaVel", "data"))) root = root.Parent;
+        Copy(Path.Combine(root.FullName, "002_CysaVel", "data"), m_folder);
+        TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
+        probe.Start();
+        string address = "127.0.0.1:" + ((IPEndPoint)probe.LocalEndpoint).Port;
+        probe.Stop();
+        File.WriteAllText(Path.Combine(m_folder, "serverIp.txt"), address + "\n");
+        m_server.Prefixes.Add("http://" + address + "/badperson/api/");
+        m_server.Start();
+        Thread answer = new Thread(Answer) { IsBackground = true };
+        answer.Start();
+
+        StandInHost.DataFolder = m_folder;
+        AssetBundleManager.Instance.Initialize();
+        for (int i = 0; i < 10 && !AssetBundleManager.Instance.IsInitialized; i++) StandInHost.RunFrame(1f / 30f);
+        DictDataManager.Release();
+        DictDataManager.Instance.PreInit();
+        DictDataManager.Instance.Init("Dict/", null);
+        NetManager.Instance.InitMainServerNet();
+        UIManager.Release();                    // the UI root is made anew from its view in this scene
+        SceneManager.NewScene();
+        new GameObject("ComponentAnchor");      // the scene's anchor, where the timers run
+        // The role as the game's login reply makes it: its money and goods.
+        SCGetPlayerInfo info = new SCGetPlayerInfo { playerBaseInfo = new InstPlayer { playerId = 7, nickName = "Hero", level = 10 }, playerEconomy = new InstPlayerEconomy { gold = 500, ruby = 50 } };
+        foreach (int id in new[] { 30001, 30002, 30003, 30004, 30005, 30006 }) info.playerGoods.Add(new InstPlayerGoods { goodsId = id, stackNum = 5 });
+        UserManager.Instance.InitPlayer(info);
+        VipManager.Instance.InitHaveBuyVipGiftIds(info.haveBuyVipGiftIds);
+        Server server = new Server();
+        server.InitData(new ServerInfo { serverId = 1, serverName = "S1" });
+        LoginManager.Instance.SaveServerInfo(server);
+    }
+
+    void Answer()
+    {
+        try
+        {
+            while (true)
+            {
+                HttpListenerContext context = m_server.GetContext();
+                MemoryStream body = new MemoryStream();
+                context.Request.InputStream.CopyTo(body);
+                Dictionary<int, Packet> packets = new Dictionary<int, Packet>();
+                PacketBundle.ToObject(body.ToArray(), ref packets);
+                MemoryStream reply = new MemoryStream();
+                foreach (Packet packet in packets.Values)
+                {
+                    lock (m_requests) m_requests.Add(packet.kBody);
+                    object answer = m_answer(packet.kBody) ?? PBConvert.toObject(packet.nOpCode + 1, new byte[0]);
+                    byte[] frame;
+                    PacketBundle.ToMsg(packet.nOpCode + 1, answer, out frame);
+                    reply.Write(frame, 0, frame.Length);
+                }
+                context.Response.OutputStream.Write(reply.ToArray(), 0, (int)reply.Length);
+                context.Response.Close();
+            }
+        }
+        catch (HttpListenerException) { }
+        catch (ObjectDisposedException) { }
+    }
+
+    public void Dispose()
+    {
+        m_server.Close();
+        UIPageManager.Release();
+        DictDataManager.Release();
+        StandInHost.Quit();
+        NetManager.ResetNet();
+        UserManager.Release();
+        PaymentManager.Release();
+        VipManager.Release();
+        LoginManager.Release();
+        TimerFactory.Release();
+        StandInHost.DataFolder = m_oldFolder;
+        Directory.Delete(m_folder, true);
+    }
+
+    // Frames run, with the net tick that Main gives each frame, until the condition holds (the server answers
+    // on its own thread).
+    void RunUntil(Func<bool> done)
+    {
+        for (int i = 0; i < 300 && !done(); i++)
+        {
+            StandInHost.RunFrame(1f / 30f);
+            NetManager.Instance.NetTick(1f / 30f);
+            Thread.Sleep(5);
+        }
+    }
+
+    T Sent<T>() where T : class
+    {
+        lock (m_requests) return m_requests.FindLast(r => r is T) as T;
+    }
+
+    int Count<T>()
+    {
+        lock (m_requests) return m_requests.FindAll(r => r is T).Count;
+    }
+
+    static BackpackIcon Slot(UIBagMainPage bag, int goodsId)
+    {
+        foreach (Transform slot in bag.m_Grid.transform)
+            if (slot.GetComponent<BackpackIcon>().GoodId == goodsId) return slot.GetComponent<BackpackIcon>();
+        return null;
+    }
+
+    [Fact]
+    public void TheBagShowsItsGoodsByTypeAndSellsTheChosenOnes()
+    {
+        UIBagMainPageLoop town = (UIBagMainPageLoop)UIPageManager.Instance.OpenPage("Bag/UIBagMainPageLoop", string.Empty);
+        StandInHost.RunFrame(1f / 30f);
+        Assert.Equal(6, town.m_goodsIdList.Count);
+        UIPageManager.Instance.ClosePage(town);
+
+        UIBagMainPage bag = (UIBagMainPage)UIPageManager.Instance.OpenPage("Bag/UIBagMainPage", string.Empty, true);
+        StandInHost.RunFrame(1f / 30f);
+        Assert.NotNull(Slot(bag, 30002));
+
+        bag.m_Toggles[2].value = true;      // the materials tab, turned on
+        bag.ShowMaterial(bag.m_Toggles[2]);
+        StandInHost.RunFrame(1f / 30f);
+        Assert.NotNull(Slot(bag, 30001));
+        Assert.Null(Slot(bag, 30002));
+
+        Slot(bag, 30001).OnClickBg();
+        Assert.Contains("Iron Ore", bag.m_NameLb.text);
+        Assert.Equal("10", bag.m_Price.text);
+        bag.OnClickSale();
+        UIBagUseOrSaleBox box = Assert.IsType<UIBagUseOrSaleBox>(UIPageManager.Instance.CurPage);
+        Assert.Equal("50", box.m_Price.text);
+        box.OnClickSub();
+        UICamera.Tap(box.m_OperateBtn.gameObject);
+        RunUntil(() => UIPageManager.Instance.CurPage == bag);
+
+        CSSellGoods sold = Sent<CSSellGoods>();
+        Assert.Equal(30001, sold.toSell[0].objId);
+        Assert.Equal(4, sold.toSell[0].number);
+        Assert.Same(bag, UIPageManager.Instance.CurPage);
+    }
+
+    [Fact]
+    public void APaymentMakesAnOrderThatStaysUnpaidUntilTheTestsOwnAnswerSaysPaid()
+    {
+        string payStatus = string.Empty;
+        m_answer = request =>
+        {
+            if (request is CSGetPaymentInfo)
+            {
+                SCGetPaymentInfo info = new SCGetPaymentInfo { shopId = "test" };
+                info.paymentInfoList.Add(new CysaVel.PB.PaymentInfo { paymentId = "ruby60", paymentType = "once", money = 6, moneyType = "RMB", charge = 60, paymentName = "60 Ruby", paymentDesc = "" });
+                return info;
+            }
+            if (request is CSGenerateOrderEditor) return new SCGenerateOrderEditor { orderId = "order-1", payNoticeUrl = "" };
+            if (request is CSCheckOrderEditor) return new SCCheckOrderEditor { payStatus = payStatus };
+            return null;
+        };
+        bool paid = false;
+        PaymentManager.Instance.RegisterPaymentSuc(() => paid = true);
+        bool listed = false;
+        PaymentManager.Instance.GetPaymentInfo((code, info, custom) => listed = true);
+        RunUntil(() => listed);
+        // The first recharge's page: with no VIP gift to take, its button goes to the recharge page.
+        UIFirstChargePage first = (UIFirstChargePage)UIPageManager.Instance.OpenPage("FirstCharge/UIFirstChargePage", string.Empty);
+        first.BtnGo();
+        UIPaymentPage page = Assert.IsType<UIPaymentPage>(UIPageManager.Instance.CurPage);
+        Assert.Equal(1, page.m_grid.transform.childCount);
+
+        UICamera.Tap(page.m_grid.transform.GetChild(0).gameObject);
+        RunUntil(() => Count<CSCheckOrderEditor>() >= 2);
+
+        Assert.Equal("ruby60", Sent<CSGenerateOrderEditor>().paymentId);
+        Assert.Equal("order-1", Sent<CSCheckOrderEditor>().orderId);
+        Assert.False(paid);
+        Assert.Equal(2, Count<CSCheckOrderEditor>());
+
+        payStatus = "PAY_STATUS_SUCCESS";
+        RunUntil(() => paid);
+        Assert.True(paid);
+    }
+
+    [Fact]
+    public void AGoldDrawShowsWhatItBroughtAndTenRubyDrawsNeedMoreRubyThanTheRoleHas()
+    {
+        m_answer = request =>
+        {
+            if (request is CSChouKaQuery) return new SCChouKaQuery { lotteryData = new LotteryBaseData() };
+            if (request is CSGoldOneTime)
+                return new SCGoldOneTime { lotteryData = new LotteryBaseData(), singleObject = new SingleObject { classId = (int)DictClassEnum.Goods, objId = 30005, valNum = 1 } };
+            return null;
+        };
+        bool listed = false;
+        PaymentManager.Instance.GetPaymentInfo((code, info, custom) => listed = true);     // as the login does
+        UILotteryPage.SendSerGetData(0);
+        RunUntil(() => listed && UIPageManager.Instance.CurPage is UILotteryPage);
+        UILotteryPage lottery = (UILotteryPage)UIPageManager.Instance.CurPage;
+
+        lottery.OnClickFind();
+        UIFindLottery gold = lottery.m_ShowGm.GetComponentInChildren<UIFindLottery>();
+        gold.OnClickOneMoney();
+        RunUntil(() => UIPageManager.Instance.CurPage is UILotteryGetGoodsPage);
+        Assert.Equal(CSGoldOneTime.GoldChouKaType.GOLD, Sent<CSGoldOneTime>().chouKaType);
+        UILotteryGetGoodsPage got = Assert.IsType<UILotteryGetGoodsPage>(UIPageManager.Instance.CurPage);
+        RunUntil(() => got.m_ShowGrid.GetComponentInChildren<UILotteryGetCell>() != null);
+        Assert.Contains("Star Stone", got.m_ShowGrid.GetComponentInChildren<UILotteryGetCell>().m_IconName.text);
+        got.OnClcikBack();
+        RunUntil(() => UIPageManager.Instance.CurPage is UILotteryPage);
+
+        lottery.OnClcikRecruitHero();
+        UIRecruitLottery ruby = lottery.m_ShowGm.GetComponentInChildren<UIRecruitLottery>();
+        ruby.OnClickTenRuby();
+        YesAndNoBox tip = Assert.IsType<YesAndNoBox>(UIPageManager.Instance.CurPage);
+        Assert.Null(Sent<CSRubyTenTime>());
+        UICamera.Tap(tip.m_LeftBtn.gameObject);
+        Assert.IsType<UIPaymentPage>(UIPageManager.Instance.CurPage);
+    }
+
+    [Fact]
+    public void TheShopShowsItsWaresBuysTheChosenOneRefusesOneTheRoleCannotPayAndRefreshes()
+    {
+        m_answer = request =>
+        {
+            if (!(request is CSAskShopItemList || request is CSRefreshShop)) return null;
+            InstShopData shop = new InstShopData { refreshCost = 20 };
+            shop.shopItems.Add(new ShopItem { shopItemId = 1001, shopId = 2, position = 1, singleObject = new SingleObject { classId = (int)DictClassEnum.Goods, objId = 30001, valNum = 1 }, costType = 1, price = 100, canMaxNum = 99 });
+            shop.shopItems.Add(new ShopItem { shopItemId = 1003, shopId = 2, position = 3, singleObject = new SingleObject { classId = (int)DictClassEnum.Goods, objId = 30006, valNum = 1 }, costType = 2, price = 80, canMaxNum = 99 });
+            if (request is CSRefreshShop) return new SCRefreshShop { shopData = shop };
+            return new SCAskShopItemList { shopData = shop };
+        };
+        UIShopPage page = (UIShopPage)UIPageManager.Instance.OpenPage("Shop/UIShopPage", "type=2", true);
+        RunUntil(() => page.m_otherShopObj.m_shopItemGrid.transform.childCount == 2);
+        Assert.Equal(2, Sent<CSAskShopItemList>().shopType);
+        ShopItemPref[] wares = page.m_otherShopObj.m_shopItemGrid.GetComponentsInChildren<ShopItemPref>();
+        Assert.Contains("Iron Ore", wares[0].m_shopItemName.text);
+        Assert.Equal("80", wares[1].m_shopItemPrice.text);
+
+        wares[0].OnClickShopItem();
+        BuyShopItemPage buy = Assert.IsType<BuyShopItemPage>(UIPageManager.Instance.CurPage);
+        buy.OnClickBuyBtn();
+        RunUntil(() => UIPageManager.Instance.CurPage == page);
+        CSBuyItemInShop bought = Sent<CSBuyItemInShop>();
+        Assert.Equal(2, bought.shopType);
+        Assert.Equal(1001, bought.shopItemId);
+        Assert.True(wares[0].m_isSelledSpr.enabled);
+
+        // 80 ruby: the role has 50.
+        wares[1].OnClickShopItem();
+        ((BuyShopItemPage)UIPageManager.Instance.CurPage).OnClickBuyBtn();
+        Assert.IsType<YesAndNoBox>(UIPageManager.Instance.CurPage);
+        Assert.Equal(1, Count<CSBuyItemInShop>());
+        ((YesAndNoBox)UIPageManager.Instance.CurPage).NoClick();
+        Assert.Same(page, UIPageManager.Instance.CurPage);
+
+        // A refresh for 20 ruby, asked first and then confirmed.
+        page.m_otherShopObj.OnClickRefreshBtn();
+        ((UINeedEcomTwoBtnBox)UIPageManager.Instance.CurPage).YesClick();
+        RunUntil(() => Sent<CSRefreshShop>() != null && page.m_otherShopObj.m_shopItemGrid.GetComponentsInChildren<ShopItemPref>().Length == 2);
+        Assert.Equal(2, Sent<CSRefreshShop>().shopType);
+    }
+
+    [Fact]
+    public void AnEquipmentLevelsUpStarsUpAndDownAndBreaksThroughAsTheRepliesSay()
+    {
+        List<InstPlayerHero> heroes = new List<InstPlayerHero> { new InstPlayerHero { playerId = 7, heroId = 1001, heroLevel = 10 } };
+        List<InstHeroEquip> equips = new List<InstHeroEquip> { new InstHeroEquip { heroId = 1001, partId = 1, equipId = 51001, equipLevel = 1, curQualityId = 1 } };
+        UserManager.Instance.CurPlayer.InitPlayerHero(heroes, equips, new List<InstHeroSkill>(), new List<InstHeroSkillPos>());
+        UserManager.Instance.CurPlayer.InitZhenFas(new List<ZhenYanItem>());       // as the login's other grow info does
+        Equip weapon = EquipManager.Instance.GetEquipForPartId(1001, 1);
+        InstHeroEquip next = new InstHeroEquip { heroId = 1001, partId = 1, equipId = 51001, equipLevel = 1, curQualityId = 1 };
+        m_answer = request =>
+        {
+            if (request is CSEquipLevelUp) { next.equipLevel = 2; return new SCEquipLevelUp { heroEquip = next }; }
+            if (request is CSEquipBatchLevelUp) { next.equipLevel = 5; return new SCEquipBatchLevelUp { heroEquip = next }; }
+            if (request is CSEquipBreak) { next.curQualityId = 2; return new SCEquipBreak { heroEquip = next }; }
+            if (request is CSEquipStarUp) { next.equipId = 51002; return new SCEquipStarUp { heroEquip = next }; }
+            if (request is CSEquipStarDown) { next.equipId = 51001; return new SCEquipStarDown { heroEquip = next }; }
+            return null;
+        };
+        int answered = 0;
+        EquipManager.EquipDelegate done = (code, equip, other, custom) => answered++;
+
+        EquipManager.Instance.LevelUp(weapon, new List<Item> { Item.GoodsToItem(30002, 2) }, done);
+        RunUntil(() => answered == 1);
+        Assert.Equal(1, answered);
+        CSEquipLevelUp levelUp = Sent<CSEquipLevelUp>();
+        Assert.Equal(1001, levelUp.heroId);
+        Assert.Equal(1, levelUp.partId);
+        Assert.Equal(30002, levelUp.usedItems[0].objId);
+        Assert.Equal(2, levelUp.usedItems[0].number);
+        Assert.Equal(2, weapon.Level);
+
+        EquipManager.Instance.OneKeyLevelUp(weapon, done);
+        RunUntil(() => answered == 2);
+        Assert.Equal(2, answered);
+        Assert.Equal(5, weapon.Level);
+        EquipManager.Instance.QualityUp(weapon, done);
+        RunUntil(() => answered == 3);
+        Assert.Equal(3, answered);
+        Assert.Equal(1, Sent<CSEquipBreak>().partId);
+        EquipManager.Instance.StarUp(weapon, done);
+        RunUntil(() => answered == 4);
+        Assert.Equal(4, answered);
+        Assert.Equal(51002, weapon.Id);
+        EquipManager.Instance.StarDown(weapon, done);
+        RunUntil(() => answered == 5);
+        Assert.Equal(5, answered);
+        Assert.Equal(51001, weapon.Id);
+    }
+
+    [Fact]
+    public void TheBagOpensAPackTakesTheChosenThingOfAChestAndShowsWhereGoodsComeFrom()
+    {
+        UIBagMainPage bag = (UIBagMainPage)UIPageManager.Instance.OpenPage("Bag/UIBagMainPage", string.Empty, true);
+        StandInHost.RunFrame(1f / 30f);
+        Slot(bag, 30003).OnClickBg();
+        bag.OnClickUse();
+        UIBagUseOrSaleBox use = Assert.IsType<UIBagUseOrSaleBox>(UIPageManager.Instance.CurPage);
+        Assert.Equal("5", use.m_OperateNum.text);       // at most the pack's own limit of ten, all five held
+        UICamera.Tap(use.m_OperateBtn.gameObject);
+        RunUntil(() => UIPageManager.Instance.CurPage == bag);
+        Assert.Equal(30003, Sent<CSUseRandomBox>().toUse[0].objId);
+        Assert.Equal(5, Sent<CSUseRandomBox>().toUse[0].number);
+
+        Slot(bag, 30004).OnClickBg();
+        bag.OnClickUse();
+        UIBagUseGiftBoxPage chest = Assert.IsType<UIBagUseGiftBoxPage>(UIPageManager.Instance.CurPage);
+        ItemIcon[] things = chest.m_grids.GetComponentsInChildren<ItemIcon>();
+        Assert.Equal(2, things.Length);
+        chest.OnClickConfirm();                         // nothing chosen: the page's own tip, nothing sent
+        Assert.Null(Sent<CSGetOneMoreBoxReward>());
+        chest.OnClickItem((int)DictClassEnum.Goods, 30006, things[1]);
+        chest.OnClickConfirm();
+        RunUntil(() => Sent<CSGetOneMoreBoxReward>() != null && UIPageManager.Instance.CurPage == bag);
+        Assert.Equal(2, Sent<CSGetOneMoreBoxReward>().boxId);
+        Assert.Equal(1, Sent<CSGetOneMoreBoxReward>().itemNum);
+
+        UICommon.OpenGoodsGetInfoPage(30001);
+        GoodsGetInfoPage from = Assert.IsType<GoodsGetInfoPage>(UIPageManager.Instance.CurPage);
+        Assert.Contains("Iron Ore", from.m_GoodsName.text);
+        Assert.Equal(1, from.m_Grid.transform.childCount);
+    }
+}
