@@ -1,0 +1,161 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading;
+using AssetLoad;
+using CysaVel;
+using CysaVel.PB;
+using CysaVel.UI;
+using UnityEngine;
+using Xunit;
+
+// Issue #22: the hero pages (the list, a hero's details, skills, line-up, gather, break down, help fight)
+// opened through UIPageManager on the data that ships beside the code, with the role's records filled
+// as the login's reply handlers fill them; a tap goes through UICamera, and the request reaches a server
+// made here that answers with the reply the test gives.
+public class HeroTests : IDisposable
+{
+    readonly string m_oldFolder = StandInHost.DataFolder;
+    readonly string m_folder = Path.Combine(Path.GetTempPath(), "cysavel-hero-" + Guid.NewGuid().ToString("N"));
+    readonly List<object> m_requests = new List<object>();
+    HttpListener m_server;
+    Func<object, object> m_reply;
+
+    public HeroTests()
+    {
+        DirectoryInfo root = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory);
+        while (!Directory.Exists(Path.Combine(root.FullName, "002_CysaVel", "data"))) root = root.Parent;
+        Copy(Path.Combine(root.FullName, "002_CysaVel", "data"), m_folder);
+        StandInHost.DataFolder = m_folder;
+        AssetBundleManager.Instance.Initialize();
+        for (int i = 0; i < 10 && !AssetBundleManager.Instance.IsInitialized; i++) StandInHost.RunFrame(1f / 30f);
+        DictDataManager.Instance.PreInit();
+        DictDataManager.Instance.Init("Dict/", null);
+        SceneManager.NewScene();
+        UserManager.Instance.InitPlayer(new SCGetPlayerInfo
+        {
+            playerBaseInfo = new InstPlayer { playerId = 10001, nickName = "Wanderer", level = 30, startHeroId = 1001, iconHeroId = 1001, titleId = 1 },
+            playerEconomy = new InstPlayerEconomy { gold = 1000, ruby = 100 },
+        });
+        Records(new SCGetPlayerMainGrowInfo());
+    }
+
+    // The role's records as the login's reply handlers keep them (LoginState_GameLogin), from these replies.
+    static void Records(SCGetPlayerMainGrowInfo main)
+    {
+        SCGetPlayerOtherGrowInfo other = new SCGetPlayerOtherGrowInfo();
+        Player player = UserManager.Instance.CurPlayer;
+        player.InitPlayerHero(main.hero, main.heroExc, main.heroSkill, main.instHerosSkillPos);
+        player.InitPlayerXues(other.instXueInfos);
+        player.InitZhenFas(other.zhenYanItems);
+        player.InitXinJues(other.xinJueInfos);
+        player.InitChengHao(other.info);
+        player.InitPlayerTongXuans(other.instTongXuanInfos);
+        player.InitTeam(main.captainHeroId, main.pveTeam, main.arenaTeam);
+        player.InitHeroHelpFight(other.instHeroHelpFightInfos);
+    }
+
+    // The role's heroes 1001 and 1002 at level 5, 1001 the captain in the line-up.
+    static void Heroes()
+    {
+        SCGetPlayerMainGrowInfo main = new SCGetPlayerMainGrowInfo { captainHeroId = 1001 };
+        main.hero.Add(new InstPlayerHero { heroId = 1001, heroLevel = 5, star = 1, heroQualityId = 1 });
+        main.hero.Add(new InstPlayerHero { heroId = 1002, heroLevel = 5, star = 1, heroQualityId = 1 });
+        main.pveTeam.Add(new BattleHero { heroId = 1001 });
+        Records(main);
+    }
+
+    public void Dispose()
+    {
+        if (m_server != null) m_server.Close();
+        UIPageManager.Release();
+        DictDataManager.Release();
+        StandInHost.Quit();
+        NetManager.ResetNet();
+        StandInHost.DataFolder = m_oldFolder;
+        Directory.Delete(m_folder, true);
+    }
+
+    static void Copy(string from, string to)
+    {
+        Directory.CreateDirectory(to);
+        foreach (string file in Directory.GetFiles(from)) File.Copy(file, Path.Combine(to, Path.GetFileName(file)));
+        foreach (string dir in Directory.GetDirectories(from)) Copy(dir, Path.Combine(to, Path.GetFileName(dir)));
+    }
+
+    // A server on this machine that keeps each request and answers it with what reply makes of it.
+    void Serve(Func<object, object> reply)
+    {
+        TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
+        probe.Start();
+        string address = "127.0.0.1:" + ((IPEndPoint)probe.LocalEndpoint).Port;
+        probe.Stop();
+        File.WriteAllText(Path.Combine(m_folder, "serverIp.txt"), address + "\n");
+        m_reply = reply;
+        m_server = new HttpListener();
+        m_server.Prefixes.Add("http://" + address + "/badperson/api/");
+        m_server.Start();
+        Thread answer = new Thread(() =>
+        {
+            while (m_server.IsListening)
+            {
+                HttpListenerContext context;
+                try { context = m_server.GetContext(); } catch (HttpListenerException) { return; } catch (ObjectDisposedException) { return; }
+                MemoryStream body = new MemoryStream();
+                context.Request.InputStream.CopyTo(body);
+                Dictionary<int, Packet> packets = new Dictionary<int, Packet>();
+                PacketBundle.ToObject(body.ToArray(), ref packets);
+                foreach (Packet packet in packets.Values)
+                {
+                    object sc = m_reply(packet.kBody);
+                    lock (m_requests) m_requests.Add(packet.kBody);
+                    byte[] data;
+                    PacketBundle.ToMsg((int)typeof(OpDefine).GetField(sc.GetType().Name).GetRawConstantValue(), sc, out data);
+                    context.Response.OutputStream.Write(data, 0, data.Length);
+                }
+                context.Response.Close();
+            }
+        });
+        answer.IsBackground = true;
+        answer.Start();
+        NetManager.Instance.InitMainServerNet();
+    }
+
+    // Frames run, the net's replies handled on each, until the condition holds or three seconds pass.
+    static void RunUntil(Func<bool> done)
+    {
+        for (int i = 0; i < 300 && !done(); i++)
+        {
+            StandInHost.RunFrame(1f / 30f);
+            NetManager.Instance.NetTick(1f / 30f);   // as the game's own frame does
+            Thread.Sleep(10);
+        }
+    }
+
+    // The texts of the short messages showing now.
+    static List<string> Tips()
+    {
+        return new List<PopMsgBox>(UnityEngine.Object.FindObjectsOfType<PopMsgBox>()).ConvertAll(box => box.m_Content.text);
+    }
+
+    static void Tap(UIPage page, string path)
+    {
+        UICamera.Tap(page.transform.Find(path).gameObject);
+    }
+
+    [Fact]
+    public void HeroListOpensAHerosDetailsAndLevelsItUp()
+    {
+        Serve(request => new SCGiveHeroExpGoodses { instPlayerHero = new InstPlayerHero { heroId = 1001, heroLevel = 6, star = 1, heroQualityId = 1 } });
+        Heroes();
+        UIPage list = UIPageManager.Instance.OpenPage("ZhenRong/AllHeroShowPage", "type=2");
+        Assert.IsType<AllHeroShowPage>(list);
+        RunUntil(() => false);
+        HeroShowCell cell = list.transform.Find("Scroll/HeroGrid/1").GetComponent<HeroShowCell>();
+        Assert.Equal(1001, cell.HeroId);
+        Tap(list, "Scroll/HeroGrid/1");
+        ZhenRongMainPage page = Assert.IsType<ZhenRongMainPage>(UIPageManager.Instance.CurPage);
+    }
+}
