@@ -34,11 +34,13 @@ public class HeroTests : IDisposable
         DictDataManager.Instance.PreInit();
         DictDataManager.Instance.Init("Dict/", null);
         SceneManager.NewScene();
+        new GameObject("ComponentAnchor");   // the scene's anchor of the game's components (timers)
         UserManager.Instance.InitPlayer(new SCGetPlayerInfo
         {
             playerBaseInfo = new InstPlayer { playerId = 10001, nickName = "Wanderer", level = 30, startHeroId = 1001, iconHeroId = 1001, titleId = 1 },
             playerEconomy = new InstPlayerEconomy { gold = 1000, ruby = 100 },
         });
+        UserManager.Instance.CurPlayer.InitSkillPoint(new InstHeroSkillPoint { curPoint = 10 });
         Records(new SCGetPlayerMainGrowInfo());
     }
 
@@ -55,6 +57,13 @@ public class HeroTests : IDisposable
         player.InitPlayerTongXuans(other.instTongXuanInfos);
         player.InitTeam(main.captainHeroId, main.pveTeam, main.arenaTeam);
         player.InitHeroHelpFight(other.instHeroHelpFightInfos);
+    }
+
+    // Each tab toggle calls its screen with itself, as the view's delegates name it (the text prefab form
+    // has no delegate arguments yet).
+    static void TabArguments(List<UIToggle> tabs)
+    {
+        foreach (UIToggle tab in tabs) tab.onChange[0].parameters[0].value = tab;
     }
 
     // The role's heroes 1001 and 1002 at level 5, 1001 the captain in the line-up.
@@ -157,5 +166,17 @@ public class HeroTests : IDisposable
         Assert.Equal(1001, cell.HeroId);
         Tap(list, "Scroll/HeroGrid/1");
         ZhenRongMainPage page = Assert.IsType<ZhenRongMainPage>(UIPageManager.Instance.CurPage);
+        Assert.Equal(LanguageManager.Instance.GetText("common", "level") + "5", page.m_HeroLv.text);
+        TabArguments(page.m_zhenRongToggle);
+        StandInHost.RunFrame(1f / 30f);   // the tabs start
+
+        Tap(page, "Tabs/1");
+        ZhenRongUpGradeInfo level = page.GetComponentInChildren<ZhenRongUpGradeInfo>();
+        Assert.Equal("0/600", level.m_SliderLb.text);
+        Tap(page, "InfoGrid/ZhenRongUpGradeInfo(Clone)/OneKeyBtn");
+        RunUntil(() => HeroManager.Instance.GetHero(1001).Level == 6);
+        Assert.Equal(1001, Assert.IsType<CSHeroLevelUpOnekey>(Assert.Single(m_requests)).heroId);
+        Assert.Equal(LanguageManager.Instance.GetText("common", "level") + "6", page.m_HeroLv.text);
+        Assert.Equal("0/700", level.m_SliderLb.text);
     }
 }
