@@ -1,0 +1,148 @@
+// Part of the game server stand-in: the role's heroes (issue #22). What a request asks for is taken as done and
+// kept in memory per role, as the account told it: a level up is the hero's next level, a star up its next star,
+// a summoned hero joins at level 1 and star 1, a skill level up adds the levels the request counts, the skills'
+// places, the line-up, the zhen yan levels, the gifts to a hero and the help-fight heroes are those the requests
+// name, and a reset (break down) puts the hero back to level 1 and star 1. The replies carry the role's records as
+// they now stand. No cost, cap or other game rule is computed here: the client checks those itself before it sends.
+using System.Collections.Generic;
+using CysaVel.PB;
+
+public partial class Replies
+{
+    class Heroes
+    {
+        public readonly List<InstPlayerHero> List = new List<InstPlayerHero>();
+        public readonly List<InstHeroSkill> Skills = new List<InstHeroSkill>();
+        public readonly List<InstHeroSkillPos> Places = new List<InstHeroSkillPos>();
+        public readonly List<BattleHero> Team = new List<BattleHero>();
+        public readonly List<ZhenYanItem> ZhenYans = new List<ZhenYanItem>();
+        public readonly List<InstHeroHelpFightInfo> HelpFights = new List<InstHeroHelpFightInfo>();
+        public readonly InstHeroSkillPoint SkillPoint = new InstHeroSkillPoint { curPoint = 10 };
+    }
+
+    readonly Dictionary<long, Heroes> m_heroes = new Dictionary<long, Heroes>();
+    // The one-key level up has no reply of its own in OpDefine: the client reads its answer as the level up
+    // with goods (SCGiveHeroExpGoodses), as both share one handler.
+    readonly bool m_heroReplies = PairHeroReplies();
+
+    static bool PairHeroReplies()
+    {
+        s_codes["SCHeroLevelUpOnekey"] = s_codes["SCGiveHeroExpGoodses"];
+        return true;
+    }
+
+    Heroes HeroesOf(Role role)
+    {
+        Heroes heroes;
+        if (!m_heroes.TryGetValue(role.PlayerId, out heroes))
+        {
+            m_heroes[role.PlayerId] = heroes = new Heroes();
+            heroes.List.Add(new InstPlayerHero { playerId = role.PlayerId, heroId = role.HeroId, heroLevel = role.Level, star = 1, heroQualityId = 1 });
+            heroes.Team.Add(new BattleHero { playerId = role.PlayerId, heroId = role.HeroId });
+        }
+        return heroes;
+    }
+
+    InstPlayerHero HeroOf(Heroes heroes, int heroId)
+    {
+        InstPlayerHero hero = heroes.List.Find(x => x.heroId == heroId);
+        if (hero == null) heroes.List.Add(hero = new InstPlayerHero { playerId = m_current.PlayerId, heroId = heroId, heroLevel = 1, star = 1, heroQualityId = 1 });
+        return hero;
+    }
+
+    void FeatureHeroes(object request, object reply)
+    {
+        if (m_current == null) return;
+        Heroes heroes = HeroesOf(m_current);
+        if (request is CSGetPlayerInfo) ((SCGetPlayerInfo)reply).playerBaseInfo.skillPointNum = heroes.SkillPoint.curPoint;
+        else if (request is CSGetPlayerMainGrowInfo)
+        {
+            SCGetPlayerMainGrowInfo r = (SCGetPlayerMainGrowInfo)reply;
+            r.hero.Clear();
+            r.hero.AddRange(heroes.List);
+            r.heroSkill.AddRange(heroes.Skills);
+            r.instHerosSkillPos.AddRange(heroes.Places);
+            r.pveTeam.Clear();
+            r.pveTeam.AddRange(heroes.Team);
+        }
+        else if (request is CSGetPlayerOtherGrowInfo)
+        {
+            SCGetPlayerOtherGrowInfo r = (SCGetPlayerOtherGrowInfo)reply;
+            r.zhenYanItems.AddRange(heroes.ZhenYans);
+            r.instHeroHelpFightInfos.AddRange(heroes.HelpFights);
+        }
+        else if (request is CSHeroLevelUpOnekey || request is CSGiveHeroExpGoodses)
+        {
+            InstPlayerHero hero = HeroOf(heroes, request is CSHeroLevelUpOnekey ? ((CSHeroLevelUpOnekey)request).heroId : ((CSGiveHeroExpGoodses)request).heroId);
+            hero.heroLevel++;
+            hero.currentExp = 0;
+            ((SCGiveHeroExpGoodses)reply).instPlayerHero = hero;
+        }
+        else if (request is CSUpgradeHeroStar)
+        {
+            InstPlayerHero hero = HeroOf(heroes, ((CSUpgradeHeroStar)request).heroId);
+            hero.star++;
+            ((SCUpgradeHeroStar)reply).instPlayerHero = hero;
+        }
+        else if (request is CSUpgradeHeroQuality)
+        {
+            InstPlayerHero hero = HeroOf(heroes, ((CSUpgradeHeroQuality)request).heroId);
+            hero.heroQualityId++;
+            ((SCUpgradeHeroQuality)reply).instPlayerHero = hero;
+        }
+        else if (request is CSSummonHero)
+            ((SCSummonHero)reply).heroInfo = new SingleObject { classId = (int)DictClassEnum.Hero, objId = ((CSSummonHero)request).heroId, valNum = 1, hero = HeroOf(heroes, ((CSSummonHero)request).heroId), firstObtain = true };
+        else if (request is CSHeroSkillUpLevel)
+        {
+            CSHeroSkillUpLevel q = (CSHeroSkillUpLevel)request;
+            InstHeroSkill skill = heroes.Skills.Find(x => x.heroId == q.heroId && x.skillId == q.skillId);
+            if (skill == null) heroes.Skills.Add(skill = new InstHeroSkill { playerId = m_current.PlayerId, heroId = q.heroId, skillId = q.skillId, skillLevel = 1 });
+            skill.skillLevel += System.Math.Max(1, q.levelCount);
+            SCHeroSkillUpLevel r = (SCHeroSkillUpLevel)reply;
+            r.instHeroSkill.Add(skill);
+            r.skillPoint = heroes.SkillPoint;
+        }
+        else if (request is CSChangeHeroSkillPos)
+        {
+            CSChangeHeroSkillPos q = (CSChangeHeroSkillPos)request;
+            heroes.Places.RemoveAll(x => x.heroId == q.heroId);
+            heroes.Places.AddRange(q.instHeroSkillPos);
+        }
+        else if (request is CSChangePveTeam)
+        {
+            heroes.Team.Clear();
+            heroes.Team.AddRange(((CSChangePveTeam)request).pveTeam);
+        }
+        else if (request is CSZhenYanUpLevel)
+        {
+            int id = ((CSZhenYanUpLevel)request).zhenYanId;
+            ZhenYanItem zhenYan = heroes.ZhenYans.Find(x => x.zhenYanId == id);
+            if (zhenYan == null) heroes.ZhenYans.Add(zhenYan = new ZhenYanItem { zhenYanId = id });
+            zhenYan.zhenYanLevel++;
+            ((SCZhenYanUpLevel)reply).zhenYanItem = zhenYan;
+        }
+        else if (request is CSZhenFaReset) heroes.ZhenYans.Clear();
+        else if (request is CSHeroGatherGiveGift)
+            ((SCHeroGatherGiveGift)reply).instHero = HeroOf(heroes, ((CSHeroGatherGiveGift)request).heroId);
+        else if (request is CSResetHero)
+        {
+            InstPlayerHero hero = HeroOf(heroes, ((CSResetHero)request).heroId);
+            hero.heroLevel = 1;
+            hero.star = 1;
+            hero.currentExp = 0;
+            heroes.Skills.RemoveAll(x => x.heroId == hero.heroId);
+            SCResetHero r = (SCResetHero)reply;
+            r.hero = hero;
+            r.instHeroSkillPos.AddRange(heroes.Places.FindAll(x => x.heroId == hero.heroId));
+            r.skillPoint = heroes.SkillPoint;
+        }
+        else if (request is CSEquipHeroHelpFight)
+        {
+            CSEquipHeroHelpFight q = (CSEquipHeroHelpFight)request;
+            InstHeroHelpFightInfo help = heroes.HelpFights.Find(x => x.heroId == q.heroId);
+            if (help == null) heroes.HelpFights.Add(help = new InstHeroHelpFightInfo { heroId = q.heroId });
+            help.beEquipedHeroId = q.beEquipedHeroId;
+            ((SCEquipHeroHelpFight)reply).hero = help;
+        }
+    }
+}
