@@ -1,9 +1,13 @@
 // Part of the game server stand-in: the bag, shop and lottery. A role starts with the goods and money below
-// (ids of the client's goods.txt); its info reply carries them, and a sell, use or choice-box request takes
+// (ids of the client's goods.txt); its info reply carries them, its game start says the mystery shop is
+// open for the next hour, and a sell, use or choice-box request takes
 // the goods it names from the role's bag, a shop purchase adds the goods of the ware it names, each change
 // pushed through the gateway as the item change message. The shop offers the wares below (the client's
 // shop_item.txt rows), a refresh offers them again. Prices, sale returns, box contents and draws are game
-// rules: none is computed, so money never moves and a draw or a box brings nothing.
+// rules: none is computed, so money never moves, a draw or a box brings nothing and an equipment's level,
+// quality and stars stay as they are. The payment list
+// offers the two products below; an order request gets a new order id, and the order check never says
+// paid (Replies.cs clears every payStatus).
 using System.Collections.Generic;
 using CysaVel;
 using CysaVel.PB;
@@ -19,7 +23,7 @@ public partial class Replies
 
     static readonly int[][] s_startGoods = { new[] { 30001, 5 }, new[] { 30002, 20 }, new[] { 30003, 2 }, new[] { 30004, 1 }, new[] { 30005, 3 }, new[] { 30006, 3 } };
     // shopItemId, shop type, position, goods, count, cost type, price
-    static readonly int[][] s_wares = { new[] { 1001, 0, 1, 30001, 1, 1, 100 }, new[] { 1002, 0, 2, 30005, 1, 1, 300 }, new[] { 1003, 0, 3, 30006, 1, 2, 80 } };
+    static readonly int[][] s_wares = { new[] { 1001, 2, 1, 30001, 1, 1, 100 }, new[] { 1002, 2, 2, 30005, 1, 1, 300 }, new[] { 1003, 2, 3, 30006, 1, 2, 80 }, new[] { 7001, 7, 1, 30004, 1, 2, 30 } };
 
     readonly Dictionary<long, Bag> m_bags = new Dictionary<long, Bag>();
 
@@ -33,7 +37,17 @@ public partial class Replies
             foreach (int[] g in s_startGoods) bag.Goods[g[0]] = g[1];
             m_bags[m_current.PlayerId] = bag;
         }
-        if (reply is SCGetPlayerInfo)
+        if (reply is SCBeginGame)
+        {
+            // The mystery shop stands open for the next hour.
+            ((SCBeginGame)reply).MysteryShopStatus = 1;
+            ((SCBeginGame)reply).MysteryShopEndTime = Now + 3600000;
+        }
+        else if (reply is SCGetPlayerMainGrowInfo)
+            ((SCGetPlayerMainGrowInfo)reply).heroExc.Add(WeaponOf(m_current));
+        else if (request is CSEquipLevelUp || request is CSEquipBatchLevelUp || request is CSEquipBreak || request is CSEquipStarUp || request is CSEquipStarDown)
+            SetValue(reply, "heroEquip", WeaponOf(m_current));
+        else if (reply is SCGetPlayerInfo)
         {
             SCGetPlayerInfo r = (SCGetPlayerInfo)reply;
             r.playerEconomy = new InstPlayerEconomy { playerId = m_current.PlayerId, gold = bag.Gold, ruby = bag.Ruby };
@@ -56,12 +70,35 @@ public partial class Replies
             if (reply is SCRefreshShop) ((SCRefreshShop)reply).shopData = shop;
             else ((SCAskShopItemList)reply).shopData = shop;
         }
+        else if (reply is SCGetPaymentInfo)
+        {
+            SCGetPaymentInfo r = (SCGetPaymentInfo)reply;
+            r.shopId = "stand-in";
+            r.paymentInfoList.Add(new CysaVel.PB.PaymentInfo { paymentId = "ruby60", paymentType = "once", money = 6, moneyType = "RMB", charge = 60, paymentName = "60 Ruby", paymentDesc = "60 Ruby" });
+            r.paymentInfoList.Add(new CysaVel.PB.PaymentInfo { paymentId = "ruby300", paymentType = "once", money = 30, moneyType = "RMB", charge = 300, paymentName = "300 Ruby", paymentDesc = "300 Ruby" });
+        }
+        else if (reply is SCGenerateOrderEditor)
+        {
+            ((SCGenerateOrderEditor)reply).orderId = "order-" + m_current.PlayerId + "-" + System.Guid.NewGuid().ToString("N").Substring(0, 8);
+            ((SCGenerateOrderEditor)reply).payNoticeUrl = string.Empty;
+        }
+        else if (reply is SCGenerateOrder)
+        {
+            ((SCGenerateOrder)reply).orderId = "order-" + m_current.PlayerId + "-" + System.Guid.NewGuid().ToString("N").Substring(0, 8);
+            ((SCGenerateOrder)reply).payNoticeUrl = string.Empty;
+        }
         else if (request is CSBuyItemInShop)
         {
             CSBuyItemInShop q = (CSBuyItemInShop)request;
             foreach (int[] w in s_wares)
                 if (w[0] == q.shopItemId) Change(bag, w[3], w[4] * q.itemNum);
         }
+    }
+
+    // The role's hero holds the first weapon of part_unit.txt; an equipment request gets it back as it is.
+    static InstHeroEquip WeaponOf(Role role)
+    {
+        return new InstHeroEquip { heroId = role.HeroId, partId = 1, equipId = 51001, equipLevel = 1, curQualityId = 1 };
     }
 
     void Change(Bag bag, int goodsId, int by)
