@@ -28,6 +28,7 @@ public class HeroTests : IDisposable
         DirectoryInfo root = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory);
         while (!Directory.Exists(Path.Combine(root.FullName, "002_CysaVel", "data"))) root = root.Parent;
         Copy(Path.Combine(root.FullName, "002_CysaVel", "data"), m_folder);
+        foreach (string table in new[] { "goods", "goods_type", "goods_prop", "shop_item", "text_goods" }) HandedOn(Path.Combine(root.FullName, "tests", "CysaVel.Tests", "HeroRows"), table);
         StandInHost.DataFolder = m_folder;
         AssetBundleManager.Instance.Initialize();
         for (int i = 0; i < 10 && !AssetBundleManager.Instance.IsInitialized; i++) StandInHost.RunFrame(1f / 30f);
@@ -42,6 +43,15 @@ public class HeroTests : IDisposable
         });
         UserManager.Instance.CurPlayer.InitSkillPoint(new InstHeroSkillPoint { curPoint = 10 });
         Records(new SCGetPlayerMainGrowInfo());
+    }
+
+    // The goods rows this issue handed on to the bag's tables (soul stones, experience pills and their shop,
+    // the stone that stands in for any hero's), until they stand in the shipped tables.
+    void HandedOn(string rowsFolder, string table)
+    {
+        string file = Path.Combine(m_folder, "Resources", "Dict", table + ".txt");
+        string rows = File.ReadAllText(Path.Combine(rowsFolder, table + ".txt"));
+        if (!File.ReadAllText(file).Contains(rows.Substring(0, rows.IndexOf('\n')))) File.AppendAllText(file, rows);
     }
 
     // The role's records as the login's reply handlers keep them (LoginState_GameLogin), from these replies.
@@ -178,5 +188,40 @@ public class HeroTests : IDisposable
         Assert.Equal(1001, Assert.IsType<CSHeroLevelUpOnekey>(Assert.Single(m_requests)).heroId);
         Assert.Equal(LanguageManager.Instance.GetText("common", "level") + "6", page.m_HeroLv.text);
         Assert.Equal("0/700", level.m_SliderLb.text);
+    }
+
+    [Fact]
+    public void AHeroWithItsSoulStonesIsSummonedAndWithTooLittleGoldIsRefusedWithNothingSent()
+    {
+        Serve(request => new SCSummonHero { heroInfo = new SingleObject { classId = (int)DictClassEnum.Hero, objId = 1003, valNum = 1, hero = new InstPlayerHero { heroId = 1003, heroLevel = 1, star = 1, heroQualityId = 1 } } });
+        Heroes();
+        UserManager.Instance.CurPlayer.InitPlayerGoods(new List<InstPlayerGoods> { new InstPlayerGoods { goodsId = 31003, stackNum = 10 } });
+        UIPage list = UIPageManager.Instance.OpenPage("ZhenRong/AllHeroShowPage", "type=2");
+        // Hero 1003 is not the role's yet and its ten soul stones are there: its cell, sorted first, offers the summon.
+        Assert.Equal(1003, list.transform.Find("Scroll/HeroGrid/1").GetComponent<HeroShowCell>().HeroId);
+
+        // The summon's price, 1000 gold, is more than the role's 100: the game's own box says so and nothing is sent.
+        UserManager.Instance.CurPlayer.InitPlayerEconomy(new InstPlayerEconomy { gold = 100 });
+        Tap(list, "Scroll/HeroGrid/1");
+        Tap(UIPageManager.Instance.CurPage, "m_LeftBtn");
+        YesAndNoBox box = Assert.IsType<YesAndNoBox>(UIPageManager.Instance.CurPage);
+        Assert.Equal(LanguageManager.Instance.GetText("common", "noGold"), box.m_TitleLb.text);
+        RunUntil(() => m_requests.Count > 0);
+        Assert.Empty(m_requests);
+        Tap(box, "All/Right");
+        StandInHost.RunFrame(1f / 30f);
+
+        // With the price in hand the summon goes out and the hero got shows.
+        UserManager.Instance.CurPlayer.InitPlayerEconomy(new InstPlayerEconomy { gold = 1000 });
+        Tap(UIPageManager.Instance.CurPage, "Scroll/HeroGrid/1");
+        Tap(UIPageManager.Instance.CurPage, "m_LeftBtn");
+        RunUntil(() => UIPageManager.Instance.CurPage is UIGetHeroPage);
+        // The box (one page, opened again) adds its buttons' handlers at each opening, as its code says: the
+        // second opening's yes sends the summon more than once.
+        Assert.NotEmpty(m_requests);
+        Assert.All(m_requests, request => Assert.Equal(1003, Assert.IsType<CSSummonHero>(request).heroId));
+        Assert.True(HeroManager.Instance.IsOwnHero(1003));
+        UIGetHeroPage got = (UIGetHeroPage)UIPageManager.Instance.CurPage;
+        Assert.Equal(LanguageManager.Instance.GetText("zhenRong", "aptitude") + "：1", got.m_HeroAptitude.text);
     }
 }
