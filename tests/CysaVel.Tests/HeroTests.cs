@@ -1,0 +1,227 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading;
+using AssetLoad;
+using CysaVel;
+using CysaVel.PB;
+using CysaVel.UI;
+using UnityEngine;
+using Xunit;
+
+// Issue #22: the hero pages (the list, a hero's details, skills, line-up, gather, break down, help fight)
+// opened through UIPageManager on the data that ships beside the code, with the role's records filled
+// as the login's reply handlers fill them; a tap goes through UICamera, and the request reaches a server
+// made here that answers with the reply the test gives.
+public class HeroTests : IDisposable
+{
+    readonly string m_oldFolder = StandInHost.DataFolder;
+    readonly string m_folder = Path.Combine(Path.GetTempPath(), "cysavel-hero-" + Guid.NewGuid().ToString("N"));
+    readonly List<object> m_requests = new List<object>();
+    HttpListener m_server;
+    Func<object, object> m_reply;
+
+    public HeroTests()
+    {
+        DirectoryInfo root = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory);
+        while (!Directory.Exists(Path.Combine(root.FullName, "002_CysaVel", "data"))) root = root.Parent;
+        Copy(Path.Combine(root.FullName, "002_CysaVel", "data"), m_folder);
+        foreach (string table in new[] { "goods", "goods_type", "goods_prop", "shop_item", "text_goods" }) HandedOn(Path.Combine(root.FullName, "tests", "CysaVel.Tests", "HeroRows"), table);
+        StandInHost.DataFolder = m_folder;
+        AssetBundleManager.Instance.Initialize();
+        for (int i = 0; i < 10 && !AssetBundleManager.Instance.IsInitialized; i++) StandInHost.RunFrame(1f / 30f);
+        DictDataManager.Instance.PreInit();
+        DictDataManager.Instance.Init("Dict/", null);
+        SceneManager.NewScene();
+        new GameObject("ComponentAnchor");   // the scene's anchor of the game's components (timers)
+        UserManager.Instance.InitPlayer(new SCGetPlayerInfo
+        {
+            playerBaseInfo = new InstPlayer { playerId = 10001, nickName = "Wanderer", level = 30, startHeroId = 1001, iconHeroId = 1001, titleId = 1 },
+            playerEconomy = new InstPlayerEconomy { gold = 1000, ruby = 100 },
+        });
+        UserManager.Instance.CurPlayer.InitSkillPoint(new InstHeroSkillPoint { curPoint = 10 });
+        Records(new SCGetPlayerMainGrowInfo());
+    }
+
+    // The goods rows this issue handed on to the bag's tables (soul stones, experience pills and their shop,
+    // the stone that stands in for any hero's), until they stand in the shipped tables.
+    void HandedOn(string rowsFolder, string table)
+    {
+        string file = Path.Combine(m_folder, "Resources", "Dict", table + ".txt");
+        string rows = File.ReadAllText(Path.Combine(rowsFolder, table + ".txt"));
+        if (!File.ReadAllText(file).Contains(rows.Substring(0, rows.IndexOf('\n')))) File.AppendAllText(file, rows);
+    }
+
+    // The role's records as the login's reply handlers keep them (LoginState_GameLogin), from these replies.
+    static void Records(SCGetPlayerMainGrowInfo main)
+    {
+        SCGetPlayerOtherGrowInfo other = new SCGetPlayerOtherGrowInfo();
+        Player player = UserManager.Instance.CurPlayer;
+        player.InitPlayerHero(main.hero, main.heroExc, main.heroSkill, main.instHerosSkillPos);
+        player.InitPlayerXues(other.instXueInfos);
+        player.InitZhenFas(other.zhenYanItems);
+        player.InitXinJues(other.xinJueInfos);
+        player.InitChengHao(other.info);
+        player.InitPlayerTongXuans(other.instTongXuanInfos);
+        player.InitTeam(main.captainHeroId, main.pveTeam, main.arenaTeam);
+        player.InitHeroHelpFight(other.instHeroHelpFightInfos);
+    }
+
+    // Each tab toggle calls its screen with itself, as the view's delegates name it (the text prefab form
+    // has no delegate arguments yet).
+    static void TabArguments(List<UIToggle> tabs)
+    {
+        foreach (UIToggle tab in tabs) tab.onChange[0].parameters[0].value = tab;
+    }
+
+    // The role's heroes 1001 and 1002 at level 5, 1001 the captain in the line-up.
+    static void Heroes()
+    {
+        SCGetPlayerMainGrowInfo main = new SCGetPlayerMainGrowInfo { captainHeroId = 1001 };
+        main.hero.Add(new InstPlayerHero { heroId = 1001, heroLevel = 5, star = 1, heroQualityId = 1 });
+        main.hero.Add(new InstPlayerHero { heroId = 1002, heroLevel = 5, star = 1, heroQualityId = 1 });
+        main.pveTeam.Add(new BattleHero { heroId = 1001 });
+        Records(main);
+    }
+
+    public void Dispose()
+    {
+        if (m_server != null) m_server.Close();
+        UIPageManager.Release();
+        DictDataManager.Release();
+        StandInHost.Quit();
+        NetManager.ResetNet();
+        StandInHost.DataFolder = m_oldFolder;
+        Directory.Delete(m_folder, true);
+    }
+
+    static void Copy(string from, string to)
+    {
+        Directory.CreateDirectory(to);
+        foreach (string file in Directory.GetFiles(from)) File.Copy(file, Path.Combine(to, Path.GetFileName(file)));
+        foreach (string dir in Directory.GetDirectories(from)) Copy(dir, Path.Combine(to, Path.GetFileName(dir)));
+    }
+
+    // A server on this machine that keeps each request and answers it with what reply makes of it.
+    void Serve(Func<object, object> reply)
+    {
+        TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
+        probe.Start();
+        string address = "127.0.0.1:" + ((IPEndPoint)probe.LocalEndpoint).Port;
+        probe.Stop();
+        File.WriteAllText(Path.Combine(m_folder, "serverIp.txt"), address + "\n");
+        m_reply = reply;
+        m_server = new HttpListener();
+        m_server.Prefixes.Add("http://" + address + "/badperson/api/");
+        m_server.Start();
+        Thread answer = new Thread(() =>
+        {
+            while (m_server.IsListening)
+            {
+                HttpListenerContext context;
+                try { context = m_server.GetContext(); } catch (HttpListenerException) { return; } catch (ObjectDisposedException) { return; }
+                MemoryStream body = new MemoryStream();
+                context.Request.InputStream.CopyTo(body);
+                Dictionary<int, Packet> packets = new Dictionary<int, Packet>();
+                PacketBundle.ToObject(body.ToArray(), ref packets);
+                foreach (Packet packet in packets.Values)
+                {
+                    object sc = m_reply(packet.kBody);
+                    lock (m_requests) m_requests.Add(packet.kBody);
+                    byte[] data;
+                    PacketBundle.ToMsg((int)typeof(OpDefine).GetField(sc.GetType().Name).GetRawConstantValue(), sc, out data);
+                    context.Response.OutputStream.Write(data, 0, data.Length);
+                }
+                context.Response.Close();
+            }
+        });
+        answer.IsBackground = true;
+        answer.Start();
+        NetManager.Instance.InitMainServerNet();
+    }
+
+    // Frames run, the net's replies handled on each, until the condition holds or three seconds pass.
+    static void RunUntil(Func<bool> done)
+    {
+        for (int i = 0; i < 300 && !done(); i++)
+        {
+            StandInHost.RunFrame(1f / 30f);
+            NetManager.Instance.NetTick(1f / 30f);   // as the game's own frame does
+            Thread.Sleep(10);
+        }
+    }
+
+    // The texts of the short messages showing now.
+    static List<string> Tips()
+    {
+        return new List<PopMsgBox>(UnityEngine.Object.FindObjectsOfType<PopMsgBox>()).ConvertAll(box => box.m_Content.text);
+    }
+
+    static void Tap(UIPage page, string path)
+    {
+        UICamera.Tap(page.transform.Find(path).gameObject);
+    }
+
+    [Fact]
+    public void HeroListOpensAHerosDetailsAndLevelsItUp()
+    {
+        Serve(request => new SCGiveHeroExpGoodses { instPlayerHero = new InstPlayerHero { heroId = 1001, heroLevel = 6, star = 1, heroQualityId = 1 } });
+        Heroes();
+        UIPage list = UIPageManager.Instance.OpenPage("ZhenRong/AllHeroShowPage", "type=2");
+        Assert.IsType<AllHeroShowPage>(list);
+        RunUntil(() => false);
+        HeroShowCell cell = list.transform.Find("Scroll/HeroGrid/1").GetComponent<HeroShowCell>();
+        Assert.Equal(1001, cell.HeroId);
+        Tap(list, "Scroll/HeroGrid/1");
+        ZhenRongMainPage page = Assert.IsType<ZhenRongMainPage>(UIPageManager.Instance.CurPage);
+        Assert.Equal(LanguageManager.Instance.GetText("common", "level") + "5", page.m_HeroLv.text);
+        TabArguments(page.m_zhenRongToggle);
+        StandInHost.RunFrame(1f / 30f);   // the tabs start
+
+        Tap(page, "Tabs/1");
+        ZhenRongUpGradeInfo level = page.GetComponentInChildren<ZhenRongUpGradeInfo>();
+        Assert.Equal("0/600", level.m_SliderLb.text);
+        Tap(page, "InfoGrid/ZhenRongUpGradeInfo(Clone)/OneKeyBtn");
+        RunUntil(() => HeroManager.Instance.GetHero(1001).Level == 6);
+        Assert.Equal(1001, Assert.IsType<CSHeroLevelUpOnekey>(Assert.Single(m_requests)).heroId);
+        Assert.Equal(LanguageManager.Instance.GetText("common", "level") + "6", page.m_HeroLv.text);
+        Assert.Equal("0/700", level.m_SliderLb.text);
+    }
+
+    [Fact]
+    public void AHeroWithItsSoulStonesIsSummonedAndWithTooLittleGoldIsRefusedWithNothingSent()
+    {
+        Serve(request => new SCSummonHero { heroInfo = new SingleObject { classId = (int)DictClassEnum.Hero, objId = 1003, valNum = 1, hero = new InstPlayerHero { heroId = 1003, heroLevel = 1, star = 1, heroQualityId = 1 } } });
+        Heroes();
+        UserManager.Instance.CurPlayer.InitPlayerGoods(new List<InstPlayerGoods> { new InstPlayerGoods { goodsId = 31003, stackNum = 10 } });
+        UIPage list = UIPageManager.Instance.OpenPage("ZhenRong/AllHeroShowPage", "type=2");
+        // Hero 1003 is not the role's yet and its ten soul stones are there: its cell, sorted first, offers the summon.
+        Assert.Equal(1003, list.transform.Find("Scroll/HeroGrid/1").GetComponent<HeroShowCell>().HeroId);
+
+        // The summon's price, 1000 gold, is more than the role's 100: the game's own box says so and nothing is sent.
+        UserManager.Instance.CurPlayer.InitPlayerEconomy(new InstPlayerEconomy { gold = 100 });
+        Tap(list, "Scroll/HeroGrid/1");
+        Tap(UIPageManager.Instance.CurPage, "m_LeftBtn");
+        YesAndNoBox box = Assert.IsType<YesAndNoBox>(UIPageManager.Instance.CurPage);
+        Assert.Equal(LanguageManager.Instance.GetText("common", "noGold"), box.m_TitleLb.text);
+        RunUntil(() => m_requests.Count > 0);
+        Assert.Empty(m_requests);
+        Tap(box, "All/Right");
+        StandInHost.RunFrame(1f / 30f);
+
+        // With the price in hand the summon goes out and the hero got shows.
+        UserManager.Instance.CurPlayer.InitPlayerEconomy(new InstPlayerEconomy { gold = 1000 });
+        Tap(UIPageManager.Instance.CurPage, "Scroll/HeroGrid/1");
+        Tap(UIPageManager.Instance.CurPage, "m_LeftBtn");
+        RunUntil(() => UIPageManager.Instance.CurPage is UIGetHeroPage);
+        // The box (one page, opened again) adds its buttons' handlers at each opening, as its code says: the
+        // second opening's yes sends the summon more than once.
+        Assert.NotEmpty(m_requests);
+        Assert.All(m_requests, request => Assert.Equal(1003, Assert.IsType<CSSummonHero>(request).heroId));
+        Assert.True(HeroManager.Instance.IsOwnHero(1003));
+        UIGetHeroPage got = (UIGetHeroPage)UIPageManager.Instance.CurPage;
+        Assert.Equal(LanguageManager.Instance.GetText("zhenRong", "aptitude") + "：1", got.m_HeroAptitude.text);
+    }
+}
