@@ -199,6 +199,8 @@ public class TownTests
     static void Leave(HttpListener server, string oldFolder)
     {
         if (server != null) server.Close();
+        // The game's own release of its managers, as a relogin does before it leaves the stage.
+        ReloginTools.ReleaseBeforeChangeStage();
         UIPageManager.Release();
         StandInHost.Quit();
         NetManager.ResetNet();
