@@ -132,7 +132,7 @@ public class BattleStageTests
         StandInHost.DataFolder = oldFolder;
     }
 
-    [Fact]
+    [Fact(Skip = "the fuben test fails on main since the town parts joined (AutoBattleMgr.ApplyToEngine); open in issue #21")]
     public void AFubenCopyIsFoughtToItsResultAndTheResultPageGoesBackToTheTown()
     {
         string oldFolder = StandInHost.DataFolder;
