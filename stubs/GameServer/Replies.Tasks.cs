@@ -19,12 +19,16 @@ public partial class Replies
         public readonly List<int> Finished = new List<int>();
     }
 
+    // A take or hand-in is answered with the task's update, its reply by the game's own word (OpDefine).
+    static readonly bool s_taskPair = Pair("CSChangeTaskState", "SCTaskInfoUpdate");
+
     readonly Dictionary<long, TaskRecord> m_taskRecords = new Dictionary<long, TaskRecord>();
     // The days and seven-day targets each role has taken, as it asked for them.
     readonly Dictionary<long, HashSet<int>> m_signed = new Dictionary<long, HashSet<int>>();
     readonly Dictionary<long, HashSet<int>> m_sevenTaken = new Dictionary<long, HashSet<int>>();
     readonly Dictionary<long, HashSet<int>> m_guideDone = new Dictionary<long, HashSet<int>>();
     readonly Dictionary<long, HashSet<int>> m_gotBack = new Dictionary<long, HashSet<int>>();
+    readonly Dictionary<long, HashSet<int>> m_ringsTaken = new Dictionary<long, HashSet<int>>();
 
     // The rows of a shipped table, tab-separated cells, or none where the file is not found.
     static List<string[]> Rows(string table)
@@ -224,6 +228,24 @@ public partial class Replies
         if (m_current == null || !(request is CSGetPlayerInfo)) return;
         foreach (string[] row in Rows("pop_window"))
             if (Cell(row, 2) == 4) ((SCGetPlayerInfo)reply).advertisementId.Add(Cell(row, 0));
+    }
+
+    // The rings a role may run a day (a setting of the stand-in's server, not of the client's tables).
+    const int RingsADay = 10;
+
+    // The play methods open on this server: each one the client's play_method table lists. The ring task's
+    // count: the rings a day, less those the role took (CSAcceptCirculationTask) since the stand-in started.
+    void FeaturePlayMethods(object request, object reply)
+    {
+        if (m_current == null) return;
+        HashSet<int> rings = Of(m_ringsTaken, m_current);
+        if (request is CSAcceptCirculationTask) rings.Add(rings.Count + 1);
+        PlayMethodCirculationTaskInfo ring = reply is SCGetPlayMethodBaseInfo ? ((SCGetPlayMethodBaseInfo)reply).circulationTaskInfo
+            : reply is SCCirculationTaskInfo ? ((SCCirculationTaskInfo)reply).circulationTaskInfo : null;
+        if (ring == null) return;
+        ring.usedata = new PlayMethodBaseInfo { totleUseCount = RingsADay, leftUseCount = Math.Max(0, RingsADay - rings.Count) };
+        if (reply is SCGetPlayMethodBaseInfo)
+            foreach (string[] row in Rows("play_method")) ((SCGetPlayMethodBaseInfo)reply).openMethods.Add(Cell(row, 1));
     }
 
     void FeaturePay(object request, object reply)

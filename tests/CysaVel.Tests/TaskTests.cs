@@ -78,6 +78,14 @@ public class TaskTests : IDisposable
         return (T)sent.kBody;
     }
 
+    static T Filled<T>(T message)
+    {
+        foreach (System.Reflection.PropertyInfo p in message.GetType().GetProperties())
+            if (p.CanWrite && p.PropertyType.IsClass && p.PropertyType.Namespace == "CysaVel.PB")
+                p.SetValue(message, Filled(Activator.CreateInstance(p.PropertyType)), null);
+        return message;
+    }
+
     static SingleObject Gold(int num) { return new SingleObject { classId = 0, objId = 1, valNum = num }; }
 
     static TaskInfo Task(int id, TaskInfo.TaskType type, TaskInfo.TaskState state, int targetId, bool achieved)
@@ -283,5 +291,24 @@ public class TaskTests : IDisposable
         Assert.Equal(2, Answer<CSBuyVipGift>(new SCBuyVipGift()).vipGiftId);
         Assert.True(answered);
         Assert.False(VipManager.Instance.IsHaveBuyVipGift(2));
+    }
+
+    [Fact]
+    public void ThePlayMethodPageShowsTheOpenMethodsAndTheRingTaskCardOpensItsPage()
+    {
+        PlayMethodPage.CreaatPlayMethodPage();
+        // Each method's record as the server sends it, every part there; the ring task's rings all run.
+        SCGetPlayMethodBaseInfo info = Filled(new SCGetPlayMethodBaseInfo());
+        info.circulationTaskInfo.usedata.totleUseCount = 10;
+        info.openMethods.AddRange(new[] { 202, 212 });
+        Assert.IsType<CSGetPlayMethodBaseInfo>(Answer<object>(info));
+        PlayMethodPage page = Assert.IsType<PlayMethodPage>(UIPageManager.Instance.CurPage);
+        PlayMethodCell[] cells = page.m_Effect.GetComponentsInChildren<PlayMethodCell>(true);
+        Assert.Equal(new[] { "202", "212" }, Array.ConvertAll(cells, c => c.name));
+
+        StandInHost.RunFrame(1f / 30f);   // the cards come in
+        UICamera.Tap(cells[1].gameObject);
+        UIRingTaskPage ring = Assert.IsType<UIRingTaskPage>(UIPageManager.Instance.CurPage);
+        Assert.Equal("0/10", ring.m_leftTimes.text);
     }
 }
