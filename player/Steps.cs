@@ -2,11 +2,13 @@
 // with '#' are skipped):
 //   <frame> tap <object path>
 //   <frame> type <object path> "<text>"
+//   <frame> look <object path>
 // A step is played once the player has run <frame> frames, before the next one; steps of one frame in the
 // file's order. The object path is the object's full path from its root object, the names joined by '/'
 // (as "UI Root/Camera/..."), matched whole and exactly. A tap goes to that object as a touch does through
 // the UI camera; typing sets its UIInput's text (given between double quotes, "" for none) and submits it as
-// the return key does. A step whose object is not there or not active is logged and skipped.
+// the return key does. A look logs what the user reads on the object: an input's text, and the values of the
+// active bars and sliders and the texts of the active labels on it and below it. A step whose object is not there or not active is logged and skipped.
 using System;
 using System.Collections.Generic;
 using System.Globalization;
@@ -41,9 +43,9 @@ static class Steps
                 step.path = rest.Substring(0, quote).Trim();
                 step.text = rest.Substring(quote + 1, rest.Length - quote - 2);
             }
-            else if (words.Length == 3 && words[1] == "tap") step.path = rest;
+            else if (words.Length == 3 && (words[1] == "tap" || words[1] == "look")) step.path = rest;
             if (step.path == null || !int.TryParse(words[0], NumberStyles.None, CultureInfo.InvariantCulture, out step.frame))
-                throw new FormatException(file + " line " + (n + 1) + ": expected '<frame> tap <object path>' or '<frame> type <object path> \"<text>\"'");
+                throw new FormatException(file + " line " + (n + 1) + ": expected '<frame> tap <object path>', '<frame> look <object path>' or '<frame> type <object path> \"<text>\"'");
             step.verb = words[1];
             steps.Add(step);
         }
@@ -66,6 +68,11 @@ static class Steps
             UICamera.Tap(go);
             return;
         }
+        if (step.verb == "look")
+        {
+            Console.WriteLine(said + Shown(go));
+            return;
+        }
         UIInput input = go.GetComponent<UIInput>();
         if (input == null)
         {
@@ -76,6 +83,25 @@ static class Steps
         input.isSelected = true;
         input.value = step.text;
         input.Submit();
+    }
+
+    // What the object shows: its input, then the active bars and labels on it and below it (path: value).
+    static string Shown(GameObject go)
+    {
+        List<string> seen = new List<string>();
+        UIInput input = go.GetComponent<UIInput>();
+        if (input != null) seen.Add("input \"" + input.value + "\"");
+        string root = PathOf(go.transform);
+        foreach (UIProgressBar bar in go.GetComponentsInChildren<UIProgressBar>())
+            if (bar.gameObject.activeInHierarchy)
+                seen.Add((PathOf(bar.transform) + " ").Substring(root.Length).TrimStart('/') + "value " + bar.value.ToString("0.###", CultureInfo.InvariantCulture));
+        foreach (UILabel label in go.GetComponentsInChildren<UILabel>())
+            if (label.gameObject.activeInHierarchy)
+            {
+                string under = PathOf(label.transform).Substring(root.Length).TrimStart('/');
+                seen.Add((under.Length > 0 ? under + ": " : "") + "\"" + label.text + "\"");
+            }
+        return seen.Count == 0 ? "shows nothing" : string.Join(", ", seen.ToArray());
     }
 
     // The object at the path; an active one where several objects stand there.
