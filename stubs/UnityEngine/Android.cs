@@ -1,5 +1,6 @@
 // Part of the stand-in for the Unity engine: the bridge to the phone's Java classes. Each call is written to the
-// log as "class.method(arguments)". The phone SDK's helper class answers through its stand-in (SuperSDKDevice.cs);
+// log as "class.method(arguments)"; the phone SDK's calls to the device's own log, which the game's log switch
+// does not close. The phone SDK's helper class answers through its stand-in (SuperSDKDevice.cs);
 // any other class reaches no device, and its calls that return give the type's empty value ("" for a string).
 namespace UnityEngine
 {
@@ -10,14 +11,20 @@ namespace UnityEngine
         bool IsSuperSDK { get { return className == SuperSDKDevice.ClassName; } }
         public void Call(string methodName, params object[] args)
         {
-            Debug.Log(className + "." + methodName + "(" + string.Join(", ", args) + ")");
+            Log(methodName, args);
             if (IsSuperSDK) SuperSDKDevice.Call(methodName, args);
         }
         public ReturnType Call<ReturnType>(string methodName, params object[] args)
         {
-            Debug.Log(className + "." + methodName + "(" + string.Join(", ", args) + ")");
+            Log(methodName, args);
             string answer = IsSuperSDK ? SuperSDKDevice.Ask(methodName, args) : "";
             return typeof(ReturnType) == typeof(string) ? (ReturnType)(object)answer : default(ReturnType);
+        }
+        void Log(string methodName, object[] args)
+        {
+            string line = className + "." + methodName + "(" + string.Join(", ", args) + ")";
+            if (IsSuperSDK) SuperSDKDevice.Log(line);
+            else Debug.Log(line);
         }
     }
 }

@@ -97,11 +97,14 @@ namespace UnityEngine
                 return reader.ReadToEnd();
         }
 
+        // The device's own log (as the phone's system log): the game's switch of Unity's log does not close it.
+        internal static void Log(string line) { Console.WriteLine(line); }
+
         // As UnitySendMessage: the object is looked up by name when the message is delivered, on the frame loop.
         static void Send(string objectName, string method, int action, string resData)
         {
             string json = "{\"action\":" + action + ",\"resData\":" + resData + "}";
-            Debug.Log(ClassName + " answers " + objectName + "." + method + "(" + json + ")");
+            Log(ClassName + " answers " + objectName + "." + method + "(" + json + ")");
             StandInHost.AtFrameEnd(() =>
             {
                 GameObject go = GameObject.Find(objectName);
