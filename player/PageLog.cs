@@ -1,6 +1,7 @@
 // The player's log of the pages that open and close. It hears the game's page events (SceneEventManager,
 // which the game keeps inside its own assembly, so it is reached by reflection); a page that the page manager
-// closes without its close event (as when it closes them all) is logged at the end of the frame.
+// closes without its close event (as when it closes them all) is logged at the end of the frame, and so is each
+// new tip (a PopMsgBox: the code's own refusals and notices) with its text.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -15,6 +16,7 @@ static class PageLog
     static readonly Type s_manager = typeof(SceneEvent).Assembly.GetType("CysaVel.SceneEventManager");
     static readonly Delegate s_handler = Delegate.CreateDelegate(s_manager.GetNestedType("EventHandler"), typeof(PageLog).GetMethod("OnEvent", Hidden));
     static readonly List<string> s_open = new List<string>();
+    static readonly List<int> s_tips = new List<int>();
 
     public static int Frame;
 
@@ -42,7 +44,7 @@ static class PageLog
         if (close != null && close.page != null && !close.page.IsOpen()) Closed(close.page.Name);
     }
 
-    // Logs the pages logged open that are open no more.
+    // Logs the pages logged open that are open no more, and the new tips.
     public static void Check()
     {
         List<string> showing = new List<string>();
@@ -50,6 +52,12 @@ static class PageLog
             if (page != null && page.IsOpen()) showing.Add(page.Name);
         foreach (string name in s_open.ToArray())
             if (!showing.Contains(name)) Closed(name);
+        foreach (PopMsgBox box in Resources.FindObjectsOfTypeAll<PopMsgBox>())
+            if (box != null && box.m_Content != null && !s_tips.Contains(box.GetInstanceID()))
+            {
+                s_tips.Add(box.GetInstanceID());
+                Log("tip " + box.m_Content.text);
+            }
     }
 
     static void Closed(string name)

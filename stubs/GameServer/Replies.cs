@@ -51,6 +51,9 @@ public partial class Replies
     readonly string m_address;
     readonly int m_gatewayPort;
     readonly object m_lock = new object();
+    // Frames that a feature part adds to the HTTP answer, before its reply: the client applies some messages (as the
+    // item change, 30006) only from the bundle of an HTTP answer.
+    readonly List<byte[]> m_with = new List<byte[]>();
     readonly Dictionary<string, Account> m_accounts = new Dictionary<string, Account>();
     readonly Dictionary<string, Role> m_sessions = new Dictionary<string, Role>();
     Role m_current;
@@ -110,6 +113,8 @@ public partial class Replies
             lock (m_lock)
             {
                 reply = Reply(packet.nOpCode, packet.kBody, out replyCode);
+                foreach (byte[] with in m_with) answer.AddRange(with);
+                m_with.Clear();
             }
             string request = packet.nOpCode + " " + packet.kBody.GetType().Name;
             if (reply == null)
