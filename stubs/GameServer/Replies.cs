@@ -23,7 +23,7 @@ public partial class Replies
         public long PlayerId;
         public string Nickname;
         public int HeroId;
-        public int Level = 1;
+        public int Level = StartLevel;
         public long Created;
         // What the requests of this role set, by field name (plain values only).
         public readonly Dictionary<string, object> Record = new Dictionary<string, object>();
@@ -35,6 +35,10 @@ public partial class Replies
         public string LoginKey;
         public readonly List<Role> Roles = new List<Role>();
     }
+
+    // The level a new role starts at (env GAMESERVER_ROLE_LEVEL, default 1): a run can begin with a role past the
+    // early level limits.
+    static readonly int StartLevel = Math.Max(1, Convert.ToInt32(Environment.GetEnvironmentVariable("GAMESERVER_ROLE_LEVEL") ?? "1"));
 
     // Fields every request carries about the client, not about the role.
     static readonly HashSet<string> s_clientFields = new HashSet<string> { "platformId", "gameVersion", "deviceInfo", "accountInfo", "sessionKey", "resourceStep" };
