@@ -38,7 +38,7 @@ public partial class Replies
 
     // The level a new role starts at (env GAMESERVER_ROLE_LEVEL, default 1): a run can begin with a role past the
     // early level limits.
-    static readonly int StartLevel = Math.Max(1, Convert.ToInt32(Environment.GetEnvironmentVariable("GAMESERVER_ROLE_LEVEL") ?? "1"));
+    static readonly int StartLevel = Math.Max(1, int.Parse(Environment.GetEnvironmentVariable("GAMESERVER_ROLE_LEVEL") ?? "1"));
 
     // Fields every request carries about the client, not about the role.
     static readonly HashSet<string> s_clientFields = new HashSet<string> { "platformId", "gameVersion", "deviceInfo", "accountInfo", "sessionKey", "resourceStep" };
