@@ -159,7 +159,7 @@ namespace UnityEngine
     // Reads files under DataFolder/Resources: the path names a file without its extension; a .prefab file
     // (Prefab.cs gives its form) comes back as a GameObject, loaded once; other text and bytes as a TextAsset, or,
     // asked as another type (a texture, a sound: the art is not here), as a blank object of that type.
-    // No other kind of asset is here to load.
+    // No other kind of asset is here to load. As in the engine, the case of a folder's name does not matter.
     public static class Resources
     {
         static readonly Dictionary<string, GameObject> s_prefabs = new Dictionary<string, GameObject>();
@@ -171,7 +171,8 @@ namespace UnityEngine
             if (path == null) return null;
             string full = Path.Combine(Path.Combine(StandInHost.DataFolder, "Resources"), path);
             string dir = Path.GetDirectoryName(full), file = Path.GetFileName(full);
-            if (!Directory.Exists(dir)) return null;
+            if (!Directory.Exists(dir)) dir = Folder(dir);
+            if (dir == null) return null;
             foreach (string f in Directory.GetFiles(dir, file + ".*"))
                 if (Path.GetFileNameWithoutExtension(f) == file)
                 {
@@ -192,6 +193,15 @@ namespace UnityEngine
                     return asset;
                 }
             return null;
+        }
+        // The folder named in another case, or null.
+        static string Folder(string dir)
+        {
+            string parent = Path.GetDirectoryName(dir);
+            if (parent == null) return null;
+            if (!Directory.Exists(parent)) parent = Folder(parent);
+            if (parent == null) return null;
+            return Array.Find(Directory.GetDirectories(parent), d => string.Equals(Path.GetFileName(d), Path.GetFileName(dir), StringComparison.OrdinalIgnoreCase));
         }
         public static ResourceRequest LoadAsync(string path) { return new ResourceRequest(Load(path)); }
         public static ResourceRequest LoadAsync<T>(string path) where T : Object { return new ResourceRequest(Load(path, typeof(T))); }

@@ -117,18 +117,6 @@ public class TownTests
         while (!Directory.Exists(Path.Combine(dir.FullName, "002_CysaVel", "data"))) dir = dir.Parent;
         string folder = Path.Combine(Path.GetTempPath(), "cysavel-town-" + Guid.NewGuid().ToString("N"));
         Copy(Path.Combine(dir.FullName, "002_CysaVel", "data"), folder);
-        // The role hero's xin jue row (issue #27's table), when the shipped table has none yet.
-        string xinjue = Path.Combine(folder, "Resources", "Dict", "xinjue.txt");
-        if (new FileInfo(xinjue).Length == 0) File.WriteAllText(xinjue, "100201\t1002\t0\txinjue_2\txinjue|100201\t1\t0\t0\t0\t0\t0\n");
-        // The task list's cell (issue #26's view), when the shipped data has none yet.
-        string cell = Path.Combine(folder, "Resources", "UI", "Pages", "Home", "Task", "TaskCell.prefab");
-        Directory.CreateDirectory(Path.GetDirectoryName(cell));
-        if (!File.Exists(cell))
-            File.WriteAllText(cell, ". UIWidget BoxCollider UIButton CysaVel.TaskCell\nType UILabel\nTitle UILabel\nState UILabel\nTarget UILabel\nTargetState UILabel\nEffect\nBg\n"
-                + ". m_type = Type\n. m_title = Title\n. m_state = State\n. m_target = Target\n. m_targetState = TargetState\n. m_MainLineEffect = Effect\n. m_bgGo = Bg\n");
-        // The main line task's chat is the guard's episode 1 (issue #26's target row, as h20 hands it on).
-        string targets = Path.Combine(folder, "Resources", "Dict", "task_target.txt");
-        File.WriteAllText(targets, File.ReadAllText(targets).Replace("100101\t1001\t1\ttask|100101_desc\t1\t1\t0\t", "100101\t1001\t1\ttask|100101_desc\t1\t1\t1\t"));
         File.WriteAllText(Path.Combine(folder, "serverIp.txt"), address + "\n");
         StandInHost.DataFolder = folder;
         SceneManager.Instance = null;
@@ -210,7 +198,7 @@ public class TownTests
         StandInHost.DataFolder = oldFolder;
     }
 
-    [Fact(Skip = "the town tests fail on main since the task list cell and the guide views of issue #26 joined the town (LeftPartCtrl.Close finds no task list); open in issue #20")]
+    [Fact]
     public void TheTownOpensItsHomePageWithTheRolesHero()
     {
         string oldFolder = StandInHost.DataFolder;
@@ -230,7 +218,7 @@ public class TownTests
         }
     }
 
-    [Fact(Skip = "the town tests fail on main since the task list cell and the guide views of issue #26 joined the town (LeftPartCtrl.Close finds no task list); open in issue #20")]
+    [Fact]
     public void AWalkTakesTheHeroToItsPointAndTheMiniMapFollows()
     {
         string oldFolder = StandInHost.DataFolder;
@@ -254,7 +242,7 @@ public class TownTests
         }
     }
 
-    [Fact(Skip = "the town tests fail on main since the task list cell and the guide views of issue #26 joined the town (LeftPartCtrl.Close finds no task list); open in issue #20")]
+    [Fact]
     public void TheMainLineTaskWalksToTheGuardWhoseDialogShowsHisLines()
     {
         string oldFolder = StandInHost.DataFolder;
@@ -279,7 +267,7 @@ public class TownTests
         }
     }
 
-    [Fact(Skip = "the town tests fail on main since the task list cell and the guide views of issue #26 joined the town (LeftPartCtrl.Close finds no task list); open in issue #20")]
+    [Fact]
     public void TheTruckPageShowsTheTimesLeftAndItsButtonWalksToTheEscortMaster()
     {
         string oldFolder = StandInHost.DataFolder;
@@ -304,7 +292,7 @@ public class TownTests
         }
     }
 
-    [Fact(Skip = "the town tests fail on main since the task list cell and the guide views of issue #26 joined the town (LeftPartCtrl.Close finds no task list); open in issue #20")]
+    [Fact]
     public void TheFieldBossPageOpensOnTheGatewaysAnswerWithItsTabs()
     {
         string oldFolder = StandInHost.DataFolder;
