@@ -16,8 +16,10 @@ namespace UnityEngine.SceneManagement
         }
     }
 
-    // Scenes hold no content here: loading one only clears the old scene's objects (unless additive),
-    // at the end of the frame, as the engine does.
+    // The scenes' art is not here: loading one clears the old scene's objects (unless additive), at the end of
+    // the frame, as the engine does, and puts in the objects that the game's code looks up there, when the data
+    // folder holds them: each file DataFolder/Scenes/<scene>/<root>.prefab (the text form of Prefab.cs) is a root
+    // object of the scene. A scene without a folder is the blank placeholder: it holds nothing.
     public static class SceneManager
     {
         static string s_active = "";
@@ -28,6 +30,13 @@ namespace UnityEngine.SceneManagement
             StandInHost.AtFrameEnd(() =>
             {
                 if (mode == LoadSceneMode.Single) { StandInHost.ClearScene(); s_active = sceneName; }
+                string folder = System.IO.Path.Combine(System.IO.Path.Combine(StandInHost.DataFolder, "Scenes"), sceneName);
+                if (!System.IO.Directory.Exists(folder)) return;
+                foreach (string file in System.IO.Directory.GetFiles(folder, "*.prefab"))
+                {
+                    string root = System.IO.Path.GetFileNameWithoutExtension(file);
+                    Object.Instantiate(PrefabText.Read(root, System.IO.File.ReadAllLines(file, System.Text.Encoding.UTF8))).name = root;
+                }
             });
         }
     }

@@ -242,6 +242,42 @@ public class TownTests
         }
     }
 
+    // A change of scene as a gate's confirm asks for it: the gateway's leave answer to its handler, the loading
+    // scene's helper through the change, then the gateway's scene answer.
+    static void ChangeScene(int sceneId)
+    {
+        SceneManager.Instance.RequestChangeMmoScene(sceneId, CSLeaveScene.LeaveReason.TRANSFER_GATE, 0);
+        MiniMapMgr.Inst.targetGo = null;
+        new SCLeaveSceneHandler().Execute(new SCLeaveScene());
+        Frames(() => MiniMapMgr.Inst.targetGo != null, 30 * 10);
+        EnterScene(sceneId);
+        Frames(() => !SceneManager.Instance.transGateHandler.IsTransBegin, 30 * 5);
+    }
+
+    [Fact]
+    public void AGateTakesTheHeroToTheFieldThroughTheLoadingSceneAndBack()
+    {
+        string oldFolder = StandInHost.DataFolder;
+        HttpListener server = null;
+        try
+        {
+            server = EnterTown();
+            ChangeScene(101);
+            Assert.Equal(101, SceneManager.Instance.GetCurMmoSceneData().sence_id);
+            Assert.Equal("yewai", UnityEngine.SceneManagement.SceneManager.GetActiveScene().name);
+            Assert.False(SceneManager.Instance.transGateHandler.IsTransBegin);
+            Assert.Null(GameObject.Find("RootTransEffect"));
+            Assert.NotNull(UIPageManager.Instance.GetPage("Home/UIHomePage"));
+            ChangeScene(100);
+            Assert.Equal(100, SceneManager.Instance.GetCurMmoSceneData().sence_id);
+            Assert.Equal("zhucheng", UnityEngine.SceneManagement.SceneManager.GetActiveScene().name);
+        }
+        finally
+        {
+            Leave(server, oldFolder);
+        }
+    }
+
     [Fact]
     public void TheMainLineTaskWalksToTheGuardWhoseDialogShowsHisLines()
     {
