@@ -141,7 +141,13 @@ public partial class Replies
         if (m_current == null) return;
         List<string[]> rewards = Rows("task_reward");
         HashSet<int> signed = Of(m_signed, m_current);
-        if (request is CSGetDaySign)
+        if (reply is SCBeginGame)
+        {
+            // The town shows the sign-in while today's day is not taken, and seven days for the role's first week.
+            ((SCBeginGame)reply).daySignOpen = RoleDay <= rewards.Count && !signed.Contains(RoleDay) ? 1 : 0;
+            ((SCBeginGame)reply).sevenTarget = RoleDay <= 7 ? 1 : 0;
+        }
+        else if (request is CSGetDaySign)
         {
             SCGetDaySign r = (SCGetDaySign)reply;
             r.loginDays = RoleDay;
@@ -206,7 +212,9 @@ public partial class Replies
     {
         if (m_current == null) return;
         HashSet<int> got = Of(m_gotBack, m_current);
-        if (request is CSGetTredemptionInfoMsg)
+        if (reply is SCBeginGame)
+            ((SCBeginGame)reply).tredemptionFlag = Rows("getbackinfo").Exists(kind => !got.Contains(Cell(kind, 0))) ? 1 : 0;
+        else if (request is CSGetTredemptionInfoMsg)
         {
             List<string[]> rewards = Rows("task_reward");
             List<string[]> kinds = Rows("getbackinfo");
@@ -228,6 +236,31 @@ public partial class Replies
         if (m_current == null || !(request is CSGetPlayerInfo)) return;
         foreach (string[] row in Rows("pop_window"))
             if (Cell(row, 2) == 4) ((SCGetPlayerInfo)reply).advertisementId.Add(Cell(row, 0));
+    }
+
+    // The login days activity, the one activity this stand-in runs: a reward each of the days 1, 3 and 7 of the
+    // role's life (the task reward rows of those places), due once the role has lived them, taken as it asked.
+    static readonly int[] LoginDays = { 1, 3, 7 };
+    readonly Dictionary<long, HashSet<int>> m_loginDaysTaken = new Dictionary<long, HashSet<int>>();
+
+    void FeatureActivities(object request, object reply)
+    {
+        if (m_current == null) return;
+        HashSet<int> taken = Of(m_loginDaysTaken, m_current);
+        if (reply is SCActivityList)
+            ((SCActivityList)reply).activityInfo.Add(new ActivityInfo { activityId = "login-days", activityType = 14, is_show = true, startTime = m_current.Created, end_time = m_current.Created + 7 * 86400000L });
+        else if (reply is SCGetTotalLoginActivityInfo)
+        {
+            List<string[]> rewards = Rows("task_reward");
+            for (int i = 0; i < LoginDays.Length && i < rewards.Count; i++)
+            {
+                ActivityItem item = new ActivityItem { index = i, condition = LoginDays[i], isSatisfy = LoginDays[i] <= RoleDay, isReceive = taken.Contains(i) };
+                item.rewardList.Add(new SelectedItem { classId = Cell(rewards[i], 1), objId = Cell(rewards[i], 2), number = Cell(rewards[i], 3) });
+                ((SCGetTotalLoginActivityInfo)reply).itemList.Add(item);
+            }
+        }
+        else if (request is CSGetTotalLoginActivityReward)
+            taken.Add(((CSGetTotalLoginActivityReward)request).index);
     }
 
     // The rings a role may run a day (a setting of the stand-in's server, not of the client's tables).
