@@ -252,11 +252,14 @@ public partial class Replies
         else if (reply is SCGetTotalLoginActivityInfo)
         {
             List<string[]> rewards = Rows("task_reward");
+            SCGetTotalLoginActivityInfo r = (SCGetTotalLoginActivityInfo)reply;
+            r.startTime = m_current.Created;
+            r.endTime = m_current.Created + 7 * 86400000L;
             for (int i = 0; i < LoginDays.Length && i < rewards.Count; i++)
             {
                 ActivityItem item = new ActivityItem { index = i, condition = LoginDays[i], isSatisfy = LoginDays[i] <= RoleDay, isReceive = taken.Contains(i) };
                 item.rewardList.Add(new SelectedItem { classId = Cell(rewards[i], 1), objId = Cell(rewards[i], 2), number = Cell(rewards[i], 3) });
-                ((SCGetTotalLoginActivityInfo)reply).itemList.Add(item);
+                r.itemList.Add(item);
             }
         }
         else if (request is CSGetTotalLoginActivityReward)
