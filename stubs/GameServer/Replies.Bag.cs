@@ -1,13 +1,14 @@
 // Part of the game server stand-in: the bag, shop, lottery, equipment and payment. A role starts with the
 // goods and money below (ids of the client's goods.txt) and its hero with the first weapon of part_unit.txt;
 // its info and grow replies carry them, its game start says the mystery shop is open for the next hour. A
-// sell, use or choice-box request takes the goods it names from the role's bag and a shop purchase adds the
-// goods of the ware it names, each change pushed through the gateway as the item change message. The shops
-// offer the wares below (the client's shop_item.txt rows); a refresh offers them again. Prices, sale
-// returns, box contents, draws and equipment growth are game rules: none is computed, so money never moves,
-// a draw or a box brings nothing and an equipment request gets the weapon back as it is. The payment list
-// offers the two products below; an order request gets a new order id, and the order check never says paid
-// (Replies.cs clears every payStatus).
+// sell or use request takes the goods it names from the role's bag, a choice box gives the thing chosen (as
+// the client's one_more_box_reward.txt holds it) for the box, and a shop purchase adds the goods of the ware
+// it names; each change goes with the reply as the item change message (the client reads it there). The
+// shops offer the wares below (the client's shop_item.txt rows); a refresh offers them again. Prices, sale
+// returns, random box contents, draws and equipment growth are game rules: none is computed, so money never
+// moves, a draw or a random box brings nothing and an equipment request gets the weapon back as it is. The
+// payment list offers the two products below; an order request gets a new order id, and the order check
+// never says paid (Replies.cs clears every payStatus).
 using System.Collections.Generic;
 using CysaVel;
 using CysaVel.PB;
@@ -17,18 +18,22 @@ public partial class Replies
     class Bag
     {
         public readonly Dictionary<int, int> Goods = new Dictionary<int, int>();
-        public long Gold = 500;
+        public long Gold = 2000;
         public long Ruby = 50;
     }
 
-    static readonly int[][] s_startGoods = { new[] { 30001, 5 }, new[] { 30002, 20 }, new[] { 30003, 2 }, new[] { 30004, 1 }, new[] { 30005, 3 }, new[] { 30006, 3 } };
+    static readonly int[][] s_startGoods = { new[] { 30001, 5 }, new[] { 30002, 20 }, new[] { 30003, 2 }, new[] { 30004, 1 }, new[] { 30005, 3 }, new[] { 30006, 3 }, new[] { 31001, 3 } };
     // shopItemId, shop type, position, goods, count, cost type, price
     static readonly int[][] s_wares = { new[] { 1001, 2, 1, 30001, 1, 1, 100 }, new[] { 1002, 2, 2, 30005, 1, 1, 300 }, new[] { 1003, 2, 3, 30006, 1, 2, 80 }, new[] { 7001, 7, 1, 30005, 1, 2, 30 } };
 
     readonly Dictionary<long, Bag> m_bags = new Dictionary<long, Bag>();
+    // Frames a feature adds to the HTTP answer, before its reply: the client reads the item change (30006) from
+    // the answer's bundle only.
+    readonly List<byte[]> m_with = new List<byte[]>();
 
     void FeatureBag(object request, object reply)
     {
+        m_with.Clear();
         if (m_current == null) return;
         Bag bag;
         if (!m_bags.TryGetValue(m_current.PlayerId, out bag))
@@ -59,7 +64,18 @@ public partial class Replies
         else if (request is CSUseRandomBox)
             foreach (SelectedItem item in ((CSUseRandomBox)request).toUse) Change(bag, item.objId, -item.number);
         else if (request is CSGetOneMoreBoxReward)
-            Change(bag, ((CSGetOneMoreBoxReward)request).boxId, -1);
+        {
+            // The chosen row of the client's one_more_box_reward.txt (id, box goods, class, goods, count): the
+            // box goes, the chosen goods come.
+            CSGetOneMoreBoxReward q = (CSGetOneMoreBoxReward)request;
+            foreach (string[] row in Rows("one_more_box_reward"))
+                if (Cell(row, 0) == q.boxId)
+                {
+                    Change(bag, Cell(row, 1), -q.itemNum);
+                    Change(bag, Cell(row, 3), Cell(row, 4) * q.itemNum);
+                    ((SCGetOneMoreBoxReward)reply).displayGotItem.Add(new SingleObject { classId = Cell(row, 2), objId = Cell(row, 3), valNum = Cell(row, 4) * q.itemNum });
+                }
+        }
         else if (request is CSAskShopItemList || request is CSRefreshShop)
         {
             InstShopData shop = new InstShopData();
@@ -108,6 +124,7 @@ public partial class Replies
         bag.Goods[goodsId] = have + by < 0 ? 0 : have + by;
         SCItemChangeMessage change = new SCItemChangeMessage();
         change.itemChange.Add(new ItemChange { classId = (int)DictClassEnum.Goods, objId = goodsId, incrNum = bag.Goods[goodsId] - have, finalNum = bag.Goods[goodsId] });
-        Program.Push(Frame(OpDefine.SCItemChangeMessage, change), "SCItemChangeMessage goods " + goodsId + " " + (by < 0 ? "" : "+") + by);
+        m_with.Add(Frame(OpDefine.SCItemChangeMessage, change));
+        Program.Log("item change goods " + goodsId + " " + (by < 0 ? "" : "+") + by + ", " + bag.Goods[goodsId] + " held");
     }
 }
