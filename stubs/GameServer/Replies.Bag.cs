@@ -27,13 +27,9 @@ public partial class Replies
     static readonly int[][] s_wares = { new[] { 1001, 2, 1, 30001, 1, 1, 100 }, new[] { 1002, 2, 2, 30005, 1, 1, 300 }, new[] { 1003, 2, 3, 30006, 1, 2, 80 }, new[] { 7001, 7, 1, 30005, 1, 2, 30 } };
 
     readonly Dictionary<long, Bag> m_bags = new Dictionary<long, Bag>();
-    // Frames a feature adds to the HTTP answer, before its reply: the client reads the item change (30006) from
-    // the answer's bundle only.
-    readonly List<byte[]> m_with = new List<byte[]>();
 
     void FeatureBag(object request, object reply)
     {
-        m_with.Clear();
         if (m_current == null) return;
         Bag bag;
         if (!m_bags.TryGetValue(m_current.PlayerId, out bag))

@@ -102,6 +102,7 @@ public class BagTests : IDisposable
         NetManager.ResetNet();
         UserManager.Release();
         PaymentManager.Release();
+        ShopManager.Release();
         VipManager.Release();
         LoginManager.Release();
         TimerFactory.Release();
@@ -289,6 +290,29 @@ public class BagTests : IDisposable
         ((UINeedEcomTwoBtnBox)UIPageManager.Instance.CurPage).YesClick();
         RunUntil(() => Sent<CSRefreshShop>() != null && page.m_otherShopObj.m_shopItemGrid.GetComponentsInChildren<ShopItemPref>().Length == 2);
         Assert.Equal(2, Sent<CSRefreshShop>().shopType);
+    }
+
+    [Fact]
+    public void TheMysteryShopOpensOnlyWhileTheGameStartSaysItIsOpen()
+    {
+        m_answer = request =>
+        {
+            if (!(request is CSAskShopItemList)) return null;
+            InstShopData shop = new InstShopData();
+            shop.shopItems.Add(new ShopItem { shopItemId = 7001, shopId = 7, position = 1, singleObject = new SingleObject { classId = (int)DictClassEnum.Goods, objId = 30005, valNum = 1 }, costType = 2, price = 30, canMaxNum = 1 });
+            return new SCAskShopItemList { shopData = shop };
+        };
+        // Closed: asked for, the shop opens on the equipment shop instead.
+        UIShopPage page = (UIShopPage)UIPageManager.Instance.OpenPage("Shop/UIShopPage", "type=7", true);
+        RunUntil(() => Sent<CSShopChouKaQuery>() != null);
+        Assert.Null(Sent<CSAskShopItemList>());
+        UIPageManager.Instance.ClosePage(page);
+
+        ShopManager.Instance.UpdateMysteryShopState(1, ServerTimerTool.ServerUtcNow + 3600000);     // as the game start's reply does
+        page = (UIShopPage)UIPageManager.Instance.OpenPage("Shop/UIShopPage", "type=7", true);
+        RunUntil(() => page.m_otherShopObj.m_shopItemGrid.transform.childCount == 1);
+        Assert.Equal(7, Sent<CSAskShopItemList>().shopType);
+        Assert.Contains("Star Stone", page.m_otherShopObj.m_shopItemGrid.GetComponentInChildren<ShopItemPref>().m_shopItemName.text);
     }
 
     [Fact]
