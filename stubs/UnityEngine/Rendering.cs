@@ -256,6 +256,8 @@ namespace UnityEngine
 
         internal override Object ShallowCopy() { return new Material(this); }
 
+        public Material(Shader shader) { this.shader = shader; }
+
         public Material(Material source)
         {
             shader = source.shader;

@@ -240,12 +240,12 @@ public class UISpriteData
 
 public class UIAtlas : MonoBehaviour
 {
-    public Material spriteMaterial;
+    // The atlas's picture is not here either: its material is a blank one, and its texture a blank texture.
+    public Material spriteMaterial = new Material((Shader)null);
     public List<UISpriteData> spriteList = new List<UISpriteData>();
 
-    // The atlas's picture is not here either: with no material it is a blank texture.
     readonly Texture m_blank = new Texture();
-    public Texture texture { get { return spriteMaterial != null ? spriteMaterial.mainTexture : m_blank; } }
+    public Texture texture { get { return spriteMaterial != null && spriteMaterial.mainTexture != null ? spriteMaterial.mainTexture : m_blank; } }
 
     public UISpriteData GetSprite(string name)
     {
