@@ -24,6 +24,8 @@ namespace UnityEngine
         // SuperSDK's codes: init and login results, the pay failure, and the errors that go with them.
         const int InitSuccess = 1001, LoginSuccess = 1101, LoginFail = 1102, PayFail = 2002;
         const int GetUserInfoFailed = 10004, SdkPayFail = 10002;
+        // The step that failed, as the SDK names it in an error: the pay result.
+        const int UserPayResult = 1411;
 
         static string s_userObject, s_userMethod, s_payObject, s_payMethod;
         static string s_uid = string.Empty;
@@ -77,11 +79,11 @@ namespace UnityEngine
             }
         }
 
-        // The order is numbered and reported back with its fields, unpaid.
+        // The order is numbered and reported back with its fields, unpaid: its pay step failed.
         static void Pay(Dictionary<string, string> param)
         {
             param["order_id"] = "SSDK" + (++s_orders);
-            Send(s_payObject, s_payMethod, PayFail, Result(false, param, null, Error(SdkPayFail, "no billing service here: the order is not paid")));
+            Send(s_payObject, s_payMethod, PayFail, Result(false, param, null, Error(SdkPayFail, "no billing service here: the order is not paid", UserPayResult)));
         }
 
         static string Post(string url, string body)
@@ -143,9 +145,11 @@ namespace UnityEngine
             return map.TryGetValue(key, out value) ? value : null;
         }
 
-        static Dictionary<string, string> Error(int number, string message)
+        static Dictionary<string, string> Error(int number, string message, int step = 0)
         {
-            return new Dictionary<string, string> { { "error_no", number.ToString() }, { "error_msg", message } };
+            Dictionary<string, string> error = new Dictionary<string, string> { { "error_no", number.ToString() }, { "error_msg", message } };
+            if (step != 0) error["action"] = step.ToString();
+            return error;
         }
 
         static string Result(bool ok, Dictionary<string, string> data, Dictionary<string, string> extra, Dictionary<string, string> error)

@@ -44,7 +44,15 @@ public class ChannelTests
     {
         string oldFolder = StandInHost.DataFolder;
         string folder = Path.Combine(Path.GetTempPath(), "cysavel-channel-" + Guid.NewGuid().ToString("N"));
-        Directory.CreateDirectory(folder);
+        // The shipped data (the tip's view and texts), with a channel set.
+        DirectoryInfo dir = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory);
+        while (!Directory.Exists(Path.Combine(dir.FullName, "002_CysaVel", "data"))) dir = dir.Parent;
+        string shipped = Path.Combine(dir.FullName, "002_CysaVel", "data");
+        foreach (string file in Directory.GetFiles(shipped, "*", SearchOption.AllDirectories))
+        {
+            Directory.CreateDirectory(Path.GetDirectoryName(folder + file.Substring(shipped.Length)));
+            File.Copy(file, folder + file.Substring(shipped.Length), true);
+        }
         File.WriteAllText(Path.Combine(folder, "supersdk.txt"), "SSDK_CHANNEL_ID=AND0001\naccount=alice\n");
         Reset.To(folder);
         StringWriter log = new StringWriter();
@@ -71,6 +79,8 @@ public class ChannelTests
             PlatformSDK.Instance.SubmitData_Login();
             Assert.True(PlatformSDK.Instance.Pay(new PaymentItem(), "order-1", string.Empty));
             StandInHost.RunFrame(1f / 30f);
+            // The payment's failed step is its pay result: the code's own tip says the platform's service failed.
+            Assert.Equal(LanguageManager.Instance.GetText_Net("netSdkIsBad"), UnityEngine.Object.FindObjectOfType<CysaVel.UI.PopMsgBox>().m_Content.text);
         }
         finally
         {
