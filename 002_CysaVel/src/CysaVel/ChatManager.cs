@@ -327,7 +327,8 @@ namespace CysaVel
 
         /// <summary>
         /// A message of another player or of the system. Private, team and guild messages of
-        /// others light their red dots.
+        /// others light their red dots. The player's own message, which the server pushes to the
+        /// channel too, is shown already from its SCChatSend.
         /// </summary>
         public void OnChatPush(SCChatPush push)
         {
@@ -337,10 +338,14 @@ namespace CysaVel
             }
             ChatMsgInfo info = new ChatMsgInfo();
             info.InitData(push.chatInfo);
+            bool fromOther = info.ChatUser == null || info.ChatUser.Uid != UserManager.Instance.CurPlayer.Uid;
+            if (!fromOther)
+            {
+                return;
+            }
             AddChat(info);
 
-            bool fromOther = info.ChatUser != null && info.ChatUser.Uid != UserManager.Instance.CurPlayer.Uid;
-            if (fromOther)
+            if (info.ChatUser != null)
             {
                 switch (info.ChatChannel)
                 {
