@@ -83,6 +83,11 @@ public class SocialTests : IDisposable
         Assert.Equal("Anyone for the mine?", row.m_chatContent.text);
         Assert.Contains("Mira", row.m_playerName.text);
         Assert.EndsWith("[Mira][-]Anyone for the mine?", bar.uii.m_chatContent.text);
+
+        // The player's own message shows from the send's reply: the server's push of it to the channel adds no row.
+        push.chatInfo = new ChatInfo { sendChannel = (int)DictChatEnum.World, sendContent = "Hello, town!", sendTime = 2, senderInfo = new PlayerSimpleInfo { playerId = UserManager.Instance.CurPlayer.Uid, nickName = "Wanderer" } };
+        new SCChatPushHandler().Execute(push);
+        Assert.Single(page.m_container.GetComponentsInChildren<UIChatItemNormal>());
     }
 
     [Fact]
