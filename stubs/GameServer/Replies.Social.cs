@@ -46,6 +46,7 @@ public partial class Replies
         public readonly List<string[]> Mails = new List<string[]>();
         public readonly List<string[]> Teams = new List<string[]>();
         public readonly List<string[]> Chats = new List<string[]>();
+        public readonly List<string[]> Hongbaos = new List<string[]>();
         public readonly Dictionary<string, int> Settings = new Dictionary<string, int>();
     }
 
@@ -73,6 +74,7 @@ public partial class Replies
                 case "mail": file.Mails.Add(w); break;
                 case "team": file.Teams.Add(w); break;
                 case "chat": file.Chats.Add(w); break;
+                case "hongbao": file.Hongbaos.Add(w); break;
                 case "setting": file.Settings[w[1]] = int.Parse(w[2]); break;
             }
         }
@@ -143,6 +145,7 @@ public partial class Replies
             playerInfo = Simple(p),
             powerFromMeState = mine.GaveTo.Contains(friendId) ? 1 : 0,
             powerToMeState = mine.TookFrom.Contains(friendId) ? 1 : gave ? 2 : 0,
+            lastSendPowerTime = gave ? Now : 0,
         };
     }
 
@@ -265,6 +268,19 @@ public partial class Replies
         }
         else if (reply is SCGetPlayerInfo)
             ((SCGetPlayerInfo)reply).leftChatCountInWorld = SocialOf(m_current.PlayerId).WorldChats;
+        else if (reply is SCBeginGame)
+            ((SCBeginGame)reply).isHongbaoOpen = Setting("hongbaoOpen");
+        else if (request is CSGetHongbaoList)
+        {
+            int channel = ((CSGetHongbaoList)request).channel;
+            for (int i = 0; i < s_social.Hongbaos.Count; i++)
+            {
+                HongbaoInfo info = Hongbao(i);
+                if (info != null && info.sendChannel == channel) ((SCGetHongbaoList)reply).hongbaoList.Add(info);
+            }
+        }
+        else if (request is CSGetHongbaoInfo)
+            ((SCGetHongbaoInfo)reply).hongbaoInfo = Hongbao((int)((CSGetHongbaoInfo)request).hongbaoId - 1);
         else if (request is CSChatList)
         {
             int channel = ((CSChatList)request).channel;
@@ -276,6 +292,24 @@ public partial class Replies
             }
             ((SCChatList)reply).chatInfoList.AddRange(m_chat.Where(c => channel == 0 || c.sendChannel == channel));
         }
+    }
+
+    // The red packet of the file's line (its id is the line's number from 1), with who took how much.
+    HongbaoInfo Hongbao(int index)
+    {
+        if (index < 0 || index >= s_social.Hongbaos.Count) return null;
+        string[] w = s_social.Hongbaos[index];
+        Player from = PlayerOf(long.Parse(w[1]));
+        if (from == null) return null;
+        HongbaoInfo info = new HongbaoInfo { hongbaoId = index + 1, senderId = from.Id, senderName = from.Name, sendChannel = int.Parse(w[2]), type = int.Parse(w[3]), totalCoin = int.Parse(w[4]), totalCount = int.Parse(w[5]), sendContent = w[6], sendTime = Now - 60000 };
+        foreach (string taken in w.Skip(7))
+        {
+            string[] parts = taken.Split(':');
+            Player by = PlayerOf(long.Parse(parts[0]));
+            if (by != null) info.recordList.Add(new HongbaoRecord { playerName = by.Name, goodsNum = int.Parse(parts[1]), time = Now - 30000, luckType = HongbaoRecord.LukyType.NORMAL });
+        }
+        info.leftCount = info.totalCount - info.recordList.Count;
+        return info;
     }
 
     void FeatureMail(object request, object reply)
