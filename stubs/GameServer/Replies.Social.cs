@@ -389,12 +389,6 @@ public partial class Replies
             }
             Team(mine, (SCSceneTeamInfoChange)reply);
         }
-        else if (request is CSInviteSceneTeam)
-        {
-            // An invitation to another role waits for it as the file's does; the file's players don't answer.
-            long id = ((CSInviteSceneTeam)request).playerId;
-            Program.Log("team: " + m_current.Nickname + " invites " + id + " to team " + mine.TeamId);
-        }
         else if (request is CSQuitSceneTeam)
         {
             Program.Log("team: " + m_current.Nickname + " leaves team " + mine.TeamId);
