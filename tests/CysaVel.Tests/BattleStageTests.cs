@@ -81,7 +81,8 @@ public class BattleStageTests
     }
 
     // The game as it stands after the login: started, tables loaded, the role's records filled by the
-    // game's own record setters (one hero in the fuben team, the first chapter open).
+    // game's own record setters (one hero in the fuben team, the first chapter open, the ride at its first
+    // level and quality as the server gives it).
     static void Start(Server server)
     {
         DirectoryInfo dir = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory);
@@ -112,7 +113,7 @@ public class BattleStageTests
         player.InitPlayerEconomy(new InstPlayerEconomy());
         player.InitPlayerPower(new InstPlayerPower());
         player.InitPlayerXues(new List<InstXueInfo>());
-        player.InitRide(new InstRideInfo());
+        player.InitRide(new InstRideInfo { level = 1, qualityId = 1 });
         player.InitZhenFas(new List<ZhenYanItem>());
         player.InitXinJues(new List<XinJueInfo>());
         player.InitFubenChapter(new List<InstPlayerFuben>(), new List<InstPlayerChapterBox>());
@@ -132,7 +133,7 @@ public class BattleStageTests
         StandInHost.DataFolder = oldFolder;
     }
 
-    [Fact(Skip = "the fuben test fails on main since the town parts joined (AutoBattleMgr.ApplyToEngine); open in issue #21")]
+    [Fact]
     public void AFubenCopyIsFoughtToItsResultAndTheResultPageGoesBackToTheTown()
     {
         string oldFolder = StandInHost.DataFolder;
