@@ -170,4 +170,32 @@ public class BattleStageTests
             Stop(oldFolder);
         }
     }
+
+    // The battle page's leave button, once its question is answered yes: the copy is left midway for the
+    // town, and no result is reported.
+    [Fact]
+    public void ACopyLeftMidwayGoesBackToTheTownWithNoResult()
+    {
+        string oldFolder = StandInHost.DataFolder;
+        Server server = new Server(request => request is CSBeginFubenBattle ? (object)new SCBeginFubenBattle { battleRandomSeed = 7, seed = "11" } : new ErrorMessage { code = -1 });
+        try
+        {
+            Start(server);
+            DictCommonAttributeManager.Instance.Load("copy_enemy_" + FubenCopy, null, false);
+            FubenManager.Instance.FightCopy(FubenCopy);
+            Frames(() => StageMgr.Inst().GetCurStageType() == EStageType.eStageFubenBattle && !StageMgr.Inst().IsLoading());
+            AutoBattleMgr.Inst.SwitchState(AutoBattleState.Auto);
+            Frames(() => false, 60);
+            UII_LeaveBtn.LeaveScene();
+            Frames(() => StageMgr.Inst().GetCurStageType() == EStageType.eStageMMoBattle && !StageMgr.Inst().IsLoading());
+            Assert.Equal(EStageType.eStageMMoBattle, StageMgr.Inst().GetCurStageType());
+            Assert.Null(server.Last<CSEndFubenBattle>());
+            Assert.Null(UIPageManager.Instance.GetPage("BattleResult/UIResultPage"));
+        }
+        finally
+        {
+            server.Dispose();
+            Stop(oldFolder);
+        }
+    }
 }
