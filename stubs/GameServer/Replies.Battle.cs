@@ -1,7 +1,7 @@
-// Part of the game server stand-in: the battles. Entering a copy gets the battle's random seeds; the result
-// the client reports is taken as it is (the stand-in computes no game rule): a won copy is recorded as passed,
-// with a star for each target the client reports finished (at least one), and the role's copies come back
-// with its fuben records.
+// Part of the game server stand-in: the battles. Entering a copy (or a biography copy) gets the battle's random
+// seeds; the result the client reports is taken as it is (the stand-in computes no game rule): a won copy is
+// recorded as passed, with a star for each target the client reports finished (at least one), and the role's
+// copies come back with its fuben records; a biography copy's result is logged.
 using System;
 using System.Collections.Generic;
 using CysaVel.PB;
@@ -43,6 +43,18 @@ public partial class Replies
             }
             ((SCEndFubenBattle)reply).InstPlayerFuben = fuben;
             Program.Log("battle: copy " + q.fubenId + " reported " + (q.isWin ? "won" : "lost") + ", star " + fuben.star);
+        }
+        else if (request is CSBeginBiographiesBattle)
+        {
+            SCBeginBiographiesBattle r = (SCBeginBiographiesBattle)reply;
+            r.battleRandomSeed = m_seeds.Next();
+            r.seed = Guid.NewGuid().ToString("N");
+            Program.Log("battle: biography copy " + ((CSBeginBiographiesBattle)request).fubenId + " entered");
+        }
+        else if (request is CSEndBiographiesBattle)
+        {
+            CSEndBiographiesBattle q = (CSEndBiographiesBattle)request;
+            Program.Log("battle: biography copy " + q.fubenId + " reported " + (q.isWin ? "won" : "lost") + ", star " + q.star);
         }
         else if (request is CSGetPlayerFubenInfo)
         {

@@ -17,7 +17,7 @@ public class BattleStageTests
     const int FubenCopy = 10101, Hero = 1001;
 
     // The game server's part: each request is kept, and answered with what the answer function gives.
-    sealed class Server : IDisposable
+    internal sealed class Server : IDisposable
     {
         readonly HttpListener m_listener = new HttpListener();
         public readonly List<object> Received = new List<object>();
@@ -71,7 +71,7 @@ public class BattleStageTests
         foreach (string dir in Directory.GetDirectories(from)) Copy(dir, Path.Combine(to, Path.GetFileName(dir)));
     }
 
-    static void Frames(Func<bool> until, int max = 30 * 120)
+    internal static void Frames(Func<bool> until, int max = 30 * 120)
     {
         for (int i = 0; i < max && !until(); i++)
         {
@@ -83,7 +83,7 @@ public class BattleStageTests
     // The game as it stands after the login: started, tables loaded, the role's records filled by the
     // game's own record setters (one hero in the fuben team, the first chapter open, the ride at its first
     // level and quality as the server gives it).
-    static void Start(Server server)
+    internal static void Start(Server server)
     {
         DirectoryInfo dir = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory);
         while (!Directory.Exists(Path.Combine(dir.FullName, "002_CysaVel", "data"))) dir = dir.Parent;
@@ -120,13 +120,15 @@ public class BattleStageTests
         FubenManager.Instance.InitData(player.FubenChapters);
     }
 
-    static void Stop(string oldFolder)
+    internal static void Stop(string oldFolder)
     {
         UIPageManager.Release();
+        UIManager.Release();
         StandInHost.Quit();
         NetManager.ResetNet();
         SceneManager.Instance = null;
         FubenManager.Release();
+        BiographyManager.Release();
         DictDataManager.Release();
         DictCommonAttributeManager.Release();
         LoginManager.Release();
@@ -198,4 +200,5 @@ public class BattleStageTests
             Stop(oldFolder);
         }
     }
+
 }

@@ -126,6 +126,9 @@ namespace Battle.Engine
             var dictManager = DictDataManager.Instance;
             var copyData = dictManager.dictCopy.GetModel(copyID);
             var sceneData = dictManager.dictScene.GetModel(copyData.copy_senceID);
+            // The copy's enemies and their attributes are read from its own tables, as the team copy loads them.
+            DictCopyEnemyManager.Instance.Load(copyID.ToString(), null, true);
+            DictCommonAttributeManager.Instance.Load("copy_enemy_" + copyID, null, false);
             //构造数Client
             InputRoomData data = new InputRoomData();
             data.roomId = 0;
