@@ -1,7 +1,7 @@
 // Part of the game server stand-in: the battles. Entering a copy (or a biography copy) gets the battle's random
 // seeds; the result the client reports is taken as it is (the stand-in computes no game rule): a won copy is
 // recorded as passed, with a star for each target the client reports finished (at least one), and the role's
-// copies come back with its fuben records; a biography copy's result is logged.
+// copies come back with its fuben records; a biography copy's result is logged, and no chapter record comes back.
 using System;
 using System.Collections.Generic;
 using CysaVel.PB;
@@ -54,6 +54,9 @@ public partial class Replies
         else if (request is CSEndBiographiesBattle)
         {
             CSEndBiographiesBattle q = (CSEndBiographiesBattle)request;
+            // The stand-in keeps no biography chapters: the reply carries none.
+            ((SCEndBiographiesBattle)reply).biographychapter = null;
+            ((SCEndBiographiesBattle)reply).biographyMission = null;
             Program.Log("battle: biography copy " + q.fubenId + " reported " + (q.isWin ? "won" : "lost") + ", star " + q.star);
         }
         else if (request is CSGetPlayerFubenInfo)
