@@ -17,7 +17,7 @@ public class BattleStageTests
     const int FubenCopy = 10101, Hero = 1001;
 
     // The game server's part: each request is kept, and answered with what the answer function gives.
-    sealed class Server : IDisposable
+    internal sealed class Server : IDisposable
     {
         readonly HttpListener m_listener = new HttpListener();
         public readonly List<object> Received = new List<object>();
@@ -71,7 +71,7 @@ public class BattleStageTests
         foreach (string dir in Directory.GetDirectories(from)) Copy(dir, Path.Combine(to, Path.GetFileName(dir)));
     }
 
-    static void Frames(Func<bool> until, int max = 30 * 120)
+    internal static void Frames(Func<bool> until, int max = 30 * 120)
     {
         for (int i = 0; i < max && !until(); i++)
         {
@@ -81,8 +81,9 @@ public class BattleStageTests
     }
 
     // The game as it stands after the login: started, tables loaded, the role's records filled by the
-    // game's own record setters (one hero in the fuben team, the first chapter open).
-    static void Start(Server server)
+    // game's own record setters (one hero in the fuben team, the first chapter open, the ride at its first
+    // level and quality as the server gives it).
+    internal static void Start(Server server)
     {
         DirectoryInfo dir = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory);
         while (!Directory.Exists(Path.Combine(dir.FullName, "002_CysaVel", "data"))) dir = dir.Parent;
@@ -112,27 +113,29 @@ public class BattleStageTests
         player.InitPlayerEconomy(new InstPlayerEconomy());
         player.InitPlayerPower(new InstPlayerPower());
         player.InitPlayerXues(new List<InstXueInfo>());
-        player.InitRide(new InstRideInfo());
+        player.InitRide(new InstRideInfo { level = 1, qualityId = 1 });
         player.InitZhenFas(new List<ZhenYanItem>());
         player.InitXinJues(new List<XinJueInfo>());
         player.InitFubenChapter(new List<InstPlayerFuben>(), new List<InstPlayerChapterBox>());
         FubenManager.Instance.InitData(player.FubenChapters);
     }
 
-    static void Stop(string oldFolder)
+    internal static void Stop(string oldFolder)
     {
         UIPageManager.Release();
+        UIManager.Release();
         StandInHost.Quit();
         NetManager.ResetNet();
         SceneManager.Instance = null;
         FubenManager.Release();
+        BiographyManager.Release();
         DictDataManager.Release();
         DictCommonAttributeManager.Release();
         LoginManager.Release();
         StandInHost.DataFolder = oldFolder;
     }
 
-    [Fact(Skip = "the fuben test fails on main since the town parts joined (AutoBattleMgr.ApplyToEngine); open in issue #21")]
+    [Fact]
     public void AFubenCopyIsFoughtToItsResultAndTheResultPageGoesBackToTheTown()
     {
         string oldFolder = StandInHost.DataFolder;
@@ -169,4 +172,33 @@ public class BattleStageTests
             Stop(oldFolder);
         }
     }
+
+    // The battle page's leave button, once its question is answered yes: the copy is left midway for the
+    // town, and no result is reported.
+    [Fact]
+    public void ACopyLeftMidwayGoesBackToTheTownWithNoResult()
+    {
+        string oldFolder = StandInHost.DataFolder;
+        Server server = new Server(request => request is CSBeginFubenBattle ? (object)new SCBeginFubenBattle { battleRandomSeed = 7, seed = "11" } : new ErrorMessage { code = -1 });
+        try
+        {
+            Start(server);
+            DictCommonAttributeManager.Instance.Load("copy_enemy_" + FubenCopy, null, false);
+            FubenManager.Instance.FightCopy(FubenCopy);
+            Frames(() => StageMgr.Inst().GetCurStageType() == EStageType.eStageFubenBattle && !StageMgr.Inst().IsLoading());
+            AutoBattleMgr.Inst.SwitchState(AutoBattleState.Auto);
+            Frames(() => false, 60);
+            UII_LeaveBtn.LeaveScene();
+            Frames(() => StageMgr.Inst().GetCurStageType() == EStageType.eStageMMoBattle && !StageMgr.Inst().IsLoading());
+            Assert.Equal(EStageType.eStageMMoBattle, StageMgr.Inst().GetCurStageType());
+            Assert.Null(server.Last<CSEndFubenBattle>());
+            Assert.Null(UIPageManager.Instance.GetPage("BattleResult/UIResultPage"));
+        }
+        finally
+        {
+            server.Dispose();
+            Stop(oldFolder);
+        }
+    }
+
 }
