@@ -1,14 +1,46 @@
 // Part of the game server stand-in: the replies of the union, country, arena, champions and ranking pages.
 // They carry what the accounts told the server, held in memory: the unions created and who is in them,
-// the country each role chose and the votes cast, the arena's players (the roles that entered it) and
-// slogans, the champions' entries. No game rule is computed here: no fight, no reward, no rank order
-// beyond the order in which things were told.
+// the country each role chose and the votes cast, the officials appointed, the arena's players (the roles
+// that entered it) and slogans, the champions' entries. The other players, their union and arena places
+// and each country's king come from union.txt beside the stand-in (its top says the form). No game rule is
+// computed here: no fight, no reward, no election, no rank order beyond the order in which things were told.
 using System;
 using System.Collections.Generic;
+using System.IO;
 using CysaVel.PB;
 
 public partial class Replies
 {
+    // The kings that union.txt names, by country; union.txt is read once, as the first role is asked for.
+    readonly Dictionary<int, string> m_kings = new Dictionary<int, string>();
+    bool m_unionFileRead;
+
+    void ReadUnionFile()
+    {
+        m_unionFileRead = true;
+        string path = null;
+        for (DirectoryInfo dir = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory); dir != null && path == null; dir = dir.Parent)
+            if (File.Exists(Path.Combine(dir.FullName, "union.txt"))) path = Path.Combine(dir.FullName, "union.txt");
+        if (path == null) return;
+        Dictionary<long, Role> players = new Dictionary<long, Role>();
+        foreach (string line in File.ReadAllLines(path))
+        {
+            if (line.Trim().Length == 0 || line.TrimStart().StartsWith("#", StringComparison.Ordinal)) continue;
+            string[] w = line.Split('\t');
+            switch (w[0])
+            {
+                case "player": players[long.Parse(w[1])] = new Role { PlayerId = long.Parse(w[1]), Nickname = w[2], Level = int.Parse(w[3]), HeroId = int.Parse(w[4]) }; break;
+                case "union":
+                    Union union = new Union { Id = m_unions.Count + 1, Name = w[2], IconId = int.Parse(w[3]) };
+                    union.Members.Add(players[long.Parse(w[1])]);
+                    m_unions.Add(union);
+                    break;
+                case "arena": m_arena.Add(players[long.Parse(w[1])]); break;
+                case "king": m_kings[int.Parse(w[1])] = w[2]; break;
+            }
+        }
+    }
+
     class Union
     {
         public int Id;
@@ -23,13 +55,22 @@ public partial class Replies
     // Without a logged-in role, requests are answered for one role of nobody's.
     readonly Role m_nobody = new Role { PlayerId = 0, Nickname = string.Empty };
 
-    Role Me { get { return m_current ?? m_nobody; } }
+    Role Me
+    {
+        get
+        {
+            if (!m_unionFileRead) ReadUnionFile();
+            return m_current ?? m_nobody;
+        }
+    }
 
     Union UnionOf(Role role) { return m_unions.Find(u => u.Members.Contains(role)); }
 
     static PlayerSimpleInfo SimpleOf(Role role)
     {
-        return new PlayerSimpleInfo { playerId = role.PlayerId, nickName = role.Nickname, level = role.Level, captainHeroId = role.HeroId, lastLoginTime = Now };
+        PlayerSimpleInfo info = new PlayerSimpleInfo { playerId = role.PlayerId, nickName = role.Nickname, level = role.Level, captainHeroId = role.HeroId, lastLoginTime = Now };
+        info.heros.Add(new InstPlayerHero { playerId = role.PlayerId, heroId = role.HeroId, heroLevel = role.Level, star = 1, heroQualityId = 1 });
+        return info;
     }
 
     UnionBaseInfo BaseOf(Union union, Role role)
@@ -127,6 +168,8 @@ public partial class Replies
             r.noticeMsg = mine.Notice;
             r.canChange = mine.Members.IndexOf(me) == 0;
         }
+        else if (request is CSGetJuYingTingLog)
+            ((SCGetJuYingTingLog)reply).Date = DateTime.Now.ToString("yyyy-MM-dd");
         else if (request is CSExitUnion && mine != null)
             mine.Members.Remove(me);
     }
@@ -138,13 +181,40 @@ public partial class Replies
 
     int CountryOf(Role role) { int c; return m_countries.TryGetValue(role, out c) ? c : 0; }
 
-    // With no country chosen the role is in none; else its country's election is open (no king is made
-    // here: that would be a rule of the game's server).
+    // The officials each country's king appointed (by title) and what was done in each country, in order.
+    readonly Dictionary<int, Dictionary<int, Role>> m_officials = new Dictionary<int, Dictionary<int, Role>>();
+    readonly Dictionary<int, List<LogCountryHistory>> m_history = new Dictionary<int, List<LogCountryHistory>>();
+
+    // The country's king: the role that union.txt names, once it is in that country.
+    Role KingOf(int country)
+    {
+        string name;
+        if (!m_kings.TryGetValue(country, out name)) return null;
+        foreach (KeyValuePair<Role, int> c in m_countries) if (c.Value == country && c.Key.Nickname == name) return c.Key;
+        return null;
+    }
+
+    // With no country chosen the role is in none; a country with a king is governed by it, with the officials
+    // it appointed; else its election is open (no king is made here: that would be a rule of the game's server).
     MyCountryState StateOf(Role role)
     {
         int country = CountryOf(role);
         MyCountryState state = new MyCountryState { huangEnHaoDangInfo = new HuangEnHaoDangInfo(), beiZhanTunLiangInfo = new BeiZhanTunLiangInfo() };
         if (country == 0) { state.stateType = MyCountryState.CountryStateType.NON; return state; }
+        Role king = KingOf(country);
+        if (king != null)
+        {
+            Dictionary<int, Role> posts;
+            m_officials.TryGetValue(country, out posts);
+            posts = posts ?? new Dictionary<int, Role>();
+            Func<int, PlayerSimpleInfo> post = t => posts.ContainsKey(t) ? SimpleOf(posts[t]) : null;
+            state.stateType = MyCountryState.CountryStateType.GOVERNED;
+            state.governedState = new MyCountryState.GovernedStateInfo
+            {
+                country = country, stateEndTime = Now + 86400000L, king = SimpleOf(king), taishi = post(1), taifu = post(2), taibao = post(3), taiwei = post(4), huangbang = string.Empty, guanbang = string.Empty,
+            };
+            return state;
+        }
         state.stateType = MyCountryState.CountryStateType.PARTICIPANT;
         state.participantState = new MyCountryState.ParticipantStateInfo
         {
@@ -165,6 +235,12 @@ public partial class Replies
     void Candidates(Role me, List<KingCadidateInfo> list)
     {
         foreach (Role c in m_candidates) if (CountryOf(c) == CountryOf(me)) list.Add(CandidateOf(c));
+    }
+
+    List<LogCountryHistory> History(int country)
+    {
+        if (!m_history.ContainsKey(country)) m_history[country] = new List<LogCountryHistory>();
+        return m_history[country];
     }
 
     void FeatureCountry(object request, object reply)
@@ -214,7 +290,23 @@ public partial class Replies
                 if (c.Key != me && c.Value == CountryOf(me)) ((SCGetCanAppointOfficials)reply).userList.Add(SimpleOf(c.Key));
         }
         else if (request is CSAppointOrDismissOfficials)
+        {
+            CSAppointOrDismissOfficials q = (CSAppointOrDismissOfficials)request;
+            Role to = null;
+            foreach (Role r in m_countries.Keys) if (r.PlayerId == q.playerId) to = r;
+            if (!m_officials.ContainsKey(CountryOf(me))) m_officials[CountryOf(me)] = new Dictionary<int, Role>();
+            if (to == null) m_officials[CountryOf(me)].Remove(q.officialTitle);
+            else
+            {
+                m_officials[CountryOf(me)][q.officialTitle] = to;
+                // The history's template of a new official: 4 for the first title (taishi), on to 7.
+                History(CountryOf(me)).Add(new LogCountryHistory { doType = 3 + q.officialTitle, time = Now, nickname = to.Nickname, param2 = string.Empty });
+            }
+            Program.Log("country: " + me.Nickname + " appoints " + (to == null ? "nobody" : to.Nickname) + " to title " + q.officialTitle);
             ((SCAppointOrDismissOfficials)reply).myCountryState = StateOf(me);
+        }
+        else if (request is CSGetCountryHistory)
+            ((SCGetCountryHistory)reply).history.AddRange(History(CountryOf(me)));
         else if (request is CSChooseCountryBySystem)
             ((SCChooseCountryBySystem)reply).myCountryState = StateOf(me);
     }
@@ -324,6 +416,7 @@ public partial class Replies
     // the number shown), the unions in the order they were made.
     void FeatureRank(object request, object reply)
     {
+        Role me = Me;
         string name = reply.GetType().Name;
         if (!name.StartsWith("SCGet", StringComparison.Ordinal) || !name.EndsWith("RankInfo", StringComparison.Ordinal)) return;
         System.Reflection.PropertyInfo list = reply.GetType().GetProperty("rankInfo");
@@ -334,7 +427,7 @@ public partial class Replies
                 foreach (Role r in a.Roles)
                 {
                     items.Add(new PlayerRankItem { playerInfo = SimpleOf(r), rank = items.Count + 1, number = r.Level });
-                    if (r == m_current) SetValue(reply, "myRank", items.Count);
+                    if (r == me) SetValue(reply, "myRank", items.Count);
                 }
         else if (list.PropertyType == typeof(List<UnionRankItem>))
             foreach (Union u in m_unions)
