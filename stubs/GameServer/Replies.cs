@@ -23,7 +23,7 @@ public partial class Replies
         public long PlayerId;
         public string Nickname;
         public int HeroId;
-        public int Level = 1;
+        public int Level = StartLevel;
         public long Created;
         // What the requests of this role set, by field name (plain values only).
         public readonly Dictionary<string, object> Record = new Dictionary<string, object>();
@@ -35,6 +35,10 @@ public partial class Replies
         public string LoginKey;
         public readonly List<Role> Roles = new List<Role>();
     }
+
+    // The level a new role starts at (env GAMESERVER_ROLE_LEVEL, default 1): a run can begin with a role past the
+    // early level limits.
+    static readonly int StartLevel = Math.Max(1, int.Parse(Environment.GetEnvironmentVariable("GAMESERVER_ROLE_LEVEL") ?? "1"));
 
     // Fields every request carries about the client, not about the role.
     static readonly HashSet<string> s_clientFields = new HashSet<string> { "platformId", "gameVersion", "deviceInfo", "accountInfo", "sessionKey", "resourceStep" };
@@ -51,6 +55,9 @@ public partial class Replies
     readonly string m_address;
     readonly int m_gatewayPort;
     readonly object m_lock = new object();
+    // Frames that a feature part adds to the HTTP answer, before its reply: the client applies some messages (as the
+    // item change, 30006) only from the bundle of an HTTP answer.
+    readonly List<byte[]> m_with = new List<byte[]>();
     readonly Dictionary<string, Account> m_accounts = new Dictionary<string, Account>();
     readonly Dictionary<string, Role> m_sessions = new Dictionary<string, Role>();
     Role m_current;
@@ -110,6 +117,8 @@ public partial class Replies
             lock (m_lock)
             {
                 reply = Reply(packet.nOpCode, packet.kBody, out replyCode);
+                foreach (byte[] with in m_with) answer.AddRange(with);
+                m_with.Clear();
             }
             string request = packet.nOpCode + " " + packet.kBody.GetType().Name;
             if (reply == null)
