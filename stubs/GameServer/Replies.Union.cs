@@ -36,6 +36,7 @@ public partial class Replies
                     m_unions.Add(union);
                     break;
                 case "arena": m_arena.Add(players[long.Parse(w[1])]); break;
+                case "country": m_countries[players[long.Parse(w[1])]] = int.Parse(w[2]); break;
                 case "king": m_kings[int.Parse(w[1])] = w[2]; break;
             }
         }
@@ -316,6 +317,8 @@ public partial class Replies
     readonly List<Role> m_arena = new List<Role>();
     readonly Dictionary<Role, string> m_slogans = new Dictionary<Role, string>();
     readonly Dictionary<Role, int> m_worships = new Dictionary<Role, int>();
+    // The players each role worshipped.
+    readonly Dictionary<Role, List<long>> m_worshipped = new Dictionary<Role, List<long>>();
 
     ArenaPlayerInfo ArenaOf(Role role)
     {
@@ -346,6 +349,7 @@ public partial class Replies
             r.leftAttackNum = 5;
             string slogan;
             if (m_slogans.TryGetValue(me, out slogan)) r.slogan = slogan;
+            if (m_worshipped.ContainsKey(me)) r.worshipList.AddRange(m_worshipped[me]);
             r.team.Add(new BattleHero { playerId = me.PlayerId, heroId = me.HeroId });
         }
         else if (request is CSChangeArenaEnemy)
@@ -362,7 +366,10 @@ public partial class Replies
             int n;
             m_worships.TryGetValue(to, out n);
             m_worships[to] = n + 1;
+            if (!m_worshipped.ContainsKey(me)) m_worshipped[me] = new List<long>();
+            m_worshipped[me].Add(to.PlayerId);
             ((SCArenaWorshipPlayer)reply).playerWorshipNum = n + 1;
+            ((SCArenaWorshipPlayer)reply).worshipList.AddRange(m_worshipped[me]);
             Program.Log("arena: " + me.Nickname + " worships " + to.Nickname);
         }
         else if (request is CSArenaSweep)
@@ -390,6 +397,9 @@ public partial class Replies
             r.curApplyNum = m_champions.Count;
             r.applyMax = 64;
             r.applyEndTime = Now + 86400000L;
+            // Bets are taken while entries are.
+            r.StartGamleTime = Now;
+            r.EndGamleTime = r.applyEndTime;
         }
         else if (request is CSMainChampions)
             ((SCMainChampions)reply).applyType = m_champions.Contains(me) ? ChampionsApplyType.AlreadyApply : ChampionsApplyType.CanApply;
@@ -407,7 +417,11 @@ public partial class Replies
             Program.Log("champions: " + me.Nickname + " bets on player " + m_bets[me]);
         }
         else if (request is CSRequestChampionsZhenRong)
+        {
             ((SCRequestChampionsZhenRong)reply).player = SimpleOf(me);
+            // The team may be changed while entries are taken.
+            ((SCRequestChampionsZhenRong)reply).noChangeTime = Now + 86400000L;
+        }
         else if (request is CSSaveChampionsZhenRong)
             Program.Log("champions: " + me.Nickname + " saves a team of " + ((CSSaveChampionsZhenRong)request).zhenRongHeros.Count);
     }

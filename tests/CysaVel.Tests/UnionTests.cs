@@ -193,4 +193,68 @@ public class UnionTests : IDisposable
         Assert.Equal(new[] { "Rival", "Wanderer" }, Array.ConvertAll(cells, c => c.m_playerName.text));
         Assert.Equal("2", page.m_myRank.text);
     }
+
+    [Fact]
+    public void TheJoinButtonAppliesToItsUnionWhileApplicationsAreLeft()
+    {
+        UIUnionPage page = UIPageManager.Instance.OpenPage("Union/UIUnionPage", string.Empty) as UIUnionPage;
+        SCOpenUnionPage list = new SCOpenUnionPage { totalPage = 1 };
+        list.unions.Add(new UnionListInfo { rank = 1, unionId = 7, unionName = "Riverside", memberNum = 3, memberMaxNum = 30, iconId = 2, level = 1 });
+        Answer<CSOpenUnionPage>(list);
+        UIUnionCell cell = page.grid.GetComponentInChildren<UIUnionCell>();
+
+        // No applications left today: the tip, and nothing is sent.
+        cell.ClickJoinBtn();
+        Answer<CSApplyUnionCount>(new SCApplyUnionCount { count = 0 });
+        Assert.Empty(Sent());
+
+        cell.ClickJoinBtn();
+        Answer<CSApplyUnionCount>(new SCApplyUnionCount { count = 5 });
+        CSSendUnionApply apply = Answer<CSSendUnionApply>(new SCSendUnionApply());
+        Assert.Equal(7, apply.UnionId);
+        Assert.Equal(0, apply.isCancel);
+    }
+
+    [Fact]
+    public void TheKingAppointsAPlayerOfHisCountryToAnOffice()
+    {
+        LogIn();
+        UICountryBattleMain.OpenCountryMainPage();
+        PlayerSimpleInfo king = new PlayerSimpleInfo { playerId = 10001, nickName = "Wanderer", countryType = (int)DictCountryEnum.Jin };
+        MyCountryState governed = new MyCountryState { stateType = MyCountryState.CountryStateType.GOVERNED, governedState = new MyCountryState.GovernedStateInfo { country = (int)DictCountryEnum.Jin, king = king } };
+        Answer<CSMyCountryState>(new SCMyCountryState { myCountryState = governed });
+        UICountryBattleMain main = Assert.IsType<UICountryBattleMain>(UIPageManager.Instance.CurPage);
+        UIOfficialBtnCell office = Array.Find(main.m_grid.GetComponentsInChildren<UIOfficialBtnCell>(), c => c.OfficialTitle == DictCountryTitleEnum.TAIFU);
+
+        office.OnClickOffcicalCell();
+        SCGetCanAppointOfficials players = new SCGetCanAppointOfficials();
+        players.userList.Add(new PlayerSimpleInfo { playerId = 20011, nickName = "Ilse", level = 18, countryType = (int)DictCountryEnum.Jin });
+        Answer<CSGetCanAppointOfficials>(players);
+        UICountryAppointPage appoint = Assert.IsType<UICountryAppointPage>(UIPageManager.Instance.CurPage);
+        appoint.m_Grid.GetComponentInChildren<UICountryAppointCell>().OnClickAppoint();
+        CSAppointOrDismissOfficials sent = (CSAppointOrDismissOfficials)Sent().Find(p => p.kBody is CSAppointOrDismissOfficials).kBody;
+        Assert.Equal(20011, sent.playerId);
+        Assert.Equal((int)DictCountryTitleEnum.TAIFU, sent.officialTitle);
+    }
+
+    [Fact]
+    public void ABetOnAnEntrantNamesThatEntrant()
+    {
+        LogIn();
+        SCMainChampionsNoStart entries = new SCMainChampionsNoStart { canApply = ChampionsApplyType.AlreadyApply, StartGamleTime = 0, EndGamleTime = long.MaxValue };
+        UIZhengBaMainPage.CreateZhengbaMainPage();
+        Answer<CSMainChampions>(new SCMainChampions());
+        Answer<CSMainChampions>(new SCMainChampions());
+        Answer<CSMainChampionsNoStart>(entries);
+        UnityEngine.Object.FindObjectOfType<UIZhengBaMainArena>().OnClickBetBtn();
+        SCGetChampionsGamble gamble = new SCGetChampionsGamble();
+        gamble.gamblePlayerInfo.Add(new CysaVel.PB.ChampionsGamblePlayerInfo { gamblesimpleinfo = new ChampionsGambleSimpleInfo(), playerinfo = new PlayerSimpleInfo { playerId = 10002, nickName = "Rival" } });
+        Answer<CSGetChampionsGamble>(gamble);
+        Assert.IsType<ChampionGamblePage>(UIPageManager.Instance.CurPage);
+
+        UnityEngine.Object.FindObjectOfType<ChampionGamblePlayerCell>().OnClickNorGamble();
+        CSChampionsGambleDone bet = Answer<CSChampionsGambleDone>(new SCChampionsGambleDone { isGamble = true, gamblePlayerid = 10002 });
+        Assert.Equal(10002, bet.playerid);
+        Assert.Equal(0, bet.isNormal);
+    }
 }
