@@ -257,4 +257,26 @@ public class UnionTests : IDisposable
         Assert.Equal(10002, bet.playerid);
         Assert.Equal(0, bet.isNormal);
     }
+
+    [Fact]
+    public void AVoteGoesToTheCandidateItsCellShows()
+    {
+        // A candidate comes with his captain hero, made from the hero tables.
+        DictDataManager.Instance.Init("Dict/", null);
+        LogIn();
+        UICountryBattleMain.OpenCountryMainPage();
+        MyCountryState election = new MyCountryState { stateType = MyCountryState.CountryStateType.PARTICIPANT, participantState = new MyCountryState.ParticipantStateInfo { country = (int)DictCountryEnum.Qi, canSign = true, canVote = true } };
+        Answer<CSMyCountryState>(new SCMyCountryState { myCountryState = election });
+        UICountryBattleMain main = Assert.IsType<UICountryBattleMain>(UIPageManager.Instance.CurPage);
+
+        main.OnClickVoting();
+        SCGetKingCadidateInfo candidates = new SCGetKingCadidateInfo { cadidateAmount = 1 };
+        PlayerSimpleInfo rival = new PlayerSimpleInfo { playerId = 10002, nickName = "Rival", countryType = (int)DictCountryEnum.Qi, captainHeroId = 1001 };
+        rival.heros.Add(new InstPlayerHero { playerId = 10002, heroId = 1001, heroLevel = 1, star = 1, heroQualityId = 1 });
+        candidates.cadidate.Add(new KingCadidateInfo { playerInfo = rival, voteNum = 3, rank = 1 });
+        Answer<CSGetKingCadidateInfo>(candidates);
+        UICountryVotePage vote = Assert.IsType<UICountryVotePage>(UIPageManager.Instance.CurPage);
+        vote.m_Grid.GetComponentInChildren<UICountryCandidateCell>().OnClickVote();
+        Assert.Equal(10002, ((CSVoteKing)Sent().Find(p => p.kBody is CSVoteKing).kBody).playerId);
+    }
 }
