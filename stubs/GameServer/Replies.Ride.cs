@@ -43,9 +43,51 @@ public partial class Replies
     {
         if (m_current == null) return;
         Grow grow = GrowOf(m_current);
+        try { GrowReply(grow, request, reply); }
+        finally
+        {
+            // What each of these requests carried and what its reply holds, for the run's log.
+            string name = request.GetType().Name;
+            foreach (string part in new[] { "Ride", "Talisman", "Title", "XinJue", "Tongxuan", "Xue" })
+                if (name.Contains(part)) { Program.Log("grow: " + name + " " + Said(request) + " -> " + Said(reply)); break; }
+        }
+    }
+
+    // An object's own values (a message's inside ones a level down), as "name=value".
+    static string Said(object message, int depth = 0)
+    {
+        List<string> said = new List<string>();
+        foreach (System.Reflection.PropertyInfo p in message.GetType().GetProperties())
+        {
+            object v = p.GetValue(message, null);
+            if (v == null || "".Equals(v) || s_clientFields.Contains(p.Name)) continue;
+            if (v is System.Collections.IList)
+            {
+                List<string> items = new List<string>();
+                foreach (object x in (System.Collections.IList)v) items.Add(x.GetType().IsPrimitive || depth > 0 ? x.ToString() : "{" + Said(x, 1) + "}");
+                if (items.Count > 0) said.Add(p.Name + "=[" + string.Join(" ", items) + "]");
+            }
+            else if (v is ProtoBuf.IExtensible) { if (depth == 0) said.Add(p.Name + "={" + Said(v, 1) + "}"); }
+            else said.Add(p.Name + "=" + v);
+        }
+        return string.Join(" ", said);
+    }
+
+    void GrowReply(Grow grow, object request, object reply)
+    {
         InstRideInfo ride = grow.Ride;
         // The role's grade (title table's first row) until a grade up.
-        if (request is CSGetPlayerInfo) ((SCGetPlayerInfo)reply).playerBaseInfo.titleId = 1;
+        if (request is CSGetPlayerInfo)
+        {
+            ((SCGetPlayerInfo)reply).playerBaseInfo.titleId = 1;
+            // The ride's goods in the role's bag: fodder, bridles and a White Stag token.
+            foreach (int[] g in new[] { new[] { 30101, 5 }, new[] { 30102, 5 }, new[] { 30103, 1 } })
+                ((SCGetPlayerInfo)reply).playerGoods.Add(new InstPlayerGoods { goodsId = g[0], stackNum = g[1] });
+        }
+        // The server's switches of the title system, the talismans, xin jue and tong xuan: on.
+        else if (request is CSGetModulesOnOffList)
+            foreach (int id in new[] { 8, 13, 16, 19 })
+                ((SCGetModulesOnOffList)reply).modulesOnOffList.Add(new ModulesOnOff { id = id, nameValue = "1" });
         else if (request is CSGetPlayerOtherGrowInfo)
         {
             SCGetPlayerOtherGrowInfo r = (SCGetPlayerOtherGrowInfo)reply;
