@@ -153,6 +153,15 @@ public partial class Replies
             ride.rideCustumeId = ((CSRideUseCustume)request).custumeId;
             ((SCRideUseCustume)reply).rideCustumeId = ride.rideCustumeId;
         }
+        else if (request is CSSummonRideCustume)
+        {
+            // The costume is the role's (for ever: its time is a game rule), pushed as the costume change message.
+            int id = ((CSSummonRideCustume)request).custumeId;
+            if (!ride.custumeInfos.Exists(c => c.custumeId == id)) ride.custumeInfos.Add(new InstRideCustumeInfo { custumeId = id, leftSecond = -1 });
+            SCRideCustumeChangeMessage change = new SCRideCustumeChangeMessage { rideCustumeId = ride.rideCustumeId };
+            change.custumeInfos.AddRange(ride.custumeInfos);
+            Program.Push(Frame(OpDefine.SCRideCustumeChangeMessage, change), "SCRideCustumeChangeMessage costume " + id);
+        }
         else if (request is CSRideUseState) ride.useRide = ((CSRideUseState)request).useState;
         else if (request is CSRideChangeUseCustumeShowState) ride.useCustumeShow = ((CSRideChangeUseCustumeShowState)request).useCustumeShow;
         else if (request is CSXinJuePromote)

@@ -200,8 +200,9 @@ public class RideTests : IDisposable
         main.hero.Add(new InstPlayerHero { heroId = 1002, heroLevel = 30 });
         Records(main);
         XinJueManager.Instance.InitOpenHeros(new List<int> { 1002 });
-        UIPage page = UIPageManager.Instance.OpenPage("XinJue/UIXinJuePage", "heroId=1002");
-        page.GetComponent<UIXinJuePage>().Init(1002);   // as the skill page shows its hero's xin jue
+        UIXinJuePage.OpenXinJuePage(1002);   // as the hero page's xin jue button does
+        UIPage page = UIPageManager.Instance.CurPage;
+        StandInHost.RunFrame(1f / 30f);   // the page shows the hero its options name
 
         Tap(page, "Screen/UIXinJueActive(Clone)/ActiveBtn");
         RunUntil(() => XinJueManager.Instance.GetXinJue(100201).StarLv == 0);

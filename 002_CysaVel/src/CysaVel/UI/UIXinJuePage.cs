@@ -57,6 +57,16 @@ namespace CysaVel.UI
             }
         }
 
+        // Opened as a page of its own (OpenXinJuePage), it shows the hero its options name.
+        void Start()
+        {
+            UIPage page = GetComponent<UIPage>();
+            if (page != null && !string.IsNullOrEmpty(page.GetOptionValue("heroId")))
+            {
+                Init(int.Parse(page.GetOptionValue("heroId")));
+            }
+        }
+
         public void Init(int heroId)
         {
             m_heroId = heroId;
