@@ -10,7 +10,8 @@ public partial class Replies
 {
     class Grow
     {
-        public InstRideInfo Ride = new InstRideInfo { level = 1, qualityId = 1, useRide = true };
+        // The ride: the first grade, level 1, two skill points to spend (their gain is a game rule, not computed).
+        public InstRideInfo Ride = new InstRideInfo { level = 1, qualityId = 1, useRide = true, rideSkillPointNum = 2 };
         // The account's titles: one of each kind, the first owned.
         public List<TitleInfo> Titles = new List<TitleInfo>
         {
@@ -138,7 +139,8 @@ public partial class Replies
         {
             int id = ((CSRideSkillLevelUp)request).skillId;
             InstRideSkillInfo skill = ride.skillInfos.Find(x => x.rideSkillId == id);
-            if (skill == null) ride.skillInfos.Add(skill = new InstRideSkillInfo { rideSkillId = id });
+            // A skill not yet in the record stands at level 1, as the grade that unlocks it gives it.
+            if (skill == null) ride.skillInfos.Add(skill = new InstRideSkillInfo { rideSkillId = id, rideSkillLevel = 1 });
             skill.rideSkillLevel++;
             ((SCRideSkillLevelUp)reply).rideSkillInfo = skill;
             ((SCRideSkillLevelUp)reply).rideSkillPointNum = ride.rideSkillPointNum;

@@ -397,4 +397,21 @@ public class RideTests : IDisposable
         Assert.Equal(7, ((CSPurposeTitle)m_requests[2]).titleId);
         Assert.Equal(7, UITitleManager.Instance.GetWearChengHao().Id);
     }
+
+    [Fact]
+    public void RideSkillLevelsUpThroughItsDetailWithTheSkillsId()
+    {
+        Serve(request => new SCRideSkillLevelUp { rideSkillInfo = new InstRideSkillInfo { rideSkillId = 9501, rideSkillLevel = 2 }, rideSkillPointNum = 1 });
+        // The second grade unlocks Swift Hooves at level 1; two points to spend.
+        UserManager.Instance.CurPlayer.InitRide(new InstRideInfo { level = 3, qualityId = 2, useRide = true, rideSkillPointNum = 2 });
+        UIPage page = UIPageManager.Instance.OpenPage("Ride/UIRidePage", string.Empty);
+        RunUntil(() => page.GetComponentInChildren<UIRideSkillCell>() != null);
+        StandInHost.RunFrame(1f / 30f);
+        UICamera.Tap(page.GetComponentInChildren<UIRideSkillCell>().m_SkillWg.gameObject);
+
+        Tap(page, "ForeFrame/RideSkillDes/UIRideSkillDes/Up/Btn");
+        RunUntil(() => RideManager.Instance.CurPlayerRide.GetSkills().Exists(x => x.Level == 2));
+        Assert.Equal(9501, Assert.IsType<CSRideSkillLevelUp>(Assert.Single(m_requests)).skillId);
+        Assert.Equal("2/2", page.transform.Find("ForeFrame/RideSkillDes/UIRideSkillDes").GetComponent<UIRideSkillDes>().m_SkillLevel.text);
+    }
 }
