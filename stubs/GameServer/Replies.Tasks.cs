@@ -19,12 +19,16 @@ public partial class Replies
         public readonly List<int> Finished = new List<int>();
     }
 
+    // A take or hand-in is answered with the task's update, its reply by the game's own word (OpDefine).
+    static readonly bool s_taskPair = Pair("CSChangeTaskState", "SCTaskInfoUpdate");
+
     readonly Dictionary<long, TaskRecord> m_taskRecords = new Dictionary<long, TaskRecord>();
     // The days and seven-day targets each role has taken, as it asked for them.
     readonly Dictionary<long, HashSet<int>> m_signed = new Dictionary<long, HashSet<int>>();
     readonly Dictionary<long, HashSet<int>> m_sevenTaken = new Dictionary<long, HashSet<int>>();
     readonly Dictionary<long, HashSet<int>> m_guideDone = new Dictionary<long, HashSet<int>>();
     readonly Dictionary<long, HashSet<int>> m_gotBack = new Dictionary<long, HashSet<int>>();
+    readonly Dictionary<long, HashSet<int>> m_ringsTaken = new Dictionary<long, HashSet<int>>();
 
     // The rows of a shipped table, tab-separated cells, or none where the file is not found.
     static List<string[]> Rows(string table)
@@ -137,7 +141,13 @@ public partial class Replies
         if (m_current == null) return;
         List<string[]> rewards = Rows("task_reward");
         HashSet<int> signed = Of(m_signed, m_current);
-        if (request is CSGetDaySign)
+        if (reply is SCBeginGame)
+        {
+            // The town shows the sign-in while today's day is not taken, and seven days for the role's first week.
+            ((SCBeginGame)reply).daySignOpen = RoleDay <= rewards.Count && !signed.Contains(RoleDay) ? 1 : 0;
+            ((SCBeginGame)reply).sevenTarget = RoleDay <= 7 ? 1 : 0;
+        }
+        else if (request is CSGetDaySign)
         {
             SCGetDaySign r = (SCGetDaySign)reply;
             r.loginDays = RoleDay;
@@ -202,7 +212,9 @@ public partial class Replies
     {
         if (m_current == null) return;
         HashSet<int> got = Of(m_gotBack, m_current);
-        if (request is CSGetTredemptionInfoMsg)
+        if (reply is SCBeginGame)
+            ((SCBeginGame)reply).tredemptionFlag = Rows("getbackinfo").Exists(kind => !got.Contains(Cell(kind, 0))) ? 1 : 0;
+        else if (request is CSGetTredemptionInfoMsg)
         {
             List<string[]> rewards = Rows("task_reward");
             List<string[]> kinds = Rows("getbackinfo");
@@ -224,6 +236,52 @@ public partial class Replies
         if (m_current == null || !(request is CSGetPlayerInfo)) return;
         foreach (string[] row in Rows("pop_window"))
             if (Cell(row, 2) == 4) ((SCGetPlayerInfo)reply).advertisementId.Add(Cell(row, 0));
+    }
+
+    // The login days activity, the one activity this stand-in runs: a reward each of the days 1, 3 and 7 of the
+    // role's life (the task reward rows of those places), due once the role has lived them, taken as it asked.
+    static readonly int[] LoginDays = { 1, 3, 7 };
+    readonly Dictionary<long, HashSet<int>> m_loginDaysTaken = new Dictionary<long, HashSet<int>>();
+
+    void FeatureActivities(object request, object reply)
+    {
+        if (m_current == null) return;
+        HashSet<int> taken = Of(m_loginDaysTaken, m_current);
+        if (reply is SCActivityList)
+            ((SCActivityList)reply).activityInfo.Add(new ActivityInfo { activityId = "login-days", activityType = 14, is_show = true, startTime = m_current.Created, end_time = m_current.Created + 7 * 86400000L });
+        else if (reply is SCGetTotalLoginActivityInfo)
+        {
+            List<string[]> rewards = Rows("task_reward");
+            SCGetTotalLoginActivityInfo r = (SCGetTotalLoginActivityInfo)reply;
+            r.startTime = m_current.Created;
+            r.endTime = m_current.Created + 7 * 86400000L;
+            for (int i = 0; i < LoginDays.Length && i < rewards.Count; i++)
+            {
+                ActivityItem item = new ActivityItem { index = i, condition = LoginDays[i], isSatisfy = LoginDays[i] <= RoleDay, isReceive = taken.Contains(i) };
+                item.rewardList.Add(new SelectedItem { classId = Cell(rewards[i], 1), objId = Cell(rewards[i], 2), number = Cell(rewards[i], 3) });
+                r.itemList.Add(item);
+            }
+        }
+        else if (request is CSGetTotalLoginActivityReward)
+            taken.Add(((CSGetTotalLoginActivityReward)request).index);
+    }
+
+    // The rings a role may run a day (a setting of the stand-in's server, not of the client's tables).
+    const int RingsADay = 10;
+
+    // The play methods open on this server: each one the client's play_method table lists. The ring task's
+    // count: the rings a day, less those the role took (CSAcceptCirculationTask) since the stand-in started.
+    void FeaturePlayMethods(object request, object reply)
+    {
+        if (m_current == null) return;
+        HashSet<int> rings = Of(m_ringsTaken, m_current);
+        if (request is CSAcceptCirculationTask) rings.Add(rings.Count + 1);
+        PlayMethodCirculationTaskInfo ring = reply is SCGetPlayMethodBaseInfo ? ((SCGetPlayMethodBaseInfo)reply).circulationTaskInfo
+            : reply is SCCirculationTaskInfo ? ((SCCirculationTaskInfo)reply).circulationTaskInfo : null;
+        if (ring == null) return;
+        ring.usedata = new PlayMethodBaseInfo { totleUseCount = RingsADay, leftUseCount = Math.Max(0, RingsADay - rings.Count) };
+        if (reply is SCGetPlayMethodBaseInfo)
+            foreach (string[] row in Rows("play_method")) ((SCGetPlayMethodBaseInfo)reply).openMethods.Add(Cell(row, 1));
     }
 
     void FeaturePay(object request, object reply)
