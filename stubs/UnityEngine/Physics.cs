@@ -1,5 +1,7 @@
 // Part of the stand-in for the Unity engine: physics and navigation, which hold their values and collide
-// nothing: rays hit nothing, and the whole world is open walkable ground.
+// nothing: rays hit nothing. The walkable ground (the navigation mesh) is the active scene's rectangle that
+// DataFolder/Scenes/<scene>/navmesh.txt gives as "minX minZ maxX maxZ"; a scene without one is open ground
+// everywhere. Heights are not reckoned: a point keeps its own y.
 using System.Collections.Generic;
 
 namespace UnityEngine
@@ -94,21 +96,63 @@ namespace UnityEngine
     public static class NavMesh
     {
         public const int AllAreas = -1;
+        static string s_scene;
+        static float[] s_area;
+
+        // The active scene's walkable rectangle, or null for open ground.
+        static float[] Area()
+        {
+            string scene = SceneManagement.SceneManager.GetActiveScene().name;
+            if (scene == s_scene) return s_area;
+            s_scene = scene;
+            s_area = null;
+            string file = System.IO.Path.Combine(System.IO.Path.Combine(System.IO.Path.Combine(StandInHost.DataFolder, "Scenes"), scene), "navmesh.txt");
+            if (!System.IO.File.Exists(file)) return null;
+            string[] cells = System.IO.File.ReadAllText(file).Split((char[])null, System.StringSplitOptions.RemoveEmptyEntries);
+            s_area = new float[4];
+            for (int i = 0; i < 4; i++) s_area[i] = float.Parse(cells[i], System.Globalization.CultureInfo.InvariantCulture);
+            return s_area;
+        }
+
+        static bool Inside(float[] a, Vector3 p) { return a == null || (p.x >= a[0] && p.x <= a[2] && p.z >= a[1] && p.z <= a[3]); }
+
         public static bool SamplePosition(Vector3 sourcePosition, out NavMeshHit hit, float maxDistance, int areaMask)
         {
-            hit = new NavMeshHit { position = sourcePosition, hit = true };
-            return true;
+            float[] a = Area();
+            Vector3 p = a == null ? sourcePosition : new Vector3(Mathf.Clamp(sourcePosition.x, a[0], a[2]), sourcePosition.y, Mathf.Clamp(sourcePosition.z, a[1], a[3]));
+            float distance = Vector3.Distance(sourcePosition, p);
+            hit = new NavMeshHit { position = p, distance = distance, hit = distance <= maxDistance };
+            return hit.hit;
         }
+        // True when the walk leaves the ground: the hit is where it leaves, with the edge's inward normal.
         public static bool Raycast(Vector3 sourcePosition, Vector3 targetPosition, out NavMeshHit hit, int areaMask)
         {
+            float[] a = Area();
             hit = new NavMeshHit { position = targetPosition, distance = Vector3.Distance(sourcePosition, targetPosition) };
-            return false;
+            if (Inside(a, sourcePosition) && Inside(a, targetPosition)) return false;
+            Vector3 d = targetPosition - sourcePosition;
+            float t = 0f;
+            Vector3 normal = Vector3.zero;
+            if (Inside(a, sourcePosition))
+            {
+                t = 1f;
+                if (d.x > 0 && sourcePosition.x + d.x > a[2] && (a[2] - sourcePosition.x) / d.x < t) { t = (a[2] - sourcePosition.x) / d.x; normal = new Vector3(-1f, 0f, 0f); }
+                if (d.x < 0 && sourcePosition.x + d.x < a[0] && (a[0] - sourcePosition.x) / d.x < t) { t = (a[0] - sourcePosition.x) / d.x; normal = Vector3.right; }
+                if (d.z > 0 && sourcePosition.z + d.z > a[3] && (a[3] - sourcePosition.z) / d.z < t) { t = (a[3] - sourcePosition.z) / d.z; normal = new Vector3(0f, 0f, -1f); }
+                if (d.z < 0 && sourcePosition.z + d.z < a[1] && (a[1] - sourcePosition.z) / d.z < t) { t = (a[1] - sourcePosition.z) / d.z; normal = Vector3.forward; }
+            }
+            hit = new NavMeshHit { position = sourcePosition + d * t, normal = normal, distance = d.magnitude * t, hit = true };
+            return true;
         }
+        // The ground is one rectangle: a path is the straight line between two points on it, and none reaches a
+        // point off it.
         public static bool CalculatePath(Vector3 sourcePosition, Vector3 targetPosition, int areaMask, NavMeshPath path)
         {
-            path.corners = new[] { sourcePosition, targetPosition };
-            path.status = NavMeshPathStatus.PathComplete;
-            return true;
+            float[] a = Area();
+            bool on = Inside(a, sourcePosition) && Inside(a, targetPosition);
+            path.corners = on ? new[] { sourcePosition, targetPosition } : new Vector3[0];
+            path.status = on ? NavMeshPathStatus.PathComplete : NavMeshPathStatus.PathInvalid;
+            return on;
         }
     }
 }

@@ -242,6 +242,34 @@ public class TownTests
         }
     }
 
+    [Fact]
+    public void AWalkOffTheWalkableGroundEndsAtItsNearestPointOrStopsAtItsEdge()
+    {
+        string oldFolder = StandInHost.DataFolder;
+        HttpListener server = null;
+        try
+        {
+            server = EnterTown();
+            ViewActor hero = SceneManager.Instance.m_battleView.PlayerObjCtrl;
+            // The town's ground ends at x = 12: a point 5 beyond it is taken at its nearest point, where the walk ends.
+            bool done = false;
+            RouteManager.Inst.GoToTarget(new Vector3(17f, 0f, 6f), () => done = true);
+            Frames(() => done, 30 * 60);
+            Assert.True(done);
+            Assert.True((hero.LocalPosition - new Vector3(12f, hero.LocalPosition.y, 6f)).magnitude < 0.5f);
+            // A point far off it: no path reaches it, the hero goes no further than the edge and the walk stays open.
+            done = false;
+            RouteManager.Inst.GoToTarget(new Vector3(12f, 0f, 40f), () => done = true);
+            Frames(() => false, 30 * 20);
+            Assert.False(done);
+            Assert.True(hero.LocalPosition.z <= 12.01f && hero.LocalPosition.z > 11f);
+        }
+        finally
+        {
+            Leave(server, oldFolder);
+        }
+    }
+
     // A change of scene as a gate's confirm asks for it: the gateway's leave answer to its handler, the loading
     // scene's helper through the change, then the gateway's scene answer.
     static void ChangeScene(int sceneId)
