@@ -1,8 +1,9 @@
 // The game server's stand-in, the town's part (issue #20): the scene a role enters holds the role itself (its
 // player record and its hero, with the hero table's base attributes: the stand-in reckons no growth), at the
-// place it last reported in that scene; the moves it reports are kept and logged, and its own move is not
-// echoed back to it (SCScenePlayerOperate carries the moves of others). The escort's and the camp damage's
-// daily times are the config's. No game rule is computed here.
+// place it last reported in that scene, and the other roles that are in that scene; the gateway pushes the
+// role's appearance to the clients (a client skips its own) and, when it leaves, its disappearance. The moves
+// it reports are kept and logged, and its own move is not echoed back to it (SCScenePlayerOperate carries the
+// moves of others). The escort's and the camp damage's daily times are the config's. No game rule is computed.
 using System;
 using System.Collections.Generic;
 using CysaVel.PB;
@@ -11,9 +12,18 @@ public partial class Replies
 {
     static readonly bool s_townMovePair = Pair("CSSceneMoveOperate", "SCScenePlayerOperate");
 
-    // Where the current role last stood in each scene, and the scene it is in.
-    readonly Dictionary<int, ScenePosition> m_townPlaces = new Dictionary<int, ScenePosition>();
-    int m_townScene;
+    // Where each role last stood in each scene, and the scene each role is in.
+    readonly Dictionary<Role, Dictionary<int, ScenePosition>> m_townPlaces = new Dictionary<Role, Dictionary<int, ScenePosition>>();
+    readonly Dictionary<Role, int> m_townScenes = new Dictionary<Role, int>();
+
+    ScenePosition TownPlace(Role role, int scene)
+    {
+        Dictionary<int, ScenePosition> places;
+        ScenePosition place;
+        if (!m_townPlaces.TryGetValue(role, out places)) m_townPlaces[role] = places = new Dictionary<int, ScenePosition>();
+        if (!places.TryGetValue(scene, out place)) places[scene] = place = new ScenePosition();
+        return place;
+    }
 
     void FeatureTown(object request, object reply)
     {
@@ -22,15 +32,27 @@ public partial class Replies
         SCEnterScene entered = reply as SCEnterScene;
         if (enter != null && entered != null)
         {
-            m_townScene = enter.sceneType;
             SceneInfo scene = entered.sceneInfo;
             scene.sceneType = enter.sceneType;
             scene.lineId = enter.lineId == 0 ? 1 : enter.lineId;
-            ScenePosition place;
-            if (!m_townPlaces.TryGetValue(m_townScene, out place)) place = new ScenePosition();
-            scene.players.Add(TownSelf(place));
-            Program.Log("scene " + m_townScene + " line " + scene.lineId + ": " + m_current.Nickname + " enters at " + place.posX + "," + place.posZ);
+            ScenePosition place = TownPlace(m_current, enter.sceneType);
+            scene.players.Add(TownPlayer(m_current, place));
+            foreach (KeyValuePair<Role, int> other in m_townScenes)
+                if (other.Value == enter.sceneType && other.Key != m_current) scene.players.Add(TownPlayer(other.Key, TownPlace(other.Key, other.Value)));
+            m_townScenes[m_current] = enter.sceneType;
+            Program.Log("scene " + enter.sceneType + " line " + scene.lineId + ": " + m_current.Nickname + " enters at " + place.posX + "," + place.posZ + ", with " + (scene.players.Count - 1) + " other role(s)");
+            SCScenePlayerOperate appear = new SCScenePlayerOperate();
+            appear.appearPlayers.Add(new PlayerAppear { playerData = TownPlayer(m_current, place), time = Now });
+            Program.Push(Frame(OpDefine.SCScenePlayerOperate, appear), "SCScenePlayerOperate (" + m_current.Nickname + " appears in scene " + enter.sceneType + ")");
             return;
+        }
+        if (request is CSLeaveScene && m_townScenes.ContainsKey(m_current))
+        {
+            Program.Log("scene " + m_townScenes[m_current] + ": " + m_current.Nickname + " leaves");
+            m_townScenes.Remove(m_current);
+            SCScenePlayerOperate gone = new SCScenePlayerOperate();
+            gone.disappear.Add(new PlayerDisAppear { guid = m_current.PlayerId, time = Now });
+            Program.Push(Frame(OpDefine.SCScenePlayerOperate, gone), "SCScenePlayerOperate (" + m_current.Nickname + " disappears)");
         }
         // The escort's and the camp damage's times a day are the game's config (106 and 113); the stand-in
         // keeps no count of them, so all are left and no cool down runs.
@@ -42,11 +64,14 @@ public partial class Replies
         SCGetYewaiBossInfo bosses = reply as SCGetYewaiBossInfo;
         if (bosses != null) bosses.limitNoRefrehTime = bosses.nolimitNoRefrehTime = string.Empty;
         CSSceneMoveOperate move = request as CSSceneMoveOperate;
-        if (move != null && move.move != null)
+        int at;
+        if (move != null && move.move != null && m_townScenes.TryGetValue(m_current, out at))
         {
-            m_townPlaces[m_townScene] = new ScenePosition { posX = move.move.nextPosX, posZ = move.move.nextPosZ };
+            ScenePosition place = TownPlace(m_current, at);
+            place.posX = move.move.nextPosX;
+            place.posZ = move.move.nextPosZ;
             ((SCScenePlayerOperate)reply).move.Clear();
-            Program.Log("scene " + m_townScene + ": " + m_current.Nickname + " at " + move.move.nextPosX.ToString("0.00") + "," + move.move.nextPosZ.ToString("0.00"));
+            Program.Log("scene " + at + ": " + m_current.Nickname + " at " + move.move.nextPosX.ToString("0.00") + "," + move.move.nextPosZ.ToString("0.00"));
         }
     }
 
@@ -56,9 +81,8 @@ public partial class Replies
         return row == null ? 0 : Cell(row, 1);
     }
 
-    ScenePlayer TownSelf(ScenePosition place)
+    ScenePlayer TownPlayer(Role role, ScenePosition place)
     {
-        Role role = m_current;
         HeroProp props = new HeroProp { maxHp = new MaxHp() };
         // The hero table's row: scene speed (column 22), base hp (26) and mp (27).
         string[] row = Rows("hero").Find(cells => cells.Length > 27 && cells[0] == role.HeroId.ToString());

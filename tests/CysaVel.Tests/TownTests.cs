@@ -162,7 +162,9 @@ public class TownTests
 
     // The role in the scene as the gateway reports it: its player record and its hero with the hero's
     // attributes (the hero table's, as the game itself reckons them).
-    static ScenePlayer Self()
+    static ScenePlayer Self() { return Role(10001, Name); }
+
+    static ScenePlayer Role(long playerId, string name)
     {
         Hero hero = HeroManager.Instance.GetHero(Hero);
         hero.UpdateSumAttribute(false);
@@ -174,12 +176,12 @@ public class TownTests
         };
         return new ScenePlayer
         {
-            guid = 10001, pos = new ScenePosition(),
+            guid = playerId, pos = new ScenePosition(),
             playerAndHeroInfo = new PlayerFightingObj
             {
-                instPlayers = new InstPlayer { playerId = 10001, nickName = Name, level = 1, startHeroId = Hero },
+                instPlayers = new InstPlayer { playerId = playerId, nickName = name, level = 1, startHeroId = Hero },
                 instRideInfo = new InstRideInfo { level = 1, qualityId = 1, useRide = true },
-                heroInfos = { new HeroInfo { instPlayerHeros = new InstPlayerHero { playerId = 10001, heroId = Hero, heroLevel = 1 }, heroProps = props, spareHP = props.hp, spareMP = props.mp } },
+                heroInfos = { new HeroInfo { instPlayerHeros = new InstPlayerHero { playerId = playerId, heroId = Hero, heroLevel = 1 }, heroProps = props, spareHP = props.hp, spareMP = props.mp } },
             },
         };
     }
@@ -263,6 +265,32 @@ public class TownTests
             Frames(() => false, 30 * 20);
             Assert.False(done);
             Assert.True(hero.LocalPosition.z <= 12.01f && hero.LocalPosition.z > 11f);
+        }
+        finally
+        {
+            Leave(server, oldFolder);
+        }
+    }
+
+    [Fact]
+    public void AnotherRoleThatTheGatewayPushesAppearsInTheTownAndGoes()
+    {
+        string oldFolder = StandInHost.DataFolder;
+        HttpListener server = null;
+        try
+        {
+            server = EnterTown();
+            Func<ViewActor> rover = () => Array.Find(UnityEngine.Object.FindObjectsOfType<ViewActor>(), a => a.name.StartsWith("Rover_10002_"));
+            SCScenePlayerOperate appear = new SCScenePlayerOperate();
+            appear.appearPlayers.Add(new PlayerAppear { playerData = Role(10002, "Rover") });
+            new SCScenePlayerOperateHandler().Execute(appear);
+            Frames(() => rover() != null, 30 * 5);
+            Assert.NotNull(rover());
+            SCScenePlayerOperate gone = new SCScenePlayerOperate();
+            gone.disappear.Add(new PlayerDisAppear { guid = 10002 });
+            new SCScenePlayerOperateHandler().Execute(gone);
+            Frames(() => rover() == null, 30 * 5);
+            Assert.Null(rover());
         }
         finally
         {
