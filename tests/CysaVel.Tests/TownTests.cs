@@ -117,6 +117,16 @@ public class TownTests
         while (!Directory.Exists(Path.Combine(dir.FullName, "002_CysaVel", "data"))) dir = dir.Parent;
         string folder = Path.Combine(Path.GetTempPath(), "cysavel-town-" + Guid.NewGuid().ToString("N"));
         Copy(Path.Combine(dir.FullName, "002_CysaVel", "data"), folder);
+        // The death page's view, texts and cool times, handed on to main (rows/p20), while the shipped data lacks them.
+        string die = Path.Combine(folder, "Resources", "UI", "Pages", "BattleUI", "UIMmoHeroDiePage.prefab");
+        if (!File.Exists(die))
+        {
+            File.WriteAllText(die, ". UIPanel CysaVel.UI.UIMmoHeroDiePage\nTitle UILabel\nContent UILabel\nReborn UILabel\nTable UITable\nTable/One UIWidget BoxCollider UIButton\nTable/One/Label UILabel\n"
+                + "Table/Two UIWidget BoxCollider UIButton\nTable/Two/Label UILabel\nTable/Three UIWidget BoxCollider UIButton\nTable/Three/Label UILabel\n. m_Title = Title\n. m_ContentLb = Content\n"
+                + ". m_rebornText = Reborn\n. m_table = Table\n. labels = Table/One/Label Table/Two/Label Table/Three/Label\n. buttons = Table/One Table/Two Table/Three\n");
+            File.AppendAllText(Path.Combine(folder, "Resources", "Language", "language_FT.txt"), "battle\ttitle\t陣亡\nbattle\treborn_2\t回城復活\n");
+            File.AppendAllText(Path.Combine(folder, "Resources", "Dict", "common_config.txt"), "150\t30\n190\t30\n");
+        }
         File.WriteAllText(Path.Combine(folder, "serverIp.txt"), address + "\n");
         StandInHost.DataFolder = folder;
         SceneManager.Instance = null;
@@ -153,10 +163,12 @@ public class TownTests
     }
 
     // What the gateway answers to CSEnterScene, given to the game's handler as the socket gives it.
-    static void EnterScene(int sceneId)
+    static void EnterScene(int sceneId, bool dead = false)
     {
         SCEnterSceneHandler.m_handle_type = ENTER_SCENE_TYPE.CHANGE_SCENE;
-        new SCEnterSceneHandler().Execute(new SCEnterScene { sceneInfo = new SceneInfo { sceneType = sceneId, lineId = 1, players = { Self() } } });
+        ScenePlayer self = Self();
+        self.isDead = dead;
+        new SCEnterSceneHandler().Execute(new SCEnterScene { sceneInfo = new SceneInfo { sceneType = sceneId, lineId = 1, players = { self }, deadTime = dead ? ServerTimerTool.ServerUtcNow : 0 } });
         Frames(() => UIPageManager.Instance.GetPage("Home/UIHomePage") != null, 60);
     }
 
@@ -300,13 +312,19 @@ public class TownTests
 
     // A change of scene as a gate's confirm asks for it: the gateway's leave answer to its handler, the loading
     // scene's helper through the change, then the gateway's scene answer.
-    static void ChangeScene(int sceneId)
+    static void ChangeScene(int sceneId, bool dead = false)
     {
         SceneManager.Instance.RequestChangeMmoScene(sceneId, CSLeaveScene.LeaveReason.TRANSFER_GATE, 0);
+        LeaveTo(sceneId, dead);
+    }
+
+    // The gateway's leave answer to its handler, the scene's loading, then its scene answer.
+    static void LeaveTo(int sceneId, bool dead = false)
+    {
         MiniMapMgr.Inst.targetGo = null;
         new SCLeaveSceneHandler().Execute(new SCLeaveScene());
         Frames(() => MiniMapMgr.Inst.targetGo != null, 30 * 10);
-        EnterScene(sceneId);
+        EnterScene(sceneId, dead);
         Frames(() => !SceneManager.Instance.transGateHandler.IsTransBegin, 30 * 5);
     }
 
@@ -327,6 +345,35 @@ public class TownTests
             ChangeScene(100);
             Assert.Equal(100, SceneManager.Instance.GetCurMmoSceneData().sence_id);
             Assert.Equal("zhucheng", UnityEngine.SceneManagement.SceneManager.GetActiveScene().name);
+        }
+        finally
+        {
+            Leave(server, oldFolder);
+        }
+    }
+
+    [Fact]
+    public void AHeroDeadInTheFieldGetsTheDeathPageAndIsBornAgainInTheTown()
+    {
+        string oldFolder = StandInHost.DataFolder;
+        HttpListener server = null;
+        try
+        {
+            server = EnterTown();
+            // The gateway answers the field's scene with the role dead there, then whether its whole team is dead.
+            ChangeScene(101, true);
+            typeof(MMOTeamDieManager).GetMethod("OnSendIsAllDie", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                .Invoke(MMOTeamDieManager.Instance, new object[] { new SCGetMMOTeamDieInfo(), true });
+            UIMmoHeroDiePage page = Assert.IsType<UIMmoHeroDiePage>(UIPageManager.Instance.CurPage);
+            Assert.Equal("陣亡", page.m_Title.text);
+            Assert.Equal("回城復活", page.labels[2].text);
+            Frames(() => false, 30);
+            Assert.Same(page, UIPageManager.Instance.CurPage);
+            // Born again in the town: the role leaves the field for scene 100.
+            page.OnClickThree();
+            LeaveTo(100);
+            Assert.Equal(100, SceneManager.Instance.GetCurMmoSceneData().sence_id);
+            Assert.Null(UIPageManager.Instance.GetPage("BattleUI/UIMmoHeroDiePage"));
         }
         finally
         {
