@@ -1,8 +1,8 @@
 // The game server's stand-in, the town's part (issue #20): the scene a role enters holds the role itself (its
 // player record and its hero, with the hero table's base attributes: the stand-in reckons no growth), at the
-// place it last reported in that scene, and the other roles that are in that scene; the gateway pushes the
-// role's appearance to the clients (a client skips its own) and, when it leaves, its disappearance. The moves
-// it reports are kept and logged, and its own move is not echoed back to it (SCScenePlayerOperate carries the
+// place it last reported in that scene (or, through a gate, at the point the gate's row names there), and the
+// other roles that are in that scene; the gateway pushes the role's appearance to the clients (a client skips
+// its own) and, when it leaves, its disappearance. The moves it reports are kept and logged, and its own move is not echoed back to it (SCScenePlayerOperate carries the
 // moves of others). The escort's and the camp damage's daily times are the config's. No game rule is computed.
 using System;
 using System.Collections.Generic;
@@ -46,9 +46,21 @@ public partial class Replies
             Program.Push(Frame(OpDefine.SCScenePlayerOperate, appear), "SCScenePlayerOperate (" + m_current.Nickname + " appears in scene " + enter.sceneType + ")");
             return;
         }
-        if (request is CSLeaveScene && m_townScenes.ContainsKey(m_current))
+        CSLeaveScene leave = request as CSLeaveScene;
+        if (leave != null && m_townScenes.ContainsKey(m_current))
         {
-            Program.Log("scene " + m_townScenes[m_current] + ": " + m_current.Nickname + " leaves");
+            Program.Log("scene " + m_townScenes[m_current] + ": " + m_current.Nickname + " leaves for " + leave.targetSceneType + " (" + leave.leaveReason + ")");
+            // Through a gate the role arrives at the point that the gate's row names in the other scene.
+            string[] gate = leave.leaveReason != CSLeaveScene.LeaveReason.TRANSFER_GATE ? null
+                : Rows("scene_exchange").Find(cells => Cell(cells, 1) == m_townScenes[m_current] && Cell(cells, 3) == leave.targetSceneType);
+            string[] scene = gate == null ? null : Rows("scene").Find(cells => Cell(cells, 0) == leave.targetSceneType);
+            string[] point = scene == null ? null : Rows("scene_point_" + scene[2]).Find(cells => Cell(cells, 2) == Cell(gate, 6));
+            if (point != null)
+            {
+                ScenePosition arrival = TownPlace(m_current, leave.targetSceneType);
+                arrival.posX = float.Parse(point[3]);
+                arrival.posZ = float.Parse(point[5]);
+            }
             m_townScenes.Remove(m_current);
             SCScenePlayerOperate gone = new SCScenePlayerOperate();
             gone.disappear.Add(new PlayerDisAppear { guid = m_current.PlayerId, time = Now });

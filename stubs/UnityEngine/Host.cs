@@ -41,6 +41,7 @@ namespace UnityEngine
                     b.m_started = true;
                     Messages.Send(b, "Start");
                 }
+            Physics.StepTriggers();
             foreach (MonoBehaviour b in Behaviours()) if (!b.m_destroyed && b.m_started && b.m_on) Messages.Send(b, "Update");
             foreach (MonoBehaviour b in Behaviours()) if (!b.m_destroyed) b.RunCoroutines(false);
             foreach (MonoBehaviour b in Behaviours()) if (!b.m_destroyed) b.RunInvokes();

@@ -1,5 +1,5 @@
 // Part of the stand-in for the Unity engine: physics and navigation, which hold their values and collide
-// nothing: rays hit nothing. The walkable ground (the navigation mesh) is the active scene's rectangle that
+// nothing: rays hit nothing; box triggers report their contacts (Physics.StepTriggers). The walkable ground (the navigation mesh) is the active scene's rectangle that
 // DataFolder/Scenes/<scene>/navmesh.txt gives as "minX minZ maxX maxZ"; a scene without one is open ground
 // everywhere. Heights are not reckoned: a point keeps its own y.
 using System.Collections.Generic;
@@ -50,6 +50,46 @@ namespace UnityEngine
 
     public static class Physics
     {
+        static readonly List<KeyValuePair<BoxCollider, BoxCollider>> s_touching = new List<KeyValuePair<BoxCollider, BoxCollider>>();
+
+        // The frame's trigger contacts: two enabled boxes on active objects, one a trigger and one on an object
+        // with a rigidbody, that start to overlap (axis-aligned, at their objects' world places and scales)
+        // send OnTriggerEnter(the other box) to both objects' scripts, and OnTriggerExit when they part.
+        internal static void StepTriggers()
+        {
+            List<BoxCollider> boxes = new List<BoxCollider>();
+            foreach (BoxCollider b in Object.FindObjectsOfType<BoxCollider>())
+                if (b.enabled && (b.isTrigger || b.GetComponent<Rigidbody>() != null)) boxes.Add(b);
+            List<KeyValuePair<BoxCollider, BoxCollider>> now = new List<KeyValuePair<BoxCollider, BoxCollider>>();
+            for (int i = 0; i < boxes.Count; i++)
+                for (int j = i + 1; j < boxes.Count; j++)
+                {
+                    BoxCollider a = boxes[i], b = boxes[j];
+                    if ((a.isTrigger || b.isTrigger) && (a.GetComponent<Rigidbody>() != null || b.GetComponent<Rigidbody>() != null) && Overlap(a, b))
+                        now.Add(new KeyValuePair<BoxCollider, BoxCollider>(a, b));
+                }
+            foreach (KeyValuePair<BoxCollider, BoxCollider> p in now)
+                if (!s_touching.Contains(p)) Tell(p, "OnTriggerEnter");
+            foreach (KeyValuePair<BoxCollider, BoxCollider> p in s_touching.ToArray())
+                if (!now.Contains(p) && !p.Key.m_destroyed && !p.Value.m_destroyed) Tell(p, "OnTriggerExit");
+            s_touching.Clear();
+            s_touching.AddRange(now);
+        }
+
+        static void Tell(KeyValuePair<BoxCollider, BoxCollider> p, string message)
+        {
+            p.Key.gameObject.SendMessage(message, p.Value, SendMessageOptions.DontRequireReceiver);
+            p.Value.gameObject.SendMessage(message, p.Key, SendMessageOptions.DontRequireReceiver);
+        }
+
+        static bool Overlap(BoxCollider a, BoxCollider b)
+        {
+            Vector3 ca = a.transform.TransformPoint(a.center), cb = b.transform.TransformPoint(b.center);
+            Vector3 ha = Vector3.Scale(a.size, a.transform.lossyScale) * 0.5f, hb = Vector3.Scale(b.size, b.transform.lossyScale) * 0.5f;
+            return Mathf.Abs(ca.x - cb.x) <= Mathf.Abs(ha.x) + Mathf.Abs(hb.x) && Mathf.Abs(ca.y - cb.y) <= Mathf.Abs(ha.y) + Mathf.Abs(hb.y)
+                && Mathf.Abs(ca.z - cb.z) <= Mathf.Abs(ha.z) + Mathf.Abs(hb.z);
+        }
+
         public static bool Raycast(Vector3 origin, Vector3 direction, out RaycastHit hitInfo, float maxDistance, int layerMask)
         {
             hitInfo = new RaycastHit();

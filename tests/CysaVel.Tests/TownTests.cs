@@ -125,7 +125,8 @@ public class TownTests
                 + "Table/Two UIWidget BoxCollider UIButton\nTable/Two/Label UILabel\nTable/Three UIWidget BoxCollider UIButton\nTable/Three/Label UILabel\n. m_Title = Title\n. m_ContentLb = Content\n"
                 + ". m_rebornText = Reborn\n. m_table = Table\n. labels = Table/One/Label Table/Two/Label Table/Three/Label\n. buttons = Table/One Table/Two Table/Three\n");
             File.AppendAllText(Path.Combine(folder, "Resources", "Language", "language_FT.txt"), "battle\ttitle\t陣亡\nbattle\treborn_2\t回城復活\n");
-            File.AppendAllText(Path.Combine(folder, "Resources", "Dict", "common_config.txt"), "150\t30\n190\t30\n");
+            File.AppendAllText(Path.Combine(folder, "Resources", "Dict", "common_config.txt"), "150\t30\n190\t30\n242\t1001\n");
+            File.AppendAllText(Path.Combine(folder, "Resources", "Dict", "common_effect.txt"), "3\t\tEffect/gongyong_texiao/chuansongmen\t\n");
         }
         File.WriteAllText(Path.Combine(folder, "serverIp.txt"), address + "\n");
         StandInHost.DataFolder = folder;
@@ -336,6 +337,13 @@ public class TownTests
         try
         {
             server = EnterTown();
+            // The walk into the town's gate (its point (1, 4.2)) brings its question; yes, while the guard's task
+            // that opens it is not done, gets the refusal and the hero stays.
+            RouteManager.Inst.GoToTarget(new Vector3(1f, 0f, 4.2f));
+            Frames(() => UIPageManager.Instance.CurPage is YesAndNoBox && RouteManager.Inst.CurItem == null, 30 * 20);
+            Assert.IsType<YesAndNoBox>(UIPageManager.Instance.CurPage).YesClick();
+            Assert.EndsWith(LanguageManager.Instance.GetText("CommonLangue", "notask"), UnityEngine.Object.FindObjectOfType<PopMsgBox>().m_Content.text);
+            Assert.False(SceneManager.Instance.transGateHandler.IsTransBegin);
             ChangeScene(101);
             Assert.Equal(101, SceneManager.Instance.GetCurMmoSceneData().sence_id);
             Assert.Equal("yewai", UnityEngine.SceneManagement.SceneManager.GetActiveScene().name);
