@@ -242,11 +242,16 @@ public class TownTests
         {
             server = EnterTown();
             ViewActor hero = SceneManager.Instance.m_battleView.PlayerObjCtrl;
+            Transform camera = SceneCameraMgr.Instance.sceneCamera.camera.transform;
+            Vector3 behind = camera.position - hero.transform.position;
             bool done = false;
             RouteManager.Inst.GoToTarget(new Vector3(10.5f, 0f, 6.5f), () => done = true);
             Frames(() => done, 30 * 90);
             Assert.True(done);
             Assert.True((hero.LocalPosition - new Vector3(10.5f, hero.LocalPosition.y, 6.5f)).magnitude < 0.5f);
+            // The camera follows: it stands where it stood behind the hero.
+            Frames(() => false, 30);
+            Assert.True((camera.position - hero.transform.position - behind).magnitude < 0.5f);
             // The mini map's title follows the hero: the scene's name and its place (100 + x, 100 + z).
             Frames(() => false, 2);
             Assert.EndsWith("110,106", UnityEngine.Object.FindObjectOfType<UII_MiniMap>().titleTxt.text);
