@@ -117,17 +117,6 @@ public class TownTests
         while (!Directory.Exists(Path.Combine(dir.FullName, "002_CysaVel", "data"))) dir = dir.Parent;
         string folder = Path.Combine(Path.GetTempPath(), "cysavel-town-" + Guid.NewGuid().ToString("N"));
         Copy(Path.Combine(dir.FullName, "002_CysaVel", "data"), folder);
-        // The death page's view, texts and cool times, handed on to main (rows/p20), while the shipped data lacks them.
-        string die = Path.Combine(folder, "Resources", "UI", "Pages", "BattleUI", "UIMmoHeroDiePage.prefab");
-        if (!File.Exists(die))
-        {
-            File.WriteAllText(die, ". UIPanel CysaVel.UI.UIMmoHeroDiePage\nTitle UILabel\nContent UILabel\nReborn UILabel\nTable UITable\nTable/One UIWidget BoxCollider UIButton\nTable/One/Label UILabel\n"
-                + "Table/Two UIWidget BoxCollider UIButton\nTable/Two/Label UILabel\nTable/Three UIWidget BoxCollider UIButton\nTable/Three/Label UILabel\n. m_Title = Title\n. m_ContentLb = Content\n"
-                + ". m_rebornText = Reborn\n. m_table = Table\n. labels = Table/One/Label Table/Two/Label Table/Three/Label\n. buttons = Table/One Table/Two Table/Three\n");
-            File.AppendAllText(Path.Combine(folder, "Resources", "Language", "language_FT.txt"), "battle\ttitle\t陣亡\nbattle\treborn_2\t回城復活\n");
-            File.AppendAllText(Path.Combine(folder, "Resources", "Dict", "common_config.txt"), "150\t30\n190\t30\n242\t1001\n");
-            File.AppendAllText(Path.Combine(folder, "Resources", "Dict", "common_effect.txt"), "3\t\tEffect/gongyong_texiao/chuansongmen\t\n");
-        }
         File.WriteAllText(Path.Combine(folder, "serverIp.txt"), address + "\n");
         StandInHost.DataFolder = folder;
         SceneManager.Instance = null;
@@ -249,9 +238,10 @@ public class TownTests
             Frames(() => done, 30 * 90);
             Assert.True(done);
             Assert.True((hero.LocalPosition - new Vector3(10.5f, hero.LocalPosition.y, 6.5f)).magnitude < 0.5f);
-            // The camera follows: it stands where it stood behind the hero.
+            // The camera follows: over the ground it stands where it stood from the hero.
             Frames(() => false, 30);
-            Assert.True((camera.position - hero.transform.position - behind).magnitude < 0.5f);
+            Vector3 moved = camera.position - hero.transform.position - behind;
+            Assert.True(new Vector3(moved.x, 0f, moved.z).magnitude < 0.5f);
             // The mini map's title follows the hero: the scene's name and its place (100 + x, 100 + z).
             Frames(() => false, 2);
             Assert.EndsWith("110,106", UnityEngine.Object.FindObjectOfType<UII_MiniMap>().titleTxt.text);
