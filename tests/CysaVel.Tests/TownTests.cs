@@ -153,16 +153,20 @@ public class TownTests
     }
 
     // What the gateway answers to CSEnterScene, given to the game's handler as the socket gives it.
-    static void EnterScene(int sceneId)
+    static void EnterScene(int sceneId, bool dead = false)
     {
         SCEnterSceneHandler.m_handle_type = ENTER_SCENE_TYPE.CHANGE_SCENE;
-        new SCEnterSceneHandler().Execute(new SCEnterScene { sceneInfo = new SceneInfo { sceneType = sceneId, lineId = 1, players = { Self() } } });
+        ScenePlayer self = Self();
+        self.isDead = dead;
+        new SCEnterSceneHandler().Execute(new SCEnterScene { sceneInfo = new SceneInfo { sceneType = sceneId, lineId = 1, players = { self }, deadTime = dead ? ServerTimerTool.ServerUtcNow : 0 } });
         Frames(() => UIPageManager.Instance.GetPage("Home/UIHomePage") != null, 60);
     }
 
     // The role in the scene as the gateway reports it: its player record and its hero with the hero's
     // attributes (the hero table's, as the game itself reckons them).
-    static ScenePlayer Self()
+    static ScenePlayer Self() { return Role(10001, Name); }
+
+    static ScenePlayer Role(long playerId, string name)
     {
         Hero hero = HeroManager.Instance.GetHero(Hero);
         hero.UpdateSumAttribute(false);
@@ -174,12 +178,12 @@ public class TownTests
         };
         return new ScenePlayer
         {
-            guid = 10001, pos = new ScenePosition(),
+            guid = playerId, pos = new ScenePosition(),
             playerAndHeroInfo = new PlayerFightingObj
             {
-                instPlayers = new InstPlayer { playerId = 10001, nickName = Name, level = 1, startHeroId = Hero },
+                instPlayers = new InstPlayer { playerId = playerId, nickName = name, level = 1, startHeroId = Hero },
                 instRideInfo = new InstRideInfo { level = 1, qualityId = 1, useRide = true },
-                heroInfos = { new HeroInfo { instPlayerHeros = new InstPlayerHero { playerId = 10001, heroId = Hero, heroLevel = 1 }, heroProps = props, spareHP = props.hp, spareMP = props.mp } },
+                heroInfos = { new HeroInfo { instPlayerHeros = new InstPlayerHero { playerId = playerId, heroId = Hero, heroLevel = 1 }, heroProps = props, spareHP = props.hp, spareMP = props.mp } },
             },
         };
     }
@@ -227,11 +231,17 @@ public class TownTests
         {
             server = EnterTown();
             ViewActor hero = SceneManager.Instance.m_battleView.PlayerObjCtrl;
+            Transform camera = SceneCameraMgr.Instance.sceneCamera.camera.transform;
+            Vector3 behind = camera.position - hero.transform.position;
             bool done = false;
             RouteManager.Inst.GoToTarget(new Vector3(10.5f, 0f, 6.5f), () => done = true);
             Frames(() => done, 30 * 90);
             Assert.True(done);
             Assert.True((hero.LocalPosition - new Vector3(10.5f, hero.LocalPosition.y, 6.5f)).magnitude < 0.5f);
+            // The camera follows: over the ground it stands where it stood from the hero.
+            Frames(() => false, 30);
+            Vector3 moved = camera.position - hero.transform.position - behind;
+            Assert.True(new Vector3(moved.x, 0f, moved.z).magnitude < 0.5f);
             // The mini map's title follows the hero: the scene's name and its place (100 + x, 100 + z).
             Frames(() => false, 2);
             Assert.EndsWith("110,106", UnityEngine.Object.FindObjectOfType<UII_MiniMap>().titleTxt.text);
@@ -242,15 +252,75 @@ public class TownTests
         }
     }
 
+    [Fact]
+    public void AWalkOffTheWalkableGroundEndsAtItsNearestPointOrStopsAtItsEdge()
+    {
+        string oldFolder = StandInHost.DataFolder;
+        HttpListener server = null;
+        try
+        {
+            server = EnterTown();
+            ViewActor hero = SceneManager.Instance.m_battleView.PlayerObjCtrl;
+            // The town's ground ends at x = 12: a point 5 beyond it is taken at its nearest point, where the walk ends.
+            bool done = false;
+            RouteManager.Inst.GoToTarget(new Vector3(17f, 0f, 6f), () => done = true);
+            Frames(() => done, 30 * 60);
+            Assert.True(done);
+            Assert.True((hero.LocalPosition - new Vector3(12f, hero.LocalPosition.y, 6f)).magnitude < 0.5f);
+            // A point far off it: no path reaches it, the hero goes no further than the edge and the walk stays open.
+            done = false;
+            RouteManager.Inst.GoToTarget(new Vector3(12f, 0f, 40f), () => done = true);
+            Frames(() => false, 30 * 20);
+            Assert.False(done);
+            Assert.True(hero.LocalPosition.z <= 12.01f && hero.LocalPosition.z > 11f);
+        }
+        finally
+        {
+            Leave(server, oldFolder);
+        }
+    }
+
+    [Fact]
+    public void AnotherRoleThatTheGatewayPushesAppearsInTheTownAndGoes()
+    {
+        string oldFolder = StandInHost.DataFolder;
+        HttpListener server = null;
+        try
+        {
+            server = EnterTown();
+            Func<ViewActor> rover = () => Array.Find(UnityEngine.Object.FindObjectsOfType<ViewActor>(), a => a.name.StartsWith("Rover_10002_"));
+            SCScenePlayerOperate appear = new SCScenePlayerOperate();
+            appear.appearPlayers.Add(new PlayerAppear { playerData = Role(10002, "Rover") });
+            new SCScenePlayerOperateHandler().Execute(appear);
+            Frames(() => rover() != null, 30 * 5);
+            Assert.NotNull(rover());
+            SCScenePlayerOperate gone = new SCScenePlayerOperate();
+            gone.disappear.Add(new PlayerDisAppear { guid = 10002 });
+            new SCScenePlayerOperateHandler().Execute(gone);
+            Frames(() => rover() == null, 30 * 5);
+            Assert.Null(rover());
+        }
+        finally
+        {
+            Leave(server, oldFolder);
+        }
+    }
+
     // A change of scene as a gate's confirm asks for it: the gateway's leave answer to its handler, the loading
     // scene's helper through the change, then the gateway's scene answer.
-    static void ChangeScene(int sceneId)
+    static void ChangeScene(int sceneId, bool dead = false)
     {
         SceneManager.Instance.RequestChangeMmoScene(sceneId, CSLeaveScene.LeaveReason.TRANSFER_GATE, 0);
+        LeaveTo(sceneId, dead);
+    }
+
+    // The gateway's leave answer to its handler, the scene's loading, then its scene answer.
+    static void LeaveTo(int sceneId, bool dead = false)
+    {
         MiniMapMgr.Inst.targetGo = null;
         new SCLeaveSceneHandler().Execute(new SCLeaveScene());
         Frames(() => MiniMapMgr.Inst.targetGo != null, 30 * 10);
-        EnterScene(sceneId);
+        EnterScene(sceneId, dead);
         Frames(() => !SceneManager.Instance.transGateHandler.IsTransBegin, 30 * 5);
     }
 
@@ -262,6 +332,13 @@ public class TownTests
         try
         {
             server = EnterTown();
+            // The walk into the town's gate (its point (1, 4.2)) brings its question; yes, while the guard's task
+            // that opens it is not done, gets the refusal and the hero stays.
+            RouteManager.Inst.GoToTarget(new Vector3(1f, 0f, 4.2f));
+            Frames(() => UIPageManager.Instance.CurPage is YesAndNoBox && RouteManager.Inst.CurItem == null, 30 * 20);
+            Assert.IsType<YesAndNoBox>(UIPageManager.Instance.CurPage).YesClick();
+            Assert.EndsWith(LanguageManager.Instance.GetText("CommonLangue", "notask"), UnityEngine.Object.FindObjectOfType<PopMsgBox>().m_Content.text);
+            Assert.False(SceneManager.Instance.transGateHandler.IsTransBegin);
             ChangeScene(101);
             Assert.Equal(101, SceneManager.Instance.GetCurMmoSceneData().sence_id);
             Assert.Equal("yewai", UnityEngine.SceneManagement.SceneManager.GetActiveScene().name);
@@ -271,6 +348,35 @@ public class TownTests
             ChangeScene(100);
             Assert.Equal(100, SceneManager.Instance.GetCurMmoSceneData().sence_id);
             Assert.Equal("zhucheng", UnityEngine.SceneManagement.SceneManager.GetActiveScene().name);
+        }
+        finally
+        {
+            Leave(server, oldFolder);
+        }
+    }
+
+    [Fact]
+    public void AHeroDeadInTheFieldGetsTheDeathPageAndIsBornAgainInTheTown()
+    {
+        string oldFolder = StandInHost.DataFolder;
+        HttpListener server = null;
+        try
+        {
+            server = EnterTown();
+            // The gateway answers the field's scene with the role dead there, then whether its whole team is dead.
+            ChangeScene(101, true);
+            typeof(MMOTeamDieManager).GetMethod("OnSendIsAllDie", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+                .Invoke(MMOTeamDieManager.Instance, new object[] { new SCGetMMOTeamDieInfo(), true });
+            UIMmoHeroDiePage page = Assert.IsType<UIMmoHeroDiePage>(UIPageManager.Instance.CurPage);
+            Assert.Equal("陣亡", page.m_Title.text);
+            Assert.Equal("回城復活", page.labels[2].text);
+            Frames(() => false, 30);
+            Assert.Same(page, UIPageManager.Instance.CurPage);
+            // Born again in the town: the role leaves the field for scene 100.
+            page.OnClickThree();
+            LeaveTo(100);
+            Assert.Equal(100, SceneManager.Instance.GetCurMmoSceneData().sence_id);
+            Assert.Null(UIPageManager.Instance.GetPage("BattleUI/UIMmoHeroDiePage"));
         }
         finally
         {
