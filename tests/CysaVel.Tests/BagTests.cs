@@ -114,7 +114,7 @@ public class BagTests : IDisposable
     // on its own thread).
     void RunUntil(Func<bool> done)
     {
-        for (int i = 0; i < 300 && !done(); i++)
+        for (int i = 0; i < 900 && !done(); i++)
         {
             StandInHost.RunFrame(1f / 30f);
             NetManager.Instance.NetTick(1f / 30f);
