@@ -2,8 +2,9 @@
 // kept in memory per role, as the account told it: a level up is the hero's next level, a star up its next star,
 // a summoned hero joins at level 1 and star 1, a skill level up adds the levels the request counts, the skills'
 // places, the line-up, the zhen yan levels, the gifts to a hero and the help-fight heroes are those the requests
-// name, and a reset (break down) puts the hero back to level 1 and star 1. The replies carry the role's records as
-// they now stand. No cost, cap or other game rule is computed here: the client checks those itself before it sends.
+// name, and a reset (break down) puts the hero back to level 1 and star 1. Each level up is kept as one experience
+// pill (goods 31101) given to the hero, and a reset's preview and reply list those pills back. The replies carry
+// the role's records as they now stand; the server's switches turn the hero reset (15) on. No cost, cap or other game rule is computed here: the client checks those itself before it sends.
 using System.Collections.Generic;
 using CysaVel.PB;
 
@@ -17,6 +18,7 @@ public partial class Replies
         public readonly List<BattleHero> Team = new List<BattleHero>();
         public readonly List<ZhenYanItem> ZhenYans = new List<ZhenYanItem>();
         public readonly List<InstHeroHelpFightInfo> HelpFights = new List<InstHeroHelpFightInfo>();
+        public readonly Dictionary<int, int> Pills = new Dictionary<int, int>();
         public readonly InstHeroSkillPoint SkillPoint = new InstHeroSkillPoint { curPoint = 10 };
     }
 
@@ -50,6 +52,12 @@ public partial class Replies
         return hero;
     }
 
+    static int Pills(Heroes heroes, int heroId)
+    {
+        int pills;
+        return heroes.Pills.TryGetValue(heroId, out pills) ? pills : 0;
+    }
+
     void FeatureHeroes(object request, object reply)
     {
         if (m_current == null) return;
@@ -76,6 +84,8 @@ public partial class Replies
             InstPlayerHero hero = HeroOf(heroes, request is CSHeroLevelUpOnekey ? ((CSHeroLevelUpOnekey)request).heroId : ((CSGiveHeroExpGoodses)request).heroId);
             hero.heroLevel++;
             hero.currentExp = 0;
+            heroes.Pills[hero.heroId] = Pills(heroes, hero.heroId) + 1;
+            Program.Log("heroes: hero " + hero.heroId + " up to level " + hero.heroLevel);
             ((SCGiveHeroExpGoodses)reply).instPlayerHero = hero;
         }
         else if (request is CSUpgradeHeroStar)
@@ -124,9 +134,18 @@ public partial class Replies
         else if (request is CSZhenFaReset) heroes.ZhenYans.Clear();
         else if (request is CSHeroGatherGiveGift)
             ((SCHeroGatherGiveGift)reply).instHero = HeroOf(heroes, ((CSHeroGatherGiveGift)request).heroId);
+        else if (request is CSGetModulesOnOffList) ((SCGetModulesOnOffList)reply).modulesOnOffList.Add(new ModulesOnOff { id = 15, nameValue = "1" });
+        else if (request is CSQueryResetHeroGet)
+        {
+            int id = ((CSQueryResetHeroGet)request).heroId;
+            if (Pills(heroes, id) > 0) ((SCQueryResetHeroGet)reply).getItems.Add(new SelectedItem { classId = (int)DictClassEnum.Goods, objId = 31101, number = Pills(heroes, id) });
+        }
         else if (request is CSResetHero)
         {
             InstPlayerHero hero = HeroOf(heroes, ((CSResetHero)request).heroId);
+            if (Pills(heroes, hero.heroId) > 0) ((SCResetHero)reply).getItems.Add(new SelectedItem { classId = (int)DictClassEnum.Goods, objId = 31101, number = Pills(heroes, hero.heroId) });
+            heroes.Pills.Remove(hero.heroId);
+            Program.Log("heroes: hero " + hero.heroId + " reset to level 1 and star 1");
             hero.heroLevel = 1;
             hero.star = 1;
             hero.currentExp = 0;
