@@ -4,7 +4,9 @@
 // places, the line-up, the zhen yan levels, the gifts to a hero and the help-fight heroes are those the requests
 // name, and a reset (break down) puts the hero back to level 1 and star 1. Each level up is kept as one experience
 // pill (goods 31101) given to the hero, and a reset's preview and reply list those pills back. The replies carry
-// the role's records as they now stand; the server's switches turn the hero reset (15) on. No cost, cap or other game rule is computed here: the client checks those itself before it sends.
+// the role's records as they now stand; the server's switches turn the hero reset (15) on. A role starts with its
+// own hero and one other (1001, or 1002 for a role of 1001) at level 1, ten soul stones of its own hero and ten of
+// hero 1003; the help-fight list offers the role's other heroes. No cost, cap or other game rule is computed here: the client checks those itself before it sends.
 using System.Collections.Generic;
 using CysaVel.PB;
 
@@ -41,6 +43,7 @@ public partial class Replies
             m_heroes[role.PlayerId] = heroes = new Heroes();
             heroes.List.Add(new InstPlayerHero { playerId = role.PlayerId, heroId = role.HeroId, heroLevel = role.Level, star = 1, heroQualityId = 1 });
             heroes.Team.Add(new BattleHero { playerId = role.PlayerId, heroId = role.HeroId });
+            heroes.List.Add(new InstPlayerHero { playerId = role.PlayerId, heroId = role.HeroId == 1001 ? 1002 : 1001, heroLevel = 1, star = 1, heroQualityId = 1 });
         }
         return heroes;
     }
@@ -62,7 +65,12 @@ public partial class Replies
     {
         if (m_current == null) return;
         Heroes heroes = HeroesOf(m_current);
-        if (request is CSGetPlayerInfo) ((SCGetPlayerInfo)reply).playerBaseInfo.skillPointNum = heroes.SkillPoint.curPoint;
+        if (request is CSGetPlayerInfo)
+        {
+            ((SCGetPlayerInfo)reply).playerBaseInfo.skillPointNum = heroes.SkillPoint.curPoint;
+            foreach (int id in new[] { m_current.HeroId, 1003 })
+                ((SCGetPlayerInfo)reply).playerGoods.Add(new InstPlayerGoods { goodsId = 30000 + id, stackNum = 10 });
+        }
         else if (request is CSGetPlayerMainGrowInfo)
         {
             SCGetPlayerMainGrowInfo r = (SCGetPlayerMainGrowInfo)reply;
@@ -73,6 +81,8 @@ public partial class Replies
             r.pveTeam.Clear();
             r.pveTeam.AddRange(heroes.Team);
         }
+        else if (request is CSGetHeroHelpFightIdList)
+            ((SCGetHeroHelpFightIdList)reply).heroIds.AddRange(heroes.List.FindAll(x => x.heroId != ((CSGetHeroHelpFightIdList)request).heroId).ConvertAll(x => x.heroId));
         else if (request is CSGetPlayerOtherGrowInfo)
         {
             SCGetPlayerOtherGrowInfo r = (SCGetPlayerOtherGrowInfo)reply;
@@ -161,6 +171,7 @@ public partial class Replies
             InstHeroHelpFightInfo help = heroes.HelpFights.Find(x => x.heroId == q.heroId);
             if (help == null) heroes.HelpFights.Add(help = new InstHeroHelpFightInfo { heroId = q.heroId });
             help.beEquipedHeroId = q.beEquipedHeroId;
+            Program.Log("heroes: hero " + q.beEquipedHeroId + " helps hero " + q.heroId + " fight");
             ((SCEquipHeroHelpFight)reply).hero = help;
         }
     }
