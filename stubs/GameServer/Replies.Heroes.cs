@@ -67,7 +67,7 @@ public partial class Replies
         Heroes heroes = HeroesOf(m_current);
         if (request is CSGetPlayerInfo)
         {
-            ((SCGetPlayerInfo)reply).playerBaseInfo.skillPointNum = heroes.SkillPoint.curPoint;
+            ((SCGetPlayerInfo)reply).skillPont = heroes.SkillPoint;
             foreach (int id in new[] { m_current.HeroId, 1003 })
                 ((SCGetPlayerInfo)reply).playerGoods.Add(new InstPlayerGoods { goodsId = 30000 + id, stackNum = 10 });
         }
@@ -120,6 +120,7 @@ public partial class Replies
             skill.skillLevel += System.Math.Max(1, q.levelCount);
             SCHeroSkillUpLevel r = (SCHeroSkillUpLevel)reply;
             r.instHeroSkill.Add(skill);
+            Program.Log("heroes: hero " + q.heroId + "'s skill " + q.skillId + " up to level " + skill.skillLevel);
             r.skillPoint = heroes.SkillPoint;
         }
         else if (request is CSChangeHeroSkillPos)
@@ -127,6 +128,7 @@ public partial class Replies
             CSChangeHeroSkillPos q = (CSChangeHeroSkillPos)request;
             heroes.Places.RemoveAll(x => x.heroId == q.heroId);
             heroes.Places.AddRange(q.instHeroSkillPos);
+            Program.Log("heroes: hero " + q.heroId + "'s skills in use: " + string.Join(", ", q.instHeroSkillPos.ConvertAll(x => x.skillId + " at " + x.index)));
         }
         else if (request is CSChangePveTeam)
         {
