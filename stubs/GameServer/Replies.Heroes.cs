@@ -102,6 +102,7 @@ public partial class Replies
         {
             InstPlayerHero hero = HeroOf(heroes, ((CSUpgradeHeroStar)request).heroId);
             hero.star++;
+            Program.Log("heroes: hero " + hero.heroId + " up to star " + hero.star);
             ((SCUpgradeHeroStar)reply).instPlayerHero = hero;
         }
         else if (request is CSUpgradeHeroQuality)
