@@ -28,7 +28,7 @@ public class HeroTests : IDisposable
         DirectoryInfo root = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory);
         while (!Directory.Exists(Path.Combine(root.FullName, "002_CysaVel", "data"))) root = root.Parent;
         Copy(Path.Combine(root.FullName, "002_CysaVel", "data"), m_folder);
-        foreach (string table in new[] { "goods", "goods_type", "goods_prop", "shop_item", "text_goods" }) HandedOn(Path.Combine(root.FullName, "tests", "CysaVel.Tests", "HeroRows"), table);
+        foreach (string table in new[] { "goods", "goods_type", "goods_prop", "shop_item", "text_goods", "vip" }) HandedOn(Path.Combine(root.FullName, "tests", "CysaVel.Tests", "HeroRows"), table);
         StandInHost.DataFolder = m_folder;
         AssetBundleManager.Instance.Initialize();
         for (int i = 0; i < 10 && !AssetBundleManager.Instance.IsInitialized; i++) StandInHost.RunFrame(1f / 30f);
@@ -46,7 +46,8 @@ public class HeroTests : IDisposable
     }
 
     // The goods rows this issue handed on to the bag's tables (soul stones, experience pills and their shop,
-    // the stone that stands in for any hero's), until they stand in the shipped tables.
+    // the stone that stands in for any hero's) and the vip levels the skill points' cap is read at, until they
+    // stand in the shipped tables.
     void HandedOn(string rowsFolder, string table)
     {
         string file = Path.Combine(m_folder, "Resources", "Dict", table + ".txt");
@@ -69,13 +70,6 @@ public class HeroTests : IDisposable
         player.InitHeroHelpFight(other.instHeroHelpFightInfos);
     }
 
-    // Each tab toggle calls its screen with itself, as the view's delegates name it (the text prefab form
-    // has no delegate arguments yet).
-    static void TabArguments(List<UIToggle> tabs)
-    {
-        foreach (UIToggle tab in tabs) tab.onChange[0].parameters[0].value = tab;
-    }
-
     // The role's heroes 1001 and 1002 at level 5, 1001 the captain in the line-up.
     static void Heroes()
     {
@@ -90,6 +84,7 @@ public class HeroTests : IDisposable
     {
         if (m_server != null) m_server.Close();
         UIPageManager.Release();
+        TimerFactory.Release();
         DictDataManager.Release();
         StandInHost.Quit();
         NetManager.ResetNet();
@@ -149,6 +144,7 @@ public class HeroTests : IDisposable
         {
             StandInHost.RunFrame(1f / 30f);
             NetManager.Instance.NetTick(1f / 30f);   // as the game's own frame does
+            ((TimerMgr)TimerFactory.GetInstance()).Update();
             Thread.Sleep(10);
         }
     }
@@ -177,7 +173,6 @@ public class HeroTests : IDisposable
         Tap(list, "Scroll/HeroGrid/1");
         ZhenRongMainPage page = Assert.IsType<ZhenRongMainPage>(UIPageManager.Instance.CurPage);
         Assert.Equal(LanguageManager.Instance.GetText("common", "level") + "5", page.m_HeroLv.text);
-        TabArguments(page.m_zhenRongToggle);
         StandInHost.RunFrame(1f / 30f);   // the tabs start
 
         Tap(page, "Tabs/1");
@@ -223,5 +218,78 @@ public class HeroTests : IDisposable
         Assert.True(HeroManager.Instance.IsOwnHero(1003));
         UIGetHeroPage got = (UIGetHeroPage)UIPageManager.Instance.CurPage;
         Assert.Equal(LanguageManager.Instance.GetText("zhenRong", "aptitude") + "：1", got.m_HeroAptitude.text);
+    }
+
+    [Fact]
+    public void AHerosStarIsRaisedFromItsStarTab()
+    {
+        Serve(request => new SCUpgradeHeroStar { instPlayerHero = new InstPlayerHero { heroId = 1001, heroLevel = 5, star = 2, heroQualityId = 1 } });
+        Heroes();
+        UserManager.Instance.CurPlayer.InitPlayerGoods(new List<InstPlayerGoods> { new InstPlayerGoods { goodsId = 31001, stackNum = 10 } });
+        UIPage page = UIPageManager.Instance.OpenPage("ZhenRong/ZhenRongMainPage", "heroid=1001");
+        StandInHost.RunFrame(1f / 30f);
+        Tap(page, "Tabs/3");
+        Tap(page, "InfoGrid/ZhenRongHeroStarInfo(Clone)/StarBtn");
+        Tap(UIPageManager.Instance.CurPage, "PromoteBtn");
+        RunUntil(() => HeroManager.Instance.GetHero(1001).Star == 2);
+        Assert.Equal(1001, Assert.IsType<CSUpgradeHeroStar>(Assert.Single(m_requests)).heroId);
+        Assert.Equal(2, HeroManager.Instance.GetHero(1001).Star);
+    }
+
+    [Fact]
+    public void AnotherHeroIsSetToHelpAHeroFight()
+    {
+        Serve(request => request is CSGetHeroHelpFightIdList ? new SCGetHeroHelpFightIdList { heroIds = { 1002 } }
+            : (object)new SCEquipHeroHelpFight { hero = new InstHeroHelpFightInfo { heroId = 1001, beEquipedHeroId = 1002 } });
+        Heroes();
+        Tap(UIPageManager.Instance.OpenPage("HelpFight/UIHelpFightHeroPage", "heroid=1001"), "EmptyIcon");
+        UIPage list = UIPageManager.Instance.CurPage;
+        RunUntil(() => list.transform.Find("Scroll/HeroGrid/HeroShowCell(Clone)") != null);
+        Tap(list, "Scroll/HeroGrid/HeroShowCell(Clone)");
+        Tap(list, "EquipBtn");
+        RunUntil(() => UIPageManager.Instance.CurPage is UIHelpFightHeroPage);
+        CSEquipHeroHelpFight equip = Assert.IsType<CSEquipHeroHelpFight>(m_requests[1]);
+        Assert.Equal(new[] { 1001, 1002 }, new[] { equip.heroId, equip.beEquipedHeroId });
+        Assert.Equal(1002, HeroManager.Instance.GetHero(1001).HelpFight.EquipHeroId);
+    }
+
+    [Fact]
+    public void ASkillIsLevelledUpAndAnotherHerosSkillPutInUse()
+    {
+        Serve(request => request is CSHeroSkillUpLevel
+            ? new SCHeroSkillUpLevel { skillPoint = new InstHeroSkillPoint { curPoint = 9 }, instHeroSkill = { new InstHeroSkill { heroId = 1001, skillId = 10011, skillLevel = 2 } } }
+            : (object)new SCChangeHeroSkillPos());
+        Heroes();
+        UIPage page = UIPageManager.Instance.OpenPage("Skill/SkillPage", "heroid=1001");
+        Tap(page, "Screen/SkillUpInfo(Clone)/UpBtn");
+        RunUntil(() => m_requests.Count > 0);   // sent half a second after the last tap
+        CSHeroSkillUpLevel up = Assert.IsType<CSHeroSkillUpLevel>(Assert.Single(m_requests));
+        Assert.Equal(new[] { 1001, 10011, 1 }, new[] { up.heroId, up.skillId, up.levelCount });
+
+        Tap(page, "DownBtn");
+        Tap(page, "Tabs/1");
+        Tap(page, "Skills/Grid/10021/Click");
+        RunUntil(() => m_requests.Count > 1);
+        CSChangeHeroSkillPos pos = Assert.IsType<CSChangeHeroSkillPos>(m_requests[1]);
+        Assert.Equal(1002, pos.heroId);
+        Assert.Equal(10021, Assert.Single(pos.instHeroSkillPos).skillId);
+    }
+
+    [Fact]
+    public void AHeroIsResetAfterItsPreviewListsWhatComesBack()
+    {
+        SelectedItem pills = new SelectedItem { classId = (int)DictClassEnum.Goods, objId = 31101, number = 4 };
+        Serve(request => request is CSQueryResetHeroGet ? new SCQueryResetHeroGet { getItems = { pills } }
+            : (object)new SCResetHero { hero = new InstPlayerHero { heroId = 1001, heroLevel = 1, star = 1, heroQualityId = 1 }, getItems = { pills } });
+        Heroes();
+        ZhenRongMainPage page = (ZhenRongMainPage)UIPageManager.Instance.OpenPage("ZhenRong/ZhenRongMainPage", "heroid=1001");
+        page.OnClickHeroRestBtn();   // the button shows where the server's switch 15 (hero reset) is on
+        UIHerosBreakDownPage reset = Assert.IsType<UIHerosBreakDownPage>(UIPageManager.Instance.CurPage);
+        RunUntil(() => reset.m_list.Count > 0);
+        Tap(reset, "ConfirmBtn");
+        Tap(Assert.IsType<YesAndNoBox>(UIPageManager.Instance.CurPage), "All/Left");
+        RunUntil(() => HeroManager.Instance.GetHero(1001).Level == 1);
+        Assert.Equal(1001, Assert.IsType<CSResetHero>(m_requests[1]).heroId);
+        Assert.False(reset.IsOpen());
     }
 }
