@@ -2,11 +2,12 @@
 // kept in memory per role, as the account told it: a level up is the hero's next level, a star up its next star,
 // a summoned hero joins at level 1 and star 1, a skill level up adds the levels the request counts, the skills'
 // places, the line-up, the zhen yan levels, the gifts to a hero and the help-fight heroes are those the requests
-// name, and a reset (break down) puts the hero back to level 1 and star 1. Each level up is kept as one experience
-// pill (goods 31101) given to the hero, and a reset's preview and reply list those pills back. The replies carry
-// the role's records as they now stand; the server's switches turn the hero reset (15) on. A role starts with its
-// own hero and one other (1001, or 1002 for a role of 1001) at level 1, ten soul stones of its own hero and ten of
-// hero 1003; the help-fight list offers the role's other heroes. No cost, cap or other game rule is computed here: the client checks those itself before it sends.
+// name, and a reset (break down) puts the hero and its skills back to level 1 and star 1. Each level up is kept as
+// one experience pill (goods 31101) given to the hero, and a reset's preview and reply list those pills back. The
+// replies carry the role's records as they now stand; the server's switches turn the hero reset (15) on. A role
+// starts with its own hero and one other (1001, or 1002 for a role of 1001) at level 1, ten soul stones of its own
+// hero and ten of hero 1003; the help-fight list offers the role's other heroes. No cost, cap or other game rule is
+// computed here: the client checks those itself before it sends.
 using System.Collections.Generic;
 using CysaVel.PB;
 
@@ -162,8 +163,12 @@ public partial class Replies
             hero.heroLevel = 1;
             hero.star = 1;
             hero.currentExp = 0;
-            heroes.Skills.RemoveAll(x => x.heroId == hero.heroId);
             SCResetHero r = (SCResetHero)reply;
+            foreach (InstHeroSkill skill in heroes.Skills.FindAll(x => x.heroId == hero.heroId))
+            {
+                skill.skillLevel = 1;
+                r.instHeroSkills.Add(skill);
+            }
             r.hero = hero;
             r.instHeroSkillPos.AddRange(heroes.Places.FindAll(x => x.heroId == hero.heroId));
             r.skillPoint = heroes.SkillPoint;
