@@ -147,7 +147,10 @@ public partial class Replies
         }
         else if (request is CSZhenFaReset) heroes.ZhenYans.Clear();
         else if (request is CSHeroGatherGiveGift)
+        {
             ((SCHeroGatherGiveGift)reply).instHero = HeroOf(heroes, ((CSHeroGatherGiveGift)request).heroId);
+            Program.Log("heroes: a gift to hero " + ((CSHeroGatherGiveGift)request).heroId);
+        }
         else if (request is CSGetModulesOnOffList) ((SCGetModulesOnOffList)reply).modulesOnOffList.Add(new ModulesOnOff { id = 15, nameValue = "1" });
         else if (request is CSQueryResetHeroGet)
         {

@@ -292,4 +292,16 @@ public class HeroTests : IDisposable
         Assert.Equal(1001, Assert.IsType<CSResetHero>(m_requests[1]).heroId);
         Assert.False(reset.IsOpen());
     }
+
+    [Fact]
+    public void AGiftGoesToTheHeroChosenInTheHeroGather()
+    {
+        Serve(request => new SCHeroGatherGiveGift { instHero = new InstPlayerHero { heroId = 1001, heroLevel = 5, star = 1, heroQualityId = 1 } });
+        Heroes();
+        UIPage page = UIPageManager.Instance.OpenPage("Title/TitlePage", "type=2");   // as the bag's hero list button opens it
+        Tap(page, "Screen/UIHeroGatherInfo(Clone)/Scroll/Grid/HeroGatherCell(Clone)");
+        Tap(page, "Screen/UIHeroGatherInfo(Clone)/TishengBtn");
+        RunUntil(() => m_requests.Count > 0);
+        Assert.Equal(1001, Assert.IsType<CSHeroGatherGiveGift>(Assert.Single(m_requests)).heroId);
+    }
 }
