@@ -304,4 +304,17 @@ public class HeroTests : IDisposable
         RunUntil(() => m_requests.Count > 0);
         Assert.Equal(1001, Assert.IsType<CSHeroGatherGiveGift>(Assert.Single(m_requests)).heroId);
     }
+
+    [Fact]
+    public void TheFightPowerUpPageOpensOnItsInfoAndShowsItsTabs()
+    {
+        Serve(request => new SCGetFightCapacityActivityInfo { myRank = 3 });
+        UIFightPowerUpPage.OpenFightPowerUpPage();   // the town's button
+        RunUntil(() => UIPageManager.Instance.CurPage is UIFightPowerUpPage);
+        UIPage page = UIPageManager.Instance.CurPage;
+        Assert.IsType<CSGetFightCapacityActivityInfo>(Assert.Single(m_requests));
+        Assert.NotNull(page.transform.Find("Content/TabActivityReward(Clone)"));
+        Tap(page, "Tabs/3");
+        Assert.Equal(LanguageManager.Instance.GetText("fightPowerUp", "ruleContent"), page.GetComponentInChildren<UITabActivityRule>().m_ruleLabel.text);
+    }
 }
