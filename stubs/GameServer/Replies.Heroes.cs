@@ -144,6 +144,7 @@ public partial class Replies
             if (zhenYan == null) heroes.ZhenYans.Add(zhenYan = new ZhenYanItem { zhenYanId = id });
             zhenYan.zhenYanLevel++;
             ((SCZhenYanUpLevel)reply).zhenYanItem = zhenYan;
+            Program.Log("heroes: zhen yan " + id + " up to level " + zhenYan.zhenYanLevel);
         }
         else if (request is CSZhenFaReset) heroes.ZhenYans.Clear();
         else if (request is CSHeroGatherGiveGift)

@@ -29,6 +29,7 @@ public class HeroTests : IDisposable
         while (!Directory.Exists(Path.Combine(root.FullName, "002_CysaVel", "data"))) root = root.Parent;
         Copy(Path.Combine(root.FullName, "002_CysaVel", "data"), m_folder);
         foreach (string table in new[] { "goods", "goods_type", "goods_prop", "shop_item", "text_goods", "vip" }) HandedOn(Path.Combine(root.FullName, "tests", "CysaVel.Tests", "HeroRows"), table);
+        File.Copy(Path.Combine(root.FullName, "tests", "CysaVel.Tests", "HeroRows", "RedTip.prefab"), Path.Combine(m_folder, "Resources", "UI", "UICom", "RedTip.prefab"), true);
         StandInHost.DataFolder = m_folder;
         AssetBundleManager.Instance.Initialize();
         for (int i = 0; i < 10 && !AssetBundleManager.Instance.IsInitialized; i++) StandInHost.RunFrame(1f / 30f);
@@ -47,7 +48,7 @@ public class HeroTests : IDisposable
 
     // The goods rows this issue handed on to the bag's tables (soul stones, experience pills and their shop,
     // the stone that stands in for any hero's) and the vip levels the skill points' cap is read at, until they
-    // stand in the shipped tables.
+    // stand in the shipped tables; and the red tip view handed on to the town (UI/UIcom/RedTip).
     void HandedOn(string rowsFolder, string table)
     {
         string file = Path.Combine(m_folder, "Resources", "Dict", table + ".txt");
@@ -316,5 +317,17 @@ public class HeroTests : IDisposable
         Assert.NotNull(page.transform.Find("Content/TabActivityReward(Clone)"));
         Tap(page, "Tabs/3");
         Assert.Equal(LanguageManager.Instance.GetText("fightPowerUp", "ruleContent"), page.GetComponentInChildren<UITabActivityRule>().m_ruleLabel.text);
+    }
+
+    [Fact]
+    public void AZhenYanOfTheZhenFaTabIsLevelledUp()
+    {
+        Serve(request => new SCZhenYanUpLevel { zhenYanItem = new ZhenYanItem { zhenYanId = 101, zhenYanLevel = 1 } });
+        Heroes();
+        UIPage page = UIPageManager.Instance.OpenPage("Title/TitlePage", "type=1");   // as the hero list's zhen fa button opens it
+        Tap(page, "Screen/ZhenfaInfo(Clone)/TwoLine/Start/Skill");
+        Tap(Assert.IsType<SkillDecsPage>(UIPageManager.Instance.CurPage), "Up/UpBtn");
+        RunUntil(() => ZhenFaManager.Instance.GetZhenYan(101).Level == 1);
+        Assert.Equal(101, Assert.IsType<CSZhenYanUpLevel>(Assert.Single(m_requests)).zhenYanId);
     }
 }
