@@ -28,8 +28,6 @@ public class HeroTests : IDisposable
         DirectoryInfo root = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory);
         while (!Directory.Exists(Path.Combine(root.FullName, "002_CysaVel", "data"))) root = root.Parent;
         Copy(Path.Combine(root.FullName, "002_CysaVel", "data"), m_folder);
-        foreach (string table in new[] { "goods", "goods_type", "goods_prop", "shop_item", "text_goods", "vip" }) HandedOn(Path.Combine(root.FullName, "tests", "CysaVel.Tests", "HeroRows"), table);
-        File.Copy(Path.Combine(root.FullName, "tests", "CysaVel.Tests", "HeroRows", "RedTip.prefab"), Path.Combine(m_folder, "Resources", "UI", "UICom", "RedTip.prefab"), true);
         StandInHost.DataFolder = m_folder;
         AssetBundleManager.Instance.Initialize();
         for (int i = 0; i < 10 && !AssetBundleManager.Instance.IsInitialized; i++) StandInHost.RunFrame(1f / 30f);
@@ -44,16 +42,6 @@ public class HeroTests : IDisposable
         });
         UserManager.Instance.CurPlayer.InitSkillPoint(new InstHeroSkillPoint { curPoint = 10 });
         Records(new SCGetPlayerMainGrowInfo());
-    }
-
-    // The goods rows this issue handed on to the bag's tables (soul stones, experience pills and their shop,
-    // the stone that stands in for any hero's) and the vip levels the skill points' cap is read at, until they
-    // stand in the shipped tables; and the red tip view handed on to the town (UI/UIcom/RedTip).
-    void HandedOn(string rowsFolder, string table)
-    {
-        string file = Path.Combine(m_folder, "Resources", "Dict", table + ".txt");
-        string rows = File.ReadAllText(Path.Combine(rowsFolder, table + ".txt"));
-        if (!File.ReadAllText(file).Contains(rows.Substring(0, rows.IndexOf('\n')))) File.AppendAllText(file, rows);
     }
 
     // The role's records as the login's reply handlers keep them (LoginState_GameLogin), from these replies.
