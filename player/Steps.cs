@@ -3,11 +3,13 @@
 //   <frame> tap <object path>
 //   <frame> type <object path> "<text>"
 //   <frame> look <object path>
+//   <frame> drag <object path> <dx> <dy> <frames>
 // A step is played once the player has run <frame> frames, before the next one; steps of one frame in the
 // file's order. The object path is the object's full path from its root object, the names joined by '/'
 // (as "UI Root/Camera/..."), matched whole and exactly. A tap goes to that object as a touch does through
 // the UI camera; typing sets its UIInput's text (given between double quotes, "" for none) and submits it as
-// the return key does. A look logs what the user reads on the object: an input's text, and the values of the
+// the return key does. A drag presses the object, drags it by (dx, dy) screen pixels and
+// holds it for <frames> frames before it lets go (as a thumb on a joystick). A look logs what the user reads on the object: an input's text, and the values of the
 // active bars and sliders and the texts of the active labels on it and below it. A step whose object is not there or not active is logged and skipped.
 using System;
 using System.Collections.Generic;
@@ -20,8 +22,13 @@ sealed class Step
 {
     public int frame;
     public string verb, path, text;
+    public Vector2 delta;
+    public int hold;
 
-    public override string ToString() { return verb + " " + path + (text != null ? " \"" + text + "\"" : ""); }
+    public override string ToString()
+    {
+        return verb + " " + path + (text != null ? " \"" + text + "\"" : "") + (verb == "drag" ? " " + delta.x + " " + delta.y + " " + hold : "");
+    }
 }
 
 static class Steps
@@ -44,13 +51,30 @@ static class Steps
                 step.text = rest.Substring(quote + 1, rest.Length - quote - 2);
             }
             else if (words.Length == 3 && (words[1] == "tap" || words[1] == "look")) step.path = rest;
+            else if (words.Length == 3 && words[1] == "drag") Drag(step, rest);
             if (step.path == null || !int.TryParse(words[0], NumberStyles.None, CultureInfo.InvariantCulture, out step.frame))
-                throw new FormatException(file + " line " + (n + 1) + ": expected '<frame> tap <object path>', '<frame> look <object path>' or '<frame> type <object path> \"<text>\"'");
+                throw new FormatException(file + " line " + (n + 1) + ": expected '<frame> tap <object path>', '<frame> look <object path>', '<frame> drag <object path> <dx> <dy> <frames>' or '<frame> type <object path> \"<text>\"'");
             step.verb = words[1];
             steps.Add(step);
+            // The drag's release, its own step once the drag has been held.
+            if (step.verb == "drag") steps.Add(new Step { frame = step.frame + step.hold, verb = "release", path = step.path });
         }
         // OrderBy is stable: steps of one frame keep the file's order.
         return steps.OrderBy(s => s.frame).ToList();
+    }
+
+    // A drag's path, then its two pixel offsets and the frames it is held.
+    static void Drag(Step step, string rest)
+    {
+        string[] tail = rest.Split(' ');
+        float dx, dy;
+        int hold;
+        if (tail.Length < 4 || !float.TryParse(tail[tail.Length - 3], NumberStyles.Float, CultureInfo.InvariantCulture, out dx)
+            || !float.TryParse(tail[tail.Length - 2], NumberStyles.Float, CultureInfo.InvariantCulture, out dy)
+            || !int.TryParse(tail[tail.Length - 1], NumberStyles.None, CultureInfo.InvariantCulture, out hold)) return;
+        step.path = string.Join(" ", tail, 0, tail.Length - 3);
+        step.delta = new Vector2(dx, dy);
+        step.hold = hold;
     }
 
     public static void Play(Step step)
@@ -66,6 +90,14 @@ static class Steps
         {
             Console.WriteLine(said + "tapped");
             UICamera.Tap(go);
+            return;
+        }
+        if (step.verb == "drag" || step.verb == "release")
+        {
+            Console.WriteLine(said + (step.verb == "drag" ? "pressed and dragged" : "let go"));
+            UICamera.currentTouch = new UICamera.MouseOrTouch();
+            go.SendMessage("OnPress", step.verb == "drag", SendMessageOptions.DontRequireReceiver);
+            if (step.verb == "drag") go.SendMessage("OnDrag", step.delta, SendMessageOptions.DontRequireReceiver);
             return;
         }
         if (step.verb == "look")
