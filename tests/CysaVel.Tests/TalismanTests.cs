@@ -1,0 +1,206 @@
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading;
+using AssetLoad;
+using CysaVel;
+using CysaVel.PB;
+using CysaVel.UI;
+using UnityEngine;
+using Xunit;
+
+// Issue #27, the talisman pages: the hero's talisman page (Talisman/UITalismanPage, its wear tab) and the
+// compound page opened through UIPageManager on the data that ships beside the code, the role's records filled
+// as the login's reply handlers fill them; a tap goes through UICamera, and the request reaches a server made
+// here that answers with the reply the test gives.
+public class TalismanTests : IDisposable
+{
+    const string Equip = "Equip/EquipContent(Clone)/";
+    readonly string m_oldFolder = StandInHost.DataFolder;
+    readonly string m_folder = Path.Combine(Path.GetTempPath(), "cysavel-talisman-" + Guid.NewGuid().ToString("N"));
+    readonly List<object> m_requests = new List<object>();
+    HttpListener m_server;
+    Func<object, object> m_reply;
+
+    public TalismanTests()
+    {
+        DirectoryInfo root = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory);
+        while (!Directory.Exists(Path.Combine(root.FullName, "002_CysaVel", "data"))) root = root.Parent;
+        Copy(Path.Combine(root.FullName, "002_CysaVel", "data"), m_folder);
+        StandInHost.DataFolder = m_folder;
+        AssetBundleManager.Instance.Initialize();
+        for (int i = 0; i < 10 && !AssetBundleManager.Instance.IsInitialized; i++) StandInHost.RunFrame(1f / 30f);
+        DictDataManager.Instance.PreInit();
+        DictDataManager.Instance.Init("Dict/", null);
+        SceneManager.NewScene();
+        UserManager.Instance.InitPlayer(new SCGetPlayerInfo
+        {
+            playerBaseInfo = new InstPlayer { playerId = 10001, nickName = "Wanderer", level = 30, startHeroId = 1001, iconHeroId = 1001, titleId = 1 },
+            playerEconomy = new InstPlayerEconomy { gold = 1000, ruby = 100 },
+        });
+        UserManager.Instance.CurPlayer.InitPlayerPower(new InstPlayerPower());
+        SCGetPlayerMainGrowInfo main = new SCGetPlayerMainGrowInfo();
+        main.hero.Add(new InstPlayerHero { heroId = 1002, heroLevel = 30 });
+        UserManager.Instance.CurPlayer.InitPlayerHero(main.hero, main.heroExc, main.heroSkill, main.instHerosSkillPos);
+        // The login's record of the role's talismans and the slot's unlock material (one fodder).
+        TalismanManager.Instance.InittAllTalismanInfo(new List<TalismanInfo>
+        {
+            new TalismanInfo { talismanId = 1, name = "Jade Seal", goodsId = 30201, quality = 2, durability = 100, durabilityMax = 100 },
+            new TalismanInfo { talismanId = 2, name = "Bronze Mirror", goodsId = 30202, quality = 3, durability = 100, durabilityMax = 100 },
+        });
+        TalismanManager.Instance.unLockMaterial.AddRange(new[] { 30101, 1 });
+    }
+
+    public void Dispose()
+    {
+        if (m_server != null) m_server.Close();
+        UIPageManager.Release();
+        DictDataManager.Release();
+        StandInHost.Quit();
+        NetManager.ResetNet();
+        // The role's records go with the test, as a new login makes them anew.
+        UserManager.Release();
+        HeroManager.Release();
+        TalismanManager.Release();
+        StandInHost.DataFolder = m_oldFolder;
+        Directory.Delete(m_folder, true);
+    }
+
+    static void Copy(string from, string to)
+    {
+        Directory.CreateDirectory(to);
+        foreach (string file in Directory.GetFiles(from)) File.Copy(file, Path.Combine(to, Path.GetFileName(file)));
+        foreach (string dir in Directory.GetDirectories(from)) Copy(dir, Path.Combine(to, Path.GetFileName(dir)));
+    }
+
+    // A server on this machine that keeps each request and answers it with what reply makes of it.
+    void Serve(Func<object, object> reply)
+    {
+        TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
+        probe.Start();
+        string address = "127.0.0.1:" + ((IPEndPoint)probe.LocalEndpoint).Port;
+        probe.Stop();
+        File.WriteAllText(Path.Combine(m_folder, "serverIp.txt"), address + "\n");
+        m_reply = reply;
+        m_server = new HttpListener();
+        m_server.Prefixes.Add("http://" + address + "/badperson/api/");
+        m_server.Start();
+        Thread answer = new Thread(() =>
+        {
+            while (m_server.IsListening)
+            {
+                HttpListenerContext context;
+                try { context = m_server.GetContext(); } catch (HttpListenerException) { return; } catch (ObjectDisposedException) { return; }
+                MemoryStream body = new MemoryStream();
+                context.Request.InputStream.CopyTo(body);
+                Dictionary<int, Packet> packets = new Dictionary<int, Packet>();
+                PacketBundle.ToObject(body.ToArray(), ref packets);
+                foreach (Packet packet in packets.Values)
+                {
+                    object sc = m_reply(packet.kBody);
+                    lock (m_requests) m_requests.Add(packet.kBody);
+                    byte[] data;
+                    PacketBundle.ToMsg((int)typeof(OpDefine).GetField(sc.GetType().Name).GetRawConstantValue(), sc, out data);
+                    context.Response.OutputStream.Write(data, 0, data.Length);
+                }
+                context.Response.Close();
+            }
+        });
+        answer.IsBackground = true;
+        answer.Start();
+        NetManager.Instance.InitMainServerNet();
+    }
+
+    // Frames run, the net's replies handled on each, until the condition holds or three seconds pass.
+    static void RunUntil(Func<bool> done)
+    {
+        for (int i = 0; i < 300 && !done(); i++)
+        {
+            StandInHost.RunFrame(1f / 30f);
+            NetManager.Instance.NetTick(1f / 30f);   // as the game's own frame does
+            Thread.Sleep(10);
+        }
+    }
+
+    // The texts of the short messages showing now.
+    static List<string> Tips()
+    {
+        return new List<PopMsgBox>(UnityEngine.Object.FindObjectsOfType<PopMsgBox>()).ConvertAll(box => box.m_Content.text);
+    }
+
+    static void Tap(UIPage page, string path)
+    {
+        UICamera.Tap(page.transform.Find(path).gameObject);
+    }
+
+    // The hero page's talisman slot opens the page on the hero; its wear tab is shown once tapped.
+    UIPage OpenOnHero()
+    {
+        TalismanManager.Instance.curShowHero = HeroManager.Instance.GetHero(1002);
+        UIPage page = UIPageManager.Instance.OpenPage("Talisman/UITalismanPage", "type=1", true);
+        StandInHost.RunFrame(1f / 30f);
+        Tap(page, "Tabs/0");
+        return page;
+    }
+
+    [Fact]
+    public void TalismanChosenOnTheWearTabIsWornByTheHero()
+    {
+        Serve(request => new SCEquipTalisman
+        {
+            talismanInfo = new TalismanInfo { talismanId = 1, name = "Jade Seal", goodsId = 30201, quality = 2, durability = 100, durabilityMax = 100, equippedHero = 1002 },
+        });
+        TalismanManager.Instance.unlockHeroList.Add(1002);
+        UIPage page = OpenOnHero();
+        Assert.Equal("Bronze Mirror", page.transform.Find(Equip + "Details/Panel/Item/Name").GetComponent<UILabel>().text);
+
+        Tap(page, Equip + "Scroll/Grid/11/Icon/Bg");
+        Tap(page, Equip + "EquipBtn");
+        RunUntil(() => TalismanManager.Instance.GetTalismanInfo(1).equippedHeroId == 1002);
+
+        CSEquipTalisman sent = Assert.IsType<CSEquipTalisman>(Assert.Single(m_requests));
+        Assert.Equal(1002, sent.heroId);
+        Assert.Equal(1, sent.talismanId);
+        Assert.True(page.transform.Find(Equip + "UnEquipBtn").gameObject.activeSelf);
+    }
+
+    [Fact]
+    public void SlotUnlockWithTooLittleMaterialGetsThePanelsTipWithNothingSent()
+    {
+        Serve(request => new SCUnlockTalisman { heroId = 1002 });
+        UIPage page = OpenOnHero();
+        Assert.True(page.transform.Find(Equip + "Lock").gameObject.activeSelf);
+
+        Tap(page, Equip + "Lock");
+        Assert.Equal("0/1", page.transform.Find(Equip + "LockTips/LockTipsPanel(Clone)/Cost").GetComponent<UILabel>().text.Replace("[ff0000]", "").Replace("[-]", ""));
+        Tap(page, Equip + "LockTips/LockTipsPanel(Clone)/UnlockBtn");
+        StandInHost.RunFrame(1f / 30f);
+
+        Assert.Contains(LanguageManager.Instance.GetText("Talisman", "noMaterial"), Tips());
+        RunUntil(() => m_requests.Count > 0);
+        Assert.Empty(m_requests);
+        Assert.DoesNotContain(1002, TalismanManager.Instance.unlockHeroList);
+    }
+
+    [Fact]
+    public void TalismanCompoundedOnItsPageIsTheRoles()
+    {
+        Serve(request => request is CSGetComposeList
+            ? (object)new SCGetComposeList { composeInfos = { new ComposeInfo { talismanId = 3, goodsId = 30101, durability = 100, level = 1,
+                compoundMaterial = new SelectedItem { classId = 2, objId = 30102, number = 2 }, compoundCost = new SelectedItem { objId = 1, number = 100 } } } }
+            : new SCComposeTalisman { talismanConfigId = 3, talismanInfo = new TalismanInfo { talismanId = 3, name = "Iron Bell", goodsId = 30101, durabilityMax = 100 } });
+
+        TalismanManager.Instance.OpenComposePage();   // as the wear tab's compound button does
+        RunUntil(() => UIPageManager.Instance.GetPage("Talisman/UITalismanCompoundPage") != null);
+        UIPage page = UIPageManager.Instance.GetPage("Talisman/UITalismanCompoundPage");
+        StandInHost.RunFrame(1f / 30f);
+        Tap(page, "ComposeBtn");
+        Tap(Assert.IsType<YesAndNoBox>(UIPageManager.Instance.CurPage), "All/Left");   // the page asks first
+        RunUntil(() => TalismanManager.Instance.GetTalismanInfo(3) != null);
+
+        Assert.Equal(3, Assert.IsType<CSComposeTalisman>(m_requests[1]).talismanConfigId);
+        Assert.Equal("Iron Bell", TalismanManager.Instance.GetTalismanInfo(3).name);
+    }
+}
