@@ -203,4 +203,27 @@ public class TalismanTests : IDisposable
         Assert.Equal(3, Assert.IsType<CSComposeTalisman>(m_requests[1]).talismanConfigId);
         Assert.Equal("Iron Bell", TalismanManager.Instance.GetTalismanInfo(3).name);
     }
+    [Fact]
+    public void TalismanResetOnTheResetTabShowsTheDrawnAttributeBesideTheOldOnes()
+    {
+        Serve(request => new SCResetTalismanFixedAndRandomAttr
+        {
+            talismanInfo = new TalismanInfo { talismanId = 2, name = "Bronze Mirror", goodsId = 30202, quality = 3, durability = 100, durabilityMax = 100, isNB = { false, false, false },
+                toRandomAttrResetList = { new TalismanAttrValue { attrId = 1, attrName = "Attack", attrValueType = "a", attrValue = 12, maxAttrValue = 20 } } },
+        });
+        foreach (TalismanData t in TalismanManager.Instance.GetAllTalismanInfo()) t.isNB = new List<bool> { false, false, false };
+        TalismanManager.Instance.LastChoseTalismanId = 2;
+        UIPage page = UIPageManager.Instance.OpenPage("Talisman/UITalismanPage", "type=1", true);
+        StandInHost.RunFrame(1f / 30f);
+        Tap(page, "Tabs/2");
+        const string Reset = "Reset/ResetContent(Clone)/Have/";
+
+        Tap(page, Reset + "BuildBtn");
+        RunUntil(() => page.transform.Find(Reset + "New/Grid/TalisAtrCell(Clone)") != null);
+
+        CSResetTalismanFixedAndRandomAttr sent = Assert.IsType<CSResetTalismanFixedAndRandomAttr>(Assert.Single(m_requests));
+        Assert.Equal(2, sent.talismanId);
+        Assert.Equal("Attack", page.transform.Find(Reset + "New/Grid/TalisAtrCell(Clone)/Name").GetComponent<UILabel>().text);
+        Assert.True(page.transform.Find(Reset + "SaveBtn").gameObject.activeSelf);
+    }
 }
