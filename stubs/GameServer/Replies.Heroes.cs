@@ -2,8 +2,12 @@
 // kept in memory per role, as the account told it: a level up is the hero's next level, a star up its next star,
 // a summoned hero joins at level 1 and star 1, a skill level up adds the levels the request counts, the skills'
 // places, the line-up, the zhen yan levels, the gifts to a hero and the help-fight heroes are those the requests
-// name, and a reset (break down) puts the hero back to level 1 and star 1. The replies carry the role's records as
-// they now stand. No cost, cap or other game rule is computed here: the client checks those itself before it sends.
+// name, and a reset (break down) puts the hero and its skills back to level 1 and star 1. Each level up is kept as
+// one experience pill (goods 31101) given to the hero, and a reset's preview and reply list those pills back. The
+// replies carry the role's records as they now stand; the server's switches turn the hero reset (15) on. A role
+// starts with its own hero and one other (1001, or 1002 for a role of 1001) at level 1, ten soul stones of its own
+// hero and ten of hero 1003; the help-fight list offers the role's other heroes. No cost, cap or other game rule is
+// computed here: the client checks those itself before it sends.
 using System.Collections.Generic;
 using CysaVel.PB;
 
@@ -17,6 +21,7 @@ public partial class Replies
         public readonly List<BattleHero> Team = new List<BattleHero>();
         public readonly List<ZhenYanItem> ZhenYans = new List<ZhenYanItem>();
         public readonly List<InstHeroHelpFightInfo> HelpFights = new List<InstHeroHelpFightInfo>();
+        public readonly Dictionary<int, int> Pills = new Dictionary<int, int>();
         public readonly InstHeroSkillPoint SkillPoint = new InstHeroSkillPoint { curPoint = 10 };
     }
 
@@ -39,6 +44,7 @@ public partial class Replies
             m_heroes[role.PlayerId] = heroes = new Heroes();
             heroes.List.Add(new InstPlayerHero { playerId = role.PlayerId, heroId = role.HeroId, heroLevel = role.Level, star = 1, heroQualityId = 1 });
             heroes.Team.Add(new BattleHero { playerId = role.PlayerId, heroId = role.HeroId });
+            heroes.List.Add(new InstPlayerHero { playerId = role.PlayerId, heroId = role.HeroId == 1001 ? 1002 : 1001, heroLevel = 1, star = 1, heroQualityId = 1 });
         }
         return heroes;
     }
@@ -50,11 +56,22 @@ public partial class Replies
         return hero;
     }
 
+    static int Pills(Heroes heroes, int heroId)
+    {
+        int pills;
+        return heroes.Pills.TryGetValue(heroId, out pills) ? pills : 0;
+    }
+
     void FeatureHeroes(object request, object reply)
     {
         if (m_current == null) return;
         Heroes heroes = HeroesOf(m_current);
-        if (request is CSGetPlayerInfo) ((SCGetPlayerInfo)reply).playerBaseInfo.skillPointNum = heroes.SkillPoint.curPoint;
+        if (request is CSGetPlayerInfo)
+        {
+            ((SCGetPlayerInfo)reply).skillPont = heroes.SkillPoint;
+            foreach (int id in new[] { m_current.HeroId, 1003 })
+                ((SCGetPlayerInfo)reply).playerGoods.Add(new InstPlayerGoods { goodsId = 30000 + id, stackNum = 10 });
+        }
         else if (request is CSGetPlayerMainGrowInfo)
         {
             SCGetPlayerMainGrowInfo r = (SCGetPlayerMainGrowInfo)reply;
@@ -65,6 +82,8 @@ public partial class Replies
             r.pveTeam.Clear();
             r.pveTeam.AddRange(heroes.Team);
         }
+        else if (request is CSGetHeroHelpFightIdList)
+            ((SCGetHeroHelpFightIdList)reply).heroIds.AddRange(heroes.List.FindAll(x => x.heroId != ((CSGetHeroHelpFightIdList)request).heroId).ConvertAll(x => x.heroId));
         else if (request is CSGetPlayerOtherGrowInfo)
         {
             SCGetPlayerOtherGrowInfo r = (SCGetPlayerOtherGrowInfo)reply;
@@ -76,12 +95,15 @@ public partial class Replies
             InstPlayerHero hero = HeroOf(heroes, request is CSHeroLevelUpOnekey ? ((CSHeroLevelUpOnekey)request).heroId : ((CSGiveHeroExpGoodses)request).heroId);
             hero.heroLevel++;
             hero.currentExp = 0;
+            heroes.Pills[hero.heroId] = Pills(heroes, hero.heroId) + 1;
+            Program.Log("heroes: hero " + hero.heroId + " up to level " + hero.heroLevel);
             ((SCGiveHeroExpGoodses)reply).instPlayerHero = hero;
         }
         else if (request is CSUpgradeHeroStar)
         {
             InstPlayerHero hero = HeroOf(heroes, ((CSUpgradeHeroStar)request).heroId);
             hero.star++;
+            Program.Log("heroes: hero " + hero.heroId + " up to star " + hero.star);
             ((SCUpgradeHeroStar)reply).instPlayerHero = hero;
         }
         else if (request is CSUpgradeHeroQuality)
@@ -100,6 +122,7 @@ public partial class Replies
             skill.skillLevel += System.Math.Max(1, q.levelCount);
             SCHeroSkillUpLevel r = (SCHeroSkillUpLevel)reply;
             r.instHeroSkill.Add(skill);
+            Program.Log("heroes: hero " + q.heroId + "'s skill " + q.skillId + " up to level " + skill.skillLevel);
             r.skillPoint = heroes.SkillPoint;
         }
         else if (request is CSChangeHeroSkillPos)
@@ -107,6 +130,7 @@ public partial class Replies
             CSChangeHeroSkillPos q = (CSChangeHeroSkillPos)request;
             heroes.Places.RemoveAll(x => x.heroId == q.heroId);
             heroes.Places.AddRange(q.instHeroSkillPos);
+            Program.Log("heroes: hero " + q.heroId + "'s skills in use: " + string.Join(", ", q.instHeroSkillPos.ConvertAll(x => x.skillId + " at " + x.index)));
         }
         else if (request is CSChangePveTeam)
         {
@@ -120,18 +144,35 @@ public partial class Replies
             if (zhenYan == null) heroes.ZhenYans.Add(zhenYan = new ZhenYanItem { zhenYanId = id });
             zhenYan.zhenYanLevel++;
             ((SCZhenYanUpLevel)reply).zhenYanItem = zhenYan;
+            Program.Log("heroes: zhen yan " + id + " up to level " + zhenYan.zhenYanLevel);
         }
         else if (request is CSZhenFaReset) heroes.ZhenYans.Clear();
         else if (request is CSHeroGatherGiveGift)
+        {
             ((SCHeroGatherGiveGift)reply).instHero = HeroOf(heroes, ((CSHeroGatherGiveGift)request).heroId);
+            Program.Log("heroes: a gift to hero " + ((CSHeroGatherGiveGift)request).heroId);
+        }
+        else if (request is CSGetModulesOnOffList) ((SCGetModulesOnOffList)reply).modulesOnOffList.Add(new ModulesOnOff { id = 15, nameValue = "1" });
+        else if (request is CSQueryResetHeroGet)
+        {
+            int id = ((CSQueryResetHeroGet)request).heroId;
+            if (Pills(heroes, id) > 0) ((SCQueryResetHeroGet)reply).getItems.Add(new SelectedItem { classId = (int)DictClassEnum.Goods, objId = 31101, number = Pills(heroes, id) });
+        }
         else if (request is CSResetHero)
         {
             InstPlayerHero hero = HeroOf(heroes, ((CSResetHero)request).heroId);
+            if (Pills(heroes, hero.heroId) > 0) ((SCResetHero)reply).getItems.Add(new SelectedItem { classId = (int)DictClassEnum.Goods, objId = 31101, number = Pills(heroes, hero.heroId) });
+            heroes.Pills.Remove(hero.heroId);
+            Program.Log("heroes: hero " + hero.heroId + " reset to level 1 and star 1");
             hero.heroLevel = 1;
             hero.star = 1;
             hero.currentExp = 0;
-            heroes.Skills.RemoveAll(x => x.heroId == hero.heroId);
             SCResetHero r = (SCResetHero)reply;
+            foreach (InstHeroSkill skill in heroes.Skills.FindAll(x => x.heroId == hero.heroId))
+            {
+                skill.skillLevel = 1;
+                r.instHeroSkills.Add(skill);
+            }
             r.hero = hero;
             r.instHeroSkillPos.AddRange(heroes.Places.FindAll(x => x.heroId == hero.heroId));
             r.skillPoint = heroes.SkillPoint;
@@ -142,6 +183,7 @@ public partial class Replies
             InstHeroHelpFightInfo help = heroes.HelpFights.Find(x => x.heroId == q.heroId);
             if (help == null) heroes.HelpFights.Add(help = new InstHeroHelpFightInfo { heroId = q.heroId });
             help.beEquipedHeroId = q.beEquipedHeroId;
+            Program.Log("heroes: hero " + q.beEquipedHeroId + " helps hero " + q.heroId + " fight");
             ((SCEquipHeroHelpFight)reply).hero = help;
         }
     }
