@@ -32,7 +32,6 @@ public class ArenaBattleTests
         try
         {
             BattleStageTests.Start(server);
-            HandedOnRows();
             ArenaManager.Instance.GetEnterArenaInfo(null);
             BattleStageTests.Frames(() => ArenaManager.Instance.CurArenaInfo != null);
             // The challenge button's request; outside the town the reply is kept and the stage is left to the
@@ -53,34 +52,6 @@ public class ArenaBattleTests
             server.Dispose();
             BattleStageTests.Stop(oldFolder);
         }
-    }
-
-    // The arena's rows handed on for the shared tables (the arena scene, its born points, the top ten's rank, the
-    // duel's behaviours), added to the test's data copy while main lacks them, and the tables read again.
-    static void HandedOnRows()
-    {
-        string dict = System.IO.Path.Combine(StandInHost.DataFolder, "Resources", "Dict");
-        string[][] rows =
-        {
-            new[] { "common_config.txt", "92\t20", "103\t90001", "104\t10301|10302|10303|10304|10305|10306|10307|10308", "105\t90" },
-            new[] { "battle_config.txt", "2\t1" },
-            new[] { "scene_point_xinshou.txt", "10301\txinshou\t10301\t-3\t0\t-3\t90", "10302\txinshou\t10302\t-3\t0\t-1\t90", "10303\txinshou\t10303\t-3\t0\t1\t90",
-                "10304\txinshou\t10304\t-3\t0\t3\t90", "10305\txinshou\t10305\t3\t0\t-3\t270", "10306\txinshou\t10306\t3\t0\t-1\t270",
-                "10307\txinshou\t10307\t3\t0\t1\t270", "10308\txinshou\t10308\t3\t0\t3\t270" },
-        };
-        foreach (string[] table in rows)
-        {
-            string path = System.IO.Path.Combine(dict, table[0]);
-            string have = System.IO.File.ReadAllText(path);
-            if (!have.EndsWith("\n")) have += "\n";
-            for (int i = 1; i < table.Length; i++)
-                if (!have.Contains(table[i] + "\n")) have += table[i] + "\n";
-            System.IO.File.WriteAllText(path, have);
-        }
-        DictDataManager.Release();
-        bool loaded = false;
-        DictDataManager.Instance.Init("Dict/", () => loaded = true);
-        BattleStageTests.Frames(() => loaded, 300);
     }
 
     static PlayerFightingObj Fighter(long id, string name, int hero)
