@@ -6,7 +6,7 @@ using Xunit;
 
 // Issue #21: the arena battle, challenged as the arena page challenges (its team and the enemy's rank sent, the
 // server's two fighting records kept), and the arena stage's battle built on the engine from them, its page open.
-public class ArenaBattleTests
+public class ArenaStageTests
 {
     const long Enemy = 20012;
 
