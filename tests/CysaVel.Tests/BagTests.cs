@@ -10,6 +10,7 @@ using CysaVel.PB;
 using CysaVel.UI;
 using UnityEngine;
 using Xunit;
+using static Harness;
 
 // Issue #23: the bag, equipment, shop, lottery and payment jobs on the data that ships beside the code, their
 // pages opened through UIPageManager, their requests sent by the game's own net code to a server in the test
@@ -22,13 +23,6 @@ public class BagTests : IDisposable
     readonly List<object> m_requests = new List<object>();
     // The test's own answer to a request (null: the paired reply, empty, with the success code).
     Func<object, object> m_answer = request => null;
-
-    static void Copy(string from, string to)
-    {
-        Directory.CreateDirectory(to);
-        foreach (string file in Directory.GetFiles(from)) File.Copy(file, Path.Combine(to, Path.GetFileName(file)));
-        foreach (string dir in Directory.GetDirectories(from)) Copy(dir, Path.Combine(to, Path.GetFileName(dir)));
-    }
 
     public BagTests()
     {

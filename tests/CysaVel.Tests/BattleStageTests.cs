@@ -9,6 +9,7 @@ using CysaVel.PB;
 using CysaVel.UI;
 using UnityEngine;
 using Xunit;
+using static Harness;
 
 // Issue #21: each battle stage entered as its page enters it, played on the battle engine to its result
 // page, the result reported where the code reports it, and back to the town.
@@ -62,13 +63,6 @@ public class BattleStageTests
         public T Last<T>() { lock (Received) return (T)Received.FindLast(x => x is T); }
 
         public void Dispose() { m_listener.Close(); }
-    }
-
-    static void Copy(string from, string to)
-    {
-        Directory.CreateDirectory(to);
-        foreach (string file in Directory.GetFiles(from)) File.Copy(file, Path.Combine(to, Path.GetFileName(file)), true);
-        foreach (string dir in Directory.GetDirectories(from)) Copy(dir, Path.Combine(to, Path.GetFileName(dir)));
     }
 
     internal static void Frames(Func<bool> until, int max = 30 * 120)

@@ -4,6 +4,7 @@ using CysaVel;
 using CysaVel.UI;
 using UnityEngine;
 using Xunit;
+using static Harness;
 
 // Issue #18, part 3: the tutorial battle, entered as the login stage enters it after the version check,
 // runs on the battle engine to its end and goes back to the login stage.
@@ -17,13 +18,6 @@ public class GuideBattleTests
             if (Directory.Exists(data)) return data;
         }
         throw new DirectoryNotFoundException("002_CysaVel/data");
-    }
-
-    static void Copy(string from, string to)
-    {
-        Directory.CreateDirectory(to);
-        foreach (string file in Directory.GetFiles(from)) File.Copy(file, Path.Combine(to, Path.GetFileName(file)), true);
-        foreach (string dir in Directory.GetDirectories(from)) Copy(dir, Path.Combine(to, Path.GetFileName(dir)));
     }
 
     [Fact]

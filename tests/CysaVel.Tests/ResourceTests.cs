@@ -3,18 +3,12 @@ using System.IO;
 using AssetLoad;
 using UnityEngine;
 using Xunit;
+using static Harness;
 
 // Issue #16: the login stage's resource step (LoginState_ResPrepare, then the table load that follows the
 // version check) on the data that ships beside the code.
 public class ResourceTests
 {
-    static void Copy(string from, string to)
-    {
-        Directory.CreateDirectory(to);
-        foreach (string file in Directory.GetFiles(from)) File.Copy(file, Path.Combine(to, Path.GetFileName(file)));
-        foreach (string dir in Directory.GetDirectories(from)) Copy(dir, Path.Combine(to, Path.GetFileName(dir)));
-    }
-
     [Fact]
     public void ResourceStepReadsBothManifestsAndLoadsEveryTable()
     {

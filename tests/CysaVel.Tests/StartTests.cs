@@ -4,6 +4,7 @@ using CysaVel;
 using CysaVel.UI;
 using UnityEngine;
 using Xunit;
+using static Harness;
 
 // Issue #13: the start as the host program does it, on the data that ships beside the code.
 public class StartTests
@@ -16,13 +17,6 @@ public class StartTests
             if (Directory.Exists(data)) return data;
         }
         throw new DirectoryNotFoundException("002_CysaVel/data");
-    }
-
-    static void Copy(string from, string to)
-    {
-        Directory.CreateDirectory(to);
-        foreach (string file in Directory.GetFiles(from)) File.Copy(file, Path.Combine(to, Path.GetFileName(file)));
-        foreach (string dir in Directory.GetDirectories(from)) Copy(dir, Path.Combine(to, Path.GetFileName(dir)));
     }
 
     [Fact]

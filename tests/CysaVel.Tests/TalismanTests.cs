@@ -1,15 +1,13 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using System.Net;
-using System.Net.Sockets;
-using System.Threading;
 using AssetLoad;
 using CysaVel;
 using CysaVel.PB;
 using CysaVel.UI;
 using UnityEngine;
 using Xunit;
+using static Harness;
 
 // Issue #27, the talisman pages: the hero's talisman page (Talisman/UITalismanPage, its wear tab) and the
 // compound page opened through UIPageManager on the data that ships beside the code, the role's records filled
@@ -21,8 +19,7 @@ public class TalismanTests : IDisposable
     readonly string m_oldFolder = StandInHost.DataFolder;
     readonly string m_folder = Path.Combine(Path.GetTempPath(), "cysavel-talisman-" + Guid.NewGuid().ToString("N"));
     readonly List<object> m_requests = new List<object>();
-    HttpListener m_server;
-    Func<object, object> m_reply;
+    ReplyServer m_server;
 
     public TalismanTests()
     {
@@ -68,73 +65,6 @@ public class TalismanTests : IDisposable
         Directory.Delete(m_folder, true);
     }
 
-    static void Copy(string from, string to)
-    {
-        Directory.CreateDirectory(to);
-        foreach (string file in Directory.GetFiles(from)) File.Copy(file, Path.Combine(to, Path.GetFileName(file)));
-        foreach (string dir in Directory.GetDirectories(from)) Copy(dir, Path.Combine(to, Path.GetFileName(dir)));
-    }
-
-    // A server on this machine that keeps each request and answers it with what reply makes of it.
-    void Serve(Func<object, object> reply)
-    {
-        TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
-        probe.Start();
-        string address = "127.0.0.1:" + ((IPEndPoint)probe.LocalEndpoint).Port;
-        probe.Stop();
-        File.WriteAllText(Path.Combine(m_folder, "serverIp.txt"), address + "\n");
-        m_reply = reply;
-        m_server = new HttpListener();
-        m_server.Prefixes.Add("http://" + address + "/badperson/api/");
-        m_server.Start();
-        Thread answer = new Thread(() =>
-        {
-            while (m_server.IsListening)
-            {
-                HttpListenerContext context;
-                try { context = m_server.GetContext(); } catch (HttpListenerException) { return; } catch (ObjectDisposedException) { return; }
-                MemoryStream body = new MemoryStream();
-                context.Request.InputStream.CopyTo(body);
-                Dictionary<int, Packet> packets = new Dictionary<int, Packet>();
-                PacketBundle.ToObject(body.ToArray(), ref packets);
-                foreach (Packet packet in packets.Values)
-                {
-                    object sc = m_reply(packet.kBody);
-                    lock (m_requests) m_requests.Add(packet.kBody);
-                    byte[] data;
-                    PacketBundle.ToMsg((int)typeof(OpDefine).GetField(sc.GetType().Name).GetRawConstantValue(), sc, out data);
-                    context.Response.OutputStream.Write(data, 0, data.Length);
-                }
-                context.Response.Close();
-            }
-        });
-        answer.IsBackground = true;
-        answer.Start();
-        NetManager.Instance.InitMainServerNet();
-    }
-
-    // Frames run, the net's replies handled on each, until the condition holds or three seconds pass.
-    static void RunUntil(Func<bool> done)
-    {
-        for (int i = 0; i < 300 && !done(); i++)
-        {
-            StandInHost.RunFrame(1f / 30f);
-            NetManager.Instance.NetTick(1f / 30f);   // as the game's own frame does
-            Thread.Sleep(10);
-        }
-    }
-
-    // The texts of the short messages showing now.
-    static List<string> Tips()
-    {
-        return new List<PopMsgBox>(UnityEngine.Object.FindObjectsOfType<PopMsgBox>()).ConvertAll(box => box.m_Content.text);
-    }
-
-    static void Tap(UIPage page, string path)
-    {
-        UICamera.Tap(page.transform.Find(path).gameObject);
-    }
-
     // The hero page's talisman slot opens the page on the hero; its wear tab is shown once tapped.
     UIPage OpenOnHero()
     {
@@ -143,6 +73,11 @@ public class TalismanTests : IDisposable
         StandInHost.RunFrame(1f / 30f);
         Tap(page, "Tabs/0");
         return page;
+    }
+
+    void Serve(Func<object, object> reply)
+    {
+        m_server = new ReplyServer(m_folder, m_requests, reply);
     }
 
     [Fact]

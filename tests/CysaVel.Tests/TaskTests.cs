@@ -6,6 +6,7 @@ using CysaVel.PB;
 using CysaVel.UI;
 using UnityEngine;
 using Xunit;
+using static Harness;
 
 // Issue #26: the tasks, sign-in, seven days, the guide and the other pages of the town's side, opened
 // as the game opens them, on the shipped tables and views, with the records filled by the game's own
@@ -24,13 +25,6 @@ public class TaskTests : IDisposable
             if (Directory.Exists(data)) return data;
         }
         throw new DirectoryNotFoundException("002_CysaVel/data");
-    }
-
-    static void Copy(string from, string to)
-    {
-        Directory.CreateDirectory(to);
-        foreach (string file in Directory.GetFiles(from)) File.Copy(file, Path.Combine(to, Path.GetFileName(file)), true);
-        foreach (string dir in Directory.GetDirectories(from)) Copy(dir, Path.Combine(to, Path.GetFileName(dir)));
     }
 
     // The shipped data, its tables loaded, a scene for the pages and the role as the player reply gives it.

@@ -10,6 +10,7 @@ using CysaVel.PB;
 using CysaVel.UI;
 using UnityEngine;
 using Xunit;
+using static Harness;
 
 // Issues #18 and #20: the town entered as the TCP login enters it, with the role's records as the login's
 // handlers leave them, and the gateway's scene answer given to the game's own handler.
@@ -17,13 +18,6 @@ public class TownTests
 {
     const int Hero = 1002;
     const string Name = "Wanderer";
-
-    static void Copy(string from, string to)
-    {
-        Directory.CreateDirectory(to);
-        foreach (string file in Directory.GetFiles(from)) File.Copy(file, Path.Combine(to, Path.GetFileName(file)), true);
-        foreach (string dir in Directory.GetDirectories(from)) Copy(dir, Path.Combine(to, Path.GetFileName(dir)));
-    }
 
     static void Frames(Func<bool> until, int max = 30 * 60)
     {

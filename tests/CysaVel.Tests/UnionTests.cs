@@ -7,6 +7,7 @@ using CysaVel.PB;
 using CysaVel.UI;
 using UnityEngine;
 using Xunit;
+using static Harness;
 
 // Issue #25: the union, country, arena, champions and ranking pages, opened and used through the game's own
 // code on the views that ship. Each request the page sends waits in the net queue; the test answers it as the
@@ -38,13 +39,6 @@ public class UnionTests : IDisposable
         HTTPManager.Instance.m_sendQueue.Clear();
         StandInHost.DataFolder = m_oldFolder;
         Directory.Delete(m_folder, true);
-    }
-
-    static void Copy(string from, string to)
-    {
-        Directory.CreateDirectory(to);
-        foreach (string file in Directory.GetFiles(from)) File.Copy(file, Path.Combine(to, Path.GetFileName(file)));
-        foreach (string dir in Directory.GetDirectories(from)) Copy(dir, Path.Combine(to, Path.GetFileName(dir)));
     }
 
     void Write(string path, string text)
