@@ -22,7 +22,6 @@ namespace UnityEngine
         public static string dataPath { get { return Dir(null); } }
         public static string persistentDataPath { get { return Dir("persistent"); } }
         public static string streamingAssetsPath { get { return Dir("StreamingAssets"); } }
-        public static string temporaryCachePath { get { return Dir("cache"); } }
         public static bool isEditor { get { return false; } }
         public static bool isPlaying { get { return true; } }
         public static RuntimePlatform platform { get { return RuntimePlatform.LinuxPlayer; } }
