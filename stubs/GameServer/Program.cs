@@ -123,7 +123,7 @@ static class Program
                 byte[] frame = new byte[PacketBundle.HeadSize + PacketBundle.ReadInt(head, 4)];
                 head.CopyTo(frame, 0);
                 if (!ReadAll(stream, frame, PacketBundle.HeadSize)) break;
-                byte[] answer = replies.AnswerGateway(frame);
+                byte[] answer = replies.AnswerGateway(frame, stream);
                 lock (stream) stream.Write(answer, 0, answer.Length);
             }
         }

@@ -61,6 +61,10 @@ public partial class Replies
     readonly Dictionary<string, Account> m_accounts = new Dictionary<string, Account>();
     readonly Dictionary<string, Role> m_sessions = new Dictionary<string, Role>();
     Role m_current;
+    // The role that logged in on each gateway link (CSLoginTcp): a gateway request is answered as that role's, so
+    // that two clients each keep their own; an HTTP request carries no session and is the last login's.
+    readonly Dictionary<object, Role> m_links = new Dictionary<object, Role>();
+    object m_link;
     long m_nextPlayerId = 10001;
 
     static Replies()
@@ -87,7 +91,7 @@ public partial class Replies
     string NoticeUrl { get { return "http://" + m_address + ApiPath + "/notice?from=stand-in"; } }
 
     public byte[] AnswerHttp(byte[] data) { return Answer("HTTP", data); }
-    public byte[] AnswerGateway(byte[] frame) { return Answer("gateway", frame); }
+    public byte[] AnswerGateway(byte[] frame, object link) { return Answer("gateway", frame, link); }
 
     // An empty message named in OpDefine, framed, for the gateway to push.
     public static byte[] EmptyFrame(string name)
@@ -100,7 +104,7 @@ public partial class Replies
         return frame;
     }
 
-    byte[] Answer(string way, byte[] data)
+    byte[] Answer(string way, byte[] data, object link = null)
     {
         Dictionary<int, Packet> packets = new Dictionary<int, Packet>();
         int status = PacketBundle.ToObject(data, ref packets);
@@ -116,6 +120,9 @@ public partial class Replies
             object reply;
             lock (m_lock)
             {
+                Role own;
+                m_link = link;
+                if (link != null && m_links.TryGetValue(link, out own)) m_current = own;
                 reply = Reply(packet.nOpCode, packet.kBody, out replyCode);
                 foreach (byte[] with in m_with) answer.AddRange(with);
                 m_with.Clear();
@@ -222,6 +229,7 @@ public partial class Replies
             string key = ((CSLoginTcp)request).sessionKey ?? string.Empty;
             bool known = m_sessions.TryGetValue(key, out role);
             if (known) m_current = role;
+            if (known && m_link != null) m_links[m_link] = role;
             ((SCLoginTcp)reply).errorCode = known ? 0 : 1;
         }
         else if (request is CSGetGatewayInfo)
