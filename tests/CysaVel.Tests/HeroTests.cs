@@ -149,7 +149,8 @@ public class HeroTests : IDisposable
         // The box (one page, opened again) adds its buttons' handlers at each opening, as its code says: the
         // second opening's yes sends the summon more than once.
         Assert.NotEmpty(m_requests);
-        Assert.All(m_requests, request => Assert.Equal(1003, Assert.IsType<CSSummonHero>(request).heroId));
+        // The hero got also asks about the push pay that a hero gained may bring (issue #26's condition).
+        Assert.All(m_requests.FindAll(request => !(request is CSCheckPushPay)), request => Assert.Equal(1003, Assert.IsType<CSSummonHero>(request).heroId));
         Assert.True(HeroManager.Instance.IsOwnHero(1003));
         UIGetHeroPage got = (UIGetHeroPage)UIPageManager.Instance.CurPage;
         Assert.Equal(LanguageManager.Instance.GetText("zhenRong", "aptitude") + "：1", got.m_HeroAptitude.text);
