@@ -1,5 +1,6 @@
 // Part of the game server stand-in: the arena battle's replies. The attack answers with the two sides' fighting
-// records (the attacker's team as it sends it, the defender's hero from its role) and a seed; the battle engine in
+// records (the attacker's team as it sends it, the defender's hero from its role; each hero's attack and defences
+// are its hero table row's defaults) and a seed; the battle engine in
 // the client fights it out. The result is taken as the client reports it: a win over a better placed player swaps
 // the two places (the arena's order in Replies.Union.cs).
 using System;
@@ -21,6 +22,14 @@ public partial class Replies
         {
             HeroInfo info = member.heroId == hero.instPlayerHeros.heroId ? hero : TownPlayer(new Role { PlayerId = role.PlayerId, HeroId = member.heroId, Level = role.Level }, null).playerAndHeroInfo.heroInfos[0];
             info.roleType = member.roleType;
+            // The hero table's row: attack type (column 10: 1 magic), default attack (29) and defences (30, 31).
+            string[] row = Rows("hero").Find(cells => cells.Length > 31 && cells[0] == member.heroId.ToString());
+            if (row != null)
+            {
+                if (row[10] == "1") info.heroProps.magAtk = float.Parse(row[29]); else info.heroProps.phyAtk = float.Parse(row[29]);
+                info.heroProps.phyDef = float.Parse(row[30]);
+                info.heroProps.magDef = float.Parse(row[31]);
+            }
             fighter.heroInfos.Add(info);
         }
         return fighter;

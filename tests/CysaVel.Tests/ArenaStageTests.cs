@@ -5,13 +5,14 @@ using UnityEngine;
 using Xunit;
 
 // Issue #21: the arena battle, challenged as the arena page challenges (its team and the enemy's rank sent, the
-// server's two fighting records kept), and the arena stage's battle built on the engine from them, its page open.
+// server's two fighting records kept), the arena stage's battle built on the engine from them, its page open, and
+// the duel fought by the heroes' own AI with the shipped skills to the result page, the result reported.
 public class ArenaStageTests
 {
     const long Enemy = 20012;
 
     [Fact]
-    public void AnArenaChallengeBuildsTheArenaBattleFromTheTwoRecords()
+    public void AnArenaChallengeIsFoughtFromTheTwoRecordsToItsReportedResult()
     {
         string oldFolder = StandInHost.DataFolder;
         BattleStageTests.Server server = new BattleStageTests.Server(request =>
@@ -46,6 +47,11 @@ public class ArenaStageTests
             BattleStageTests.Frames(() => UIPageManager.Instance.GetPage("BattleUI/UIArenaBattlePgae") != null && !StageMgr.Inst().IsLoading());
             Assert.Equal(2, SceneManager.Instance.m_battleEngine.roomData.init_attackers.Count + SceneManager.Instance.m_battleEngine.roomData.init_defenders.Count);
             Assert.Equal("Bruno", SceneManager.Instance.m_battleEngine.roomData.init_defenders[0].playerName);
+            Battle.Engine.EngineRoom room = SceneManager.Instance.m_battleEngine.roomData;
+            BattleStageTests.Frames(() => UIPageManager.Instance.GetPage("BattleResult/UIResultPage") != null, 30 * 100);
+            // A side fell (the hits reach the enemy the attack walked up to), and the engine's result is reported.
+            Assert.True(room.init_attackers[0].mainHero.isDead || room.init_defenders[0].mainHero.isDead);
+            Assert.Equal(ArenaManager.Instance.CurArenaInfo.BattleInfo.IsWin ? 1 : 0, server.Last<CSArenaResult>().result);
         }
         finally
         {
@@ -56,7 +62,7 @@ public class ArenaStageTests
 
     static PlayerFightingObj Fighter(long id, string name, int hero)
     {
-        HeroProp props = new HeroProp { maxHp = new MaxHp { baseHp = 1000 }, hp = 1000, mp = 100 };
+        HeroProp props = new HeroProp { maxHp = new MaxHp { baseHp = 1000 }, hp = 1000, mp = 100, moveSpeed = 5, magAtk = 100, magDef = 50 };
         PlayerFightingObj fighter = new PlayerFightingObj { instPlayers = new InstPlayer { playerId = id, nickName = name, level = 1, startHeroId = hero }, instRideInfo = new InstRideInfo() };
         fighter.heroInfos.Add(new HeroInfo { instPlayerHeros = new InstPlayerHero { playerId = id, heroId = hero, heroLevel = 1 }, heroProps = props, spareHP = 1000, spareMP = 100 });
         return fighter;
