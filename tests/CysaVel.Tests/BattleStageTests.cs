@@ -83,7 +83,7 @@ public class BattleStageTests
     // The game as it stands after the login: started, tables loaded, the role's records filled by the
     // game's own record setters (one hero in the fuben team, the first chapter open, the ride at its first
     // level and quality as the server gives it).
-    internal static void Start(Server server)
+    internal static void Start(Server server, params InstHeroSkillPos[] skillsInUse)
     {
         DirectoryInfo dir = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory);
         while (!Directory.Exists(Path.Combine(dir.FullName, "002_CysaVel", "data"))) dir = dir.Parent;
@@ -108,7 +108,7 @@ public class BattleStageTests
         NetManager.Instance.playerID = 10001;
         Player player = UserManager.Instance.CurPlayer;
         player.InitData(new InstPlayer { playerId = 10001, nickName = "tester", level = 1, startHeroId = Hero });
-        player.InitPlayerHero(new List<InstPlayerHero> { new InstPlayerHero { playerId = 10001, heroId = Hero, heroLevel = 1 } }, new List<InstHeroEquip>(), new List<InstHeroSkill>(), new List<InstHeroSkillPos>());
+        player.InitPlayerHero(new List<InstPlayerHero> { new InstPlayerHero { playerId = 10001, heroId = Hero, heroLevel = 1 } }, new List<InstHeroEquip>(), new List<InstHeroSkill>(), new List<InstHeroSkillPos>(skillsInUse));
         player.InitTeam(Hero, new List<BattleHero> { new BattleHero { playerId = 10001, heroId = Hero } }, new List<BattleHero>());
         player.InitPlayerEconomy(new InstPlayerEconomy());
         player.InitPlayerPower(new InstPlayerPower());
