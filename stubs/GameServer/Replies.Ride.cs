@@ -81,8 +81,8 @@ public partial class Replies
         if (request is CSGetPlayerInfo)
         {
             ((SCGetPlayerInfo)reply).playerBaseInfo.titleId = 1;
-            // The ride's goods in the role's bag: fodder, bridles and a White Stag token.
-            foreach (int[] g in new[] { new[] { 30101, 5 }, new[] { 30102, 5 }, new[] { 30103, 1 } })
+            // The ride's goods in the role's bag: fodder, bridles and a White Stag token; and acupoint pills.
+            foreach (int[] g in new[] { new[] { 30101, 5 }, new[] { 30102, 5 }, new[] { 30103, 1 }, new[] { 30104, 5 } })
                 ((SCGetPlayerInfo)reply).playerGoods.Add(new InstPlayerGoods { goodsId = g[0], stackNum = g[1] });
         }
         // The server's switches of the title system, the talismans, xin jue and tong xuan: on.
