@@ -1,7 +1,8 @@
 // The game server's stand-in, its talisman part: the material that unlocks a hero's talisman slot (one
 // fodder, goods 30101, which the role holds five of); the one talisman that can be compounded (the Iron Bell,
 // goods 30203, from two bridles and 100 gold), and the compounded talisman added to the role's talismans; a
-// reset's new attribute (Attack 12), kept beside the old ones. It computes no game rules.
+// reset's, rebuild's or replacement's new attribute (Attack 12, Defense 30, Health 80), kept beside the old
+// ones until it is saved. It computes no game rules.
 using CysaVel.PB;
 
 public partial class Replies
@@ -34,12 +35,61 @@ public partial class Replies
         else if (request is CSResetTalismanFixedAndRandomAttr && m_current != null)
         {
             // The reset's new attribute waits beside the old ones until it is saved.
-            TalismanInfo reset = GrowOf(m_current).Talismans.Find(t => t.talismanId == ((CSResetTalismanFixedAndRandomAttr)request).talismanId);
+            TalismanInfo reset = TalismanOf(((CSResetTalismanFixedAndRandomAttr)request).talismanId);
             if (reset == null) return;
             reset.toRandomAttrResetList.Clear();
             reset.toRandomAttrResetList.Add(new TalismanAttrValue { attrId = 1, attrName = "Attack", attrValueType = "a", attrValue = 12, minAttrValue = 5, maxAttrValue = 20 });
             reset.toResetPower = reset.score + 12;
             ((SCResetTalismanFixedAndRandomAttr)reply).talismanInfo = reset;
         }
+        else if (request is CSResetTalismanBasicAttr && m_current != null)
+        {
+            // A rebuild's new basic attribute waits until it is saved.
+            TalismanInfo rebuilt = TalismanOf(((CSResetTalismanBasicAttr)request).talismanId);
+            if (rebuilt == null) return;
+            rebuilt.toBasicAttrResetList.Clear();
+            rebuilt.toBasicAttrResetList.Add(new TalismanAttrValue { attrId = 2, attrName = "Defense", attrValueType = "a", attrValue = 30, minAttrValue = 10, maxAttrValue = 50 });
+            rebuilt.toBasicAttrResetScore = 30;
+            ((SCResetTalismanBasicAttr)reply).talismanInfo = rebuilt;
+        }
+        else if (request is CSReplaceTalismanFixedAndRandomAttr && m_current != null)
+        {
+            // A replacement's attribute waits until it is saved.
+            TalismanInfo replaced = TalismanOf(((CSReplaceTalismanFixedAndRandomAttr)request).talismanId);
+            if (replaced == null) return;
+            replaced.toRandomAttrReplaceList.Clear();
+            replaced.toRandomAttrReplaceList.Add(new TalismanAttrValue { attrId = 3, attrName = "Health", attrValueType = "a", attrValue = 80, minAttrValue = 40, maxAttrValue = 120 });
+            replaced.toReplacePower = 80;
+            ((SCReplaceTalismanFixedAndRandomAttr)reply).talismanInfo = replaced;
+        }
+        else if (m_current != null && (request is CSSaveTalismanFixedAndRandomAttrResetResult || request is CSSaveTalismanBasicAttrResetResult || request is CSSaveTalismanFixedAndRandomAttrReplaceResult))
+        {
+            // Saving keeps what waits in place of what stood.
+            TalismanInfo saved = TalismanOf((long)request.GetType().GetProperty("talismanId").GetValue(request, null));
+            if (saved == null) return;
+            Keep(saved.toRandomAttrResetList, saved.randomAttrList);
+            Keep(saved.toFixedAttrResetList, saved.fixedAttrList);
+            Keep(saved.toBasicAttrResetList, saved.basicAttrList);
+            Keep(saved.toRandomAttrReplaceList, saved.randomAttrList);
+            Keep(saved.toFixedAttrReplaceList, saved.fixedAttrList);
+            if (request is CSSaveTalismanFixedAndRandomAttrResetResult) saved.fromResetPower = saved.toResetPower;
+            if (request is CSSaveTalismanBasicAttrResetResult) saved.basicPower = saved.toBasicAttrResetScore;
+            if (request is CSSaveTalismanFixedAndRandomAttrReplaceResult) saved.fromReplacePower = saved.toReplacePower;
+            reply.GetType().GetProperty("talismanInfo").SetValue(reply, saved, null);
+        }
+    }
+
+    TalismanInfo TalismanOf(long id)
+    {
+        return GrowOf(m_current).Talismans.Find(t => t.talismanId == id);
+    }
+
+    // What waits, if anything, takes the place of what stood.
+    static void Keep(System.Collections.Generic.List<TalismanAttrValue> waiting, System.Collections.Generic.List<TalismanAttrValue> standing)
+    {
+        if (waiting.Count == 0) return;
+        standing.Clear();
+        standing.AddRange(waiting);
+        waiting.Clear();
     }
 }
