@@ -47,9 +47,9 @@ public partial class Replies
         try { GrowReply(grow, request, reply); }
         finally
         {
-            // What each of these requests carried and what its reply holds, for the run's log.
+            // What each of these requests carried and what its reply holds, for the run's log (the talisman part logs its own).
             string name = request.GetType().Name;
-            foreach (string part in new[] { "Ride", "Talisman", "Title", "XinJue", "Tongxuan", "Xue" })
+            foreach (string part in new[] { "Ride", "Title", "XinJue", "Tongxuan", "Xue" })
                 if (name.Contains(part)) { Program.Log("grow: " + name + " " + Said(request) + " -> " + Said(reply)); break; }
         }
     }

@@ -2,12 +2,23 @@
 // fodder, goods 30101, which the role holds five of); the one talisman that can be compounded (the Iron Bell,
 // goods 30203, from two bridles and 100 gold), and the compounded talisman added to the role's talismans; a
 // reset's, rebuild's or replacement's new attribute (Attack 12, Defense 30, Health 80), kept beside the old
-// ones until it is saved. It computes no game rules.
+// ones until it is saved; an advance to the next level that the talisman's record names. It computes no game
+// rules.
 using CysaVel.PB;
 
 public partial class Replies
 {
     void FeatureTalisman(object request, object reply)
+    {
+        try { TalismanReply(request, reply); }
+        finally
+        {
+            // Logged here, once this part has filled the reply (the ride part runs first).
+            if (request.GetType().Name.Contains("Talisman")) Program.Log("grow: " + request.GetType().Name + " " + Said(request) + " -> " + Said(reply));
+        }
+    }
+
+    void TalismanReply(object request, object reply)
     {
         if (reply is SCGetPlayerOtherGrowInfo)
         {
@@ -28,7 +39,10 @@ public partial class Replies
             Grow grow = GrowOf(m_current);
             long id = 1;
             foreach (TalismanInfo t in grow.Talismans) if (t.talismanId >= id) id = t.talismanId + 1;
-            TalismanInfo made = new TalismanInfo { talismanId = id, name = "Iron Bell", goodsId = 30203, quality = 2, durability = 100, durabilityMax = 100, score = 90, isNB = { false, false, false } };
+            // The compounded talisman is of the compound's level (1), so it can advance: to level 2, for 200 gold.
+            TalismanInfo made = new TalismanInfo { talismanId = id, name = "Iron Bell", goodsId = 30203, quality = 2, level = 1, durability = 100, durabilityMax = 100, score = 90, isNB = { false, false, false } };
+            made.nextAdvanceAttr = new NextAdvanceAttr { level = 2, score = 110, nextAdvanceAttr = new TalismanAttrValue { attrId = 1, attrName = "Attack", attrValueType = "a", attrValue = 20, minAttrValue = 20, maxAttrValue = 20 } };
+            made.advanceCost = new SelectedItem { classId = (int)DictClassEnum.Player, objId = 1, number = 200 };
             grow.Talismans.Add(made);
             ((SCComposeTalisman)reply).talismanInfo = made;
         }
@@ -41,6 +55,23 @@ public partial class Replies
             reset.toRandomAttrResetList.Add(new TalismanAttrValue { attrId = 1, attrName = "Attack", attrValueType = "a", attrValue = 12, minAttrValue = 5, maxAttrValue = 20 });
             reset.toResetPower = reset.score + 12;
             ((SCResetTalismanFixedAndRandomAttr)reply).talismanInfo = reset;
+        }
+        else if (request is CSLevelupTalisman && m_current != null)
+        {
+            // The talisman is at its next level, with the attribute that level adds; the talismans it took are gone.
+            CSLevelupTalisman q = (CSLevelupTalisman)request;
+            TalismanInfo advanced = TalismanOf(q.talismanId);
+            if (advanced == null) return;
+            GrowOf(m_current).Talismans.RemoveAll(t => q.talismanIds.Contains(t.talismanId));
+            advanced.level++;
+            if (advanced.nextAdvanceAttr != null)
+            {
+                advanced.advancedAttr.Add(advanced.nextAdvanceAttr.nextAdvanceAttr);
+                advanced.score = advanced.nextAdvanceAttr.score;
+                advanced.nextAdvanceAttr = null;
+                advanced.advanceCost = null;
+            }
+            ((SCLevelupTalisman)reply).talismanInfo = advanced;
         }
         else if (request is CSResetTalismanBasicAttr && m_current != null)
         {
