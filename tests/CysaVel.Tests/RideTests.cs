@@ -251,51 +251,36 @@ public class RideTests : IDisposable
     }
 
     [Fact]
-    public void ChongXueLevelsUpWithTheChosenGoodsAndTheReplysLevelIsKept()
+    public void ChongXueLevelsUpOnItsPageWithThePillChosenAndIsRefusedWhileItCostsMoreGoldThanTheRoleHas()
     {
+        // The acupoint pill's experience (its goods_prop.txt row is handed on with this rows).
+        string props = Path.Combine(m_folder, "Resources", "Dict", "goods_prop.txt");
+        if (!File.ReadAllText(props).Contains("30104\t30104\t")) File.AppendAllText(props, "30104\t30104\t0\t0\t1200\t0\t0\n");
+        DictDataManager.Release();
+        DictDataManager.Instance.PreInit();
+        DictDataManager.Instance.Init("Dict/", null);
         Serve(request => new SCLevelUpXueUseGoods { xueInfo = new InstXueInfo { heroId = 1002, xueId = 1, level = 2 } });
         SCGetPlayerMainGrowInfo main = new SCGetPlayerMainGrowInfo();
         main.hero.Add(new InstPlayerHero { heroId = 1002, heroLevel = 30 });
         Records(main);
-        Assert.Equal(1, ChongXueManager.Instance.GetXue(1002, 1).Level);   // every point begins at level 1
-        ChongXue done = null;
+        UserManager.Instance.CurPlayer.InitPlayerGoods(new List<InstPlayerGoods> { new InstPlayerGoods { goodsId = 30104, stackNum = 5 } });
+        // As the hero page's acupoint opens it.
+        AcuPointUpPage page = (AcuPointUpPage)UIPageManager.Instance.OpenPage("Skill/AcuPointUpPage", string.Empty, true);
+        page.Init(1002, 1);
 
-        // As the acupoint page asks, with the goods the user chose.
-        ChongXueManager.Instance.LevelUpUseGoods(1002, 1, new List<Item> { new Item((int)DictClassEnum.Goods, 30104, 3) }, (code, extra, custom) => done = (ChongXue)extra, null);
-        RunUntil(() => done != null);
+        Tap(page, "Scroll/Grid/30104");
+        Assert.Equal("1200", page.m_NeedMoneyLb.text);   // 1200 experience a pill, a gold each: more than the role's 1000
+        Tap(page, "UpBtn");
+        Assert.IsType<YesAndNoBox>(UIPageManager.Instance.CurPage);   // the game's box for too little gold
+        RunUntil(() => m_requests.Count > 0);
+        Assert.Empty(m_requests);
+        UserManager.Instance.CurPlayer.InitPlayerEconomy(new InstPlayerEconomy { gold = 2000 });
+        Tap(page, "UpBtn");
+        RunUntil(() => ChongXueManager.Instance.GetXue(1002, 1).Level == 2);
 
         CSLevelUpXueUseGoods up = Assert.IsType<CSLevelUpXueUseGoods>(Assert.Single(m_requests));
         Assert.Equal(1, up.xueId);
         Assert.Equal(30104, Assert.Single(up.usedItems).objId);
-        Assert.Equal(3, up.usedItems[0].number);
-        Assert.Equal(2, ChongXueManager.Instance.GetXue(1002, 1).Level);
-        Assert.Same(ChongXueManager.Instance.GetXue(1002, 1), done);
-    }
-
-    [Fact]
-    public void TalismansChosenForDecomposingAndSellingAreSentAndTheReplysOnesAreGone()
-    {
-        Serve(request => request is CSDecomposeTalismanList
-            ? (object)new SCDecomposeTalismanList { talismanId = { 1 } }
-            : new SCSellTalismanList { talismanId = { 2 } });
-        // The login's record of the role's talismans.
-        TalismanManager.Instance.InittAllTalismanInfo(new List<TalismanInfo>
-        {
-            new TalismanInfo { talismanId = 1, name = "Jade Seal", goodsId = 30201, quality = 2, durabilityMax = 100 },
-            new TalismanInfo { talismanId = 2, name = "Bronze Mirror", goodsId = 30202, quality = 3, durabilityMax = 100 },
-            new TalismanInfo { talismanId = 3, name = "Iron Bell", goodsId = 30203, quality = 1, durabilityMax = 100 },
-        });
-        bool decomposed = false, sold = false;
-
-        // As the decompose and sell page asks, with the talismans the user chose.
-        TalismanManager.Instance.DecomposeTalisman(new List<long> { 1 }, (code, extra, custom) => decomposed = true);
-        RunUntil(() => decomposed);
-        TalismanManager.Instance.SellTalisman(new List<long> { 2 }, (code, extra, custom) => sold = true);
-        RunUntil(() => sold);
-
-        Assert.Equal(new List<long> { 1 }, Assert.IsType<CSDecomposeTalismanList>(m_requests[0]).talismanId);
-        Assert.Equal(new List<long> { 2 }, Assert.IsType<CSSellTalismanList>(m_requests[1]).talismanId);
-        Assert.Equal(new List<long> { 3 }, TalismanManager.Instance.GetAllTalismanInfo().ConvertAll(t => t.talismanId));
     }
 
     [Fact]

@@ -11,10 +11,11 @@ using CysaVel.UI;
 using UnityEngine;
 using Xunit;
 
-// Issue #27, the talisman pages: the hero's talisman page (Talisman/UITalismanPage, its wear tab) and the
-// compound page opened through UIPageManager on the data that ships beside the code, the role's records filled
-// as the login's reply handlers fill them; a tap goes through UICamera, and the request reaches a server made
-// here that answers with the reply the test gives.
+// Issue #27, the talisman pages: the hero's talisman page (Talisman/UITalismanPage, its wear, reset, rebuild,
+// replace and advance tabs), the compound page and the decompose-and-sell page opened through UIPageManager
+// on the data that ships beside the code, the role's records filled as the login's reply handlers fill them;
+// a tap goes through UICamera, and the request reaches a server made here that answers with the reply the
+// test gives.
 public class TalismanTests : IDisposable
 {
     const string Equip = "Equip/EquipContent(Clone)/";
@@ -203,27 +204,140 @@ public class TalismanTests : IDisposable
         Assert.Equal(3, Assert.IsType<CSComposeTalisman>(m_requests[1]).talismanConfigId);
         Assert.Equal("Iron Bell", TalismanManager.Instance.GetTalismanInfo(3).name);
     }
-    [Fact]
-    public void TalismanResetOnTheResetTabShowsTheDrawnAttributeBesideTheOldOnes()
+    // The page opened with the talisman chosen, and one of its tabs tapped (1 rebuild ... 4 advance).
+    static UIPage OpenTab(int tab, long talismanId)
     {
-        Serve(request => new SCResetTalismanFixedAndRandomAttr
-        {
-            talismanInfo = new TalismanInfo { talismanId = 2, name = "Bronze Mirror", goodsId = 30202, quality = 3, durability = 100, durabilityMax = 100, isNB = { false, false, false },
-                toRandomAttrResetList = { new TalismanAttrValue { attrId = 1, attrName = "Attack", attrValueType = "a", attrValue = 12, maxAttrValue = 20 } } },
-        });
         foreach (TalismanData t in TalismanManager.Instance.GetAllTalismanInfo()) t.isNB = new List<bool> { false, false, false };
-        TalismanManager.Instance.LastChoseTalismanId = 2;
+        TalismanManager.Instance.LastChoseTalismanId = talismanId;
+        TalismanManager.Instance.LastAdvanceTalismanId = talismanId;
         UIPage page = UIPageManager.Instance.OpenPage("Talisman/UITalismanPage", "type=1", true);
         StandInHost.RunFrame(1f / 30f);
-        Tap(page, "Tabs/2");
+        Tap(page, "Tabs/" + tab);
+        return page;
+    }
+
+    static TalismanInfo Mirror()
+    {
+        return new TalismanInfo { talismanId = 2, name = "Bronze Mirror", goodsId = 30202, quality = 3, durability = 100, durabilityMax = 100, isNB = { false, false, false } };
+    }
+
+    static TalismanAttrValue Attr(string name, int value)
+    {
+        return new TalismanAttrValue { attrId = 1, attrName = name, attrValueType = "a", attrValue = value, minAttrValue = 1, maxAttrValue = 100 };
+    }
+
+    static string Text(UIPage page, string path)
+    {
+        return page.transform.Find(path).GetComponent<UILabel>().text;
+    }
+
+    [Fact]
+    public void TalismanResetOnTheResetTabShowsTheDrawnAttributeBesideTheOldOnesAndSavedTakesTheirPlace()
+    {
+        TalismanInfo drawn = Mirror(), saved = Mirror();
+        drawn.toRandomAttrResetList.Add(Attr("Attack", 12));
+        saved.randomAttrList.Add(Attr("Attack", 12));
+        Serve(request => request is CSResetTalismanFixedAndRandomAttr
+            ? (object)new SCResetTalismanFixedAndRandomAttr { talismanInfo = drawn }
+            : new SCSaveTalismanFixedAndRandomAttrResetResult { talismanInfo = saved });
+        UIPage page = OpenTab(2, 2);
         const string Reset = "Reset/ResetContent(Clone)/Have/";
 
         Tap(page, Reset + "BuildBtn");
         RunUntil(() => page.transform.Find(Reset + "New/Grid/TalisAtrCell(Clone)") != null);
+        Assert.Equal(2, Assert.IsType<CSResetTalismanFixedAndRandomAttr>(Assert.Single(m_requests)).talismanId);
+        Assert.Equal("Attack", Text(page, Reset + "New/Grid/TalisAtrCell(Clone)/Name"));
+        Tap(page, Reset + "SaveBtn");
+        RunUntil(() => page.transform.Find(Reset + "Old/Grid/TalisAtrCell(Clone)") != null);
 
-        CSResetTalismanFixedAndRandomAttr sent = Assert.IsType<CSResetTalismanFixedAndRandomAttr>(Assert.Single(m_requests));
-        Assert.Equal(2, sent.talismanId);
-        Assert.Equal("Attack", page.transform.Find(Reset + "New/Grid/TalisAtrCell(Clone)/Name").GetComponent<UILabel>().text);
-        Assert.True(page.transform.Find(Reset + "SaveBtn").gameObject.activeSelf);
+        Assert.Equal(2, Assert.IsType<CSSaveTalismanFixedAndRandomAttrResetResult>(m_requests[1]).talismanId);
+        Assert.Equal("Attack", Text(page, Reset + "Old/Grid/TalisAtrCell(Clone)/Name"));
+        Assert.False(page.transform.Find(Reset + "SaveBtn").gameObject.activeSelf);
+    }
+
+    [Fact]
+    public void TalismanRebuiltOnTheRebuildTabKeepsTheNewBasicAttributeOnceSaved()
+    {
+        TalismanInfo drawn = Mirror(), saved = Mirror();
+        drawn.toBasicAttrResetList.Add(Attr("Defense", 30));
+        saved.basicAttrList.Add(Attr("Defense", 30));
+        Serve(request => request is CSResetTalismanBasicAttr
+            ? (object)new SCResetTalismanBasicAttr { talismanInfo = drawn }
+            : new SCSaveTalismanBasicAttrResetResult { talismanInfo = saved });
+        UIPage page = OpenTab(1, 2);
+        const string Have = "Rebuild/ReBuildContent(Clone)/Have/";
+
+        Tap(page, Have + "BuildBtn");
+        RunUntil(() => page.transform.Find(Have + "Right/Rect/Grid/Line(Clone)") != null);
+        Assert.Equal("Defense", Text(page, Have + "Right/Rect/Grid/Line(Clone)/Name"));
+        Tap(page, Have + "SaveBtn");
+        RunUntil(() => page.transform.Find(Have + "Left/Grid/Line(Clone)") != null);
+
+        Assert.Equal(2, Assert.IsType<CSResetTalismanBasicAttr>(m_requests[0]).talismanId);
+        Assert.Equal(2, Assert.IsType<CSSaveTalismanBasicAttrResetResult>(m_requests[1]).talismanId);
+        Assert.Equal("Defense", Text(page, Have + "Left/Grid/Line(Clone)/Name"));
+        Assert.True(page.transform.Find(Have + "BuildBtn").gameObject.activeSelf);
+    }
+
+    [Fact]
+    public void TalismanAttributeReplacedOnTheReplaceTabIsKeptOnceSaved()
+    {
+        TalismanInfo drawn = Mirror(), saved = Mirror();
+        drawn.toRandomAttrReplaceList.Add(Attr("Health", 80));
+        saved.randomAttrList.Add(Attr("Health", 80));
+        Serve(request => request is CSReplaceTalismanFixedAndRandomAttr
+            ? (object)new SCReplaceTalismanFixedAndRandomAttr { talismanInfo = drawn }
+            : new SCSaveTalismanFixedAndRandomAttrReplaceResult { talismanInfo = saved });
+        UIPage page = OpenTab(3, 2);
+        const string Have = "Replace/ReplaceContent(Clone)/Have/";
+
+        Tap(page, Have + "ReplaceBtn");
+        RunUntil(() => page.transform.Find(Have + "Right/Details/Grid/Line(Clone)") != null);
+        Assert.Equal("Health", Text(page, Have + "Right/Details/Grid/Line(Clone)/Name"));
+        Tap(page, Have + "SaveBtn");
+        RunUntil(() => page.transform.Find(Have + "Left/Grid/Line(Clone)") != null);
+
+        Assert.Equal(2, Assert.IsType<CSReplaceTalismanFixedAndRandomAttr>(m_requests[0]).talismanId);
+        Assert.Equal(2, Assert.IsType<CSSaveTalismanFixedAndRandomAttrReplaceResult>(m_requests[1]).talismanId);
+        Assert.Equal("Health", Text(page, Have + "Left/Grid/Line(Clone)/Name"));
+    }
+
+    [Fact]
+    public void AdvancedTalismanGoesUpALevelOnTheAdvanceTabAfterThePagesQuestion()
+    {
+        TalismanManager.Instance.UpdateTalismanInfo(new TalismanInfo { talismanId = 3, name = "Iron Bell", goodsId = 30203, quality = 2, level = 1, durabilityMax = 100,
+            nextAdvanceAttr = new NextAdvanceAttr { level = 2, score = 110, nextAdvanceAttr = Attr("Attack", 20) }, advanceCost = new SelectedItem { classId = (int)DictClassEnum.Player, objId = 1, number = 200 } });
+        Serve(request => new SCLevelupTalisman { talismanInfo = new TalismanInfo { talismanId = 3, name = "Iron Bell", goodsId = 30203, quality = 2, level = 2, durabilityMax = 100 } });
+        UIPage page = OpenTab(4, 3);
+        Assert.Equal("200", Text(page, "Advance/AdvanceContent(Clone)/Have/Cost"));
+
+        Tap(page, "Advance/AdvanceContent(Clone)/Have/AdvanceBtn");
+        Tap(Assert.IsType<YesAndNoBox>(UIPageManager.Instance.CurPage), "All/Left");   // the page asks first
+        RunUntil(() => TalismanManager.Instance.GetTalismanInfo(3).level == 2);
+
+        CSLevelupTalisman sent = Assert.IsType<CSLevelupTalisman>(Assert.Single(m_requests));
+        Assert.Equal(3, sent.talismanId);
+        Assert.Empty(sent.talismanIds);
+    }
+
+    [Fact]
+    public void TalismanPickedOnTheDecomposePageThatCantBeSoldIsDecomposed()
+    {
+        Serve(request => new SCDecomposeTalismanList { talismanId = { 2 } });
+        UIPageManager.Instance.OpenPage("Bag/UIBagMainPageLoop", "", true);
+        UIPage page = UIPageManager.Instance.OpenPage("Talisman/UITalismanDecomposeAndSalePage", "2", true);   // as the bag's decompose button
+        StandInHost.RunFrame(1f / 30f);
+        Tap(page, "DecomposeBtn");
+        StandInHost.RunFrame(1f / 30f);
+        Assert.Contains(LanguageManager.Instance.GetText("Talisman", "selectOne"), Tips());   // nothing picked: nothing sent
+
+        Tap(page, "Scroll/Row(Clone)/Icon(Clone)/BackpackIcon(Clone)/Bg");
+        Assert.False(page.transform.Find("SaleBtn").GetComponent<BoxCollider>().enabled);   // the Bronze Mirror has no price
+        Tap(page, "DecomposeBtn");
+        Tap(Assert.IsType<YesAndNoBox>(UIPageManager.Instance.CurPage), "All/Left");
+        RunUntil(() => TalismanManager.Instance.GetTalismanInfo(2) == null);
+
+        Assert.Equal(new List<long> { 2 }, Assert.IsType<CSDecomposeTalismanList>(Assert.Single(m_requests)).talismanId);
+        Assert.Equal("Jade Seal", Text(page, "Detail/Panel/Item/Name"));
     }
 }
