@@ -347,6 +347,17 @@ public class RideTests : IDisposable
     }
 
     [Fact]
+    public void GradeShownOverTheRolesHeadReadsItsName()
+    {
+        // As the role's head shows its grade once the grade page's show switch is on (HeadInfo3D.SetTitleInfo).
+        GameObject head = GameObjectPoolManager.Instance.GetGameObjectDirect("UI/BattleUI/3D/HeadTitle3D", true);
+        Battle.HeadTitle3D title = head.GetComponent<Battle.HeadTitle3D>();
+        title.Init(1);
+
+        Assert.Equal("〈" + DictDataManager.Instance.dictTitle.GetModel(1).titleName + "〉", title.titleName.text);
+    }
+
+    [Fact]
     public void TitleChosenOnTheTitlesPageIsWornAndChangedForAnother()
     {
         Serve(request =>
