@@ -188,12 +188,6 @@ public class RideTests : IDisposable
     [Fact]
     public void ChongXueLevelsUpOnItsPageWithThePillChosenAndIsRefusedWhileItCostsMoreGoldThanTheRoleHas()
     {
-        // The acupoint pill's experience (its goods_prop.txt row is handed on with this rows).
-        string props = Path.Combine(m_folder, "Resources", "Dict", "goods_prop.txt");
-        if (!File.ReadAllText(props).Contains("30104\t30104\t")) File.AppendAllText(props, "30104\t30104\t0\t0\t1200\t0\t0\n");
-        DictDataManager.Release();
-        DictDataManager.Instance.PreInit();
-        DictDataManager.Instance.Init("Dict/", null);
         Serve(request => new SCLevelUpXueUseGoods { xueInfo = new InstXueInfo { heroId = 1002, xueId = 1, level = 2 } });
         SCGetPlayerMainGrowInfo main = new SCGetPlayerMainGrowInfo();
         main.hero.Add(new InstPlayerHero { heroId = 1002, heroLevel = 30 });

@@ -256,23 +256,29 @@ public class TalismanTests : IDisposable
     }
 
     [Fact]
-    public void TalismanPickedOnTheDecomposePageThatCantBeSoldIsDecomposed()
+    public void TalismansPickedOnTheDecomposePageAreSoldOrWithoutAPriceDecomposed()
     {
-        Serve(request => new SCDecomposeTalismanList { talismanId = { 2 } });
+        Serve(request => request is CSSellTalismanList ? (object)new SCSellTalismanList { talismanId = { 2 } } : new SCDecomposeTalismanList { talismanId = { 1 } });
         UIPageManager.Instance.OpenPage("Bag/UIBagMainPageLoop", "", true);
         UIPage page = UIPageManager.Instance.OpenPage("Talisman/UITalismanDecomposeAndSalePage", "2", true);   // as the bag's decompose button
         StandInHost.RunFrame(1f / 30f);
-        Tap(page, "DecomposeBtn");
+        const string Cell = "Scroll/Row(Clone)/Icon(Clone)/BackpackIcon(Clone)/Bg";
+        Tap(page, "SaleBtn");
         StandInHost.RunFrame(1f / 30f);
         Assert.Contains(LanguageManager.Instance.GetText("Talisman", "selectOne"), Tips());   // nothing picked: nothing sent
 
-        Tap(page, "Scroll/Row(Clone)/Icon(Clone)/BackpackIcon(Clone)/Bg");
-        Assert.False(page.transform.Find("SaleBtn").GetComponent<BoxCollider>().enabled);   // the Bronze Mirror has no price
+        Tap(page, Cell);   // the Bronze Mirror, which sells for 50
+        Assert.Equal("50", Text(page, "SaleReward/Label"));
+        Tap(page, "SaleBtn");
+        Tap(Assert.IsType<YesAndNoBox>(UIPageManager.Instance.CurPage), "All/Left");   // the page asks first
+        RunUntil(() => TalismanManager.Instance.GetTalismanInfo(2) == null);
+        Tap(page, Cell);   // the Jade Seal, which has no price: no sale
+        Assert.False(page.transform.Find("SaleBtn").GetComponent<BoxCollider>().enabled);
         Tap(page, "DecomposeBtn");
         Tap(Assert.IsType<YesAndNoBox>(UIPageManager.Instance.CurPage), "All/Left");
-        RunUntil(() => TalismanManager.Instance.GetTalismanInfo(2) == null);
+        RunUntil(() => TalismanManager.Instance.GetTalismanInfo(1) == null);
 
-        Assert.Equal(new List<long> { 2 }, Assert.IsType<CSDecomposeTalismanList>(Assert.Single(m_requests)).talismanId);
-        Assert.Equal("Jade Seal", Text(page, "Detail/Panel/Item/Name"));
+        Assert.Equal(new List<long> { 2 }, Assert.IsType<CSSellTalismanList>(m_requests[0]).talismanId);
+        Assert.Equal(new List<long> { 1 }, Assert.IsType<CSDecomposeTalismanList>(m_requests[1]).talismanId);
     }
 }
