@@ -1,0 +1,45 @@
+using CysaVel;
+using CysaVel.PB;
+using UnityEngine;
+using Xunit;
+
+// Issue #21: the champions (ZhengBa) stage, a playback of a fight the server recorded: the playback request's
+// answer names the scene, the two sides and the winner; the stage builds both sides' heroes from the tables, plays
+// the record on the battle engine and goes back to the town when it is played out.
+public class ChampionsPlaybackTests
+{
+    static ChampionsPlaybackPlayerInfo Side(long playerId, string name, int heroId, float x)
+    {
+        HeroProp props = new HeroProp { hp = 500, maxHp = new MaxHp { baseHp = 500 } };
+        ChampionsPlaybackPlayerInfo side = new ChampionsPlaybackPlayerInfo { instPlayers = new InstPlayer { playerId = playerId, nickName = name, level = 1, startHeroId = heroId }, instRideInfo = new InstRideInfo() };
+        side.heroInfos.Add(new ChampionsPlaybackHeroInfo { guid = playerId, pos = new ScenePosition { posX = x }, heroInfo = new HeroInfo { instPlayerHeros = new InstPlayerHero { playerId = playerId, heroId = heroId, heroLevel = 1 }, heroProps = props, spareHP = 500 } });
+        return side;
+    }
+
+    [Fact]
+    public void ARecordedFightIsPlayedBackAndTheStageGoesBackToTheTown()
+    {
+        string oldFolder = StandInHost.DataFolder;
+        BattleStageTests.Server server = new BattleStageTests.Server(request => request is CSChampionsPlayback
+            ? (object)new SCChampionsPlayback { sceneId = 90001, cameraPos = new ServerVector3(), cameraAngle = new ServerVector3(), atkPlayerInfo = Side(10001, "tester", 1001, 0), defPlayerInfo = Side(20001, "Bruno", 1002, 4), playerId = 20001, battleTime = 30 }
+            : new ErrorMessage { code = -1 });
+        try
+        {
+            BattleStageTests.Start(server);
+            // The schedule's playback button.
+            ChampionsManager.Instance.RequestChampionsPlayback(7, null, null);
+            BattleStageTests.Frames(() => StageMgr.Inst().GetCurStageType() == EStageType.eStageChampionsBattle && !StageMgr.Inst().IsLoading());
+            Assert.Equal(EStageType.eStageChampionsBattle, StageMgr.Inst().GetCurStageType());
+            Assert.Equal(7, server.Last<CSChampionsPlayback>().oneFightUid);
+            Assert.Equal("Bruno", SceneManager.Instance.m_battleEngine.roomData.init_defenders[0].playerName);
+            Assert.Equal(20001, ChampionsManager.Instance.ChampionsInfo.ChampionsBattlePlaybackInfo.WinPlayerId);
+            BattleStageTests.Frames(() => StageMgr.Inst().GetCurStageType() == EStageType.eStageMMoBattle);
+            Assert.Equal(EStageType.eStageMMoBattle, StageMgr.Inst().GetCurStageType());
+        }
+        finally
+        {
+            server.Dispose();
+            BattleStageTests.Stop(oldFolder);
+        }
+    }
+}
