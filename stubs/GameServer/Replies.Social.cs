@@ -356,20 +356,20 @@ public partial class Replies
             if (team != null && !mine.Invited && mine.TeamId.Length == 0 && PlayerOf(long.Parse(team[1])) != null)
             {
                 mine.Invited = true;
-                SCInviteSceneTeamRequst invite = new SCInviteSceneTeamRequst { teamId = "T" + team[1], teamPurpose = int.Parse(team[2]), playerInfo = Simple(PlayerOf(long.Parse(team[1]))) };
+                SCInviteSceneTeamRequst invite = new SCInviteSceneTeamRequst { teamId = team[1], teamPurpose = int.Parse(team[2]), playerInfo = Simple(PlayerOf(long.Parse(team[1]))) };
                 Program.Push(Frame(OpDefine.SCInviteSceneTeamRequst, invite), "SCInviteSceneTeamRequst (team " + invite.teamId + " of " + invite.playerInfo.nickName + ")");
             }
         }
         else if (reply is SCFindSceneTeam)
         {
             // The teams of the file that the role is not in.
-            foreach (string[] team in s_social.Teams.Where(t => "T" + t[1] != mine.TeamId))
-                ((SCFindSceneTeam)reply).sceneSceneTeamInfos.Add(new SceneTeamInfo { teamId = "T" + team[1], purpose = int.Parse(team[2]), currentNum = 1, maxNum = 3 });
+            foreach (string[] team in s_social.Teams.Where(t => t[1] != mine.TeamId))
+                ((SCFindSceneTeam)reply).sceneSceneTeamInfos.Add(new SceneTeamInfo { teamId = team[1], purpose = int.Parse(team[2]), currentNum = 1, maxNum = 3 });
         }
         else if (request is CSCreateSceneTeam)
         {
             CSCreateSceneTeam q = (CSCreateSceneTeam)request;
-            mine.TeamId = "T" + m_current.PlayerId;
+            mine.TeamId = m_current.PlayerId.ToString();
             mine.TeamPurpose = q.purpose;
             mine.TeamLimit = q.limitLevel;
             mine.TeamMembers.Clear();
@@ -378,10 +378,10 @@ public partial class Replies
         }
         else if (request is CSAgreeInviteSceneTeam)
         {
-            string[] team = s_social.Teams.FirstOrDefault(t => "T" + t[1] == ((CSAgreeInviteSceneTeam)request).teamId);
+            string[] team = s_social.Teams.FirstOrDefault(t => t[1] == ((CSAgreeInviteSceneTeam)request).teamId);
             if (team != null)
             {
-                mine.TeamId = "T" + team[1];
+                mine.TeamId = team[1];
                 mine.TeamPurpose = int.Parse(team[2]);
                 mine.TeamMembers.Clear();
                 mine.TeamMembers.Add(long.Parse(team[1]));

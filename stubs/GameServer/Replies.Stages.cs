@@ -1,13 +1,44 @@
 // Part of the game server stand-in: the battle stages whose fight the server records or runs. A champions
 // playback answers with the fight's scene and the two sides' fighting records (the role and the entrant after it
 // in the champions' order, each with its own hero from the tables); the stand-in fights no duel, so the record
-// holds no steps and names no winner: the client plays it out at once.
+// holds no steps and names no winner: the client plays it out at once. A team (or union) copy: the leader's call
+// to the team is agreed at once (the other members are the stand-in's players) and the copy starts; its begin
+// brings the team and the copy's first wave, each monster from its rows in the copy's enemy tables (its place in
+// the scene's points, its hp in its attributes). The stand-in fights nothing: no hit lands and no copy ends, so
+// the team leaves it by the battle page's leave button.
+using System.Collections.Generic;
 using CysaVel.PB;
 
 public partial class Replies
 {
     // The scene the tables ship for a duel: the arena's battle scene (common_config 103).
     const int DuelScene = 90001;
+    static readonly bool s_stagePairs = Pair("CSTeamConfirm", "SCTeamConfirmStatus");
+    // The copy each role's team last set out for.
+    readonly Dictionary<Role, int> m_teamCopies = new Dictionary<Role, int>();
+
+    // A scene point (x, z, turn) of the scene whose resource is res, or the scene's middle.
+    static ScenePosition ScenePoint(string res, int point)
+    {
+        string[] row = Rows("scene_point_" + res).Find(cells => Cell(cells, 2) == point);
+        return row == null ? new ScenePosition() : new ScenePosition { posX = Cell(row, 3), posZ = Cell(row, 5), eulerY = Cell(row, 6) };
+    }
+
+    TeamFubenInfo TeamCopy(Role me, int copy)
+    {
+        string[] copyRow = Rows("copy").Find(cells => Cell(cells, 0) == copy);
+        TeamFubenInfo info = new TeamFubenInfo { sceneType = copyRow == null ? 0 : Cell(copyRow, 2) };
+        string res = copyRow == null ? string.Empty : copyRow[3];
+        info.players.Add(TownPlayer(me, ScenePoint(res, copyRow == null ? 0 : Cell(copyRow, 19))));
+        // The first wave: the copy's enemies of order 1.
+        foreach (string[] enemy in Rows("copy_enemy_" + copy).FindAll(cells => Cell(cells, 2) == 1))
+        {
+            string[] attributes = Rows("common_attribute_copy_enemy_" + copy).Find(cells => Cell(cells, 0) == Cell(enemy, 10));
+            float hp = attributes == null ? 1 : float.Parse(attributes[2]);
+            info.monsters.Add(new CopyMonster { guid = Cell(enemy, 0), copyEnemyID = Cell(enemy, 0), level = Cell(enemy, 4), pos = ScenePoint(res, Cell(enemy, 14)), spareHP = hp, maxHp = hp, seed = Cell(enemy, 0) });
+        }
+        return info;
+    }
 
     ChampionsPlaybackPlayerInfo PlaybackSide(Role role, float x)
     {
@@ -34,5 +65,24 @@ public partial class Replies
             r.defPlayerInfo = PlaybackSide(other ?? me, 4);
             Program.Log("stages: champions playback of fight " + playback.oneFightUid + ": " + me.Nickname + " against " + (other ?? me).Nickname + ", no steps recorded");
         }
+        CSTeamConfirm confirm = request as CSTeamConfirm;
+        if (confirm != null)
+        {
+            ((SCTeamConfirmStatus)reply).teamConfirmStatus.Add(new TeamConfirmStatu { playerId = me.PlayerId, requestStatu = (int)CysaVel.TeamConfirmAnswerType.Agree });
+            if (confirm.type != (int)CysaVel.TeamConfirmType.TeamCopy && confirm.type != (int)CysaVel.TeamConfirmType.UnionCopy) return;
+            m_teamCopies[me] = confirm.id;
+            m_with.Add(Frame(OpDefine.SCCaptainTryBegin, new SCCaptainTryBegin { copyId = confirm.id }));
+            Program.Log("stages: " + me.Nickname + "'s team sets out for copy " + confirm.id);
+        }
+        else if (request is CSTeamFubenBegin)
+        {
+            int copy;
+            m_teamCopies.TryGetValue(me, out copy);
+            SCTeamFubenBegin r = (SCTeamFubenBegin)reply;
+            r.teamFubenInfo = TeamCopy(me, copy);
+            Program.Log("stages: team copy " + copy + " begins: " + me.Nickname + " against " + r.teamFubenInfo.monsters.Count + " monster(s)");
+        }
+        else if (request is CSLeaveTeamFuben)
+            Program.Log("stages: " + me.Nickname + " leaves the team copy");
     }
 }
