@@ -5,7 +5,9 @@
 // to the team is agreed at once (the other members are the stand-in's players) and the copy starts; its begin
 // brings the team and the copy's first wave, each monster from its rows in the copy's enemy tables (its place in
 // the scene's points, its hp in its attributes). The stand-in fights nothing: no hit lands and no copy ends, so
-// the team leaves it by the battle page's leave button.
+// the team leaves it by the battle page's leave button. The country war (scene 200) and the rexue battle (scene
+// 500) let the role in and bring it and the first of the stand-in's other players, at the scene's two country
+// points, for half an hour; the stand-in fights nothing there either, and the role leaves by the war's info page.
 using System.Collections.Generic;
 using CysaVel.PB;
 
@@ -22,6 +24,16 @@ public partial class Replies
     {
         string[] row = Rows("scene_point_" + res).Find(cells => Cell(cells, 2) == point);
         return row == null ? new ScenePosition() : new ScenePosition { posX = Cell(row, 3), posZ = Cell(row, 5), eulerY = Cell(row, 6) };
+    }
+
+    CountryWarSceneInfo War(Role me, int scene)
+    {
+        CountryWarSceneInfo info = new CountryWarSceneInfo { sceneType = scene, startTime = Now, endTime = Now + 30 * 60000L };
+        info.players.Add(TownPlayer(me, ScenePoint("guozhan", 1)));
+        Role other = m_arena.Find(x => x != me);
+        if (other != null) info.players.Add(TownPlayer(other, ScenePoint("guozhan", 2)));
+        Program.Log("stages: " + me.Nickname + " enters the " + (scene == 200 ? "country war" : "rexue battle") + (other == null ? string.Empty : " against " + other.Nickname));
+        return info;
     }
 
     TeamFubenInfo TeamCopy(Role me, int copy)
@@ -84,5 +96,11 @@ public partial class Replies
         }
         else if (request is CSLeaveTeamFuben)
             Program.Log("stages: " + me.Nickname + " leaves the team copy");
+        else if (request is CSBloodBattleStart)
+            ((SCBloodBattleStart)reply).sceneInfo = War(me, 500);
+        else if (request is CSEnterCountryWar)
+            ((SCEnterCountryWar)reply).sceneInfo = War(me, 200);
+        else if (request is CSLeaveBloodBattle || request is CSLeaveCountryWar)
+            Program.Log("stages: " + me.Nickname + " leaves the " + (request is CSLeaveCountryWar ? "country war" : "rexue battle"));
     }
 }
