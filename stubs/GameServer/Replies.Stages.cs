@@ -6,8 +6,11 @@
 // brings the team and the copy's first wave, each monster from its rows in the copy's enemy tables (its place in
 // the scene's points, its hp in its attributes). The stand-in fights nothing: no hit lands and no copy ends, so
 // the team leaves it by the battle page's leave button. The country war (scene 200) and the rexue battle (scene
-// 500) let the role in and bring it and the first of the stand-in's other players, at the scene's two country
-// points, for half an hour; the stand-in fights nothing there either, and the role leaves by the war's info page.
+// 500) let the role in and bring it and one of the stand-in's players of another country, at the scene's two
+// country points, for half an hour; the stand-in fights nothing there either, and the role leaves by the war's
+// info page.
+// The country war is on from the role's login for GAMESERVER_COUNTRY_WAR minutes when that is set (no war else).
+using System;
 using System.Collections.Generic;
 using CysaVel.PB;
 
@@ -15,6 +18,7 @@ public partial class Replies
 {
     // The scene the tables ship for a duel: the arena's battle scene (common_config 103).
     const int DuelScene = 90001;
+    static readonly string s_warMinutes = Environment.GetEnvironmentVariable("GAMESERVER_COUNTRY_WAR");
     static readonly bool s_stagePairs = Pair("CSTeamConfirm", "SCTeamConfirmStatus");
     // The copy each role's team last set out for.
     readonly Dictionary<Role, int> m_teamCopies = new Dictionary<Role, int>();
@@ -28,11 +32,18 @@ public partial class Replies
 
     CountryWarSceneInfo War(Role me, int scene)
     {
-        CountryWarSceneInfo info = new CountryWarSceneInfo { sceneType = scene, startTime = Now, endTime = Now + 30 * 60000L };
+        CountryWarSceneInfo info = new CountryWarSceneInfo { sceneType = scene, offCountry = CountryOf(me), startTime = Now, endTime = Now + 30 * 60000L };
         info.players.Add(TownPlayer(me, ScenePoint("guozhan", 1)));
-        Role other = m_arena.Find(x => x != me);
-        if (other != null) info.players.Add(TownPlayer(other, ScenePoint("guozhan", 2)));
-        Program.Log("stages: " + me.Nickname + " enters the " + (scene == 200 ? "country war" : "rexue battle") + (other == null ? string.Empty : " against " + other.Nickname));
+        info.players[0].playerAndHeroInfo.instPlayers.country = CountryOf(me);
+        // The other side: one of the stand-in's players of another country.
+        Role other = null;
+        foreach (KeyValuePair<Role, int> c in m_countries) if (other == null && c.Key != me && c.Value != 0 && c.Value != CountryOf(me)) other = c.Key;
+        if (other != null)
+        {
+            info.players.Add(TownPlayer(other, ScenePoint("guozhan", 2)));
+            info.players[1].playerAndHeroInfo.instPlayers.country = CountryOf(other);
+        }
+        Program.Log("stages: " + me.Nickname + " enters the " + (scene == 200 ? "country war" : "rexue battle") + (other == null ? string.Empty : " against " + other.Nickname + " of country " + CountryOf(other)));
         return info;
     }
 
@@ -77,6 +88,9 @@ public partial class Replies
             r.defPlayerInfo = PlaybackSide(other ?? me, 4);
             Program.Log("stages: champions playback of fight " + playback.oneFightUid + ": " + me.Nickname + " against " + (other ?? me).Nickname + ", no steps recorded");
         }
+        SCGetPlayerInfo info = reply as SCGetPlayerInfo;
+        if (info != null && !string.IsNullOrEmpty(s_warMinutes))
+            info.CountryWarData = new CountryWarData { startTime = Now, endTime = Now + int.Parse(s_warMinutes) * 60000L };
         CSTeamConfirm confirm = request as CSTeamConfirm;
         if (confirm != null)
         {
