@@ -7,9 +7,11 @@
 // the scene's points, its hp in its attributes). The stand-in fights nothing: no hit lands and no copy ends, so
 // the team leaves it by the battle page's leave button. The country war (scene 200) and the rexue battle (scene
 // 500) let the role in and bring it and one of the stand-in's players of another country, at the scene's two
-// country points, for half an hour; the stand-in fights nothing there either, and the role leaves by the war's
-// info page.
+// country points, for half an hour (the rexue battle for its time); the stand-in fights nothing there either,
+// and the role leaves by the war's info page.
 // The country war is on from the role's login for GAMESERVER_COUNTRY_WAR minutes when that is set (no war else).
+// The rexue battle is open, with the game's daily times (common_config 206) all left and no cool down, and lasts
+// the game's battle time (214).
 using System;
 using System.Collections.Generic;
 using CysaVel.PB;
@@ -32,7 +34,7 @@ public partial class Replies
 
     CountryWarSceneInfo War(Role me, int scene)
     {
-        CountryWarSceneInfo info = new CountryWarSceneInfo { sceneType = scene, offCountry = CountryOf(me), startTime = Now, endTime = Now + 30 * 60000L };
+        CountryWarSceneInfo info = new CountryWarSceneInfo { sceneType = scene, offCountry = CountryOf(me), startTime = Now, endTime = Now + (scene == 500 ? TownConfig(214) * 1000L : 30 * 60000L) };
         info.players.Add(TownPlayer(me, ScenePoint("guozhan", 1)));
         info.players[0].playerAndHeroInfo.instPlayers.country = CountryOf(me);
         // The other side: one of the stand-in's players of another country.
@@ -110,6 +112,12 @@ public partial class Replies
         }
         else if (request is CSLeaveTeamFuben)
             Program.Log("stages: " + me.Nickname + " leaves the team copy");
+        else if (reply is SCBloodBattleInfo)
+        {
+            SCBloodBattleInfo r = (SCBloodBattleInfo)reply;
+            r.dailyCanUseTimes = r.dailyMaxTimes = TownConfig(206);
+            r.isOpen = true;
+        }
         else if (request is CSBloodBattleStart)
             ((SCBloodBattleStart)reply).sceneInfo = War(me, 500);
         else if (request is CSEnterCountryWar)
