@@ -1,11 +1,13 @@
 using CysaVel;
 using CysaVel.PB;
+using CysaVel.UI;
 using UnityEngine;
 using Xunit;
 
 // Issue #21: the champions (ZhengBa) stage, a playback of a fight the server recorded: the playback request's
 // answer names the scene, the two sides and the winner; the stage builds both sides' heroes from the tables, plays
-// the record on the battle engine and goes back to the town when it is played out.
+// the record on the battle engine on its playback page, which shows the end once the record is played out; its
+// leave goes back to the town.
 public class ChampionsPlaybackTests
 {
     static ChampionsPlaybackPlayerInfo Side(long playerId, string name, int heroId, float x)
@@ -17,7 +19,7 @@ public class ChampionsPlaybackTests
     }
 
     [Fact]
-    public void ARecordedFightIsPlayedBackAndTheStageGoesBackToTheTown()
+    public void ARecordedFightIsPlayedBackOnItsPageToItsEndAndLeftForTheTown()
     {
         string oldFolder = StandInHost.DataFolder;
         BattleStageTests.Server server = new BattleStageTests.Server(request => request is CSChampionsPlayback
@@ -32,7 +34,13 @@ public class ChampionsPlaybackTests
             Assert.Equal(EStageType.eStageChampionsBattle, StageMgr.Inst().GetCurStageType());
             Assert.Equal(7, server.Last<CSChampionsPlayback>().oneFightUid);
             Assert.Equal("Bruno", SceneManager.Instance.m_battleEngine.roomData.init_defenders[0].playerName);
+            // The playback page: both sides, then, the record played out, the end and its leave, which goes back.
+            UIChampionsPlaybackBattlePgae page = null;
+            BattleStageTests.Frames(() => (page = UIPageManager.Instance.GetPage("BattleUI/UIChampionsPlaybackBattlePgae") as UIChampionsPlaybackBattlePgae) != null && page.m_BattleOverClickLeaveBtnLab.gameObject.activeSelf);
+            Assert.Equal("tester", page.m_attackHero.m_MainPlayerName.text);
+            Assert.Equal("Bruno", page.m_defendHero.m_MainPlayerName.text);
             Assert.Equal(20001, ChampionsManager.Instance.ChampionsInfo.ChampionsBattlePlaybackInfo.WinPlayerId);
+            page.OnClickLeave();
             BattleStageTests.Frames(() => StageMgr.Inst().GetCurStageType() == EStageType.eStageMMoBattle);
             Assert.Equal(EStageType.eStageMMoBattle, StageMgr.Inst().GetCurStageType());
         }
