@@ -88,6 +88,7 @@ public partial class Replies
             r.cameraAngle = new ServerVector3();
             r.atkPlayerInfo = PlaybackSide(me, 0);
             r.defPlayerInfo = PlaybackSide(other ?? me, 4);
+            r.playerId = 0;
             Program.Log("stages: champions playback of fight " + playback.oneFightUid + ": " + me.Nickname + " against " + (other ?? me).Nickname + ", no steps recorded");
         }
         SCGetPlayerInfo info = reply as SCGetPlayerInfo;
