@@ -38,6 +38,12 @@ public partial class Replies
                 case "arena": m_arena.Add(players[long.Parse(w[1])]); break;
                 case "country": m_countries[players[long.Parse(w[1])]] = int.Parse(w[2]); break;
                 case "king": m_kings[int.Parse(w[1])] = w[2]; break;
+                case "war":
+                    long start = Now + long.Parse(w[1]) * 60000L;
+                    m_war = new CountryWarData { startTime = start, endTime = start + long.Parse(w[2]) * 60000L };
+                    m_warAttacker = int.Parse(w[3]);
+                    m_warFlagHp = int.Parse(w[4]);
+                    break;
             }
         }
     }
@@ -244,9 +250,29 @@ public partial class Replies
         return m_history[country];
     }
 
+    // The country war that union.txt schedules (none: no war), the country that attacks and the main flag's HP,
+    // which no fight lowers here.
+    CountryWarData m_war;
+    int m_warAttacker, m_warFlagHp;
+    // A role starts with one country change token (the goods that the client's common_config names at 272)
+    // and uses it up by migrating.
+    readonly List<Role> m_migrated = new List<Role>();
+
+    static int CountryChangeToken()
+    {
+        foreach (string[] row in Rows("common_config")) if (Cell(row, 0) == 272) return Cell(row, 1);
+        return 0;
+    }
+
     void FeatureCountry(object request, object reply)
     {
         Role me = Me;
+        if (reply is SCGetPlayerInfo)
+        {
+            ((SCGetPlayerInfo)reply).CountryWarData = m_war;
+            if (!m_migrated.Contains(me) && CountryChangeToken() != 0)
+                ((SCGetPlayerInfo)reply).playerGoods.Add(new InstPlayerGoods { goodsId = CountryChangeToken(), stackNum = 1 });
+        }
         if (request is CSChooseCountry)
         {
             m_countries[me] = ((CSChooseCountry)request).country;
@@ -259,6 +285,13 @@ public partial class Replies
             m_candidates.Remove(me);
             m_votes.Remove(me);
             Program.Log("country: " + me.Nickname + " migrated to country " + m_countries[me]);
+            if (!m_migrated.Contains(me))
+            {
+                m_migrated.Add(me);
+                SCItemChangeMessage change = new SCItemChangeMessage();
+                change.itemChange.Add(new ItemChange { classId = (int)DictClassEnum.Goods, objId = CountryChangeToken(), incrNum = -1, finalNum = 0 });
+                m_with.Add(Frame(OpDefine.SCItemChangeMessage, change));
+            }
         }
         else if (request is CSMyCountryState)
             ((SCMyCountryState)reply).myCountryState = StateOf(me);
@@ -310,6 +343,22 @@ public partial class Replies
             ((SCGetCountryHistory)reply).history.AddRange(History(CountryOf(me)));
         else if (request is CSChooseCountryBySystem)
             ((SCChooseCountryBySystem)reply).myCountryState = StateOf(me);
+        else if (request is CSWarSituation && m_war != null)
+        {
+            // The war as it stands with no fight fought: the defender holds its main flag at full HP.
+            SCWarSituation r = (SCWarSituation)reply;
+            r.offCountry = m_warAttacker;
+            r.mainFlagBeLong = 3 - m_warAttacker;
+            r.mainFlagCurHP = r.mainFlagFullHP = m_warFlagHp;
+            Program.Log("country war: " + me.Nickname + " reads the war, country " + m_warAttacker + " attacks");
+        }
+        else if (request is CSBloodBattleInfo)
+        {
+            // The state war's daily entries (common_config 206), none used: the stand-in fights none.
+            SCBloodBattleInfo r = (SCBloodBattleInfo)reply;
+            foreach (string[] row in Rows("common_config")) if (Cell(row, 0) == 206) r.dailyCanUseTimes = r.dailyMaxTimes = Cell(row, 1);
+            Program.Log("state war: " + me.Nickname + " has " + r.dailyCanUseTimes + " of " + r.dailyMaxTimes + " entries");
+        }
     }
 
     // The arena's players in the order they entered (that order is their rank here), their slogans and

@@ -279,4 +279,72 @@ public class UnionTests : IDisposable
         vote.m_Grid.GetComponentInChildren<UICountryCandidateCell>().OnClickVote();
         Assert.Equal(10002, ((CSVoteKing)Sent().Find(p => p.kBody is CSVoteKing).kBody).playerId);
     }
+
+    // The player of Jin (the country's reply to the country button) in the union of the given id.
+    static void LogInToJin(int unionId)
+    {
+        UserManager.Instance.InitPlayer(new SCGetPlayerInfo { playerBaseInfo = new InstPlayer { playerId = 10001, nickName = "Wanderer", level = 30, unionId = unionId }, playerEconomy = new InstPlayerEconomy() });
+        UserManager.Instance.CurPlayer.InitTeam(0, new List<BattleHero>(), new List<BattleHero>());
+        CountryManager.Instance.GetCountryInfo(null);
+        MyCountryState jin = new MyCountryState { stateType = MyCountryState.CountryStateType.PARTICIPANT, participantState = new MyCountryState.ParticipantStateInfo { country = (int)DictCountryEnum.Jin } };
+        Answer<CSMyCountryState>(new SCMyCountryState { myCountryState = jin });
+    }
+
+    [Fact]
+    public void TheCountryChangeTokenMovesToTheOtherCountryOnceTheUnionIsLeft()
+    {
+        LogInToJin(8);
+        // The bag's use of the token asks what moving to the other country costs, then the page opens.
+        UIReChoiceCountry.OpenReChoiceCountryPage();
+        Assert.Equal((int)DictCountryEnum.Qi, Answer<CSGetMigrateCost>(new SCGetMigrateCost()).toCountry);
+        UIReChoiceCountry page = Assert.IsType<UIReChoiceCountry>(UIPageManager.Instance.CurPage);
+        page.OnClickQi();
+        page.OnClickConfirm();
+
+        // A union's member gets the page's tip, and nothing is sent.
+        UnityEngine.Object.FindObjectOfType<YesAndNoBox>().YesClick();
+        Assert.Empty(Sent());
+        Assert.Contains(LanguageManager.Instance.GetText("country", "exitUnion"), Array.ConvertAll(Resources.FindObjectsOfTypeAll<PopMsgBox>(), b => b.m_Content.text));
+
+        UserManager.Instance.CurPlayer.UpdateUnionData(0, 0, string.Empty);
+        page.OnClickConfirm();
+        UnityEngine.Object.FindObjectOfType<YesAndNoBox>().YesClick();
+        Assert.Equal((int)DictCountryEnum.Qi, Answer<CSMigrateCountry>(new SCMigrateCountry()).toCountry);
+        Assert.Equal(LanguageManager.Instance.GetText("country", "reChoiceCountryNeedReLogin"), UnityEngine.Object.FindObjectOfType<OneButtonBox>().m_Content.text);
+    }
+
+    [Fact]
+    public void TheStateWarPageShowsTheEntriesLeftAndGoesOnToTheDifficulty()
+    {
+        // Without a country: only the tip.
+        LogIn();
+        PlayMethodCell.OpenStateWarMethod();
+        Assert.Null(UIPageManager.Instance.GetPage<UIStateWarPage>());
+
+        LogInToJin(0);
+        PlayMethodCell.OpenStateWarMethod();
+        UIStateWarPage page = UIPageManager.Instance.GetPage<UIStateWarPage>();
+        Answer<CSBloodBattleInfo>(new SCBloodBattleInfo { dailyCanUseTimes = 2, dailyMaxTimes = 3 });
+        Assert.EndsWith("2/3", page.m_timeLab.text);
+        page.OnClickOkBtn();
+        Assert.Equal(Vector3.zero, page.m_secondPage.transform.localPosition);
+    }
+
+    [Fact]
+    public void TheCountryWarPageOpensWhileTheWarIsOnAndShowsTheFlags()
+    {
+        LogInToJin(0);
+        SceneManager.Instance.battleType = DictBattleTypeEnum.MMO;
+        // A war that is over: only the tip.
+        GuoZhanMgr.Inst.m_warData = new CountryWarData { startTime = ServerTimerTool.ServerUtcNow - 7200000, endTime = ServerTimerTool.ServerUtcNow - 3600000 };
+        UII_RightUpPart.OpenGuozhanPageFromOutside();
+        Assert.Null(UIPageManager.Instance.GetPage<UIGuoZhanInfoPage>());
+
+        GuoZhanMgr.Inst.m_warData = new CountryWarData { startTime = ServerTimerTool.ServerUtcNow - 60000, endTime = ServerTimerTool.ServerUtcNow + 3600000 };
+        UII_RightUpPart.OpenGuozhanPageFromOutside();
+        UIGuoZhanInfoPage page = UIPageManager.Instance.GetPage<UIGuoZhanInfoPage>();
+        new SCWarSituationHandler().Execute(new SCWarSituation { offCountry = 2, mainFlagBeLong = 1, offFlagNum = 1, defFlagNum = 2, mainFlagCurHP = 500, mainFlagFullHP = 1000 });
+        Assert.Equal("50%", page.m_labBloodPorgress.text);
+        Assert.EndsWith("2", page.m_labMainFalg.text);
+    }
 }
