@@ -119,7 +119,7 @@ public class UnionTests : IDisposable
         page.OnClickChoose();
         Assert.Empty(Sent());
         Assert.Same(page, UIPageManager.Instance.CurPage);
-        Assert.Contains(LanguageManager.Instance.GetText("country", "chooseCountryFirst"), Array.ConvertAll(Resources.FindObjectsOfTypeAll<PopMsgBox>(), b => b.m_Content.text));
+        Assert.Contains(LanguageManager.Instance.GetText("country", "chooseCountryFirst"), Tips());
 
         page.OnClickJinCountry();
         page.OnClickChoose();
@@ -298,7 +298,7 @@ public class UnionTests : IDisposable
         // A union's member gets the page's tip, and nothing is sent.
         UnityEngine.Object.FindObjectOfType<YesAndNoBox>().YesClick();
         Assert.Empty(Sent());
-        Assert.Contains(LanguageManager.Instance.GetText("country", "exitUnion"), Array.ConvertAll(Resources.FindObjectsOfTypeAll<PopMsgBox>(), b => b.m_Content.text));
+        Assert.Contains(LanguageManager.Instance.GetText("country", "exitUnion"), Tips());
 
         UserManager.Instance.CurPlayer.UpdateUnionData(0, 0, string.Empty);
         page.OnClickConfirm();
