@@ -9,7 +9,7 @@
 // 500) let the role in and bring it and one of the stand-in's players of another country, at the scene's two
 // country points, for half an hour (the rexue battle for its time); the stand-in fights nothing there either,
 // and the role leaves by the war's info page.
-// The country war is on from the role's login for GAMESERVER_COUNTRY_WAR minutes when that is set (no war else).
+// The country war is the one that union.txt schedules (Replies.Union.cs).
 // The rexue battle is open, with the game's daily times (common_config 206) all left and no cool down, and lasts
 // the game's battle time (214).
 using System;
@@ -20,7 +20,6 @@ public partial class Replies
 {
     // The scene the tables ship for a duel: the arena's battle scene (common_config 103).
     const int DuelScene = 90001;
-    static readonly string s_warMinutes = Environment.GetEnvironmentVariable("GAMESERVER_COUNTRY_WAR");
     static readonly bool s_stagePairs = Pair("CSTeamConfirm", "SCTeamConfirmStatus");
     // The copy each role's team last set out for.
     readonly Dictionary<Role, int> m_teamCopies = new Dictionary<Role, int>();
@@ -91,9 +90,6 @@ public partial class Replies
             r.playerId = 0;
             Program.Log("stages: champions playback of fight " + playback.oneFightUid + ": " + me.Nickname + " against " + (other ?? me).Nickname + ", no steps recorded");
         }
-        SCGetPlayerInfo info = reply as SCGetPlayerInfo;
-        if (info != null && !string.IsNullOrEmpty(s_warMinutes))
-            info.CountryWarData = new CountryWarData { startTime = Now, endTime = Now + int.Parse(s_warMinutes) * 60000L };
         CSTeamConfirm confirm = request as CSTeamConfirm;
         if (confirm != null)
         {
