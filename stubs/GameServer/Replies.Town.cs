@@ -3,7 +3,8 @@
 // place it last reported in that scene (or, through a gate, at the point the gate's row names there), and the
 // other roles that are in that scene; the gateway pushes the role's appearance to the clients (a client skips
 // its own) and, when it leaves, its disappearance. The moves it reports are kept and logged, and its own move is not echoed back to it (SCScenePlayerOperate carries the
-// moves of others). The escort's and the camp damage's daily times are the config's. No game rule is computed.
+// moves of others). The escort's and the camp damage's daily times are the config's; the field bosses of the
+// game's table stand alive on line 1. No game rule is computed.
 using System;
 using System.Collections.Generic;
 using CysaVel.PB;
@@ -72,9 +73,15 @@ public partial class Replies
         if (convoy != null) convoy.dailyCanUseTimes = convoy.dailyMaxTimes = TownConfig(106);
         SCDamageTimesCdInfo damage = reply as SCDamageTimesCdInfo;
         if (damage != null) damage.dailyCanUseTimes = damage.dailyMaxTimes = TownConfig(113);
-        // No field boss is alive at the stand-in: the lists are empty, and no refresh is due.
+        // The field bosses of the game's table stand on line 1, none killed (the stand-in fights none; the page
+        // reads isdie 0 as killed), with no participation limit and no refresh due.
         SCGetYewaiBossInfo bosses = reply as SCGetYewaiBossInfo;
-        if (bosses != null) bosses.limitNoRefrehTime = bosses.nolimitNoRefrehTime = string.Empty;
+        if (bosses != null)
+        {
+            bosses.limitNoRefrehTime = bosses.nolimitNoRefrehTime = string.Empty;
+            foreach (string[] boss in Rows("boss_enemy"))
+                bosses.infos.Add(new YeWaiBossInfo { bossid = Cell(boss, 0), isdie = 1, line = 1, isLimitBoss = 1 });
+        }
         CSSceneMoveOperate move = request as CSSceneMoveOperate;
         int at;
         if (move != null && move.move != null && m_townScenes.TryGetValue(m_current, out at))
