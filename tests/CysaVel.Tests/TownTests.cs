@@ -129,6 +129,9 @@ public class TownTests
         bool loaded = false;
         DictDataManager.Instance.Init("Dict/", () => loaded = true);
         Frames(() => loaded, 300);
+        // The tables kept in memory (the scene enemies' attributes among them), as the version check loads them.
+        DictCommonAttributeManager.Release();
+        DictCommonAttributeManager.Instance.Load(string.Empty, null, true);
         // As the UI root's SDK callback does on waking.
         PlatformSDK.Instance.InitSDK();
         NetManager.Instance.InitHttp(address, address);
@@ -435,22 +438,31 @@ public class TownTests
     }
 
     [Fact]
-    public void TheFieldBossPageOpensOnTheGatewaysAnswerWithItsTabs()
+    public void TheFieldBossPageListsTheBossAndItsGoTakesTheHeroToItsScene()
     {
         string oldFolder = StandInHost.DataFolder;
         HttpListener server = null;
         try
         {
             server = EnterTown();
-            // As the play method's cell asks for it; the gateway's answer (no boss alive) goes to the handler that
-            // the request named, as the socket hands it on.
+            // As the play method's cell asks for it; the gateway's answer (boss 1 on line 1) goes to the handler
+            // that the request named, as the socket hands it on.
             UIYewaiBossPage.CreatYeWaiBossPage();
+            SCGetYewaiBossInfo bosses = new SCGetYewaiBossInfo { limitNoRefrehTime = string.Empty, nolimitNoRefrehTime = string.Empty };
+            bosses.infos.Add(new YeWaiBossInfo { bossid = 1, isdie = 1, line = 1, isLimitBoss = 1 });
             typeof(YeWaiBossManager).GetMethod("OnSendGetYewaibossInfo", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
-                .Invoke(YeWaiBossManager.Instance, new object[] { new SCGetYewaiBossInfo { limitNoRefrehTime = string.Empty, nolimitNoRefrehTime = string.Empty }, true });
+                .Invoke(YeWaiBossManager.Instance, new object[] { bosses, true });
             Frames(() => false, 3);
             UIYewaiBossPage page = Assert.IsType<UIYewaiBossPage>(UIPageManager.Instance.CurPage);
-            Assert.Equal(LanguageManager.Instance.GetText("yewaiboss", "title"), page.m_labTitle.text);
-            Assert.Empty(page.m_bossItemList);
+            Assert.Equal("郊野", Assert.Single(page.m_bossItemList).m_name.text);
+            // Go, and "no thanks" to the team box: the hero leaves for the boss's scene, where he walks to the
+            // boss's point; it lies off the field's ground (x 15), and the walk ends at the ground's nearest point.
+            page.OnClickGo();
+            Assert.IsType<UITeamRequestBox>(UIPageManager.Instance.CurPage).OnLeftBtn();
+            LeaveTo(101);
+            Assert.Equal("yewai", UnityEngine.SceneManagement.SceneManager.GetActiveScene().name);
+            Frames(() => RouteManager.Inst.CurItem == null, 30 * 20);
+            Assert.True((SceneManager.Instance.m_battleView.PlayerObjCtrl.LocalPosition - new Vector3(12f, 0f, 8f)).magnitude < 0.5f);
         }
         finally
         {
