@@ -112,9 +112,18 @@ public partial class Replies
                 record.Tasks.Remove(q.taskId);
                 record.Finished.Add(q.taskId);
             }
-            // Its answer is the task update itself, where the server part pairs the two.
-            if (reply is SCTaskInfoUpdate) ((SCTaskInfoUpdate)reply).taskInfo.Add(info);
-            else PushTask(info);
+            // Its answer is the task update itself, where the server part pairs the two; a task handed in
+            // carries its row's rewards (task_base's last cell, ids of task_reward rows).
+            if (!(reply is SCTaskInfoUpdate)) { PushTask(info); return; }
+            ((SCTaskInfoUpdate)reply).taskInfo.Add(info);
+            if (info.state != TaskInfo.TaskState.FINISHED) return;
+            List<string[]> rewards = Rows("task_reward");
+            foreach (string[] row in Rows("task_base"))
+                if (Cell(row, 0) == q.taskId && row.Length > 13)
+                    foreach (string id in row[13].Split('|'))
+                        foreach (string[] reward in rewards)
+                            if (reward[0] == id) ((SCTaskInfoUpdate)reply).rewardList.Add(RewardOf(reward, 1));
+            Program.Log("tasks: task " + q.taskId + " handed in, " + ((SCTaskInfoUpdate)reply).rewardList.Count + " reward(s)");
         }
     }
 
