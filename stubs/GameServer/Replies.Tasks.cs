@@ -116,6 +116,8 @@ public partial class Replies
             // carries its row's rewards (task_base's last cell, ids of task_reward rows).
             if (!(reply is SCTaskInfoUpdate)) { PushTask(info); return; }
             ((SCTaskInfoUpdate)reply).taskInfo.Add(info);
+            // No hero changes with it: the generic reply's empty hero record would be read as hero 0's.
+            ((SCTaskInfoUpdate)reply).heroAndSkills = null;
             if (info.state != TaskInfo.TaskState.FINISHED) return;
             List<string[]> rewards = Rows("task_reward");
             foreach (string[] row in Rows("task_base"))
