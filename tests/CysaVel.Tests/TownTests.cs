@@ -322,7 +322,7 @@ public class TownTests
     }
 
     [Fact]
-    public void AGateTakesTheHeroToTheFieldThroughTheLoadingSceneAndBack()
+    public void AGateRefusesTheHeroUntilItsTaskIsHandedInThenTakesHimToTheFieldAndBack()
     {
         string oldFolder = StandInHost.DataFolder;
         HttpListener server = null;
@@ -336,13 +336,18 @@ public class TownTests
             Assert.IsType<YesAndNoBox>(UIPageManager.Instance.CurPage).YesClick();
             Assert.EndsWith(LanguageManager.Instance.GetText("CommonLangue", "notask"), UnityEngine.Object.FindObjectOfType<PopMsgBox>().m_Content.text);
             Assert.False(SceneManager.Instance.transGateHandler.IsTransBegin);
-            ChangeScene(101);
+            // The task handed in (the gateway's task update): the same yes now takes the hero through.
+            TaskManager.Instance().OnTaskInfoUpdate(new SCTaskInfoUpdate { taskInfo = { new TaskInfo { taskId = 1001, state = TaskInfo.TaskState.FINISHED } } });
+            SceneManager.Instance.OnCollideTransferGate(SceneManager.Instance.m_battleView.PlayerObjCtrl, 3);
+            LeaveTo(101);
             Assert.Equal(101, SceneManager.Instance.GetCurMmoSceneData().sence_id);
             Assert.Equal("yewai", UnityEngine.SceneManagement.SceneManager.GetActiveScene().name);
             Assert.False(SceneManager.Instance.transGateHandler.IsTransBegin);
             Assert.Null(GameObject.Find("RootTransEffect"));
             Assert.NotNull(UIPageManager.Instance.GetPage("Home/UIHomePage"));
-            ChangeScene(100);
+            // The field's gate back to the town.
+            SceneManager.Instance.OnCollideTransferGate(SceneManager.Instance.m_battleView.PlayerObjCtrl, 4);
+            LeaveTo(100);
             Assert.Equal(100, SceneManager.Instance.GetCurMmoSceneData().sence_id);
             Assert.Equal("zhucheng", UnityEngine.SceneManagement.SceneManager.GetActiveScene().name);
         }
