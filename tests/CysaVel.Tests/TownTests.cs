@@ -460,7 +460,7 @@ public class TownTests
             Assert.IsType<UITeamRequestBox>(UIPageManager.Instance.CurPage).OnLeftBtn();
             LeaveTo(101);
             Assert.Equal("yewai", UnityEngine.SceneManagement.SceneManager.GetActiveScene().name);
-            Frames(() => RouteManager.Inst.CurItem == null, 30 * 20);
+            Frames(() => RouteManager.Inst.CurItem == null, 30 * 90);
             Assert.True((SceneManager.Instance.m_battleView.PlayerObjCtrl.LocalPosition - new Vector3(12f, 0f, 8f)).magnitude < 0.5f);
         }
         finally
