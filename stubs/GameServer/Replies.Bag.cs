@@ -5,8 +5,9 @@
 // the client's one_more_box_reward.txt holds it) for the box, and a shop purchase adds the goods of the ware
 // it names; each change goes with the reply as the item change message (the client reads it there). The
 // shops offer the wares below (the client's shop_item.txt rows); a refresh offers them again. Prices, sale
-// returns, random box contents, draws and equipment growth are game rules: none is computed, so money never
-// moves, a draw or a random box brings nothing and an equipment request gets the weapon back as it is. The
+// returns, random box contents, draws and equipment costs are game rules: none is computed, so money never
+// moves and a draw or a random box brings nothing. An equipment request gives the weapon the next level
+// (one level or a batch), quality or star (the next or previous weapon of part_unit.txt), checking nothing. The
 // payment list offers the two products below; an order request gets a new order id, and the order check
 // never says paid (Replies.cs clears every payStatus).
 using System.Collections.Generic;
@@ -20,6 +21,7 @@ public partial class Replies
         public readonly Dictionary<int, int> Goods = new Dictionary<int, int>();
         public long Gold = 2000;
         public long Ruby = 50;
+        public InstHeroEquip Weapon;
     }
 
     static readonly int[][] s_startGoods = { new[] { 30001, 5 }, new[] { 30002, 20 }, new[] { 30003, 2 }, new[] { 30004, 1 }, new[] { 30005, 3 }, new[] { 30006, 3 }, new[] { 31001, 3 } };
@@ -45,9 +47,25 @@ public partial class Replies
             ((SCBeginGame)reply).MysteryShopEndTime = Now + 3600000;
         }
         else if (reply is SCGetPlayerMainGrowInfo)
-            ((SCGetPlayerMainGrowInfo)reply).heroExc.Add(WeaponOf(m_current));
+            ((SCGetPlayerMainGrowInfo)reply).heroExc.Add(WeaponOf(m_current, bag));
         else if (request is CSEquipLevelUp || request is CSEquipBatchLevelUp || request is CSEquipBreak || request is CSEquipStarUp || request is CSEquipStarDown)
-            SetValue(reply, "heroEquip", WeaponOf(m_current));
+        {
+            InstHeroEquip w = WeaponOf(m_current, bag);
+            if (request is CSEquipBreak) w.curQualityId++;
+            else if (request is CSEquipStarUp || request is CSEquipStarDown)
+            {
+                foreach (string[] row in Rows("part_unit"))
+                    if (Cell(row, 0) == w.equipId && Cell(row, request is CSEquipStarUp ? 9 : 10) > 0)
+                    {
+                        w.equipId = Cell(row, request is CSEquipStarUp ? 9 : 10);
+                        w.curClass += request is CSEquipStarUp ? 1 : -1;
+                        break;
+                    }
+            }
+            else w.equipLevel++;
+            Program.Log("equip: " + request.GetType().Name + " hero " + w.heroId + " part " + w.partId + ": weapon " + w.equipId + ", level " + w.equipLevel + ", quality " + w.curQualityId + ", star " + w.curClass);
+            SetValue(reply, "heroEquip", w);
+        }
         else if (reply is SCGetPlayerInfo)
         {
             SCGetPlayerInfo r = (SCGetPlayerInfo)reply;
@@ -107,10 +125,11 @@ public partial class Replies
         }
     }
 
-    // The role's hero holds the first weapon of part_unit.txt; an equipment request gets it back as it is.
-    static InstHeroEquip WeaponOf(Role role)
+    // The role's hero holds the first weapon of part_unit.txt, at level 1 and quality 1.
+    static InstHeroEquip WeaponOf(Role role, Bag bag)
     {
-        return new InstHeroEquip { heroId = role.HeroId, partId = 1, equipId = 51001, equipLevel = 1, curQualityId = 1 };
+        if (bag.Weapon == null) bag.Weapon = new InstHeroEquip { heroId = role.HeroId, partId = 1, equipId = 51001, equipLevel = 1, curQualityId = 1 };
+        return bag.Weapon;
     }
 
     void Change(Bag bag, int goodsId, int by)

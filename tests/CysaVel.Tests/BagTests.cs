@@ -316,52 +316,54 @@ public class BagTests : IDisposable
     }
 
     [Fact]
-    public void AnEquipmentLevelsUpStarsUpAndDownAndBreaksThroughAsTheRepliesSay()
+    public void AnEquipmentLevelsUpBreaksAndStarsUpAndDownOnItsPagesAsTheRepliesSay()
     {
         List<InstPlayerHero> heroes = new List<InstPlayerHero> { new InstPlayerHero { playerId = 7, heroId = 1001, heroLevel = 10 } };
-        List<InstHeroEquip> equips = new List<InstHeroEquip> { new InstHeroEquip { heroId = 1001, partId = 1, equipId = 51001, equipLevel = 1, curQualityId = 1 } };
-        UserManager.Instance.CurPlayer.InitPlayerHero(heroes, equips, new List<InstHeroSkill>(), new List<InstHeroSkillPos>());
+        InstHeroEquip next = new InstHeroEquip { heroId = 1001, partId = 1, equipId = 51001, equipLevel = 1, curQualityId = 1 };
+        UserManager.Instance.CurPlayer.InitPlayerHero(heroes, new List<InstHeroEquip> { next }, new List<InstHeroSkill>(), new List<InstHeroSkillPos>());
         UserManager.Instance.CurPlayer.InitZhenFas(new List<ZhenYanItem>());       // as the login's other grow info does
         Equip weapon = EquipManager.Instance.GetEquipForPartId(1001, 1);
-        InstHeroEquip next = new InstHeroEquip { heroId = 1001, partId = 1, equipId = 51001, equipLevel = 1, curQualityId = 1 };
         m_answer = request =>
         {
-            if (request is CSEquipLevelUp) { next.equipLevel = 2; return new SCEquipLevelUp { heroEquip = next }; }
-            if (request is CSEquipBatchLevelUp) { next.equipLevel = 5; return new SCEquipBatchLevelUp { heroEquip = next }; }
-            if (request is CSEquipBreak) { next.curQualityId = 2; return new SCEquipBreak { heroEquip = next }; }
-            if (request is CSEquipStarUp) { next.equipId = 51002; return new SCEquipStarUp { heroEquip = next }; }
-            if (request is CSEquipStarDown) { next.equipId = 51001; return new SCEquipStarDown { heroEquip = next }; }
-            return null;
+            next = new InstHeroEquip { heroId = 1001, partId = 1, equipId = next.equipId, equipLevel = next.equipLevel, curQualityId = next.curQualityId, curClass = next.curClass };
+            if (request is CSEquipLevelUp || request is CSEquipBatchLevelUp) next.equipLevel++;
+            if (request is CSEquipBreak) next.curQualityId++;
+            if (request is CSEquipStarUp) { next.equipId = 51002; next.curClass = 1; }
+            if (request is CSEquipStarDown) { next.equipId = 51001; next.curClass = 0; }
+            return request is CSEquipLevelUp ? new SCEquipLevelUp { heroEquip = next } : request is CSEquipBatchLevelUp ? new SCEquipBatchLevelUp { heroEquip = next }
+                : request is CSEquipBreak ? new SCEquipBreak { heroEquip = next } : request is CSEquipStarUp ? new SCEquipStarUp { heroEquip = next }
+                : request is CSEquipStarDown ? (object)new SCEquipStarDown { heroEquip = next } : null;
         };
-        int answered = 0;
-        EquipManager.EquipDelegate done = (code, equip, other, custom) => answered++;
 
-        EquipManager.Instance.LevelUp(weapon, new List<Item> { Item.GoodsToItem(30002, 2) }, done);
-        RunUntil(() => answered == 1);
-        Assert.Equal(1, answered);
-        CSEquipLevelUp levelUp = Sent<CSEquipLevelUp>();
-        Assert.Equal(1001, levelUp.heroId);
-        Assert.Equal(1, levelUp.partId);
-        Assert.Equal(30002, levelUp.usedItems[0].objId);
-        Assert.Equal(2, levelUp.usedItems[0].number);
-        Assert.Equal(2, weapon.Level);
-
-        EquipManager.Instance.OneKeyLevelUp(weapon, done);
-        RunUntil(() => answered == 2);
-        Assert.Equal(2, answered);
-        Assert.Equal(5, weapon.Level);
-        EquipManager.Instance.QualityUp(weapon, done);
-        RunUntil(() => answered == 3);
-        Assert.Equal(3, answered);
+        // The level up page: one level, then the batch; at level 3 (part_unit_quality_up.txt) it turns to the break.
+        ZhenRongNormalEquipBreakPage page = (ZhenRongNormalEquipBreakPage)UIPageManager.Instance.OpenPage("ZhenRong/ZhenRongNormalEquipBreakPage", "heroid=1001&equipid=51001", true);
+        UICamera.Tap(page.m_LevelUpBtn);
+        RunUntil(() => weapon.Level == 2);
+        Assert.Equal(1001, Sent<CSEquipLevelUp>().heroId);
+        Assert.Equal(1, Sent<CSEquipLevelUp>().partId);
+        UICamera.Tap(page.m_OneKeyLevelUpBtn);
+        RunUntil(() => page.m_Break.activeSelf);
+        Assert.Equal(3, weapon.Level);
+        UICamera.Tap(page.m_BreakBtnLb.transform.parent.gameObject);
+        RunUntil(() => weapon.QualityId == 2);
+        Assert.Equal(2, weapon.QualityId);
         Assert.Equal(1, Sent<CSEquipBreak>().partId);
-        EquipManager.Instance.StarUp(weapon, done);
-        RunUntil(() => answered == 4);
-        Assert.Equal(4, answered);
-        Assert.Equal(51002, weapon.Id);
-        EquipManager.Instance.StarDown(weapon, done);
-        RunUntil(() => answered == 5);
-        Assert.Equal(5, answered);
-        Assert.Equal(51001, weapon.Id);
+
+        // The star page: with 3 of the 4 Star Stones it asks, star up is refused and nothing is sent.
+        UserManager.Instance.SyncItemChange(new List<ItemChange> { new ItemChange { classId = (int)DictClassEnum.Goods, objId = 30005, incrNum = -2, finalNum = 3 } });
+        EquipStarUpPage star = (EquipStarUpPage)UIPageManager.Instance.OpenPage("ZhenRong/EquipStarUpPage", "heroid=1001&equipid=51001", true);
+        UICamera.Tap(star.m_StarUpBtn.gameObject);
+        UserManager.Instance.SyncItemChange(new List<ItemChange> { new ItemChange { classId = (int)DictClassEnum.Goods, objId = 30005, incrNum = 1, finalNum = 4 } });
+        UICamera.Tap(star.m_StarUpBtn.gameObject);
+        RunUntil(() => weapon.Id == 51002);
+        Assert.Equal(1, weapon.StarId);
+        Assert.Equal(1, Count<CSEquipStarUp>());       // the refused tap sent nothing
+        UICamera.Tap(star.m_StarDownBtn.gameObject);
+        EquipStarDownPage down = Assert.IsType<EquipStarDownPage>(UIPageManager.Instance.CurPage);
+        Assert.Equal("20", down.m_CostNumLb.text);
+        down.OnClickConfirmBtn();
+        RunUntil(() => weapon.Id == 51001);
+        Assert.Equal(0, weapon.StarId);
     }
 
     [Fact]
