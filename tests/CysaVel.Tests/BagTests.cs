@@ -1,9 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using System.Net;
-using System.Net.Sockets;
-using System.Threading;
 using AssetLoad;
 using CysaVel;
 using CysaVel.PB;
@@ -19,7 +16,7 @@ public class BagTests : IDisposable
 {
     readonly string m_oldFolder = StandInHost.DataFolder;
     readonly string m_folder = Path.Combine(Path.GetTempPath(), "cysavel-bag-" + Guid.NewGuid().ToString("N"));
-    readonly HttpListener m_server = new HttpListener();
+    ReplyServer m_server;
     readonly List<object> m_requests = new List<object>();
     // The test's own answer to a request (null: the paired reply, empty, with the success code).
     Func<object, object> m_answer = request => null;
@@ -29,23 +26,15 @@ public class BagTests : IDisposable
         DirectoryInfo root = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory);
         while (!Directory.Exists(Path.Combine(root.FullName, "002_CysaVel", "data"))) root = root.Parent;
         Copy(Path.Combine(root.FullName, "002_CysaVel", "data"), m_folder);
-        TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
-        probe.Start();
-        string address = "127.0.0.1:" + ((IPEndPoint)probe.LocalEndpoint).Port;
-        probe.Stop();
-        File.WriteAllText(Path.Combine(m_folder, "serverIp.txt"), address + "\n");
-        m_server.Prefixes.Add("http://" + address + "/badperson/api/");
-        m_server.Start();
-        Thread answer = new Thread(Answer) { IsBackground = true };
-        answer.Start();
-
         StandInHost.DataFolder = m_folder;
         AssetBundleManager.Instance.Initialize();
         for (int i = 0; i < 10 && !AssetBundleManager.Instance.IsInitialized; i++) StandInHost.RunFrame(1f / 30f);
         DictDataManager.Release();
         DictDataManager.Instance.PreInit();
         DictDataManager.Instance.Init("Dict/", null);
-        NetManager.Instance.InitMainServerNet();
+        // The paired reply, empty, with the success code, unless the test answers itself.
+        m_server = new ReplyServer(m_folder, m_requests, request => m_answer(request)
+            ?? PBConvert.toObject((int)typeof(OpDefine).GetField(request.GetType().Name).GetRawConstantValue() + 1, new byte[0]));
         UIManager.Release();                    // the UI root is made anew from its view in this scene
         SceneManager.NewScene();
         new GameObject("ComponentAnchor");      // the scene's anchor, where the timers run
@@ -57,34 +46,6 @@ public class BagTests : IDisposable
         Server server = new Server();
         server.InitData(new ServerInfo { serverId = 1, serverName = "S1" });
         LoginManager.Instance.SaveServerInfo(server);
-    }
-
-    void Answer()
-    {
-        try
-        {
-            while (true)
-            {
-                HttpListenerContext context = m_server.GetContext();
-                MemoryStream body = new MemoryStream();
-                context.Request.InputStream.CopyTo(body);
-                Dictionary<int, Packet> packets = new Dictionary<int, Packet>();
-                PacketBundle.ToObject(body.ToArray(), ref packets);
-                MemoryStream reply = new MemoryStream();
-                foreach (Packet packet in packets.Values)
-                {
-                    lock (m_requests) m_requests.Add(packet.kBody);
-                    object answer = m_answer(packet.kBody) ?? PBConvert.toObject(packet.nOpCode + 1, new byte[0]);
-                    byte[] frame;
-                    PacketBundle.ToMsg(packet.nOpCode + 1, answer, out frame);
-                    reply.Write(frame, 0, frame.Length);
-                }
-                context.Response.OutputStream.Write(reply.ToArray(), 0, (int)reply.Length);
-                context.Response.Close();
-            }
-        }
-        catch (HttpListenerException) { }
-        catch (ObjectDisposedException) { }
     }
 
     public void Dispose()
@@ -102,18 +63,6 @@ public class BagTests : IDisposable
         TimerFactory.Release();
         StandInHost.DataFolder = m_oldFolder;
         Directory.Delete(m_folder, true);
-    }
-
-    // Frames run, with the net tick that Main gives each frame, until the condition holds (the server answers
-    // on its own thread).
-    void RunUntil(Func<bool> done)
-    {
-        for (int i = 0; i < 900 && !done(); i++)
-        {
-            StandInHost.RunFrame(1f / 30f);
-            NetManager.Instance.NetTick(1f / 30f);
-            Thread.Sleep(5);
-        }
     }
 
     T Sent<T>() where T : class
