@@ -53,14 +53,14 @@ public class BagTests : IDisposable
         m_server.Close();
         UIPageManager.Release();
         DictDataManager.Release();
-        StandInHost.Quit();
         NetManager.ResetNet();
         UserManager.Release();
         PaymentManager.Release();
-        ShopManager.Release();
+        ShopManager.Release();      // its timer goes while the scene's timer anchor stands
         VipManager.Release();
         LoginManager.Release();
         TimerFactory.Release();
+        StandInHost.Quit();
         StandInHost.DataFolder = m_oldFolder;
         Directory.Delete(m_folder, true);
     }
