@@ -64,6 +64,13 @@ public partial class Replies
 
     void FeatureHeroes(object request, object reply)
     {
+        if (request is CSBeginGame)
+        {
+            // The fight power race and the limit hero lottery run from now for three days.
+            SCBeginGame r = (SCBeginGame)reply;
+            r.fightRankStartTime = r.fightRankShowStartTime = r.limitHeroStartTime = Now - 1000;
+            r.fightRankEndTime = r.fightRankShowEndTime = r.limitHeroEndTime = Now + 3 * 24 * 3600 * 1000L;
+        }
         if (m_current == null) return;
         Heroes heroes = HeroesOf(m_current);
         if (request is CSGetPlayerInfo)
@@ -136,6 +143,7 @@ public partial class Replies
         {
             heroes.Team.Clear();
             heroes.Team.AddRange(((CSChangePveTeam)request).pveTeam);
+            Program.Log("heroes: line-up " + string.Join(", ", heroes.Team.ConvertAll(x => x.heroId + " at " + x.roleType)));
         }
         else if (request is CSZhenYanUpLevel)
         {
