@@ -7,7 +7,8 @@
 // replies carry the role's records as they now stand; the server's switches turn the hero reset (15) on. A role
 // starts with its own hero and one other (1001, or 1002 for a role of 1001) at level 1, ten soul stones of its own
 // hero and ten of hero 1003; the help-fight list offers the role's other heroes. No cost, cap or other game rule is
-// computed here: the client checks those itself before it sends.
+// computed here: the client checks those itself before it sends. The fight power race (its ranking lists the
+// role first) runs for three days from the login.
 using System.Collections.Generic;
 using CysaVel.PB;
 
@@ -66,10 +67,10 @@ public partial class Replies
     {
         if (request is CSBeginGame)
         {
-            // The fight power race and the limit hero lottery run from now for three days.
+            // The fight power race runs from now for three days.
             SCBeginGame r = (SCBeginGame)reply;
-            r.fightRankStartTime = r.fightRankShowStartTime = r.limitHeroStartTime = Now - 1000;
-            r.fightRankEndTime = r.fightRankShowEndTime = r.limitHeroEndTime = Now + 3 * 24 * 3600 * 1000L;
+            r.fightRankStartTime = r.fightRankShowStartTime = Now - 1000;
+            r.fightRankEndTime = r.fightRankShowEndTime = Now + 3 * 24 * 3600 * 1000L;
         }
         if (m_current == null) return;
         Heroes heroes = HeroesOf(m_current);
@@ -159,6 +160,15 @@ public partial class Replies
         {
             ((SCHeroGatherGiveGift)reply).instHero = HeroOf(heroes, ((CSHeroGatherGiveGift)request).heroId);
             Program.Log("heroes: a gift to hero " + ((CSHeroGatherGiveGift)request).heroId);
+        }
+        else if (request is CSGetFightCapacityActivityInfo)
+        {
+            // The fight power race lists the one role this server holds, first, with its heroes.
+            SCGetFightCapacityActivityInfo r = (SCGetFightCapacityActivityInfo)reply;
+            PlayerSimpleInfo info = new PlayerSimpleInfo { playerId = m_current.PlayerId, nickName = m_current.Nickname, level = m_current.Level, captainHeroId = m_current.HeroId };
+            info.heros.AddRange(heroes.List);
+            r.rankInfo.Add(new PlayerRankItem { playerInfo = info, rank = 1 });
+            r.myRank = 1;
         }
         else if (request is CSGetModulesOnOffList) ((SCGetModulesOnOffList)reply).modulesOnOffList.Add(new ModulesOnOff { id = 15, nameValue = "1" });
         else if (request is CSQueryResetHeroGet)
