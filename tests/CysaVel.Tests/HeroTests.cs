@@ -21,6 +21,7 @@ public class HeroTests : IDisposable
     readonly string m_folder = Path.Combine(Path.GetTempPath(), "cysavel-hero-" + Guid.NewGuid().ToString("N"));
     readonly List<object> m_requests = new List<object>();
     HttpListener m_server;
+    TcpListener m_gateway;
     Func<object, object> m_reply;
 
     public HeroTests()
@@ -69,9 +70,48 @@ public class HeroTests : IDisposable
         Records(main);
     }
 
+    // The gateway on this machine: the main socket connects to it; each request is kept and answered with the
+    // reply that reply makes of it (none for a null).
+    void Gateway(Func<object, object> reply)
+    {
+        m_gateway = new TcpListener(IPAddress.Loopback, 0);
+        m_gateway.Start();
+        Thread answer = new Thread(() =>
+        {
+            try
+            {
+                NetworkStream stream = m_gateway.AcceptTcpClient().GetStream();
+                byte[] head = new byte[PacketBundle.HeadSize];
+                while (stream.Read(head, 0, head.Length) == head.Length)
+                {
+                    byte[] frame = new byte[PacketBundle.HeadSize + PacketBundle.ReadInt(head, 4)];
+                    head.CopyTo(frame, 0);
+                    for (int read = head.Length; read < frame.Length;) read += stream.Read(frame, read, frame.Length - read);
+                    Dictionary<int, Packet> packets = new Dictionary<int, Packet>();
+                    PacketBundle.ToObject(frame, ref packets);
+                    foreach (Packet packet in packets.Values)
+                    {
+                        lock (m_requests) m_requests.Add(packet.kBody);
+                        object sc = reply(packet.kBody);
+                        if (sc == null) continue;
+                        byte[] data;
+                        PacketBundle.ToMsg((int)typeof(OpDefine).GetField(sc.GetType().Name).GetRawConstantValue(), sc, out data);
+                        stream.Write(data, 0, data.Length);
+                    }
+                }
+            }
+            catch (Exception) { }
+        });
+        answer.IsBackground = true;
+        answer.Start();
+        MainSocketController.Instance.Init("127.0.0.1", ((IPEndPoint)m_gateway.LocalEndpoint).Port);
+    }
+
     public void Dispose()
     {
         if (m_server != null) m_server.Close();
+        if (m_gateway != null) m_gateway.Stop();
+        MainSocketController.Release();
         UIPageManager.Release();
         TimerFactory.Release();
         DictDataManager.Release();
@@ -317,5 +357,32 @@ public class HeroTests : IDisposable
         Tap(Assert.IsType<SkillDecsPage>(UIPageManager.Instance.CurPage), "Up/UpBtn");
         RunUntil(() => ZhenFaManager.Instance.GetZhenYan(101).Level == 1);
         Assert.Equal(101, Assert.IsType<CSZhenYanUpLevel>(Assert.Single(m_requests)).zhenYanId);
+    }
+
+    [Fact]
+    public void TheLineUpChangedOnTheTeamPageBeforeAFightIsSentAndKept()
+    {
+        Serve(request => new ErrorMessage { code = -1 });
+        Gateway(request =>
+        {
+            if (request is CSGetMMOTeamDieInfo) return new SCGetMMOTeamDieInfo();
+            if (!(request is CSChangePveTeam)) return null;
+            SCChangePveTeam changed = new SCChangePveTeam();
+            changed.pveTeam.AddRange(((CSChangePveTeam)request).pveTeam);
+            return changed;
+        });
+        Heroes();
+        RunUntil(() => m_requests.Exists(request => request is CSLoginTcp));   // the link works: it logs in first
+        // As the copy's fight button opens it: the team's fallen heroes asked first, then the team page.
+        UIBattleShowHero.CreatUIBattleShow(() => UIPageManager.Instance.OpenPage("Fuben/UIBattleShowHero", "type=1&copyId=10101", true));
+        RunUntil(() => UIPageManager.Instance.CurPage is UIBattleShowHero);
+        UIPage page = Assert.IsType<UIBattleShowHero>(UIPageManager.Instance.CurPage);
+        HeroShowCell other = new List<HeroShowCell>(page.GetComponentsInChildren<HeroShowCell>()).Find(cell => cell.HeroId == 1002);
+        UICamera.Tap(other.gameObject);
+        Tap(page, "BattleBtn");
+        RunUntil(() => UserManager.Instance.CurPlayer.FubenTeam.ContainsKey(1));
+        CSChangePveTeam change = Assert.IsType<CSChangePveTeam>(m_requests.Find(request => request is CSChangePveTeam));
+        Assert.Equal(new[] { "1001 at 0", "1002 at 1" }, change.pveTeam.ConvertAll(hero => hero.heroId + " at " + hero.roleType));
+        Assert.Equal(1002, UserManager.Instance.CurPlayer.FubenTeam[1]);
     }
 }
