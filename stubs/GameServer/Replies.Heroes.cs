@@ -8,7 +8,8 @@
 // starts with its own hero and one other (1001, or 1002 for a role of 1001) at level 1, ten soul stones of its own
 // hero and ten of hero 1003; the help-fight list offers the role's other heroes. No cost, cap or other game rule is
 // computed here: the client checks those itself before it sends. The fight power race (its ranking lists the
-// role first) runs for three days from the login.
+// role first) runs for three days from the login; with GAMESERVER_LIMIT_HERO=1 so does the limit hero lottery
+// (hero 1003: its first draw free, a soul stone and ten points a draw, the role alone in its ranking).
 using System.Collections.Generic;
 using CysaVel.PB;
 
@@ -24,6 +25,17 @@ public partial class Replies
         public readonly List<InstHeroHelpFightInfo> HelpFights = new List<InstHeroHelpFightInfo>();
         public readonly Dictionary<int, int> Pills = new Dictionary<int, int>();
         public readonly InstHeroSkillPoint SkillPoint = new InstHeroSkillPoint { curPoint = 10 };
+        public int LimitHeroScore;
+        public bool LimitHeroFreeUsed;
+    }
+
+    // GAMESERVER_LIMIT_HERO=1 opens the limit hero lottery (hero 1003) at each login, for three days.
+    static readonly bool s_limitHero = System.Environment.GetEnvironmentVariable("GAMESERVER_LIMIT_HERO") == "1";
+
+    // The limit hero lottery's ranking: the role, once it has drawn.
+    void LimitHeroRanking(Heroes heroes, List<LimitHeroScoreRank> ranking)
+    {
+        if (heroes.LimitHeroScore > 0) ranking.Add(new LimitHeroScoreRank { rank = 1, name = m_current.Nickname, score = heroes.LimitHeroScore });
     }
 
     readonly Dictionary<long, Heroes> m_heroes = new Dictionary<long, Heroes>();
@@ -71,6 +83,11 @@ public partial class Replies
             SCBeginGame r = (SCBeginGame)reply;
             r.fightRankStartTime = r.fightRankShowStartTime = Now - 1000;
             r.fightRankEndTime = r.fightRankShowEndTime = Now + 3 * 24 * 3600 * 1000L;
+            if (s_limitHero)
+            {
+                r.limitHeroStartTime = Now - 1000;
+                r.limitHeroEndTime = Now + 3 * 24 * 3600 * 1000L;
+            }
         }
         if (m_current == null) return;
         Heroes heroes = HeroesOf(m_current);
@@ -169,6 +186,35 @@ public partial class Replies
             info.heros.AddRange(heroes.List);
             r.rankInfo.Add(new PlayerRankItem { playerInfo = info, rank = 1 });
             r.myRank = 1;
+        }
+        else if (reply is SCActivityList && s_limitHero)
+            ((SCActivityList)reply).activityInfo.Add(new ActivityInfo { activityId = "limit-hero", activityType = (int)DictActivityTypeEnum.FAMOUS_HERO, is_show = true, startTime = Now - 1000, end_time = Now + 3 * 24 * 3600 * 1000L });
+        else if (request is CSGetLimitHeroInfo)
+        {
+            // Hero 1003's lottery: 20 ruby a draw, 180 ten, the first draw free; the role's score and place.
+            SCGetLimitHeroInfo r = (SCGetLimitHeroInfo)reply;
+            r.herodata.Add(new LimitheroSimpleData { heroid = 1003, star = 1 });
+            r.oneCost = 20;
+            r.tenCost = 180;
+            r.free = !heroes.LimitHeroFreeUsed;
+            r.score = heroes.LimitHeroScore;
+            r.rank = heroes.LimitHeroScore > 0 ? 1 : 0;
+            LimitHeroRanking(heroes, r.scoreRank);
+            r.limitHeroStartTime = Now - 1000;
+            r.endTime = Now + 3 * 24 * 3600 * 1000L;
+        }
+        else if (request is CSLimitHeroLottery)
+        {
+            // Each draw gives one of hero 1003's soul stones and ten points.
+            int times = System.Math.Max(1, ((CSLimitHeroLottery)request).times);
+            SCLimitHeroLottery r = (SCLimitHeroLottery)reply;
+            for (int i = 0; i < times; i++) r.items.Add(new SingleObject { classId = (int)DictClassEnum.Goods, objId = 31003, valNum = 1 });
+            heroes.LimitHeroFreeUsed = true;
+            heroes.LimitHeroScore += 10 * times;
+            r.score = heroes.LimitHeroScore;
+            r.rank = 1;
+            LimitHeroRanking(heroes, r.scoreRank);
+            Program.Log("heroes: limit hero lottery, " + times + " draw(s): " + times + " soul stone(s) of hero 1003, score " + heroes.LimitHeroScore);
         }
         else if (request is CSGetModulesOnOffList) ((SCGetModulesOnOffList)reply).modulesOnOffList.Add(new ModulesOnOff { id = 15, nameValue = "1" });
         else if (request is CSQueryResetHeroGet)
