@@ -385,4 +385,34 @@ public class HeroTests : IDisposable
         Assert.Equal(new[] { "1001 at 0", "1002 at 1" }, change.pveTeam.ConvertAll(hero => hero.heroId + " at " + hero.roleType));
         Assert.Equal(1002, UserManager.Instance.CurPlayer.FubenTeam[1]);
     }
+
+    [Fact]
+    public void TheLimitHeroLotterysFreeDrawIsSentFromItsActivityTabAndItsScoreShows()
+    {
+        long now = ServerTimerTool.ServerUtcNow;
+        Serve(request =>
+        {
+            if (request is CSActivityList)
+                return new SCActivityList { activityInfo = { new ActivityInfo { activityId = "limit-hero", activityType = (int)DictActivityTypeEnum.FAMOUS_HERO, is_show = true, startTime = now, end_time = now + 86400000L } } };
+            if (request is CSGetLimitHeroInfo)
+                return new SCGetLimitHeroInfo { free = true, oneCost = 20, tenCost = 180, limitHeroStartTime = now - 1000, endTime = now + 86400000L, herodata = { new LimitheroSimpleData { heroid = 1003, star = 1 } } };
+            return new SCLimitHeroLottery { score = 10, rank = 1, items = { new SingleObject { classId = (int)DictClassEnum.Goods, objId = 31003, valNum = 1 } } };
+        });
+        Heroes();
+        LimitHeroManager.Instance.UpDateActiveTime(now - 1000, now + 86400000L);   // as the begin game's reply sets it
+        UIActivityMainPage.CreatePage(DictActivityTypeEnum.FAMOUS_HERO);   // the town's limit hero button
+        RunUntil(() => UIPageManager.Instance.CurPage is UIActivityMainPage);
+        // Its tab, tapped off and on again as in the run (the page's own selection asks nothing).
+        StandInHost.RunFrame(1f / 30f);
+        Tap(UIPageManager.Instance.CurPage, "Tabs/Grid/FAMOUS_HERO");
+        StandInHost.RunFrame(1f / 30f);
+        Tap(UIPageManager.Instance.CurPage, "Tabs/Grid/FAMOUS_HERO");
+        RunUntil(() => UIPageManager.Instance.CurPage.GetComponentInChildren<UILimitHeroPgae>() != null);
+        UILimitHeroPgae limit = UIPageManager.Instance.CurPage.GetComponentInChildren<UILimitHeroPgae>();
+        Assert.Equal("180", limit.m_tenRuby.text);
+        UICamera.Tap(limit.transform.Find("OneBtn").gameObject);
+        RunUntil(() => limit.m_score.text == "10");
+        Assert.Equal(1, Assert.IsType<CSLimitHeroLottery>(m_requests.Find(request => request is CSLimitHeroLottery)).times);
+        Assert.Equal("1", limit.m_rank.text);
+    }
 }
