@@ -337,14 +337,18 @@ public class HeroTests : IDisposable
     [Fact]
     public void TheFightPowerUpPageOpensOnItsInfoAndShowsItsTabs()
     {
-        Serve(request => new SCGetFightCapacityActivityInfo { myRank = 3 });
-        UIFightPowerUpPage.OpenFightPowerUpPage();   // the town's button
+        Serve(request => new SCGetFightCapacityActivityInfo { myRank = 5, rankInfo = { new PlayerRankItem { rank = 5, number = 120, playerInfo = new PlayerSimpleInfo { playerId = 10001, nickName = "Wanderer" } } } });
+        UIFightPowerUpPage.OpenFightPowerUpPage();   // the town's activity button (ActivityButton, FightPowerUp)
         RunUntil(() => UIPageManager.Instance.CurPage is UIFightPowerUpPage);
         UIPage page = UIPageManager.Instance.CurPage;
         Assert.IsType<CSGetFightCapacityActivityInfo>(Assert.Single(m_requests));
         Assert.NotNull(page.transform.Find("Content/TabActivityReward(Clone)"));
         Tap(page, "Tabs/3");
         Assert.Equal(LanguageManager.Instance.GetText("fightPowerUp", "ruleContent"), page.GetComponentInChildren<UITabActivityRule>().m_ruleLabel.text);
+        Tap(page, "Tabs/1");
+        RunUntil(() => page.GetComponentInChildren<UIFpuRankCell>() != null);
+        UIFpuRankCell row = page.GetComponentInChildren<UIFpuRankCell>();   // the ranking's row, made from the tab's cell
+        Assert.Equal(new[] { "5", "Wanderer", "120" }, new[] { row.m_rank.text, row.m_playerName.text, row.m_fightPower.text });
     }
 
     [Fact]
