@@ -10,6 +10,7 @@ using CysaVel.PB;
 using CysaVel.UI;
 using UnityEngine;
 using Xunit;
+using static Harness;
 
 // Issue #22: the hero pages (the list, a hero's details, skills, line-up, gather, break down, help fight)
 // opened through UIPageManager on the data that ships beside the code, with the role's records filled
@@ -20,9 +21,8 @@ public class HeroTests : IDisposable
     readonly string m_oldFolder = StandInHost.DataFolder;
     readonly string m_folder = Path.Combine(Path.GetTempPath(), "cysavel-hero-" + Guid.NewGuid().ToString("N"));
     readonly List<object> m_requests = new List<object>();
-    HttpListener m_server;
+    ReplyServer m_server;
     TcpListener m_gateway;
-    Func<object, object> m_reply;
 
     public HeroTests()
     {
@@ -121,52 +121,12 @@ public class HeroTests : IDisposable
         Directory.Delete(m_folder, true);
     }
 
-    static void Copy(string from, string to)
-    {
-        Directory.CreateDirectory(to);
-        foreach (string file in Directory.GetFiles(from)) File.Copy(file, Path.Combine(to, Path.GetFileName(file)));
-        foreach (string dir in Directory.GetDirectories(from)) Copy(dir, Path.Combine(to, Path.GetFileName(dir)));
-    }
-
-    // A server on this machine that keeps each request and answers it with what reply makes of it.
     void Serve(Func<object, object> reply)
     {
-        TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
-        probe.Start();
-        string address = "127.0.0.1:" + ((IPEndPoint)probe.LocalEndpoint).Port;
-        probe.Stop();
-        File.WriteAllText(Path.Combine(m_folder, "serverIp.txt"), address + "\n");
-        m_reply = reply;
-        m_server = new HttpListener();
-        m_server.Prefixes.Add("http://" + address + "/badperson/api/");
-        m_server.Start();
-        Thread answer = new Thread(() =>
-        {
-            while (m_server.IsListening)
-            {
-                HttpListenerContext context;
-                try { context = m_server.GetContext(); } catch (HttpListenerException) { return; } catch (ObjectDisposedException) { return; }
-                MemoryStream body = new MemoryStream();
-                context.Request.InputStream.CopyTo(body);
-                Dictionary<int, Packet> packets = new Dictionary<int, Packet>();
-                PacketBundle.ToObject(body.ToArray(), ref packets);
-                foreach (Packet packet in packets.Values)
-                {
-                    object sc = m_reply(packet.kBody);
-                    lock (m_requests) m_requests.Add(packet.kBody);
-                    byte[] data;
-                    PacketBundle.ToMsg((int)typeof(OpDefine).GetField(sc.GetType().Name).GetRawConstantValue(), sc, out data);
-                    context.Response.OutputStream.Write(data, 0, data.Length);
-                }
-                context.Response.Close();
-            }
-        });
-        answer.IsBackground = true;
-        answer.Start();
-        NetManager.Instance.InitMainServerNet();
+        m_server = new ReplyServer(m_folder, m_requests, reply);
     }
 
-    // Frames run, the net's replies handled on each, until the condition holds or three seconds pass.
+    // Frames run, the net's replies and the timers handled on each, until the condition holds or three seconds pass.
     static void RunUntil(Func<bool> done)
     {
         for (int i = 0; i < 300 && !done(); i++)
@@ -174,19 +134,8 @@ public class HeroTests : IDisposable
             StandInHost.RunFrame(1f / 30f);
             NetManager.Instance.NetTick(1f / 30f);   // as the game's own frame does
             ((TimerMgr)TimerFactory.GetInstance()).Update();
-            Thread.Sleep(10);
+            System.Threading.Thread.Sleep(10);
         }
-    }
-
-    // The texts of the short messages showing now.
-    static List<string> Tips()
-    {
-        return new List<PopMsgBox>(UnityEngine.Object.FindObjectsOfType<PopMsgBox>()).ConvertAll(box => box.m_Content.text);
-    }
-
-    static void Tap(UIPage page, string path)
-    {
-        UICamera.Tap(page.transform.Find(path).gameObject);
     }
 
     [Fact]
@@ -243,7 +192,8 @@ public class HeroTests : IDisposable
         // The box (one page, opened again) adds its buttons' handlers at each opening, as its code says: the
         // second opening's yes sends the summon more than once.
         Assert.NotEmpty(m_requests);
-        Assert.All(m_requests, request => Assert.Equal(1003, Assert.IsType<CSSummonHero>(request).heroId));
+        // The hero got also asks about the push pay that a hero gained may bring (issue #26's condition).
+        Assert.All(m_requests.FindAll(request => !(request is CSCheckPushPay)), request => Assert.Equal(1003, Assert.IsType<CSSummonHero>(request).heroId));
         Assert.True(HeroManager.Instance.IsOwnHero(1003));
         UIGetHeroPage got = (UIGetHeroPage)UIPageManager.Instance.CurPage;
         Assert.Equal(LanguageManager.Instance.GetText("zhenRong", "aptitude") + "：1", got.m_HeroAptitude.text);
