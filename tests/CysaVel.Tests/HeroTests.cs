@@ -356,7 +356,7 @@ public class HeroTests : IDisposable
         LimitHeroManager.Instance.UpDateActiveTime(now - 1000, now + 86400000L);   // as the begin game's reply sets it
         UIActivityMainPage.CreatePage(DictActivityTypeEnum.FAMOUS_HERO);   // the town's limit hero button
         RunUntil(() => UIPageManager.Instance.CurPage is UIActivityMainPage);
-        // Its tab, tapped off and on again as in the run (the page's own selection asks nothing).
+        // Its tab, tapped off and on again as in the run (turned on by the page before its toggle starts, it asks nothing).
         StandInHost.RunFrame(1f / 30f);
         Tap(UIPageManager.Instance.CurPage, "Tabs/Grid/FAMOUS_HERO");
         StandInHost.RunFrame(1f / 30f);
