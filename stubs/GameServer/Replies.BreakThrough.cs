@@ -2,7 +2,7 @@
 // (from 1, the top floor the client's break_through_level table's last row), the floor in play, its team (its own
 // hero as the leader, or the team the last request sent) and its heroes' hp and mp from the hero table. A player
 // floor's enemies are the arena's other players, as their records give them; the fight's result and star are the
-// client's report. It computes no game rules.
+// client's report (a win counts one star, the least a win gets). It computes no game rules.
 using System.Collections.Generic;
 using CysaVel.PB;
 
@@ -60,7 +60,8 @@ public partial class Replies
             for (int i = 0; i < list.Count; i++)
             {
                 enemies.playerEnemys.Add(SimpleOf(list[i]));
-                enemies.pointStarInfo.Add(new BreakThroughPointStarInfo { starPlus = i + 1 });
+                // Each enemy's star rate is its place in the list; its points no more than its base, at any star.
+                enemies.pointStarInfo.Add(new BreakThroughPointStarInfo { starPlus = i + 1, pointPlus = { 1, 1, 1 } });
                 enemies.enemyCurHeroProp.Add(BreakHeroProp(list[i].HeroId));
                 enemies.enemyMaxHeroProp.Add(BreakHeroProp(list[i].HeroId));
             }
@@ -88,6 +89,8 @@ public partial class Replies
         CSBreakThroughBreakPlayerEnemyLevelResult result = request as CSBreakThroughBreakPlayerEnemyLevelResult;
         if (result != null)
         {
+            // The client reports no star: a win is given the least, one.
+            ((SCBreakThroughBreakPlayerEnemyLevelResult)reply).star = result.isWin ? 1 : 0;
             Program.Log("breakthrough: " + me.Nickname + (result.isWin ? " wins" : " loses") + " floor " + floor);
             return;
         }
