@@ -94,9 +94,10 @@ public partial class Replies
             Program.Log("breakthrough: " + me.Nickname + (result.isWin ? " wins" : " loses") + " floor " + floor);
             return;
         }
-        if (request is CSBreakThroughEndCurLevel && (int)floor < Rows("break_through_level").Count)
+        if (request is CSBreakThroughEndCurLevel)
         {
-            me.Record["breakThroughLevel"] = (int)floor + 1;
+            // The next floor; past the top floor the client shows none.
+            me.Record["breakThroughLevel"] = ((SCBreakThroughEndCurLevel)reply).nextLevel = (int)floor + 1;
             Program.Log("breakthrough: " + me.Nickname + " goes on to floor " + ((int)floor + 1));
         }
     }
