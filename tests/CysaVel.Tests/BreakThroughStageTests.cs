@@ -1,0 +1,94 @@
+using CysaVel;
+using CysaVel.PB;
+using CysaVel.UI;
+using UnityEngine;
+using Xunit;
+
+// Issue #21: the breakthrough's player floor, entered as its pages enter it (the main page from the server's state,
+// the floor's enemies, the challenge with the team the state names), its battle built on the engine from the floor's
+// table row and the server's records, fought by the heroes' own AI to the breakthrough's result page, and the
+// engine's result reported.
+public class BreakThroughStageTests
+{
+    const long Enemy = 20012;
+
+    [Fact]
+    public void APlayerFloorIsFoughtFromItsPagesToItsReportedResult()
+    {
+        string oldFolder = StandInHost.DataFolder;
+        BattleStageTests.Server server = new BattleStageTests.Server(request =>
+        {
+            if (request is CSBreakThroughGetState)
+            {
+                SCBreakThroughGetState state = new SCBreakThroughGetState { maxLevel = 2, curLevel = 1, state = (int)BreakThroughInfo.StateEnum.DoingLevel };
+                state.team.Add(new BattleHero { playerId = 10001, heroId = 1001, roleType = 0 });
+                state.curHeroProp.Add(new CysaVel.PB.SimpleHeroProp { heroId = 1001, hp = 1000, mp = 100 });
+                state.maxHeroProp.Add(new CysaVel.PB.SimpleHeroProp { heroId = 1001, hp = 1000, mp = 100 });
+                return state;
+            }
+            if (request is CSBreakThroughGetPlayerEnemyLevel)
+            {
+                SCBreakThroughGetPlayerEnemyLevel level = new SCBreakThroughGetPlayerEnemyLevel();
+                level.playerEnemys.Add(new PlayerSimpleInfo { playerId = Enemy, nickName = "Bruno", level = 1, captainHeroId = 1003 });
+                level.pointStarInfo.Add(new BreakThroughPointStarInfo { starPlus = 1, pointPlus = { 1, 1, 1 } });
+                return level;
+            }
+            if (request is CSBreakThroughBreakPlayerEnemyLevel)
+            {
+                SCBreakThroughBreakPlayerEnemyLevel fight = new SCBreakThroughBreakPlayerEnemyLevel { randomSeed = 7, attackPlayerInfo = Fighter(10001, "tester", 1001) };
+                fight.enemyInfos.Add(new BreakThroughEnemyInfo { enemy = new BreakThroughEnemyProp { enemyId = 1003, heroProp = Props() }, spareHP = 1000, spareMp = 100, seed = 7, level = 1 });
+                return fight;
+            }
+            CSBreakThroughBreakPlayerEnemyLevelResult end = request as CSBreakThroughBreakPlayerEnemyLevelResult;
+            if (end != null)
+                return new SCBreakThroughBreakPlayerEnemyLevelResult { isWin = end.isWin, star = end.isWin ? 1 : 0 };
+            return new ErrorMessage { code = -1 };
+        });
+        try
+        {
+            BattleStageTests.Start(server);
+            // The scene camera, as the town before it leaves it loaded.
+            SceneCameraMgr.Instance.LoadCommonCamera();
+            UIFourHolesMainPage.OpenBreakThroughMainPage();
+            BattleStageTests.Frames(() => UIPageManager.Instance.GetPage("FourHoles/UIFourHolesMainPage") != null);
+            Assert.Equal(1, BreakThroughManager.Instance.CurInfo.CurLevel.Level);
+            // The main page's fight button: the floor's type (the level table) opens the player enemies' page.
+            ((UIFourHolesMainPage)UIPageManager.Instance.GetPage("FourHoles/UIFourHolesMainPage")).OnClickFight();
+            BattleStageTests.Frames(() => UIPageManager.Instance.GetPage("FourHoles/UIJiHolesPage") != null, 300);
+            // The battle show page's challenge; outside the town the stage is left to the town's leave-scene answer.
+            BreakThroughManager.Instance.RequestEnterPlayerEnemyBattle(Enemy, null);
+            BattleStageTests.Frames(() => server.Last<CSBreakThroughBreakPlayerEnemyLevel>() != null && BreakThroughManager.Instance.BattleInfo.RandSeed == 7, 300);
+            CSBreakThroughBreakPlayerEnemyLevel attack = server.Last<CSBreakThroughBreakPlayerEnemyLevel>();
+            Assert.Equal(Enemy, attack.selectId);
+            Assert.Equal(1001, attack.myTeam[0].heroId);
+            StageMgr.Inst().ChangeStage(EStageType.eStageBreakThrough);
+            BattleStageTests.Frames(() => UIPageManager.Instance.GetPage("UIBattlePage") != null && !StageMgr.Inst().IsLoading());
+            Battle.Engine.EngineRoom room = SceneManager.Instance.m_battleEngine.roomData;
+            Assert.Equal(1003, room.init_defenders[0].heros[0].heroId);
+            // The auto battle button, as the user taps it.
+            AutoBattleMgr.Inst.SwitchState(AutoBattleState.Auto);
+            BattleStageTests.Frames(() => UIPageManager.Instance.GetPage("FourHoles/UIFourHolesChallengeResultPage") != null, 30 * 150);
+            // A side's main hero fell, and the engine's result is what was reported.
+            Assert.True(room.init_attackers[0].mainHero.isDead || room.init_defenders[0].mainHero.isDead);
+            Assert.Equal(BreakThroughManager.Instance.BattleInfo.IsWin, server.Last<CSBreakThroughBreakPlayerEnemyLevelResult>().isWin);
+        }
+        finally
+        {
+            server.Dispose();
+            BreakThroughManager.Release();
+            BattleStageTests.Stop(oldFolder);
+        }
+    }
+
+    static HeroProp Props()
+    {
+        return new HeroProp { maxHp = new MaxHp { baseHp = 1000 }, hp = 1000, mp = 100, moveSpeed = 5, magAtk = 100, magDef = 50 };
+    }
+
+    static PlayerFightingObj Fighter(long id, string name, int hero)
+    {
+        PlayerFightingObj fighter = new PlayerFightingObj { instPlayers = new InstPlayer { playerId = id, nickName = name, level = 1, startHeroId = hero }, instRideInfo = new InstRideInfo() };
+        fighter.heroInfos.Add(new HeroInfo { instPlayerHeros = new InstPlayerHero { playerId = id, heroId = hero, heroLevel = 1 }, heroProps = Props(), spareHP = 1000, spareMP = 100 });
+        return fighter;
+    }
+}
