@@ -123,6 +123,9 @@ public class TownTests
         bool loaded = false;
         DictDataManager.Instance.Init("Dict/", () => loaded = true);
         Frames(() => loaded, 300);
+        // The tables kept in memory (the scene enemies' attributes among them), as the version check loads them.
+        DictCommonAttributeManager.Release();
+        DictCommonAttributeManager.Instance.Load(string.Empty, null, true);
         // As the UI root's SDK callback does on waking.
         PlatformSDK.Instance.InitSDK();
         NetManager.Instance.InitHttp(address, address);
@@ -319,7 +322,7 @@ public class TownTests
     }
 
     [Fact]
-    public void AGateTakesTheHeroToTheFieldThroughTheLoadingSceneAndBack()
+    public void AGateRefusesTheHeroUntilItsTaskIsHandedInThenTakesHimToTheFieldAndBack()
     {
         string oldFolder = StandInHost.DataFolder;
         HttpListener server = null;
@@ -333,13 +336,18 @@ public class TownTests
             Assert.IsType<YesAndNoBox>(UIPageManager.Instance.CurPage).YesClick();
             Assert.EndsWith(LanguageManager.Instance.GetText("CommonLangue", "notask"), UnityEngine.Object.FindObjectOfType<PopMsgBox>().m_Content.text);
             Assert.False(SceneManager.Instance.transGateHandler.IsTransBegin);
-            ChangeScene(101);
+            // The task handed in (the gateway's task update): the same yes now takes the hero through.
+            TaskManager.Instance().OnTaskInfoUpdate(new SCTaskInfoUpdate { taskInfo = { new TaskInfo { taskId = 1001, state = TaskInfo.TaskState.FINISHED } } });
+            SceneManager.Instance.OnCollideTransferGate(SceneManager.Instance.m_battleView.PlayerObjCtrl, 3);
+            LeaveTo(101);
             Assert.Equal(101, SceneManager.Instance.GetCurMmoSceneData().sence_id);
             Assert.Equal("yewai", UnityEngine.SceneManagement.SceneManager.GetActiveScene().name);
             Assert.False(SceneManager.Instance.transGateHandler.IsTransBegin);
             Assert.Null(GameObject.Find("RootTransEffect"));
             Assert.NotNull(UIPageManager.Instance.GetPage("Home/UIHomePage"));
-            ChangeScene(100);
+            // The field's gate back to the town.
+            SceneManager.Instance.OnCollideTransferGate(SceneManager.Instance.m_battleView.PlayerObjCtrl, 4);
+            LeaveTo(100);
             Assert.Equal(100, SceneManager.Instance.GetCurMmoSceneData().sence_id);
             Assert.Equal("zhucheng", UnityEngine.SceneManagement.SceneManager.GetActiveScene().name);
         }
@@ -429,22 +437,31 @@ public class TownTests
     }
 
     [Fact]
-    public void TheFieldBossPageOpensOnTheGatewaysAnswerWithItsTabs()
+    public void TheFieldBossPageListsTheBossAndItsGoTakesTheHeroToItsScene()
     {
         string oldFolder = StandInHost.DataFolder;
         HttpListener server = null;
         try
         {
             server = EnterTown();
-            // As the play method's cell asks for it; the gateway's answer (no boss alive) goes to the handler that
-            // the request named, as the socket hands it on.
+            // As the play method's cell asks for it; the gateway's answer (boss 1 on line 1) goes to the handler
+            // that the request named, as the socket hands it on.
             UIYewaiBossPage.CreatYeWaiBossPage();
+            SCGetYewaiBossInfo bosses = new SCGetYewaiBossInfo { limitNoRefrehTime = string.Empty, nolimitNoRefrehTime = string.Empty };
+            bosses.infos.Add(new YeWaiBossInfo { bossid = 1, isdie = 1, line = 1, isLimitBoss = 1 });
             typeof(YeWaiBossManager).GetMethod("OnSendGetYewaibossInfo", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
-                .Invoke(YeWaiBossManager.Instance, new object[] { new SCGetYewaiBossInfo { limitNoRefrehTime = string.Empty, nolimitNoRefrehTime = string.Empty }, true });
+                .Invoke(YeWaiBossManager.Instance, new object[] { bosses, true });
             Frames(() => false, 3);
             UIYewaiBossPage page = Assert.IsType<UIYewaiBossPage>(UIPageManager.Instance.CurPage);
-            Assert.Equal(LanguageManager.Instance.GetText("yewaiboss", "title"), page.m_labTitle.text);
-            Assert.Empty(page.m_bossItemList);
+            Assert.Equal("郊野", Assert.Single(page.m_bossItemList).m_name.text);
+            // Go, and "no thanks" to the team box: the hero leaves for the boss's scene, where he walks to the
+            // boss's point; it lies off the field's ground (x 15), and the walk ends at the ground's nearest point.
+            page.OnClickGo();
+            Assert.IsType<UITeamRequestBox>(UIPageManager.Instance.CurPage).OnLeftBtn();
+            LeaveTo(101);
+            Assert.Equal("yewai", UnityEngine.SceneManagement.SceneManager.GetActiveScene().name);
+            Frames(() => RouteManager.Inst.CurItem == null, 30 * 90);
+            Assert.True((SceneManager.Instance.m_battleView.PlayerObjCtrl.LocalPosition - new Vector3(12f, 0f, 8f)).magnitude < 0.5f);
         }
         finally
         {
