@@ -30,9 +30,9 @@ public class BiographyStageTests
             BattleStageTests.Start(server);
             UIPageManager.Instance.OpenPage("HeroBiography/HeroBiographyChapterPage", string.Empty, true);
             HeroBiographyChapterItem item = null;
-            BattleStageTests.Frames(() => (item = UIPageManager.Instance.GetPage("HeroBiography/HeroBiographyChapterPage").GetComponentInChildren<HeroBiographyChapterItem>()) != null, 300);
+            BattleStageTests.Frames(() => (item = UIPageManager.Instance.GetPage("HeroBiography/HeroBiographyChapterPage").GetComponentInChildren<HeroBiographyChapterItem>()) != null);
             item.OnChapterClick();
-            BattleStageTests.Frames(() => server.Last<CSGetBiographyMissionList>() != null, 300);
+            BattleStageTests.Frames(() => server.Last<CSGetBiographyMissionList>() != null);
             BattleStageTests.Frames(() => false, 30);
             ((HeroBiographyCopyPage)UIPageManager.Instance.GetPage("HeroBiography/HeroBiographyCopyPage")).OnClickBattle();
             BattleStageTests.Frames(() => StageMgr.Inst().GetCurStageType() == EStageType.eStageHeroBiography && !StageMgr.Inst().IsLoading());
