@@ -4,7 +4,9 @@
 // stand-in counts no progress and computes no game rule. Its starting day: every task of task_base is the
 // role's, a daily one with its goal reached (what a played day leaves), every other one as its row opens it
 // (autoOpen 1: doing, else to take) with its goal as the client reports it. Nothing is ever paid: a push pay
-// check is answered with no offer, and a VIP gift asked for comes back with nothing bought.
+// check (the client has found its condition) gets the stand-in's one offer, its product ruby60 with a choice of
+// two goods, whose order is checked as any other and never paid; a VIP gift asked for comes back with nothing
+// bought.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -297,7 +299,16 @@ public partial class Replies
 
     void FeaturePay(object request, object reply)
     {
-        if (reply is SCCheckPushPay) ((SCCheckPushPay)reply).checkResult = 0;
+        if (reply is SCCheckPushPay)
+        {
+            SCCheckPushPay offer = (SCCheckPushPay)reply;
+            offer.checkResult = 10;
+            offer.paymentId = "ruby60";
+            offer.pushPayRewards.Add(new CysaVel.PB.PushPayReward { rewardId = "1", price = 60, reward = new SelectedItem { classId = (int)DictClassEnum.Goods, objId = 30002, number = 20 } });
+            offer.pushPayRewards.Add(new CysaVel.PB.PushPayReward { rewardId = "2", price = 60, reward = new SelectedItem { classId = (int)DictClassEnum.Goods, objId = 30001, number = 10 } });
+            CSCheckPushPay q = (CSCheckPushPay)request;
+            Program.Log("pay: push pay condition " + q.behaviorId + " (" + q.param + "): offered ruby60, 2 rewards");
+        }
         else if (reply is SCBuyVipGift) ((SCBuyVipGift)reply).haveBuyVipGiftIds.Clear();
     }
 

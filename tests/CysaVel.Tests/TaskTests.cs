@@ -121,6 +121,26 @@ public class TaskTests : IDisposable
     }
 
     [Fact]
+    public void TheMainLineIsHandedInAtItsNpcByTheHandInTalksButton()
+    {
+        SCRefreshTaskInfo reply = new SCRefreshTaskInfo();
+        reply.taskInfo.Add(Task(1001, TaskInfo.TaskType.MAIN_LINE, TaskInfo.TaskState.OK, 100101, true));
+        TaskManager.Instance().OnReceiveFreshRemoteTask(reply);
+
+        // At the hand-in NPC the task's hand-in talk plays (as the walk's end does), its last line with the button.
+        DialogManager.ParamTask deliver = new DialogManager.ParamTask { taskId = 1001, isAccept = false };
+        DialogManager.Instance.PlayEpisode(DictDataManager.Instance.dictTaskBase.GetModel(1001).deliverEpId, EpisodeType.TASK, deliver);
+        EpisodeBtn button = UnityEngine.Object.FindObjectOfType<EpisodeBtn>();
+        Assert.Equal(LanguageManager.Instance.GetText("CommonLangue", "UIDialogPage2"), button.m_label.text);
+        button.m_clickCB();
+        Assert.Null(UIPageManager.Instance.GetPage("Episode/UIDialogPage"));
+
+        // The hand-in went out: another one before its answer gets the code's own tip.
+        TaskManager.Instance().DeliverTask(1001);
+        Assert.Equal(LanguageManager.Instance.GetText("task", "netIsConnectPleaseWait"), UnityEngine.Object.FindObjectOfType<PopMsgBox>().m_Content.text);
+    }
+
+    [Fact]
     public void DailySignInListsTheDaysAndTakesTheOneDue()
     {
         new GameObject("RightUpPart").AddComponent<UII_RightUpPart>().OnLoginGiftBtnClick();
@@ -275,6 +295,30 @@ public class TaskTests : IDisposable
         // Its count reached: the next time the condition holds, nothing is asked.
         PushPayManager.Instance.ReachCondition(DictPushPayConditionEnum.GetHero);
         Assert.Empty(HTTPManager.Instance.m_sendQueue);
+    }
+
+    [Fact]
+    public void AHeroGainedBringsThePushPayOfferWhoseChargeMakesAnOrder()
+    {
+        PaymentManager.Instance.GetPaymentInfo(null);   // as the login does
+        SCGetPaymentInfo products = new SCGetPaymentInfo();
+        products.paymentInfoList.Add(new CysaVel.PB.PaymentInfo { paymentId = "ruby60", paymentType = "once", money = 6, moneyType = "RMB", charge = 60 });
+        Answer<CSGetPaymentInfo>(products);
+        // What the hero-got page does with a hero gained: the shipped condition row 4 holds for it, and it asks.
+        Hero hero = HeroManager.Instance.GetHero(1003);
+        Assert.True(PushPayManager.Instance.IsSuccessGetHero(hero));
+        PushPayManager.Instance.ReachCondition(DictPushPayConditionEnum.GetHero);
+        SCCheckPushPay offer = new SCCheckPushPay { checkResult = 10, paymentId = "ruby60" };
+        offer.pushPayRewards.Add(new CysaVel.PB.PushPayReward { rewardId = "1", price = 60, reward = new SelectedItem { classId = 2, objId = 30002, number = 20 } });
+        Assert.Equal("1003", Answer<CSCheckPushPay>(offer).param);
+
+        UIGrowPayPage page = (UIGrowPayPage)UIAttentionPageManager.Instance.GetAttentionPage("UIGrowPayPage");
+        Assert.Equal(1, page.m_payItemGrid.transform.childCount);
+        // Its charge asks for an order of the payment with the chosen reward; the page closes.
+        page.OnClickCharge();
+        CSGenerateOrderEditor order = (CSGenerateOrderEditor)HTTPManager.Instance.m_sendQueue.Dequeue().kBody;
+        Assert.Equal("ruby60", order.paymentId);
+        Assert.Equal("1", order.pushPayRewardId);
     }
 
     [Fact]
