@@ -1,9 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
-using System.Net;
-using System.Net.Sockets;
-using System.Threading;
 using AssetLoad;
 using CysaVel;
 using CysaVel.PB;
@@ -19,7 +16,7 @@ public class BagTests : IDisposable
 {
     readonly string m_oldFolder = StandInHost.DataFolder;
     readonly string m_folder = Path.Combine(Path.GetTempPath(), "cysavel-bag-" + Guid.NewGuid().ToString("N"));
-    readonly HttpListener m_server = new HttpListener();
+    ReplyServer m_server;
     readonly List<object> m_requests = new List<object>();
     // The test's own answer to a request (null: the paired reply, empty, with the success code).
     Func<object, object> m_answer = request => null;
@@ -29,23 +26,15 @@ public class BagTests : IDisposable
         DirectoryInfo root = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory);
         while (!Directory.Exists(Path.Combine(root.FullName, "002_CysaVel", "data"))) root = root.Parent;
         Copy(Path.Combine(root.FullName, "002_CysaVel", "data"), m_folder);
-        TcpListener probe = new TcpListener(IPAddress.Loopback, 0);
-        probe.Start();
-        string address = "127.0.0.1:" + ((IPEndPoint)probe.LocalEndpoint).Port;
-        probe.Stop();
-        File.WriteAllText(Path.Combine(m_folder, "serverIp.txt"), address + "\n");
-        m_server.Prefixes.Add("http://" + address + "/badperson/api/");
-        m_server.Start();
-        Thread answer = new Thread(Answer) { IsBackground = true };
-        answer.Start();
-
         StandInHost.DataFolder = m_folder;
         AssetBundleManager.Instance.Initialize();
         for (int i = 0; i < 10 && !AssetBundleManager.Instance.IsInitialized; i++) StandInHost.RunFrame(1f / 30f);
         DictDataManager.Release();
         DictDataManager.Instance.PreInit();
         DictDataManager.Instance.Init("Dict/", null);
-        NetManager.Instance.InitMainServerNet();
+        // The paired reply, empty, with the success code, unless the test answers itself.
+        m_server = new ReplyServer(m_folder, m_requests, request => m_answer(request)
+            ?? PBConvert.toObject((int)typeof(OpDefine).GetField(request.GetType().Name).GetRawConstantValue() + 1, new byte[0]));
         UIManager.Release();                    // the UI root is made anew from its view in this scene
         SceneManager.NewScene();
         new GameObject("ComponentAnchor");      // the scene's anchor, where the timers run
@@ -59,61 +48,21 @@ public class BagTests : IDisposable
         LoginManager.Instance.SaveServerInfo(server);
     }
 
-    void Answer()
-    {
-        try
-        {
-            while (true)
-            {
-                HttpListenerContext context = m_server.GetContext();
-                MemoryStream body = new MemoryStream();
-                context.Request.InputStream.CopyTo(body);
-                Dictionary<int, Packet> packets = new Dictionary<int, Packet>();
-                PacketBundle.ToObject(body.ToArray(), ref packets);
-                MemoryStream reply = new MemoryStream();
-                foreach (Packet packet in packets.Values)
-                {
-                    lock (m_requests) m_requests.Add(packet.kBody);
-                    object answer = m_answer(packet.kBody) ?? PBConvert.toObject(packet.nOpCode + 1, new byte[0]);
-                    byte[] frame;
-                    PacketBundle.ToMsg(packet.nOpCode + 1, answer, out frame);
-                    reply.Write(frame, 0, frame.Length);
-                }
-                context.Response.OutputStream.Write(reply.ToArray(), 0, (int)reply.Length);
-                context.Response.Close();
-            }
-        }
-        catch (HttpListenerException) { }
-        catch (ObjectDisposedException) { }
-    }
-
     public void Dispose()
     {
         m_server.Close();
         UIPageManager.Release();
         DictDataManager.Release();
-        StandInHost.Quit();
         NetManager.ResetNet();
         UserManager.Release();
         PaymentManager.Release();
-        ShopManager.Release();
+        ShopManager.Release();      // its timer goes while the scene's timer anchor stands
         VipManager.Release();
         LoginManager.Release();
         TimerFactory.Release();
+        StandInHost.Quit();
         StandInHost.DataFolder = m_oldFolder;
         Directory.Delete(m_folder, true);
-    }
-
-    // Frames run, with the net tick that Main gives each frame, until the condition holds (the server answers
-    // on its own thread).
-    void RunUntil(Func<bool> done)
-    {
-        for (int i = 0; i < 900 && !done(); i++)
-        {
-            StandInHost.RunFrame(1f / 30f);
-            NetManager.Instance.NetTick(1f / 30f);
-            Thread.Sleep(5);
-        }
     }
 
     T Sent<T>() where T : class
@@ -310,52 +259,54 @@ public class BagTests : IDisposable
     }
 
     [Fact]
-    public void AnEquipmentLevelsUpStarsUpAndDownAndBreaksThroughAsTheRepliesSay()
+    public void AnEquipmentLevelsUpBreaksAndStarsUpAndDownOnItsPagesAsTheRepliesSay()
     {
         List<InstPlayerHero> heroes = new List<InstPlayerHero> { new InstPlayerHero { playerId = 7, heroId = 1001, heroLevel = 10 } };
-        List<InstHeroEquip> equips = new List<InstHeroEquip> { new InstHeroEquip { heroId = 1001, partId = 1, equipId = 51001, equipLevel = 1, curQualityId = 1 } };
-        UserManager.Instance.CurPlayer.InitPlayerHero(heroes, equips, new List<InstHeroSkill>(), new List<InstHeroSkillPos>());
+        InstHeroEquip next = new InstHeroEquip { heroId = 1001, partId = 1, equipId = 51001, equipLevel = 1, curQualityId = 1 };
+        UserManager.Instance.CurPlayer.InitPlayerHero(heroes, new List<InstHeroEquip> { next }, new List<InstHeroSkill>(), new List<InstHeroSkillPos>());
         UserManager.Instance.CurPlayer.InitZhenFas(new List<ZhenYanItem>());       // as the login's other grow info does
         Equip weapon = EquipManager.Instance.GetEquipForPartId(1001, 1);
-        InstHeroEquip next = new InstHeroEquip { heroId = 1001, partId = 1, equipId = 51001, equipLevel = 1, curQualityId = 1 };
         m_answer = request =>
         {
-            if (request is CSEquipLevelUp) { next.equipLevel = 2; return new SCEquipLevelUp { heroEquip = next }; }
-            if (request is CSEquipBatchLevelUp) { next.equipLevel = 5; return new SCEquipBatchLevelUp { heroEquip = next }; }
-            if (request is CSEquipBreak) { next.curQualityId = 2; return new SCEquipBreak { heroEquip = next }; }
-            if (request is CSEquipStarUp) { next.equipId = 51002; return new SCEquipStarUp { heroEquip = next }; }
-            if (request is CSEquipStarDown) { next.equipId = 51001; return new SCEquipStarDown { heroEquip = next }; }
-            return null;
+            next = new InstHeroEquip { heroId = 1001, partId = 1, equipId = next.equipId, equipLevel = next.equipLevel, curQualityId = next.curQualityId, curClass = next.curClass };
+            if (request is CSEquipLevelUp || request is CSEquipBatchLevelUp) next.equipLevel++;
+            if (request is CSEquipBreak) next.curQualityId++;
+            if (request is CSEquipStarUp) { next.equipId = 51002; next.curClass = 1; }
+            if (request is CSEquipStarDown) { next.equipId = 51001; next.curClass = 0; }
+            return request is CSEquipLevelUp ? new SCEquipLevelUp { heroEquip = next } : request is CSEquipBatchLevelUp ? new SCEquipBatchLevelUp { heroEquip = next }
+                : request is CSEquipBreak ? new SCEquipBreak { heroEquip = next } : request is CSEquipStarUp ? new SCEquipStarUp { heroEquip = next }
+                : request is CSEquipStarDown ? (object)new SCEquipStarDown { heroEquip = next } : null;
         };
-        int answered = 0;
-        EquipManager.EquipDelegate done = (code, equip, other, custom) => answered++;
 
-        EquipManager.Instance.LevelUp(weapon, new List<Item> { Item.GoodsToItem(30002, 2) }, done);
-        RunUntil(() => answered == 1);
-        Assert.Equal(1, answered);
-        CSEquipLevelUp levelUp = Sent<CSEquipLevelUp>();
-        Assert.Equal(1001, levelUp.heroId);
-        Assert.Equal(1, levelUp.partId);
-        Assert.Equal(30002, levelUp.usedItems[0].objId);
-        Assert.Equal(2, levelUp.usedItems[0].number);
-        Assert.Equal(2, weapon.Level);
-
-        EquipManager.Instance.OneKeyLevelUp(weapon, done);
-        RunUntil(() => answered == 2);
-        Assert.Equal(2, answered);
-        Assert.Equal(5, weapon.Level);
-        EquipManager.Instance.QualityUp(weapon, done);
-        RunUntil(() => answered == 3);
-        Assert.Equal(3, answered);
+        // The level up page: one level, then the batch; at level 3 (part_unit_quality_up.txt) it turns to the break.
+        ZhenRongNormalEquipBreakPage page = (ZhenRongNormalEquipBreakPage)UIPageManager.Instance.OpenPage("ZhenRong/ZhenRongNormalEquipBreakPage", "heroid=1001&equipid=51001", true);
+        UICamera.Tap(page.m_LevelUpBtn);
+        RunUntil(() => weapon.Level == 2);
+        Assert.Equal(1001, Sent<CSEquipLevelUp>().heroId);
+        Assert.Equal(1, Sent<CSEquipLevelUp>().partId);
+        UICamera.Tap(page.m_OneKeyLevelUpBtn);
+        RunUntil(() => page.m_Break.activeSelf);
+        Assert.Equal(3, weapon.Level);
+        UICamera.Tap(page.m_BreakBtnLb.transform.parent.gameObject);
+        RunUntil(() => weapon.QualityId == 2);
+        Assert.Equal(2, weapon.QualityId);
         Assert.Equal(1, Sent<CSEquipBreak>().partId);
-        EquipManager.Instance.StarUp(weapon, done);
-        RunUntil(() => answered == 4);
-        Assert.Equal(4, answered);
-        Assert.Equal(51002, weapon.Id);
-        EquipManager.Instance.StarDown(weapon, done);
-        RunUntil(() => answered == 5);
-        Assert.Equal(5, answered);
-        Assert.Equal(51001, weapon.Id);
+
+        // The star page: with 3 of the 4 Star Stones it asks, star up is refused and nothing is sent.
+        UserManager.Instance.SyncItemChange(new List<ItemChange> { new ItemChange { classId = (int)DictClassEnum.Goods, objId = 30005, incrNum = -2, finalNum = 3 } });
+        EquipStarUpPage star = (EquipStarUpPage)UIPageManager.Instance.OpenPage("ZhenRong/EquipStarUpPage", "heroid=1001&equipid=51001", true);
+        UICamera.Tap(star.m_StarUpBtn.gameObject);
+        UserManager.Instance.SyncItemChange(new List<ItemChange> { new ItemChange { classId = (int)DictClassEnum.Goods, objId = 30005, incrNum = 1, finalNum = 4 } });
+        UICamera.Tap(star.m_StarUpBtn.gameObject);
+        RunUntil(() => weapon.Id == 51002);
+        Assert.Equal(1, weapon.StarId);
+        Assert.Equal(1, Count<CSEquipStarUp>());       // the refused tap sent nothing
+        UICamera.Tap(star.m_StarDownBtn.gameObject);
+        EquipStarDownPage down = Assert.IsType<EquipStarDownPage>(UIPageManager.Instance.CurPage);
+        Assert.Equal("20", down.m_CostNumLb.text);
+        down.OnClickConfirmBtn();
+        RunUntil(() => weapon.Id == 51001);
+        Assert.Equal(0, weapon.StarId);
     }
 
     [Fact]
