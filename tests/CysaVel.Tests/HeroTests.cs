@@ -1,6 +1,9 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Threading;
 using AssetLoad;
 using CysaVel;
 using CysaVel.PB;
@@ -19,6 +22,7 @@ public class HeroTests : IDisposable
     readonly string m_folder = Path.Combine(Path.GetTempPath(), "cysavel-hero-" + Guid.NewGuid().ToString("N"));
     readonly List<object> m_requests = new List<object>();
     ReplyServer m_server;
+    TcpListener m_gateway;
 
     public HeroTests()
     {
@@ -66,9 +70,48 @@ public class HeroTests : IDisposable
         Records(main);
     }
 
+    // The gateway on this machine: the main socket connects to it; each request is kept and answered with the
+    // reply that reply makes of it (none for a null).
+    void Gateway(Func<object, object> reply)
+    {
+        m_gateway = new TcpListener(IPAddress.Loopback, 0);
+        m_gateway.Start();
+        Thread answer = new Thread(() =>
+        {
+            try
+            {
+                NetworkStream stream = m_gateway.AcceptTcpClient().GetStream();
+                byte[] head = new byte[PacketBundle.HeadSize];
+                while (stream.Read(head, 0, head.Length) == head.Length)
+                {
+                    byte[] frame = new byte[PacketBundle.HeadSize + PacketBundle.ReadInt(head, 4)];
+                    head.CopyTo(frame, 0);
+                    for (int read = head.Length; read < frame.Length;) read += stream.Read(frame, read, frame.Length - read);
+                    Dictionary<int, Packet> packets = new Dictionary<int, Packet>();
+                    PacketBundle.ToObject(frame, ref packets);
+                    foreach (Packet packet in packets.Values)
+                    {
+                        lock (m_requests) m_requests.Add(packet.kBody);
+                        object sc = reply(packet.kBody);
+                        if (sc == null) continue;
+                        byte[] data;
+                        PacketBundle.ToMsg((int)typeof(OpDefine).GetField(sc.GetType().Name).GetRawConstantValue(), sc, out data);
+                        stream.Write(data, 0, data.Length);
+                    }
+                }
+            }
+            catch (Exception) { }
+        });
+        answer.IsBackground = true;
+        answer.Start();
+        MainSocketController.Instance.Init("127.0.0.1", ((IPEndPoint)m_gateway.LocalEndpoint).Port);
+    }
+
     public void Dispose()
     {
         if (m_server != null) m_server.Close();
+        if (m_gateway != null) m_gateway.Stop();
+        MainSocketController.Release();
         UIPageManager.Release();
         TimerFactory.Release();
         DictDataManager.Release();
@@ -244,14 +287,18 @@ public class HeroTests : IDisposable
     [Fact]
     public void TheFightPowerUpPageOpensOnItsInfoAndShowsItsTabs()
     {
-        Serve(request => new SCGetFightCapacityActivityInfo { myRank = 3 });
-        UIFightPowerUpPage.OpenFightPowerUpPage();   // the town's button
+        Serve(request => new SCGetFightCapacityActivityInfo { myRank = 5, rankInfo = { new PlayerRankItem { rank = 5, number = 120, playerInfo = new PlayerSimpleInfo { playerId = 10001, nickName = "Wanderer" } } } });
+        UIFightPowerUpPage.OpenFightPowerUpPage();   // the town's activity button (ActivityButton, FightPowerUp)
         RunUntil(() => UIPageManager.Instance.CurPage is UIFightPowerUpPage);
         UIPage page = UIPageManager.Instance.CurPage;
         Assert.IsType<CSGetFightCapacityActivityInfo>(Assert.Single(m_requests));
         Assert.NotNull(page.transform.Find("Content/TabActivityReward(Clone)"));
         Tap(page, "Tabs/3");
         Assert.Equal(LanguageManager.Instance.GetText("fightPowerUp", "ruleContent"), page.GetComponentInChildren<UITabActivityRule>().m_ruleLabel.text);
+        Tap(page, "Tabs/1");
+        RunUntil(() => page.GetComponentInChildren<UIFpuRankCell>() != null);
+        UIFpuRankCell row = page.GetComponentInChildren<UIFpuRankCell>();   // the ranking's row, made from the tab's cell
+        Assert.Equal(new[] { "5", "Wanderer", "120" }, new[] { row.m_rank.text, row.m_playerName.text, row.m_fightPower.text });
     }
 
     [Fact]
@@ -264,5 +311,62 @@ public class HeroTests : IDisposable
         Tap(Assert.IsType<SkillDecsPage>(UIPageManager.Instance.CurPage), "Up/UpBtn");
         RunUntil(() => ZhenFaManager.Instance.GetZhenYan(101).Level == 1);
         Assert.Equal(101, Assert.IsType<CSZhenYanUpLevel>(Assert.Single(m_requests)).zhenYanId);
+    }
+
+    [Fact]
+    public void TheLineUpChangedOnTheTeamPageBeforeAFightIsSentAndKept()
+    {
+        Serve(request => new ErrorMessage { code = -1 });
+        Gateway(request =>
+        {
+            if (request is CSGetMMOTeamDieInfo) return new SCGetMMOTeamDieInfo();
+            if (!(request is CSChangePveTeam)) return null;
+            SCChangePveTeam changed = new SCChangePveTeam();
+            changed.pveTeam.AddRange(((CSChangePveTeam)request).pveTeam);
+            return changed;
+        });
+        Heroes();
+        RunUntil(() => m_requests.Exists(request => request is CSLoginTcp));   // the link works: it logs in first
+        // As the copy's fight button opens it: the team's fallen heroes asked first, then the team page.
+        UIBattleShowHero.CreatUIBattleShow(() => UIPageManager.Instance.OpenPage("Fuben/UIBattleShowHero", "type=1&copyId=10101", true));
+        RunUntil(() => UIPageManager.Instance.CurPage is UIBattleShowHero);
+        UIPage page = Assert.IsType<UIBattleShowHero>(UIPageManager.Instance.CurPage);
+        HeroShowCell other = new List<HeroShowCell>(page.GetComponentsInChildren<HeroShowCell>()).Find(cell => cell.HeroId == 1002);
+        UICamera.Tap(other.gameObject);
+        Tap(page, "BattleBtn");
+        RunUntil(() => UserManager.Instance.CurPlayer.FubenTeam.ContainsKey(1));
+        CSChangePveTeam change = Assert.IsType<CSChangePveTeam>(m_requests.Find(request => request is CSChangePveTeam));
+        Assert.Equal(new[] { "1001 at 0", "1002 at 1" }, change.pveTeam.ConvertAll(hero => hero.heroId + " at " + hero.roleType));
+        Assert.Equal(1002, UserManager.Instance.CurPlayer.FubenTeam[1]);
+    }
+
+    [Fact]
+    public void TheLimitHeroLotterysFreeDrawIsSentFromItsActivityTabAndItsScoreShows()
+    {
+        long now = ServerTimerTool.ServerUtcNow;
+        Serve(request =>
+        {
+            if (request is CSActivityList)
+                return new SCActivityList { activityInfo = { new ActivityInfo { activityId = "limit-hero", activityType = (int)DictActivityTypeEnum.FAMOUS_HERO, is_show = true, startTime = now, end_time = now + 86400000L } } };
+            if (request is CSGetLimitHeroInfo)
+                return new SCGetLimitHeroInfo { free = true, oneCost = 20, tenCost = 180, limitHeroStartTime = now - 1000, endTime = now + 86400000L, herodata = { new LimitheroSimpleData { heroid = 1003, star = 1 } } };
+            return new SCLimitHeroLottery { score = 10, rank = 1, items = { new SingleObject { classId = (int)DictClassEnum.Goods, objId = 31003, valNum = 1 } } };
+        });
+        Heroes();
+        LimitHeroManager.Instance.UpDateActiveTime(now - 1000, now + 86400000L);   // as the begin game's reply sets it
+        UIActivityMainPage.CreatePage(DictActivityTypeEnum.FAMOUS_HERO);   // the town's limit hero button
+        RunUntil(() => UIPageManager.Instance.CurPage is UIActivityMainPage);
+        // Its tab, tapped off and on again as in the run (turned on by the page before its toggle starts, it asks nothing).
+        StandInHost.RunFrame(1f / 30f);
+        Tap(UIPageManager.Instance.CurPage, "Tabs/Grid/FAMOUS_HERO");
+        StandInHost.RunFrame(1f / 30f);
+        Tap(UIPageManager.Instance.CurPage, "Tabs/Grid/FAMOUS_HERO");
+        RunUntil(() => UIPageManager.Instance.CurPage.GetComponentInChildren<UILimitHeroPgae>() != null);
+        UILimitHeroPgae limit = UIPageManager.Instance.CurPage.GetComponentInChildren<UILimitHeroPgae>();
+        Assert.Equal("180", limit.m_tenRuby.text);
+        UICamera.Tap(limit.transform.Find("OneBtn").gameObject);
+        RunUntil(() => limit.m_score.text == "10");
+        Assert.Equal(1, Assert.IsType<CSLimitHeroLottery>(m_requests.Find(request => request is CSLimitHeroLottery)).times);
+        Assert.Equal("1", limit.m_rank.text);
     }
 }
