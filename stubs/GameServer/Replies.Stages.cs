@@ -79,8 +79,7 @@ public partial class Replies
         CSChampionsPlayback playback = request as CSChampionsPlayback;
         if (playback != null)
         {
-            int at = m_champions.IndexOf(me);
-            Role other = m_champions.Count < 2 ? m_arena.Find(x => x != me) : m_champions[(at + 1) % m_champions.Count];
+            Role other = ChampionsOpponent(me);
             SCChampionsPlayback r = (SCChampionsPlayback)reply;
             r.sceneId = DuelScene;
             r.cameraPos = new ServerVector3();

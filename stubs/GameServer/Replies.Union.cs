@@ -38,6 +38,10 @@ public partial class Replies
                 case "arena": m_arena.Add(players[long.Parse(w[1])]); break;
                 case "country": m_countries[players[long.Parse(w[1])]] = int.Parse(w[2]); break;
                 case "king": m_kings[int.Parse(w[1])] = w[2]; break;
+                case "applicant": m_applicants.Add(players[long.Parse(w[1])]); break;
+                case "activity":
+                    m_activities.Add(new UnionActivityInfo { activityId = int.Parse(w[1]), activityType = int.Parse(w[2]), copyId = int.Parse(w[3]), isOpen = true, startTime = Now, endTime = Now + long.Parse(w[4]) * 60000L, activityTime = w[5], smallDes = string.Empty });
+                    break;
                 case "war":
                     long start = Now + long.Parse(w[1]) * 60000L;
                     m_war = new CountryWarData { startTime = start, endTime = start + long.Parse(w[2]) * 60000L };
@@ -59,6 +63,10 @@ public partial class Replies
     }
 
     readonly List<Union> m_unions = new List<Union>();
+    static readonly bool s_invitePair = Pair("CSInviteSceneTeam", "SCSceneTeamInfoChange");
+    // The players that apply to each union a role creates, and the unions' activities (union.txt).
+    readonly List<Role> m_applicants = new List<Role>();
+    readonly List<UnionActivityInfo> m_activities = new List<UnionActivityInfo>();
     // Without a logged-in role, requests are answered for one role of nobody's.
     readonly Role m_nobody = new Role { PlayerId = 0, Nickname = string.Empty };
 
@@ -96,10 +104,21 @@ public partial class Replies
         return info;
     }
 
+    // Each member of a team carries its union (Replies.Social.cs's team answers list them).
+    void TeamUnions(SCSceneTeamInfoChange team)
+    {
+        foreach (SceneTeamMemberInfo member in team.members)
+        {
+            Union union = m_unions.Find(u => u.Members.Exists(m => m.PlayerId == member.playerId));
+            if (union != null) member.unionId = union.Id;
+        }
+    }
+
     void FeatureUnion(object request, object reply)
     {
         Role me = Me;
         Union mine = UnionOf(me);
+        if (reply is SCSceneTeamInfoChange) TeamUnions((SCSceneTeamInfoChange)reply);
         if (request is CSCreateUnion)
         {
             CSCreateUnion q = (CSCreateUnion)request;
@@ -107,6 +126,7 @@ public partial class Replies
             {
                 mine = new Union { Id = m_unions.Count + 1, Name = q.unionName ?? string.Empty, IconId = q.unionIconId };
                 mine.Members.Add(me);
+                mine.Applicants.AddRange(m_applicants);
                 m_unions.Add(mine);
                 Program.Log("union " + mine.Id + " created: " + mine.Name + ", by " + me.Nickname);
             }
@@ -179,6 +199,32 @@ public partial class Replies
             ((SCGetJuYingTingLog)reply).Date = DateTime.Now.ToString("yyyy-MM-dd");
         else if (request is CSExitUnion && mine != null)
             mine.Members.Remove(me);
+        else if (request is CSOpenUnionActivity)
+            ((SCOpenUnionActivity)reply).activityInfo.AddRange(m_activities);
+        else if (request is CSJoinUnionActivity)
+        {
+            // The activity's one difficulty, open at the union's level (1), with its copy.
+            UnionActivityInfo activity = m_activities.Find(a => a.activityId == ((CSJoinUnionActivity)request).activityId);
+            if (activity != null) ((SCJoinUnionActivity)reply).info.Add(new UnionOneActivityInfo { itemId = 1, openLevel = 1, unionLevel = 1, copyId = activity.copyId });
+        }
+        else if (request is CSOnlineUnionPlayer && mine != null)
+        {
+            foreach (Role m in mine.Members) if (m != me) ((SCOnlineUnionPlayer)reply).player.Add(SimpleOf(m));
+        }
+        else if (request is CSInviteSceneTeam && m_current != null)
+        {
+            // The answer is the team as it stands: a member of the leader's union that the stand-in plays agrees at
+            // once and is in it.
+            long id = ((CSInviteSceneTeam)request).playerId;
+            Social team = SocialOf(me.PlayerId);
+            if (mine != null && !team.TeamMembers.Contains(id) && PlayerOf(id) != null && mine.Members.Exists(m => m.PlayerId == id))
+            {
+                team.TeamMembers.Add(id);
+                Program.Log("team: " + PlayerOf(id).Name + " of union " + mine.Id + " agrees to join " + me.Nickname + "'s team");
+            }
+            Team(team, (SCSceneTeamInfoChange)reply);
+            TeamUnions((SCSceneTeamInfoChange)reply);
+        }
     }
 
     // The country each role chose, the candidates who signed up (in that order) and the votes cast.
@@ -429,6 +475,13 @@ public partial class Replies
     readonly List<Role> m_champions = new List<Role>();
     readonly Dictionary<Role, long> m_bets = new Dictionary<Role, long>();
 
+    // A role's opponent: the entrant after it in the champions' order (with fewer than two entrants, another of
+    // the arena's players).
+    Role ChampionsOpponent(Role me)
+    {
+        return m_champions.Count < 2 ? m_arena.Find(x => x != me) : m_champions[(m_champions.IndexOf(me) + 1) % m_champions.Count];
+    }
+
     void FeatureChampions(object request, object reply)
     {
         Role me = Me;
@@ -470,6 +523,13 @@ public partial class Replies
             ((SCRequestChampionsZhenRong)reply).player = SimpleOf(me);
             // The team may be changed while entries are taken.
             ((SCRequestChampionsZhenRong)reply).noChangeTime = Now + 86400000L;
+        }
+        else if (request is CSGetChampionHuiGuInfo && m_champions.Contains(me))
+        {
+            // The role's fight of the first points round against the entrant after it; no one won it here.
+            Role other = ChampionsOpponent(me);
+            ((SCGetChampionHuiGuInfo)reply).records.Add(new OneFightInfo { oneFightUid = m_champions.IndexOf(me) + 1, fightType = ChampionsFightType.JiFenSaiOne, selfPlayerInfo = SimpleOf(me), enemyPlayerInfo = SimpleOf(other ?? me) });
+            Program.Log("champions: " + me.Nickname + "'s review: fight " + (m_champions.IndexOf(me) + 1) + " against " + (other ?? me).Nickname);
         }
         else if (request is CSSaveChampionsZhenRong)
             Program.Log("champions: " + me.Nickname + " saves a team of " + ((CSSaveChampionsZhenRong)request).zhenRongHeros.Count);
