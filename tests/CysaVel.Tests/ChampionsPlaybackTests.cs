@@ -4,8 +4,9 @@ using CysaVel.UI;
 using UnityEngine;
 using Xunit;
 
-// Issue #21: the champions (ZhengBa) stage, a playback of a fight the server recorded: the playback request's
-// answer names the scene, the two sides and the winner; the stage builds both sides' heroes from the tables, plays
+// Issue #21: the champions (ZhengBa) stage, a playback of a fight the server recorded: the champions page's review
+// tab lists the role's fight, whose playback button asks for it; the playback request's answer names the scene,
+// the two sides and the winner; the stage builds both sides' heroes from the tables, plays
 // the record on the battle engine on its playback page, which shows the end once the record is played out; its
 // leave goes back to the town.
 public class ChampionsPlaybackTests
@@ -24,12 +25,20 @@ public class ChampionsPlaybackTests
         string oldFolder = StandInHost.DataFolder;
         BattleStageTests.Server server = new BattleStageTests.Server(request => request is CSChampionsPlayback
             ? (object)new SCChampionsPlayback { sceneId = 90001, cameraPos = new ServerVector3(), cameraAngle = new ServerVector3(), atkPlayerInfo = Side(10001, "tester", 1001, 0), defPlayerInfo = Side(20001, "Bruno", 1002, 4), playerId = 20001, battleTime = 30 }
+            : request is CSMainChampions ? new SCMainChampions()
+            : request is CSGetChampionHuiGuInfo
+            ? new SCGetChampionHuiGuInfo { records = { new OneFightInfo { oneFightUid = 7, fightType = ChampionsFightType.JiFenSaiOne, selfPlayerInfo = new PlayerSimpleInfo { playerId = 10001, nickName = "tester" }, enemyPlayerInfo = new PlayerSimpleInfo { playerId = 20001, nickName = "Bruno" } } } }
             : new ErrorMessage { code = -1 });
         try
         {
             BattleStageTests.Start(server);
-            // The schedule's playback button.
-            ChampionsManager.Instance.RequestChampionsPlayback(7, null, null);
+            // The champions page's review tab, and its fight's playback button.
+            UIZhengBaMainPage.CreateZhengbaMainPage();
+            UIPage main = null;
+            BattleStageTests.Frames(() => (main = UIPageManager.Instance.GetPage("ZhengBa/UIZhengBaMainPage")) != null, 300);
+            Harness.Tap(main, "Tabs/2");
+            BattleStageTests.Frames(() => main.transform.Find("m_screen/Review(Clone)/m_grid/m_content(Clone)") != null, 300);
+            Harness.Tap(main, "m_screen/Review(Clone)/m_grid/m_content(Clone)/PlayBtn");
             BattleStageTests.Frames(() => StageMgr.Inst().GetCurStageType() == EStageType.eStageChampionsBattle && !StageMgr.Inst().IsLoading());
             Assert.Equal(EStageType.eStageChampionsBattle, StageMgr.Inst().GetCurStageType());
             Assert.Equal(7, server.Last<CSChampionsPlayback>().oneFightUid);
