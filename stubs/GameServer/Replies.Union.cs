@@ -1,9 +1,12 @@
 // Part of the game server stand-in: the replies of the union, country, arena, champions and ranking pages.
 // They carry what the accounts told the server, held in memory: the unions created and who is in them,
 // the country each role chose and the votes cast, the officials appointed, the arena's players (the roles
-// that entered it) and slogans, the champions' entries. The other players, their union and arena places
-// and each country's king come from union.txt beside the stand-in (its top says the form). No game rule is
-// computed here: no fight, no reward, no election, no rank order beyond the order in which things were told.
+// that entered it) and slogans, the champions' entries. The other players, their union and arena places,
+// the player who applies to each new union, the unions' activities and each country's king come from union.txt
+// beside the stand-in (its top says the form). A union's member that the stand-in plays agrees at once to join a
+// team it is invited to; a champions entrant's review holds its fight against the entrant after it, won by no one.
+// No game rule is computed here: no fight, no reward, no election, no rank order beyond the order in which things
+// were told.
 using System;
 using System.Collections.Generic;
 using System.IO;
