@@ -32,6 +32,7 @@ public partial class Replies
         ArenaPlayerInfo info = ArenaOf(role);
         info.arenaSimpleInfo.areanRank = m_ladder.IndexOf(role) + 1;
         info.arenaSimpleInfo.serverId = 1;
+        info.arenaSimpleInfo.arenaId = 1;
         return info;
     }
 

@@ -78,6 +78,61 @@ public class KuafuStageTests
         }
     }
 
+    // The ladder page's challenge button, as the ladder's enter answer leaves it: with no attacks left the page's tip
+    // refuses it; with attacks left but the cool down running it asks first for the cool down's reset, at its price.
+    // Neither sends an attack.
+    [Fact]
+    public void TheLadderPagesChallengeIsRefusedWithoutAttacksAndAsksForAResetInTheCoolDown()
+    {
+        string oldFolder = StandInHost.DataFolder;
+        List<object> received = new List<object>();
+        int enters = 0;
+        BattleStageTests.Server server = new BattleStageTests.Server(request => new ErrorMessage { code = -1 });
+        TcpListener gateway = Gateway(received, request =>
+        {
+            if (!(request is CSEnterKuafuTianTi)) return null;
+            SCEnterKuafuTianTi enter = new SCEnterKuafuTianTi { rankNum = 3, isEnterTianTi = true, tiantiType = Kuafutype.KuafuTianti, kuafuteamInfo = new CysaVel.PB.KuafuTeamInfo() };
+            enter.kuafuteamInfo.team.Add(new BattleHero { playerId = 10001, heroId = 1001 });
+            enter.canFightplayerInfos.Add(new ArenaPlayerInfo { arenaSimpleInfo = new PlayerArenaSimpleInfo { playerId = Enemy, nickName = "Bruno", level = 14, captainHeroId = 1003, areanRank = 2 } });
+            enter.buyTiantiAttactCosts.Add(20);
+            enter.TiantiResetCDCostRuby.Add(10);
+            enter.ChangeTiantiEnemyCostRuby.Add(0);
+            if (++enters > 1)
+            {
+                enter.leftAttackNum = 5;
+                enter.cdEndTime = ServerTimerTool.ServerUtcNow + 600000;
+            }
+            return enter;
+        });
+        try
+        {
+            BattleStageTests.Start(server);
+            MainSocketController.Instance.Init("127.0.0.1", ((IPEndPoint)gateway.LocalEndpoint).Port);
+            BattleStageTests.Frames(() => Last<CSLoginTcp>(received) != null, 300);
+            TiantiMianPageInter.OutEnterTianti();
+            BattleStageTests.Frames(() => UIPageManager.Instance.GetPage("Arena/UIArenaMainPage") != null, 300);
+            UIPage page = UIPageManager.Instance.GetPage("Arena/UIArenaMainPage");
+            Harness.Tap(page, "BattleBtn");
+            Assert.Contains("挑戰次數不足", Harness.Tips());
+            bool entered = false;
+            KuaFuManager.Instance.TiantiManager.GetTianTiInfo((code, extra, custom) => entered = true);
+            BattleStageTests.Frames(() => entered, 300);
+            Harness.Tap(page, "BattleBtn");
+            UINeedEcomTwoBtnBox box = UnityEngine.Object.FindObjectOfType<UINeedEcomTwoBtnBox>();
+            Assert.NotNull(box);
+            Assert.Contains("10", Array.ConvertAll(box.GetComponentsInChildren<UILabel>(), label => label.text));
+            Assert.Null(Last<CSTianTiAttack>(received));
+        }
+        finally
+        {
+            server.Dispose();
+            gateway.Stop();
+            MainSocketController.Release();
+            KuaFuManager.Release();
+            BattleStageTests.Stop(oldFolder);
+        }
+    }
+
     static T Last<T>(List<object> received) { lock (received) return (T)received.FindLast(x => x is T); }
 
     // The gateway on this machine: the main socket connects to it; each request is kept and answered with what
