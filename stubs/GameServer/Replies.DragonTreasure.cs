@@ -1,12 +1,14 @@
 // Part of the game server stand-in: the dragon treasure (issue #21). With GAMESERVER_DRAGON_TREASURE=1 the
 // server's switch of the activity (module switch 7) is on, so the client asks for its times at login. The
 // stand-in's schedule starts at the first such request: sign-up for 30 s, then the activity for 60 s, one layer
-// (scene 601, DictSceneEnum.DragonTreasure1) that lasts as long as the activity. The stand-in keeps who signed up
-// and each role's protect choices, lets a signed role in while the activity is on, and brings it into the
+// (scene 601, DictSceneEnum.DragonTreasure1) that lasts as long as the activity. The stand-in keeps who signed up,
+// each role's team and protect choices, lets a signed role in while the activity is on, and brings it into the
 // layer at the scene's first point with one of its players of another country at the second. It fights
-// nothing there and hands out no treasure: no hit lands and nobody wins. At the layer's end, as the activity's
-// clock says, it pushes the layer's count down (10 s) and its end; the client then asks for the next layer,
-// which the stand-in refuses once the activity is over (scene 100), and the client leaves for the town.
+// nothing there and hands out no treasure: no hit lands and nobody wins, and it names no player attackable
+// (which players may be attacked, after the layer's free stage and by the protect choices, is the server's
+// rule). At the layer's end, as the activity's clock says, it pushes the layer's count down (10 s) and its end;
+// the client then asks for the next layer, which the stand-in refuses once the activity is over (scene 100),
+// and the client leaves for the town.
 using System;
 using System.Collections.Generic;
 using System.Threading;
@@ -20,6 +22,7 @@ public partial class Replies
     long m_treasureSignStart;
     readonly HashSet<Role> m_treasureSigned = new HashSet<Role>();
     readonly Dictionary<Role, List<int>> m_treasureProtects = new Dictionary<Role, List<int>>();
+    readonly Dictionary<Role, List<BattleHero>> m_treasureTeams = new Dictionary<Role, List<BattleHero>>();
     Timer m_treasureCountDown, m_treasureLayerEnd;
 
     long TreasureWarStart { get { return m_treasureSignStart + TreasureSignUpMs; } }
@@ -66,8 +69,11 @@ public partial class Replies
             r.myFieldIndex = r.canEnter;
             r.activityServers = "stand-in";
             r.activityTime = m_treasureSignStart == 0 ? string.Empty : new DateTime(1970, 1, 1).AddMilliseconds(TreasureWarStart).ToString("HH:mm:ss") + "-" + new DateTime(1970, 1, 1).AddMilliseconds(TreasureWarEnd).ToString("HH:mm:ss");
+            // The role's team: the one it last chose, else its own hero.
             r.heroList.Clear();
-            r.heroList.Add(new BattleHero { roleType = 0, playerId = me.PlayerId, heroId = me.HeroId });
+            List<BattleHero> team;
+            if (m_treasureTeams.TryGetValue(me, out team)) r.heroList.AddRange(team);
+            else r.heroList.Add(new BattleHero { roleType = 0, playerId = me.PlayerId, heroId = me.HeroId });
         }
         else if (reply is SCCheckEnterDragonTreasureScene)
         {
@@ -116,6 +122,11 @@ public partial class Replies
         {
             m_treasureProtects[me] = new List<int>(((CSDragonTreasureSetProtect)request).protectTypes);
             Program.Log("dragon treasure: " + me.Nickname + " protects types [" + string.Join(",", m_treasureProtects[me]) + "]");
+        }
+        else if (request is CSDragonTreasureHeroChange)
+        {
+            m_treasureTeams[me] = new List<BattleHero>(((CSDragonTreasureHeroChange)request).hero);
+            Program.Log("dragon treasure: " + me.Nickname + "'s team: " + string.Join(", ", m_treasureTeams[me].ConvertAll(h => h.heroId + " at " + h.roleType)));
         }
         else if (request is CSLeaveDragonTreasure)
             Program.Log("dragon treasure: " + me.Nickname + " leaves the treasure");
