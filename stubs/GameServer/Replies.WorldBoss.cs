@@ -52,8 +52,9 @@ public partial class Replies
         {
             if (link.Value != role) continue;
             Stream stream = (Stream)link.Key;
+            // A link whose client has gone is skipped.
             try { lock (stream) stream.Write(frame, 0, frame.Length); }
-            catch (IOException) { continue; }
+            catch (Exception e) when (e is IOException || e is ObjectDisposedException) { continue; }
             Program.Log("push " + what + " to " + role.Nickname);
         }
     }
@@ -70,7 +71,9 @@ public partial class Replies
         Role me = m_current;
         if (me == null) return;
         long ends = s_bossOpens + long.Parse("0" + BossConfig(4)) * 1000;
-        int scene = Cell(new[] { BossConfig(12) }, 0);
+        int scene, players;
+        int.TryParse(BossConfig(12), out scene);
+        int.TryParse(BossConfig(2), out players);
         SCWorldBossHurtData due;
         if (!(request is CSEnterWorldBoss) && m_bossHpDue.TryGetValue(me, out due))
         {
@@ -88,7 +91,7 @@ public partial class Replies
         else if (request is CSEnterWorldBoss)
         {
             WorldBossSceneInfo info = new WorldBossSceneInfo { sceneType = scene, seed = scene };
-            info.players.Add(Fighter(me, ScenePointOf(scene, Cell(new[] { BossConfig(2) }, 0))));
+            info.players.Add(Fighter(me, ScenePointOf(scene, players)));
             foreach (string[] enemy in Rows("scene_enemy").FindAll(cells => Cell(cells, 1) == scene))
             {
                 string[] attributes = Rows("common_attribute_scene_enemy").Find(cells => Cell(cells, 0) == Cell(enemy, 6));
