@@ -166,11 +166,13 @@ namespace CysaVel
 
         /// <summary>
         /// Replaces any earlier defender list rather than adding to it; an empty monster list gives
-        /// an empty defender list.
+        /// an empty defender list. The copy's attribute table is loaded first, as the monsters' stats
+        /// are read from it.
         /// </summary>
         public void InitAttactedMonster(List<CopyMonster> c)
         { 
             m_AttactedPlayerData = new List<InputPlayerData>();
+            DictCommonAttributeManager.Instance.Load("copy_enemy_" + m_copyId.ToString(), null, false);
 
             foreach (CopyMonster mon in c)
             {
