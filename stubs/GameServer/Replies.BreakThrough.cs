@@ -9,8 +9,10 @@
 // floor's base point (10 a floor) to today's points. The buff floor offers the first three rows of
 // break_through_buff.txt; a buff taken is recorded, its effect and star price are game rules and are not applied
 // (stars, as money in Replies.Bag.cs, never move). The reward floor and its coffin bring nothing (random rewards are
-// the server's rule). A point reward received gives its break_through_point_reward_item rows to the bag. It computes
-// no game rules and no sweep (none is ever offered: canSwapLevel stays 0).
+// the server's rule). A point reward received gives its break_through_point_reward_item rows to the bag. The sweep:
+// GAMESERVER_BREAKTHROUGH_SWEEP=N (default 0, none) lets a role below floor N sweep to it (as its history would);
+// the sweep moves the role to floor N and steps through its reward (none: rewards are the server's rule), the buff
+// floors and the reward floors it passed (their buffs and coffins as above). It computes no game rules.
 using System.Collections.Generic;
 using CysaVel.PB;
 
@@ -33,6 +35,8 @@ public partial class Replies
             m_breakTeams[me] = team = new List<BattleHero> { new BattleHero { playerId = me.PlayerId, heroId = me.HeroId, roleType = 0 } };
         return team;
     }
+
+    static readonly int s_breakSweep = int.Parse(System.Environment.GetEnvironmentVariable("GAMESERVER_BREAKTHROUGH_SWEEP") ?? "0");
 
     static T BreakRecord<T>(Role me, string key, T start)
     {
@@ -74,6 +78,7 @@ public partial class Replies
             state.curStar = BreakRecord(me, "breakThroughStar", 0);
             state.dayPoint = BreakRecord(me, "breakThroughDayPoint", 0);
             state.historyTopLevel = (int)floor - 1;
+            state.canSwapLevel = (int)floor < s_breakSweep ? s_breakSweep : 0;
             state.ownBuffs.AddRange(BreakRecord(me, "breakThroughOwnBuffs", new List<AttrValue>()));
             state.isCanGetPointReward = Rows("break_through_point_reward").Exists(cells => Cell(cells, 1) <= state.dayPoint && !BreakRecord(me, "breakThroughReceived", new List<int>()).Contains(Cell(cells, 0)));
             foreach (BattleHero member in BreakTeam(me))
@@ -184,6 +189,7 @@ public partial class Replies
 
     bool BreakOtherFloors(Role me, int floor, object request, object reply)
     {
+        if (BreakSweep(me, floor, request, reply)) return true;
         List<bool> bought = BreakRecord(me, "breakThroughBought" + floor, new List<bool> { false, false, false });
         SCBreakThroughGetBuffLevel buffs = reply as SCBreakThroughGetBuffLevel;
         if (buffs != null)
@@ -197,6 +203,7 @@ public partial class Replies
         if (buy != null)
         {
             string[] row = Rows("break_through_buff")[buy.buyBuffIndex];
+            bought = BreakRecord(me, "breakThroughBought" + buy.level, new List<bool> { false, false, false });
             AttrValue buff = new AttrValue { attrId = Cell(row, 0), attrValue = float.Parse(row[6]), attrValueType = row[5] };
             bought[buy.buyBuffIndex] = true;
             BreakRecord(me, "breakThroughOwnBuffs", new List<AttrValue>()).Add(buff);
@@ -217,8 +224,11 @@ public partial class Replies
         CSBreakThroughOpenExtraReward open = request as CSBreakThroughOpenExtraReward;
         if (open != null)
         {
-            me.Record["breakThroughOpened" + floor] = BreakRecord(me, "breakThroughOpened" + floor, 0) + open.count;
-            Program.Log("breakthrough: " + me.Nickname + " opens the coffin of floor " + floor + " (" + me.Record["breakThroughOpened" + floor] + " time(s))");
+            foreach (int level in open.levels)
+            {
+                me.Record["breakThroughOpened" + level] = BreakRecord(me, "breakThroughOpened" + level, 0) + open.count;
+                Program.Log("breakthrough: " + me.Nickname + " opens the coffin of floor " + level + " (" + me.Record["breakThroughOpened" + level] + " time(s))");
+            }
             return true;
         }
         List<int> received = BreakRecord(me, "breakThroughReceived", new List<int>());
@@ -245,6 +255,45 @@ public partial class Replies
             Program.Log("breakthrough: " + me.Nickname + " receives point reward " + id);
         }
         ((SCBreakThroughReceivePointReward)reply).receivedRewardList.AddRange(received);
+        return true;
+    }
+
+    bool BreakSweep(Role me, int floor, object request, object reply)
+    {
+        SCBreakThroughSweep sweep = reply as SCBreakThroughSweep;
+        if (sweep != null)
+        {
+            me.Record["breakThroughLevel"] = sweep.curLevel = s_breakSweep;
+            me.Record["breakThroughSweepStep"] = 0;
+            sweep.state = (int)CysaVel.BreakThroughInfo.StateEnum.Swap;
+            sweep.curStar = BreakRecord(me, "breakThroughStar", 0);
+            sweep.dayPoint = BreakRecord(me, "breakThroughDayPoint", 0);
+            Program.Log("breakthrough: " + me.Nickname + " sweeps floors " + floor + " to " + s_breakSweep);
+            return true;
+        }
+        if (request is CSBreakThroughSweepNextStep) me.Record["breakThroughSweepStep"] = BreakRecord(me, "breakThroughSweepStep", 0) + 1;
+        SCBreakThroughSweepState state = reply as SCBreakThroughSweepState;
+        SCBreakThroughSweepNextStep next = reply as SCBreakThroughSweepNextStep;
+        if (state == null && next == null) return false;
+        int step = BreakRecord(me, "breakThroughSweepStep", 0);
+        List<BreakThroughBuffBuyInfo> buffs = state != null ? state.buffInfos : next.buffInfos;
+        List<BreakThroughRandRewardInfo> coffins = state != null ? state.randRewardInfos : next.randRewardInfos;
+        if (state != null) state.sweepState = step; else next.sweepState = step;
+        // The floors swept: the level table's buff floors (3) and reward floors (4) up to the sweep's.
+        foreach (string[] row in Rows("break_through_level"))
+        {
+            int level = Cell(row, 0);
+            if (level > s_breakSweep) continue;
+            if (Cell(row, 1) == 3)
+            {
+                BreakThroughBuffBuyInfo info = new BreakThroughBuffBuyInfo { level = level };
+                foreach (string[] buff in Rows("break_through_buff").GetRange(0, 3)) info.canBuyBuffIds.Add(Cell(buff, 0));
+                info.haveBuyStates.AddRange(BreakRecord(me, "breakThroughBought" + level, new List<bool> { false, false, false }));
+                buffs.Add(info);
+            }
+            if (Cell(row, 1) == 4) coffins.Add(new BreakThroughRandRewardInfo { level = level, randRewardCount = BreakRecord(me, "breakThroughOpened" + level, 0) });
+        }
+        Program.Log("breakthrough: " + me.Nickname + "'s sweep, step " + step + ": " + buffs.Count + " buff floor(s), " + coffins.Count + " reward floor(s)");
         return true;
     }
 }
