@@ -4,7 +4,7 @@ using CysaVel.UI;
 using UnityEngine;
 using Xunit;
 
-// Issue #21: the breakthrough's player floor, entered as its pages enter it (the main page from the server's state,
+// Issue #21: the breakthrough's player floor (and below, its monster floor), entered as its pages enter it (the main page from the server's state,
 // the floor's enemies, the challenge with the team the state names), its battle built on the engine from the floor's
 // table row and the server's records, fought by the heroes' own AI to the breakthrough's result page, and the
 // engine's result reported.
@@ -71,6 +71,71 @@ public class BreakThroughStageTests
             // A side's main hero fell, and the engine's result is what was reported.
             Assert.True(room.init_attackers[0].mainHero.isDead || room.init_defenders[0].mainHero.isDead);
             Assert.Equal(BreakThroughManager.Instance.BattleInfo.IsWin, server.Last<CSBreakThroughBreakPlayerEnemyLevelResult>().isWin);
+        }
+        finally
+        {
+            server.Dispose();
+            BreakThroughManager.Release();
+            BattleStageTests.Stop(oldFolder);
+        }
+    }
+
+    // The monster floor (floor 2 of break_through_level.txt): its page from the server's copy, the fight against the
+    // copy's monster built from its enemy and attribute tables, and the star that the engine's result gives reported.
+    [Fact]
+    public void AMonsterFloorIsFoughtFromItsPageToItsReportedResult()
+    {
+        string oldFolder = StandInHost.DataFolder;
+        BattleStageTests.Server server = new BattleStageTests.Server(request =>
+        {
+            if (request is CSBreakThroughGetState)
+            {
+                SCBreakThroughGetState state = new SCBreakThroughGetState { maxLevel = 2, curLevel = 2, state = (int)BreakThroughInfo.StateEnum.DoingLevel };
+                state.team.Add(new BattleHero { playerId = 10001, heroId = 1001, roleType = 0 });
+                state.curHeroProp.Add(new CysaVel.PB.SimpleHeroProp { heroId = 1001, hp = 1000, mp = 100 });
+                state.maxHeroProp.Add(new CysaVel.PB.SimpleHeroProp { heroId = 1001, hp = 1000, mp = 100 });
+                return state;
+            }
+            if (request is CSBreakThroughGetMonsterLevel)
+            {
+                SCBreakThroughGetMonsterLevel level = new SCBreakThroughGetMonsterLevel { copyId = 80002, copyTimeLevel = { 60, 120, 180 } };
+                for (int i = 0; i < 3; i++) level.pointStarInfo.Add(new BreakThroughPointStarInfo { starPlus = 3 - i, basePoint = 20, pointPlus = { 1, 1, 1 } });
+                return level;
+            }
+            if (request is CSBreakThroughBreakMonsterLevel)
+            {
+                SCBreakThroughBreakMonsterLevel fight = new SCBreakThroughBreakMonsterLevel { randomSeed = 7, attackPlayerInfo = Fighter(10001, "tester", 1001) };
+                fight.monsters.Add(new CopyMonster { guid = 80002, copyEnemyID = 80002, level = 1, pos = new ScenePosition { posX = 3, posZ = -3, eulerY = 270 }, spareHP = 300, maxHp = 300, seed = 80002 });
+                return fight;
+            }
+            CSBreakThroughBreakMonsterLevelResult end = request as CSBreakThroughBreakMonsterLevelResult;
+            if (end != null)
+                return new SCBreakThroughBreakMonsterLevelResult { isWin = end.isWin, star = end.star };
+            return new ErrorMessage { code = -1 };
+        });
+        try
+        {
+            BattleStageTests.Start(server);
+            SceneCameraMgr.Instance.LoadCommonCamera();
+            UIFourHolesMainPage.OpenBreakThroughMainPage();
+            BattleStageTests.Frames(() => UIPageManager.Instance.GetPage("FourHoles/UIFourHolesMainPage") != null);
+            ((UIFourHolesMainPage)UIPageManager.Instance.GetPage("FourHoles/UIFourHolesMainPage")).OnClickFight();
+            BattleStageTests.Frames(() => UIPageManager.Instance.GetPage("FourHoles/UIKuHolesPage") != null, 300);
+            Assert.Equal("地穴妖王", ((BreakThroughLevel_Monster)BreakThroughManager.Instance.CurInfo.CurLevel).MonsterName);
+            // The battle show page's challenge (type 6, the monster's copy).
+            BreakThroughManager.Instance.RequestEnterMonsterBattle(80002, null);
+            BattleStageTests.Frames(() => BreakThroughManager.Instance.BattleInfo.RandSeed == 7, 300);
+            StageMgr.Inst().ChangeStage(EStageType.eStageBreakThrough);
+            BattleStageTests.Frames(() => UIPageManager.Instance.GetPage("UIBattlePage") != null && !StageMgr.Inst().IsLoading());
+            Battle.Engine.EngineRoom room = SceneManager.Instance.m_battleEngine.roomData;
+            // The monster's stats are its attribute row's (common_attribute_copy_enemy_80002: 300 hp).
+            Assert.Equal(300, (int)room.init_defenders[0].heros[0].heroAttribtueManager.maxHp.value);
+            AutoBattleMgr.Inst.SwitchState(AutoBattleState.Auto);
+            BattleStageTests.Frames(() => UIPageManager.Instance.GetPage("FourHoles/UIFourHolesChallengeResultPage") != null, 30 * 150);
+            CSBreakThroughBreakMonsterLevelResult reported = server.Last<CSBreakThroughBreakMonsterLevelResult>();
+            Assert.Equal(room.init_defenders[0].mainHero.isDead, reported.isWin);
+            Assert.Equal(80002, reported.copyId);
+            Assert.True(reported.isWin ? reported.star >= 1 : reported.star == 0);
         }
         finally
         {
