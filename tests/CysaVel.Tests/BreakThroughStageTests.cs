@@ -145,6 +145,107 @@ public class BreakThroughStageTests
         }
     }
 
+    static SCBreakThroughGetState State(int floor, int canSweep)
+    {
+        SCBreakThroughGetState state = new SCBreakThroughGetState { maxLevel = 5, curLevel = floor, curStar = 4, canSwapLevel = canSweep, state = (int)BreakThroughInfo.StateEnum.DoingLevel };
+        state.team.Add(new BattleHero { playerId = 10001, heroId = 1001, roleType = 0 });
+        state.curHeroProp.Add(new CysaVel.PB.SimpleHeroProp { heroId = 1001, hp = 500, mp = 100 });
+        state.maxHeroProp.Add(new CysaVel.PB.SimpleHeroProp { heroId = 1001, hp = 1000, mp = 100 });
+        return state;
+    }
+
+    // The buff floor (floor 3): its one-hero buff (the third, break_through_buff.txt's id 2) opens the choose-hero
+    // page over it, whose choose button buys it for that hero; the floor's cell then shows it bought.
+    [Fact]
+    public void AOneHeroBuffIsBoughtThroughTheChooseHeroPage()
+    {
+        string oldFolder = StandInHost.DataFolder;
+        BattleStageTests.Server server = new BattleStageTests.Server(request =>
+        {
+            if (request is CSBreakThroughGetState) return State(3, 0);
+            if (request is CSBreakThroughGetBuffLevel) return new SCBreakThroughGetBuffLevel { canBuyBuffIds = { 1, 3, 2 }, haveBuyStates = { false, false, false } };
+            CSBreakThroughBuyBuff buy = request as CSBreakThroughBuyBuff;
+            if (buy != null)
+                return new SCBreakThroughBuyBuff { haveBuyStates = { false, false, true }, curStar = 4, ownBuffs = { new AttrValue { attrId = 2, attrValue = 0.3f, attrValueType = "p" } } };
+            return new ErrorMessage { code = -1 };
+        });
+        try
+        {
+            BattleStageTests.Start(server);
+            UIFourHolesMainPage.OpenBreakThroughMainPage();
+            BattleStageTests.Frames(() => UIPageManager.Instance.GetPage("FourHoles/UIFourHolesMainPage") != null);
+            ((UIFourHolesMainPage)UIPageManager.Instance.GetPage("FourHoles/UIFourHolesMainPage")).OnClickFight();
+            BattleStageTests.Frames(() => UIPageManager.Instance.GetPage("FourHoles/UIDestroyHolesPage") != null, 300);
+            UIDestroyHolesPage floor = (UIDestroyHolesPage)UIPageManager.Instance.GetPage("FourHoles/UIDestroyHolesPage");
+            UIHolesBuffCell cell = floor.m_Grid.transform.GetChild(2).GetComponent<UIHolesBuffCell>();
+            cell.OnClick();
+            UIPage choose = UIPageManager.Instance.GetPage("FourHoles/UIFourHolesChooseHeroPage");
+            choose.GetComponentInChildren<UIFourHolesChooseHeroCell>().OnClickChooseAddPropHero();
+            BattleStageTests.Frames(() => server.Last<CSBreakThroughBuyBuff>() != null && cell.m_IsBuy.gameObject.activeSelf, 300);
+            CSBreakThroughBuyBuff sent = server.Last<CSBreakThroughBuyBuff>();
+            Assert.Equal(new[] { 2, 3, 1001 }, new[] { sent.buyBuffIndex, sent.level, sent.selectHeroId });
+            Assert.True(cell.m_IsBuy.gameObject.activeSelf);
+            Assert.Equal(2, BreakThroughManager.Instance.CurInfo.OwnBuffs[0].AttrId);
+        }
+        finally
+        {
+            server.Dispose();
+            BreakThroughManager.Release();
+            BattleStageTests.Stop(oldFolder);
+        }
+    }
+
+    // The sweep: from floor 1 to the server's sweep floor 4, its three steps (rewards, the buff floor passed, the
+    // reward floor passed) on the sweep page, then the next floor on the main page.
+    [Fact]
+    public void TheSweepStepsThroughItsPageToTheNextFloor()
+    {
+        string oldFolder = StandInHost.DataFolder;
+        int step = 0;
+        BattleStageTests.Server server = new BattleStageTests.Server(request =>
+        {
+            if (request is CSBreakThroughGetState) return State(step < 3 ? 1 : 5, 4);
+            if (request is CSBreakThroughSweep) return new SCBreakThroughSweep { state = (int)BreakThroughInfo.StateEnum.Swap, curLevel = 4, curStar = 4 };
+            if (request is CSBreakThroughSweepState || request is CSBreakThroughSweepNextStep)
+            {
+                if (request is CSBreakThroughSweepNextStep) step++;
+                SCBreakThroughSweepNextStep next = new SCBreakThroughSweepNextStep { sweepState = step };
+                next.buffInfos.Add(new BreakThroughBuffBuyInfo { level = 3, canBuyBuffIds = { 1, 3, 2 }, haveBuyStates = { false, false, false } });
+                next.randRewardInfos.Add(new BreakThroughRandRewardInfo { level = 4 });
+                if (request is CSBreakThroughSweepNextStep) return next;
+                return new SCBreakThroughSweepState { sweepState = step, buffInfos = { next.buffInfos[0] }, randRewardInfos = { next.randRewardInfos[0] } };
+            }
+            if (request is CSBreakThroughEndCurLevel) { step = 3; return new SCBreakThroughEndCurLevel { nextLevel = 5 }; }
+            return new ErrorMessage { code = -1 };
+        });
+        try
+        {
+            BattleStageTests.Start(server);
+            UIFourHolesMainPage.OpenBreakThroughMainPage();
+            BattleStageTests.Frames(() => UIPageManager.Instance.GetPage("FourHoles/UIFourHolesMainPage") != null);
+            UIFourHolesMainPage main = (UIFourHolesMainPage)UIPageManager.Instance.GetPage("FourHoles/UIFourHolesMainPage");
+            Assert.True(main.m_SweepBtn.activeSelf);
+            // The sweep box's yes.
+            main.SendOnSweepMessage();
+            BattleStageTests.Frames(() => UIPageManager.Instance.GetPage("FourHoles/UIFourHolesSweepPage") != null, 300);
+            UIFourHolesSweepPage sweep = (UIFourHolesSweepPage)UIPageManager.Instance.GetPage("FourHoles/UIFourHolesSweepPage");
+            sweep.OnClickNext();
+            BattleStageTests.Frames(() => sweep.m_Screen.GetComponentInChildren<UIFourHolesBuffAddInfo>() != null, 300);
+            Assert.Equal(3, BreakThroughManager.Instance.CurInfo.SweepInfo.BuffLevels[0].Level);
+            sweep.OnClickNext();
+            BattleStageTests.Frames(() => sweep.m_Screen.GetComponentInChildren<UIFourHolesHideBoxInfo>() != null, 300);
+            sweep.OnClickNext();
+            BattleStageTests.Frames(() => UIPageManager.Instance.GetPage("FourHoles/UIFourHolesSweepPage") == null && UIPageManager.Instance.GetPage("FourHoles/UIFourHolesMainPage") != null, 300);
+            Assert.Equal(5, BreakThroughManager.Instance.CurInfo.CurLevel.Level);
+        }
+        finally
+        {
+            server.Dispose();
+            BreakThroughManager.Release();
+            BattleStageTests.Stop(oldFolder);
+        }
+    }
+
     static HeroProp Props()
     {
         return new HeroProp { maxHp = new MaxHp { baseHp = 1000 }, hp = 1000, mp = 100, moveSpeed = 5, magAtk = 100, magDef = 50 };
