@@ -6,7 +6,8 @@
 // one experience pill (goods 31101) given to the hero, and a reset's preview and reply list those pills back. The
 // replies carry the role's records as they now stand; the server's switches turn the hero reset (15) on. A role
 // starts with its own hero and one other (1001, or 1002 for a role of 1001) at level 1, ten soul stones of its own
-// hero and ten of hero 1003; the help-fight list offers the role's other heroes. No cost, cap or other game rule is
+// hero and ten of hero 1003; each hero the role gets has its terminate skill (the kind 3 skill of skill index 1 in the
+// client's hero_skill.txt) in place 0, the ultra skill's place, which the client never sends itself; the help-fight list offers the role's other heroes. No cost, cap or other game rule is
 // computed here: the client checks those itself before it sends. The fight power race (its ranking lists the
 // role first) runs for three days from the login; with GAMESERVER_LIMIT_HERO=1 so does the limit hero lottery
 // (hero 1003: its first draw free, a soul stone and ten points a draw, the role alone in its ranking).
@@ -58,6 +59,7 @@ public partial class Replies
             heroes.List.Add(new InstPlayerHero { playerId = role.PlayerId, heroId = role.HeroId, heroLevel = role.Level, star = 1, heroQualityId = 1 });
             heroes.Team.Add(new BattleHero { playerId = role.PlayerId, heroId = role.HeroId });
             heroes.List.Add(new InstPlayerHero { playerId = role.PlayerId, heroId = role.HeroId == 1001 ? 1002 : 1001, heroLevel = 1, star = 1, heroQualityId = 1 });
+            foreach (InstPlayerHero hero in heroes.List) PlaceTerminateSkill(heroes, hero.heroId);
         }
         return heroes;
     }
@@ -65,8 +67,20 @@ public partial class Replies
     InstPlayerHero HeroOf(Heroes heroes, int heroId)
     {
         InstPlayerHero hero = heroes.List.Find(x => x.heroId == heroId);
-        if (hero == null) heroes.List.Add(hero = new InstPlayerHero { playerId = m_current.PlayerId, heroId = heroId, heroLevel = 1, star = 1, heroQualityId = 1 });
+        if (hero == null)
+        {
+            heroes.List.Add(hero = new InstPlayerHero { playerId = m_current.PlayerId, heroId = heroId, heroLevel = 1, star = 1, heroQualityId = 1 });
+            PlaceTerminateSkill(heroes, heroId);
+        }
         return hero;
+    }
+
+    // hero_skill.txt's columns: id, type, kind, weight, hero, ..., skill index (10).
+    static void PlaceTerminateSkill(Heroes heroes, int heroId)
+    {
+        foreach (string[] row in Rows("hero_skill"))
+            if (Cell(row, 2) == 3 && Cell(row, 4) == heroId && Cell(row, 10) == 1 && !heroes.Places.Exists(x => x.heroId == heroId && x.index == 0))
+                heroes.Places.Add(new InstHeroSkillPos { heroId = heroId, index = 0, skillId = Cell(row, 0) });
     }
 
     static int Pills(Heroes heroes, int heroId)
