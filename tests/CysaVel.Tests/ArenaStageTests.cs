@@ -38,7 +38,7 @@ public class ArenaStageTests
             // The challenge button's request; outside the town the reply is kept and the stage is left to the
             // town's leave-scene answer, which changes to the arena stage.
             ArenaManager.Instance.RequestEnterArenaBattle(Enemy, 2, null);
-            BattleStageTests.Frames(() => ArenaManager.Instance.CurArenaInfo.BattleInfo != null, 300);
+            BattleStageTests.Frames(() => ArenaManager.Instance.CurArenaInfo.BattleInfo != null);
             CSArenaAttack attack = server.Last<CSArenaAttack>();
             Assert.Equal(Enemy, attack.otherPlayerId);
             Assert.Equal(3, attack.myRank);

@@ -54,10 +54,10 @@ public class BreakThroughStageTests
             Assert.Equal(1, BreakThroughManager.Instance.CurInfo.CurLevel.Level);
             // The main page's fight button: the floor's type (the level table) opens the player enemies' page.
             ((UIFourHolesMainPage)UIPageManager.Instance.GetPage("FourHoles/UIFourHolesMainPage")).OnClickFight();
-            BattleStageTests.Frames(() => UIPageManager.Instance.GetPage("FourHoles/UIJiHolesPage") != null, 300);
+            BattleStageTests.Frames(() => UIPageManager.Instance.GetPage("FourHoles/UIJiHolesPage") != null);
             // The battle show page's challenge; outside the town the stage is left to the town's leave-scene answer.
             BreakThroughManager.Instance.RequestEnterPlayerEnemyBattle(Enemy, null);
-            BattleStageTests.Frames(() => server.Last<CSBreakThroughBreakPlayerEnemyLevel>() != null && BreakThroughManager.Instance.BattleInfo.RandSeed == 7, 300);
+            BattleStageTests.Frames(() => server.Last<CSBreakThroughBreakPlayerEnemyLevel>() != null && BreakThroughManager.Instance.BattleInfo.RandSeed == 7);
             CSBreakThroughBreakPlayerEnemyLevel attack = server.Last<CSBreakThroughBreakPlayerEnemyLevel>();
             Assert.Equal(Enemy, attack.selectId);
             Assert.Equal(1001, attack.myTeam[0].heroId);
@@ -120,11 +120,11 @@ public class BreakThroughStageTests
             UIFourHolesMainPage.OpenBreakThroughMainPage();
             BattleStageTests.Frames(() => UIPageManager.Instance.GetPage("FourHoles/UIFourHolesMainPage") != null);
             ((UIFourHolesMainPage)UIPageManager.Instance.GetPage("FourHoles/UIFourHolesMainPage")).OnClickFight();
-            BattleStageTests.Frames(() => UIPageManager.Instance.GetPage("FourHoles/UIKuHolesPage") != null, 300);
+            BattleStageTests.Frames(() => UIPageManager.Instance.GetPage("FourHoles/UIKuHolesPage") != null);
             Assert.Equal("地穴妖王", ((BreakThroughLevel_Monster)BreakThroughManager.Instance.CurInfo.CurLevel).MonsterName);
             // The battle show page's challenge (type 6, the monster's copy).
             BreakThroughManager.Instance.RequestEnterMonsterBattle(80002, null);
-            BattleStageTests.Frames(() => BreakThroughManager.Instance.BattleInfo.RandSeed == 7, 300);
+            BattleStageTests.Frames(() => BreakThroughManager.Instance.BattleInfo.RandSeed == 7);
             StageMgr.Inst().ChangeStage(EStageType.eStageBreakThrough);
             BattleStageTests.Frames(() => UIPageManager.Instance.GetPage("UIBattlePage") != null && !StageMgr.Inst().IsLoading());
             Battle.Engine.EngineRoom room = SceneManager.Instance.m_battleEngine.roomData;
@@ -175,13 +175,13 @@ public class BreakThroughStageTests
             UIFourHolesMainPage.OpenBreakThroughMainPage();
             BattleStageTests.Frames(() => UIPageManager.Instance.GetPage("FourHoles/UIFourHolesMainPage") != null);
             ((UIFourHolesMainPage)UIPageManager.Instance.GetPage("FourHoles/UIFourHolesMainPage")).OnClickFight();
-            BattleStageTests.Frames(() => UIPageManager.Instance.GetPage("FourHoles/UIDestroyHolesPage") != null, 300);
+            BattleStageTests.Frames(() => UIPageManager.Instance.GetPage("FourHoles/UIDestroyHolesPage") != null);
             UIDestroyHolesPage floor = (UIDestroyHolesPage)UIPageManager.Instance.GetPage("FourHoles/UIDestroyHolesPage");
             UIHolesBuffCell cell = floor.m_Grid.transform.GetChild(2).GetComponent<UIHolesBuffCell>();
             cell.OnClick();
             UIPage choose = UIPageManager.Instance.GetPage("FourHoles/UIFourHolesChooseHeroPage");
             choose.GetComponentInChildren<UIFourHolesChooseHeroCell>().OnClickChooseAddPropHero();
-            BattleStageTests.Frames(() => server.Last<CSBreakThroughBuyBuff>() != null && cell.m_IsBuy.gameObject.activeSelf, 300);
+            BattleStageTests.Frames(() => server.Last<CSBreakThroughBuyBuff>() != null && cell.m_IsBuy.gameObject.activeSelf);
             CSBreakThroughBuyBuff sent = server.Last<CSBreakThroughBuyBuff>();
             Assert.Equal(new[] { 2, 3, 1001 }, new[] { sent.buyBuffIndex, sent.level, sent.selectHeroId });
             Assert.True(cell.m_IsBuy.gameObject.activeSelf);
@@ -227,15 +227,15 @@ public class BreakThroughStageTests
             Assert.True(main.m_SweepBtn.activeSelf);
             // The sweep box's yes.
             main.SendOnSweepMessage();
-            BattleStageTests.Frames(() => UIPageManager.Instance.GetPage("FourHoles/UIFourHolesSweepPage") != null, 300);
+            BattleStageTests.Frames(() => UIPageManager.Instance.GetPage("FourHoles/UIFourHolesSweepPage") != null);
             UIFourHolesSweepPage sweep = (UIFourHolesSweepPage)UIPageManager.Instance.GetPage("FourHoles/UIFourHolesSweepPage");
             sweep.OnClickNext();
-            BattleStageTests.Frames(() => sweep.m_Screen.GetComponentInChildren<UIFourHolesBuffAddInfo>() != null, 300);
+            BattleStageTests.Frames(() => sweep.m_Screen.GetComponentInChildren<UIFourHolesBuffAddInfo>() != null);
             Assert.Equal(3, BreakThroughManager.Instance.CurInfo.SweepInfo.BuffLevels[0].Level);
             sweep.OnClickNext();
-            BattleStageTests.Frames(() => sweep.m_Screen.GetComponentInChildren<UIFourHolesHideBoxInfo>() != null, 300);
+            BattleStageTests.Frames(() => sweep.m_Screen.GetComponentInChildren<UIFourHolesHideBoxInfo>() != null);
             sweep.OnClickNext();
-            BattleStageTests.Frames(() => UIPageManager.Instance.GetPage("FourHoles/UIFourHolesSweepPage") == null && UIPageManager.Instance.GetPage("FourHoles/UIFourHolesMainPage") != null, 300);
+            BattleStageTests.Frames(() => UIPageManager.Instance.GetPage("FourHoles/UIFourHolesSweepPage") == null && UIPageManager.Instance.GetPage("FourHoles/UIFourHolesMainPage") != null);
             Assert.Equal(5, BreakThroughManager.Instance.CurInfo.CurLevel.Level);
         }
         finally

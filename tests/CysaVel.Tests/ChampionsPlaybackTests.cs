@@ -35,9 +35,9 @@ public class ChampionsPlaybackTests
             // The champions page's review tab, and its fight's playback button.
             UIZhengBaMainPage.CreateZhengbaMainPage();
             UIPage main = null;
-            BattleStageTests.Frames(() => (main = UIPageManager.Instance.GetPage("ZhengBa/UIZhengBaMainPage")) != null, 300);
+            BattleStageTests.Frames(() => (main = UIPageManager.Instance.GetPage("ZhengBa/UIZhengBaMainPage")) != null);
             Harness.Tap(main, "Tabs/2");
-            BattleStageTests.Frames(() => main.transform.Find("m_screen/Review(Clone)/m_grid/m_content(Clone)") != null, 300);
+            BattleStageTests.Frames(() => main.transform.Find("m_screen/Review(Clone)/m_grid/m_content(Clone)") != null);
             Harness.Tap(main, "m_screen/Review(Clone)/m_grid/m_content(Clone)/PlayBtn");
             BattleStageTests.Frames(() => StageMgr.Inst().GetCurStageType() == EStageType.eStageChampionsBattle && !StageMgr.Inst().IsLoading());
             Assert.Equal(EStageType.eStageChampionsBattle, StageMgr.Inst().GetCurStageType());

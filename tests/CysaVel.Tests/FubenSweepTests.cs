@@ -31,7 +31,7 @@ public class FubenSweepTests
             FubenManager.Instance.GetFubenCopy(FubenCopy).UpdateData(new InstPlayerFuben { fubenId = FubenCopy, star = 3 });
             UIPage battlePage = UIPageManager.Instance.OpenPage("Fuben/UIFubenCopyBattlePage", "copyid=" + FubenCopy, true);
             Tap(battlePage, "Sweep/One");
-            BattleStageTests.Frames(() => UIPageManager.Instance.GetPage("Fuben/SweepPage") != null, 300);
+            BattleStageTests.Frames(() => UIPageManager.Instance.GetPage("Fuben/SweepPage") != null);
             CSJumpFuben sent = server.Last<CSJumpFuben>();
             Assert.Equal(FubenCopy, sent.fubenId);
             Assert.Equal(1, sent.battleNum);

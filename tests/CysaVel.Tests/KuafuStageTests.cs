@@ -49,7 +49,7 @@ public class KuafuStageTests
             BattleStageTests.Frames(() => entered);
             // The challenge button's request; its answer leaves the town for the ladder stage.
             ladder.EnterTiantiBattle(Enemy, 2, null);
-            BattleStageTests.Frames(() => ladder.BattleInfo != null, 300);
+            BattleStageTests.Frames(() => ladder.BattleInfo != null);
             CSTianTiAttack attack = Last<CSTianTiAttack>(received);
             Assert.Equal(Enemy, attack.otherPlayerId);
             Assert.Equal(3, attack.myRank);
@@ -108,15 +108,15 @@ public class KuafuStageTests
         {
             BattleStageTests.Start(server);
             MainSocketController.Instance.Init("127.0.0.1", ((IPEndPoint)gateway.LocalEndpoint).Port);
-            BattleStageTests.Frames(() => Last<CSLoginTcp>(received) != null, 300);
+            BattleStageTests.Frames(() => Last<CSLoginTcp>(received) != null);
             TiantiMianPageInter.OutEnterTianti();
-            BattleStageTests.Frames(() => UIPageManager.Instance.GetPage("Arena/UIArenaMainPage") != null, 300);
+            BattleStageTests.Frames(() => UIPageManager.Instance.GetPage("Arena/UIArenaMainPage") != null);
             UIPage page = UIPageManager.Instance.GetPage("Arena/UIArenaMainPage");
             Harness.Tap(page, "BattleBtn");
             Assert.Contains("挑戰次數不足", Harness.Tips());
             bool entered = false;
             KuaFuManager.Instance.TiantiManager.GetTianTiInfo((code, extra, custom) => entered = true);
-            BattleStageTests.Frames(() => entered, 300);
+            BattleStageTests.Frames(() => entered);
             Harness.Tap(page, "BattleBtn");
             UINeedEcomTwoBtnBox box = UnityEngine.Object.FindObjectOfType<UINeedEcomTwoBtnBox>();
             Assert.NotNull(box);

@@ -92,13 +92,13 @@ public class QieCuoStageTests
             Assert.True(QieCuoDataManager.Instance.IsHaveRed);
             // The duel button with its red dot, and the server's answer: both sides.
             UIQieCuoBattlePlayerInfo.OpenUIQieCuoBattlePlayerInfo();
-            BattleStageTests.Frames(() => UIPageManager.Instance.GetPage("QieCuo/UIQieCuoBattlePlayerInfo") != null, 120);
+            BattleStageTests.Frames(() => UIPageManager.Instance.GetPage("QieCuo/UIQieCuoBattlePlayerInfo") != null);
             UIPage invitation = UIPageManager.Instance.GetPage("QieCuo/UIQieCuoBattlePlayerInfo");
             Assert.NotNull(invitation);
             Assert.Equal("[FFE191]Bruno[-]", invitation.transform.Find("Grid/UIQieCuoBattlePlayerInfoCell(Clone)/Grid/UIQieCuoPlayerCell(Clone)/Name").GetComponent<UILabel>().text);
             Harness.Tap(invitation, "AcceptBtn");
             Assert.Null(UIPageManager.Instance.GetPage("QieCuo/UIQieCuoBattlePlayerInfo"));
-            BattleStageTests.Frames(() => { lock (received) return received.Exists(r => r is CSAcceptQiecuo); }, 120);
+            BattleStageTests.Frames(() => { lock (received) return received.Exists(r => r is CSAcceptQiecuo); });
             CSAcceptQiecuo accept;
             lock (received) accept = (CSAcceptQiecuo)received.Find(r => r is CSAcceptQiecuo);
             Assert.True(accept.accept);
@@ -109,7 +109,7 @@ public class QieCuoStageTests
             BattleStageTests.Frames(() => StageMgr.Inst().GetCurStageType() == EStageType.eStageQieCuoBattle && !StageMgr.Inst().IsLoading());
             Assert.Equal(EStageType.eStageQieCuoBattle, StageMgr.Inst().GetCurStageType());
             // Once the scene is loaded the stage asks to enter, and the gateway's answer brings both players.
-            BattleStageTests.Frames(() => UIPageManager.Instance.GetPage("UIBattlePage") != null, 300);
+            BattleStageTests.Frames(() => UIPageManager.Instance.GetPage("UIBattlePage") != null);
             Assert.NotNull(UIPageManager.Instance.GetPage("UIBattlePage"));
             BattleStageTests.Frames(() => false, 60);
             Assert.NotNull(SceneManager.Instance.m_battleEngine.GetBattleCellByServerPlayerID(10001));

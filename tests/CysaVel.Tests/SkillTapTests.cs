@@ -24,7 +24,7 @@ public class SkillTapTests
             FubenManager.Instance.FightCopy(FubenCopy);
             BattleStageTests.Frames(() => StageMgr.Inst().GetCurStageType() == EStageType.eStageFubenBattle && !StageMgr.Inst().IsLoading() && UIPageManager.Instance.GetPage("UIBattlePage") != null);
             Battle.Engine.EngineHero hero = null;
-            BattleStageTests.Frames(() => (hero = SceneManager.Instance.m_battleEngine.mainPlayerHero) != null && hero.heroInterface.GetConditionDetectionEnemy(out Vector3 at, out Battle.Engine.EngineHero near, 3), 300);
+            BattleStageTests.Frames(() => (hero = SceneManager.Instance.m_battleEngine.mainPlayerHero) != null && hero.heroInterface.GetConditionDetectionEnemy(out Vector3 at, out Battle.Engine.EngineHero near, 3));
             UIPageManager.Instance.GetPage("UIBattlePage").transform.Find("Root/SkillsAnchor/Handler(Clone)/Slot1/UIHandlerSkillCell(Clone)").gameObject.SendMessage("OnClick");
             BattleStageTests.Frames(() => false, 10);
             Assert.Equal(10011, hero.heroSkillManager.currentSkill.modelData.id);

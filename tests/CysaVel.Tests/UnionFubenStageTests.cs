@@ -32,7 +32,7 @@ public class UnionFubenStageTests
             BattleStageTests.Frames(() => false, 10);
             Harness.Tap(team, "InTeam/CenterBtn");
             UIPage activity = null;
-            BattleStageTests.Frames(() => (activity = UIPageManager.Instance.GetPage("Union/UIUnionActivityPopPage")) != null, 300);
+            BattleStageTests.Frames(() => (activity = UIPageManager.Instance.GetPage("Union/UIUnionActivityPopPage")) != null);
             Assert.Equal(1, server.Last<CSJoinUnionActivity>().activityId);
             BattleStageTests.Frames(() => false, 5);
             Harness.Tap(activity, "m_grid/m_contentObj(Clone)/Btns/Btn");

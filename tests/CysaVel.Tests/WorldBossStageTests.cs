@@ -44,7 +44,7 @@ public class WorldBossStageTests
             SCWorldBossResult result = new SCWorldBossResult { isKill = true, laskAttackPlayerName = "tester" };
             result.playerHurtRank.Add(new playerHurtRankItem { rank = 1, playerName = "tester", hurt = 400, playerId = 10001 });
             new SCWorldBossResultHandler().Execute(result);
-            BattleStageTests.Frames(() => UIPageManager.Instance.GetPage("WorldBoss/UIWorldBossResultPage") != null, 120);
+            BattleStageTests.Frames(() => UIPageManager.Instance.GetPage("WorldBoss/UIWorldBossResultPage") != null);
             UIPage resultPage = UIPageManager.Instance.GetPage("WorldBoss/UIWorldBossResultPage");
             Assert.NotNull(resultPage);
             Assert.Equal("400", resultPage.transform.Find("Hurt").GetComponent<UILabel>().text);
