@@ -10,7 +10,7 @@ using CysaVel.UI;
 using UnityEngine;
 
 // What the test classes share: a copy of the data folder, frames run as the game's own frame runs them, the tips
-// showing now, and a tap on a page's object.
+// showing now, a tap on a page's object, and a gateway for the main socket.
 static class Harness
 {
     public static void Copy(string from, string to)
@@ -40,6 +40,43 @@ static class Harness
     public static void Tap(UIPage page, string path)
     {
         UICamera.Tap(page.transform.Find(path).gameObject);
+    }
+
+    // The gateway on this machine: the main socket connects to it; each request is kept and answered with what
+    // answer makes of it (nothing for a null).
+    public static TcpListener Gateway(List<object> received, Func<object, object> answer)
+    {
+        TcpListener gateway = new TcpListener(IPAddress.Loopback, 0);
+        gateway.Start();
+        Thread thread = new Thread(() =>
+        {
+            try
+            {
+                NetworkStream stream = gateway.AcceptTcpClient().GetStream();
+                byte[] head = new byte[PacketBundle.HeadSize];
+                while (stream.Read(head, 0, head.Length) == head.Length)
+                {
+                    byte[] frame = new byte[PacketBundle.HeadSize + PacketBundle.ReadInt(head, 4)];
+                    head.CopyTo(frame, 0);
+                    for (int read = head.Length; read < frame.Length;) read += stream.Read(frame, read, frame.Length - read);
+                    Dictionary<int, Packet> packets = new Dictionary<int, Packet>();
+                    PacketBundle.ToObject(frame, ref packets);
+                    foreach (Packet packet in packets.Values)
+                    {
+                        lock (received) received.Add(packet.kBody);
+                        object reply = answer(packet.kBody);
+                        if (reply == null) continue;
+                        byte[] data;
+                        PacketBundle.ToMsg((int)typeof(OpDefine).GetField(reply.GetType().Name).GetRawConstantValue(), reply, out data);
+                        stream.Write(data, 0, data.Length);
+                    }
+                }
+            }
+            catch (Exception) { }
+        });
+        thread.IsBackground = true;
+        thread.Start();
+        return gateway;
     }
 }
 

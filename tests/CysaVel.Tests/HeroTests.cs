@@ -74,36 +74,7 @@ public class HeroTests : IDisposable
     // reply that reply makes of it (none for a null).
     void Gateway(Func<object, object> reply)
     {
-        m_gateway = new TcpListener(IPAddress.Loopback, 0);
-        m_gateway.Start();
-        Thread answer = new Thread(() =>
-        {
-            try
-            {
-                NetworkStream stream = m_gateway.AcceptTcpClient().GetStream();
-                byte[] head = new byte[PacketBundle.HeadSize];
-                while (stream.Read(head, 0, head.Length) == head.Length)
-                {
-                    byte[] frame = new byte[PacketBundle.HeadSize + PacketBundle.ReadInt(head, 4)];
-                    head.CopyTo(frame, 0);
-                    for (int read = head.Length; read < frame.Length;) read += stream.Read(frame, read, frame.Length - read);
-                    Dictionary<int, Packet> packets = new Dictionary<int, Packet>();
-                    PacketBundle.ToObject(frame, ref packets);
-                    foreach (Packet packet in packets.Values)
-                    {
-                        lock (m_requests) m_requests.Add(packet.kBody);
-                        object sc = reply(packet.kBody);
-                        if (sc == null) continue;
-                        byte[] data;
-                        PacketBundle.ToMsg((int)typeof(OpDefine).GetField(sc.GetType().Name).GetRawConstantValue(), sc, out data);
-                        stream.Write(data, 0, data.Length);
-                    }
-                }
-            }
-            catch (Exception) { }
-        });
-        answer.IsBackground = true;
-        answer.Start();
+        m_gateway = Harness.Gateway(m_requests, reply);
         MainSocketController.Instance.Init("127.0.0.1", ((IPEndPoint)m_gateway.LocalEndpoint).Port);
     }
 

@@ -23,7 +23,7 @@ public class KuafuStageTests
         string oldFolder = StandInHost.DataFolder;
         List<object> received = new List<object>();
         BattleStageTests.Server server = new BattleStageTests.Server(request => new ErrorMessage { code = -1 });
-        TcpListener gateway = Gateway(received, request =>
+        TcpListener gateway = Harness.Gateway(received, request =>
         {
             if (request is CSEnterKuafuTianTi)
             {
@@ -88,7 +88,7 @@ public class KuafuStageTests
         List<object> received = new List<object>();
         int enters = 0;
         BattleStageTests.Server server = new BattleStageTests.Server(request => new ErrorMessage { code = -1 });
-        TcpListener gateway = Gateway(received, request =>
+        TcpListener gateway = Harness.Gateway(received, request =>
         {
             if (!(request is CSEnterKuafuTianTi)) return null;
             SCEnterKuafuTianTi enter = new SCEnterKuafuTianTi { rankNum = 3, isEnterTianTi = true, tiantiType = Kuafutype.KuafuTianti, kuafuteamInfo = new CysaVel.PB.KuafuTeamInfo() };
@@ -134,43 +134,6 @@ public class KuafuStageTests
     }
 
     static T Last<T>(List<object> received) { lock (received) return (T)received.FindLast(x => x is T); }
-
-    // The gateway on this machine: the main socket connects to it; each request is kept and answered with what
-    // answer makes of it (nothing for a null).
-    static TcpListener Gateway(List<object> received, Func<object, object> answer)
-    {
-        TcpListener gateway = new TcpListener(IPAddress.Loopback, 0);
-        gateway.Start();
-        Thread thread = new Thread(() =>
-        {
-            try
-            {
-                NetworkStream stream = gateway.AcceptTcpClient().GetStream();
-                byte[] head = new byte[PacketBundle.HeadSize];
-                while (stream.Read(head, 0, head.Length) == head.Length)
-                {
-                    byte[] frame = new byte[PacketBundle.HeadSize + PacketBundle.ReadInt(head, 4)];
-                    head.CopyTo(frame, 0);
-                    for (int read = head.Length; read < frame.Length;) read += stream.Read(frame, read, frame.Length - read);
-                    Dictionary<int, Packet> packets = new Dictionary<int, Packet>();
-                    PacketBundle.ToObject(frame, ref packets);
-                    foreach (Packet packet in packets.Values)
-                    {
-                        lock (received) received.Add(packet.kBody);
-                        object reply = answer(packet.kBody);
-                        if (reply == null) continue;
-                        byte[] data;
-                        PacketBundle.ToMsg((int)typeof(OpDefine).GetField(reply.GetType().Name).GetRawConstantValue(), reply, out data);
-                        stream.Write(data, 0, data.Length);
-                    }
-                }
-            }
-            catch (Exception) { }
-        });
-        thread.IsBackground = true;
-        thread.Start();
-        return gateway;
-    }
 
     static PlayerFightingObj Fighter(long id, string name, int hero)
     {

@@ -16,49 +16,6 @@ using Xunit;
 // duel's answers come through the main socket's own link (a gateway of the test's), as their callbacks wait there.
 public class QieCuoStageTests
 {
-    // A gateway on this machine for the main socket: each request it reads is answered with what reply makes of it
-    // (nothing for null).
-    static TcpListener Gateway(Func<object, object> reply)
-    {
-        TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
-        listener.Start();
-        Thread thread = new Thread(() =>
-        {
-            try
-            {
-                NetworkStream stream = listener.AcceptTcpClient().GetStream();
-                byte[] head = new byte[PacketBundle.HeadSize];
-                while (Read(stream, head, 0))
-                {
-                    byte[] frame = new byte[PacketBundle.HeadSize + PacketBundle.ReadInt(head, 4)];
-                    head.CopyTo(frame, 0);
-                    if (!Read(stream, frame, PacketBundle.HeadSize)) return;
-                    Dictionary<int, Packet> packets = new Dictionary<int, Packet>();
-                    PacketBundle.ToObject(frame, ref packets);
-                    foreach (Packet packet in packets.Values)
-                    {
-                        object answer = reply(packet.kBody);
-                        if (answer == null) continue;
-                        byte[] data;
-                        PacketBundle.ToMsg((int)typeof(OpDefine).GetField(answer.GetType().Name).GetRawConstantValue(), answer, out data);
-                        stream.Write(data, 0, data.Length);
-                    }
-                }
-            }
-            catch (Exception) { }
-        });
-        thread.IsBackground = true;
-        thread.Start();
-        return listener;
-    }
-
-    static bool Read(NetworkStream stream, byte[] buffer, int from)
-    {
-        for (int n; from < buffer.Length; from += n)
-            if ((n = stream.Read(buffer, from, buffer.Length - from)) <= 0) return false;
-        return true;
-    }
-
     [Fact]
     public void ADuelIsAcceptedEnteredByBothAndLeftForTheTown()
     {
@@ -71,9 +28,8 @@ public class QieCuoStageTests
         enter.sceneInfo.players.Add(RexueStageTests.Fighter(10001, "tester", 1001, -3));
         enter.sceneInfo.players.Add(RexueStageTests.Fighter(20001, "Bruno", 1002, 3));
         List<object> received = new List<object>();
-        TcpListener gateway = Gateway(request =>
+        TcpListener gateway = Harness.Gateway(received, request =>
         {
-            lock (received) received.Add(request);
             if (request is CSGetQiecuoInfo) return info;
             if (request is CSAcceptQiecuo) return new SCAcceptQiecuo();
             if (request is CSEnterQiecuoScene) { enter.downTime = ServerTimerTool.ServerUtcNow + 180000; return enter; }

@@ -166,8 +166,8 @@ namespace CysaVel
 
         /// <summary>
         /// Replaces any earlier defender list rather than adding to it; an empty monster list gives
-        /// an empty defender list. The copy's attribute table is loaded first, as the monsters' stats
-        /// are read from it.
+        /// an empty defender list.
+        /// The copy's attribute table is loaded first, as the monsters' stats are read from it.
         /// </summary>
         public void InitAttactedMonster(List<CopyMonster> c)
         { 
