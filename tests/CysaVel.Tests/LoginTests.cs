@@ -117,4 +117,41 @@ public class LoginTests
             Reset.To(oldFolder);
         }
     }
+
+    // Issue #34: role creation asks the server for random names for its first hero and shows them one at a time;
+    // the random button shows the next, and the second hero asks for names of its own.
+    [Fact]
+    public void TheRolePageShowsTheServersRandomNamesForEachHero()
+    {
+        string oldFolder = StandInHost.DataFolder;
+        string folder = Path.Combine(Path.GetTempPath(), "cysavel-names-" + Guid.NewGuid().ToString("N"));
+        CopyShippedData(folder);
+        Reset.To(folder);
+        List<object> requests = new List<object>();
+        ReplyServer server = new ReplyServer(folder, requests, request =>
+        {
+            SCRandomNicknames reply = new SCRandomNicknames();
+            reply.nicknames.AddRange(new[] { "Aldric" + ((CSRandomNicknames)request).heroId, "Brenna" + ((CSRandomNicknames)request).heroId });
+            return reply;
+        });
+        try
+        {
+            DictDataManager.Instance.Init("Dict/", null);
+            SceneManager.NewScene();
+            UILoginChoseRole page = (UILoginChoseRole)UIPageManager.Instance.OpenPage("Login/UILoginChoseRole");
+            Harness.RunUntil(() => page.m_input.value.Length > 0);
+            Assert.Equal("Aldric1001", page.m_input.value);
+            Harness.Tap(page, "RandomBtn");
+            Assert.Equal("Brenna1001", page.m_input.value);
+            Harness.Tap(page, "1");
+            Harness.RunUntil(() => page.m_input.value != "Brenna1001");
+            Assert.Equal("Aldric1002", page.m_input.value);
+            lock (requests) Assert.Equal(new[] { 1001, 1002 }, requests.ConvertAll(r => ((CSRandomNicknames)r).heroId));
+        }
+        finally
+        {
+            server.Close();
+            Reset.To(oldFolder);
+        }
+    }
 }
