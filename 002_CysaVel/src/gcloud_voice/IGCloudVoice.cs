@@ -4,7 +4,7 @@
 // folder under the system temp folder that the clients of this machine share, and a download fetches
 // it by that id; a play ends after the file's length. It cannot turn speech into text, so a speech to
 // text request ends in its timeout, with no text. As the engine's, each result reaches its handler
-// from Poll. It logs each result as the phone's system log would.
+// from Poll. It logs what it does as the phone's system log would.
 // It stands here, not under stubs/, because it takes the GCloudVoiceMode and GCloudVoiceErr beside it.
 using System;
 using System.Collections.Generic;
@@ -131,7 +131,8 @@ namespace gcloud_voice
             List<Reply> due = replies.FindAll(r => r.due <= now);
             foreach (Reply reply in due)
             {
-                replies.Remove(reply);
+                if (!replies.Remove(reply))
+                    continue;   // stopped by a handler before it
                 Log(reply.what);
                 reply.raise();
             }
