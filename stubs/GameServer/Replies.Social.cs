@@ -4,7 +4,10 @@
 // mail and the team invitation that each new role finds come from social.txt beside the stand-in (its top
 // says the form); the roles that clients make are players too. A chat message sent to a channel comes back
 // through the gateway as the server pushes one, and a waiting team invitation is pushed when the role comes
-// online. No game rule is computed here.
+// online. Another player's details are its record: a role's (level, hero, country, union, its place in the
+// rankings and the arena) or the file's player's. A red packet made on a channel is kept with who took how
+// much; its maker pays its cost in ruby, a taker gets an even share (the last one what is left), each sent
+// with the reply as the item change, and the chat says it through the gateway. No game rule is computed here.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -20,6 +23,7 @@ public partial class Replies
         public int Level;
         public bool Online;
         public int Hero;
+        public int Power;
     }
 
     class Social
@@ -47,12 +51,15 @@ public partial class Replies
         public readonly List<string[]> Teams = new List<string[]>();
         public readonly List<string[]> Chats = new List<string[]>();
         public readonly List<string[]> Hongbaos = new List<string[]>();
+        public readonly List<int> Limits = new List<int>();
         public readonly Dictionary<string, int> Settings = new Dictionary<string, int>();
     }
 
     static readonly SocialFile s_social = ReadSocial();
     readonly Dictionary<long, Social> m_social = new Dictionary<long, Social>();
     readonly List<ChatInfo> m_chat = new List<ChatInfo>();
+    // The red packets made here (their ids follow the file's) and their makers.
+    readonly List<HongbaoInfo> m_hongbaos = new List<HongbaoInfo>();
     long m_nextSocialId = 1;
 
     static SocialFile ReadSocial()
@@ -68,13 +75,14 @@ public partial class Replies
             string[] w = line.Split('\t');
             switch (w[0])
             {
-                case "player": file.Players.Add(new Player { Id = long.Parse(w[1]), Name = w[2], Level = int.Parse(w[3]), Online = w[4] == "1", Hero = int.Parse(w[5]) }); break;
+                case "player": file.Players.Add(new Player { Id = long.Parse(w[1]), Name = w[2], Level = int.Parse(w[3]), Online = w[4] == "1", Hero = int.Parse(w[5]), Power = w.Length > 6 ? int.Parse(w[6]) : 0 }); break;
                 case "apply": file.Applies.Add(w); break;
                 case "gift": file.Gifts.Add(long.Parse(w[1])); break;
                 case "mail": file.Mails.Add(w); break;
                 case "team": file.Teams.Add(w); break;
                 case "chat": file.Chats.Add(w); break;
                 case "hongbao": file.Hongbaos.Add(w); break;
+                case "limits": file.Limits.AddRange(w.Skip(1).Select(int.Parse)); break;
                 case "setting": file.Settings[w[1]] = int.Parse(w[2]); break;
             }
         }
@@ -129,8 +137,10 @@ public partial class Replies
 
     static PlayerSimpleInfo Simple(Player p)
     {
-        PlayerSimpleInfo info = new PlayerSimpleInfo { playerId = p.Id, nickName = p.Name, level = p.Level, online = p.Online, lastLoginTime = Now, captainHeroId = p.Hero };
-        if (p.Hero > 0) info.heros.Add(new InstPlayerHero { playerId = p.Id, heroId = p.Hero, heroLevel = p.Level });
+        PlayerSimpleInfo info = new PlayerSimpleInfo { playerId = p.Id, nickName = p.Name, level = p.Level, online = p.Online, lastLoginTime = Now, captainHeroId = p.Hero, fightPower = p.Power };
+        // The file's power is its hero's, the same in each kind of battle.
+        HeroFightPowerValue power = new HeroFightPowerValue { heroId = p.Hero, fightPower = p.Power, mmoFightPower = p.Power, fubenFightPower = p.Power, arenaFightPower = p.Power, breakThroughFightPower = p.Power };
+        if (p.Hero > 0) info.heros.Add(new InstPlayerHero { playerId = p.Id, heroId = p.Hero, heroLevel = p.Level, fightPower = power });
         return info;
     }
 
@@ -161,6 +171,8 @@ public partial class Replies
         }
         else if (reply is SCOpenOnlineFriendPage)
             ((SCOpenOnlineFriendPage)reply).friends.AddRange(mine.Friends.Select(PlayerOf).Where(p => p != null && p.Online).Select(Simple));
+        else if (request is CSGetPlayerDetailInfoMessage)
+            ((SCGetPlayerDetailInfoMessage)reply).playerDetailInfo = Detail(((CSGetPlayerDetailInfoMessage)request).playerId);
         else if (reply is SCOpenSearchFriendPage || reply is SCChangeOtherPlayers)
         {
             List<PlayerSimpleInfo> list = reply is SCOpenSearchFriendPage ? ((SCOpenSearchFriendPage)reply).recommends : ((SCChangeOtherPlayers)reply).recommends;
@@ -240,6 +252,33 @@ public partial class Replies
         }
     }
 
+    // A role's record (the clients' roles, then union.txt's) or a player of social.txt: its hero leads both
+    // teams; its title the first (as each role's info gives it); its level and power ranks are its place among
+    // the roles as the rankings list them, its arena rank its place in the arena; -1: not ranked. A role's power
+    // is no record here (no client reports it), so it reads 0.
+    PlayerDetailInfo Detail(long id)
+    {
+        if (!m_unionFileRead) ReadUnionFile();
+        List<Role> ranked = m_accounts.Values.SelectMany(a => a.Roles).ToList();
+        Role role = ranked.Concat(m_arena).Concat(m_unions.SelectMany(u => u.Members)).Concat(m_countries.Keys).FirstOrDefault(r => r.PlayerId == id);
+        Player p = PlayerOf(id);
+        if (role == null && p == null) return null;
+        PlayerSimpleInfo simple = role == null ? Simple(p) : SimpleOf(role);
+        if (role != null)
+        {
+            simple.countryType = CountryOf(role);
+            simple.unionName = UnionOf(role) == null ? string.Empty : UnionOf(role).Name;
+            simple.areanRank = m_arena.IndexOf(role) + 1;
+        }
+        simple.titleId = 1;
+        int place = role == null ? -1 : ranked.IndexOf(role) + 1;
+        PlayerDetailInfo info = new PlayerDetailInfo { simpleInfo = simple, capatainHeroId = simple.captainHeroId, levelRank = place > 0 ? place : -1, fightPowerRank = place > 0 ? place : -1, arenaRank = simple.areanRank > 0 ? simple.areanRank : -1 };
+        info.pveTeam.Add(new BattleHero { playerId = id, heroId = simple.captainHeroId });
+        info.arenaTeam.Add(new BattleHero { playerId = id, heroId = simple.captainHeroId });
+        Program.Log("player info: " + (m_current == null ? "?" : m_current.Nickname) + " reads " + simple.nickName + "'s, level " + simple.level + ", hero " + simple.captainHeroId);
+        return info;
+    }
+
     void Befriend(long a, long b)
     {
         if (!SocialOf(a).Friends.Contains(b)) SocialOf(a).Friends.Add(b);
@@ -273,14 +312,55 @@ public partial class Replies
         else if (request is CSGetHongbaoList)
         {
             int channel = ((CSGetHongbaoList)request).channel;
+            SCGetHongbaoList r = (SCGetHongbaoList)reply;
             for (int i = 0; i < s_social.Hongbaos.Count; i++)
             {
                 HongbaoInfo info = Hongbao(i);
-                if (info != null && info.sendChannel == channel) ((SCGetHongbaoList)reply).hongbaoList.Add(info);
+                if (info != null && info.sendChannel == channel) r.hongbaoList.Add(info);
             }
+            r.hongbaoList.AddRange(m_hongbaos.Where(h => h.sendChannel == channel));
+            // The file's limits and scales; the role's red packets made and taken, as kept.
+            r.hongbaoLimits.AddRange(s_social.Limits);
+            r.coinHongbaoScale = Setting("coinScale");
+            r.rubyHongbaoScale = Setting("rubyScale");
+            List<HongbaoInfo> made = m_hongbaos.Where(h => h.senderId == m_current.PlayerId).ToList();
+            r.mySendNum = made.Count;
+            r.mySendCoinNum = made.Where(h => h.type == 0).Sum(h => h.totalCoin);
+            r.mySendRubyNum = made.Where(h => h.type == 1).Sum(h => h.totalCoin);
+            r.myLeftSendTimes = Setting("coinSends") - made.Count(h => h.type == 0);
+            r.myLeftSendRubyTimes = Setting("rubySends") - made.Count(h => h.type == 1);
+            List<HongbaoInfo> taken = m_hongbaos.Where(h => h.recordList.Any(x => x.playerName == m_current.Nickname)).ToList();
+            r.myGrabNum = taken.Count;
+            r.myGrabCoinNum = taken.Where(h => h.type == 0).Sum(h => h.recordList.First(x => x.playerName == m_current.Nickname).goodsNum);
+            r.myGrabRubyNum = taken.Where(h => h.type == 1).Sum(h => h.recordList.First(x => x.playerName == m_current.Nickname).goodsNum);
         }
         else if (request is CSGetHongbaoInfo)
-            ((SCGetHongbaoInfo)reply).hongbaoInfo = Hongbao((int)((CSGetHongbaoInfo)request).hongbaoId - 1);
+        {
+            long id = ((CSGetHongbaoInfo)request).hongbaoId;
+            ((SCGetHongbaoInfo)reply).hongbaoInfo = Hongbao((int)id - 1) ?? m_hongbaos.Find(h => h.hongbaoId == id);
+        }
+        else if (request is CSSendHongbao)
+        {
+            CSSendHongbao q = (CSSendHongbao)request;
+            HongbaoInfo info = new HongbaoInfo { hongbaoId = s_social.Hongbaos.Count + m_hongbaos.Count + 1, senderId = m_current.PlayerId, senderName = m_current.Nickname, sendChannel = q.channel, type = q.type, totalCoin = q.hongbaoCost * Setting(q.type == 1 ? "rubyScale" : "coinScale"), totalCount = q.hongbaoNum, leftCount = q.hongbaoNum, sendContent = q.content, sendTime = Now };
+            m_hongbaos.Add(info);
+            Pay(1, -q.hongbaoCost);
+            ChatInfo chat = new ChatInfo { sendChannel = q.channel, senderInfo = Simple(PlayerOf(m_current.PlayerId)), sendContent = q.content, sendTime = Now, chatId = (m_nextSocialId++).ToString(), isHongbao = 1 };
+            m_chat.Add(chat);
+            Program.Log("hongbao: " + m_current.Nickname + " makes red packet " + info.hongbaoId + " on channel " + q.channel + ": " + info.totalCoin + (q.type == 1 ? " ruby" : " coin") + " in " + q.hongbaoNum + ", for " + q.hongbaoCost + " ruby");
+            Program.Push(Frame(OpDefine.SCChatPush, new SCChatPush { chatInfo = chat }), "SCChatPush (" + m_current.Nickname + "'s red packet on channel " + q.channel + ")");
+        }
+        else if (request is CSGrabHongbao)
+        {
+            HongbaoInfo info = m_hongbaos.Find(h => h.hongbaoId == ((CSGrabHongbao)request).hongbaoId);
+            if (info == null || info.leftCount <= 0 || info.recordList.Any(x => x.playerName == m_current.Nickname)) return;
+            int share = info.leftCount == 1 ? info.totalCoin - info.recordList.Sum(x => x.goodsNum) : info.totalCoin / info.totalCount;
+            info.recordList.Add(new HongbaoRecord { playerName = m_current.Nickname, goodsNum = share, time = Now, luckType = HongbaoRecord.LukyType.NORMAL });
+            info.leftCount--;
+            Pay(info.type, share);
+            ((SCGrabHongbao)reply).reward = new SelectedItem { classId = (int)DictClassEnum.Player, objId = info.type == 1 ? (int)DictPropEnum.Ruby : (int)DictPropEnum.Gold, number = share };
+            Program.Log("hongbao: " + m_current.Nickname + " takes " + share + (info.type == 1 ? " ruby" : " coin") + " of red packet " + info.hongbaoId + ", " + info.leftCount + " left");
+        }
         else if (request is CSChatList)
         {
             int channel = ((CSChatList)request).channel;
@@ -310,6 +390,20 @@ public partial class Replies
         }
         info.leftCount = info.totalCount - info.recordList.Count;
         return info;
+    }
+
+    // The role's gold (type 0) or ruby (1) changed by the amount, sent with the reply as the item change.
+    void Pay(int type, long by)
+    {
+        Bag bag;
+        if (!m_bags.TryGetValue(m_current.PlayerId, out bag)) return;
+        long have = type == 1 ? bag.Ruby : bag.Gold;
+        long now = Math.Max(0, have + by);
+        if (type == 1) bag.Ruby = now;
+        else bag.Gold = now;
+        SCItemChangeMessage change = new SCItemChangeMessage();
+        change.itemChange.Add(new ItemChange { classId = (int)DictClassEnum.Player, objId = type == 1 ? (int)DictPropEnum.Ruby : (int)DictPropEnum.Gold, incrNum = now - have, finalNum = now });
+        m_with.Add(Frame(OpDefine.SCItemChangeMessage, change));
     }
 
     void FeatureMail(object request, object reply)

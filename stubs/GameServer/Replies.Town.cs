@@ -4,7 +4,9 @@
 // other roles that are in that scene; the gateway pushes the role's appearance to the clients (a client skips
 // its own) and, when it leaves, its disappearance. The moves it reports are kept and logged, and its own move is not echoed back to it (SCScenePlayerOperate carries the
 // moves of others). The escort's and the camp damage's daily times are the config's; the field bosses of the
-// game's table stand alive on line 1. No game rule is computed.
+// game's table stand alive on line 1. Each scene runs on two lines (the stand-in's number): a role enters
+// line 1 unless it asks for another, the lines query lists the scene's lines with the roles on each, and a
+// change of line is granted. No game rule is computed.
 using System;
 using System.Collections.Generic;
 using CysaVel.PB;
@@ -16,6 +18,8 @@ public partial class Replies
     // Where each role last stood in each scene, and the scene each role is in.
     readonly Dictionary<Role, Dictionary<int, ScenePosition>> m_townPlaces = new Dictionary<Role, Dictionary<int, ScenePosition>>();
     readonly Dictionary<Role, int> m_townScenes = new Dictionary<Role, int>();
+    readonly Dictionary<Role, int> m_townLines = new Dictionary<Role, int>();
+    const int TownLines = 2;
 
     ScenePosition TownPlace(Role role, int scene)
     {
@@ -41,6 +45,7 @@ public partial class Replies
             foreach (KeyValuePair<Role, int> other in m_townScenes)
                 if (other.Value == enter.sceneType && other.Key != m_current) scene.players.Add(TownPlayer(other.Key, TownPlace(other.Key, other.Value)));
             m_townScenes[m_current] = enter.sceneType;
+            m_townLines[m_current] = scene.lineId;
             Program.Log("scene " + enter.sceneType + " line " + scene.lineId + ": " + m_current.Nickname + " enters at " + place.posX + "," + place.posZ + ", with " + (scene.players.Count - 1) + " other role(s)");
             SCScenePlayerOperate appear = new SCScenePlayerOperate();
             appear.appearPlayers.Add(new PlayerAppear { playerData = TownPlayer(m_current, place), time = Now });
@@ -82,8 +87,22 @@ public partial class Replies
             foreach (string[] boss in Rows("boss_enemy"))
                 bosses.infos.Add(new YeWaiBossInfo { bossid = Cell(boss, 0), isdie = 1, line = 1, isLimitBoss = 1 });
         }
-        CSSceneMoveOperate move = request as CSSceneMoveOperate;
         int at;
+        SCQueryLinesInfo lines = reply as SCQueryLinesInfo;
+        if (lines != null && m_townScenes.TryGetValue(m_current, out at))
+        {
+            for (int line = 1; line <= TownLines; line++)
+                lines.lineInfos.Add(new LineInfo { sceneType = at, lineNum = line, lineState = LineInfo.LineState.FREE, playerNum = TownRolesOn(at, line) });
+            lines.curLine = m_townLines[m_current];
+            Program.Log("scene " + at + ": " + m_current.Nickname + " reads the lines: " + string.Join(", ", lines.lineInfos.ConvertAll(l => "line " + l.lineNum + " (" + l.playerNum + ")").ToArray()) + "; on line " + lines.curLine);
+        }
+        CSChangeLine change = request as CSChangeLine;
+        if (change != null)
+        {
+            ((SCChangeLine)reply).curLine = change.lineNum;
+            Program.Log("scene " + change.sceneType + ": " + m_current.Nickname + " changes to line " + change.lineNum);
+        }
+        CSSceneMoveOperate move = request as CSSceneMoveOperate;
         if (move != null && move.move != null && m_townScenes.TryGetValue(m_current, out at))
         {
             ScenePosition place = TownPlace(m_current, at);
@@ -92,6 +111,14 @@ public partial class Replies
             ((SCScenePlayerOperate)reply).move.Clear();
             Program.Log("scene " + at + ": " + m_current.Nickname + " at " + move.move.nextPosX.ToString("0.00") + "," + move.move.nextPosZ.ToString("0.00"));
         }
+    }
+
+    int TownRolesOn(int scene, int line)
+    {
+        int count = 0;
+        foreach (KeyValuePair<Role, int> other in m_townScenes)
+            if (other.Value == scene && m_townLines[other.Key] == line) count++;
+        return count;
     }
 
     static int TownConfig(int id)

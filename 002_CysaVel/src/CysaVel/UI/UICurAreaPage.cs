@@ -14,5 +14,10 @@ namespace CysaVel.UI
             if (Debug.logger.logEnabled) LogFact.Inst().LogMsg("world map click-------------");
 
         }
+
+        public void OnLineClick()
+        {
+            ServerLineManager.Instance.GetLineDataSc();
+        }
     }
 }
