@@ -224,7 +224,9 @@ namespace CysaVel.UI
 	            BoxManager.intance.CreatPopMsgBox(LanguageManager.Instance.GetText("Chat", "gangChatLimitTip"));
 	            return;
 	        }
-			string opstr = string.Format("channel={0}", (int)m_curChannel);
+			// The country's red packets are the red packet pages' WORLD channel (the guild's number is the same in both).
+			int channel = m_curChannel == DictChatEnum.Country ? (int)CysaVel.PB.HongbaoRecord.ChannelType.WORLD : (int)m_curChannel;
+			string opstr = string.Format("channel={0}", channel);
 			UIPageManager.Instance.OpenPage("Chat/UIHongbaoPage", opstr, true);
 		}
 		
