@@ -157,4 +157,56 @@ public class SocialTests : IDisposable
         Assert.Equal(new[] { true, false }, members.Select(m => m.m_leaderMark.activeSelf));
         Assert.EndsWith("3", members[1].m_playerLevel.text);
     }
+    [Fact]
+    public void PlayerInfoPageShowsAnotherPlayersLevelPowerAndInfoLines()
+    {
+        // The server's details of Tamsin, as the friends' frame hands them to the page it opens.
+        HeroFightPowerValue power = new HeroFightPowerValue { heroId = 1002, fightPower = 2310, mmoFightPower = 2310, fubenFightPower = 2310, arenaFightPower = 2310 };
+        PlayerSimpleInfo simple = new PlayerSimpleInfo { playerId = 20003, nickName = "Tamsin", level = 15, captainHeroId = 1002, titleId = 1, countryType = 2 };
+        simple.heros.Add(new InstPlayerHero { playerId = 20003, heroId = 1002, heroLevel = 15, fightPower = power });
+        PlayerDetailInfo detail = new PlayerDetailInfo { simpleInfo = simple, capatainHeroId = 1002, levelRank = 3, fightPowerRank = -1, arenaRank = -1 };
+        detail.pveTeam.Add(new BattleHero { heroId = 1002, roleType = 0 });
+        detail.arenaTeam.Add(new BattleHero { heroId = 1002, roleType = 0 });
+
+        UIPlayerInfoPage page = (UIPlayerInfoPage)UIPageManager.Instance.OpenPage("PlayerInfo/UIPlayerInfoPage", string.Empty, true);
+        page.FreshData(new SCGetPlayerDetailInfoMessage { playerDetailInfo = detail });
+
+        Assert.Equal("Tamsin", page.m_labName.text);
+        Assert.Equal("15", page.m_labLv.text);
+        Assert.Equal(new[] { "2310", "2310", "2310" }, new[] { page.m_labFubenPower.text, page.m_labArenaPower.text, page.m_labYewaiPower.text });
+        InfoLine[] lines = page.m_table.GetComponentsInChildren<InfoLine>();
+        Assert.Equal(6, lines.Length);
+        Assert.Equal(LanguageManager.Instance.GetText("playerInfo", "countryQi"), lines[1].m_labValue.text);
+        Assert.Equal(new[] { "3", LanguageManager.Instance.GetText("playerInfo", "rankTooLow") }, new[] { lines[3].m_labValue.text, lines[4].m_labValue.text });
+    }
+
+    [Fact]
+    public void RedPacketCreatePageTakesTheKeyboardsNumberAndRefusesAnEmptyAmount()
+    {
+        // The country's red packets with the server's limits (count 2-20, cost 10-50 ruby) and coin scale 100.
+        // (What the list's reply leaves in the chat manager, set as its parse sets them.)
+        typeof(ChatManager).GetField("m_hongbaoLimits", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance)
+            .SetValue(ChatManager.Instance, new List<int> { 2, 10, 10, 50, 2, 10, 10, 50, 2, 20, 10, 50, 2, 20, 10, 50 });
+        typeof(ChatManager).GetProperty("CoinHongbaoScale").SetValue(ChatManager.Instance, 100, null);
+        typeof(ChatManager).GetProperty("MyLeftCoinSendTimes").SetValue(ChatManager.Instance, 3, null);
+        UIHongbaoCreatePage page = (UIHongbaoCreatePage)UIPageManager.Instance.OpenPage("Chat/UIHongbaoCreatePage", "channel=2", true);
+        Assert.Equal("1000", page.m_labZongEValue.text);
+
+        // The cost's keyboard: 2, 5 and OK make the cost 25, the total 2500.
+        page.OnHongbaoCostClick();
+        UINumberKeyBoard keyboard = page.m_keyboardRoot.GetComponentInChildren<UINumberKeyBoard>();
+        UIEventListener.Get(keyboard.m_numberBtnList[2]).onClick(keyboard.m_numberBtnList[2]);
+        UIEventListener.Get(keyboard.m_numberBtnList[5]).onClick(keyboard.m_numberBtnList[5]);
+        keyboard.OnConfirmBtnClick();
+        Assert.Equal("2500", page.m_labZongEValue.text);
+
+        // Emptied on the keyboard, the amount is nothing: put in is refused with the page's tip and the page stays.
+        page.OnHongbaoCostClick();
+        keyboard = page.m_keyboardRoot.GetComponentInChildren<UINumberKeyBoard>();
+        keyboard.OnDeleteBtnClick();
+        keyboard.OnDeleteBtnClick();
+        page.OnCreateBtn();
+        Assert.Equal(LanguageManager.Instance.GetText("Chat", "hongbaoNumerrortip"), Tip().m_Content.text);
+        Assert.Same(page, UIPageManager.Instance.CurPage);
+    }
 }

@@ -468,4 +468,36 @@ public class TownTests
             Leave(server, oldFolder);
         }
     }
+    [Fact]
+    public void TheLinesPageListsTheLinesAndAChangeOfLineEntersTheSceneAgainOnTheNewLine()
+    {
+        string oldFolder = StandInHost.DataFolder;
+        HttpListener server = null;
+        try
+        {
+            server = EnterTown();
+            // The gateway's answer to the lines query, given to its handler: the page lists both lines, the
+            // mark on line 1.
+            SCQueryLinesInfo lines = new SCQueryLinesInfo { curLine = 1 };
+            lines.lineInfos.Add(new LineInfo { sceneType = 100, lineNum = 1, playerNum = 1 });
+            lines.lineInfos.Add(new LineInfo { sceneType = 100, lineNum = 2 });
+            new SCQueryLinesInfoHandler().Execute(lines);
+            UIAllLinePage page = Assert.IsType<UIAllLinePage>(UIPageManager.Instance.CurPage);
+            UICurMapLineCell[] cells = page.m_LineGrid.GetComponentsInChildren<UICurMapLineCell>();
+            Assert.Equal(new[] { true, false }, Array.ConvertAll(cells, c => c.m_LinePointEffect.activeSelf));
+            // Line 2 taken; the gateway grants it, the scene is left and entered again on line 2: the tip, the mark.
+            cells[1].OnClickChangeLine();
+            ServerLineManager.Instance.ReceiveChangeLine(new SCChangeLine(), true);
+            new SCLeaveSceneHandler().Execute(new SCLeaveScene());
+            ScenePlayer self = Self();
+            new SCEnterSceneHandler().Execute(new SCEnterScene { sceneInfo = new SceneInfo { sceneType = 100, lineId = 2, players = { self } } });
+            Assert.Equal(2, ServerLineManager.Instance.CurLine);
+            Assert.Contains("2", UnityEngine.Object.FindObjectOfType<PopMsgBox>().m_Content.text);
+            Assert.Equal(new[] { false, true }, Array.ConvertAll(cells, c => c.m_LinePointEffect.activeSelf));
+        }
+        finally
+        {
+            Leave(server, oldFolder);
+        }
+    }
 }
