@@ -1,7 +1,7 @@
 // The game server's stand-in, the town's part (issue #20): the scene a role enters holds the role itself (its
 // player record and its hero, with the hero table's base attributes: the stand-in reckons no growth), at the
 // place it last reported in that scene (or, through a gate, at the point the gate's row names there), and the
-// other roles that are in that scene; the gateway pushes the role's appearance to the clients (a client skips
+// other roles that are in that scene on its line; the gateway pushes the role's appearance to the clients (a client skips
 // its own) and, when it leaves, its disappearance. The moves it reports are kept and logged, and its own move is not echoed back to it (SCScenePlayerOperate carries the
 // moves of others). The escort's and the camp damage's daily times are the config's; the field bosses of the
 // game's table stand alive on line 1. Each scene runs on two lines (the stand-in's number): a role enters
@@ -43,7 +43,7 @@ public partial class Replies
             ScenePosition place = TownPlace(m_current, enter.sceneType);
             scene.players.Add(TownPlayer(m_current, place));
             foreach (KeyValuePair<Role, int> other in m_townScenes)
-                if (other.Value == enter.sceneType && other.Key != m_current) scene.players.Add(TownPlayer(other.Key, TownPlace(other.Key, other.Value)));
+                if (other.Value == enter.sceneType && m_townLines[other.Key] == scene.lineId && other.Key != m_current) scene.players.Add(TownPlayer(other.Key, TownPlace(other.Key, other.Value)));
             m_townScenes[m_current] = enter.sceneType;
             m_townLines[m_current] = scene.lineId;
             Program.Log("scene " + enter.sceneType + " line " + scene.lineId + ": " + m_current.Nickname + " enters at " + place.posX + "," + place.posZ + ", with " + (scene.players.Count - 1) + " other role(s)");
