@@ -298,7 +298,7 @@ public partial class Replies
         if (request is CSChatSend)
         {
             CSChatSend q = (CSChatSend)request;
-            ChatInfo info = new ChatInfo { sendChannel = q.sendChannel, senderInfo = Simple(PlayerOf(m_current.PlayerId)), sendContent = q.sendContent, sendTime = Now, chatId = (m_nextSocialId++).ToString() };
+            ChatInfo info = new ChatInfo { sendChannel = q.sendChannel, senderInfo = Simple(PlayerOf(m_current.PlayerId)), sendContent = q.sendContent, sendTime = Now, chatId = (m_nextSocialId++).ToString(), isVoice = q.isVoice, chatVoiceInfo = q.chatVoiceInfo };
             m_chat.Add(info);
             Social mine = SocialOf(m_current.PlayerId);
             if (q.sendChannel == 2 && mine.WorldChats > 0) mine.WorldChats--;
@@ -309,6 +309,8 @@ public partial class Replies
             ((SCGetPlayerInfo)reply).leftChatCountInWorld = SocialOf(m_current.PlayerId).WorldChats;
         else if (reply is SCBeginGame)
             ((SCBeginGame)reply).isHongbaoOpen = Setting("hongbaoOpen");
+        else if (request is CSGetModulesOnOffList)
+            ((SCGetModulesOnOffList)reply).modulesOnOffList.Add(new ModulesOnOff { id = 9, nameValue = "1" });
         else if (request is CSGetHongbaoList)
         {
             int channel = ((CSGetHongbaoList)request).channel;

@@ -61,6 +61,8 @@ public partial class Replies
     readonly Dictionary<string, Account> m_accounts = new Dictionary<string, Account>();
     readonly Dictionary<string, Role> m_sessions = new Dictionary<string, Role>();
     Role m_current;
+    // The role of the last login, as which a request without a link (HTTP) is answered.
+    Role m_lastLogin;
     // The role that logged in on each gateway link (CSLoginTcp): a gateway request is answered as that role's, so
     // that two clients each keep their own; an HTTP request carries no session and is the last login's.
     readonly Dictionary<object, Role> m_links = new Dictionary<object, Role>();
@@ -123,6 +125,7 @@ public partial class Replies
                 Role own;
                 m_link = link;
                 if (link != null && m_links.TryGetValue(link, out own)) m_current = own;
+                else if (link == null) m_current = m_lastLogin;
                 reply = Reply(packet.nOpCode, packet.kBody, out replyCode);
                 foreach (byte[] with in m_with) answer.AddRange(with);
                 m_with.Clear();
@@ -215,7 +218,7 @@ public partial class Replies
                 Program.Log("role " + role.PlayerId + " created: " + role.Nickname + ", hero " + role.HeroId);
             }
             if (role == null) return;
-            m_current = role;
+            m_current = m_lastLogin = role;
             r.playerId = role.PlayerId;
             r.sessionKey = Guid.NewGuid().ToString("N");
             m_sessions[r.sessionKey] = role;
@@ -228,7 +231,7 @@ public partial class Replies
             Role role;
             string key = ((CSLoginTcp)request).sessionKey ?? string.Empty;
             bool known = m_sessions.TryGetValue(key, out role);
-            if (known) m_current = role;
+            if (known) m_current = m_lastLogin = role;
             if (known && m_link != null) m_links[m_link] = role;
             ((SCLoginTcp)reply).errorCode = known ? 0 : 1;
         }
