@@ -243,6 +243,66 @@ public class TaskTests : IDisposable
         Assert.Empty(HTTPManager.Instance.m_sendQueue);
     }
 
+    // Issue #40: the page opened on a tab (as the town's right-up buttons open it), the tab's activity asked and shown.
+    static UIActivityMainPage OpenedOn(DictActivityTypeEnum type)
+    {
+        SCActivityList list = new SCActivityList();
+        list.activityInfo.Add(new ActivityInfo { activityType = (int)type, is_show = true });
+        Answer<CSActivityList>(list);
+        UIActivityMainPage page = Assert.IsType<UIActivityMainPage>(UIPageManager.Instance.CurPage);
+        UIActivityTab tab = page.gridTab.GetComponentInChildren<UIActivityTab>();
+        Assert.True(tab.toggle.value);
+        tab.OnBtnClick(tab.toggle);
+        return page;
+    }
+
+    [Fact]
+    public void TheLevelGiftDueIsTakenAndOneNotReachedOffersNoTake()
+    {
+        UIActivityMainPage.CreatePage(DictActivityTypeEnum.LEVEL_GIFT);
+        UIActivityMainPage page = OpenedOn(DictActivityTypeEnum.LEVEL_GIFT);
+        SCGetActivityLevelGiftRewardList gifts = new SCGetActivityLevelGiftRewardList();
+        gifts.levelReward.Add(new LevelReward { id = 1, desc = "1", status = (int)RewardStateEnum.Fulfilled, selectedItem = { new SelectedItem { classId = 0, objId = 1, number = 500 } } });
+        gifts.levelReward.Add(new LevelReward { id = 2, desc = "10", status = (int)RewardStateEnum.NotReceived, selectedItem = { new SelectedItem { classId = 0, objId = 2, number = 50 } } });
+        Answer<CSGetActivityLevelGiftRewardList>(gifts);
+        Transform grid = page.CurActivty.GetComponent<UILevelGiftActivity>().gridCell.transform;
+        Assert.Equal(2, grid.childCount);
+        Assert.Equal("5/10", grid.Find("1/Level").GetComponent<UILabel>().text);
+        Assert.False(grid.Find("1/GetBtn").gameObject.activeSelf);
+        Assert.True(grid.Find("1/NotYet").gameObject.activeSelf);
+
+        UICamera.Tap(grid.Find("0/GetBtn").gameObject);
+        Assert.Equal(1, Answer<CSGetActivityLevelGiftReward>(new SCGetActivityLevelGiftReward()).levelGiftId);
+        Assert.True(grid.Find("0/Received").gameObject.activeSelf);
+        Assert.NotNull(UnityEngine.Object.FindObjectOfType<UIGetRewardBox>());
+        // The list is asked again, to come back sorted with the taken one last.
+        Assert.IsType<CSGetActivityLevelGiftRewardList>(HTTPManager.Instance.m_sendQueue.Peek().kBody);
+    }
+
+    [Fact]
+    public void TheMonthSignFromTheRightUpPartSignsTheDayDueOnceAndRefusesASecond()
+    {
+        new GameObject("RightUpPart").AddComponent<UII_RightUpPart>().OnClickMonthSign();
+        UIActivityMainPage page = OpenedOn(DictActivityTypeEnum.MONTH_SIGN);
+        SCGetMonthDaySign days = new SCGetMonthDaySign { maxDay = 1 };
+        days.info.Add(new MonthDaySignInfo { status = 2, singleObject = { Gold(1000) } });
+        days.info.Add(new MonthDaySignInfo { status = 1, singleObject = { Gold(2000) } });
+        foreach (int day in new[] { 1, 3, 7 }) days.info.Add(new MonthDaySignInfo { day = day, status = 1, singleObject = { Gold(day) } });
+        Answer<CSGetMonthDaySign>(days);
+        MonthSignPage sign = page.CurActivty.GetComponent<MonthSignPage>();
+        Assert.Equal(2, sign.m_grid.transform.childCount);
+
+        sign.OnClickSign();
+        CSGetMonthDaySignReward take = Answer<CSGetMonthDaySignReward>(new SCGetMonthDaySignReward { singleObject = { Gold(1000) } });
+        Assert.Equal(1, take.type);
+        Assert.NotNull(UnityEngine.Object.FindObjectOfType<UIGetRewardBox>());
+        Assert.Equal(string.Format(LanguageManager.Instance.GetText("activity", "curDayNum"), 1), sign.m_curNumLab.text);
+        // Signed today: the page's own box, and nothing is asked.
+        sign.OnClickSign();
+        Assert.Equal(LanguageManager.Instance.GetText("activity", "hadSign"), UnityEngine.Object.FindObjectOfType<PopMsgBox>().m_Content.text);
+        Assert.Empty(HTTPManager.Instance.m_sendQueue);
+    }
+
     [Fact]
     public void GetBackTakesBackForMoneyAndRefusesWhatTheRoleCannotPay()
     {
