@@ -304,6 +304,21 @@ public class TaskTests : IDisposable
     }
 
     [Fact]
+    public void ATaskThatNeedsAHigherLevelShowsTheWaysToLevelUp()
+    {
+        SCRefreshTaskInfo reply = new SCRefreshTaskInfo();
+        reply.taskInfo.Add(Task(2001, TaskInfo.TaskType.SIDE_LINE, TaskInfo.TaskState.DOING, 200101, false));
+        TaskManager.Instance().OnReceiveFreshRemoteTask(reply);
+        TaskManager.Instance().GuideTask(2001);
+        UILevelUpWayPage page = Assert.IsType<UILevelUpWayPage>(UIPageManager.Instance.CurPage);
+        // The modules that give experience, in their order: the copies, the tasks.
+        UILevelUpWayCell[] ways = page.m_grid.GetComponentsInChildren<UILevelUpWayCell>();
+        Assert.Equal(new[] { "副本", "任務" }, Array.ConvertAll(ways, way => way.m_moduleName.text));
+        ways[1].OnGoThere();
+        Assert.IsType<UITaskPage>(UIPageManager.Instance.CurPage);
+    }
+
+    [Fact]
     public void GetBackTakesBackForMoneyAndRefusesWhatTheRoleCannotPay()
     {
         new GameObject("RightUpPart").AddComponent<UII_RightUpPart>().OnClickGetBackBtn();
