@@ -2,7 +2,8 @@
 // fodder, goods 30101, which the role holds five of); the one talisman that can be compounded (the Iron Bell,
 // goods 30203, from two bridles and 100 gold), and the compounded talisman added to the role's talismans; a
 // reset's, rebuild's or replacement's new attribute (Attack 12, Defense 30, Health 80), kept beside the old
-// ones until it is saved, and a reset's material (one bridle); an advance to the next level that the
+// ones until it is saved (an automatic reset's round: the reset's attribute, OK when it is one of the targets
+// asked), and a reset's material (one bridle); an advance to the next level that the
 // talisman's record names. It computes no game rules.
 using CysaVel.PB;
 
@@ -55,6 +56,20 @@ public partial class Replies
             reset.toRandomAttrResetList.Add(new TalismanAttrValue { attrId = 1, attrName = "Attack", attrValueType = "a", attrValue = 12, minAttrValue = 5, maxAttrValue = 20 });
             reset.toResetPower = reset.score + 12;
             ((SCResetTalismanFixedAndRandomAttr)reply).talismanInfo = reset;
+        }
+        else if (request is CSAutoResetTalismanFixedAndRandomAttr && m_current != null)
+        {
+            // An automatic reset's round: the reset's new attribute waits, and the round is OK when that attribute is
+            // one of the targets the role chose (talisman_attr_reset_target.txt's attribute ids).
+            CSAutoResetTalismanFixedAndRandomAttr q = (CSAutoResetTalismanFixedAndRandomAttr)request;
+            TalismanInfo reset = TalismanOf(q.talismanId);
+            if (reset == null) return;
+            TalismanAttrValue attr = new TalismanAttrValue { attrId = 1, attrName = "Attack", attrValueType = "a", attrValue = 12, minAttrValue = 5, maxAttrValue = 20 };
+            reset.toRandomAttrResetList.Clear();
+            reset.toRandomAttrResetList.Add(attr);
+            reset.toResetPower = reset.score + 12;
+            ((SCAutoResetTalismanFixedAndRandomAttr)reply).talismanInfo = reset;
+            ((SCAutoResetTalismanFixedAndRandomAttr)reply).isOK = q.targetOfResetAttrList.Exists(t => t.attrId == attr.attrId);
         }
         else if (request is CSLevelupTalisman && m_current != null)
         {
