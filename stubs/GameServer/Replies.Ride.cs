@@ -25,8 +25,8 @@ public partial class Replies
         // The account's talismans: two, neither worn.
         public List<TalismanInfo> Talismans = new List<TalismanInfo>
         {
-            new TalismanInfo { talismanId = 1, name = "Jade Seal", goodsId = 30201, quality = 2, durability = 100, durabilityMax = 100, score = 120, resetMaterial = ResetMaterial() },
-            new TalismanInfo { talismanId = 2, name = "Bronze Mirror", goodsId = 30202, quality = 3, durability = 100, durabilityMax = 100, score = 180, resetMaterial = ResetMaterial() },
+            new TalismanInfo { talismanId = 1, name = "Jade Seal", goodsId = 30201, quality = 2, durability = 100, durabilityMax = 100, score = 120, resetMaterial = ResetMaterial(), reBuildMaterial = ResetMaterial(), replaceMaterial = ResetMaterial() },
+            new TalismanInfo { talismanId = 2, name = "Bronze Mirror", goodsId = 30202, quality = 3, durability = 100, durabilityMax = 100, score = 180, resetMaterial = ResetMaterial(), reBuildMaterial = ResetMaterial(), replaceMaterial = ResetMaterial() },
         };
         public List<int> TalismanHeroes = new List<int>();
     }

@@ -3,7 +3,7 @@
 // goods 30203, from two bridles and 100 gold), and the compounded talisman added to the role's talismans; a
 // reset's, rebuild's or replacement's new attribute (Attack 12, Defense 30, Health 80), kept beside the old
 // ones until it is saved (an automatic reset's round: the reset's attribute, OK when it is one of the targets
-// asked), and a reset's material (one bridle); an advance to the next level that the
+// asked), and a reset's, rebuild's and replacement's material (one bridle); an advance to the next level that the
 // talisman's record names. It computes no game rules.
 using CysaVel.PB;
 
@@ -41,7 +41,7 @@ public partial class Replies
             long id = 1;
             foreach (TalismanInfo t in grow.Talismans) if (t.talismanId >= id) id = t.talismanId + 1;
             // The compounded talisman is of the compound's level (1), so it can advance: to level 2, for 200 gold.
-            TalismanInfo made = new TalismanInfo { talismanId = id, name = "Iron Bell", goodsId = 30203, quality = 2, level = 1, durability = 100, durabilityMax = 100, score = 90, isNB = { false, false, false }, resetMaterial = ResetMaterial() };
+            TalismanInfo made = new TalismanInfo { talismanId = id, name = "Iron Bell", goodsId = 30203, quality = 2, level = 1, durability = 100, durabilityMax = 100, score = 90, isNB = { false, false, false }, resetMaterial = ResetMaterial(), reBuildMaterial = ResetMaterial(), replaceMaterial = ResetMaterial() };
             made.nextAdvanceAttr = new NextAdvanceAttr { level = 2, score = 110, nextAdvanceAttr = new TalismanAttrValue { attrId = 1, attrName = "Attack", attrValueType = "a", attrValue = 20, minAttrValue = 20, maxAttrValue = 20 } };
             made.advanceCost = new SelectedItem { classId = (int)DictClassEnum.Player, objId = 1, number = 200 };
             grow.Talismans.Add(made);
@@ -125,7 +125,7 @@ public partial class Replies
         }
     }
 
-    // The material each talisman's reset shows beside its cost: one bridle (goods 30102).
+    // The material each talisman's reset, rebuild and replacement show beside their cost: one bridle (goods 30102).
     static SelectedItem ResetMaterial()
     {
         return new SelectedItem { classId = (int)DictClassEnum.Goods, objId = 30102, number = 1 };
