@@ -22,10 +22,10 @@ public partial class Replies
         public List<XinJueInfo> XinJues = new List<XinJueInfo>();
         public List<InstTongXuanInfo> TongXuans = new List<InstTongXuanInfo>();
         public List<InstXueInfo> Xues = new List<InstXueInfo>();
-        // The account's talismans: two, neither worn.
+        // The account's talismans: two, neither worn; the Jade Seal has one basic attribute (Defense 20).
         public List<TalismanInfo> Talismans = new List<TalismanInfo>
         {
-            new TalismanInfo { talismanId = 1, name = "Jade Seal", goodsId = 30201, quality = 2, durability = 100, durabilityMax = 100, score = 120, resetMaterial = ResetMaterial(), reBuildMaterial = ResetMaterial(), replaceMaterial = ResetMaterial() },
+            new TalismanInfo { talismanId = 1, name = "Jade Seal", goodsId = 30201, quality = 2, durability = 100, durabilityMax = 100, score = 120, basicAttrList = { new TalismanAttrValue { attrId = 2, attrName = "Defense", attrValueType = "a", attrValue = 20, minAttrValue = 10, maxAttrValue = 50 } }, resetMaterial = ResetMaterial(), reBuildMaterial = ResetMaterial(), replaceMaterial = ResetMaterial() },
             new TalismanInfo { talismanId = 2, name = "Bronze Mirror", goodsId = 30202, quality = 3, durability = 100, durabilityMax = 100, score = 180, resetMaterial = ResetMaterial(), reBuildMaterial = ResetMaterial(), replaceMaterial = ResetMaterial() },
         };
         public List<int> TalismanHeroes = new List<int>();

@@ -184,6 +184,58 @@ public class HeroTests : IDisposable
         RunUntil(() => HeroManager.Instance.GetHero(1001).Star == 2);
         Assert.Equal(1001, Assert.IsType<CSUpgradeHeroStar>(Assert.Single(m_requests)).heroId);
         Assert.Equal(2, HeroManager.Instance.GetHero(1001).Star);
+        // Once the star's effect has played the success page shows the power and each shown attribute, before
+        // (as saved before the request) and after.
+        RunUntil(() => UIPageManager.Instance.CurPage is HeroBreakOrUpSucceedPage);
+        HeroBreakOrUpSucceedPage done = Assert.IsType<HeroBreakOrUpSucceedPage>(UIPageManager.Instance.CurPage);
+        HeroAttCompItem[] rows = done.m_AttGrid.GetComponentsInChildren<HeroAttCompItem>(true);
+        Hero hero = HeroManager.Instance.GetHero(1001);
+        List<AttributeEnum> shown = UICommon.GetHeroBreakAndStarShowAtr((int)hero.AttackType);
+        Assert.Equal(1 + shown.Count, rows.Length);
+        Assert.Equal(LanguageManager.Instance.GetText("zhenRong", "fight"), rows[0].m_BeforeAttName.text);
+        Hero before = HeroManager.Instance.GenerateHeroForStar(hero, 1, true);
+        Assert.Equal("+" + (int)before.GetSumAttribute(shown[0]).Value, rows[1].m_BeforeAttValue.text);
+        Assert.Equal("+" + (int)hero.GetSumAttribute(shown[0]).Value, rows[1].m_AfterAttValue.text);
+        Assert.NotEqual(rows[1].m_BeforeAttValue.text, rows[1].m_AfterAttValue.text);
+    }
+
+    [Fact]
+    public void AHelpFightLevelIsRaisedAndRefinedFromItsLevelUpPage()
+    {
+        Serve(request => request is CSLevelupHeroHelpFight
+            ? new SCLevelupHeroHelpFight { heroId = 1001, herohelpFight = new InstHeroHelpFightLevelInfo { level = 1, star = 1 } }
+            : (object)new SCXilianHeroHelpFightStar { heroId = 1001, herohelpFight = new InstHeroHelpFightLevelInfo { level = 1, star = 2 } });
+        Heroes();
+        UIPage page = UIPageManager.Instance.OpenPage("HelpFight/UIHelpFightLevelUpPage", "1001", true);
+        UIHelpFightLevelUpDetail detail = page.GetComponentInChildren<UIHelpFightLevelUpDetail>();
+        Assert.Equal(LanguageManager.Instance.GetText("HelpFight", "levelUp"), detail.labbtnOperation.text);
+        Tap(page, "Detail/Btn");
+        RunUntil(() => HeroManager.Instance.GetHero(1001).HelpFight.Level.Level == 1);
+        Assert.Equal(1001, Assert.IsType<CSLevelupHeroHelpFight>(Assert.Single(m_requests)).heroId);
+        // The level reached is chosen: its button refines its stars.
+        Assert.Equal(LanguageManager.Instance.GetText("HelpFight", "xiLian"), detail.labbtnOperation.text);
+        Tap(page, "Detail/Btn");
+        RunUntil(() => HeroManager.Instance.GetHero(1001).HelpFight.Level.LevelInfoList[0].Star == 2);
+        Assert.Equal(1, Assert.IsType<CSXilianHeroHelpFightStar>(m_requests[1]).level);
+    }
+
+    [Fact]
+    public void AHelpFightIsResetAfterItsPreviewListsWhatComesBack()
+    {
+        SelectedItem stones = new SelectedItem { classId = (int)DictClassEnum.Goods, objId = 30002, number = 2 };
+        Serve(request => request is CSGetHeroHelpFightResetReturnInfo ? new SCGetHeroHelpFightResetReturnInfo { getItems = { stones } }
+            : (object)new SCResetHeroHelpFight { hero = new InstHeroHelpFightInfo { heroId = 1001, beEquipedHeroId = 1002 } });
+        Heroes();
+        HeroManager.Instance.GetHero(1001).HelpFight.Init(new InstHeroHelpFightInfo { heroId = 1001, beEquipedHeroId = 1002, heroLevel = { new InstHeroHelpFightLevelInfo { level = 1, star = 1 } } });
+        // The reset's cost (common_config 419: its third part the rubies the box shows).
+        DictDataManager.Instance.dictCommonConfig.Dict[419] = new DictCommonConfig.Model { id = 419, nameValue = "0,2,20" };
+        UIPage reset = UIPageManager.Instance.OpenPage("HelpFight/UIHelpFightResetPage", "heroid=1001", true);
+        RunUntil(() => reset.transform.Find("Grid").childCount > 0);
+        Tap(reset, "ConfirmBtn");
+        Tap(Assert.IsType<UINeedEcomTwoBtnBox>(UIPageManager.Instance.CurPage), "m_LeftBtn");
+        RunUntil(() => HeroManager.Instance.GetHero(1001).HelpFight.Level.Level == 0);
+        Assert.Equal(1001, Assert.IsType<CSResetHeroHelpFight>(m_requests[1]).heroId);
+        Assert.False(reset.IsOpen());
     }
 
     [Fact]
