@@ -207,6 +207,7 @@ public class HeroTests : IDisposable
             : (object)new SCXilianHeroHelpFightStar { heroId = 1001, herohelpFight = new InstHeroHelpFightLevelInfo { level = 1, star = 2 } });
         Heroes();
         UIPage page = UIPageManager.Instance.OpenPage("HelpFight/UIHelpFightLevelUpPage", "1001", true);
+        StandInHost.RunFrame(1f / 30f);   // the next level's cell starts chosen
         UIHelpFightLevelUpDetail detail = page.GetComponentInChildren<UIHelpFightLevelUpDetail>();
         Assert.Equal(LanguageManager.Instance.GetText("HelpFight", "levelUp"), detail.labbtnOperation.text);
         Tap(page, "Detail/Btn");
@@ -300,6 +301,8 @@ public class HeroTests : IDisposable
     {
         Serve(request => new SCHeroGatherGiveGift { instHero = new InstPlayerHero { heroId = 1001, heroLevel = 5, star = 1, heroQualityId = 1 } });
         Heroes();
+        // A gift the hero's gang likes (gang.txt: the Supply Pack); without one the page of those gifts opens instead.
+        UserManager.Instance.CurPlayer.InitPlayerGoods(new List<InstPlayerGoods> { new InstPlayerGoods { goodsId = 30003, stackNum = 1 } });
         UIPage page = UIPageManager.Instance.OpenPage("Title/TitlePage", "type=2");   // as the bag's hero list button opens it
         Tap(page, "Screen/UIHeroGatherInfo(Clone)/Scroll/Grid/HeroGatherCell(Clone)");
         Tap(page, "Screen/UIHeroGatherInfo(Clone)/TishengBtn");

@@ -191,6 +191,25 @@ public class TalismanTests : IDisposable
     }
 
     [Fact]
+    public void TalismanAutoResetAsksForTheTickedTargetsAndStopsOnceOneComesUp()
+    {
+        TalismanInfo drawn = Mirror();
+        drawn.toRandomAttrResetList.Add(Attr("Attack", 12));
+        Serve(request => new SCAutoResetTalismanFixedAndRandomAttr { talismanInfo = drawn, isOK = true });
+        UIPage page = OpenTab(2, 2);
+        Tap(page, "Reset/ResetContent(Clone)/Have/AutoBtn");
+        UIPage targets = Assert.IsType<UITalismanResetTargetAttPage>(UIPageManager.Instance.CurPage);
+        StandInHost.RunFrame(1f / 30f);   // each target's toggle starts ticked
+        Tap(targets, "ResetBtn");
+        RunUntil(() => UIPageManager.Instance.CurPage is UITalismanConfirmPage);
+        CSAutoResetTalismanFixedAndRandomAttr sent = Assert.IsType<CSAutoResetTalismanFixedAndRandomAttr>(Assert.Single(m_requests));
+        List<int> asked = sent.targetOfResetAttrList.ConvertAll(target => target.attrId);
+        asked.Sort();
+        Assert.Equal(new[] { 1, 2, 3 }, asked);   // talisman_attr_reset_target's attributes
+        Assert.Equal("Attack", Text(page, "Reset/ResetContent(Clone)/Have/New/Grid/TalisAtrCell(Clone)/Name"));
+    }
+
+    [Fact]
     public void TalismanRebuiltOnTheRebuildTabKeepsTheNewBasicAttributeOnceSaved()
     {
         TalismanInfo drawn = Mirror(), saved = Mirror();
