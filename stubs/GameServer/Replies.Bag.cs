@@ -22,6 +22,10 @@ public partial class Replies
         public long Gold = 2000;
         public long Ruby = 50;
         public InstHeroEquip Weapon;
+        // The stamina held and the day's gold finger uses and stamina buys (Replies.Shop.cs).
+        public int Power;
+        public int GoldFingerUsed;
+        public int PowerBought;
     }
 
     static readonly int[][] s_startGoods = { new[] { 30001, 5 }, new[] { 30002, 20 }, new[] { 30003, 2 }, new[] { 30004, 1 }, new[] { 30005, 3 }, new[] { 30006, 3 }, new[] { 31001, 3 } };
@@ -33,13 +37,7 @@ public partial class Replies
     void FeatureBag(object request, object reply)
     {
         if (m_current == null) return;
-        Bag bag;
-        if (!m_bags.TryGetValue(m_current.PlayerId, out bag))
-        {
-            bag = new Bag();
-            foreach (int[] g in s_startGoods) bag.Goods[g[0]] = g[1];
-            m_bags[m_current.PlayerId] = bag;
-        }
+        Bag bag = BagOf(m_current);
         if (reply is SCBeginGame)
         {
             // The mystery shop stands open for the next hour.
@@ -70,6 +68,7 @@ public partial class Replies
         {
             SCGetPlayerInfo r = (SCGetPlayerInfo)reply;
             r.playerEconomy = new InstPlayerEconomy { playerId = m_current.PlayerId, gold = bag.Gold, ruby = bag.Ruby };
+            r.powerPoint = new InstPlayerPower { curPower = bag.Power, dayBuyCount = bag.PowerBought };
             foreach (KeyValuePair<int, int> g in bag.Goods)
                 if (g.Value > 0) r.playerGoods.Add(new InstPlayerGoods { goodsId = g.Key, stackNum = g.Value });
         }
@@ -125,6 +124,18 @@ public partial class Replies
         }
     }
 
+    Bag BagOf(Role role)
+    {
+        Bag bag;
+        if (!m_bags.TryGetValue(role.PlayerId, out bag))
+        {
+            bag = new Bag();
+            foreach (int[] g in s_startGoods) bag.Goods[g[0]] = g[1];
+            m_bags[role.PlayerId] = bag;
+        }
+        return bag;
+    }
+
     // The role's hero holds the first weapon of part_unit.txt, at level 1 and quality 1.
     static InstHeroEquip WeaponOf(Role role, Bag bag)
     {
@@ -137,9 +148,35 @@ public partial class Replies
         int have;
         bag.Goods.TryGetValue(goodsId, out have);
         bag.Goods[goodsId] = have + by < 0 ? 0 : have + by;
-        SCItemChangeMessage change = new SCItemChangeMessage();
-        change.itemChange.Add(new ItemChange { classId = (int)DictClassEnum.Goods, objId = goodsId, incrNum = bag.Goods[goodsId] - have, finalNum = bag.Goods[goodsId] });
-        m_with.Add(Frame(OpDefine.SCItemChangeMessage, change));
+        AddItemChange(new ItemChange { classId = (int)DictClassEnum.Goods, objId = goodsId, incrNum = bag.Goods[goodsId] - have, finalNum = bag.Goods[goodsId] });
         Program.Log("item change goods " + goodsId + " " + (by < 0 ? "" : "+") + by + ", " + bag.Goods[goodsId] + " held");
+    }
+
+    // The role's gold (prop 1) or ruby (prop 2) changed by the given amount, sent as the item change message.
+    void ChangeEconomy(Bag bag, int propId, long by)
+    {
+        long have = propId == (int)DictPropEnum.Gold ? bag.Gold : bag.Ruby;
+        long now = have + by < 0 ? 0 : have + by;
+        if (propId == (int)DictPropEnum.Gold) bag.Gold = now; else bag.Ruby = now;
+        AddItemChange(new ItemChange { classId = (int)DictClassEnum.Player, objId = propId, incrNum = now - have, finalNum = now });
+        Program.Log("item change " + (propId == (int)DictPropEnum.Gold ? "gold" : "ruby") + " " + (by < 0 ? "" : "+") + by + ", " + now + " held");
+    }
+
+    // The changes of one reply go in one item change message: the client reads one of a kind from an answer.
+    SCItemChangeMessage m_itemChange;
+    byte[] m_itemChangeFrame;
+
+    void AddItemChange(ItemChange item)
+    {
+        int at = m_itemChangeFrame == null ? -1 : m_with.IndexOf(m_itemChangeFrame);
+        if (at < 0)
+        {
+            m_itemChange = new SCItemChangeMessage();
+            at = m_with.Count;
+            m_with.Add(null);
+        }
+        m_itemChange.itemChange.Add(item);
+        m_itemChangeFrame = Frame(OpDefine.SCItemChangeMessage, m_itemChange);
+        m_with[at] = m_itemChangeFrame;
     }
 }

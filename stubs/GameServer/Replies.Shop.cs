@@ -1,0 +1,79 @@
+// Part of the game server stand-in: the gold finger and stamina bought with ruby. The role's day's counts are
+// kept in its bag record (Replies.Bag.cs) and never reset. A use of the gold finger takes the ruby of the
+// client's gold_finger.txt row for that use and gives the gold its box shows (the row's odds times the
+// finger's standard of the role's level in player_level.txt), with no crit (odds 1): the crit is the game's
+// roll, which the stand-in does not make. A stamina buy takes the price of common_config 6 for the day's
+// count (the last one past its end) and gives common_config 73's stamina. No cap is checked: the client checks
+// its limits before it asks. Each change goes with the reply as the item change or power change message.
+using System.Globalization;
+using CysaVel;
+using CysaVel.PB;
+
+public partial class Replies
+{
+    void FeatureShop(object request, object reply)
+    {
+        if (m_current == null) return;
+        Bag bag = BagOf(m_current);
+        if (reply is SCGetBuyGoldInfo)
+            ((SCGetBuyGoldInfo)reply).buyCount = bag.GoldFingerUsed;
+        else if (reply is SCGetBuyPowerInfo)
+            ((SCGetBuyPowerInfo)reply).buyTimes = bag.PowerBought;
+        else if (reply is SCUseGoldFinger)
+        {
+            SCUseGoldFinger r = (SCUseGoldFinger)reply;
+            r.critAdd = UseGoldFinger(bag);
+            r.critOdds = 1;
+            r.dayBuyCount = bag.GoldFingerUsed;
+        }
+        else if (reply is SCUseGoldFingerTenTime)
+        {
+            SCUseGoldFingerTenTime r = (SCUseGoldFingerTenTime)reply;
+            for (int i = 0; i < 10; i++)
+            {
+                r.critAdd.Add(UseGoldFinger(bag));
+                r.critOdds.Add(1);
+            }
+            r.dayBuyCount = bag.GoldFingerUsed;
+        }
+        else if (request is CSBuyPower)
+        {
+            string[] prices = ShopConfig(6).Split('|');
+            int price = int.Parse(prices[bag.PowerBought < prices.Length ? bag.PowerBought : prices.Length - 1]);
+            ChangeEconomy(bag, (int)DictPropEnum.Ruby, -price);
+            bag.PowerBought++;
+            bag.Power += int.Parse(ShopConfig(73));
+            SCPowerChangeMessage change = new SCPowerChangeMessage();
+            change.powerChange = new InstPlayerPower { curPower = bag.Power, dayBuyCount = bag.PowerBought };
+            m_with.Add(Frame(OpDefine.SCPowerChangeMessage, change));
+            Program.Log("shop: " + m_current.Nickname + " buys stamina for " + price + " ruby: " + bag.Power + " stamina, bought " + bag.PowerBought + " today");
+        }
+    }
+
+    // One use of the gold finger: its row's ruby taken, its gold given; the gold is returned.
+    int UseGoldFinger(Bag bag)
+    {
+        bag.GoldFingerUsed++;
+        int cost = 0, gold = 0;
+        foreach (string[] row in Rows("gold_finger"))
+            if (Cell(row, 0) == bag.GoldFingerUsed)
+            {
+                cost = Cell(row, 2);
+                foreach (string[] level in Rows("player_level"))
+                    if (Cell(level, 0) == m_current.Level)
+                        gold = (int)(double.Parse(row[3], CultureInfo.InvariantCulture) * Cell(level, 5));
+            }
+        if (cost > 0) ChangeEconomy(bag, (int)DictPropEnum.Ruby, -cost);
+        ChangeEconomy(bag, (int)DictPropEnum.Gold, gold);
+        Program.Log("shop: " + m_current.Nickname + " uses the gold finger (" + bag.GoldFingerUsed + " today): " + cost + " ruby for " + gold + " gold");
+        return gold;
+    }
+
+    // The value of a common_config row (empty where the table lacks it).
+    static string ShopConfig(int id)
+    {
+        foreach (string[] row in Rows("common_config"))
+            if (Cell(row, 0) == id && row.Length > 1) return row[1];
+        return string.Empty;
+    }
+}
