@@ -5,8 +5,9 @@
 // the client's one_more_box_reward.txt holds it) for the box, and a shop purchase adds the goods of the ware
 // it names; each change goes with the reply as the item change message (the client reads it there). The
 // shops offer the wares below (the client's shop_item.txt rows); a refresh offers them again. Prices, sale
-// returns, random box contents, draws and equipment costs are game rules: none is computed, so money never
-// moves and a draw or a random box brings nothing. An equipment request gives the weapon the next level
+// returns, random box contents, lottery draws and equipment costs are game rules: none is computed, so money
+// never moves there and a lottery draw or a random box brings nothing (the gold finger, stamina and equipment
+// shop draws of Replies.Shop.cs take their tables' price). A role also starts with 20 equipment shop fragments. An equipment request gives the weapon the next level
 // (one level or a batch), quality or star (the next or previous weapon of part_unit.txt), checking nothing. The
 // payment list offers the two products below; an order request gets a new order id, and the order check
 // never says paid (Replies.cs clears every payStatus).
@@ -26,11 +27,15 @@ public partial class Replies
         public int Power;
         public int GoldFingerUsed;
         public int PowerBought;
+        // The equipment shop (Replies.Shop.cs): its fragments, its draws and whether the day's free draw is used.
+        public long EquipFragment = 20;
+        public int EquipDraws;
+        public bool EquipFreeUsed;
     }
 
     static readonly int[][] s_startGoods = { new[] { 30001, 5 }, new[] { 30002, 20 }, new[] { 30003, 2 }, new[] { 30004, 1 }, new[] { 30005, 3 }, new[] { 30006, 3 }, new[] { 31001, 3 } };
     // shopItemId, shop type, position, goods, count, cost type, price
-    static readonly int[][] s_wares = { new[] { 1001, 2, 1, 30001, 1, 1, 100 }, new[] { 1002, 2, 2, 30005, 1, 1, 300 }, new[] { 1003, 2, 3, 30006, 1, 2, 80 }, new[] { 7001, 7, 1, 30005, 1, 2, 30 } };
+    static readonly int[][] s_wares = { new[] { 1001, 2, 1, 30001, 1, 1, 100 }, new[] { 1002, 2, 2, 30005, 1, 1, 300 }, new[] { 1003, 2, 3, 30006, 1, 2, 80 }, new[] { 7001, 7, 1, 30005, 1, 2, 30 }, new[] { 1101, 1, 1, 30006, 1, 268, 10 } };
 
     readonly Dictionary<long, Bag> m_bags = new Dictionary<long, Bag>();
 
@@ -67,7 +72,7 @@ public partial class Replies
         else if (reply is SCGetPlayerInfo)
         {
             SCGetPlayerInfo r = (SCGetPlayerInfo)reply;
-            r.playerEconomy = new InstPlayerEconomy { playerId = m_current.PlayerId, gold = bag.Gold, ruby = bag.Ruby };
+            r.playerEconomy = new InstPlayerEconomy { playerId = m_current.PlayerId, gold = bag.Gold, ruby = bag.Ruby, equipShopFragment = bag.EquipFragment };
             r.powerPoint = new InstPlayerPower { curPower = bag.Power, dayBuyCount = bag.PowerBought };
             foreach (KeyValuePair<int, int> g in bag.Goods)
                 if (g.Value > 0) r.playerGoods.Add(new InstPlayerGoods { goodsId = g.Key, stackNum = g.Value });

@@ -4,13 +4,20 @@
 // finger's standard of the role's level in player_level.txt), with no crit (odds 1): the crit is the game's
 // roll, which the stand-in does not make. A stamina buy takes the price of common_config 6 for the day's
 // count (the last one past its end) and gives common_config 73's stamina. No cap is checked: the client checks
-// its limits before it asks. Each change goes with the reply as the item change or power change message.
+// its limits before it asks. The equipment shop's draws can bring the goods below; the stand-in draws nothing at
+// random: each draw brings the next of them in turn (the first is of the auto-sell kind, which the shop page's
+// sold items box lists). A draw takes its price: common_config 133's or 135's ruby, or goods 7001 for a
+// fragment draw, or nothing for the day's free one; the ten-draw's sure equipment is counted down by draws.
+// Each change goes with the reply as the item change or power change message.
 using System.Globalization;
 using CysaVel;
 using CysaVel.PB;
 
 public partial class Replies
 {
+    // The goods (id, count) that an equipment shop draw can bring.
+    static readonly int[][] s_equipDraws = { new[] { 30007, 1 }, new[] { 30002, 1 }, new[] { 30005, 1 } };
+
     void FeatureShop(object request, object reply)
     {
         if (m_current == null) return;
@@ -36,6 +43,37 @@ public partial class Replies
             }
             r.dayBuyCount = bag.GoldFingerUsed;
         }
+        else if (reply is SCShopChouKaQuery)
+        {
+            SCShopChouKaQuery r = (SCShopChouKaQuery)reply;
+            r.onceNeedNum = int.Parse(ShopConfig(133));
+            r.tenNeedNum = int.Parse(ShopConfig(135));
+            r.isFree = !bag.EquipFreeUsed;
+            r.needTimeFree = bag.EquipFreeUsed ? 86400000 : 0;
+            r.leftMustCounts = 10 - bag.EquipDraws % 10;
+        }
+        else if (reply is SCShopChouKaShowInfo)
+            foreach (int[] d in s_equipDraws)
+            {
+                ((SCShopChouKaShowInfo)reply).outSingleObjectList.Add(new SingleObject { classId = (int)DictClassEnum.Goods, objId = d[0], valNum = d[1] });
+                ((SCShopChouKaShowInfo)reply).innerSingleObjectList.Add(new SingleObject { classId = (int)DictClassEnum.Goods, objId = d[0], valNum = d[1] });
+            }
+        else if (request is CSShopChouKaOneTime)
+        {
+            CSShopChouKaOneTime.ShopChouKaType type = ((CSShopChouKaOneTime)request).shopChouKaType;
+            if (type == CSShopChouKaOneTime.ShopChouKaType.FREE) bag.EquipFreeUsed = true;
+            else if (type == CSShopChouKaOneTime.ShopChouKaType.EQUIPFRAGMENT) Change(bag, 7001, -1);
+            else ChangeEconomy(bag, (int)DictPropEnum.Ruby, -int.Parse(ShopConfig(133)));
+            ((SCShopChouKaOneTime)reply).singleObject = EquipDraw(bag);
+            ((SCShopChouKaOneTime)reply).leftMustCounts = 10 - bag.EquipDraws % 10;
+            Program.Log("shop: " + m_current.Nickname + " draws once in the equipment shop (" + type + ")");
+        }
+        else if (request is CSShopChouKaTenTime)
+        {
+            ChangeEconomy(bag, (int)DictPropEnum.Ruby, -int.Parse(ShopConfig(135)));
+            for (int i = 0; i < 10; i++) ((SCShopChouKaTenTime)reply).singleObjectList.Add(EquipDraw(bag));
+            Program.Log("shop: " + m_current.Nickname + " draws ten times in the equipment shop");
+        }
         else if (request is CSBuyPower)
         {
             string[] prices = ShopConfig(6).Split('|');
@@ -48,6 +86,14 @@ public partial class Replies
             m_with.Add(Frame(OpDefine.SCPowerChangeMessage, change));
             Program.Log("shop: " + m_current.Nickname + " buys stamina for " + price + " ruby: " + bag.Power + " stamina, bought " + bag.PowerBought + " today");
         }
+    }
+
+    // One equipment shop draw: the next of its goods, into the bag.
+    SingleObject EquipDraw(Bag bag)
+    {
+        int[] d = s_equipDraws[bag.EquipDraws++ % s_equipDraws.Length];
+        Change(bag, d[0], d[1]);
+        return new SingleObject { classId = (int)DictClassEnum.Goods, objId = d[0], valNum = d[1] };
     }
 
     // One use of the gold finger: its row's ruby taken, its gold given; the gold is returned.
