@@ -7,8 +7,9 @@
 // shops offer the wares below (the client's shop_item.txt rows); a refresh offers them again. Prices, sale
 // returns, random box contents, lottery draws and equipment costs are game rules: none is computed, so money
 // never moves there and a lottery draw or a random box brings nothing (the gold finger, stamina and equipment
-// shop draws of Replies.Shop.cs take their tables' price). A role also starts with 20 equipment shop fragments. An equipment request gives the weapon the next level
-// (one level or a batch), quality or star (the next or previous weapon of part_unit.txt), checking nothing. The
+// shop draws of Replies.Shop.cs take their tables' price). A role also starts with 20 equipment shop fragments.
+// An equipment request gives the weapon the next level (one level or a batch), quality or star (the next or
+// previous weapon of part_unit.txt), checking nothing. The
 // payment list offers the two products below; an order request gets a new order id, and the order check
 // never says paid (Replies.cs clears every payStatus).
 using System.Collections.Generic;
