@@ -341,4 +341,97 @@ public class BagTests : IDisposable
         Assert.Contains("Iron Ore", from.m_GoodsName.text);
         Assert.Equal(1, from.m_Grid.transform.childCount);
     }
+
+    // Issue #39: the gold finger's box reads the day's uses from the server and its price and gold from
+    // gold_finger.txt and the level's standard (player_level: 1900 at level 10); a use shows its result, and
+    // at the VIP level's limit (11) the box shows its VIP part.
+    [Fact]
+    public void TheGoldFingerShowsThePriceOfTheNextUseItsResultAndTheVipPartAtTheLimit()
+    {
+        int used = 0;
+        m_answer = request =>
+        {
+            if (request is CSGetBuyGoldInfo) return new SCGetBuyGoldInfo { buyCount = used };
+            if (request is CSUseGoldFinger) return new SCUseGoldFinger { dayBuyCount = ++used, critAdd = 3800, critOdds = 2 };
+            return null;
+        };
+        UserManager.Instance.CurPlayer.InitShopData(new InstPlayerShopData());     // as the login does
+        UseGoldFingerBox.OpenUseGoldFingerBox();
+        RunUntil(() => UIPageManager.Instance.CurPage is UseGoldFingerBox);
+        UseGoldFingerBox box = Assert.IsType<UseGoldFingerBox>(UIPageManager.Instance.CurPage);
+        Assert.Equal("0", box.m_RubyNum.text);
+        Assert.Equal("1900", box.m_CoinNum.text);
+
+        box.OnClickOne();
+        RunUntil(() => UIPageManager.Instance.CurPage is UseGoldSucceedPage);
+        Assert.Equal("+3800", Assert.IsType<UseGoldSucceedPage>(UIPageManager.Instance.CurPage).m_CoinNum.text);
+        Assert.Equal("2", box.m_RubyNum.text);
+        Assert.True(box.m_UseGold.activeSelf);
+
+        used = 11;
+        UIPageManager.Instance.ClosePage(UIPageManager.Instance.CurPage);
+        UIPageManager.Instance.ClosePage(box);
+        UseGoldFingerBox.OpenUseGoldFingerBox();
+        RunUntil(() => UIPageManager.Instance.CurPage is UseGoldFingerBox && Count<CSGetBuyGoldInfo>() == 2);
+        box = Assert.IsType<UseGoldFingerBox>(UIPageManager.Instance.CurPage);
+        Assert.True(box.m_CheckVip.activeSelf);
+        Assert.False(box.m_UseGold.activeSelf);
+    }
+
+    // Stamina: the price is common_config 6's for the day's buys (the rows handed on in rows-39-common_config);
+    // a buy asks the count again and the box shows the next price; a price above the role's ruby is refused by
+    // the code's own box, nothing sent.
+    [Fact]
+    public void StaminaIsBoughtAtTheDaysPriceAndRefusedWhenTheRubyIsShort()
+    {
+        string config = Path.Combine(m_folder, "Resources", "Dict", "common_config.txt");
+        if (!File.ReadAllText(config).Contains("\n6\t")) File.AppendAllText(config, "6\t20|40|60\n73\t120\n");
+        DictDataManager.Release();
+        DictDataManager.Instance.PreInit();
+        DictDataManager.Instance.Init("Dict/", null);
+        int bought = 0;
+        m_answer = request =>
+        {
+            if (request is CSGetBuyPowerInfo) return new SCGetBuyPowerInfo { buyTimes = bought };
+            if (request is CSBuyPower) bought++;
+            return null;
+        };
+        UserManager.Instance.CurPlayer.InitPlayerPower(new InstPlayerPower());
+        PlayerPowerManager.Instance.CurBuyPowerTimes((code, extra, custom) => UIPageManager.Instance.OpenPage("Shop/BuyPowerBox"));
+        RunUntil(() => UIPageManager.Instance.CurPage is BuyPowerBox);
+        BuyPowerBox box = Assert.IsType<BuyPowerBox>(UIPageManager.Instance.CurPage);
+        Assert.Equal("20", box.m_RubyNumLb.text);
+
+        box.OnClickBuy();
+        RunUntil(() => Count<CSGetBuyPowerInfo>() == 2 && box.m_RubyNumLb.text == "40");
+        Assert.Equal("40", box.m_RubyNumLb.text);
+
+        box.OnClickBuy();       // 40 ruby asked, 50 held
+        RunUntil(() => Count<CSGetBuyPowerInfo>() == 3);
+        UserManager.Instance.CurPlayer.SyncItemChange(new ItemChange { classId = (int)DictClassEnum.Player, objId = (int)DictPropEnum.Ruby, incrNum = -40, finalNum = 10 });
+        box.OnClickBuy();       // 60 asked, 10 held
+        Assert.IsType<YesAndNoBox>(UIPageManager.Instance.CurPage);
+        Assert.Equal(2, Count<CSBuyPower>());
+    }
+
+    // The equipment shop's free draw: the shop page's equipment part asks its state, its once button draws free
+    // (after the box's three seconds), and the result page shows what the reply brought.
+    [Fact]
+    public void TheEquipmentShopsFreeDrawShowsWhatItBrought()
+    {
+        m_answer = request =>
+        {
+            if (request is CSShopChouKaQuery) return new SCShopChouKaQuery { isFree = true, onceNeedNum = 20, tenNeedNum = 180, leftMustCounts = 10 };
+            if (request is CSShopChouKaOneTime) return new SCShopChouKaOneTime { singleObject = new SingleObject { classId = (int)DictClassEnum.Goods, objId = 30005, valNum = 1 } };
+            return null;
+        };
+        UIShopPage page = (UIShopPage)UIPageManager.Instance.OpenPage("Shop/UIShopPage", string.Empty, true);
+        RunUntil(() => page.m_equipShopObj.m_tenLotteryMoneyObj.m_numLab.text == "180");
+        page.m_equipShopObj.OnOnceLotteryClickBtn();
+        for (int i = 0; i < 100; i++) StandInHost.RunFrame(1f / 30f);
+        RunUntil(() => UIPageManager.Instance.CurPage is EquipShopResultPage);
+        Assert.Equal(CSShopChouKaOneTime.ShopChouKaType.FREE, Sent<CSShopChouKaOneTime>().shopChouKaType);
+        EquipShopResultPage result = Assert.IsType<EquipShopResultPage>(UIPageManager.Instance.CurPage);
+        Assert.Contains("Star Stone", result.m_resultItemList.GetComponentInChildren<UILotteryGetCell>(true).m_IconName.text);
+    }
 }
