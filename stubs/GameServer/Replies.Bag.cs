@@ -9,9 +9,9 @@
 // never moves there and a lottery draw or a random box brings nothing (the gold finger, stamina and equipment
 // shop draws of Replies.Shop.cs take their tables' price). A role also starts with 20 equipment shop fragments.
 // An equipment request gives the weapon the next level (one level or a batch), quality or star (the next or
-// previous weapon of part_unit.txt), checking nothing. The
-// payment list offers the two products below; an order request gets a new order id, and the order check
-// never says paid (Replies.cs clears every payStatus).
+// previous weapon of part_unit.txt), checking nothing. The payment list offers the two products below and three
+// point card channels; an order request gets a new order id, and the order check never says paid (Replies.cs
+// clears every payStatus).
 using System.Collections.Generic;
 using CysaVel;
 using CysaVel.PB;
@@ -111,6 +111,14 @@ public partial class Replies
             r.shopId = "stand-in";
             r.paymentInfoList.Add(new CysaVel.PB.PaymentInfo { paymentId = "ruby60", paymentType = "once", money = 6, moneyType = "RMB", charge = 60, paymentName = "60 Ruby", paymentDesc = "60 Ruby" });
             r.paymentInfoList.Add(new CysaVel.PB.PaymentInfo { paymentId = "ruby300", paymentType = "once", money = 30, moneyType = "RMB", charge = 300, paymentName = "300 Ruby", paymentDesc = "300 Ruby" });
+            // The three point card channels, each with a card's value for either product's ruby.
+            foreach (CysaVel.PB.ThirdPayInfo.RalvilorPayType channel in new[] { CysaVel.PB.ThirdPayInfo.RalvilorPayType.PAY_BLUE_CARD_VIETTEL, CysaVel.PB.ThirdPayInfo.RalvilorPayType.PAY_BLUE_CARD_VINAFONE, CysaVel.PB.ThirdPayInfo.RalvilorPayType.PAY_BLUE_CARD_MOBIFONE })
+            {
+                CysaVel.PB.ThirdPayInfo third = new CysaVel.PB.ThirdPayInfo { channelId = channel };
+                third.ralvilorPayInfos.Add(new RalvilorPayInfo { leftInfo = new CysaVel.PB.ExchangeInfo { money = "50000", currencyUnit = "VND" }, rightInfo = new CysaVel.PB.ExchangeInfo { money = "300", currencyUnit = "ruby" } });
+                third.ralvilorPayInfos.Add(new RalvilorPayInfo { leftInfo = new CysaVel.PB.ExchangeInfo { money = "10000", currencyUnit = "VND" }, rightInfo = new CysaVel.PB.ExchangeInfo { money = "60", currencyUnit = "ruby" } });
+                r.thirdPayInfos.Add(third);
+            }
         }
         else if (reply is SCGenerateOrderEditor)
         {
