@@ -1,4 +1,4 @@
-// Part of the game server stand-in: the gold finger and stamina bought with ruby. The role's day's counts are
+// Part of the game server stand-in: the gold finger, stamina and the equipment shop. The role's day's counts are
 // kept in its bag record (Replies.Bag.cs) and never reset. A use of the gold finger takes the ruby of the
 // client's gold_finger.txt row for that use and gives the gold its box shows (the row's odds times the
 // finger's standard of the role's level in player_level.txt), with no crit (odds 1): the crit is the game's
@@ -46,8 +46,8 @@ public partial class Replies
         else if (reply is SCShopChouKaQuery)
         {
             SCShopChouKaQuery r = (SCShopChouKaQuery)reply;
-            r.onceNeedNum = int.Parse(ShopConfig(133));
-            r.tenNeedNum = int.Parse(ShopConfig(135));
+            r.onceNeedNum = ShopConfig(133, 0);
+            r.tenNeedNum = ShopConfig(135, 0);
             r.isFree = !bag.EquipFreeUsed;
             r.needTimeFree = bag.EquipFreeUsed ? 86400000 : 0;
             r.leftMustCounts = 10 - bag.EquipDraws % 10;
@@ -63,24 +63,23 @@ public partial class Replies
             CSShopChouKaOneTime.ShopChouKaType type = ((CSShopChouKaOneTime)request).shopChouKaType;
             if (type == CSShopChouKaOneTime.ShopChouKaType.FREE) bag.EquipFreeUsed = true;
             else if (type == CSShopChouKaOneTime.ShopChouKaType.EQUIPFRAGMENT) Change(bag, 7001, -1);
-            else ChangeEconomy(bag, (int)DictPropEnum.Ruby, -int.Parse(ShopConfig(133)));
+            else ChangeEconomy(bag, (int)DictPropEnum.Ruby, -ShopConfig(133, 0));
             ((SCShopChouKaOneTime)reply).singleObject = EquipDraw(bag);
             ((SCShopChouKaOneTime)reply).leftMustCounts = 10 - bag.EquipDraws % 10;
             Program.Log("shop: " + m_current.Nickname + " draws once in the equipment shop (" + type + ")");
         }
         else if (request is CSShopChouKaTenTime)
         {
-            ChangeEconomy(bag, (int)DictPropEnum.Ruby, -int.Parse(ShopConfig(135)));
+            ChangeEconomy(bag, (int)DictPropEnum.Ruby, -ShopConfig(135, 0));
             for (int i = 0; i < 10; i++) ((SCShopChouKaTenTime)reply).singleObjectList.Add(EquipDraw(bag));
             Program.Log("shop: " + m_current.Nickname + " draws ten times in the equipment shop");
         }
         else if (request is CSBuyPower)
         {
-            string[] prices = ShopConfig(6).Split('|');
-            int price = int.Parse(prices[bag.PowerBought < prices.Length ? bag.PowerBought : prices.Length - 1]);
+            int price = ShopConfig(6, bag.PowerBought);
             ChangeEconomy(bag, (int)DictPropEnum.Ruby, -price);
             bag.PowerBought++;
-            bag.Power += int.Parse(ShopConfig(73));
+            bag.Power += ShopConfig(73, 0);
             SCPowerChangeMessage change = new SCPowerChangeMessage();
             change.powerChange = new InstPlayerPower { curPower = bag.Power, dayBuyCount = bag.PowerBought };
             m_with.Add(Frame(OpDefine.SCPowerChangeMessage, change));
@@ -115,11 +114,13 @@ public partial class Replies
         return gold;
     }
 
-    // The value of a common_config row (empty where the table lacks it).
-    static string ShopConfig(int id)
+    // The value at the given place of a common_config row's list (its last one past its end; 0 where the table
+    // lacks the row).
+    static int ShopConfig(int id, int at)
     {
-        foreach (string[] row in Rows("common_config"))
-            if (Cell(row, 0) == id && row.Length > 1) return row[1];
-        return string.Empty;
+        string[] row = Rows("common_config").Find(cells => cells[0] == id.ToString());
+        if (row == null || row.Length < 2) return 0;
+        string[] values = row[1].Split('|');
+        return Cell(values, at < values.Length ? at : values.Length - 1);
     }
 }
