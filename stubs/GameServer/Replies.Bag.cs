@@ -5,11 +5,13 @@
 // the client's one_more_box_reward.txt holds it) for the box, and a shop purchase adds the goods of the ware
 // it names; each change goes with the reply as the item change message (the client reads it there). The
 // shops offer the wares below (the client's shop_item.txt rows); a refresh offers them again. Prices, sale
-// returns, random box contents, draws and equipment costs are game rules: none is computed, so money never
-// moves and a draw or a random box brings nothing. An equipment request gives the weapon the next level
-// (one level or a batch), quality or star (the next or previous weapon of part_unit.txt), checking nothing. The
-// payment list offers the two products below; an order request gets a new order id, and the order check
-// never says paid (Replies.cs clears every payStatus).
+// returns, random box contents, lottery draws and equipment costs are game rules: none is computed, so money
+// never moves there and a lottery draw or a random box brings nothing (the gold finger, stamina and equipment
+// shop draws of Replies.Shop.cs take their tables' price). A role also starts with 20 equipment shop fragments.
+// An equipment request gives the weapon the next level (one level or a batch), quality or star (the next or
+// previous weapon of part_unit.txt), checking nothing. The payment list offers the two products below and three
+// point card channels; an order request gets a new order id, and the order check never says paid (Replies.cs
+// clears every payStatus).
 using System.Collections.Generic;
 using CysaVel;
 using CysaVel.PB;
@@ -22,24 +24,26 @@ public partial class Replies
         public long Gold = 2000;
         public long Ruby = 50;
         public InstHeroEquip Weapon;
+        // The stamina held and the day's gold finger uses and stamina buys (Replies.Shop.cs).
+        public int Power;
+        public int GoldFingerUsed;
+        public int PowerBought;
+        // The equipment shop (Replies.Shop.cs): its fragments, its draws and whether the day's free draw is used.
+        public long EquipFragment = 20;
+        public int EquipDraws;
+        public bool EquipFreeUsed;
     }
 
     static readonly int[][] s_startGoods = { new[] { 30001, 5 }, new[] { 30002, 20 }, new[] { 30003, 2 }, new[] { 30004, 1 }, new[] { 30005, 3 }, new[] { 30006, 3 }, new[] { 31001, 3 } };
     // shopItemId, shop type, position, goods, count, cost type, price
-    static readonly int[][] s_wares = { new[] { 1001, 2, 1, 30001, 1, 1, 100 }, new[] { 1002, 2, 2, 30005, 1, 1, 300 }, new[] { 1003, 2, 3, 30006, 1, 2, 80 }, new[] { 7001, 7, 1, 30005, 1, 2, 30 } };
+    static readonly int[][] s_wares = { new[] { 1001, 2, 1, 30001, 1, 1, 100 }, new[] { 1002, 2, 2, 30005, 1, 1, 300 }, new[] { 1003, 2, 3, 30006, 1, 2, 80 }, new[] { 7001, 7, 1, 30005, 1, 2, 30 }, new[] { 1101, 1, 1, 30006, 1, 268, 10 } };
 
     readonly Dictionary<long, Bag> m_bags = new Dictionary<long, Bag>();
 
     void FeatureBag(object request, object reply)
     {
         if (m_current == null) return;
-        Bag bag;
-        if (!m_bags.TryGetValue(m_current.PlayerId, out bag))
-        {
-            bag = new Bag();
-            foreach (int[] g in s_startGoods) bag.Goods[g[0]] = g[1];
-            m_bags[m_current.PlayerId] = bag;
-        }
+        Bag bag = BagOf(m_current);
         if (reply is SCBeginGame)
         {
             // The mystery shop stands open for the next hour.
@@ -69,7 +73,8 @@ public partial class Replies
         else if (reply is SCGetPlayerInfo)
         {
             SCGetPlayerInfo r = (SCGetPlayerInfo)reply;
-            r.playerEconomy = new InstPlayerEconomy { playerId = m_current.PlayerId, gold = bag.Gold, ruby = bag.Ruby };
+            r.playerEconomy = new InstPlayerEconomy { playerId = m_current.PlayerId, gold = bag.Gold, ruby = bag.Ruby, equipShopFragment = bag.EquipFragment };
+            r.powerPoint = new InstPlayerPower { curPower = bag.Power, dayBuyCount = bag.PowerBought };
             foreach (KeyValuePair<int, int> g in bag.Goods)
                 if (g.Value > 0) r.playerGoods.Add(new InstPlayerGoods { goodsId = g.Key, stackNum = g.Value });
         }
@@ -106,6 +111,14 @@ public partial class Replies
             r.shopId = "stand-in";
             r.paymentInfoList.Add(new CysaVel.PB.PaymentInfo { paymentId = "ruby60", paymentType = "once", money = 6, moneyType = "RMB", charge = 60, paymentName = "60 Ruby", paymentDesc = "60 Ruby" });
             r.paymentInfoList.Add(new CysaVel.PB.PaymentInfo { paymentId = "ruby300", paymentType = "once", money = 30, moneyType = "RMB", charge = 300, paymentName = "300 Ruby", paymentDesc = "300 Ruby" });
+            // The three point card channels, each with a card's value for either product's ruby.
+            foreach (CysaVel.PB.ThirdPayInfo.RalvilorPayType channel in new[] { CysaVel.PB.ThirdPayInfo.RalvilorPayType.PAY_BLUE_CARD_VIETTEL, CysaVel.PB.ThirdPayInfo.RalvilorPayType.PAY_BLUE_CARD_VINAFONE, CysaVel.PB.ThirdPayInfo.RalvilorPayType.PAY_BLUE_CARD_MOBIFONE })
+            {
+                CysaVel.PB.ThirdPayInfo third = new CysaVel.PB.ThirdPayInfo { channelId = channel };
+                third.ralvilorPayInfos.Add(new RalvilorPayInfo { leftInfo = new CysaVel.PB.ExchangeInfo { money = "50000", currencyUnit = "VND" }, rightInfo = new CysaVel.PB.ExchangeInfo { money = "300", currencyUnit = "ruby" } });
+                third.ralvilorPayInfos.Add(new RalvilorPayInfo { leftInfo = new CysaVel.PB.ExchangeInfo { money = "10000", currencyUnit = "VND" }, rightInfo = new CysaVel.PB.ExchangeInfo { money = "60", currencyUnit = "ruby" } });
+                r.thirdPayInfos.Add(third);
+            }
         }
         else if (reply is SCGenerateOrderEditor)
         {
@@ -125,6 +138,18 @@ public partial class Replies
         }
     }
 
+    Bag BagOf(Role role)
+    {
+        Bag bag;
+        if (!m_bags.TryGetValue(role.PlayerId, out bag))
+        {
+            bag = new Bag();
+            foreach (int[] g in s_startGoods) bag.Goods[g[0]] = g[1];
+            m_bags[role.PlayerId] = bag;
+        }
+        return bag;
+    }
+
     // The role's hero holds the first weapon of part_unit.txt, at level 1 and quality 1.
     static InstHeroEquip WeaponOf(Role role, Bag bag)
     {
@@ -137,9 +162,35 @@ public partial class Replies
         int have;
         bag.Goods.TryGetValue(goodsId, out have);
         bag.Goods[goodsId] = have + by < 0 ? 0 : have + by;
-        SCItemChangeMessage change = new SCItemChangeMessage();
-        change.itemChange.Add(new ItemChange { classId = (int)DictClassEnum.Goods, objId = goodsId, incrNum = bag.Goods[goodsId] - have, finalNum = bag.Goods[goodsId] });
-        m_with.Add(Frame(OpDefine.SCItemChangeMessage, change));
+        AddItemChange(new ItemChange { classId = (int)DictClassEnum.Goods, objId = goodsId, incrNum = bag.Goods[goodsId] - have, finalNum = bag.Goods[goodsId] });
         Program.Log("item change goods " + goodsId + " " + (by < 0 ? "" : "+") + by + ", " + bag.Goods[goodsId] + " held");
+    }
+
+    // The role's gold (prop 1) or ruby (prop 2) changed by the given amount, sent as the item change message.
+    void ChangeEconomy(Bag bag, int propId, long by)
+    {
+        long have = propId == (int)DictPropEnum.Gold ? bag.Gold : bag.Ruby;
+        long now = have + by < 0 ? 0 : have + by;
+        if (propId == (int)DictPropEnum.Gold) bag.Gold = now; else bag.Ruby = now;
+        AddItemChange(new ItemChange { classId = (int)DictClassEnum.Player, objId = propId, incrNum = now - have, finalNum = now });
+        Program.Log("item change " + (propId == (int)DictPropEnum.Gold ? "gold" : "ruby") + " " + (by < 0 ? "" : "+") + by + ", " + now + " held");
+    }
+
+    // The changes of one reply go in one item change message: the client reads one of a kind from an answer.
+    SCItemChangeMessage m_itemChange;
+    byte[] m_itemChangeFrame;
+
+    void AddItemChange(ItemChange item)
+    {
+        int at = m_itemChangeFrame == null ? -1 : m_with.IndexOf(m_itemChangeFrame);
+        if (at < 0)
+        {
+            m_itemChange = new SCItemChangeMessage();
+            at = m_with.Count;
+            m_with.Add(null);
+        }
+        m_itemChange.itemChange.Add(item);
+        m_itemChangeFrame = Frame(OpDefine.SCItemChangeMessage, m_itemChange);
+        m_with[at] = m_itemChangeFrame;
     }
 }
