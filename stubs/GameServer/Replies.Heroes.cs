@@ -10,7 +10,8 @@
 // client's hero_skill.txt) in place 0, the ultra skill's place, which the client never sends itself; the help-fight list offers the role's other heroes. No cost, cap or other game rule is
 // computed here: the client checks those itself before it sends. The fight power race (its ranking lists the
 // role first) runs for three days from the login; with GAMESERVER_LIMIT_HERO=1 so does the limit hero lottery
-// (hero 1003: its first draw free, a soul stone and ten points a draw, the role alone in its ranking).
+// (hero 1003: its first draw free, a soul stone and ten points a draw, the role alone in its ranking; its rank
+// rewards and score boxes from activity2.txt, a box's goods into the bag once).
 using System.Collections.Generic;
 using CysaVel.PB;
 
@@ -28,6 +29,7 @@ public partial class Replies
         public readonly InstHeroSkillPoint SkillPoint = new InstHeroSkillPoint { curPoint = 10 };
         public int LimitHeroScore;
         public bool LimitHeroFreeUsed;
+        public readonly HashSet<int> LimitHeroBoxesOpened = new HashSet<int>();
     }
 
     // GAMESERVER_LIMIT_HERO=1 opens the limit hero lottery (hero 1003) at each login, for three days.
@@ -216,6 +218,34 @@ public partial class Replies
             LimitHeroRanking(heroes, r.scoreRank);
             r.limitHeroStartTime = Now - 1000;
             r.endTime = Now + 3 * 24 * 3600 * 1000L;
+            // The rank rewards and score boxes of activity2.txt; a box is 1 below its score, 2 reached, 3 opened.
+            foreach (string[] w in Activity2("limit-rank"))
+            {
+                LimitHeroRankReward band = new LimitHeroRankReward { begin = int.Parse(w[1]), end = int.Parse(w[2]), lowPoint = int.Parse(w[3]) };
+                band.singleObject.Add(GoodsObject(w[4], w[5]));
+                r.rankReward.Add(band);
+            }
+            foreach (string[] w in Activity2("limit-box"))
+            {
+                int score = int.Parse(w[1]);
+                LimitHeroScoreBox box = new LimitHeroScoreBox { score = score, status = heroes.LimitHeroBoxesOpened.Contains(score) ? 3 : heroes.LimitHeroScore >= score ? 2 : 1 };
+                box.singleObject.Add(GoodsObject(w[2], w[3]));
+                r.scoreBox.Add(box);
+            }
+        }
+        else if (request is CSOpenLimitHeroBox)
+        {
+            // A score box's goods, into the bag; the box is kept as opened.
+            int score = ((CSOpenLimitHeroBox)request).score;
+            SCOpenLimitHeroBox r = (SCOpenLimitHeroBox)reply;
+            r.boxscroe = score;
+            foreach (string[] w in Activity2("limit-box"))
+                if (int.Parse(w[1]) == score && heroes.LimitHeroBoxesOpened.Add(score))
+                {
+                    r.items.Add(GoodsObject(w[2], w[3]));
+                    GiveGoods(r.items[r.items.Count - 1]);
+                }
+            Program.Log("heroes: limit hero box " + score + " opened, " + r.items.Count + " reward(s)");
         }
         else if (request is CSLimitHeroLottery)
         {
