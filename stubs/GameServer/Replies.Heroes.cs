@@ -222,14 +222,14 @@ public partial class Replies
             foreach (string[] w in Activity2("limit-rank"))
             {
                 LimitHeroRankReward band = new LimitHeroRankReward { begin = int.Parse(w[1]), end = int.Parse(w[2]), lowPoint = int.Parse(w[3]) };
-                band.singleObject.Add(GoodsObject(w[4], w[5]));
+                band.singleObject.Add(Activity2Object(w[4], w[5]));
                 r.rankReward.Add(band);
             }
             foreach (string[] w in Activity2("limit-box"))
             {
                 int score = int.Parse(w[1]);
                 LimitHeroScoreBox box = new LimitHeroScoreBox { score = score, status = heroes.LimitHeroBoxesOpened.Contains(score) ? 3 : heroes.LimitHeroScore >= score ? 2 : 1 };
-                box.singleObject.Add(GoodsObject(w[2], w[3]));
+                box.singleObject.Add(Activity2Object(w[2], w[3]));
                 r.scoreBox.Add(box);
             }
         }
@@ -242,8 +242,8 @@ public partial class Replies
             foreach (string[] w in Activity2("limit-box"))
                 if (int.Parse(w[1]) == score && heroes.LimitHeroBoxesOpened.Add(score))
                 {
-                    r.items.Add(GoodsObject(w[2], w[3]));
-                    GiveGoods(r.items[r.items.Count - 1]);
+                    r.items.Add(Activity2Object(w[2], w[3]));
+                    GiveActivity2Goods(r.items[r.items.Count - 1]);
                 }
             Program.Log("heroes: limit hero box " + score + " opened, " + r.items.Count + " reward(s)");
         }
