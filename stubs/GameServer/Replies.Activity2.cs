@@ -33,11 +33,22 @@ public partial class Replies
         return new SingleObject { classId = (int)DictClassEnum.Goods, objId = int.Parse(goods), valNum = int.Parse(number) };
     }
 
-    // Goods given to the role: into its bag (the item change goes with the reply).
-    void GiveActivity2Goods(SingleObject goods)
+    // Goods given to (or, a negative number, taken from) the role's bag: one item change message with the reply, as
+    // the client keeps one message of a kind from an answer (HTTPManager reads the frames into a dictionary by code).
+    void GiveActivity2Goods(params SingleObject[] goods)
     {
         Bag bag;
-        if (m_bags.TryGetValue(m_current.PlayerId, out bag)) Change(bag, goods.objId, (int)goods.valNum);
+        if (!m_bags.TryGetValue(m_current.PlayerId, out bag)) return;
+        SCItemChangeMessage change = new SCItemChangeMessage();
+        foreach (SingleObject g in goods)
+        {
+            int have;
+            bag.Goods.TryGetValue(g.objId, out have);
+            bag.Goods[g.objId] = Math.Max(0, have + g.valNum);
+            change.itemChange.Add(new ItemChange { classId = (int)DictClassEnum.Goods, objId = g.objId, incrNum = bag.Goods[g.objId] - have, finalNum = bag.Goods[g.objId] });
+            Program.Log("item change goods " + g.objId + " " + (g.valNum < 0 ? "" : "+") + g.valNum + ", " + bag.Goods[g.objId] + " held");
+        }
+        m_with.Add(Frame(OpDefine.SCItemChangeMessage, change));
     }
 
     class Activity2Record
@@ -116,11 +127,13 @@ public partial class Replies
             SCLuckDrawLottery r = (SCLuckDrawLottery)reply;
             int cell = int.Parse(Activity2("luck-lands")[0][1]);
             string[] goods = Activity2("luck-cell")[cell];
+            List<SingleObject> given = new List<SingleObject>();
             for (int i = 0; i < times; i++)
             {
                 r.itemIndex.Add(cell);
-                GiveActivity2Goods(Activity2Object(goods[1], goods[2]));
+                given.Add(Activity2Object(goods[1], goods[2]));
             }
+            GiveActivity2Goods(given.ToArray());
             record.LuckFreeUsed = true;
             record.LuckScore += 10 * times;
             r.myScore = record.LuckScore;
@@ -201,8 +214,7 @@ public partial class Replies
                 record.Exchanged.TryGetValue(index, out done);
                 if (done >= int.Parse(w[2])) { RefuseActivity2(OpDefine.CSGetExchangeActivityReward, "exchange " + index + " used up"); return; }
                 record.Exchanged[index] = done + 1;
-                GiveActivity2Goods(Activity2Object(w[3], "-" + w[4]));
-                GiveActivity2Goods(Activity2Object(w[5], w[6]));
+                GiveActivity2Goods(Activity2Object(w[3], "-" + w[4]), Activity2Object(w[5], w[6]));
                 Program.Log("activity2: exchange " + index + " done, " + (done + 1) + "/" + w[2]);
             }
         }
