@@ -10,7 +10,7 @@ using CysaVel.PB;
 
 public partial class Replies
 {
-    // activity2.txt's entries, each its words after the kind; read once.
+    // activity2.txt's entries, each line's words (its kind first); read once.
     List<string[]> m_activity2;
 
     List<string[]> Activity2(string kind)
@@ -70,10 +70,11 @@ public partial class Replies
         return new SelectedItem { classId = (int)DictClassEnum.Goods, objId = int.Parse(goods), number = int.Parse(number) };
     }
 
-    void RefuseActivity2(int opcode, string text)
+    // A take the role's records do not allow: the server's notice (its text shown to the user).
+    void RefuseActivity2(int opcode, string what, string text)
     {
         m_with.Add(Frame(OpDefine.ErrorMessage, new ErrorMessage { code = -1, opcode = opcode, msg = text, msgType = (int)DictNetErrorTypeEnum.Attention }));
-        Program.Log("activity2: " + m_current.Nickname + " refused: " + text);
+        Program.Log("activity2: " + m_current.Nickname + "'s " + what + " refused: " + text);
     }
 
     // An activity's end: its days from the role's creation.
@@ -212,7 +213,7 @@ public partial class Replies
                 if (int.Parse(w[1]) != index) continue;
                 int done;
                 record.Exchanged.TryGetValue(index, out done);
-                if (done >= int.Parse(w[2])) { RefuseActivity2(OpDefine.CSGetExchangeActivityReward, "exchange " + index + " used up"); return; }
+                if (done >= int.Parse(w[2])) { RefuseActivity2(OpDefine.CSGetExchangeActivityReward, "exchange " + index, "兌換次數已用完"); return; }
                 record.Exchanged[index] = done + 1;
                 GiveActivity2Goods(Activity2Object(w[3], "-" + w[4]), Activity2Object(w[5], w[6]));
                 Program.Log("activity2: exchange " + index + " done, " + (done + 1) + "/" + w[2]);
@@ -237,7 +238,7 @@ public partial class Replies
             foreach (string[] w in Activity2("count"))
             {
                 if (int.Parse(w[1]) != index) continue;
-                if (m_current.Level < int.Parse(w[2]) || record.Counted.Contains(index)) { RefuseActivity2(OpDefine.CSGetCountActivityReward, "count reward " + index + " not due"); return; }
+                if (m_current.Level < int.Parse(w[2]) || record.Counted.Contains(index)) { RefuseActivity2(OpDefine.CSGetCountActivityReward, "count reward " + index, "未達成或已領取"); return; }
                 record.Counted.Add(index);
                 GiveActivity2Goods(Activity2Object(w[4], w[5]));
                 Program.Log("activity2: count reward " + index + " taken");
@@ -268,7 +269,7 @@ public partial class Replies
                 if (int.Parse(w[1]) != index) continue;
                 int taken;
                 record.Welfare.TryGetValue(index, out taken);
-                if (m_current.Level < int.Parse(w[2]) || taken >= int.Parse(w[3])) { RefuseActivity2(OpDefine.CSGetWelfareActivityReward, "welfare " + index + " not due"); return; }
+                if (m_current.Level < int.Parse(w[2]) || taken >= int.Parse(w[3])) { RefuseActivity2(OpDefine.CSGetWelfareActivityReward, "welfare " + index, "未達成或已領取"); return; }
                 record.Welfare[index] = taken + 1;
                 ((SCGetWelfareActivityReward)reply).itemList.Add(Activity2Item(w[6], w[7]));
                 GiveActivity2Goods(Activity2Object(w[6], w[7]));
