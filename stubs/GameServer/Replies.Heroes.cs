@@ -233,6 +233,13 @@ public partial class Replies
                 r.scoreBox.Add(box);
             }
         }
+        else if (reply is SCRefreshLimitInfo)
+        {
+            SCRefreshLimitInfo r = (SCRefreshLimitInfo)reply;
+            r.score = heroes.LimitHeroScore;
+            r.rank = heroes.LimitHeroScore > 0 ? 1 : 0;
+            LimitHeroRanking(heroes, r.scoreRank);
+        }
         else if (request is CSOpenLimitHeroBox)
         {
             // A score box's goods, into the bag; the box is kept as opened.
