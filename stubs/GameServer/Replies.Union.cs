@@ -474,9 +474,37 @@ public partial class Replies
             Program.Log("arena: " + me.Nickname + " sweeps player " + ((CSArenaSweep)request).targetId);
     }
 
-    // The champions' entrants in the order they applied, and each role's bet.
+    // The champions' entrants in the order they applied, each role's bet and saved team.
     readonly List<Role> m_champions = new List<Role>();
     readonly Dictionary<Role, long> m_bets = new Dictionary<Role, long>();
+    readonly Dictionary<Role, List<ChampionHeroInfo>> m_championsTeams = new Dictionary<Role, List<ChampionHeroInfo>>();
+    // GAMESERVER_CHAMPIONS_STEP=<step> (a ChampionsFightType) puts the contest at that step once the entries close,
+    // GAMESERVER_CHAMPIONS_ENTRIES=<seconds> after the stand-in starts (at once without it); without the step,
+    // the entries never close.
+    static readonly int s_championsStep = int.Parse(Environment.GetEnvironmentVariable("GAMESERVER_CHAMPIONS_STEP") ?? "0");
+    static readonly long s_championsEntriesEnd = Now + 1000L * int.Parse(Environment.GetEnvironmentVariable("GAMESERVER_CHAMPIONS_ENTRIES") ?? "0");
+
+    static int ChampionsStep { get { return Now < s_championsEntriesEnd ? 0 : s_championsStep; } }
+
+    // The entrants of the knock-out rounds: the roles that applied, then the arena's players of union.txt, eight at most.
+    List<Role> ChampionsKnockOut()
+    {
+        List<Role> entrants = new List<Role>(m_champions);
+        foreach (Role r in m_arena) if (!entrants.Contains(r)) entrants.Add(r);
+        return entrants.GetRange(0, Math.Min(8, entrants.Count));
+    }
+
+    // The team a role saved for the champions (its heroes at their places), else its first hero at place 1.
+    List<ChampionsZhenRongHeroInfo> ChampionsTeam(Role role)
+    {
+        List<ChampionsZhenRongHeroInfo> team = new List<ChampionsZhenRongHeroInfo>();
+        List<ChampionHeroInfo> saved;
+        if (!m_championsTeams.TryGetValue(role, out saved)) saved = new List<ChampionHeroInfo> { new ChampionHeroInfo { postTyp = ChampionsZhenRongPostType.OnePost, heroId = role.HeroId } };
+        foreach (ChampionHeroInfo h in saved)
+            if (h.heroId > 0)
+                team.Add(new ChampionsZhenRongHeroInfo { postTyp = h.postTyp, canChange = 1, playerHero = HeroesOf(role).List.Find(x => x.heroId == h.heroId) ?? new InstPlayerHero { playerId = role.PlayerId, heroId = h.heroId, heroLevel = role.Level } });
+        return team;
+    }
 
     // A role's opponent: the entrant after it in the champions' order (with fewer than two entrants, another of
     // the arena's players).
@@ -507,7 +535,42 @@ public partial class Replies
             r.EndGamleTime = r.applyEndTime;
         }
         else if (request is CSMainChampions)
-            ((SCMainChampions)reply).applyType = m_champions.Contains(me) ? ChampionsApplyType.AlreadyApply : ChampionsApplyType.CanApply;
+        {
+            SCMainChampions r = (SCMainChampions)reply;
+            r.applyType = m_champions.Contains(me) ? ChampionsApplyType.AlreadyApply : ChampionsApplyType.CanApply;
+            r.step = ChampionsStep;
+            r.fightStartTime = s_championsEntriesEnd;
+            r.fightEndTime = s_championsEntriesEnd + 86400000L;
+        }
+        else if (request is CSChampionRequestZhanBao)
+        {
+            // The points rounds' reports up to this one: the role's fight of each, against the entrant after it.
+            SCChampionRequestZhanBao r = (SCChampionRequestZhanBao)reply;
+            r.fightNum = ChampionsStep;
+            Role other = ChampionsOpponent(me) ?? me;
+            for (int round = 1; round <= ChampionsStep && round <= (int)ChampionsFightType.JiFenSaiSeven && m_champions.Contains(me); round++)
+                r.reportInfos.Add(new JiFenSaiZhanBao { fightNum = (ChampionsFightType)round, reportInfos = { me.Nickname + " vs " + other.Nickname } });
+            Program.Log("champions: points round " + r.fightNum + ", " + r.reportInfos.Count + " report(s) for " + me.Nickname);
+        }
+        else if (request is CSChampionReqestBaQiang)
+        {
+            SCChampionReqestBaQiang r = (SCChampionReqestBaQiang)reply;
+            List<Role> entrants = ChampionsKnockOut();
+            for (int i = 0; i < entrants.Count; i++)
+            {
+                r.playerInfos.Add(new ChampionsBaQiangPlayerInfo { playerImfo = SimpleOf(entrants[i]), index = i + 1 });
+                if (i % 2 == 0) r.replayerInfo.Add(new ChampionsBaQiangReplayerInfo { index = i / 2 + 1, oneFightUid = i / 2 + 1 });
+            }
+            Program.Log("champions: the knock-out's " + entrants.Count + " entrant(s)");
+        }
+        else if (request is CSSelfChampionsSaiCheng && m_champions.Contains(me))
+        {
+            SCSelfChampionsSaiCheng r = (SCSelfChampionsSaiCheng)reply;
+            r.startTime = s_championsEntriesEnd;
+            Role other = ChampionsOpponent(me) ?? me;
+            r.saiChengInfos.Add(new OneFightInfo { oneFightUid = m_champions.IndexOf(me) + 1, fightType = (ChampionsFightType)Math.Max(1, ChampionsStep), selfPlayerInfo = SimpleOf(me), enemyPlayerInfo = SimpleOf(other), fightTime = new FightTime { step = Math.Max(1, ChampionsStep), noChangeTime = s_championsEntriesEnd, startFightTime = s_championsEntriesEnd, endFightTime = s_championsEntriesEnd + 86400000L } });
+            Program.Log("champions: " + me.Nickname + "'s schedule: against " + other.Nickname);
+        }
         else if (request is CSGetChampionsGamble)
         {
             SCGetChampionsGamble r = (SCGetChampionsGamble)reply;
@@ -523,7 +586,11 @@ public partial class Replies
         }
         else if (request is CSRequestChampionsZhenRong)
         {
-            ((SCRequestChampionsZhenRong)reply).player = SimpleOf(me);
+            Role whose = ChampionsKnockOut().Find(x => x.PlayerId == ((CSRequestChampionsZhenRong)request).playerId) ?? me;
+            ((SCRequestChampionsZhenRong)reply).player = SimpleOf(whose);
+            ((SCRequestChampionsZhenRong)reply).step = ChampionsStep;
+            ((SCRequestChampionsZhenRong)reply).isOnLine = whose == me;
+            ((SCRequestChampionsZhenRong)reply).jiFenZhenRongHeros.AddRange(ChampionsTeam(whose));
             // The team may be changed while entries are taken.
             ((SCRequestChampionsZhenRong)reply).noChangeTime = Now + 86400000L;
         }
@@ -535,7 +602,11 @@ public partial class Replies
             Program.Log("champions: " + me.Nickname + "'s review: fight " + (m_champions.IndexOf(me) + 1) + " against " + (other ?? me).Nickname);
         }
         else if (request is CSSaveChampionsZhenRong)
+        {
+            m_championsTeams[me] = new List<ChampionHeroInfo>(((CSSaveChampionsZhenRong)request).zhenRongHeros);
+            ((SCSaveChampionsZhenRong)reply).jiFenZhenRongHeros.AddRange(ChampionsTeam(me));
             Program.Log("champions: " + me.Nickname + " saves a team of " + ((CSSaveChampionsZhenRong)request).zhenRongHeros.Count);
+        }
     }
 
     // Each ranking lists what the server was told: the roles in the order they were made (their level as
