@@ -45,6 +45,11 @@ public partial class Replies
                 case "activity":
                     m_activities.Add(new UnionActivityInfo { activityId = int.Parse(w[1]), activityType = int.Parse(w[2]), copyId = int.Parse(w[3]), isOpen = true, startTime = Now, endTime = Now + long.Parse(w[4]) * 60000L, activityTime = w[5], smallDes = string.Empty });
                     break;
+                case "reward":
+                    ChampionReward reward = new ChampionReward { itemTitle = w[1] };
+                    reward.rewards.Add(new SingleObject { classId = int.Parse(w[2]), objId = int.Parse(w[3]), valNum = int.Parse(w[4]) });
+                    m_championsRewards.Add(reward);
+                    break;
                 case "war":
                     long start = Now + long.Parse(w[1]) * 60000L;
                     m_war = new CountryWarData { startTime = start, endTime = start + long.Parse(w[2]) * 60000L };
@@ -477,6 +482,7 @@ public partial class Replies
     // The champions' entrants in the order they applied, each role's bet and saved team.
     readonly List<Role> m_champions = new List<Role>();
     readonly Dictionary<Role, long> m_bets = new Dictionary<Role, long>();
+    readonly List<ChampionReward> m_championsRewards = new List<ChampionReward>();
     readonly Dictionary<Role, List<ChampionHeroInfo>> m_championsTeams = new Dictionary<Role, List<ChampionHeroInfo>>();
     // GAMESERVER_CHAMPIONS_STEP=<step> (a ChampionsFightType) puts the contest at that step once the entries close,
     // GAMESERVER_CHAMPIONS_ENTRIES=<seconds> after the stand-in starts (at once without it); without the step,
@@ -485,6 +491,13 @@ public partial class Replies
     static readonly long s_championsEntriesEnd = Now + 1000L * int.Parse(Environment.GetEnvironmentVariable("GAMESERVER_CHAMPIONS_ENTRIES") ?? "0");
 
     static int ChampionsStep { get { return Now < s_championsEntriesEnd ? 0 : s_championsStep; } }
+
+    // A step's fights: its team changes close and it is fought a day after the entries close, for an hour.
+    static FightTime ChampionsFightTime(int step)
+    {
+        long start = s_championsEntriesEnd + 86400000L;
+        return new FightTime { step = step, noChangeTime = start, startFightTime = start, endFightTime = start + 3600000L };
+    }
 
     // The entrants of the knock-out rounds: the roles that applied, then the arena's players of union.txt, eight at most.
     List<Role> ChampionsKnockOut()
@@ -539,9 +552,14 @@ public partial class Replies
             SCMainChampions r = (SCMainChampions)reply;
             r.applyType = m_champions.Contains(me) ? ChampionsApplyType.AlreadyApply : ChampionsApplyType.CanApply;
             r.step = ChampionsStep;
+            if (s_championsStep == 0) return;
+            // The contest's two days from the entries' close, and the step's fights.
             r.fightStartTime = s_championsEntriesEnd;
-            r.fightEndTime = s_championsEntriesEnd + 86400000L;
+            r.fightEndTime = s_championsEntriesEnd + 2 * 86400000L;
+            r.curFightTime = ChampionsFightTime(r.step);
         }
+        else if (request is CSGetChampionRewardInfo)
+            ((SCGetChampionRewardInfo)reply).rewards.AddRange(m_championsRewards);
         else if (request is CSChampionRequestZhanBao)
         {
             // The points rounds' reports up to this one: the role's fight of each, against the entrant after it.
@@ -568,7 +586,7 @@ public partial class Replies
             SCSelfChampionsSaiCheng r = (SCSelfChampionsSaiCheng)reply;
             r.startTime = s_championsEntriesEnd;
             Role other = ChampionsOpponent(me) ?? me;
-            r.saiChengInfos.Add(new OneFightInfo { oneFightUid = m_champions.IndexOf(me) + 1, fightType = (ChampionsFightType)Math.Max(1, ChampionsStep), selfPlayerInfo = SimpleOf(me), enemyPlayerInfo = SimpleOf(other), fightTime = new FightTime { step = Math.Max(1, ChampionsStep), noChangeTime = s_championsEntriesEnd, startFightTime = s_championsEntriesEnd, endFightTime = s_championsEntriesEnd + 86400000L } });
+            r.saiChengInfos.Add(new OneFightInfo { oneFightUid = m_champions.IndexOf(me) + 1, fightType = (ChampionsFightType)Math.Max(1, ChampionsStep), selfPlayerInfo = SimpleOf(me), enemyPlayerInfo = SimpleOf(other), fightTime = ChampionsFightTime(Math.Max(1, ChampionsStep)) });
             Program.Log("champions: " + me.Nickname + "'s schedule: against " + other.Nickname);
         }
         else if (request is CSGetChampionsGamble)
