@@ -8,7 +8,8 @@
 // the team leaves it by the battle page's leave button. The country war (scene 200) and the rexue battle (scene
 // 500) let the role in and bring it and one of the stand-in's players of another country, at the scene's two
 // country points, for half an hour (the rexue battle for its time); the stand-in fights nothing there either,
-// and the role leaves by the war's info page.
+// and the role leaves by the war's info page. The war's result ranking (asked from the result page that the
+// server's SCWarEndResultPanel opens, e.g. by the console's push) lists the war's roles in the order they came.
 // The country war is the one that union.txt schedules (Replies.Union.cs).
 // The rexue battle is open, with the game's daily times (common_config 206) all left and no cool down, and lasts
 // the game's battle time (214).
@@ -31,6 +32,9 @@ public partial class Replies
         return row == null ? new ScenePosition() : new ScenePosition { posX = Cell(row, 3), posZ = Cell(row, 5), eulerY = Cell(row, 6) };
     }
 
+    // The roles of the country war, in the order they came into it (the result's ranking lists them so, with no kills).
+    readonly List<Role> m_warPlayers = new List<Role>();
+
     CountryWarSceneInfo War(Role me, int scene)
     {
         CountryWarSceneInfo info = new CountryWarSceneInfo { sceneType = scene, offCountry = CountryOf(me), startTime = Now, endTime = Now + (scene == 500 ? TownConfig(214) * 1000L : 30 * 60000L) };
@@ -44,6 +48,9 @@ public partial class Replies
             info.players.Add(TownPlayer(other, ScenePoint("guozhan", 2)));
             info.players[1].playerAndHeroInfo.instPlayers.country = CountryOf(other);
         }
+        if (scene == 200)
+            foreach (Role r in new[] { me, other })
+                if (r != null && !m_warPlayers.Contains(r)) m_warPlayers.Add(r);
         Program.Log("stages: " + me.Nickname + " enters the " + (scene == 200 ? "country war" : "rexue battle") + (other == null ? string.Empty : " against " + other.Nickname + " of country " + CountryOf(other)));
         return info;
     }
@@ -118,6 +125,12 @@ public partial class Replies
             ((SCBloodBattleStart)reply).sceneInfo = War(me, 500);
         else if (request is CSEnterCountryWar)
             ((SCEnterCountryWar)reply).sceneInfo = War(me, 200);
+        else if (request is CSGetCountryWarResultRank)
+        {
+            foreach (Role r in m_warPlayers)
+                ((SCGetCountryWarResultRank)reply).countryWarRankdata.Add(new CountryWarResultRank { rank = m_warPlayers.IndexOf(r) + 1, playername = r.Nickname, country = CountryOf(r) });
+            Program.Log("stages: the country war's ranking: " + m_warPlayers.Count + " player(s)");
+        }
         else if (request is CSLeaveBloodBattle || request is CSLeaveCountryWar)
             Program.Log("stages: " + me.Nickname + " leaves the " + (request is CSLeaveCountryWar ? "country war" : "rexue battle"));
     }

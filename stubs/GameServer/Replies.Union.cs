@@ -50,6 +50,9 @@ public partial class Replies
                     reward.rewards.Add(new SingleObject { classId = int.Parse(w[2]), objId = int.Parse(w[3]), valNum = int.Parse(w[4]) });
                     m_championsRewards.Add(reward);
                     break;
+                case "lottery":
+                    m_bossLottery = new int[] { int.Parse(w[1]), int.Parse(w[2]), int.Parse(w[3]), int.Parse(w[4]), int.Parse(w[5]) };
+                    break;
                 case "war":
                     long start = Now + long.Parse(w[1]) * 60000L;
                     m_war = new CountryWarData { startTime = start, endTime = start + long.Parse(w[2]) * 60000L };

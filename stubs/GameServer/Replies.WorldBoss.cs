@@ -8,7 +8,9 @@
 // role's scene; an invitation is pushed to the invited role's client alone (the game's invitation time, config
 // 385), which reads both sides and accepts; then both clients are told to go to the duel's scene (config 392),
 // where each enters with both roles at the scene's points 1 and 2 for the game's duel time (389). The stand-in
-// decides no winner; each client leaves by its own leave button.
+// decides no winner; each client leaves by its own leave button. With GAMESERVER_WORLD_BOSS_LOTTERY=<seconds>, the
+// boss's time is over for a role that many seconds after it entered, and its next request brings the lucky round of
+// union.txt's lottery line (round 1, its open seconds, rank and prize); the draw is answered as it comes.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -22,6 +24,11 @@ public partial class Replies
     readonly Dictionary<Role, Role> m_duels = new Dictionary<Role, Role>();
     readonly Dictionary<Role, Role> m_duelInvites = new Dictionary<Role, Role>();
     readonly HashSet<Role> m_duelInviters = new HashSet<Role>();
+    static readonly int s_bossLotteryAfter = int.Parse(Environment.GetEnvironmentVariable("GAMESERVER_WORLD_BOSS_LOTTERY") ?? "0");
+    // union.txt's lottery line (seconds open, rank, prize's class, id and count), and when each role in the boss's
+    // scene entered it.
+    int[] m_bossLottery;
+    readonly Dictionary<Role, long> m_bossEntered = new Dictionary<Role, long>();
     // The boss's hp that goes to a role with its next request after entering (its battle page is open by then).
     readonly Dictionary<Role, SCWorldBossHurtData> m_bossHpDue = new Dictionary<Role, SCWorldBossHurtData>();
 
@@ -80,6 +87,15 @@ public partial class Replies
             m_with.Add(Frame(OpDefine.SCWorldBossHurtData, due));
             m_bossHpDue.Remove(me);
         }
+        long entered;
+        if (s_bossLotteryAfter > 0 && m_bossLottery != null && m_bossEntered.TryGetValue(me, out entered) && Now >= entered + s_bossLotteryAfter * 1000L)
+        {
+            m_bossEntered.Remove(me);
+            SCWorldBossLotteryRound round = new SCWorldBossLotteryRound { round = 1, endlotteryTime = Now + m_bossLottery[0] * 1000L, reachRank = m_bossLottery[1] };
+            round.rewards.Add(new SelectedItem { classId = m_bossLottery[2], objId = m_bossLottery[3], number = m_bossLottery[4] });
+            m_with.Add(Frame(OpDefine.SCWorldBossLotteryRound, round));
+            Program.Log("world boss: " + me.Nickname + "'s lucky round 1, " + m_bossLottery[0] + " s, prize " + m_bossLottery[3] + " x" + m_bossLottery[4]);
+        }
         if (reply is SCGetPlayerInfo)
             ((SCGetPlayerInfo)reply).worldbossData = new WorldBossData { startTime = s_bossOpens, endTime = ends };
         else if (reply is SCWorldBossIsKilled)
@@ -100,10 +116,16 @@ public partial class Replies
                 m_bossHpDue[me] = new SCWorldBossHurtData { bossLeftHp = hp, bossTotalHp = hp };
             }
             ((SCEnterWorldBossScene)reply).sceneInfo = info;
+            m_bossEntered[me] = Now;
             Program.Log("world boss: " + me.Nickname + " enters scene " + scene + ", the boss " + string.Join(", ", info.monsters.ConvertAll(m => m.scene_enemyID + " (hp " + m.spareHP + ")").ToArray()) + ", open until " + new DateTime(1970, 1, 1).AddMilliseconds(ends).ToString("HH:mm") + " UTC");
         }
         else if (request is CSLeaveWorldBoss)
+        {
+            m_bossEntered.Remove(me);
             Program.Log("world boss: " + me.Nickname + " leaves");
+        }
+        else if (request is CSWorldBossLottery)
+            Program.Log("world boss: " + me.Nickname + " draws");
         else if (reply is SCTeamInvitePlayerNearby)
         {
             int at;
