@@ -341,4 +341,31 @@ public class UnionTests : IDisposable
         Assert.Equal("50%", page.m_labBloodPorgress.text);
         Assert.EndsWith("2", page.m_labMainFalg.text);
     }
+
+    // Issue #43: in the points rounds the schedule's line-up button opens the team change; a hero dragged onto
+    // another swaps the two, and the save sends the heroes at their new places.
+    [Fact]
+    public void TheTeamChangeSavesTheHeroesAtThePlacesTheyWereDraggedTo()
+    {
+        LogIn();
+        DictDataManager.Release();   // the heroes are read from the tables
+        DictDataManager.Instance.PreInit();
+        DictDataManager.Instance.Init("Dict/", null);
+        UIZhengbaDragChangeTeamPage.OpenBuZhengChangePage(10001, (int)Battle.ChampionsFightType.JiFenSaiTwo);
+        SCRequestChampionsZhenRong team = new SCRequestChampionsZhenRong { player = new PlayerSimpleInfo { playerId = 10001, nickName = "Wanderer" }, step = 2, noChangeTime = long.MaxValue };
+        foreach (int hero in new[] { 1001, 1002 })
+            team.jiFenZhenRongHeros.Add(new CysaVel.PB.ChampionsZhenRongHeroInfo { postTyp = (ChampionsZhenRongPostType)(hero - 1000), canChange = 1, playerHero = new InstPlayerHero { playerId = 10001, heroId = hero, heroLevel = 1, star = 1, heroQualityId = 1 } });
+        Answer<CSRequestChampionsZhenRong>(team);
+        List<UIZhengBaHeroIcon> icons = new List<UIZhengBaHeroIcon>(UnityEngine.Object.FindObjectsOfType<UIZhengBaHeroIcon>());
+        UIZhengBaHeroIcon first = icons.Find(i => i.HeroPosType == 1), second = icons.Find(i => i.HeroPosType == 2);
+
+        first.gameObject.SendMessage("OnPress", true, SendMessageOptions.DontRequireReceiver);
+        first.gameObject.SendMessage("OnDrag", new Vector2(200, 0), SendMessageOptions.DontRequireReceiver);
+        Call(first, "OnDragDropRelease", second.gameObject);   // let go over the second hero
+        UnityEngine.Object.FindObjectOfType<UIZhengBaChangeTeam>().OnClickSaveTeam();
+
+        CSSaveChampionsZhenRong save = Answer<CSSaveChampionsZhenRong>(new SCSaveChampionsZhenRong());
+        Assert.Equal(1002, save.zhenRongHeros.Find(h => h.postTyp == ChampionsZhenRongPostType.OnePost).heroId);
+        Assert.Equal(1001, save.zhenRongHeros.Find(h => h.postTyp == ChampionsZhenRongPostType.TwoPost).heroId);
+    }
 }
