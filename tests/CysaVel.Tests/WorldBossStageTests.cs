@@ -1,3 +1,6 @@
+using System.Collections.Generic;
+using System.Net;
+using System.Net.Sockets;
 using CysaVel;
 using CysaVel.PB;
 using CysaVel.UI;
@@ -58,6 +61,40 @@ public class WorldBossStageTests
         finally
         {
             server.Dispose();
+            BattleStageTests.Stop(oldFolder);
+        }
+    }
+
+    // Issue #43: a fallen hero's ruby reborn (the reborn page's button) asks the server its cost, the reborn box asks
+    // with that cost, and its yes sends the in-place reborn while the rubies are enough.
+    [Fact]
+    public void AFallenHerosRubyRebornAsksWithTheServersCostAndItsYesSendsIt()
+    {
+        string oldFolder = StandInHost.DataFolder;
+        BattleStageTests.Server server = new BattleStageTests.Server(request => new ErrorMessage { code = -1 });
+        List<object> received = new List<object>();
+        TcpListener gateway = Harness.Gateway(received, request => request is CSStandingRebornPanelMessage ? new SCStandingRebornPanelMessage { curTimesCost = 20 } : null);
+        try
+        {
+            BattleStageTests.Start(server);
+            MainSocketController.Instance.Init("127.0.0.1", ((IPEndPoint)gateway.LocalEndpoint).Port);
+            BattleStageTests.Frames(() => received.Exists(r => r is CSLoginTcp));
+            SceneManager.Instance.battleType = DictBattleTypeEnum.WorldBoss;
+            UserManager.Instance.CurPlayer.InitPlayerEconomy(new InstPlayerEconomy { ruby = 50 });
+            MMOTeamDieManager.Instance.OnRebornCallBack(1);
+            BattleStageTests.Frames(() => UIPageManager.Instance.GetPage("UIBox/RebornNoticeBox") != null);
+            RebornNoticeBox box = Assert.IsType<RebornNoticeBox>(UIPageManager.Instance.GetPage("UIBox/RebornNoticeBox"));
+            Assert.Equal(20, MMOTeamDieManager.Instance.RebornMoney);
+
+            UICamera.Tap(box.m_LeftBtn.gameObject);
+            BattleStageTests.Frames(() => received.Exists(r => r is CSScenePlayerRequestReborn));
+            lock (received) Assert.Equal(1, ((CSScenePlayerRequestReborn)received.Find(r => r is CSScenePlayerRequestReborn)).rebornType);
+        }
+        finally
+        {
+            server.Dispose();
+            gateway.Stop();
+            MainSocketController.Release();
             BattleStageTests.Stop(oldFolder);
         }
     }
