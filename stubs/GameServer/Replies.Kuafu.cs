@@ -2,7 +2,7 @@
 // GAMESERVER_KUAFU=1 the region contest runs for seven days from the stand-in's first answer: the server's
 // switches of the dragon treasure and the kuafu are on (the login asks for the contest's times only behind
 // both), the play method page's region card carries its times, and the contest's page lists its two stages
-// open, this server's selection and the ladder. The ladder's players are the arena's of union.txt, then each
+// open, this server's selection (its one tab: the arena's players of union.txt) and the ladder. The ladder's players are the arena's of union.txt, then each
 // role in the order it entered (that order is its rank here); the last contest's champion is the ladder's
 // first. An attack is answered as the arena's: the two sides' fighting records (Replies.Arena.cs) and a seed,
 // the battle engine in the client fights it out, and the result is taken as the client reports it (a win over
@@ -62,6 +62,12 @@ public partial class Replies
         }
         else if (reply is SCGetKuafuPreviousInfoList && m_ladder.Count > 0)
             ((SCGetKuafuPreviousInfoList)reply).previousList.Add(new KuafuPreviousInfo { index = 1, championInfo = LadderSimple(m_ladder[0]) });
+        else if (reply is SCGetKuafuPromotionList && ((CSGetKuafuPromotionList)request).stageType == (int)KuafuStageType.SERVER_SELECT)
+        {
+            // This server's selection: its one tab, and the arena's players in their order.
+            ((SCGetKuafuPromotionList)reply).tabList.Add(1);
+            foreach (Role r in m_arena) ((SCGetKuafuPromotionList)reply).playerList.Add(LadderSimple(r));
+        }
         else if (reply is SCGetKuafuPromotionList)
             foreach (Role r in m_ladder) ((SCGetKuafuPromotionList)reply).playerList.Add(LadderSimple(r));
         else if (reply is SCEnterKuafuTianTi)
