@@ -124,7 +124,11 @@ public partial class Replies
         else if (request is CSBloodBattleStart)
             ((SCBloodBattleStart)reply).sceneInfo = War(me, 500);
         else if (request is CSEnterCountryWar)
+        {
+            // The war's official skills are on; the stand-in names no skill of a title.
             ((SCEnterCountryWar)reply).sceneInfo = War(me, 200);
+            ((SCEnterCountryWar)reply).isOpenCountryWarSkill = true;
+        }
         else if (request is CSGetCountryWarResultRank)
         {
             foreach (Role r in m_warPlayers)

@@ -330,6 +330,9 @@ public partial class Replies
             if (!m_migrated.Contains(me) && CountryChangeToken() != 0)
                 ((SCGetPlayerInfo)reply).playerGoods.Add(new InstPlayerGoods { goodsId = CountryChangeToken(), stackNum = 1 });
         }
+        // The kings' call is on (module switch 18).
+        if (request is CSGetModulesOnOffList)
+            ((SCGetModulesOnOffList)reply).modulesOnOffList.Add(new ModulesOnOff { id = (int)DictOnoffEnum.KingCallOnOff, nameValue = "1" });
         if (request is CSChooseCountry)
         {
             m_countries[me] = ((CSChooseCountry)request).country;
