@@ -50,6 +50,9 @@ public partial class Replies
                     reward.rewards.Add(new SingleObject { classId = int.Parse(w[2]), objId = int.Parse(w[3]), valNum = int.Parse(w[4]) });
                     m_championsRewards.Add(reward);
                     break;
+                case "fieldboss":
+                    m_fieldBossRewards.Add(new[] { int.Parse(w[1]), w[2] == "join" ? 1 : 0, int.Parse(w[3]), int.Parse(w[4]), int.Parse(w[5]) });
+                    break;
                 case "lottery":
                     m_bossLottery = new int[] { int.Parse(w[1]), int.Parse(w[2]), int.Parse(w[3]), int.Parse(w[4]), int.Parse(w[5]) };
                     break;

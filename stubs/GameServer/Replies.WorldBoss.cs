@@ -10,7 +10,8 @@
 // where each enters with both roles at the scene's points 1 and 2 for the game's duel time (389). The stand-in
 // decides no winner; each client leaves by its own leave button. With GAMESERVER_WORLD_BOSS_LOTTERY=<seconds>, the
 // boss's time is over for a role that many seconds after it entered, and its next request brings the lucky round of
-// union.txt's lottery line (round 1, its open seconds, rank and prize); the draw is answered as it comes.
+// union.txt's lottery line (round 1, its open seconds, rank and prize); the draw is answered as it comes. The field
+// bosses (listed by Replies.Town.cs) carry union.txt's fieldboss rewards for joining and for the kill.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -28,6 +29,8 @@ public partial class Replies
     // union.txt's lottery line (seconds open, rank, prize's class, id and count), and when each role in the boss's
     // scene entered it.
     int[] m_bossLottery;
+    // union.txt's fieldboss lines: the boss, join (1) or kill (0), the reward's class, id and count.
+    readonly List<int[]> m_fieldBossRewards = new List<int[]>();
     readonly Dictionary<Role, long> m_bossEntered = new Dictionary<Role, long>();
     // The boss's hp that goes to a role with its next request after entering (its battle page is open by then).
     readonly Dictionary<Role, SCWorldBossHurtData> m_bossHpDue = new Dictionary<Role, SCWorldBossHurtData>();
@@ -96,6 +99,10 @@ public partial class Replies
             m_with.Add(Frame(OpDefine.SCWorldBossLotteryRound, round));
             Program.Log("world boss: " + me.Nickname + "'s lucky round 1, " + m_bossLottery[0] + " s, prize " + m_bossLottery[3] + " x" + m_bossLottery[4]);
         }
+        if (reply is SCGetYewaiBossInfo)
+            foreach (YeWaiBossInfo boss in ((SCGetYewaiBossInfo)reply).infos)
+                foreach (int[] r in m_fieldBossRewards.FindAll(x => x[0] == boss.bossid))
+                    (r[1] == 1 ? boss.jionrewards : boss.droprewards).Add(new SingleObject { classId = r[2], objId = r[3], valNum = r[4] });
         if (reply is SCGetPlayerInfo)
             ((SCGetPlayerInfo)reply).worldbossData = new WorldBossData { startTime = s_bossOpens, endTime = ends };
         else if (reply is SCWorldBossIsKilled)
