@@ -4,7 +4,9 @@
 // copies come back with its fuben records; a biography copy's result is logged, and no chapter record comes back.
 // A sweep gives for each battle what the copy's own rows of the client's tables give (copy.txt's common drops, their
 // fuben_common_drop2.txt rows; the copy's row names no exp or gold) and counts the battles as the day's attacks; a
-// chapter's star box taken gives its fuben_chapter_box_reward.txt rows and is kept as taken. Nothing is checked.
+// chapter's star box taken gives its fuben_chapter_box_reward.txt rows and is kept as taken. Experience given is
+// added to the role's, and each level's experience (the next level's player_level.txt row) it reaches raises the role
+// a level; both are sent as the item change. Nothing is checked.
 using System;
 using System.Collections.Generic;
 using CysaVel.PB;
@@ -14,6 +16,7 @@ public partial class Replies
     readonly Dictionary<long, Dictionary<int, InstPlayerFuben>> m_fubens = new Dictionary<long, Dictionary<int, InstPlayerFuben>>();
     readonly Random m_seeds = new Random();
     readonly Dictionary<long, List<InstPlayerChapterBox>> m_boxes = new Dictionary<long, List<InstPlayerChapterBox>>();
+    readonly Dictionary<long, int> m_exps = new Dictionary<long, int>();
 
     List<InstPlayerChapterBox> BoxesOf(Role role)
     {
@@ -116,10 +119,31 @@ public partial class Replies
         }
     }
 
-    // Goods given go into the role's bag record (Replies.Bag.cs), sent as the item change.
+    // Goods given go into the role's bag record (Replies.Bag.cs), experience into the role's; sent as the item change.
     void Gain(int classId, int objId, int number)
     {
         Bag bag;
         if (classId == (int)DictClassEnum.Goods && m_bags.TryGetValue(m_current.PlayerId, out bag)) Change(bag, objId, number);
+        if (classId == (int)DictClassEnum.Player && objId == (int)DictPropEnum.Exp) GainExp(number);
+    }
+
+    void GainExp(int number)
+    {
+        int exp, level = m_current.Level;
+        m_exps.TryGetValue(m_current.PlayerId, out exp);
+        exp += number;
+        string[] next;
+        while ((next = Rows("player_level").Find(r => Cell(r, 0) == m_current.Level + 1)) != null && exp >= Cell(next, 2))
+        {
+            exp -= Cell(next, 2);
+            m_current.Level++;
+        }
+        m_exps[m_current.PlayerId] = exp;
+        SCItemChangeMessage change = new SCItemChangeMessage();
+        change.itemChange.Add(new ItemChange { classId = (int)DictClassEnum.Player, objId = (int)DictPropEnum.Exp, incrNum = number, finalNum = exp });
+        if (m_current.Level != level)
+            change.itemChange.Add(new ItemChange { classId = (int)DictClassEnum.Player, objId = (int)DictPropEnum.Level, incrNum = m_current.Level - level, finalNum = m_current.Level });
+        m_with.Add(Frame(OpDefine.SCItemChangeMessage, change));
+        Program.Log("battle: " + m_current.Nickname + " gains " + number + " exp: level " + m_current.Level + ", exp " + exp);
     }
 }
