@@ -4,12 +4,14 @@
 //   <frame> type <object path> "<text>"
 //   <frame> look <object path>
 //   <frame> drag <object path> <dx> <dy> <frames>
+//   <frame> key <key>
 // A step is played once the player has run <frame> frames, before the next one; steps of one frame in the
 // file's order. The object path is the object's full path from its root object, the names joined by '/'
 // (as "UI Root/Camera/..."), matched whole and exactly. A tap goes to that object as a touch does through
 // the UI camera; typing sets its UIInput's text (given between double quotes, "" for none) and submits it as
 // the return key does. A drag presses the object, drags it by (dx, dy) screen pixels and
-// holds it for <frames> frames before it lets go (as a thumb on a joystick). A look logs what the user reads on the object: an input's text, and the values of the
+// holds it for <frames> frames before it lets go (as a thumb on a joystick). A key (a KeyCode's name, as Escape, the
+// phone's back key) is pressed and let go: Input.GetKeyUp reports it during the next frame. A look logs what the user reads on the object: an input's text, and the values of the
 // active bars and sliders and the texts of the active labels on it and below it. A step whose object is not there or not active is logged and skipped.
 using System;
 using System.Collections.Generic;
@@ -52,12 +54,15 @@ static class Steps
             }
             else if (words.Length == 3 && (words[1] == "tap" || words[1] == "look")) step.path = rest;
             else if (words.Length == 3 && words[1] == "drag") Drag(step, rest);
+            else if (words.Length == 3 && words[1] == "key" && Enum.IsDefined(typeof(KeyCode), rest)) step.path = rest;
             if (step.path == null || !int.TryParse(words[0], NumberStyles.None, CultureInfo.InvariantCulture, out step.frame))
-                throw new FormatException(file + " line " + (n + 1) + ": expected '<frame> tap <object path>', '<frame> look <object path>', '<frame> drag <object path> <dx> <dy> <frames>' or '<frame> type <object path> \"<text>\"'");
+                throw new FormatException(file + " line " + (n + 1) + ": expected '<frame> tap <object path>', '<frame> look <object path>', '<frame> drag <object path> <dx> <dy> <frames>', '<frame> key <key>' or '<frame> type <object path> \"<text>\"'");
             step.verb = words[1];
             steps.Add(step);
             // The drag's release, its own step once the drag has been held.
             if (step.verb == "drag") steps.Add(new Step { frame = step.frame + step.hold, verb = "release", path = step.path });
+            // A key is up for one frame: its own step takes it back before the next.
+            if (step.verb == "key") steps.Add(new Step { frame = step.frame + 1, verb = "unkey", path = step.path });
         }
         // OrderBy is stable: steps of one frame keep the file's order.
         return steps.OrderBy(s => s.frame).ToList();
@@ -80,6 +85,11 @@ static class Steps
     public static void Play(Step step)
     {
         string said = "player: frame " + step.frame + ": " + step + ": ";
+        if (step.verb == "key" || step.verb == "unkey")
+        {
+            Key(said, (KeyCode)Enum.Parse(typeof(KeyCode), step.path), step.verb == "key");
+            return;
+        }
         GameObject go = Find(step.path);
         if (go == null || !go.activeInHierarchy)
         {
@@ -115,6 +125,25 @@ static class Steps
         input.isSelected = true;
         input.value = step.text;
         input.Submit();
+    }
+
+    // The keys the engine stand-in reports let go this frame (its Input.keysUp); without that list it takes no keys.
+    static void Key(string said, KeyCode key, bool up)
+    {
+        System.Reflection.FieldInfo field = typeof(Input).GetField("keysUp");
+        if (field == null)
+        {
+            if (up) Console.WriteLine(said + "the engine stand-in takes no keys, skipped");
+            return;
+        }
+        List<KeyCode> keys = (List<KeyCode>)field.GetValue(null);
+        if (!up)
+        {
+            keys.Remove(key);
+            return;
+        }
+        keys.Add(key);
+        Console.WriteLine(said + "pressed and let go");
     }
 
     // What the object shows: its input, then the active bars and labels on it and below it (path: value).
