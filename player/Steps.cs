@@ -127,22 +127,15 @@ static class Steps
         input.Submit();
     }
 
-    // The keys the engine stand-in reports let go this frame (its Input.keysUp); without that list it takes no keys.
+    // The keys the engine stand-in reports let go this frame (its Input.keysUp).
     static void Key(string said, KeyCode key, bool up)
     {
-        System.Reflection.FieldInfo field = typeof(Input).GetField("keysUp");
-        if (field == null)
-        {
-            if (up) Console.WriteLine(said + "the engine stand-in takes no keys, skipped");
-            return;
-        }
-        List<KeyCode> keys = (List<KeyCode>)field.GetValue(null);
         if (!up)
         {
-            keys.Remove(key);
+            Input.keysUp.Remove(key);
             return;
         }
-        keys.Add(key);
+        Input.keysUp.Add(key);
         Console.WriteLine(said + "pressed and let go");
     }
 
@@ -166,12 +159,20 @@ static class Steps
     }
 
     // The object at the path; an active one where several objects stand there.
+    // "<path>#N" takes the N-th active object at that path (from 0, in the order they were made).
     static GameObject Find(string path)
     {
+        int nth, hash = path.LastIndexOf('#');
+        if (hash < 0 || !int.TryParse(path.Substring(hash + 1), out nth)) nth = -1;
+        else path = path.Substring(0, hash);
         GameObject found = null;
         foreach (GameObject go in Resources.FindObjectsOfTypeAll<GameObject>())
-            if (go != null && PathOf(go.transform) == path && (found == null || go.activeInHierarchy)) found = go;
-        return found;
+            if (go != null && PathOf(go.transform) == path && (found == null || go.activeInHierarchy))
+            {
+                if (nth < 0) found = go;
+                else if (go.activeInHierarchy && nth-- == 0) return go;
+            }
+        return nth < 0 ? found : null;
     }
 
     static string PathOf(Transform t) { return t.parent == null ? t.name : PathOf(t.parent) + "/" + t.name; }
