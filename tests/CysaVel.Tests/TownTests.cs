@@ -228,6 +228,9 @@ public class TownTests
         {
             server = EnterTown();
             ViewActor hero = SceneManager.Instance.m_battleView.PlayerObjCtrl;
+            // A new role's first entry plays its intro (camera, mask, tag-in) once the hero's model is loaded: let it pass.
+            Frames(() => SceneCameraMgr.Instance.sceneCamera.camerBase.GetCurrentStateType() == Battle.CameraState.MmoFirstEnter, 30 * 10);
+            Frames(() => false, 30 * 2);
             Transform camera = SceneCameraMgr.Instance.sceneCamera.camera.transform;
             Vector3 behind = camera.position - hero.transform.position;
             bool done = false;
