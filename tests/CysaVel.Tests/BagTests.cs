@@ -310,6 +310,22 @@ public class BagTests : IDisposable
     }
 
     [Fact]
+    public void ASpecialEquipmentsGoodsSlotOffersTheWhetstonesHeld()
+    {
+        List<InstPlayerHero> heroes = new List<InstPlayerHero> { new InstPlayerHero { playerId = 7, heroId = 1001, heroLevel = 10 } };
+        InstHeroEquip necklace = new InstHeroEquip { heroId = 1001, partId = 5, equipId = 55001, equipLevel = 1, curQualityId = 1 };
+        UserManager.Instance.CurPlayer.InitPlayerHero(heroes, new List<InstHeroEquip> { necklace }, new List<InstHeroSkill>(), new List<InstHeroSkillPos>());
+        UserManager.Instance.CurPlayer.InitZhenFas(new List<ZhenYanItem>());
+
+        // The necklace (part 5) levels up by experience goods: a goods slot opens their choice, four of the five held.
+        ZhenRongSpecialEquipBreakPage page = (ZhenRongSpecialEquipBreakPage)UIPageManager.Instance.OpenPage("ZhenRong/ZhenRongSpecialEquipBreakPage", "heroid=1001&equipid=55001", true);
+        UICamera.Tap(page.m_SpecLevelGoods[0].gameObject);
+        ZhenRongEquipBreakNeedPage choice = Assert.IsType<ZhenRongEquipBreakNeedPage>(UIPageManager.Instance.CurPage);
+        Assert.Equal(4, choice.m_grid.GetComponentsInChildren<ZhenRongEquipBreakNeedCell>().Length);
+        Assert.Equal("Whetstone", choice.m_grid.GetComponentInChildren<ZhenRongEquipBreakNeedCell>().m_GoodName.text);
+    }
+
+    [Fact]
     public void TheBagOpensAPackTakesTheChosenThingOfAChestAndShowsWhereGoodsComeFrom()
     {
         UIBagMainPage bag = (UIBagMainPage)UIPageManager.Instance.OpenPage("Bag/UIBagMainPage", string.Empty, true);

@@ -262,14 +262,15 @@ public class GoodsManager
         List<DictGoods.Model> models = null;
         switch (part)
         {
+            case DictPartEnum.Accessory1:
             case DictPartEnum.Weapon:
                 models = Goods.GetGoodsListByType(DictGoodsTypeEnum.WeaponExp);
                 break;
+            case DictPartEnum.Accessory2:
             case DictPartEnum.Cloth:
                 models = Goods.GetGoodsListByType(DictGoodsTypeEnum.ClothExp);
                 break;
-            // Any part other than weapon or cloth returns an empty list without touching the goods
-            // tables.
+            // Any other part returns an empty list without touching the goods tables.
             default:
                 return ret;
         }
