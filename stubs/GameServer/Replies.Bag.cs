@@ -1,5 +1,6 @@
 // Part of the game server stand-in: the bag, shop, lottery, equipment and payment. A role starts with the
-// goods and money below (ids of the client's goods.txt) and its hero with the first weapon of part_unit.txt;
+// goods and money below (ids of the client's goods.txt) and its hero with the first weapon of part_unit.txt
+// and the first piece of parts 2 to 5 (part 5, a necklace, is a special equipment);
 // its info and grow replies carry them, its game start says the mystery shop is open for the next hour. A
 // sell or use request takes the goods it names from the role's bag, a choice box gives the thing chosen (as
 // the client's one_more_box_reward.txt holds it) for the box, and a shop purchase adds the goods of the ware
@@ -8,8 +9,8 @@
 // returns, random box contents, lottery draws and equipment costs are game rules: none is computed, so money
 // never moves there and a lottery draw or a random box brings nothing (the gold finger, stamina and equipment
 // shop draws of Replies.Shop.cs take their tables' price). A role also starts with 20 equipment shop fragments.
-// An equipment request gives the weapon the next level (one level or a batch), quality or star (the next or
-// previous weapon of part_unit.txt), checking nothing. The payment list offers the two products below and three
+// An equipment request gives the piece of the part it names the next level (one level or a batch), quality or
+// star (the next or previous row of part_unit.txt), checking nothing and taking no goods. The payment list offers the two products below and three
 // point card channels; an order request gets a new order id, and the order check never says paid (Replies.cs
 // clears every payStatus).
 using System.Collections.Generic;
@@ -23,7 +24,7 @@ public partial class Replies
         public readonly Dictionary<int, int> Goods = new Dictionary<int, int>();
         public long Gold = 2000;
         public long Ruby = 50;
-        public InstHeroEquip Weapon;
+        public List<InstHeroEquip> Equips;
         // The stamina held and the day's gold finger uses and stamina buys (Replies.Shop.cs).
         public int Power;
         public int GoldFingerUsed;
@@ -51,10 +52,10 @@ public partial class Replies
             ((SCBeginGame)reply).MysteryShopEndTime = Now + 3600000;
         }
         else if (reply is SCGetPlayerMainGrowInfo)
-            ((SCGetPlayerMainGrowInfo)reply).heroExc.Add(WeaponOf(m_current, bag));
+            ((SCGetPlayerMainGrowInfo)reply).heroExc.AddRange(EquipsOf(m_current, bag));
         else if (request is CSEquipLevelUp || request is CSEquipBatchLevelUp || request is CSEquipBreak || request is CSEquipStarUp || request is CSEquipStarDown)
         {
-            InstHeroEquip w = WeaponOf(m_current, bag);
+            InstHeroEquip w = EquipsOf(m_current, bag).Find(e => e.partId == (int)request.GetType().GetProperty("partId").GetValue(request, null));
             if (request is CSEquipBreak) w.curQualityId++;
             else if (request is CSEquipStarUp || request is CSEquipStarDown)
             {
@@ -67,7 +68,7 @@ public partial class Replies
                     }
             }
             else w.equipLevel++;
-            Program.Log("equip: " + request.GetType().Name + " hero " + w.heroId + " part " + w.partId + ": weapon " + w.equipId + ", level " + w.equipLevel + ", quality " + w.curQualityId + ", star " + w.curClass);
+            Program.Log("equip: " + request.GetType().Name + " hero " + w.heroId + " part " + w.partId + ": " + (w.partId == 1 ? "weapon " : "piece ") + w.equipId + ", level " + w.equipLevel + ", quality " + w.curQualityId + ", star " + w.curClass);
             SetValue(reply, "heroEquip", w);
         }
         else if (reply is SCGetPlayerInfo)
@@ -150,11 +151,16 @@ public partial class Replies
         return bag;
     }
 
-    // The role's hero holds the first weapon of part_unit.txt, at level 1 and quality 1.
-    static InstHeroEquip WeaponOf(Role role, Bag bag)
+    // The role's hero holds the first piece of parts 1 to 5 in part_unit.txt, at level 1 and quality 1.
+    static List<InstHeroEquip> EquipsOf(Role role, Bag bag)
     {
-        if (bag.Weapon == null) bag.Weapon = new InstHeroEquip { heroId = role.HeroId, partId = 1, equipId = 51001, equipLevel = 1, curQualityId = 1 };
-        return bag.Weapon;
+        if (bag.Equips == null)
+        {
+            bag.Equips = new List<InstHeroEquip>();
+            for (int part = 1; part <= 5; part++)
+                bag.Equips.Add(new InstHeroEquip { heroId = role.HeroId, partId = part, equipId = 50001 + part * 1000, equipLevel = 1, curQualityId = 1 });
+        }
+        return bag.Equips;
     }
 
     void Change(Bag bag, int goodsId, int by)
