@@ -1,6 +1,6 @@
 // Part of the game server stand-in: the bag, shop, lottery, equipment and payment. A role starts with the
-// goods and money below (ids of the client's goods.txt) and its hero with the first weapon of part_unit.txt
-// and the first piece of parts 2 to 5 (part 5, a necklace, is a special equipment);
+// goods and money below (ids of the client's goods.txt) and its hero with the first piece of each part in
+// part_unit.txt (the weapon; part 5, a necklace, is a special equipment);
 // its info and grow replies carry them, its game start says the mystery shop is open for the next hour. A
 // sell or use request takes the goods it names from the role's bag, a choice box gives the thing chosen (as
 // the client's one_more_box_reward.txt holds it) for the box, and a shop purchase adds the goods of the ware
@@ -10,9 +10,9 @@
 // never moves there and a lottery draw or a random box brings nothing (the gold finger, stamina and equipment
 // shop draws of Replies.Shop.cs take their tables' price). A role also starts with 20 equipment shop fragments.
 // An equipment request gives the piece of the part it names the next level (one level or a batch), quality or
-// star (the next or previous row of part_unit.txt), checking nothing and taking no goods. The payment list offers the two products below and three
-// point card channels; an order request gets a new order id, and the order check never says paid (Replies.cs
-// clears every payStatus).
+// star (the next or previous row of part_unit.txt), checking nothing and taking no goods. The payment list
+// offers the two products below and three point card channels; an order request gets a new order id, and the
+// order check never says paid (Replies.cs clears every payStatus).
 using System.Collections.Generic;
 using CysaVel;
 using CysaVel.PB;
@@ -151,14 +151,15 @@ public partial class Replies
         return bag;
     }
 
-    // The role's hero holds the first piece of parts 1 to 5 in part_unit.txt, at level 1 and quality 1.
+    // The role's hero holds the first piece of each part in part_unit.txt, at level 1 and quality 1.
     static List<InstHeroEquip> EquipsOf(Role role, Bag bag)
     {
         if (bag.Equips == null)
         {
             bag.Equips = new List<InstHeroEquip>();
-            for (int part = 1; part <= 5; part++)
-                bag.Equips.Add(new InstHeroEquip { heroId = role.HeroId, partId = part, equipId = 50001 + part * 1000, equipLevel = 1, curQualityId = 1 });
+            foreach (string[] row in Rows("part_unit"))
+                if (!bag.Equips.Exists(e => e.partId == Cell(row, 1)))
+                    bag.Equips.Add(new InstHeroEquip { heroId = role.HeroId, partId = Cell(row, 1), equipId = Cell(row, 0), equipLevel = 1, curQualityId = 1 });
         }
         return bag.Equips;
     }
