@@ -34,6 +34,7 @@ public class HeroTests : IDisposable
         for (int i = 0; i < 10 && !AssetBundleManager.Instance.IsInitialized; i++) StandInHost.RunFrame(1f / 30f);
         DictDataManager.Instance.PreInit();
         DictDataManager.Instance.Init("Dict/", null);
+        UIManager.Release();                 // the UI root is made anew: the last test's went with its objects
         SceneManager.NewScene();
         new GameObject("ComponentAnchor");   // the scene's anchor of the game's components (timers)
         UserManager.Instance.InitPlayer(new SCGetPlayerInfo
@@ -381,13 +382,8 @@ public class HeroTests : IDisposable
         Heroes();
         LimitHeroManager.Instance.UpDateActiveTime(now - 1000, now + 86400000L);   // as the begin game's reply sets it
         UIActivityMainPage.CreatePage(DictActivityTypeEnum.FAMOUS_HERO);   // the town's limit hero button
-        RunUntil(() => UIPageManager.Instance.CurPage is UIActivityMainPage);
-        // Its tab, tapped off and on again as in the run (turned on by the page before its toggle starts, it asks nothing).
-        StandInHost.RunFrame(1f / 30f);
-        Tap(UIPageManager.Instance.CurPage, "Tabs/Grid/FAMOUS_HERO");
-        StandInHost.RunFrame(1f / 30f);
-        Tap(UIPageManager.Instance.CurPage, "Tabs/Grid/FAMOUS_HERO");
-        RunUntil(() => UIPageManager.Instance.CurPage.GetComponentInChildren<UILimitHeroPgae>() != null);
+        // The page turns its tab on and asks for it.
+        RunUntil(() => UIPageManager.Instance.CurPage is UIActivityMainPage && UIPageManager.Instance.CurPage.GetComponentInChildren<UILimitHeroPgae>() != null);
         UILimitHeroPgae limit = UIPageManager.Instance.CurPage.GetComponentInChildren<UILimitHeroPgae>();
         Assert.Equal("180", limit.m_tenRuby.text);
         UICamera.Tap(limit.transform.Find("OneBtn").gameObject);
