@@ -373,7 +373,9 @@ namespace UnityEngine
     {
         public string text { get; set; }
         public Color color { get; set; }
-        public Font font { get; set; }
+        // The font is serialized with the text mesh, so a view can name it (m_Font).
+        public Font m_Font;
+        public Font font { get { return m_Font; } set { m_Font = value; } }
         public int fontSize { get; set; }
         public float lineSpacing { get; set; }
     }
