@@ -6,7 +6,8 @@
 // role in the order it entered (that order is its rank here); the last contest's champion is the ladder's
 // first. An attack is answered as the arena's: the two sides' fighting records (Replies.Arena.cs) and a seed,
 // the battle engine in the client fights it out, and the result is taken as the client reports it (a win over
-// a better placed player swaps the two places). No fight, winner or reward is computed here.
+// a better placed player swaps the two places). A player's details asked from the contest's lists are the
+// player info's (Replies.Social.cs), in this server and region as the lists give them. No fight, winner or reward is computed here.
 using System;
 using System.Collections.Generic;
 using CysaVel.PB;
@@ -70,6 +71,12 @@ public partial class Replies
         }
         else if (reply is SCGetKuafuPromotionList)
             foreach (Role r in m_ladder) ((SCGetKuafuPromotionList)reply).playerList.Add(LadderSimple(r));
+        else if (request is CSGetKuafuPlayerDetailInfo)
+        {
+            PlayerDetailInfo detail = Detail(((CSGetKuafuPlayerDetailInfo)request).playerId);
+            if (detail != null) { detail.simpleInfo.serverIndex = 1; detail.simpleInfo.regionIndex = 1; }
+            ((SCGetKuafuPlayerDetailInfo)reply).playerDetailInfo = detail;
+        }
         else if (reply is SCEnterKuafuTianTi)
         {
             if (!m_ladder.Contains(me)) m_ladder.Add(me);
