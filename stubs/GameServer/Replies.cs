@@ -131,6 +131,12 @@ public partial class Replies
                 m_with.Clear();
             }
             string request = packet.nOpCode + " " + packet.kBody.GetType().Name;
+            if (reply == null && link != null && replyCode == 0)
+            {
+                // A gateway request that has no reply at all (a notice, such as a team member's level change) gets none.
+                Program.Log(way + " " + request + " (one-way, no reply)");
+                continue;
+            }
             if (reply == null)
             {
                 Program.Log(way + " " + request + " -> 10001 ErrorMessage (no paired reply)");
