@@ -394,17 +394,12 @@ public class BagTests : IDisposable
         Assert.False(box.m_UseGold.activeSelf);
     }
 
-    // Stamina: the price is common_config 6's for the day's buys (the rows handed on in rows-39-common_config);
+    // Stamina: the price is common_config 6's for the day's buys;
     // a buy asks the count again and the box shows the next price; a price above the role's ruby is refused by
     // the code's own box, nothing sent.
     [Fact]
     public void StaminaIsBoughtAtTheDaysPriceAndRefusedWhenTheRubyIsShort()
     {
-        string config = Path.Combine(m_folder, "Resources", "Dict", "common_config.txt");
-        if (!File.ReadAllText(config).Contains("\n6\t")) File.AppendAllText(config, "6\t20|40|60\n73\t120\n");
-        DictDataManager.Release();
-        DictDataManager.Instance.PreInit();
-        DictDataManager.Instance.Init("Dict/", null);
         int bought = 0;
         m_answer = request =>
         {
