@@ -33,22 +33,12 @@ public partial class Replies
         return new SingleObject { classId = (int)DictClassEnum.Goods, objId = int.Parse(goods), valNum = int.Parse(number) };
     }
 
-    // Goods given to (or, a negative number, taken from) the role's bag: one item change message with the reply, as
-    // the client keeps one message of a kind from an answer (HTTPManager reads the frames into a dictionary by code).
+    // Goods given to (or, a negative number, taken from) the role's bag, sent with the reply's item change (Replies.Bag.cs).
     void GiveActivity2Goods(params SingleObject[] goods)
     {
         Bag bag;
         if (!m_bags.TryGetValue(m_current.PlayerId, out bag)) return;
-        SCItemChangeMessage change = new SCItemChangeMessage();
-        foreach (SingleObject g in goods)
-        {
-            int have;
-            bag.Goods.TryGetValue(g.objId, out have);
-            bag.Goods[g.objId] = Math.Max(0, have + g.valNum);
-            change.itemChange.Add(new ItemChange { classId = (int)DictClassEnum.Goods, objId = g.objId, incrNum = bag.Goods[g.objId] - have, finalNum = bag.Goods[g.objId] });
-            Program.Log("item change goods " + g.objId + " " + (g.valNum < 0 ? "" : "+") + g.valNum + ", " + bag.Goods[g.objId] + " held");
-        }
-        m_with.Add(Frame(OpDefine.SCItemChangeMessage, change));
+        foreach (SingleObject g in goods) Change(bag, g.objId, g.valNum);
     }
 
     class Activity2Record

@@ -119,12 +119,14 @@ public partial class Replies
         }
     }
 
-    // Goods given go into the role's bag record (Replies.Bag.cs), experience into the role's; sent as the item change.
+    // Goods, gold and ruby given go into the role's bag record (Replies.Bag.cs), experience into the role's; sent as
+    // the item change.
     void Gain(int classId, int objId, int number)
     {
         Bag bag;
         if (classId == (int)DictClassEnum.Goods && m_bags.TryGetValue(m_current.PlayerId, out bag)) Change(bag, objId, number);
         if (classId == (int)DictClassEnum.Player && objId == (int)DictPropEnum.Exp) GainExp(number);
+        if (classId == (int)DictClassEnum.Player && (objId == (int)DictPropEnum.Gold || objId == (int)DictPropEnum.Ruby) && m_bags.TryGetValue(m_current.PlayerId, out bag)) ChangeEconomy(bag, objId, number);
     }
 
     void GainExp(int number)
@@ -139,11 +141,9 @@ public partial class Replies
             m_current.Level++;
         }
         m_exps[m_current.PlayerId] = exp;
-        SCItemChangeMessage change = new SCItemChangeMessage();
-        change.itemChange.Add(new ItemChange { classId = (int)DictClassEnum.Player, objId = (int)DictPropEnum.Exp, incrNum = number, finalNum = exp });
+        AddItemChange(new ItemChange { classId = (int)DictClassEnum.Player, objId = (int)DictPropEnum.Exp, incrNum = number, finalNum = exp });
         if (m_current.Level != level)
-            change.itemChange.Add(new ItemChange { classId = (int)DictClassEnum.Player, objId = (int)DictPropEnum.Level, incrNum = m_current.Level - level, finalNum = m_current.Level });
-        m_with.Add(Frame(OpDefine.SCItemChangeMessage, change));
+            AddItemChange(new ItemChange { classId = (int)DictClassEnum.Player, objId = (int)DictPropEnum.Level, incrNum = m_current.Level - level, finalNum = m_current.Level });
         Program.Log("battle: " + m_current.Nickname + " gains " + number + " exp: level " + m_current.Level + ", exp " + exp);
     }
 }

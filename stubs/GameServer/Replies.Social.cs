@@ -398,14 +398,7 @@ public partial class Replies
     void Pay(int type, long by)
     {
         Bag bag;
-        if (!m_bags.TryGetValue(m_current.PlayerId, out bag)) return;
-        long have = type == 1 ? bag.Ruby : bag.Gold;
-        long now = Math.Max(0, have + by);
-        if (type == 1) bag.Ruby = now;
-        else bag.Gold = now;
-        SCItemChangeMessage change = new SCItemChangeMessage();
-        change.itemChange.Add(new ItemChange { classId = (int)DictClassEnum.Player, objId = type == 1 ? (int)DictPropEnum.Ruby : (int)DictPropEnum.Gold, incrNum = now - have, finalNum = now });
-        m_with.Add(Frame(OpDefine.SCItemChangeMessage, change));
+        if (m_bags.TryGetValue(m_current.PlayerId, out bag)) ChangeEconomy(bag, type == 1 ? (int)DictPropEnum.Ruby : (int)DictPropEnum.Gold, by);
     }
 
     void FeatureMail(object request, object reply)

@@ -351,9 +351,7 @@ public partial class Replies
             if (!m_migrated.Contains(me))
             {
                 m_migrated.Add(me);
-                SCItemChangeMessage change = new SCItemChangeMessage();
-                change.itemChange.Add(new ItemChange { classId = (int)DictClassEnum.Goods, objId = CountryChangeToken(), incrNum = -1, finalNum = 0 });
-                m_with.Add(Frame(OpDefine.SCItemChangeMessage, change));
+                AddItemChange(new ItemChange { classId = (int)DictClassEnum.Goods, objId = CountryChangeToken(), incrNum = -1, finalNum = 0 });
             }
         }
         else if (request is CSMyCountryState)
