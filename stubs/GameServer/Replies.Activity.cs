@@ -4,7 +4,7 @@
 // cards stay to buy, the grow plan unbought, the daily charge uncharged and every charge and consume tier short of
 // its need, so what rests on them is not reached. A month sign day is due a day of the role's life, a month sign
 // box once that many days are signed, a level gift from its level on; each is taken as the role asks, its reply
-// carrying the file's rewards.
+// carrying the file's rewards, which are given (Gain, Replies.Battle.cs) and sent as the item change.
 using System;
 using System.Collections.Generic;
 using System.IO;
@@ -127,6 +127,7 @@ public partial class Replies
                 Program.Log("activity: " + m_current.Nickname + " takes the month sign box of " + q.theDay + " days");
             }
             else RefuseGift(OpDefine.CSGetMonthDaySignReward, q.type == 1 ? "今日已簽到" : "未達成或已領取");
+            ((SCGetMonthDaySignReward)reply).singleObject.ForEach(r => Gain(r.classId, r.objId, r.valNum));
         }
         else if (reply is SCGetActivityLevelGiftRewardList)
             foreach (string[] w in Gifts("level"))
@@ -142,6 +143,7 @@ public partial class Replies
             string[] gift = Gifts("level").Find(w => Cell(w, 1) == id);
             if (gift == null || m_current.Level < Cell(gift, 2) || !record.Levels.Add(id)) { RefuseGift(OpDefine.CSGetActivityLevelGiftReward, "未達成或已領取"); return; }
             Program.Log("activity: " + m_current.Nickname + " takes the level gift " + id + " (level " + gift[2] + ")");
+            GiftRewards(gift[3]).ForEach(r => Gain(r.classId, r.objId, r.valNum));
         }
         else if (reply is SCGetDailyGiftInfo)
         {
