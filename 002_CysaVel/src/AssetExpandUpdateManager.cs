@@ -599,7 +599,7 @@ public class AssetExpandUpdateManager : MonoBehaviour
         {
             aftOut = AssetFileTool.LoadFromFile(path);
 
-            if (aftOut.version != GameConfig.Instance.serverResVersion)
+            if (aftOut != null && aftOut.version != GameConfig.Instance.serverResVersion)
             {
                 Debug.LogWarningFormat("serverResVersion = {0}, localResVersion = {1}, delete {2}", GameConfig.Instance.serverResVersion, aftOut.version, path);
                 File.Delete(path);
@@ -816,6 +816,7 @@ public class AssetExpandUpdateManager : MonoBehaviour
             if (fileLength >= totalLength)
             {
                 Debug.Log("加入移动列表：" + ac.path);
+                bgDownloadThread = null;
                 hasDownloadAsset.Add(ac);
             }
         });
@@ -901,7 +902,9 @@ public class AssetExpandUpdateManager : MonoBehaviour
             HttpWebResponse res = (HttpWebResponse)myReq.GetResponse();
             if (res != null)
             {
-                return res.ContentLength;
+                long contentLength = res.ContentLength;
+                res.Close();
+                return contentLength;
             }
             else
             {
