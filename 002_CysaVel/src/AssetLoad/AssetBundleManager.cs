@@ -366,6 +366,7 @@ namespace AssetLoad
         {
             // Kept unchanged so the callback reports the caller's spelling of the name.
             string orgName = pathName;
+            CheckBundleName(ref pathName);
             // 开始加载
             bool isFile;
             string path = GetFullPath(pathName, out isFile);
@@ -710,9 +711,17 @@ namespace AssetLoad
             if (asset == null) Debug.LogError("file not exist: " + bundleName);
 
             // Read only now so that references added or removed while the load was running are
-            // carried over. An entry is stored even when the asset is null, so the Is-loaded
-            // checks treat it as present.
+            // carried over. An entry still in use is stored even when the asset is null, so the
+            // Is-loaded checks treat it as present.
             int count = loadingAsset[bundleName];
+            if (count <= 0)
+            {
+                if (asset != null)
+                    asset.Unload(false);
+                loadingAsset.Remove(bundleName);
+                LoadNext();
+                yield break;
+            }
             BundleCounter bc = new BundleCounter(asset, count, CommonMethod.GetAssetNameFromAssetBundleName(bundleName));
             loadingAsset.Remove(bundleName);
             bundleContainer[bundleName] = bc;
