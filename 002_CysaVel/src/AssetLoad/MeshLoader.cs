@@ -70,18 +70,28 @@ namespace AssetLoad
                 // The bundle path runs as a coroutine so dependencies can finish loading first.
                 CysaVel.RunCoroutine.Run(LoadFromBundle(pathName, (asset) =>
                 {
-                    // Here asset is the prefab GameObject, not a Mesh; the bundle branch hands the
-                    // GameObject itself to the callback.
-                    if (asset != null)
+                    // Here asset is the prefab GameObject, not a Mesh; the Mesh is read from the
+                    // MeshFilter on its root object.
+                    Mesh bundleMesh = null;
+                    GameObject prefab = asset as GameObject;
+                    if (prefab != null)
+                    {
+                        MeshFilter mf = prefab.GetComponent<MeshFilter>();
+                        if (mf != null)
+                        {
+                            bundleMesh = mf.sharedMesh;
+                        }
+                    }
+                    if (bundleMesh != null)
                     {
                         if (callback != null)
                         {
-                            callback(asset);
+                            callback(bundleMesh);
                         }
                     }
                     else
                     {
-                        // Only the resource fallback extracts the Mesh from the prefab.
+                        // The resource fallback also extracts the Mesh from the prefab.
                         LoadFromResourceAsync(pathName, (mesh) =>
                         {
                             if (callback != null)
