@@ -360,13 +360,13 @@ namespace AssetLoad
                     // answers every requester. The param of this later call is ignored here.
                     if (m_loadingCallbackList.ContainsKey(resourcePath))
                     {
-                        m_loadingCallbackList[resourcePath] += asyncCallBack;
+                        m_loadingCallbackList[resourcePath] += (p, o) => { if (asyncCallBack != null) asyncCallBack(p, o); };
                     }
                     else
                     {
                         // A null entry is added first so that += has a key to combine onto.
                         m_loadingCallbackList.Add(resourcePath, null);
-                        m_loadingCallbackList[resourcePath] += asyncCallBack;
+                        m_loadingCallbackList[resourcePath] += (p, o) => { if (asyncCallBack != null) asyncCallBack(p, o); };
 
                         if (param == null)
                         {
@@ -658,9 +658,18 @@ namespace AssetLoad
 
             if (asset != null)
             {
-                // Assigns a fresh count of 1, replacing any entry that a blocking load added
-                // meanwhile. That earlier reference is lost.
-                m_assetContainer[loadObject.ResPath] = new ObjectCounter(asset);
+                // Each requester added one entry to the callback, so adds one count per requester,
+                // keeping any entry that a blocking load added meanwhile.
+                OnLoadResouceAsyncDone pending = m_loadingCallbackList[loadObject.ResPath];
+                int refCount = pending != null ? pending.GetInvocationList().Length : 1;
+                if (m_assetContainer.ContainsKey(loadObject.ResPath))
+                {
+                    m_assetContainer[loadObject.ResPath].counter += refCount;
+                }
+                else
+                {
+                    m_assetContainer[loadObject.ResPath] = new ObjectCounter(asset, refCount);
+                }
             }
             else
             {
