@@ -258,6 +258,7 @@ public class AssetUpdateManager : MonoBehaviour
             Debug.Log("Update Asset state: " + this.state);
             www.Dispose();
             OnAssetUpdateError(LanguageManager.Instance.GetText("login", "datafail"));
+            state = AssetUpdateState.ERROR;
             yield break;
         }
 
@@ -277,6 +278,7 @@ public class AssetUpdateManager : MonoBehaviour
             state = AssetUpdateState.ERROR;
             Debug.Log("Update Asset state: " + this.state);
             OnAssetUpdateError(LanguageManager.Instance.GetText("login", "listempty"));
+            state = AssetUpdateState.ERROR;
             yield break;
         }
         Debug.Log("mafnifest文件下载成功！ " + manifestTempFilePath);
@@ -397,7 +399,7 @@ public class AssetUpdateManager : MonoBehaviour
         else
         {
             System.IO.FileInfo fi = new System.IO.FileInfo(TmpDirectory + "/" + ac.path);
-            if (fi.Length != ac.size)
+            if (fi.Length != ac.size || GetMD5Result(TmpDirectory + "/", ac))
             {
                 fileExist = false;
                 File.Delete(TmpDirectory + "/" + ac.path);
@@ -455,8 +457,8 @@ public class AssetUpdateManager : MonoBehaviour
         }
         else
         {
-            loadedCount++;
             loadedSize += ac.size;
+            StartCoroutine(MoveAssetPack(ac));
         }
 
         downloadList.Remove(ac);
@@ -478,6 +480,7 @@ public class AssetUpdateManager : MonoBehaviour
             //Md5检测
             if (!GetMD5Result(TmpDirectory + "/", ac))
             {
+                MoveOrRelaceFileWithDirectory(TmpDirectory + "/" + ac.path, AbDirectory, ac.path);
                 return false;
             }
         }
