@@ -38,9 +38,9 @@ namespace Assets.Script.Game.Scene.Battle.View.Tools
             }
             //转化为正确路径
             meshPath = FilePathUtils.FixToUnixPath("Models/Charactor/" + meshPath);
-            // Each step runs only while found is still false. ChangeMeshFilter returns true when
-            // no MeshFilter exists, so ChangeSkinnedMesh runs only after a MeshFilter load has
-            // failed.
+            // Each step runs only while found is still false. ChangeMeshFilter returns false when
+            // no MeshFilter exists, so ChangeSkinnedMesh runs when there is no MeshFilter or a
+            // MeshFilter load has failed.
             bool found = false;
 
             //mesh模式
@@ -130,9 +130,10 @@ namespace Assets.Script.Game.Scene.Battle.View.Tools
                     return false;
                 }
                 mFilter.sharedMesh = mesh;
+                return true;
             }
 
-            return true;
+            return false;
         }
 
         /// <summary>
@@ -194,6 +195,7 @@ namespace Assets.Script.Game.Scene.Battle.View.Tools
 
                 //设置新的骨头节点
                 smRen.bones = bones.ToArray();
+                smRen.materials = mats.ToArray();
             }
 
             return true;
