@@ -31,11 +31,15 @@ namespace Battle
 		/// </summary>
 		private void ResetData()
 		{
-			// A null skill is logged, but the switch below dereferences it anyway.
+			// A null skill is logged and no animation is started for it.
 			skill =m_viewActor.instHeroData.heroSkillManager.skills[m_viewActor.skillId];
 			if (skill == null && Debug.logger.logEnabled)
 			{
 				LogFact.Inst().LogError("skill error:" + m_viewActor.skillId + " with hero id:" + m_viewActor.instHeroData.heroId);
+			}
+			if (skill == null)
+			{
+				return;
 			}
 			switch (skill.skillingState) 
 			{
@@ -95,6 +99,11 @@ namespace Battle
 		
 		public override void Update()
 		{
+			if (skill == null)
+			{
+				m_viewActor.OnSwitchIdle();
+				return;
+			}
 			// Any state other than the three phases means the skill is over, so the actor returns
 			// to idle.
 			switch (skill.skillingState) {
