@@ -180,9 +180,9 @@ namespace Battle
 				break;
 				case BronState.BRON_COURSE:
 					m_BronBase.UpdateBronPosByType();
-					// The wait time is taken off the clip length, e.g. clip 2.0 and wait 0.5 give
-					// 1.5 s before idle.
-					if(SceneManager.Instance.time - m_startPlayBronAniTime >= m_bronAniTime-m_littleBronWaitTime)
+					// The full clip length runs after the wait, e.g. clip 2.0 gives
+					// 2.0 s before idle.
+					if(SceneManager.Instance.time - m_startPlayBronAniTime >= m_bronAniTime)
 					{
 						m_isBron = false;
 						m_viewActor.OnSwitchIdle();
