@@ -66,6 +66,7 @@ namespace Battle
 				else
 				{
 					m_isHitDown = false;
+					m_viewActor.LocalPosition = new UnityEngine.Vector3(m_viewActor.LocalPosition.x, m_downAnim.Evaluate(m_downTime), m_viewActor.LocalPosition.z);
 
 					if (m_viewActor.Trans != null)
 					{
