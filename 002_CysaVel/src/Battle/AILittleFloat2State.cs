@@ -167,6 +167,10 @@ namespace Battle
 				}
 				else
 				{
+					if (m_targetActor.Trans != null)
+					{
+						m_targetActor.LocalPosition = new UnityEngine.Vector3(m_targetActor.LocalPosition.x, m_oldTargetActorLocalVector3.y, m_targetActor.LocalPosition.z);
+					}
 					SwitchGroundState();
 				}
 			}
