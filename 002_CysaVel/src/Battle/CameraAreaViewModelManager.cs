@@ -41,7 +41,7 @@ public class CameraAreaViewModelManager: MonoBehaviour
         // Only the horizontal part of the view direction is kept; height changes are ignored.
         lastDetectDir = SceneCameraMgr.Instance.GetCurCamera().transform.forward;
         lastDetectDir.y = 0;
-        lastDetectAngle = 0;
+        lastDetectAngle = Math.Atan2(lastDetectDir.z, lastDetectDir.x) * 180.0 / Math.PI - 90.0;
         lastDetectTime = Time.time;
         mainPlayerIdleTimer = 0f;
     }
