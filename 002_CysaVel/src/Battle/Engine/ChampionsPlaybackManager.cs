@@ -147,11 +147,11 @@ namespace Battle.Engine
                         BeginChampionsBattlePlayback(
                             CysaVel.ChampionsManager.Instance.ChampionsInfo.ChampionsBattlePlaybackInfo.ChampionsPlaybackInfos[m_playbackInfoIndex]
                             );
+                        m_playbackInfoIndex++;
                         // 最后一个渡劫回放数据
-                        if (m_playbackInfoIndex == CysaVel.ChampionsManager.Instance.ChampionsInfo.ChampionsBattlePlaybackInfo.ChampionsPlaybackInfos.Count - 1) {
+                        if (m_playbackInfoIndex == CysaVel.ChampionsManager.Instance.ChampionsInfo.ChampionsBattlePlaybackInfo.ChampionsPlaybackInfos.Count) {
                             ChampionsBattlePlaybackEnd(3);
                         }
-                        m_playbackInfoIndex++;
                     }
 
                 }
