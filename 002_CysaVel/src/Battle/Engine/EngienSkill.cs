@@ -501,7 +501,7 @@ namespace Battle.Engine
 					if (this.startSkillTime - this.beforeTime <= this.skillCasts[k].releasetime)
 					{
 						this.skillCasts[k].BeforeCast();
-						TimeEnentHandler item = this.manager.timeEventManager.CreateEvent(new EventCallback(this.skillCasts[k].Cast), this.skillCasts[k].releasetime, false);
+						TimeEnentHandler item = this.manager.timeEventManager.CreateEvent(new EventCallback(this.skillCasts[k].Cast), this.skillCasts[k].releasetime - Math.Max(0.0, this.startSkillTime - this.beforeTime), false);
 						this.castEvents.Add(item);
 					}
 				}
@@ -509,7 +509,7 @@ namespace Battle.Engine
 				{
 					if (this.startSkillTime - this.beforeTime <= this.moveCasts[l].movetime)
 					{
-						TimeEnentHandler item2 = this.manager.timeEventManager.CreateEvent(new EventCallback(this.moveCasts[l].Move), this.moveCasts[l].movetime, false);
+						TimeEnentHandler item2 = this.manager.timeEventManager.CreateEvent(new EventCallback(this.moveCasts[l].Move), this.moveCasts[l].movetime - Math.Max(0.0, this.startSkillTime - this.beforeTime), false);
 						this.moveEvents.Add(item2);
 					}
 				}
@@ -882,12 +882,14 @@ namespace Battle.Engine
 			ExportValue exportValue = this.manager.poolUtil.Spwan<ExportValue>();
 			exportValue.Init(this.owner, target, num, ExportValueClass.DEMAGE, HpInfSpecialType.None);
 			// Parry chance is the target's withstand minus the owner's anti-withstand. The value
-			// is reduced after Init, and only the damage type is written back to exportValue here.
+			// is reduced after Init, and the reduced value and the damage type are written back to
+			// exportValue here.
 			// The post-damage handlers get the record by ref and may replace it.
 			double num4 = target.heroAttribtueManager.withStood.GetvalforCaree(this.owner.modelData.careerId) - this.owner.heroAttribtueManager.aniWithStood.GetvalforCaree(target.modelData.careerId);
 			if (this.owner.randomUtil.value < num4)
 			{
 				num *= Mathf.Max(0f, 1f - (float)target.heroAttribtueManager.withStoodSubDamageRadio.GetvalforCaree(this.owner.modelData.careerId));
+				exportValue.Init(this.owner, target, num, ExportValueClass.DEMAGE, HpInfSpecialType.Parry);
 				exportValue.damageType = HpInfSpecialType.Parry;
 			}
 			this.manager.DoExportData(exportValue, onceData);
