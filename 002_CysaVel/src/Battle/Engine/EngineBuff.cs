@@ -234,7 +234,7 @@ namespace Battle.Engine
 			InstBuffData data = new InstBuffData();
 			data.uid = guid;
 			data.bufferId = modelData.id;
-			data.sourceUid = source.guid;
+			data.sourceUid = source == null ? 0 : source.guid;
 			data.targetUid = target.guid;
 			data.duration = duration;
 			// Layer count is looked up by the table id, not the buff guid.
@@ -246,7 +246,7 @@ namespace Battle.Engine
 		{
 			BuffData data = new BuffData();
 			data.bufferId = modelData.id;
-			data.sourceUid = source.guid;
+			data.sourceUid = source == null ? 0 : source.guid;
 			data.targetUid = target.guid;
 			return data;
 		}
