@@ -47,8 +47,11 @@ namespace Battle.Engine {
                         if (member.guid == SceneManager.Instance.m_battleEngine.mainPlayerHero.guid) {
                             continue;
                         }
-                        // Unlike the copy-enemy case, a missing view is not skipped here.
+                        // As in the copy-enemy case, a missing view is skipped here.
                         var view = SceneManager.Instance.m_battleView.GetSceneObjCtrl(member.guid);
+                        if (view == null) {
+                            continue;
+                        }
                         if (b) {
                             view.Show();
                         } else {
