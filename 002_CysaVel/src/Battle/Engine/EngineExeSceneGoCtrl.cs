@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using UnityEngine;
 
 namespace Battle.Engine
@@ -7,6 +8,7 @@ namespace Battle.Engine
     /// </summary>
 	public class EngineExeSceneGoCtrl : EngineExeAction
 	{
+        private static readonly Dictionary<string, GameObject> hiddenGos = new Dictionary<string, GameObject>();
         public EngineExeSceneGoCtrl()
 		{
 
@@ -17,8 +19,10 @@ namespace Battle.Engine
             // The object name is required; a missing key in vals is not handled here.
             string goName = vals["sceneGoName"];
             // GameObject.Find only returns active objects, so an object hidden by an earlier
-            // show_hide cannot be found by name to show it again.
+            // show_hide is remembered by name so that it can be shown again.
             GameObject go = GameObject.Find(goName);
+            if (null == go)
+                hiddenGos.TryGetValue(goName, out go);
             if (null == go)
             {
                 CysaVel.LogFact.Inst().LogWarning("error! cant find go=" + goName + "in scene.");
@@ -45,6 +49,10 @@ namespace Battle.Engine
                     flag = int.Parse(showUImask);
                     // Any non-zero value shows the object; only "0" hides it.
                     go.SetActive(0 != flag);
+                    if (0 == flag)
+                        hiddenGos[goName] = go;
+                    else
+                        hiddenGos.Remove(goName);
                     break;
 
                 case "play_anim":
