@@ -640,7 +640,7 @@ namespace Battle.Engine
             this.heroRideManager.SimpleUpdateData(data);
             this.heroAttribtueManager.SimpleUpdateData(data);
             this.remoteBuffManager.SimpleUpdateData(data.remoteBuffDatas);
-            this.scale.ResetBaseVal(data.defaultScale);
+            this.scale.ResetBaseVal(data.defaultScale != 0 ? data.defaultScale : 1);
             // The event is raised with the same point for old and new, which signals a snap rather
             // than a move.
             if (this.onPostHeroPosChanged != null)
