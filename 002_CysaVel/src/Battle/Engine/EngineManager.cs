@@ -844,7 +844,7 @@ namespace Battle.Engine
                     Vector3 sourceTargetIDir = collideList[i].LocalPosition - source.LocalPosition;
                     sourceTargetIDir.y = 0;
                     float c = Vector3.Angle(detectDir, sourceTargetIDir);
-                    float s = Mathf.Abs(Mathf.Sin(c) * sourceTargetIDir.magnitude);
+                    float s = Mathf.Abs(Mathf.Sin(c * Mathf.Deg2Rad) * sourceTargetIDir.magnitude);
                     if (s < leastPrigection)
                     {
                         leastPrigection = s;
@@ -980,8 +980,7 @@ namespace Battle.Engine
         }
 
         /// <summary>
-        /// Only team members already in chs are re-added, so they appear twice; members not in chs
-        /// are not added.
+        /// Only team members not yet in chs are added, so no member appears twice.
         /// </summary>
         public void AddTeamMemberHero(EngineHero source, ref List<EngineHero> chs)
         {
@@ -993,7 +992,7 @@ namespace Battle.Engine
                 if (team == null)
                     continue;
                 {
-                    if (chs.IndexOf(team.mainHero) < 0)
+                    if (chs.IndexOf(team.mainHero) >= 0)
                     {
                         continue;
                     }
