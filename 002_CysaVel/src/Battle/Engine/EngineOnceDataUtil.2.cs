@@ -305,6 +305,10 @@ class ExportDataRealityUtil:ExportDataInterface
 			
 			
 			attributeEvent.unloadBuffs.Add(buff.guid);
+			
+			skillExportEvent.battleOneCastDatas.Add(attributeEvent);
+			
+			SceneEventManager.SendEvent(skillExportEvent);
 		}
 		/// <summary>
 		/// The buff and summon calls send nothing themselves. They only add to the record, which
