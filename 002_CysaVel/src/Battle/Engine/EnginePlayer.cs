@@ -437,9 +437,9 @@ namespace Battle.Engine {
         public void PlayerLevelUp(int addLev) {
             this.level += addLev;
             // Recomputed eagerly here, so the lazy -1 check in MinDamage no longer applies
-            // afterwards. This uses +8 rather than the +2 in MinDamage. Example: reaching level 10
-            // gives 1.2 - 3 + 10 + 8 = 16.2.
-            minDamage = this.level * level * level * 0.0012 - level * level * 0.03 + level + 8;
+            // afterwards. This uses the same +2 as MinDamage. Example: reaching level 10
+            // gives 1.2 - 3 + 10 + 2 = 10.2.
+            minDamage = this.level * level * level * 0.0012 - level * level * 0.03 + level + 2;
         }
 
         /// <summary>
