@@ -431,7 +431,7 @@ namespace Battle.Engine
         }
         /// <summary>
         /// Removes from the first camp dictionary that holds the guid. When no dictionary holds it,
-        /// the dirty flag is cleared, which can discard a pending rebuild of the update list.
+        /// the dirty flag is left as it was, so a pending rebuild of the update list still runs.
         /// </summary>
         public void HeroExitBattle(EngineHero hero)
         {
@@ -470,7 +470,6 @@ namespace Battle.Engine
                 currentBattlingPeaceHeros.Remove(hero.guid);
                 return;
             }
-            orderUpdateHeroChanged = false;
         }
 
         /// <summary>
@@ -796,11 +795,11 @@ namespace Battle.Engine
             // for that camp, so it is always false here.
             this.manager.exportDataUtil.ExportExchangeTeam(campType == CampType.THE_LONE_RANGER, exchangeType, oldPlayer, campTeam[newIndex]);
 
-            // The manager's main hero casts its exchange skill only when it owns that skill id.
+            // The new team's main hero casts its exchange skill only when it owns that skill id.
             // The second hero uses CastSpaceSkill, and only when it is alive.
-            if (manager.mainPlayerHero.heroSkillManager.skills.ContainsKey(manager.mainPlayerHero.modelData.fubenExchangeHeroSkillID))
+            if (campTeam[newIndex].mainHero.heroSkillManager.skills.ContainsKey(campTeam[newIndex].mainHero.modelData.fubenExchangeHeroSkillID))
             {
-                manager.mainPlayerHero.SimpleCastSkill(manager.mainPlayerHero.heroSkillManager.skills[manager.mainPlayerHero.modelData.fubenExchangeHeroSkillID]);
+                campTeam[newIndex].mainHero.SimpleCastSkill(campTeam[newIndex].mainHero.heroSkillManager.skills[campTeam[newIndex].mainHero.modelData.fubenExchangeHeroSkillID]);
             }
             if (campTeam[newIndex].heros.Count > 1 && !campTeam[newIndex].heros[1].isDead)
             {
