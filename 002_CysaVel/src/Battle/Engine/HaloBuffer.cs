@@ -58,7 +58,7 @@ namespace Battle.Engine
 					invalidHaloEffect.Add(he);
 					continue;
 				}
-				if (manager.IsHeroInSpace(he.hero, target.LocalPosition, target.radius + he.hero.radius,
+				if (manager.IsHeroInSpace(he.hero, target.LocalPosition, modelData.haloEffectRadio + target.radius + he.hero.radius,
 					maxAngle, target.Forward, ReleaseRangeType.Circle) == false)
 				{
 					invalidHaloEffect.Add(he);
