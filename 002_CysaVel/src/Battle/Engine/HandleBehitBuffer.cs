@@ -4,7 +4,7 @@ namespace Battle.Engine
 {
 	/// <summary>
 	/// Shield, reflect, damage-reduction and lethal-guard buffs that act after the holder takes
-	/// damage; the remaining capacity comes from GetLevelVal(level) and ev.value is the damage
+	/// damage; the remaining capacity starts at GetLevelVal(level) and ev.value is the damage
 	/// still to be applied.
 	/// </summary>
 	public class HandleBehitBuffer : EngineBuff 
@@ -12,6 +12,7 @@ namespace Battle.Engine
 		public double damageValue;
 		public const double behitRange = 1;
 		public const double maxAngle = 360;
+		private double remainValue;
 
 
 		/// <summary>
@@ -21,6 +22,7 @@ namespace Battle.Engine
 		protected override void BeginEffect ()
 		{
 			base.BeginEffect();
+			remainValue = GetLevelVal(level);
 			target.onPostDamageHandler+=BehitHandler;
 			InfluenceCharactor(Inf);
 		}
@@ -35,9 +37,9 @@ namespace Battle.Engine
 		//被击处理函数
 		public void BehitHandler(EngineExportOnceData onceData,ExportValue ev)
 		{
-			// dTemp is reloaded from the level value on every hit and never stored, so a shield
-			// that is not used up starts each hit at full capacity again.
-			double dTemp = GetLevelVal(level);	
+			// dTemp is loaded from the remaining capacity and stored back after the hit, so a
+			// shield that is not used up keeps what is left for the next hit.
+			double dTemp = remainValue;	
 			BufferInfluenceType bIType = Inf.type;
 			ExportValue expv;
 
@@ -117,9 +119,9 @@ namespace Battle.Engine
 
 						ExportValue treatEv = manager.poolUtil.Spwan<ExportValue>();
                         // When the shield absorbs the whole hit, the absorbed amount is sent back
-                        // as a heal on the same ev object, after its value has been set to 0.
-                        ev.Init(target,onceData.source,treatTemp,ExportValueClass.BUFF_TREATHP,HpInfSpecialType.Counterstrike);
-                        manager.DoExportData(ev,onceData);
+                        // as a heal on a separate object, after ev's value has been set to 0.
+                        treatEv.Init(target,onceData.source,treatTemp,ExportValueClass.BUFF_TREATHP,HpInfSpecialType.Counterstrike);
+                        manager.DoExportData(treatEv,onceData);
 					}
 				break;
 
@@ -243,6 +245,7 @@ namespace Battle.Engine
                     }
                     break;
 			}
+			remainValue = dTemp;
 		}
 
 
@@ -262,6 +265,8 @@ namespace Battle.Engine
 					break;
 
 				case BufferInfluenceType.LIGHTLESS_SHIELD:
+					target.heroAttribtueManager.immuneMagBuffCount++;
+					target.heroAttribtueManager.immunePhyBuffCount++;
 					break;
 
 				case BufferInfluenceType.BACK_LIGHT_SHIELD:
@@ -328,8 +333,8 @@ namespace Battle.Engine
 					target.heroAttribtueManager.immuneMagBuffCount--;
 					break;
 
-				// LIGHTLESS_SHIELD decrements both counters here, but InfluenceCharactor does not
-				// increment them.
+				// LIGHTLESS_SHIELD decrements both counters here, matching the increments in
+				// InfluenceCharactor.
 				case BufferInfluenceType.LIGHTLESS_SHIELD:
 					target.heroAttribtueManager.immuneMagBuffCount --;
 					target.heroAttribtueManager.immunePhyBuffCount --;
