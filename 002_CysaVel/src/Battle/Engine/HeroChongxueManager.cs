@@ -67,14 +67,17 @@ namespace Battle.Engine
 
                     // Unlocking is one-way here: a skill that becomes locked again is not reset to
                     // unUse.
-                    if (m_skills[skillId].unUse)
+                    if (m_skills[skillId].unUse && chongxues[skillId].isUnLock)
                     {
                         m_skills[skillId].unUse = false;
                     }
                     // LevelUp takes the difference, so a lower incoming level passes a negative
                     // delta.
                     m_skills[skillId].LevelUp(chongxues[skillId].level - m_skills[skillId].level);
-                    m_skills[skillId].Ready();
+                    if (!m_skills[skillId].unUse)
+                    {
+                        m_skills[skillId].Ready();
+                    }
                 }
             }
         }
