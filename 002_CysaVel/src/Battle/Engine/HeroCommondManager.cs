@@ -149,6 +149,11 @@ namespace Battle.Engine
 		{
 			working = false;
 			timeOut = CysaVel.ConfigManager.Instance.DictConfigValueToInt (DictCommonConfigEnum.SwitchMonsterPosition);
+			if (workingCommond != null) {
+				workingCommond.EndCommond ();
+				SceneManager.Instance.m_netReceiveManger.poolUtil.UnSpwan<BaseCommond>( ref workingCommond );
+				workingCommond = null;
+			}
 
 			for (int j = commonds.Count-1; j >= 0; j--) {
 				BaseCommond lc = commonds [j];
@@ -160,6 +165,11 @@ namespace Battle.Engine
 		internal void Clear()
 		{
 			working = false;
+			if (workingCommond != null) {
+				workingCommond.EndCommond ();
+				SceneManager.Instance.m_netReceiveManger.poolUtil.UnSpwan<BaseCommond>( ref workingCommond );
+				workingCommond = null;
+			}
 			for (int j = commonds.Count-1; j >= 0; j--) {
 				BaseCommond lc = commonds [j];
 				SceneManager.Instance.m_netReceiveManger.poolUtil.UnSpwan<BaseCommond>( ref lc );
