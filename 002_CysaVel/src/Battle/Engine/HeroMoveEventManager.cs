@@ -200,7 +200,10 @@ namespace Battle.Engine
             // Forcing DOING starts a CREATE event and keeps the lifecycle pass from sending it
             // back to cacheList.
             teh.state = EventLifeCircle.DOING;
-            eventList.Add(teh);
+            if (!eventList.Contains(teh))
+            {
+                eventList.Add(teh);
+            }
         }
         /// <summary>
         /// Marks DEATH and returns the event to the pool; ref nulls the caller's variable.
