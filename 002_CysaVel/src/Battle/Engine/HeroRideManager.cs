@@ -236,7 +236,8 @@ namespace Battle.Engine
 
         /// <summary>
         /// Clears the active costume skills, then creates the new costume's skills unlocked at
-        /// level 1 and readied immediately before ride gating.
+        /// level 1 and readied immediately before ride gating, or left unused when riding is not
+        /// allowed.
         /// </summary>
         private void ChangeCustomSkill()
         {
@@ -276,8 +277,15 @@ namespace Battle.Engine
                     // Costume skills built here are keyed by skill id, not by a separate dictId.
                     m_CustomSkillStage[item] = true;
                     m_CustomSkills[item] = skill;
-                    skill.Ready();
-                    IsCanUseRideSkill(item, m_CustomSkills[item], false);
+                    if (m_IsCanRide)
+                    {
+                        skill.Ready();
+                        IsCanUseRideSkill(item, m_CustomSkills[item], false);
+                    }
+                    else
+                    {
+                        skill.unUse = true;
+                    }
                 }
             }
         }
@@ -506,7 +514,15 @@ namespace Battle.Engine
 
                     if (m_IsCanRide)
                     {
-                        IsCanUseRideSkill(dictId, m_NorSkills[dictId], true);
+                        if (m_NorSkillStage[dictId])
+                        {
+                            IsCanUseRideSkill(dictId, m_NorSkills[dictId], true);
+                        }
+                        else if (!m_NorSkills[dictId].unUse)
+                        {
+                            m_NorSkills[dictId].Clear();
+                            m_NorSkills[dictId].unUse = true;
+                        }
                     }
                 }
             }
@@ -527,7 +543,15 @@ namespace Battle.Engine
 
                     if (m_IsCanRide)
                     {
-                        IsCanUseRideSkill(dictId, m_CustomSkills[dictId], false);
+                        if (m_CustomSkillStage[dictId])
+                        {
+                            IsCanUseRideSkill(dictId, m_CustomSkills[dictId], false);
+                        }
+                        else if (!m_CustomSkills[dictId].unUse)
+                        {
+                            m_CustomSkills[dictId].Clear();
+                            m_CustomSkills[dictId].unUse = true;
+                        }
                     }
                 }
             }
