@@ -11,9 +11,10 @@ namespace Battle.Engine
         public override void Ready(OnTrigger trigger)
         {
             base.Ready(trigger);
-            // Parsed as an int, so a config "0.3" throws; it is compared against a 0 to 1 HP
+            // Parsed as a fractional value such as "0.3"; it is compared against a 0 to 1 HP
             // fraction.
-            hpRadio = int.Parse(vals["hp"]);
+            hpRadio = double.Parse(vals["hp"]);
+            lastHPPercent = 1f;
             owner.onPostDamageHandler += SkillHarmHandler;
         }
 
@@ -30,8 +31,8 @@ namespace Battle.Engine
             float currentPercent = (float)(owner.heroAttribtueManager.hp / owner.heroAttribtueManager.maxHp.value);
 
             // Fires only when crossing the line: now at or below it, and the previous fraction was
-            // below it too.
-            if (currentPercent <= hpRadio && hpRadio > lastHPPercent)
+            // above it.
+            if (currentPercent <= hpRadio && lastHPPercent > hpRadio)
             {
                 Dictionary<string, object> data = new Dictionary<string, object>();
                 data["AtkHero"] = onceData.source;
