@@ -90,8 +90,8 @@ namespace Battle.Engine
                 case BufferInfluenceType.ANGER:           //怒气回复和损失
                     {
                         ExportValue etemp = manager.poolUtil.Spwan<ExportValue>();
-                        // ANGER and MP are applied to source, not to target.
-                        etemp.Init(source, source, Mathf.Abs((float)infValue.value), ExportValueClass.ANGER, HpInfSpecialType.None);
+                        // ANGER and MP are applied to target, keeping the sign of value.
+                        etemp.Init(source, target, (float)infValue.value, ExportValueClass.ANGER, HpInfSpecialType.None);
                         manager.DoExportData(etemp, onceData);
                         break;
                     }
@@ -115,7 +115,7 @@ namespace Battle.Engine
                 case BufferInfluenceType.MP:   // 魔法
                     {
                         ExportValue ev = manager.poolUtil.Spwan<ExportValue>();
-                        ev.Init(source, source, Mathf.Abs((float)infValue.value), ExportValueClass.MP, HpInfSpecialType.None);
+                        ev.Init(source, target, (float)infValue.value, ExportValueClass.MP, HpInfSpecialType.None);
                         if (inf.isPercent)
                         {
                             ev.value = target.heroAttribtueManager.mp * ev.value;
