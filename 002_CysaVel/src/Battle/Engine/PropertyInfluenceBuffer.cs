@@ -119,7 +119,7 @@ namespace Battle.Engine
 					// A negative value is flipped to positive before scaling and loaded with the
 					// camp flag.
 					DynamicValues.value *= -1f * target.mpManager.DeltaTimeToTime;
-					HeroAttribute.LoadInfluence(target, inf, DynamicValues, target.logicCampType != source.logicCampType);
+					HeroAttribute.LoadInfluence(target, inf, DynamicValues, source != null ? target.logicCampType != source.logicCampType : false);
 				}
 				manager.poolUtil.InflunceValuespValue(values, DynamicValues);
 				return;
