@@ -359,13 +359,13 @@ namespace Battle.Engine
                 else if(modelData.SelectExclusiveStrategy == 2)
                 {
                     //上此技能集 
-                    SkillCast skillcast = this.preCast;
+                    SkillCast skillcast = this;
                     // ts caps the preCast walk at 11 steps, so a chain that links back on itself
                     // cannot hang.
                     int ts = 0;
                     while(skillcast != null)
                     {
-                        exclusiveHeros.AddRange(GetPreCastTargets(this));
+                        exclusiveHeros.AddRange(GetPreCastTargets(skillcast));
                         skillcast = skillcast.preCast;
                         ts++;
 
