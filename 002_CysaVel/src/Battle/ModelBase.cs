@@ -188,7 +188,11 @@ namespace Battle
                     string path = cr.path_anim;
                     if (IsFakeModel)
                     {
-                        path = DictDataManager.Instance.dictCombineResRole.GetModel(this.m_fakeRespath).path_anim;
+                        DictCombineResRole.Model fakeCr = DictDataManager.Instance.dictCombineResRole.GetModel(this.m_fakeRespath);
+                        if (fakeCr != null)
+                        {
+                            path = fakeCr.path_anim;
+                        }
 
                     }
 
@@ -230,6 +234,7 @@ namespace Battle
             {
                 string weaponName = FilePathUtils.FixPrefabName(imono.rightWeaponTra.GetChild(0).gameObject.name);
                 DictCombineResWeapon.Model cr = DictDataManager.Instance.dictCombineResWeapon.GetModel(weaponName);
+                if (cr == null) { return; }
                 string path = cr.path_anim;
                 path = FilePathUtils.FixPath(path);
                 path = FilePathUtils.FixPathToResources(path, 2);
@@ -249,6 +254,7 @@ namespace Battle
             {
                 string weaponName = FilePathUtils.FixPrefabName(imono.leftWeaponTra.GetChild(0).gameObject.name);
                 DictCombineResWeapon.Model cr = DictDataManager.Instance.dictCombineResWeapon.GetModel(weaponName);
+                if (cr == null) { return; }
                 string path = cr.path_anim;
                 path = FilePathUtils.FixPath(path);
                 path = FilePathUtils.FixPathToResources(path, 2);
