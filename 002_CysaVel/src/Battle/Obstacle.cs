@@ -131,6 +131,12 @@ namespace Battle
         {
             // Earlier effects go back to the pool first so open and closed visuals never overlap.
             DestroyAllObj();
+            foreach (Int32 timerId in tiemFactoryIdList)
+            {
+                TimerFactory.GetInstance().Stop(timerId);
+                TimerFactory.GetInstance().Remove(timerId);
+            }
+            tiemFactoryIdList.Clear();
             if (state == StateType.CLOSE)
             {
                 m_obstacleCloseObj = GetRes(data_model.close);
