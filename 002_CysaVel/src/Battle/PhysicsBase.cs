@@ -136,7 +136,6 @@ namespace Battle
         public override void DestroyModel()
         {
             base.DestroyModel();
-            GameObjectPoolManager.Instance.Unspawn(ragdollGo);
             if (ragdollGo != null)
             {
                 GameObject.Destroy(ragdollGo);
