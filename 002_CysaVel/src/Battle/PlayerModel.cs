@@ -75,7 +75,7 @@ public class PlayerModel : ModelBase
 
         public override void RefreshEquip(int equipId, float scale = 1)
         {
-            base.RefreshEquip(equipId);
+            base.RefreshEquip(equipId, scale);
 
             if (meshFrameAnimation != null)
             {
