@@ -47,6 +47,7 @@ namespace Battle
             {
                 headInfoBar.Destroy();
                 GameObjectPoolManager.Instance.Unspawn(headInfoBar.gameObject);
+                headInfoBar = null;
             }
         }
 
