@@ -147,6 +147,14 @@ namespace Battle
                 // If an NPC point lies outside the grid, the index falls outside npcCellInfos and
                 // the lookup throws.
                 this.GetAreaIndex(new Vector3((float)model.positionx, (float)model.PositionY,  (float)model.positionz), out x, out z);
+                if (x < 0 && model.positionx == this.leftDown.positionx)
+                {
+                    x = 0;
+                }
+                if (z < 0 && model.positionz == this.leftDown.positionz)
+                {
+                    z = 0;
+                }
                 // Every NPC gets a new id from the counter, which restarts only when the component
                 // is created.
                 InputPlayerData inputPlayerData = DataUtil.GetInputPlayerData(this.currentSceneModelData, current.id, this.GetUniquedId);
