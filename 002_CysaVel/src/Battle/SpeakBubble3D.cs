@@ -139,6 +139,10 @@ namespace Battle
                     width = regionWidth;
                     // An explicit newline is copied through together with the segment, and the
                     // width budget is reset.
+                    if (!started && i > lastIndex)
+                    {
+                        builder.Append('\n');
+                    }
                     builder.Append(text.Substring(lastIndex, i - lastIndex + 1));
                     lastIndex = i + 1;
                     started = true;
