@@ -26,6 +26,10 @@ namespace Battle
 
         public override void OrderUpdate()
         {
+            // Only the local player's cart drives the shared flag, the popup and the countdown.
+            if (SceneManager.Instance.m_battleView.PlayerObjCtrl.instHeroData.player.objGuid != actor.instHeroData.player.belongGuid)
+                return;
+
             UpdateDistance();
 
             UpdateMsgBox();
