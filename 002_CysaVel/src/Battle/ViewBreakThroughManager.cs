@@ -139,15 +139,15 @@ namespace Battle
             if (type == ObjType.MONSTER)
             {
                
-                // Unlike GetHeadNameLab, this never checks copyEnemyData for null before reading
-                // friend_type on line 140.
+                // Like GetHeadNameLab, this checks copyEnemyData for null before reading
+                // friend_type.
                 if (TargetActor.enemySubType == CopyEnemySubType.CopyBoss)
                 {
                     c = Color.red;
                 }
                 // Checked after the boss colour, so friend_type 2 wins over red, giving the gold
                 // colour (238, 219, 127).
-                if (TargetActor.instHeroData.copyEnemyData.friend_type == 2)
+                if (TargetActor.instHeroData.copyEnemyData != null && TargetActor.instHeroData.copyEnemyData.friend_type == 2)
                 {
                     c = new Color32(238, 219, 127 ,255);
                     
