@@ -84,12 +84,12 @@ namespace Battle.ViewController
                     cam.enabled = true;
                 }
 
-                if (UIManager.Instance.UltraBgCamera.gameObject != null)
+                if (UIManager.Instance.UltraBgCamera != null)
                 {
                     UIManager.Instance.UltraBgCamera.gameObject.GetComponent<Camera>().enabled = true;
                 }
 
-                if (UIManager.Instance.UISkillEffectCamera.gameObject != null)
+                if (UIManager.Instance.UISkillEffectCamera != null)
                 {
                     UIManager.Instance.UISkillEffectCamera.gameObject.GetComponent<Camera>().enabled = true;
                 }
