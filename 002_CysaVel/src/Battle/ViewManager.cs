@@ -343,7 +343,7 @@ namespace Battle
 
 		/// <summary>
 		/// Searches players, then enemies, then NPCs, and returns null when the guid is in none of
-		/// them. Callers must handle null; several event handlers below do not check it.
+		/// them. Callers must handle null.
 		/// </summary>
 		public ViewActor GetSceneObjCtrl(long guid)
 		{
@@ -1785,12 +1785,16 @@ namespace Battle
 					long guid = battleOneCastEventData.Exports.unSummonHeroGUIDs[num8];
 					this.DeleteRemoteCharactor(guid);
 				}
-				// The shield-break and guard loops do not null-check the actor returned by
+				// The shield-break and guard loops skip guids that have no actor from
 				// GetSceneObjCtrl.
 				for (int num9 = 0; num9 < battleOneCastEventData.Exports.shieldWeaponBreakHeroGUIDs.Count; num9++)
 				{
 					long guid2 = battleOneCastEventData.Exports.shieldWeaponBreakHeroGUIDs[num9];
 					ViewActor sceneObjCtrl12 = this.GetSceneObjCtrl(guid2);
+					if (sceneObjCtrl12 == null)
+					{
+						continue;
+					}
 					ViewActor.PlayAnimOnIdle playAnimOnIdle = default(ViewActor.PlayAnimOnIdle);
 					playAnimOnIdle.aniName = "break";
 					playAnimOnIdle.wrapMode = ViewActor.PlayAnimOnIdle.WrapMode.Once;
@@ -1801,7 +1805,10 @@ namespace Battle
 				{
 					long guid3 = battleOneCastEventData.Exports.shieldGuardHeroGUIDS[num10];
 					ViewActor sceneObjCtrl13 = this.GetSceneObjCtrl(guid3);
-					sceneObjCtrl13.OnSwitchGuard();
+					if (sceneObjCtrl13 != null)
+					{
+						sceneObjCtrl13.OnSwitchGuard();
+					}
 				}
 				for (int num11 = 0; num11 < battleOneCastEventData.Exports.deadHeroGUIDS.Count; num11++)
 				{
@@ -2523,6 +2530,10 @@ namespace Battle
 		{
 			SceneEvent_LogicToScene_HeroReboen sceneEvent_LogicToScene_HeroReboen = msg as SceneEvent_LogicToScene_HeroReboen;
 			ViewActor sceneObjCtrl = this.GetSceneObjCtrl(sceneEvent_LogicToScene_HeroReboen.heroGUID);
+			if (sceneObjCtrl == null)
+			{
+				return;
+			}
 			sceneObjCtrl.Reborn();
 			sceneObjCtrl.UnloadSwordEffect();
 			sceneObjCtrl.OnSwitchUpBobyBefore();
@@ -2774,12 +2785,18 @@ namespace Battle
 			foreach (long current in sceneEvent_Battle_LogicToScene_ExchangeTeam.lastTeamGuids)
 			{
 				ViewActor sceneObjCtrl = this.GetSceneObjCtrl(current);
-				sceneObjCtrl.OnSwitchExchangeTeamOut();
+				if (sceneObjCtrl != null)
+				{
+					sceneObjCtrl.OnSwitchExchangeTeamOut();
+				}
 			}
 			foreach (long current2 in sceneEvent_Battle_LogicToScene_ExchangeTeam.teamGuids)
 			{
 				ViewActor sceneObjCtrl2 = this.GetSceneObjCtrl(current2);
-				sceneObjCtrl2.Show();
+				if (sceneObjCtrl2 != null)
+				{
+					sceneObjCtrl2.Show();
+				}
 			}
 		}
 
@@ -2855,6 +2872,7 @@ namespace Battle
 			Vector3 vector = SceneManager.Instance.m_battleView.PlayerObjCtrl.LocalPosition - curCamera.transform.position;
 			Vector3 forward = curCamera.transform.forward;
 			forward.y = 0f;
+			forward.Normalize();
 			Vector3 vector2 = CommonUtil.Rotation(forward, 90.0);
 			Vector3 vector3 = Vector3.Project(vector, Vector3.down);
 			float num = 90f - curCamera.transform.eulerAngles.x;
