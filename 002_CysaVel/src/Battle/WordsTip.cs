@@ -314,6 +314,7 @@ namespace Battle
                         {
                             spaceVal_X = -0.2f;
                             spaceVal_Y = -0.2f;
+                            duration = 1.5f;
                             m_onlyTxt.gameObject.SetActive(true);
                             SetObjActive(m_txt.gameObject, false);
                             SetObjActive(m_picWord.gameObject, false);
@@ -322,8 +323,7 @@ namespace Battle
                             m_onlyTxt.fontSize = 9;
                             m_onlyTxt.bitmapFont = m_byCutHPFont;
                             // Plays on the desc animation even though only m_onlyTxt is active.
-                            // Duration stays 0 here, so the text is returned on the next coroutine
-                            // step.
+                            // Uses the same duration as the other crit branches.
                             m_descTxtAnimation.Play("BJAnimation");
                         }
                         else
@@ -473,15 +473,17 @@ namespace Battle
                         }
                         else
                         {
-                            // These Destroy calls fall through to the position update and the
-                            // timer start, which run on an instance already handed back to the
+                            // These Destroy calls return at once, so the position update and the
+                            // timer start never run on an instance already handed back to the
                             // pool.
                             Destroy();
+                            return;
                         }
                     }
                     else
                     {
                         Destroy();
+                        return;
                     }
                     break;
                 case wordsType.READ_TABLE:
