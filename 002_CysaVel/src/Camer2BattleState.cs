@@ -107,7 +107,7 @@ public class Camer2BattleState : CamerBaseState
             Vector3 enemyPos = Vector3.zero;
             if (SceneManager.Instance.m_battleView.attackEnemyActor != null)
             {
-                // With no enemy, enemyPos stays at the world origin and is still used in the
+                // With no enemy, enemyPos stays at the world origin and is left out of the
                 // framing list below.
                 enemyPos = SceneManager.Instance.m_battleView.attackEnemyActor.gameObject.transform.position;
             }
@@ -115,7 +115,8 @@ public class Camer2BattleState : CamerBaseState
             float enemyDis = dis.magnitude;
 
             tmpListTargets.Clear();
-            tmpListTargets.Add(enemyPos);
+            if (SceneManager.Instance.m_battleView.attackEnemyActor != null)
+                tmpListTargets.Add(enemyPos);
             tmpListTargets.Add(axisPos);
             // z is negative, meaning behind the axis. A lower value pulls the camera farther back.
             float z1 = CalCameraZOfMultiEnemy(tmpListTargets);
