@@ -554,9 +554,8 @@ namespace CysaVel
             NetCustom custom = (NetCustom)receiveData.userCustomData;
             if (bSuccess)
             {
-                // This decodes packet id 59014, which GetLevelGiftResp also decodes. The body is
-                // not used, and the callback gets null.
-                SCGetActivityCumulationRechargeGift msg = (SCGetActivityCumulationRechargeGift)receiveData.GetPacketBody(59014);
+                // This decodes packet id 59022. The body is not used, and the callback gets null.
+                SCGetActivityCumulationRechargeGift msg = (SCGetActivityCumulationRechargeGift)receiveData.GetPacketBody(59022);
 
                 if (custom.customDelegate != null)
                 {
@@ -585,16 +584,15 @@ namespace CysaVel
         public void ConsumeResp(ReceivedPacket receiveData, bool bSuccess)
         {
             NetCustom custom = (NetCustom)receiveData.userCustomData;
-            // The body is cast and cached before bSuccess is checked. On a failed request
-            // m_consumeData is therefore replaced by data built from whatever GetPacketBody
-            // returns, while the caller only sees HandleNetError.
-            SCAskActivityConsumeGift msg = (SCAskActivityConsumeGift)receiveData.GetPacketBody(59016);
-
-            m_consumeData = new ConsumeData();
-            m_consumeData.InitData(msg);
-
+            // The body is cast and cached only after bSuccess is checked. On a failed request
+            // m_consumeData keeps its previous data, while the caller only sees HandleNetError.
             if (bSuccess)
             {
+                SCAskActivityConsumeGift msg = (SCAskActivityConsumeGift)receiveData.GetPacketBody(59016);
+
+                m_consumeData = new ConsumeData();
+                m_consumeData.InitData(msg);
+
                 if (custom.customDelegate != null)
                 {
                     ((LogicDelegate)custom.customDelegate)(0, m_consumeData, custom.customObj);
@@ -1629,13 +1627,13 @@ namespace CysaVel
         private void CumulativeLoginResp(ReceivedPacket receiveData, bool bSuccess)
         {
             NetCustom custom = (NetCustom)receiveData.userCustomData;
-            // As with ConsumeResp, the cache is rebuilt before success is checked. A failed call
-            // still overwrites m_cumulativeLoginData.
-            SCGetTotalLoginActivityInfo recvMsg = (SCGetTotalLoginActivityInfo)receiveData.GetPacketBody(64610);
-            m_cumulativeLoginData = new CumulativeLoginData();
-            m_cumulativeLoginData.InitData(recvMsg);
+            // As with ConsumeResp, the cache is rebuilt only after success is checked. A failed call
+            // keeps m_cumulativeLoginData.
             if (bSuccess)
             {
+                SCGetTotalLoginActivityInfo recvMsg = (SCGetTotalLoginActivityInfo)receiveData.GetPacketBody(64610);
+                m_cumulativeLoginData = new CumulativeLoginData();
+                m_cumulativeLoginData.InitData(recvMsg);
                 if (custom.customDelegate != null)
                 {
                     ((LogicDelegate)custom.customDelegate)(0, recvMsg, custom.customObj);
@@ -1670,9 +1668,8 @@ namespace CysaVel
         private void BtnCumulativeLoginResp(ReceivedPacket receiveData, bool bSuccess)
         {
             NetCustom custom = (NetCustom)receiveData.userCustomData;
-            // The claim response is decoded with the exchange reward type and packet id 64608, the
-            // same pair BtnPropsExchangeResp uses.
-            SCGetExchangeActivityReward recvMsg = (SCGetExchangeActivityReward)receiveData.GetPacketBody(64608);
+            // The claim response is decoded as SCGetTotalLoginActivityReward from packet id 64612.
+            SCGetTotalLoginActivityReward recvMsg = (SCGetTotalLoginActivityReward)receiveData.GetPacketBody(64612);
             if (bSuccess)
             {
                 if (custom.customDelegate != null)
@@ -1897,13 +1894,13 @@ namespace CysaVel
         private void PropsExchangeResp(ReceivedPacket receiveData, bool bSuccess)
         {
             NetCustom custom = (NetCustom)receiveData.userCustomData;
-            // The cache is rebuilt whether or not the request succeeded. The callback receives the
+            // The cache is rebuilt only when the request succeeded. The callback receives the
             // raw message rather than the cached PropsExchangeData.
-            SCGetExchangeActivityInfo recvMsg = (SCGetExchangeActivityInfo)receiveData.GetPacketBody(64606);
-            m_propsExchangeData = new PropsExchangeData();
-            m_propsExchangeData.InitData(recvMsg);
             if (bSuccess)
             {
+                SCGetExchangeActivityInfo recvMsg = (SCGetExchangeActivityInfo)receiveData.GetPacketBody(64606);
+                m_propsExchangeData = new PropsExchangeData();
+                m_propsExchangeData.InitData(recvMsg);
                 if (custom.customDelegate != null)
                 {
                     ((LogicDelegate)custom.customDelegate)(0, recvMsg, custom.customObj);
@@ -1977,13 +1974,13 @@ namespace CysaVel
         private void StatisticalActivitiesResp(ReceivedPacket receiveData, bool bSuccess)
         {
             NetCustom custom = (NetCustom)receiveData.userCustomData;
-            // The cache is rebuilt whether or not the request succeeded. The callback receives the
+            // The cache is rebuilt only when the request succeeded. The callback receives the
             // raw message, not the StatisticalActivitiesData built from it.
-            SCGetCountActivityInfo recvMsg = (SCGetCountActivityInfo)receiveData.GetPacketBody(64902);
-            m_statisticalActivitiesData = new StatisticalActivitiesData();
-            m_statisticalActivitiesData.InitData(recvMsg);
             if (bSuccess)
             {
+                SCGetCountActivityInfo recvMsg = (SCGetCountActivityInfo)receiveData.GetPacketBody(64902);
+                m_statisticalActivitiesData = new StatisticalActivitiesData();
+                m_statisticalActivitiesData.InitData(recvMsg);
                 if (custom.customDelegate != null)
                 {
                     ((LogicDelegate)custom.customDelegate)(0, recvMsg, custom.customObj);
@@ -2096,12 +2093,12 @@ namespace CysaVel
         private void WelfareResp(ReceivedPacket receiveData, bool bSuccess)
         {
             NetCustom custom = (NetCustom)receiveData.userCustomData;
-            // The cache is rebuilt whether or not the request succeeded. The callback receives the
+            // The cache is rebuilt only when the request succeeded. The callback receives the
             // raw message, not the WelfareData wrapper.
-            SCGetWelfareActivityInfo recvMsg = (SCGetWelfareActivityInfo)receiveData.GetPacketBody(70402);
-            m_welfareData = new WelfareData(recvMsg);
             if (bSuccess)
             {
+                SCGetWelfareActivityInfo recvMsg = (SCGetWelfareActivityInfo)receiveData.GetPacketBody(70402);
+                m_welfareData = new WelfareData(recvMsg);
                 if (custom.customDelegate != null)
                 {
                     ((LogicDelegate)custom.customDelegate)(0, recvMsg, custom.customObj);
