@@ -2400,7 +2400,7 @@ namespace CysaVel
 
             if (prop == null)
             {
-                return null;
+                return attributeList;
             }
 
             AttributeEnum attrType = Attribute.DictHeroAttrTypeEumToAttributeEnum((DictHeroAttrTypeEnum)prop.attrType);
