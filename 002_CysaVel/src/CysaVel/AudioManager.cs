@@ -357,7 +357,10 @@ namespace CysaVel
             }
             else
             {
-                RealPlayBGM();
+                if (m_isBgmStoping)
+                    StopBGM(RealPlayBGM);
+                else
+                    RealPlayBGM();
             }
         }
         public void SetSoundEnable(bool enable)
