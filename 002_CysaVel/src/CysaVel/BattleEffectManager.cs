@@ -127,6 +127,17 @@ namespace CysaVel
             m_swordWaitLoadCount = 0;
             m_curLoadswordCount = 0;
 
+            if (m_ultraBlackFadeOutTimerId > 0)
+            {
+                TimerFactory.GetInstance().Remove(m_ultraBlackFadeOutTimerId);
+                m_ultraBlackFadeOutTimerId = -1;
+            }
+            if (m_ultraBlackEndTimerId > 0)
+            {
+                TimerFactory.GetInstance().Remove(m_ultraBlackEndTimerId);
+                UltraBlackEndCall();
+            }
+
             // Safe to call with no slow motion running: it stops and removes timer id -1 and
             // resets the camera state anyway.
             CameraSlowOverCall();
