@@ -59,6 +59,11 @@ namespace CysaVel
 		/// </summary>
 		public override void Stop ()
 		{
+			if (m_timerId != -1)
+			{
+				TimerFactory.GetInstance().Remove(m_timerId);
+				m_timerId = -1;
+			}
 			if (m_isShow)
 			{
 				Hide();
