@@ -43,7 +43,7 @@ namespace CysaVel
 		private void MoveToTarget(string a)
 		{
 			// Only the home page and the exp battle page are handled. On any other page emHandler
-			// and skillBtns stay null and the lookups below throw.
+			// and skillBtns stay null and the overlay is simply hidden.
 			UIPage page = UIPageManager.Instance.CurPage as UIPage;
 			UIHandler emHandler = null;
 			GameObject skillBtns = null;
@@ -58,6 +58,12 @@ namespace CysaVel
 				UIExpBattlePage expPage = page as UIExpBattlePage;
 				emHandler = expPage.uiHandler;
 				skillBtns = expPage.m_skillBtnsAnchor;
+			}
+
+			if(emHandler == null || skillBtns == null)
+			{
+				Hide();
+				return;
 			}
 
 			GameObject posObj = null;
