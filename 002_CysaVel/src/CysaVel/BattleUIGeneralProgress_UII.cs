@@ -29,10 +29,12 @@ namespace CysaVel
 			
 			m_LabTime.text = m_dispTime.ToString("0.0");
 			
-			// Completion calls back every frame the value is at or above 1, unless
-			// OnProgressComplete hides the bar, which stops growth.
+			// Completion calls back once when the value reaches 1, and growth stops.
 			if (newVal >= 1)
+			{
+				m_growing = false;
 				OnComplete();
+			}
 		}
 
 		public void StartShow()
