@@ -339,7 +339,7 @@ namespace CysaVel
 
         public bool IsHeroInTeam(int heroId)
         {
-            return m_team.ContainsKey(heroId);
+            return m_team.ContainsValue(heroId);
         }
 
         /// <summary>
@@ -385,8 +385,8 @@ namespace CysaVel
             m_team = new Dictionary<int, int>();
             foreach (BattleHero battle in msg.team) 
             {
-                // Key is the slot (roleType) and value the hero, so IsHeroInTeam tests a slot
-                // number, not a hero id; a repeated slot throws.
+                // Key is the slot (roleType) and value the hero, so IsHeroInTeam searches the
+                // values for a hero id; a repeated slot throws.
                 m_team.Add(battle.roleType, battle.heroId);
             }
 
@@ -480,11 +480,10 @@ namespace CysaVel
             m_state = StateEnum.DoingLevel;
             m_curStar = msg.curStar;
 
-            // The buy message's buffs are added to the owned list here, while the sweep path
-            // replaces the whole list.
+            // The buy message's buffs replace the whole owned list here, as on the sweep path.
             List<BreakThroughBuff> tmp = BreakThroughBuff.GenrateList(msg.ownBuffs);
             if (m_ownBuffs != null) {
-                m_ownBuffs.AddRange(tmp);
+                m_ownBuffs = tmp;
             }else {
 
                 m_ownBuffs = tmp;
