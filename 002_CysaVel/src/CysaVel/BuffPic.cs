@@ -25,6 +25,11 @@ namespace CysaVel
             if (m_times > 0)
             {
                 m_times -= Time.deltaTime;
+                if (m_times <= 0)
+                {
+                    RefreshBuff();
+                    return;
+                }
                 // Rounds to the nearest second. Example: 2.6 remaining shows "3s".
                 m_buffTime.text = ((int)(m_times + 0.5f)).ToString() + "s";
             }
