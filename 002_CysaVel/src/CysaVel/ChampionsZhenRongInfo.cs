@@ -100,9 +100,10 @@ namespace CysaVel {
 
         public void ChangeBattleTeam(int battleStep,List<ChampionsZhenRongHeroInfo> battleHeros) {
             m_battleStage = battleStep;
-            // Clears the list without adding battleHeros, so the lineup is empty afterwards; this
+            // Replaces the list contents with battleHeros; this
             // throws if InitData or UpdateData has not set the list.
             m_battleHeros.Clear();
+            m_battleHeros.AddRange(battleHeros);
         }
 
 
