@@ -205,6 +205,10 @@ namespace CysaVel
                     m_attrs = Attribute.MergeDict(m_attrs, GetActiveAttributes());
                 }
             }
+            else
+            {
+                m_attrs = new Dictionary<AttributeEnum, Attribute>();
+            }
         }
 
         /// <summary>
