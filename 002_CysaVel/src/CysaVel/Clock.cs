@@ -110,7 +110,7 @@ namespace CysaVel
             {
                  long deltaTime = frameTime - lastFrameTime;
                  // Negative deltas are clamped to 0, for example when the wall clock moves back.
-                 return (deltaTime <= 0 ? 0 : deltaTime) * cshapeTimeScale;
+                 return deltaTime <= 0 ? 0 : deltaTime;
             }
         }
 
