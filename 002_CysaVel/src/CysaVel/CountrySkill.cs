@@ -59,9 +59,9 @@ namespace CysaVel
         {
             get
             {
-                if (m_isOpenHuangEn) { 
-                    // Only the open flag is checked, so once the open time has passed this goes
-                    // negative and the formatter gets a negative second count.
+                if (m_isOpenHuangEn && m_HuangEnOpenTime > ServerTimerTool.ServerUtcNow) { 
+                    // Only while open and before the open time, so the formatter never gets a
+                    // negative second count.
                     int time = (int)((m_HuangEnOpenTime - ServerTimerTool.ServerUtcNow)/1000);
                     return UICommon.DivisionTimeDescFormat((int)time);
                 }
@@ -74,7 +74,7 @@ namespace CysaVel
         {
             get
             {
-                if (m_isOpenTunLiang)
+                if (m_isOpenTunLiang && m_TunLiangOpenTime > ServerTimerTool.ServerUtcNow)
                 {
                     int time = (int)((m_TunLiangOpenTime - ServerTimerTool.ServerUtcNow) / 1000);
                     return UICommon.DivisionTimeDescFormat((int)time);
