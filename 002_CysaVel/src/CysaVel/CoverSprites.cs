@@ -367,6 +367,10 @@ namespace CysaVel
             this.alpha_RightTop.transform.localPosition = new Vector3(x + w, y - h, 0);
             this.alpha_LeftBottom.transform.localPosition = new Vector3(x, y, 0);
             this.alpha_RightBottom.transform.localPosition = new Vector3(x, y - h, 0);
+            alpha_LeftTop.SetActive(true);
+            alpha_RightTop.SetActive(true);
+            alpha_LeftBottom.SetActive(true);
+            alpha_RightBottom.SetActive(true);
 
             LeftTop.transform.localPosition = new Vector3(x + w + exLength / 2, y + exLength / 2, 0);
             RightTop.transform.localPosition = new Vector3(x + w + exLength / 2, y - h - exLength / 2, 0);
