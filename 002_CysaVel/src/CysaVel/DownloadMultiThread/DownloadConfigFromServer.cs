@@ -31,9 +31,15 @@ namespace CysaVel.DownloadMultiThread
                 byte[] bytes = new byte[1024];
                 WebResponse webResponse = length.GetResponse();
                 Stream responseStream = webResponse.GetResponseStream();
-                // A single read of at most 1024 bytes, so the config text must arrive in the first
-                // read.
-                int count = responseStream.Read(bytes, 0, bytes.Length);
+                // The whole body is read in chunks of at most 1024 bytes before it is parsed.
+                MemoryStream body = new MemoryStream();
+                int read;
+                while ((read = responseStream.Read(bytes, 0, bytes.Length)) > 0)
+                {
+                    body.Write(bytes, 0, read);
+                }
+                bytes = body.ToArray();
+                int count = bytes.Length;
                 #region config file
                 // An empty body leaves config untouched. It is then caught by the null check below
                 // only if config was still null.
