@@ -14,6 +14,7 @@ namespace CysaVel.DownloadMultiThread
         /// Set by DownloadFile; until then Progress and ReadLength report zero.
         /// </summary>
         private DownloadMultiThreadBase m_manager;
+        private readonly object m_finishLock = new object();
         public DownloadModuleAuto()
         {
 
@@ -122,6 +123,7 @@ namespace CysaVel.DownloadMultiThread
 
         protected void OnDownloadFinish()
         {
+            lock (m_finishLock)
             for (int i = 0; i < m_manager.Params.Length; i++)
             {
                 if (m_manager.Params[i].DownloadState == DownloadState.Waiting)
