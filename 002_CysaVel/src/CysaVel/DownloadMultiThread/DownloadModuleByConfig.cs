@@ -14,6 +14,7 @@ namespace CysaVel.DownloadMultiThread
         /// Set by DownloadFile; until then Progress and ReadLength report zero.
         /// </summary>
         private DownloadMultiThreadBase m_manager;
+        private readonly object m_finishLock = new object();
         public DownloadModuleByConfig()
         {
 
@@ -134,15 +135,18 @@ namespace CysaVel.DownloadMultiThread
         /// </summary>
         protected void OnDownloadFinish()
         {
-            for (int i = 0; i < m_manager.Params.Length; i++)
+            lock (m_finishLock)
             {
-                if (m_manager.Params[i].DownloadState == DownloadState.Waiting)
+                for (int i = 0; i < m_manager.Params.Length; i++)
                 {
-                    m_manager.Params[i].DownloadState = DownloadState.Ready;
-                    Thread thread1 = new Thread(m_manager.Params[i].DownloadFileOnThread);
-                    thread1.IsBackground = true;
-                    thread1.Start();
-                    break;
+                    if (m_manager.Params[i].DownloadState == DownloadState.Waiting)
+                    {
+                        m_manager.Params[i].DownloadState = DownloadState.Ready;
+                        Thread thread1 = new Thread(m_manager.Params[i].DownloadFileOnThread);
+                        thread1.IsBackground = true;
+                        thread1.Start();
+                        break;
+                    }
                 }
             }
         }
