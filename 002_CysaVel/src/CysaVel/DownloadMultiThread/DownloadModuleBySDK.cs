@@ -150,7 +150,10 @@ namespace CysaVel.DownloadMultiThread
             Thread.Sleep(800);
             m_progress = 100;
             Thread.Sleep(800);
-            m_manager.DownloadFileState = DownloadState.Merging;
+            if (m_manager.DownloadFileState == DownloadState.Downloading)
+            {
+                m_manager.DownloadFileState = DownloadState.Merging;
+            }
         }
     }
 
