@@ -125,9 +125,14 @@ namespace CysaVel
 
                 if (item.trigger.modelData.type == "copy_ainm_end" && item !=  currentStep)
                 {
-                    // The skipped-from step is not cleared here, so its trigger may stay
+                    // The skipped-from step is cleared here, so its trigger does not stay
                     // registered.
+                    if (currentStep != null)
+                    {
+                        currentStep.Clear();
+                    }
                     currentIndex = i;
+                    currentStep = item;
                     item.Ready();
                     item.trigger.Trigger();
                     break;
@@ -153,7 +158,12 @@ namespace CysaVel
 
                 if (item.trigger.modelData.type == "dialog_end" && item != currentStep)
                 {
+                    if (currentStep != null)
+                    {
+                        currentStep.Clear();
+                    }
                     currentIndex = i;
+                    currentStep = item;
                     item.Ready();
                     item.trigger.Trigger();
                     break;
