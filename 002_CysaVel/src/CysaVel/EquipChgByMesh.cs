@@ -252,9 +252,8 @@ namespace CysaVel
 			}
 
 			/// <summary>
-			/// Drops the references and releases each asset by the path it was loaded from; the
-			/// skinned mesh path is released through the mesh loader even though it was loaded
-			/// through the prefab loader.
+			/// Drops the references and releases each asset by the path it was loaded from, through
+			/// the loader that loaded it.
 			/// </summary>
 			public void Clear()
 			{
@@ -271,7 +270,7 @@ namespace CysaVel
 				}
 				if (!string.IsNullOrEmpty(this.path_skinMesh))
 				{
-					AssetLoaderManager.Instance.meshLoader.Unload(this.path_skinMesh);
+					AssetLoaderManager.Instance.prefabLoader.Unload(this.path_skinMesh);
 				}
 				if (!string.IsNullOrEmpty(this.path_mesh))
 				{
