@@ -160,7 +160,7 @@ namespace CysaVel
 				fixPath = fileName;
 				if (!string.IsNullOrEmpty(directoryName))
 				{
-					fixPath = directoryName + "/" + fileName;
+					fixPath = directoryName.Replace("\\", "/") + "/" + fileName;
 				}
 				return fixPath;
 			}
@@ -255,8 +255,8 @@ namespace CysaVel
 			}
 			if (flag)
 			{
-				// This path passes no completion callback, so finCb is never invoked here.
-				this.StartBatchChange(false, null);
+				// finCb is passed on and invoked once every part has been applied.
+				this.StartBatchChange(false, finCb);
 			}
 			return gameObject;
 		}
