@@ -10,6 +10,7 @@ namespace CysaVel
     {
         int mStepGrpId;
         int mCurStepIdx;
+        bool mExiting;
 
         public ExeStepGrp() { }
 
@@ -43,7 +44,13 @@ namespace CysaVel
 
         public override void Exit()
         {
+            if (mExiting)
+            {
+                return;
+            }
+            mExiting = true;
             base.Exit();
+            mExiting = false;
         }
 
         public void AddStep(ExeStep exeStep)
@@ -60,6 +67,10 @@ namespace CysaVel
         /// </summary>
         void OnOneStepFin()
         {
+            if (mExiting)
+            {
+                return;
+            }
             ExeStep exeStep = GetNextStep();
             if (exeStep != null)
             {
