@@ -93,12 +93,13 @@ namespace CysaVel
         }
 
         /// <summary>
-        /// When group 0 finishes, the target group starts and mCurRunningStepGrpId stays 0.
+        /// When group 0 finishes, the target group starts and becomes mCurRunningStepGrpId.
         /// </summary>
         void OnStepGrpFin()
         {
             if(mCurRunningStepGrpId == 0)
             {
+                mCurRunningStepGrpId = targetStepGrpId;
                 child[targetStepGrpId].Enter();
             }
             else
