@@ -51,10 +51,10 @@ namespace CysaVel
 
         private void OnToggleTriangleBtn(SceneEvent evt)
         {
-            // The entry is the inverse of "bBtns2": it hides while the second row shows.
+            // The entry hides while the second row or the other-button panel shows.
             bool bValue = ownerPage.GetBoolOptionValue("bBtns2");
 
-            rootGo.SetActive(!bValue);
+            rootGo.SetActive(!(bValue || ownerPage.GetBoolOptionValue("bOtherBtnOpen")));
 
             if (bValue)
             {
