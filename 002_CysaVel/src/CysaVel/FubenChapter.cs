@@ -183,8 +183,12 @@ namespace CysaVel
                     return DictClassEnum.EliteCopy;
                 case FubenChapterEnum.TEAM:
                     return DictClassEnum.MultiplayerCopy;
+                case FubenChapterEnum.BIOGRAPHY:
+                    return DictClassEnum.BiographyCopy;
+                case FubenChapterEnum.RingTask:
+                    return DictClassEnum.RingTaskCopy;
             }
-            // Types with no mapping, such as BIOGRAPHY, RingTask and UNKONW, fall back to
+            // Types with no mapping, such as UNKONW, fall back to
             // NormalCopy.
             return DictClassEnum.NormalCopy;
         }
@@ -320,9 +324,9 @@ namespace CysaVel
                         return false;   // 精英关卡，未开放
                     }
                     break;
-                // The NORMAL type is gated by the Team_Copy module, and TEAM chapters have no
+                // The TEAM type is gated by the Team_Copy module, and NORMAL chapters have no
                 // module check here.
-                case FubenChapterEnum.NORMAL:
+                case FubenChapterEnum.TEAM:
                     if (!ModuleManager.Instance.IsUnlock(DictModuleEnum.Team_Copy))
                     {
                         return false;   // 组队副本，未开放
