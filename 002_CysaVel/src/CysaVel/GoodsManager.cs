@@ -448,6 +448,10 @@ public class GoodsManager
         }
 
         DictGoods.Model model = Goods.GetGoodsModel(goodsId);
+        if (model == null)
+        {
+            return ret;
+        }
         //武将升星道具类型
         if (model.goodsTypeId == (int)DictGoodsTypeEnum.HeroQualityStone)
         {
