@@ -344,8 +344,8 @@ namespace CysaVel
                     }
                 }
                 
-                // The exp preview always passes 1 as the bond level, not the hero's current one.
-                ret.InitData(hero.Id, retLevel, retLevelExp, hero.Quality, hero.Star, 1);
+                // The exp preview passes the hero's current bond level.
+                ret.InitData(hero.Id, retLevel, retLevelExp, hero.Quality, hero.Star, hero.ClosenessLevel);
 
                 if (clone)
                 {
@@ -659,6 +659,10 @@ namespace CysaVel
                 {
                     ((HeroDelegate)custom.customDelegate)(0, curHero, null, custom.customObj);
                 }
+            }
+            else
+            {
+                HandleNetError(receiveData, custom);
             }
         }
 
