@@ -98,21 +98,26 @@ namespace CysaVel
         }
 
         /// <summary>
-        /// One pass per frame. A finished cell is removed and the index stepped back, so the next
-        /// cell is not skipped.
+        /// One pass per frame over the cells scheduled when it starts; a cell that a callback
+        /// removed or rescheduled is left alone, and a finished cell is removed.
         /// </summary>
         private void OnUpdate()
         {
-            for (int i = 0; i < m_list.Count; i++)
+            Cell[] cells = m_list.ToArray();
+            for (int i = 0; i < cells.Length; i++)
             {
-                m_list[i].callBack();
-                if (!m_list[i].boop && m_list[i].autoDestory)
+                Cell cell = cells[i];
+                if (!m_list.Contains(cell))
                 {
-                    m_list[i].count--;
-                    if (m_list[i].count <= 0)
+                    continue;
+                }
+                cell.callBack();
+                if (!cell.boop && cell.autoDestory && m_list.Contains(cell))
+                {
+                    cell.count--;
+                    if (cell.count <= 0)
                     {
-                        m_list.RemoveAt(i);
-                        i--;
+                        m_list.Remove(cell);
                     }
                 }
             }
