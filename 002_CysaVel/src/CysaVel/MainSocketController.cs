@@ -201,7 +201,7 @@ namespace CysaVel
             {
                 // The waiting packets are copied out and the dictionary is cleared before
                 // resending. Send with isShowMask true re-registers the timeout, and because
-                // isReSend is false here, nothing is added back into sendPacketDict during the
+                // isReSend is true here, each packet is added back into sendPacketDict during the
                 // loop.
                 List<SocketPacket> socketPacketList = new List<SocketPacket>();
                 foreach (SocketPacket socketPacket in sendPacketDict.Values)
@@ -222,7 +222,7 @@ namespace CysaVel
                     // The per-opcode custom data is restored before Send, so the handler sees the
                     // same data it had on the first send.
                     SocketNetCustomDic.Instance.AddData(socketPacketList[nIndex].nOpCode, socketPacketList[nIndex].userCustomData);
-                    this.Send(socketPacketList[nIndex].nOpCode, socketPacketList[nIndex].kBody, socketPacketList[nIndex].receivedCode, socketPacketList[nIndex].socketHandler, true, false);
+                    this.Send(socketPacketList[nIndex].nOpCode, socketPacketList[nIndex].kBody, socketPacketList[nIndex].receivedCode, socketPacketList[nIndex].socketHandler, true, true);
                 }
             }
         }
