@@ -87,8 +87,20 @@ namespace CysaVel
 
                         List<NJG.UIMapIconBase> itemList = MiniMapMgr.Inst.minimap.GetMiniMapIconList();
 
-                        // A team list of one or fewer counts as not being in a team.
-                        if (null == TeamManager.Instance.TeamMemberList || TeamManager.Instance.TeamMemberList.Count <= 1)
+                        // A team list of one or fewer, or a player missing from the list, counts as
+                        // not being in a team.
+                        bool inTeam = false;
+                        if (null != TeamManager.Instance.TeamMemberList && TeamManager.Instance.TeamMemberList.Count > 1)
+                        {
+                            foreach (ClientSceneTeamMemberInfo member in TeamManager.Instance.TeamMemberList)
+                            {
+                                if (actor.instHeroData.player.playerID == member.PlayerId)
+                                {
+                                    inTeam = true;
+                                }
+                            }
+                        }
+                        if (!inTeam)
                         { //不在队伍中
                             foreach (NJG.UIMapIconBase icon in itemList)
                             {
