@@ -16,9 +16,10 @@ namespace CysaVel.PB
    
 
 		
-			// Unlike the scene drop handler, this line does not check m_battleView or
+			// Like the scene drop handler, this checks m_battleView and
 			// m_BattleEffectManager for null first.
-			SceneManager.Instance.m_battleView.m_BattleEffectManager.SceneBossDropShow(recInfo);
+			if (SceneManager.Instance.m_battleView != null && SceneManager.Instance.m_battleView.m_BattleEffectManager != null)
+				SceneManager.Instance.m_battleView.m_BattleEffectManager.SceneBossDropShow(recInfo);
 
          
             return 0;
