@@ -66,7 +66,7 @@ namespace CysaVel
                 rot.eulerAngles = eularAngle;
                 camPathGo[i].forwardControlPointLocal = rot * camPathGo[i].forwardControlPointLocal;
                 camPathGo[i].backwardControlPointLocal = rot * camPathGo[i].backwardControlPointLocal;
-                camPathGo[i].worldPosition = rot * camPathGo[i].worldPosition;
+                camPathGo[i].localPosition = rot * camPathGo[i].localPosition;
             }
         }
 
