@@ -258,8 +258,7 @@ namespace CysaVel {
 			// The attempt counts even when the request fails. That keeps the retry schedule
 			// advancing and bounded.
 			orderInfo.AddCheckCount();
-			// A failed HTTP check schedules no further poll, so the order stays in m_checkOrders
-			// without being re-checked.
+			// A failed HTTP check schedules the next poll on the same delay schedule.
 			if (bSuccess)
 			{
 				SCCheckOrder msg = (SCCheckOrder)receiveData.GetPacketBody((int)OpDefine.SCCheckOrder);
@@ -278,6 +277,10 @@ namespace CysaVel {
 				{
 					OnOrderNotSuc(orderInfo);
 				}
+			}
+			else
+			{
+				OnOrderNotSuc(orderInfo);
 			}
 		}
 
@@ -312,6 +315,10 @@ namespace CysaVel {
 				{
 					OnOrderNotSuc(orderInfo);
 				}
+			}
+			else
+			{
+				OnOrderNotSuc(orderInfo);
 			}
 		}
 
