@@ -389,18 +389,17 @@ namespace CysaVel
                     SceneManager.Instance.m_battleView.PlayerObjCtrl.actorUI.HideAutoRoute();
                 }
 
-                if (m_curItem != null)
-                {
-                    if (m_curItem.breakCB != null)
-                    {
-                        m_curItem.breakCB();
-                    }
-                    m_curItem = null;
-                }
+                RouteItem breakItem = m_curItem;
+                m_curItem = null;
 
                 SceneEvent_SceneToLogic_RequestCancleMove cancleMove = new SceneEvent_SceneToLogic_RequestCancleMove();
                 SceneEventManager.SendEvent(cancleMove);
                 LogFact.Inst().LogMsg("OnQuitRouteEvent()  取消寻路");
+
+                if (breakItem != null && breakItem.breakCB != null)
+                {
+                    breakItem.breakCB();
+                }
             }
         }
         private void OnTaskCellClick(SceneEvent evt)
@@ -414,18 +413,17 @@ namespace CysaVel
                 // task 10215.
                 SceneManager.Instance.m_battleView.PlayerObjCtrl.actorUI.HideAutoRoute();
 
-                if (m_curItem != null)
-                {
-                    if (m_curItem.breakCB != null)
-                    {
-                        m_curItem.breakCB();
-                    }
-                    m_curItem = null;
-                }
+                RouteItem breakItem = m_curItem;
+                m_curItem = null;
 
                 SceneEvent_SceneToLogic_RequestCancleMove cancleMove = new SceneEvent_SceneToLogic_RequestCancleMove();
                 SceneEventManager.SendEvent(cancleMove);
                 LogFact.Inst().LogMsg("OnQuitRouteEvent()  取消寻路");
+
+                if (breakItem != null && breakItem.breakCB != null)
+                {
+                    breakItem.breakCB();
+                }
             }
         }
     }
