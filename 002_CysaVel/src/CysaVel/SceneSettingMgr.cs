@@ -160,13 +160,15 @@ namespace CysaVel
                 switch (qualityLv)
                 {
                     case 0:
-                        // This is not null-checked like the far-plane lines above, so a missing
-                        // scene camera throws here at levels 0..2.
-                        SceneCameraMgr.Instance.sceneCamera.yMinLimit = 35;
+                        // Null-checked like the far-plane lines above, so a missing scene
+                        // camera is skipped at levels 0..2.
+                        if (null != SceneCameraMgr.Instance.sceneCamera)
+                            SceneCameraMgr.Instance.sceneCamera.yMinLimit = 35;
                         break;
                     case 1:
                     case 2:
-                        SceneCameraMgr.Instance.sceneCamera.yMinLimit = 0;
+                        if (null != SceneCameraMgr.Instance.sceneCamera)
+                            SceneCameraMgr.Instance.sceneCamera.yMinLimit = 0;
                         break;
                     default:
                         break;
