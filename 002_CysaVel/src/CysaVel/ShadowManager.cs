@@ -79,6 +79,7 @@ namespace CysaVel
                 if (node.m_shadowType != cfgEvt.shadowType)
                 {
                     node.Destroy();
+                    node.m_shadowType = ShadowType.None;
                     CreateShadow(node.m_actorCtrl, cfgEvt.shadowType);
                 }
             }
@@ -389,7 +390,7 @@ namespace CysaVel
                         GameObject obj = m_shadowObj as GameObject;
                         GameObjectPoolManager.Instance.Unspawn(obj);
                         UnityEngine.Object.DestroyImmediate(obj);
-                        obj = null;
+                        m_shadowObj = null;
                     }
                     break;
             }
