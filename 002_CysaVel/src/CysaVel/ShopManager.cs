@@ -380,7 +380,7 @@ namespace CysaVel
         #region private Timer
         /// <summary>
         /// Closes the store locally once the server clock passes the end time and stops the timer.
-        /// The registered close callback is not invoked here.
+        /// The registered close callback is invoked after the store is closed.
         /// </summary>
         private void MysteryEndTimer(string str)
         {
@@ -388,6 +388,10 @@ namespace CysaVel
             {
                 m_mysteryShopState = 0;
                 TimerFactory.GetInstance().Remove(m_mysteryTimerId);
+                if (m_mysteryShopCloseCallback != null)
+                {
+                    m_mysteryShopCloseCallback();
+                }
             }
         }
         #endregion
