@@ -38,7 +38,7 @@ namespace CysaVel
 
         /// <summary>
         /// With jump set, a skip page is opened whose callback stops playback. The start hooks run
-        /// even when the episode has no steps, and then nothing ends the dialog.
+        /// even when the episode has no steps, and then the dialog ends at once.
         /// </summary>
         public void PlayDialog(int dialogId, bool jump=false)
         {
@@ -55,6 +55,10 @@ namespace CysaVel
                 PlayNextStep();
             }
             OnPlayeStart();
+            if (m_steps.Count == 0)
+            {
+                StopPlay();
+            }
         }
 
         /// <summary>
