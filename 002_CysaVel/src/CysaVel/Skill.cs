@@ -218,7 +218,8 @@ namespace CysaVel
         public static int GetFirstLinkSkillId(int skillId)
         {
             var linkSkillDic = DictDataManager.Instance.dictHeroSkill.GetLinkSkill(skillId);
-            return linkSkillDic[1];
+            int firstSkillId;
+            return linkSkillDic.TryGetValue(1, out firstSkillId) ? firstSkillId : 0;
         }
 
         public static List<int> GetAttactSkillId(int HeroId)
