@@ -218,7 +218,7 @@ namespace CysaVel
             {
                 // Starts after atk, so each unordered pair is fought only once, with the lower
                 // index always in the same role.
-                for (int def = atk + 1; def < teams.Count-1; def++)
+                for (int def = atk + 1; def < teams.Count; def++)
                 {
                     CalculateArenaData calculate = new CalculateArenaData();
                     Dictionary<int, int> attacks = teams[atk];
@@ -234,10 +234,10 @@ namespace CysaVel
                     {
                         RandomUtil randomUtil = new RandomUtil();
                         randomUtil.SetSeed(DateTime.Now.Ticks);
-                        // Here the team from "attacks" is passed to the attacked side and
-                        // "defences" to the attacking side.
-                        ArenaManager.Instance.CurArenaInfo.BattleInfo.SetAttactedPlayerAndHeros(attacks,randomUtil);
-                        ArenaManager.Instance.CurArenaInfo.BattleInfo.SetAttactPlayerAndHeros(defences,randomUtil);
+                        // Here the team from "defences" is passed to the attacked side and
+                        // "attacks" to the attacking side.
+                        ArenaManager.Instance.CurArenaInfo.BattleInfo.SetAttactedPlayerAndHeros(defences,randomUtil);
+                        ArenaManager.Instance.CurArenaInfo.BattleInfo.SetAttactPlayerAndHeros(attacks,randomUtil);
                         SceneManager.Instance.PreapareArenaBattleData();
                         SceneManager.Instance.m_battleEngine.exportDataUtil = new ExportDataEmptyUtil(SceneManager.Instance.m_battleEngine);
                         SceneManager.Instance.StarRunning();
