@@ -131,6 +131,10 @@ namespace CysaVel
                     (netCustom.customDelegate as LogicDelegate)(0, receiveMsg, netCustom.customObj);
                 }
             }
+            else
+            {
+                LogicCommon.HandleNetError(receiveData,netCustom);
+            }
 
         }
     }
