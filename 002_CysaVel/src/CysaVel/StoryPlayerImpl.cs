@@ -97,7 +97,7 @@ namespace CysaVel
 
             //说明场景中已经有了动画保存的本地数据，只需要从本地数据中获取时间轴，
             //然后从中获取所有的sequencer，然后通过sequencer将保存在本地的音乐等播放即可
-            if (null != curPlayer && curPlayer.gameObject.name == storyRes)
+            if (null != curPlayer && curPlayer.gameObject.name == storyRes && null != m_curStoryObject)
             {
                 OnLoadResFin(storyRes, null);
             }
