@@ -133,6 +133,10 @@ namespace CysaVel
             {
                 BasicAttrInit(data.basicAttrList);
             }
+            else if (null != basicGrid)
+            {
+                UITools.CleanParentChlid(basicGrid.gameObject);
+            }
             #endregion
             #region 贴附称号属性
             for (int i = 0; i < attachTitleShowObjs.Count; i++)
@@ -141,9 +145,9 @@ namespace CysaVel
             }
             if (null != attachGrid)
             {
+                UITools.CleanParentChlid(attachGrid.gameObject);
                 if (data.randomAttrList.Count > 0 || data.fixedAttrList.Count > 0)
                 {
-                    UITools.CleanParentChlid(attachGrid.gameObject);
                     NoBasicAttrInit(data.fixedAttrList, addClone, attachGrid, true);
                     NoBasicAttrInit(data.randomAttrList, addClone, attachGrid, false);
                 }
@@ -154,9 +158,12 @@ namespace CysaVel
             {
                 advanceTitleShowObjs[i].SetActive((data.advancedAttrList.Count > 0));
             }
-            if (null != advanceGrid && data.advancedAttrList.Count > 0)
+            if (null != advanceGrid)
             {
                 UITools.CleanParentChlid(advanceGrid.gameObject);
+            }
+            if (null != advanceGrid && data.advancedAttrList.Count > 0)
+            {
                 NoBasicAttrInit(data.advancedAttrList, addClone, advanceGrid, true);
             }
             #endregion
