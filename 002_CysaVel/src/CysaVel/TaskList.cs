@@ -53,12 +53,12 @@ namespace CysaVel
 
                 // The cell's y value is moved by how far the scroll view has been dragged from its
                 // resting position. The main-line effect then shows only while the cell sits
-                // between the top of the view and that resting offset.
+                // between the captured top and bottom markers.
                 cellY = m_aniCell.transform.localPosition.y + (scrollY - m_scrollPos.y);
 
                 if (m_aniEffect != null)
                 {
-                    if (cellY <= 0 && cellY >= m_scrollPos.y)
+                    if (cellY <= m_topPos.y && cellY >= m_btmPos.y)
                     {
                         m_aniEffect.SetActive(true);
                     }
