@@ -444,7 +444,7 @@ namespace CysaVel
             string taskName = model.title;
             string taskStat = "2";
             
-            if(info.state == TaskInfo.TaskState.FINISHED && info.state == TaskInfo.TaskState.OK)
+            if(info.state == TaskInfo.TaskState.FINISHED || info.state == TaskInfo.TaskState.OK)
             {
                 taskStat = "1";
             }
@@ -513,7 +513,7 @@ namespace CysaVel
                             TaskTarget goal = info.goals[0];
                             // Guiding repeats only while progress is below the required count in
                             // targetNum2.
-                            if (goal.progress < m_curGuideTarget.targetNum2)
+                            if (m_curGuideTarget != null && goal.progress < m_curGuideTarget.targetNum2)
                             {
                                 DoTarget();
                             }
