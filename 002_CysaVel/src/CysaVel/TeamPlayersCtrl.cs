@@ -48,7 +48,7 @@ namespace CysaVel
                             // GetPlayerByGuid is dereferenced directly, so an hp export for a guid
                             // unknown to the engine would throw here.
                             long playerID = (long) SceneManager.Instance.m_battleEngine.GetPlayerByGuid(current.targetGUID).playerID;
-                            if (this.m_teammates.ContainsKey(playerID))
+                            if (this.m_teammates.ContainsKey(playerID) && (this.m_teammates[playerID] < this.uiiComp.teamRoles.Count))
                             {
                                 this.FreshHp(playerID);
                             }
@@ -63,7 +63,7 @@ namespace CysaVel
                         if (current2 != null)
                         {
                             long num2 = (long) SceneManager.Instance.m_battleEngine.GetPlayerByGuid(current2.targetGUID).playerID;
-                            if (this.m_teammates.ContainsKey(num2))
+                            if (this.m_teammates.ContainsKey(num2) && (this.m_teammates[num2] < this.uiiComp.teamRoles.Count))
                             {
                                 this.FreshMp(num2);
                             }
