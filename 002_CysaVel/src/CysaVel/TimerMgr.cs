@@ -150,7 +150,7 @@ namespace CysaVel
 
         public void SetUserData(int aId, string data)
         {
-            if (timerCache.ContainsKey(aId))
+            if (timerCache.ContainsKey(aId) && timerCache[aId].Key)
             {
                 // The cached pair is a struct, but Value is the same TTimerData object later moved
                 // to a live dictionary, so the write carries over.
@@ -169,7 +169,7 @@ namespace CysaVel
         public string GetUserData(int aId)
         {
             string result = string.Empty;
-            if (timerCache.ContainsKey(aId))
+            if (timerCache.ContainsKey(aId) && timerCache[aId].Key)
             {
                 result = timerCache[aId].Value.userData;
             }
