@@ -284,8 +284,8 @@ namespace CysaVel
             NetCustom customData = (NetCustom)receiveData.userCustomData;
             if (bSuccess)
             {
-                // The reply body is not read; an empty message is handed to the callback.
-                SCGetTitleDailyReward data = new SCGetTitleDailyReward();
+                // The reply body is read and handed to the callback.
+                SCGetTitleDailyReward data = (SCGetTitleDailyReward)receiveData.GetPacketBody(56904);
 
                 // 刷新俸禄红点
                 TipRedManager.Instance.UpdateDayJunGongTipRed(false);
