@@ -133,11 +133,11 @@ namespace CysaVel
             if (TongXuanManager.Instance.TongXuanInfo != null)
             {
                 int nextLevel = m_level + 1;
-                if (nextLevel>0)
+                if (nextLevel>0 && TongXuanManager.Instance.TongXuanInfo.StepsSection > 0)
                 {
                     // The next level is a step when it is a multiple of StepsSection; for example
                     // with a section of 10, level 9 gives next level 10, so it is a step. A
-                    // section of 0 would throw here.
+                    // section of 0 is skipped above.
                     stepRemainder = nextLevel % TongXuanManager.Instance.TongXuanInfo.StepsSection;
                 }
             }
