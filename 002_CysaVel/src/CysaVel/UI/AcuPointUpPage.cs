@@ -138,6 +138,10 @@ namespace CysaVel.UI
                 CreatGoods();
 
             }
+            else
+            {
+                UITools.CleanParentChlid(m_Grid.gameObject);
+            }
             RefreshData(m_Chongxue, false);
         }
 
@@ -240,7 +244,10 @@ namespace CysaVel.UI
                 sliderExp = m_Chongxue.LevelExp;
             }
             m_SkillLv.text = LanguageManager.Instance.GetText("common", "level") + m_Chongxue.Level;
-            m_SliderLb.text = cx .LevelExp+ "/" + cx.GetNeedExp(cx.Level + 1);
+            if (m_AddExp == 0 || cx.Level < cx.GetMaxLevel())
+            {
+                m_SliderLb.text = cx .LevelExp+ "/" + cx.GetNeedExp(cx.Level + 1);
+            }
             // Dividing by the requirement for the next level gives a fraction; for example 30 of
             // 120 experience gives 0.25.
             m_ExpSd.value = sliderExp / m_Chongxue.GetNeedExp(m_Chongxue.Level + 1);
@@ -251,7 +258,10 @@ namespace CysaVel.UI
                 m_NeedMoney.gameObject.SetActive(true);
                 m_NeedMoneyLb.text = cx.GetNeedGoldForExp(m_AddExp).ToString();
                 m_UpNeedMoney = cx.GetNeedGoldForExp(m_AddExp);
-                m_ExpSB.barSize = (float)cx.LevelExp / (float)cx.GetNeedExp(cx.Level + 1);
+                if (cx.Level < cx.GetMaxLevel())
+                {
+                    m_ExpSB.barSize = (float)cx.LevelExp / (float)cx.GetNeedExp(cx.Level + 1);
+                }
             }
             else
             {
@@ -377,6 +387,10 @@ namespace CysaVel.UI
                 GameAudioMgr.Inst.Play("acupointLvUp");
                 UpSliderEffect();
                 RefreshChongxueInfo(m_Chongxue.Id);
+            }
+            else
+            {
+                m_IsCanMoneyUp = true;
             }
         }
 
