@@ -69,6 +69,10 @@ namespace CysaVel.UI
             m_Num.text = "+" + ((int)m_CurExpLb).ToString();
             if (m_CurExpLb >= m_Totle)
             {
+                while (m_CurLv < m_ToHero.Level)
+                    UpToDo();
+                m_CurExp = m_ToHero.LevelExp;
+                m_Slider.value = m_CurExp / m_FromHero.GetLevelUpNeedExp(m_CurLv + 1);
                 m_IsCan = false;
                 return;
             }
