@@ -170,8 +170,10 @@ namespace CysaVel.UI
             m_data_type = Type.Num;
             m_data_curNum = num;
             m_data_autoGray = autoGray;
-            // Switches to a fixed value but never unregisters an earlier sync subscription, so a
-            // later balance update can overwrite this number.
+            // Switches to a fixed value and drops an earlier sync subscription, so balance
+            // updates no longer overwrite this number.
+            if (m_data_sync)
+                UserManager.Instance.UnRegisterEconomyUpdate(OnSyncEconomyNum);
             m_data_sync = false;
             SetNumShow(true);
             UpdateNumShow();
@@ -200,6 +202,8 @@ namespace CysaVel.UI
             m_data_needNum = needNum;
             m_data_autoGray = autoGray;
 
+            if (m_data_sync)
+                UserManager.Instance.UnRegisterEconomyUpdate(OnSyncEconomyNum);
             m_data_sync = false;
             SetNumShow(true);
             UpdateNumShow();
