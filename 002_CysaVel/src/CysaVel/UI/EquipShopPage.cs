@@ -34,7 +34,7 @@ namespace CysaVel.UI
         public UIScrollView m_possibleSel;
         private float m_boxEffectTime = 3f;
         /// <summary>
-        /// Blocks more draw clicks from the box effect until the result page opens.
+        /// Blocks more draw clicks from the box effect until the result page opens or the draw fails.
         /// </summary>
         private bool m_isClickBtn;
 
@@ -268,8 +268,8 @@ namespace CysaVel.UI
         //光效延时
         private IEnumerator RequestEquipLotteryBoxEffect(EquipLotteryType lotteryType, CSShopChouKaOneTime.ShopChouKaType shopChouKaType)
         {
-            // Set before the wait so clicks during the 3-second box effect are ignored; reset only
-            // when the result page opens.
+            // Set before the wait so clicks during the 3-second box effect are ignored; reset when
+            // the result page opens or the draw request fails.
             m_isClickBtn = true;
             SwitchBoxEffectState(true);
             // The request is sent only after the box effect has played for m_boxEffectTime
@@ -315,7 +315,7 @@ namespace CysaVel.UI
         {
             // Refreshes even when the draw fails; the ten-draw callback refreshes only on success.
             RefreshInfo();
-            // On failure m_isClickBtn stays true, so the draw buttons stay blocked.
+            // On failure m_isClickBtn is cleared so the draw buttons work again.
             if (errorCode == 0)
             {
                 SingleObject singleObject = new SingleObject();
@@ -323,6 +323,10 @@ namespace CysaVel.UI
                 List<SingleObject> singleObjectList = new List<SingleObject>();
                 singleObjectList.Add(singleObject);
                 OpenShopResultPage(singleObjectList);
+            }
+            else
+            {
+                m_isClickBtn = false;
             }
         }
 
@@ -354,6 +358,10 @@ namespace CysaVel.UI
                 List<SingleObject> singleObjectList = new List<SingleObject>();
                 singleObjectList = extraObj as List<SingleObject>;
                 OpenShopResultPage(singleObjectList);
+            }
+            else
+            {
+                m_isClickBtn = false;
             }
         }
 
