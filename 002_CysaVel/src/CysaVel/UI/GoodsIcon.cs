@@ -140,6 +140,10 @@ namespace CysaVel.UI
             m_data_type = Type.Num;
             m_data_curNum = num;
             m_data_autoGray = autoGray;
+            if (m_data_sync)
+            {
+                UserManager.Instance.UnRegisterGoodsUpdate(OnSyncGoodsNum);
+            }
             m_data_sync = false;
             SetNumShow(true);
             UpdateNumShow();
@@ -218,6 +222,10 @@ namespace CysaVel.UI
             m_data_curNum = curNum;
             m_data_needNum = needNum;
             m_data_autoGray = autoGray;
+            if (m_data_sync)
+            {
+                UserManager.Instance.UnRegisterGoodsUpdate(OnSyncGoodsNum);
+            }
             m_data_sync = false;
             SetNumShow(true);
             UpdateNumShow();
@@ -448,12 +456,15 @@ namespace CysaVel.UI
         {
             if (m_isShowNeedEnough)
             {
-                // The shortage tag is only turned on here; once enough goods are held it is not
-                // hidden again while the flag stays set.
+                // The shortage tag is shown while goods are short and hidden once enough are held.
                 if (m_data_curNum < m_data_needNum)
                 {
                     m_noenough.gameObject.SetActive(true);
                     m_noenough.text = "[de5454]（" + LanguageManager.Instance.GetText("common", "noenough") + "）[-]";
+                }
+                else
+                {
+                    m_noenough.gameObject.SetActive(false);
                 }
 
             }
