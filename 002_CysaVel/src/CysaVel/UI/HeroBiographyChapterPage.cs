@@ -65,8 +65,8 @@ namespace CysaVel.UI
             UITools.CleanParentChlid(m_grid.gameObject);
             // Clears first, then waits half a second before filling the grid.
             yield return new WaitForSeconds(0.5f);
-            // Created lazily here, so UpdateRewardBoxs would fail on a null list if a covering
-            // page closed before the chapter reply arrived.
+            // Created lazily here, so UpdateRewardBoxs skips the refresh while the list is still
+            // null if a covering page closed before the chapter reply arrived.
             if(m_chapterList == null)
             {
                 m_chapterList = new Dictionary<int, HeroBiographyChapterItem>();
@@ -92,6 +92,10 @@ namespace CysaVel.UI
 
         private void UpdateRewardBoxs()
         {
+            if (m_chapterList == null)
+            {
+                return;
+            }
             foreach(var item in m_chapterList)
             {
                 // Each key must still exist in BiographyChapterList, or the indexer throws.
