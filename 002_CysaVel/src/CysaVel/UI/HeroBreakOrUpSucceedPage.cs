@@ -142,8 +142,8 @@ namespace CysaVel.UI
             }
 
           
-            // Input stays locked from here until the animation ends. AllEnd only sets PageIsDone
-            // and does not turn the lock off.
+            // Input stays locked from here until the animation ends. AllEnd sets PageIsDone
+            // and turns the lock off.
             m_Lock.gameObject.SetActive(true);      //动画期间锁操作
 
             InitActiveGameObject();
@@ -522,7 +522,7 @@ namespace CysaVel.UI
         //所有状态执行完毕后调用
         void AllEnd()
         {
-            m_Lock.gameObject.SetActive(true);
+            m_Lock.gameObject.SetActive(false);
             PageIsDone = true;
 
         }
