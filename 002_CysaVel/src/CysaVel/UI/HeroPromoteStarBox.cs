@@ -111,7 +111,7 @@ namespace CysaVel.UI
                 m_money.gameObject.SetActive(false);
                 m_lvlimt.gameObject.SetActive(true);
                 m_lvlimt.color = UICommon.Color_NoEnoughMoney;
-                m_lvlimt.text = string.Format(LanguageManager.Instance.GetText("zhenRong", "needlvlb"), m_Hero.GetQualityUpHeroLevelLimit(m_Hero.Quality+1));
+                m_lvlimt.text = string.Format(LanguageManager.Instance.GetText("zhenRong", "needlvlb"), m_Hero.GetStarUpNeedLevel(m_Hero.Star + 1));
             }
             else
             {
