@@ -467,7 +467,7 @@ namespace CysaVel.UI
                 {
                     if (callback != null)
                     {
-                        // On success the callback still gets null, not the created icon.
+                        // On a failed load the callback gets null.
                         callback(null);
                     }
                     return;
@@ -480,7 +480,7 @@ namespace CysaVel.UI
 
                 if (null != callback)
                 {
-                    callback(null);
+                    callback(talismanIcon);
                 }
 
             });
