@@ -147,6 +147,9 @@ namespace CysaVel.UI
 			var data = ActivityManager.Instance.MonthSignData;
 			if (data != null)
 			{
+				m_monthSignInfo.Clear();
+				topInfo.Clear();
+				btmInfo.Clear();
 				m_monthSignInfo.AddRange(data.listInfo);
 				m_reSignNum = data.reSignDay;
 				m_curReSignCost = data.reSignCost;
@@ -181,6 +184,15 @@ namespace CysaVel.UI
 
 		public void InitPage()
 		{
+			foreach (var icon in this.itemList)
+			{
+				if (icon != null)
+				{
+					Object.Destroy(icon.gameObject);
+				}
+			}
+			this.itemList.Clear();
+			m_curSignNum = 0;
 			foreach (var info in topInfo)
 			{
 				var reward = new Reward(info.info[0].classId, info.info[0].objId, info.info[0].valNum);
@@ -272,6 +284,15 @@ namespace CysaVel.UI
 
 		public void InitBtmLab()
 		{
+			foreach (var ani in m_boxAni)
+			{
+				if (ani != null)
+				{
+					Object.Destroy(ani);
+				}
+			}
+			m_boxAni.Clear();
+			m_isGet.Clear();
 			int num = 0;
 			foreach (var lab in m_btmLab)
 			{
