@@ -109,9 +109,9 @@ namespace CysaVel.UI
 
         private void SetAnchorForTitleRoot(UIWidget parent, UIWidget widget)
         {
-            // Both horizontal anchors measure from the parent's left edge.
+            // The left anchor measures from the parent's left edge, the right from its right edge.
             widget.leftAnchor.relative = 0;
-            widget.rightAnchor.relative = 0;
+            widget.rightAnchor.relative = 1;
 
             widget.leftAnchor.absolute =  405 ;
             widget.rightAnchor.absolute = 0;
@@ -119,9 +119,9 @@ namespace CysaVel.UI
 
         private void SetAnchorFortBackRoot(UIWidget parent, UIWidget widget)
         {
-            // Both horizontal anchors measure from the parent's right edge, with the right side
-            // 1120 to its left.
-            widget.leftAnchor.relative = 1;
+            // The left anchor measures from the parent's left edge; the right side sits 1120 to
+            // the left of the parent's right edge.
+            widget.leftAnchor.relative = 0;
             widget.rightAnchor.relative = 1;
 
             widget.leftAnchor.absolute = 0;
