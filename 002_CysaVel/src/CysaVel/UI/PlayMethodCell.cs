@@ -231,7 +231,8 @@ namespace CysaVel.UI
             }
             // The timer ticks every 1000 ms and repeats. Its id is kept so OnDestroy can remove
             // it. This timer starts even while convoy is locked.
-            m_convoyTimeId = TimerFactory.GetInstance().CreateAndStart(1000, UpdateConvoyTime, true, false, true);
+            if (m_convoyTimeId == 0)
+                m_convoyTimeId = TimerFactory.GetInstance().CreateAndStart(1000, UpdateConvoyTime, true, false, true);
         }
         /// <summary>
         /// Timer callback. It only refreshes the official-skill line and leaves the tries text as
@@ -437,9 +438,10 @@ namespace CysaVel.UI
             // Called once right away so the banner is correct before the first timer tick, one
             // second later.
             RefreshTime(string.Empty);
-            // Unlike the Wulin timer, this is not guarded. A second Init on the same cell starts
-            // another timer and overwrites the stored id.
-            m_YewaiBossTimerId = TimerFactory.GetInstance().CreateAndStart(1000, RefreshTime, true, false, true);
+            // Like the Wulin timer, this is guarded so a second Init on the same cell does not
+            // start another timer.
+            if (m_YewaiBossTimerId == 0)
+                m_YewaiBossTimerId = TimerFactory.GetInstance().CreateAndStart(1000, RefreshTime, true, false, true);
         }
 
         /// <summary>
