@@ -34,6 +34,7 @@ namespace CysaVel.UI
         public UILabel m_goodNum;
         public UILabel m_noGoodsLb;
         public UILabel materialPriceLabel;
+        private GoodsIcon m_costIcon;
 
         public UIToggle m_autoMoney;//是否自动使用钻石
         public GameObject m_leftBtnObj;
@@ -298,7 +299,13 @@ namespace CysaVel.UI
             Item resetMaterialItem = m_data.resetMaterial;
             if (resetMaterialItem != null)
             {
+                // Only the earlier icon goes: the labels below are children of m_goodIcon too.
+                if (m_costIcon != null)
+                {
+                    Destroy(m_costIcon.gameObject);
+                }
                 GoodsIcon goodIcon = IconFact.CreateGoodsIcon(resetMaterialItem.ObjId,null);
+                m_costIcon = goodIcon;
                 UITools.AddChildAutoDepth(goodIcon.gameObject, m_goodIcon);
                 int goodsNum = GoodsManager.Instance.GetGoodsNum(resetMaterialItem.ObjId);
                 string goodsNumStr = goodsNum.ToString();
