@@ -182,9 +182,13 @@ namespace CysaVel.UI
 
         public void InitLeftTab()
         {
+            foreach (var old in m_leftTabList)
+            {
+                GameObject.DestroyImmediate(old.gameObject);
+            }
             m_leftTabList.Clear();
 
-            // The day tabs are built new each time without removing the old ones, and the object
+            // The day tabs are built new each time after removing the old ones, and the object
             // name holds the zero-based index.
             for (int i = 0; i < 5; i++)
             {
@@ -201,6 +205,7 @@ namespace CysaVel.UI
             m_leftGrid.GetComponent<UIGrid>().repositionNow = true;
             // Setting the toggle and calling openLeftTab brings the top tabs for today; the
             // firstOpen flag lets this first call through.
+            firstOpen = true;
             m_leftTabList[m_today - 1].GetComponent<UIToggle>().Set(true);
             m_curLeft = m_today - 1;
             m_leftTabList[m_today - 1].GetComponent<SevenDayLeftTab>().openLeftTab(m_curLeft.ToString());
