@@ -248,6 +248,7 @@ namespace CysaVel.UI
                 if (m_ZhenYan.Level < m_ZhenYan.GetMaxLevel())
                 {
                     m_ZhenYanUpObj.SetActive(true);
+                    m_UnLockDes.SetActive(false);
                     m_MaxLevelLb.gameObject.SetActive(false);
                     // Costs are read for Level + 1, the level being bought. This branch only runs
                     // below max level, so that level exists.
