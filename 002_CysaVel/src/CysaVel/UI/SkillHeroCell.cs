@@ -105,6 +105,10 @@ namespace CysaVel.UI
             {
                 SkillPage page = UIPageManager.Instance.GetPage("Skill/SkillPage") as SkillPage;
                 page.OnClickHeroToggleRefresh(m_HeroId);
+                if (m_methodHeroCallBack != null)
+                {
+                    m_methodHeroCallBack(m_HeroId);
+                }
             }
         }
         #endregion
