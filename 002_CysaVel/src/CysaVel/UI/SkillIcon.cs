@@ -103,12 +103,13 @@ namespace CysaVel.UI
         }
 
         /// <summary>
-        /// The handler is added with +=, so repeated calls stack the handlers.
+        /// The handler is removed before it is added, so repeated calls keep a single handler.
         /// </summary>
         public void SetShowRideSkillTip(RideSkill s)
         {
             m_RideSkill = s;
             EnableCollider = true;
+            UIEventListener.Get(m_bg.gameObject).onPress -= OpenRideSkillTip;
             UIEventListener.Get(m_bg.gameObject).onPress += OpenRideSkillTip;
         }
 
