@@ -79,7 +79,7 @@ namespace CysaVel.UI
                     string desc = "[73f470]" + LanguageManager.Instance.GetText("skill", "activeCondition") + "：[-]";
                     desc += string.Format(LanguageManager.Instance.GetText("skill", "noSkillLv"),
                         SkillManager.Instance.GetSkillByHeroId(m_Skill.HeroId, m_Skill.GetPreSkillId()).GetName(),
-                        SkillManager.Instance.GetSkillByHeroId(m_Skill.HeroId, m_Skill.GetPreSkillId()).Level);
+                        m_Skill.GetPreSkillLevel());
                     m_lockDecs.text = desc;
                 }
             }
@@ -119,7 +119,7 @@ namespace CysaVel.UI
                 {
                     m_lockDecs.text = string.Format(LanguageManager.Instance.GetText("skill", "noSkillLv"),
                         SkillManager.Instance.GetSkillByHeroId(m_Skill.HeroId, m_Skill.GetPreSkillId()).GetName(),
-                        SkillManager.Instance.GetSkillByHeroId(m_Skill.HeroId, m_Skill.GetPreSkillId()).Level);
+                        m_Skill.GetPreSkillLevel());
                     return m_Skill.IsUnlock();
                 }
             }
