@@ -219,8 +219,8 @@ namespace CysaVel.UI{
 
         protected IEnumerator SweepExtraItemAnim()     //扫荡后额外奖励依次显示的动画
         {
-            // Only starts when an icon exists at the current index; with no extra rewards nothing
-            // runs, AllEnd is never reached and m_Lock stays active.
+            // Only animates when an icon exists at the current index; with no extra rewards it
+            // goes straight to AllEnd so m_Lock is released.
             if (this.m_extraGrid.transform.childCount - 1 >= m_CurExtraItemIndex)
             {
                 GameObject Icon = this.m_extraGrid.GetChild(this.m_CurExtraItemIndex).gameObject;
@@ -233,6 +233,10 @@ namespace CysaVel.UI{
                 scale.PlayForward();
                 yield return new WaitForSeconds(0.1f);
                 StartCoroutine(AddExtraItemIndex());               
+            }
+            else
+            {
+                this.AllEnd();
             }
         }
         /// <summary>
