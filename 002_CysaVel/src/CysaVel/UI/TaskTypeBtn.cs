@@ -55,14 +55,14 @@ namespace CysaVel.UI
         /// </summary>
         public void SetPressed(bool b)
         {
-            // Selecting or clearing the button hides the title list. Only selecting calls
+            // The title list is shown only when selected and the type is neither daily nor achievement. Only selecting calls
             // FreshData, which returns early for daily and achievement types.
             m_pressed = b;
             m_imgOn.gameObject.SetActive(m_pressed);
             m_imgOff.gameObject.SetActive(!m_pressed);
             m_imgName.spriteName = m_pressed ?m_onImg:m_offImg;
             m_imgName.MakePixelPerfect();
-            m_titleList.gameObject.SetActive(false);
+            m_titleList.gameObject.SetActive(b && m_type != (int)PB.TaskInfo.TaskType.DAILY && m_type != (int)PB.TaskInfo.TaskType.ACHIEVEMENT);
             if (b)
             {
                 m_titleList.FreshData(m_type);
