@@ -171,6 +171,7 @@ namespace CysaVel.UI
             }
 
             m_titleGrid.Reposition();
+            SetScrollViewOffset();
             yield return null;
         }
 
@@ -243,6 +244,7 @@ namespace CysaVel.UI
             else
             {
                 LoadCurAndNotGetTitle();
+                SetScrollViewOffset();
             }
         }
 
@@ -425,8 +427,8 @@ namespace CysaVel.UI
 
             //  当前属性值
             UITools.CleanParentChlid(m_nextAttGrid.gameObject);
-            // nextTitle is used without a null check, even though InitProgress checks it.
-            Dictionary<AttributeEnum, Attribute> nextAttdic = nextTitle.GetAttributeDict();
+            // At the top rank there is no next title, so this grid stays empty.
+            Dictionary<AttributeEnum, Attribute> nextAttdic = nextTitle != null ? nextTitle.GetAttributeDict() : new Dictionary<AttributeEnum, Attribute>();
             foreach (Attribute value in nextAttdic.Values)
             {
                 if (creatNum < 5)
