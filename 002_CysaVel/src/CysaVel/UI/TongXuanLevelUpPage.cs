@@ -184,13 +184,14 @@ namespace CysaVel.UI
         }
 
         /// <summary>
-        /// The field is passed in but never reset here, so a cost of zero with no gold entry keeps
-        /// the earlier value.
+        /// The field is passed in and reset here, so a row with no gold entry leaves a gold cost of
+        /// zero.
         /// </summary>
         void SetNeedGoldNumLab(ref int needGoldNum, DictTongxuanLevelUpInfo.Model tongXuanLevelUpInfo)
         {
             m_needGoldLab.text = string.Empty;
             m_needGoldObj.SetActive(false);
+            needGoldNum = 0;
             List<Item> needEcomList = new List<Item>();
             needEcomList = GetItemListByType(DictClassEnum.Player, tongXuanLevelUpInfo);
             if (needEcomList != null && needEcomList.Count > 0)
