@@ -61,9 +61,9 @@ namespace CysaVel.UI
                     m_Sprite.height = 45;
                     EventDelegate addGuildMoneyBtnEvent = new EventDelegate(this.gameObject.GetComponent<TopBarCell>(),"OnClickAddGuildMoney");
                     m_Btn.onClick.Add(addGuildMoneyBtnEvent);
-                    // OnDestroy removes this callback from the same power-update list, so keep the
+                    // OnDestroy removes this callback from the same economy-update list, so keep the
                     // two calls in step.
-                    UserManager.Instance.RegisterPowerUpdate(RefreshGuilidMoney);
+                    UserManager.Instance.RegisterEconomyUpdate(RefreshGuilidMoney);
                     break;
                 default:
                     break;
@@ -153,7 +153,7 @@ namespace CysaVel.UI
                     UserManager.Instance.UnRegisterPowerUpdate(RefreshPower);
                     break;
                 case TopBar.TopType.UnionCoin:
-                    UserManager.Instance.UnRegisterPowerUpdate(RefreshGuilidMoney);
+                    UserManager.Instance.UnRegisterEconomyUpdate(RefreshGuilidMoney);
                     break;
                 default:
                     break;
