@@ -70,8 +70,8 @@ namespace CysaVel.UI
 
             // Each call may clear m_isCorrect and log an error, so an unmapped type logs twice per
             // Init.
-            m_activeLabSpr.spriteName = GetLabSprName(Type,false);
-            m_unactiveLabSpr.spriteName = GetLabSprName(Type,true);
+            m_activeLabSpr.spriteName = GetLabSprName(Type,true);
+            m_unactiveLabSpr.spriteName = GetLabSprName(Type,false);
 
             // Resizes each widget to the native size of its newly assigned sprite, because the
             // label images differ in width.
