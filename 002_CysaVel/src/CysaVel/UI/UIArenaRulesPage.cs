@@ -145,9 +145,10 @@ public class UIArenaRulesPage : UIPage
 			if (ArenaManager.Instance.CurArenaInfo.CurRank != 0 && ArenaManager.Instance.CurArenaInfo.CurRank <= dictValue.rank && !b)
 			{
 				b = true;
+				m_rankObj.SetActive(true);
 				SetCanGetReward( rewards);
 			}
-			else
+			else if (!b)
 			{
 				m_rankObj.SetActive(false);
 			}
