@@ -287,9 +287,15 @@ namespace CysaVel.UI
             else
             {
 
-                // This path adds talismans for every category, while the DelayLoad path adds them
-                // only for ALL.
-                m_loadCoroutine = StartCoroutine(DelayLoadTalismanInfo());
+                // As on the DelayLoad path, talismans are added only for ALL.
+                if (m_Type == BagType.ALL && m_talismanDatas.Count > 0)
+                {
+                    m_loadCoroutine = StartCoroutine(DelayLoadTalismanInfo());
+                }
+                else
+                {
+                    AddEmptyIcon(m_tabIconNum);
+                }
             }
 
 
