@@ -774,8 +774,8 @@ namespace CysaVel.UI
                     continue;
                 }
 
-                Int32 iHeroid = m_BattlePlace[i].m_HeroId;
-                Int32 kHeroid = m_BattlePlace[k].m_HeroId;
+                Int32 iHeroid = m_Team.ContainsKey(i) ? m_Team[i] : -1;
+                Int32 kHeroid = m_Team.ContainsKey(k) ? m_Team[k] : -1;
 
                 if (iHeroid < 0)
                 {
