@@ -21,8 +21,8 @@ namespace CysaVel.UI
             // itself.
             tween.value = 1.0f;
 
-            // false keeps the handler registered, so repeated fades reuse it.
-            EventDelegate.Add(tween.onFinished, OnTweenFin, false);
+            // true removes the handler after it fires once, so a later fade-out does not close the page.
+            EventDelegate.Add(tween.onFinished, OnTweenFin, true);
 
             TweenAlpha.Begin(tween.gameObject, playSpeed, 0.0f);
         }
