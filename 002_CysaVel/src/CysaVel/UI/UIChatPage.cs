@@ -128,6 +128,7 @@ namespace CysaVel.UI
 			}
 			for (int i = 0; i < m_tabBtnList.Count; ++i)
 			{
+				UIEventListener.Get(m_tabBtnList[i].gameObject).onClick -= OnTogglesChange;
 				UIEventListener.Get(m_tabBtnList[i].gameObject).onClick += OnTogglesChange;
 				// Sharing this page's instance id as the toggle group makes the tabs mutually
 				// exclusive.
