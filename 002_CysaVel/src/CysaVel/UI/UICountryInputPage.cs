@@ -66,9 +66,8 @@ namespace CysaVel.UI
 
         private void SerKing()
         {
-            // The royal notice is sent from the label's displayed text. The officials' notice is
-            // sent from UIInput.value.
-            CountryManager.Instance.WriteHuangBang(this.m_Inptut.label.text, new LogicDelegate(this.KingCallBack), null);
+            // The royal notice and the officials' notice are both sent from UIInput.value.
+            CountryManager.Instance.WriteHuangBang(this.m_Inptut.value, new LogicDelegate(this.KingCallBack), null);
         }
 
         private void SerOfficer()
