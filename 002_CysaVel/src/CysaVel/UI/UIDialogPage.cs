@@ -167,10 +167,13 @@ namespace CysaVel.UI
                 }
                 UITools.CleanParentChlid(m_hero.gameObject);
                 UITools.CleanParentChlid(m_heroRight.gameObject);
-                // An empty resModel leaves both anchors empty. It also returns before the
-                // background fade, and PageIsDone is never set.
+                // An empty resModel leaves both anchors empty. It shows the text and marks the
+                // page done, but returns before the background fade.
                 if (m.resModel == null || m.resModel.Length == 0)
                 {
+                    player = null;
+                    showContent();
+                    PageIsDone = true;
                     return;
                 }
 
@@ -210,7 +213,10 @@ namespace CysaVel.UI
             else
             {
                 showContent();
-                PlayHeroModelAni();
+                if (player != null)
+                {
+                    PlayHeroModelAni();
+                }
             }
 
             if (m_updatePlayer)
