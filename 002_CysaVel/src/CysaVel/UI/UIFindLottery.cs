@@ -58,6 +58,10 @@ namespace CysaVel.UI
         Reward m_reward;
         List<Reward> m_rewards;
         bool m_IsTen = false;
+        /// <summary>
+        /// True from a draw request until its reward page opens, so no second draw starts meanwhile.
+        /// </summary>
+        bool m_isDrawing = false;
 
         /// <summary>
         /// Shared duration in seconds for the open and leave tweens.
@@ -128,6 +132,7 @@ namespace CysaVel.UI
                 m_RedPoint.gameObject.SetActive(false);
             }
             // From here on Update refreshes the free-draw labels every frame.
+            m_isDrawing = false;
             m_isGo = true;
         }
 
@@ -318,19 +323,26 @@ namespace CysaVel.UI
             {
                 page.Init(m_reward, UILotteryGetGoodsPage.LotteryGetType.LOTTERYGOLD);
             }
+            m_isDrawing = false;
         }
         #region button
         public void OnClickOneMoney()
         {
+            if (m_isDrawing)
+            {
+                return;
+            }
             if (m_Data.IsCanFreeFind())
             {
                 // The free flag is sent with the request, so a free draw needs no gold check here.
+                m_isDrawing = true;
                 LotteryManager.Instance.RequestOneMoneyLottery(m_Data.IsCanFreeFind(),OneCallBack);
             }
             else
             {
                 if(UserManager.Instance.GetCurPlayerEconomy(EconomyEnum.Gold) >= LotteryData.OneMoneyCout())
                 {
+                    m_isDrawing = true;
                     LotteryManager.Instance.RequestOneMoneyLottery(m_Data.IsCanFreeFind(),OneCallBack);
                 }
                 else
@@ -342,8 +354,7 @@ namespace CysaVel.UI
 
         void OneCallBack(int errorCode, object extraObj, object customObj)
         {
-            // On a nonzero error code nothing happens, so the screen stays as it is and no
-            // animation plays.
+            // On a nonzero error code the screen stays as it is and no animation plays.
             if (errorCode == 0)
             {
                 // If extraObj is not a Reward this gives null, and the reward page receives null.
@@ -352,13 +363,22 @@ namespace CysaVel.UI
                 MoveAniGo();
                 GameAudioMgr.Inst.Play("drawCard");
             }
+            else
+            {
+                m_isDrawing = false;
+            }
         }
 
         public void OnClickTenMoney()
         {
+            if (m_isDrawing)
+            {
+                return;
+            }
             // There is no free path for ten draws; gold is always checked before the request.
             if(UserManager.Instance.GetCurPlayerEconomy(EconomyEnum.Gold) >= LotteryData.TenMoneyCout())
             {
+                m_isDrawing = true;
                 LotteryManager.Instance.RequestTenMoneyLottery(TenCallBack);
             }
             else
@@ -375,6 +395,10 @@ namespace CysaVel.UI
                 m_IsTen = true;
                 MoveAniGo();
                 GameAudioMgr.Inst.Play("drawCard");
+            }
+            else
+            {
+                m_isDrawing = false;
             }
         }
 
