@@ -59,15 +59,15 @@
          /// </summary>
          private int AllOpenCostRuby(int time)
          {
-             // Sums the per-open price over every floor. Opens whose index reaches the maximum are
-             // skipped. For example, with 1 of 3 opened and time 2, only index 2 is priced,
-             // because index 3 fails the "< max" test.
+             // Sums the per-open price over every floor. Opens whose index passes the maximum are
+             // skipped. For example, with 1 of 3 opened and time 3, only indices 2 and 3 are priced,
+             // because index 4 fails the "<= max" test.
              int cost = 0;
              for (int i = 0; i < m_Levels.Count; i++)
              {
                  for (int j = 1; j <= time; j++)
                  {
-                     if (m_Levels[i].HaveRandRewardCount + j < m_Levels[i].RandRewardMaxCount)
+                     if (m_Levels[i].HaveRandRewardCount + j <= m_Levels[i].RandRewardMaxCount)
                      {
                          cost += m_Levels[i].GetRandRewardCostRuby(m_Levels[i].HaveRandRewardCount + j);
                      }
