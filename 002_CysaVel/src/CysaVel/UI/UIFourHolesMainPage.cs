@@ -106,12 +106,14 @@ namespace CysaVel.UI
             IsShowSweepPage();
             m_rewardTip.Init(TipRedShowType.FourHolesReward);
             UpdateRedTip();
-			// This adds a new top bar under m_TopBarWg's sibling widget each time Init runs,
-			// including refreshes from OnCoverPageRemove.
+			// This adds the top bar under m_TopBarWg's sibling widget the first time Init runs;
+			// later refreshes, including those from OnCoverPageRemove, keep the existing one.
 			CreatTopBar();
             InitBuffs();
         }
 
+
+		private PageTopBar m_PageTopBar;
 
 		/// <summary>
 		/// Builds the page title bar (back and close-all handlers) and nests the money/ruby bar
@@ -119,8 +121,13 @@ namespace CysaVel.UI
 		/// </summary>
 		private void CreatTopBar()
 		{
+			if (m_PageTopBar != null)
+			{
+				return;
+			}
 			GameObject pageTopBar = UITools.CreatObj("UI/Part/UITopBar/PageTopBar");
 			PageTopBar scripit = pageTopBar.GetComponent<PageTopBar>();
+			m_PageTopBar = scripit;
 			scripit.name = "PageTopBar";
 			scripit.Init("sidifadong_txt_sidifadong", this, Close, ClosePagesRetainBottom);
 			UITools.AddChild(pageTopBar, this.widget);
