@@ -83,6 +83,7 @@ namespace CysaVel.UI
         private static int badListcurNum;
         private int m_lastGetNum;
         private int m_powerListCount;
+        private int m_powerMaxNum;
         private int m_downNum;
 
         protected override void DoOpen()
@@ -414,6 +415,7 @@ namespace CysaVel.UI
         private void showApplyRightList(FriendsManager.FriendsApplyList info)
         {
             List<LogFriendApply> list = info.m_applyList;
+            m_applyList.Clear();
             for (int i = 0; i < list.Count; i++)
             {
                 if (i > MAX_INIT_NUM - 1)
@@ -762,10 +764,9 @@ namespace CysaVel.UI
                 showPowerRightList(info);
                 // The server reports how many collections have been used. The label shows what is
                 // left, for example max 20 and cur 8 give "12/20".
-                curNum = info.m_curNum;
-                maxNum = info.m_maxNum;
-                m_lastGetNum = maxNum - curNum;
-                string num = (maxNum - curNum) + "/" + maxNum;
+                m_powerMaxNum = info.m_maxNum;
+                m_lastGetNum = m_powerMaxNum - info.m_curNum;
+                string num = m_lastGetNum + "/" + m_powerMaxNum;
                 SetBottomLabel(LanguageManager.Instance.GetText("Friends", "kelingcishu"), num);
             }
         }
@@ -942,7 +943,7 @@ namespace CysaVel.UI
                 // The red marker is hidden after any successful one-key collect.
                 TipRedManager.Instance.SetFriendsPowerTipRedState(TipRedState.Hide);
                 m_lastGetNum = num;
-                string num_str = num + "/" + maxNum;
+                string num_str = num + "/" + m_powerMaxNum;
                 SetBottomLabel(LanguageManager.Instance.GetText("Friends", "kelingcishu"), num_str);
                 m_friendsGetList.Clear();
             }
@@ -968,7 +969,7 @@ namespace CysaVel.UI
                 TipRedManager.Instance.SetFriendsPowerTipRedState(TipRedState.Hide);  
             }
             m_lastGetNum = num;
-            string num_str = num + "/" + maxNum;
+            string num_str = num + "/" + m_powerMaxNum;
             SetBottomLabel(LanguageManager.Instance.GetText("Friends", "kelingcishu"), num_str);
         }
         // 申请界面一键按钮
