@@ -882,7 +882,7 @@ namespace CysaVel.UI
             base.OnCoverPageRemove(coverPage);
             // Rewards may have been claimed on the stage page, so chest and pass marks are
             // refreshed when it closes.
-            if (coverPage.Name == "Fuben/UIFubenCopyPage")
+            if (coverPage.Name == "Fuben/UIFubenCopyPage" && m_ChapterCells != null)
             {
                 foreach (var t in m_ChapterCells)
                 {
