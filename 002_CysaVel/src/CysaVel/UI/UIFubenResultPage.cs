@@ -19,6 +19,7 @@ namespace CysaVel.UI
 		protected override void DoOpen ()
 		{
 			base.DoOpen ();
+			Init ();
 		}
 
         void Init()
