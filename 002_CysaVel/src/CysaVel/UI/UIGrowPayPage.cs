@@ -84,7 +84,7 @@ namespace CysaVel.UI
         public void InitPayList(PushPayInfo infos)
         {
             // With an empty list nothing is selected, so m_curSelectedPayReward stays null and
-            // OnClickCharge would throw.
+            // OnClickCharge does nothing.
             if (infos.rewardList.Count <= 0)
             {
                 return;
@@ -189,6 +189,10 @@ namespace CysaVel.UI
 
         public void OnClickCharge()
         {
+            if (m_curSelectedPayReward == null)
+            {
+                return;
+            }
             PushPayManager.Instance.Pay(m_curInfo.paymentId,
                    m_curSelectedPayReward.id);
             //过滤平台SDK支付
