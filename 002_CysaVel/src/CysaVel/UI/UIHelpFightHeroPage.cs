@@ -177,6 +177,7 @@ namespace CysaVel.UI {
             {
                 // m_timerId is overwritten on every call; InitRight also runs again each time a
                 // covering page is removed.
+                TimerFactory.GetInstance().Remove(m_timerId);
                 m_timerId = TimerFactory.GetInstance().CreateAndStart(1000, ResetCDTimer, true, false, true);
             }
 
