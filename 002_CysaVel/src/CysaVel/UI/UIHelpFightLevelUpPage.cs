@@ -65,8 +65,8 @@ namespace CysaVel.UI
                 m_helpFight = null;
                 return;
             }
-            // Created only after the hero is found; DoClose clears this list, so it would fail if
-            // the page closed after an early return.
+            // Created only after the hero is found; after an early return it stays null, and
+            // DoClose then has nothing to clear.
             celllist = new List<UIHelpFightLevelInfoCell>();
             InitLevelInfoList();
             // 如果有可操作项目 则选中可操作项
@@ -80,7 +80,10 @@ namespace CysaVel.UI
         {
             base.DoClose();
             m_onStarChangeCallback = null;
-            celllist.Clear();
+            if (celllist != null)
+            {
+                celllist.Clear();
+            }
             celllist = null;
         }
 
