@@ -135,8 +135,7 @@ namespace CysaVel.UI
 
         /// <summary>
         /// If no listed hero is owned, the id stays -1 and the bottom info is hidden. If at least
-        /// one is owned, the id of the first hero in the list is chosen, whether or not that first
-        /// hero is owned.
+        /// one is owned, the id of the first owned hero in the list is chosen.
         /// </summary>
         private void AutoSelectHero(List<int> heroIds)
         {
@@ -145,7 +144,8 @@ namespace CysaVel.UI
             {
                 if (HeroManager.Instance.IsOwnHero(heroIds[i]))
                 {
-                    selectHeroId = heroIds[0];
+                    selectHeroId = heroIds[i];
+                    break;
                 }
             }
             m_curHeroId = selectHeroId;
