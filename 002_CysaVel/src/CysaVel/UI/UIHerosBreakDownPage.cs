@@ -58,8 +58,8 @@ namespace CysaVel.UI
         public UILabel m_lbCoinCount;
 
         /// <summary>
-        /// Holds the last preview list. Genreate removes the gold entry from it, so it holds only
-        /// the item rewards.
+        /// Holds the last preview list. Genreate is given a copy, so it keeps the gold entry as
+        /// well as the item rewards.
         /// </summary>
         public List<Reward> m_list;
 
@@ -153,7 +153,7 @@ namespace CysaVel.UI
                 {
                     m_lbHint.gameObject.SetActive(false);
 
-                    HeroRestGet r = HeroRestGet.Genreate(list);
+                    HeroRestGet r = HeroRestGet.Genreate(new List<Reward>(list));
                     m_lbCoinCount.text = r.golds.ToString();
 
                     // Icons are appended without clearing the grid first.
@@ -195,6 +195,11 @@ namespace CysaVel.UI
         /// </summary>
         public void OnBtnConfirm()
         {
+            if (m_list == null)
+            {
+                return;
+            }
+
             if (m_list.Count <= 0)
             {
                 BoxManager.intance.CreatPopMsgBox(LanguageManager.Instance.GetText("herosBreakDown", "heroIsInit"));
