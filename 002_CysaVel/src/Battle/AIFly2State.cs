@@ -86,6 +86,7 @@ namespace Battle
 					{
 						// Cleared so later frames skip MovePosY and the landing code runs once.
 						m_isFly = false;
+						m_targetActor.LocalPosition = new UnityEngine.Vector3(m_targetActor.LocalPosition.x, m_oldVector3.y, m_targetActor.LocalPosition.z);
 						m_flyStartGroundTime = SceneManager.Instance.time;
 						m_flyState = FlyState.FLY_GROUND;
 						m_targetActor.actorModel.Play("fly_2", UnityEngine.WrapMode.Once);
