@@ -169,6 +169,7 @@ namespace Battle
 					{
 						//目标点
 						m_isbigFloat = false;
+						m_targetActor.LocalPosition = new Vector3(m_targetActor.LocalPosition.x, m_oldTargetActorLocalVector3.y, m_targetActor.LocalPosition.z);
 						m_startbigFlaotGroundTime = SceneManager.Instance.time;
 						m_bigFloatState = BigFloat2State.BIGFLOAT_GROUND;
 						m_targetActor.actorModel.Play("ftd_1_3",WrapMode.Once,true,0f);
