@@ -172,4 +172,14 @@ public class ResUpdateTests : IDisposable
         Assert.False(File.Exists(Path.Combine(Application.persistentDataPath, "assetmanifest")));
         Assert.False(File.Exists(Path.Combine(Application.persistentDataPath, "android")));
     }
+
+    [Fact]
+    public void AManifestThatIsNotServedEndsInTheErrorBoxAndTheLoginStopsThere()
+    {
+        StartMain();
+        Assert.True(RunUntil(() => UIPageManager.Instance.CurPage is OneButtonBox));
+        Assert.Equal(LanguageManager.Instance.GetText("login", "datafail"), ((OneButtonBox)UIPageManager.Instance.CurPage).m_Content.text);
+        Assert.False(RunUntil(() => LoginManager.Instance.CurState is LoginState_PreBattle));
+        Assert.Equal(0, VersionConfig.resVersion);
+    }
 }
