@@ -182,4 +182,25 @@ public class ResUpdateTests : IDisposable
         Assert.False(RunUntil(() => LoginManager.Instance.CurState is LoginState_PreBattle));
         Assert.Equal(0, VersionConfig.resVersion);
     }
+
+    [Fact]
+    public void AWholeFileLeftInTheTempFolderByAnEarlierUpdateReplacesTheOldOne()
+    {
+        StringBuilder manifest = new StringBuilder("2\n");
+        Put(m_served, "scenes/chapter1.ab", "# chapter 1, version 2\n", 0, manifest);
+        // An expansion pack not yet taken, so the expansion step moves nothing from the temp folder.
+        Put(m_served, "scenes/chapter2.ab", "# chapter 2, version 2\n", 1, manifest);
+        m_served["assetmanifest"] = Encoding.UTF8.GetBytes(manifest.ToString());
+        // A device that ran before (its first start clears downloads once), where an update was cut off.
+        PlayerPrefs.SetString("delete_all_file_2.0.0", "true");
+        string persistent = Application.persistentDataPath;
+        Directory.CreateDirectory(Path.Combine(persistent, "tmp/scenes"));
+        Directory.CreateDirectory(Path.Combine(persistent, "scenes"));
+        File.WriteAllText(Path.Combine(persistent, "scenes/chapter1.ab"), "# chapter 1, version 1\n");
+        File.WriteAllBytes(Path.Combine(persistent, "tmp/scenes/chapter1.ab"), m_served["scenes/chapter1.ab"]);
+
+        StartMain();
+        Assert.True(RunUntil(() => LoginManager.Instance.CurState is LoginState_PreBattle));
+        Assert.Equal(m_served["scenes/chapter1.ab"], File.ReadAllBytes(Path.Combine(persistent, "scenes/chapter1.ab")));
+    }
 }
