@@ -197,5 +197,20 @@ namespace CysaVel.Tests
 
             return 1000 - target.hp;
         }
+
+        // A parried hit loses the target's parry share of its damage, minimum damage included.
+        [Fact]
+        public void AParriedHitDealsItsDamageLessTheParryShare()
+        {
+            double minDamage = 1 * 0.0012 - 1 * 0.03 + 1 + 2;
+            EngineManager engine = NewArena(Side(1, Striker, 1000, 300, 0), Side(2, Dummy, 1000, 0, 0));
+            HeroAttribute target = engine.roomData.init_defenders[0].mainHero.heroAttribtueManager;
+            target.withStood.ResetBaseVal(1);
+            target.withStoodSubDamageRadio.ResetBaseVal(0.5);
+
+            Run(engine, () => target.hp < 1000);
+
+            Assert.Equal((300 + minDamage) * 0.5, 1000 - target.hp, 0);
+        }
     }
 }
