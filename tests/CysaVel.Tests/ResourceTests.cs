@@ -43,4 +43,33 @@ public class ResourceTests
             Directory.Delete(folder, true);
         }
     }
+
+    // Two requests for one asset while its load runs hold it twice: the first release leaves it loaded.
+    [Fact]
+    public void TwoRequestsDuringOneLoadKeepTheAssetUntilBothRelease()
+    {
+        string oldFolder = StandInHost.DataFolder;
+        string folder = Path.Combine(Path.GetTempPath(), "cysavel-res-" + Guid.NewGuid().ToString("N"));
+        Directory.CreateDirectory(Path.Combine(folder, "Resources", "Dict"));
+        File.WriteAllText(Path.Combine(folder, "Resources", "Dict", "one.txt"), "1\n");
+        Reset.To(folder);
+        try
+        {
+            int done = 0;
+            ResourceManager.Instance.LoadResourceAsync("Dict/one", (path, asset) => done++);
+            ResourceManager.Instance.LoadResourceAsync("Dict/one", (path, asset) => done++);
+            for (int i = 0; i < 300 && done < 2; i++) StandInHost.RunFrame(1f / 30f);
+            Assert.Equal(2, done);
+
+            ResourceManager.Instance.UnloadResource("Dict/one");
+            Assert.NotNull(ResourceManager.Instance.GetResource("Dict/one"));
+            ResourceManager.Instance.UnloadResource("Dict/one");
+            Assert.Null(ResourceManager.Instance.GetResource("Dict/one"));
+        }
+        finally
+        {
+            Reset.To(oldFolder);
+            Directory.Delete(folder, true);
+        }
+    }
 }
