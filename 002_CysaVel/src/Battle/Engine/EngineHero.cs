@@ -3656,8 +3656,8 @@ namespace Battle.Engine
         public void HeroLevelUp(int curLv)
         {
             level = curLv;
-            // Same cubic as MinDamage but with +8. At level 10: 1.2 - 3 + 10 + 8 = 16.2.
-            this.minDamage = this.level * this.level * this.level * 0.0012 - this.level * this.level * 0.03 + this.level + 8;
+            // Same cubic as MinDamage, with the same +2. At level 10: 1.2 - 3 + 10 + 2 = 10.2.
+            this.minDamage = this.level * this.level * this.level * 0.0012 - this.level * this.level * 0.03 + this.level + 2;
         }
         public void HeroAttributeChanged(CysaVel.Hero hero)
         {
