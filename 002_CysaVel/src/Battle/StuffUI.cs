@@ -30,6 +30,7 @@ namespace Battle
 
                 headInfoBar.Destroy();
                 GameObjectPoolManager.Instance.Unspawn(headInfoBar.gameObject);
+                headInfoBar = null;
             }
 			base.DestroyModel ();
         }
