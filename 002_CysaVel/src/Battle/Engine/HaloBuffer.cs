@@ -146,7 +146,7 @@ namespace Battle.Engine
 							foreach (EngineHero member in heroesInSpace)
 							{
 								ExportValue ev = manager.poolUtil.Spwan<ExportValue>();
-								ev.Init(source, member, Mathf.Abs((float)values.value), ExportValueClass.ANGER,HpInfSpecialType.None);
+								ev.Init(source, member, (float)values.value, ExportValueClass.ANGER,HpInfSpecialType.None);
 								manager.DoExportData(ev,onceData);
 							}
 							break;
@@ -154,7 +154,7 @@ namespace Battle.Engine
 							foreach (EngineHero member in heroesInSpace)
 							{
 								ExportValue ev = manager.poolUtil.Spwan<ExportValue>();
-								ev.Init(source, member, Mathf.Abs((float)values.value), ExportValueClass.MP,HpInfSpecialType.None);
+								ev.Init(source, member, (float)values.value, ExportValueClass.MP,HpInfSpecialType.None);
 								manager.DoExportData(ev,onceData);
 							}
 							break;
