@@ -186,6 +186,29 @@ namespace CysaVel.Tests
             Assert.Equal(300 + minDamage, FirstHitDamage(true), 0);
         }
 
+        // A physics shield of 600 takes the first slashes (about 251 each) until it is spent, and
+        // then the dummy falls.
+        [Fact]
+        public void AShieldIsSpentByTheHitsItTakes()
+        {
+            Load(m_dict.dictHeroSkillReleaseBuff.GetFileName(), () => m_dict.dictHeroSkillReleaseBuff.Load("Dict", f => { }));
+            m_dict.dictHeroSkillReleaseBuff.Dict[1] = Row(new DictHeroSkillReleaseBuff.Model
+            {
+                id = 1, buffClass = (int)BufferClassId.HANDLE_BEHIT_BUFFER, factorType = (int)BufferInfluenceType.PHYSICS_SHIELD,
+                defaultFactor = 600, defaultTime = 100,
+            });
+            EngineManager engine = NewArena(Side(1, Striker, 1000, 300, 0), Side(2, Dummy, 1000, 0, 50));
+            EngineHero dummy = engine.roomData.init_defenders[0].mainHero;
+            EngineBuff shield = BufferFactory.CreateBuffer(BufferClassId.HANDLE_BEHIT_BUFFER);
+            shield.InitData(engine, 1, 1);
+            EngineExportOnceData onceData = engine.engineOnceDataUtil.CreateOnceData(dummy, shield);
+            shield.LoadBuffer(dummy, dummy, ref onceData);
+
+            Run(engine, () => false);
+
+            Assert.True(dummy.isDead);
+        }
+
         double FirstHitDamage(bool ignoreDefence)
         {
             EngineManager engine = NewArena(Side(1, Striker, 1000, 300, 0), Side(2, Dummy, 1000, 0, 500));
