@@ -243,6 +243,23 @@ public class TaskTests : IDisposable
         Assert.Empty(HTTPManager.Instance.m_sendQueue);
     }
 
+    // The login days asked again and refused by the server: the days the page shows stay as the first answer gave them.
+    [Fact]
+    public void ALoginDaysRequestTheServerRefusesKeepsTheDaysShown()
+    {
+        UIActivityMainPage.CreatePage(DictActivityTypeEnum.TOTAL_LOGIN);
+        UIActivityMainPage page = OpenedOn(DictActivityTypeEnum.TOTAL_LOGIN);
+        SCGetTotalLoginActivityInfo info = new SCGetTotalLoginActivityInfo();
+        info.itemList.Add(new ActivityItem { index = 0, condition = 1, isSatisfy = true });
+        Answer<CSGetTotalLoginActivityInfo>(info);
+
+        UIActivityTab tab = page.gridTab.GetComponentInChildren<UIActivityTab>();
+        tab.OnBtnClick(tab.toggle);
+        SendPacket sent = HTTPManager.Instance.m_sendQueue.Dequeue();
+        sent.httpHandler(new ReceivedPacket(new Dictionary<int, Packet> { { 10001, new Packet(10001, new ErrorMessage { code = 1 }) } }, sent, sent.userCustomData), false);
+        Assert.Single(ActivityManager.Instance.CumulativeLoginData.itemList);
+    }
+
     // Issue #40: the page opened on a tab (as the town's right-up buttons open it), the tab's activity asked and shown.
     static UIActivityMainPage OpenedOn(DictActivityTypeEnum type)
     {
