@@ -135,6 +135,25 @@ public class HeroTests : IDisposable
         Assert.Equal("0/700", level.m_SliderLb.text);
     }
 
+    // A one-key level up the server refuses (the hero may not pass the role's level) is told on its page.
+    [Fact]
+    public void AOneKeyLevelUpTheServerRefusesIsToldOnItsPage()
+    {
+        Serve(request => new ErrorMessage { code = 69523 });
+        Heroes();
+        UIPage list = UIPageManager.Instance.OpenPage("ZhenRong/AllHeroShowPage", "type=2");
+        RunUntil(() => false);
+        Tap(list, "Scroll/HeroGrid/1");
+        ZhenRongMainPage page = Assert.IsType<ZhenRongMainPage>(UIPageManager.Instance.CurPage);
+        StandInHost.RunFrame(1f / 30f);   // the tabs start
+        Tap(page, "Tabs/1");
+        Tap(page, "InfoGrid/ZhenRongUpGradeInfo(Clone)/OneKeyBtn");
+        string refused = LanguageManager.Instance.GetText("zhenRong", "unPlayerLvLimit");
+        RunUntil(() => Tips().Contains(refused));
+        Assert.IsType<CSHeroLevelUpOnekey>(Assert.Single(m_requests));
+        Assert.Contains(refused, Tips());
+    }
+
     [Fact]
     public void AHeroWithItsSoulStonesIsSummonedAndWithTooLittleGoldIsRefusedWithNothingSent()
     {
