@@ -259,6 +259,20 @@ public class BagTests : IDisposable
     }
 
     [Fact]
+    public void TheShopPageOnTheMysteryShopTurnsToTheEquipmentShopOnceTheMysteryShopCloses()
+    {
+        ShopManager.Instance.UpdateMysteryShopState(1, ServerTimerTool.ServerUtcNow + 1000);     // open, its end a second away
+        UIShopPage page = (UIShopPage)UIPageManager.Instance.OpenPage("Shop/UIShopPage", "type=7", true);
+        RunUntil(() => Sent<CSAskShopItemList>() != null);
+        Assert.Null(Sent<CSShopChouKaQuery>());
+
+        RunUntil(() => Sent<CSShopChouKaQuery>() != null);     // its end passed: the page opens again without it
+        Assert.False(ShopManager.Instance.IsMysteryShopOpen);
+        Assert.NotNull(Sent<CSShopChouKaQuery>());
+        Assert.Same(page, UIPageManager.Instance.CurPage);
+    }
+
+    [Fact]
     public void AnEquipmentLevelsUpBreaksAndStarsUpAndDownOnItsPagesAsTheRepliesSay()
     {
         List<InstPlayerHero> heroes = new List<InstPlayerHero> { new InstPlayerHero { playerId = 7, heroId = 1001, heroLevel = 10 } };
