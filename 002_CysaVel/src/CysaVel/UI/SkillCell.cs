@@ -78,7 +78,7 @@ namespace CysaVel.UI {
 				}
 				// A prerequisite skill at level 0 is passed over here and falls to the star check.
 				if (SkillManager.Instance.GetSkillByHeroId(this.m_Skill.HeroId, this.m_Skill.GetPreSkillId()).Level != 0 && SkillManager.Instance.GetSkillByHeroId(this.m_Skill.HeroId, this.m_Skill.GetPreSkillId()).Level < this.m_Skill.GetPreSkillLevel()) {
-					this.m_NoSkillDecs.text = string.Format(LanguageManager.Instance.GetText("skill", "noSkillLv"), SkillManager.Instance.GetSkillByHeroId(this.m_Skill.HeroId, this.m_Skill.GetPreSkillId()).GetName(), SkillManager.Instance.GetSkillByHeroId(this.m_Skill.HeroId, this.m_Skill.GetPreSkillId()).Level);
+					this.m_NoSkillDecs.text = string.Format(LanguageManager.Instance.GetText("skill", "noSkillLv"), SkillManager.Instance.GetSkillByHeroId(this.m_Skill.HeroId, this.m_Skill.GetPreSkillId()).GetName(), this.m_Skill.GetPreSkillLevel());
 					return this.m_Skill.IsUnlock();
 				}
 				if (HeroManager.Instance.GetHero(this.m_Skill.HeroId).Star < this.m_Skill.GetHeroStarLimit()) {
