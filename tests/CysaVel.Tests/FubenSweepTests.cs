@@ -46,4 +46,35 @@ public class FubenSweepTests
             BattleStageTests.Stop(oldFolder);
         }
     }
+
+    // A sweep that brings no drops has nothing to reveal: the page's lock goes all the same, so its buttons work.
+    [Fact]
+    public void ASweepWithoutDropsFreesTheSweepPage()
+    {
+        string oldFolder = StandInHost.DataFolder;
+        BattleStageTests.Server server = new BattleStageTests.Server(request =>
+        {
+            CSJumpFuben jump = request as CSJumpFuben;
+            if (jump == null) return new ErrorMessage { code = -1 };
+            SCJumpFuben reply = new SCJumpFuben { instPlayerFuben = new InstPlayerFuben { fubenId = jump.fubenId, star = 3, dailyTimes = jump.battleNum } };
+            reply.jumpResult.Add(new JumpFubenResult { battleOrder = 1 });
+            return reply;
+        });
+        try
+        {
+            BattleStageTests.Start(server);
+            FubenManager.Instance.GetFubenCopy(FubenCopy).UpdateData(new InstPlayerFuben { fubenId = FubenCopy, star = 3 });
+            Tap(UIPageManager.Instance.OpenPage("Fuben/UIFubenCopyBattlePage", "copyid=" + FubenCopy, true), "Sweep/One");
+            BattleStageTests.Frames(() => UIPageManager.Instance.GetPage("Fuben/SweepPage") != null);
+            SweepPage sweep = (SweepPage)UIPageManager.Instance.GetPage("Fuben/SweepPage");
+            BattleStageTests.Frames(() => !sweep.m_Lock.gameObject.activeSelf, 30 * 5);
+            Assert.Equal(0, sweep.m_extraGrid.transform.childCount);
+            Assert.False(sweep.m_Lock.gameObject.activeSelf);
+        }
+        finally
+        {
+            server.Dispose();
+            BattleStageTests.Stop(oldFolder);
+        }
+    }
 }
