@@ -212,6 +212,27 @@ public class RideTests : IDisposable
         Assert.Equal(30104, Assert.Single(up.usedItems).objId);
     }
 
+    // A level up the server refuses leaves the page's button working: the next tap asks again.
+    [Fact]
+    public void ChongXueLevelUpRefusedByTheServerIsAskedAgainOnTheNextTap()
+    {
+        Serve(request => new ErrorMessage { code = 1, msgType = (int)DictNetErrorTypeEnum.Attention, msg = "refused" });
+        SCGetPlayerMainGrowInfo main = new SCGetPlayerMainGrowInfo();
+        main.hero.Add(new InstPlayerHero { heroId = 1002, heroLevel = 30 });
+        Records(main);
+        UserManager.Instance.CurPlayer.InitPlayerGoods(new List<InstPlayerGoods> { new InstPlayerGoods { goodsId = 30104, stackNum = 5 } });
+        UserManager.Instance.CurPlayer.InitPlayerEconomy(new InstPlayerEconomy { gold = 2000 });
+        AcuPointUpPage page = (AcuPointUpPage)UIPageManager.Instance.OpenPage("Skill/AcuPointUpPage", string.Empty, true);
+        page.Init(1002, 1);
+
+        Tap(page, "Scroll/Grid/30104");
+        Tap(page, "UpBtn");
+        RunUntil(() => Tips().Contains("refused"));
+        Tap(page, "UpBtn");
+        RunUntil(() => m_requests.Count > 1);
+        Assert.Equal(2, m_requests.Count);
+    }
+
     [Fact]
     public void PictureQualityChosenOnTheSettingsPageIsSavedAndTakenOnTheNextStart()
     {
