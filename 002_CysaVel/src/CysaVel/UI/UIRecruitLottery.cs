@@ -53,6 +53,10 @@ namespace CysaVel.UI
 
         private List<Reward> m_rewards;
         private bool m_IsTen = false;
+        /// <summary>
+        /// True from a draw's reveal until its reward page opens, so no second draw starts meanwhile.
+        /// </summary>
+        private bool m_isDrawing = false;
 
 
         public GameObject m_BoxWg;
@@ -121,6 +125,7 @@ namespace CysaVel.UI
                 m_redPoint.gameObject.SetActive(false);
                 m_oneNeed.gameObject.SetActive(true);
             }
+            m_isDrawing = false;
             // Plays the enter tweens every time Init runs; each run also creates another box
             // effect once the coroutine fires.
             OpenAni();
@@ -215,6 +220,7 @@ namespace CysaVel.UI
         /// </summary>
         private void MoveAniGo()
         {
+            m_isDrawing = true;
             //英雄立绘动画
             TweenPosition tweenPosition = (TweenPosition)UITools.AddTweenAni(m_HeroPicGM, UITools.TweenerType.POS);
             tweenPosition.from = m_HeroPicGM.transform.localPosition;
@@ -329,6 +335,7 @@ namespace CysaVel.UI
             {
                 obj.Init(m_reward, UILotteryGetGoodsPage.LotteryGetType.LOTTERYRUBY);
             }
+            m_isDrawing = false;
         }
 
 
@@ -339,6 +346,10 @@ namespace CysaVel.UI
         /// </summary>
         public void OnClickOneRuby()
         {
+            if (m_isDrawing)
+            {
+                return;
+            }
             // Draw type codes sent to the server: 2 free, 3 recruit token, 1 gems.
             if (LotteryManager.Instance.LotteryAllData.IsCanFreeRecruit())
             {
@@ -375,6 +386,10 @@ namespace CysaVel.UI
         /// </summary>
         public void OnClickTenRuby()
         {
+            if (m_isDrawing)
+            {
+                return;
+            }
             // Ten draws have no free or token path; only the gem balance is checked.
             if (UserManager.Instance.GetCurPlayerEconomy(EconomyEnum.Ruby) >= LotteryData.TenRubyCout())
             {
