@@ -317,6 +317,22 @@ public class HeroTests : IDisposable
     }
 
     [Fact]
+    public void AHeroWhosePreviewGivesBackOnlyGoldIsResetToo()
+    {
+        SelectedItem gold = new SelectedItem { classId = (int)DictClassEnum.Player, objId = 1, number = 500 };
+        Serve(request => new SCQueryResetHeroGet { getItems = { gold } });
+        Heroes();
+        ZhenRongMainPage page = (ZhenRongMainPage)UIPageManager.Instance.OpenPage("ZhenRong/ZhenRongMainPage", "heroid=1001");
+        page.OnClickHeroRestBtn();
+        UIHerosBreakDownPage reset = Assert.IsType<UIHerosBreakDownPage>(UIPageManager.Instance.CurPage);
+        RunUntil(() => reset.m_lbCoinCount.text == "500");
+        Assert.Equal("500", reset.m_lbCoinCount.text);
+        // The gold is what comes back: the confirm asks, as for items.
+        Tap(reset, "ConfirmBtn");
+        Assert.IsType<YesAndNoBox>(UIPageManager.Instance.CurPage);
+    }
+
+    [Fact]
     public void AGiftGoesToTheHeroChosenInTheHeroGather()
     {
         Serve(request => new SCHeroGatherGiveGift { instHero = new InstPlayerHero { heroId = 1001, heroLevel = 5, star = 1, heroQualityId = 1 } });
