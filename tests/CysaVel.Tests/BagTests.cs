@@ -193,6 +193,30 @@ public class BagTests : IDisposable
     }
 
     [Fact]
+    public void AGoldDrawTappedAgainWhileItsBoxOpensIsAskedOnce()
+    {
+        m_answer = request =>
+        {
+            if (request is CSChouKaQuery) return new SCChouKaQuery { lotteryData = new LotteryBaseData() };
+            if (request is CSGoldOneTime)
+                return new SCGoldOneTime { lotteryData = new LotteryBaseData(), singleObject = new SingleObject { classId = (int)DictClassEnum.Goods, objId = 30005, valNum = 1 } };
+            return null;
+        };
+        bool listed = false;
+        PaymentManager.Instance.GetPaymentInfo((code, info, custom) => listed = true);     // as the login does
+        UILotteryPage.SendSerGetData(0);
+        RunUntil(() => listed && UIPageManager.Instance.CurPage is UILotteryPage);
+        UILotteryPage lottery = (UILotteryPage)UIPageManager.Instance.CurPage;
+        lottery.OnClickFind();
+        UIFindLottery gold = lottery.m_ShowGm.GetComponentInChildren<UIFindLottery>();
+        UICamera.Tap(gold.m_OneBtn);
+        RunUntil(() => !gold.m_sayGm.activeSelf);     // drawn: the box opens
+        UICamera.Tap(gold.m_OneBtn);
+        RunUntil(() => UIPageManager.Instance.CurPage is UILotteryGetGoodsPage);
+        Assert.Equal(1, Count<CSGoldOneTime>());
+    }
+
+    [Fact]
     public void TheShopShowsItsWaresBuysTheChosenOneRefusesOneTheRoleCannotPayAndRefreshes()
     {
         m_answer = request =>
