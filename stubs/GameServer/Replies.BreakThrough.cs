@@ -209,7 +209,7 @@ public partial class Replies
             BreakRecord(me, "breakThroughOwnBuffs", new List<AttrValue>()).Add(buff);
             SCBreakThroughBuyBuff r = (SCBreakThroughBuyBuff)reply;
             r.haveBuyStates.AddRange(bought);
-            r.ownBuffs.Add(buff);
+            r.ownBuffs.AddRange(BreakRecord(me, "breakThroughOwnBuffs", new List<AttrValue>()));
             r.curStar = BreakRecord(me, "breakThroughStar", 0);
             Program.Log("breakthrough: " + me.Nickname + " takes buff " + buff.attrId + " on floor " + buy.level + (buy.selectHeroId == 0 ? " for the team" : " for hero " + buy.selectHeroId));
             return true;
