@@ -156,8 +156,8 @@ public class BagTests : IDisposable
         Assert.True(paid);
     }
 
-    [Fact]
-    public void AGoldDrawShowsWhatItBroughtAndTenRubyDrawsNeedMoreRubyThanTheRoleHas()
+    // The lottery page, its gold draw answered with a Star Stone, as the login and the town's button open it.
+    UILotteryPage OpenLottery()
     {
         m_answer = request =>
         {
@@ -170,7 +170,13 @@ public class BagTests : IDisposable
         PaymentManager.Instance.GetPaymentInfo((code, info, custom) => listed = true);     // as the login does
         UILotteryPage.SendSerGetData(0);
         RunUntil(() => listed && UIPageManager.Instance.CurPage is UILotteryPage);
-        UILotteryPage lottery = (UILotteryPage)UIPageManager.Instance.CurPage;
+        return (UILotteryPage)UIPageManager.Instance.CurPage;
+    }
+
+    [Fact]
+    public void AGoldDrawShowsWhatItBroughtAndTenRubyDrawsNeedMoreRubyThanTheRoleHas()
+    {
+        UILotteryPage lottery = OpenLottery();
 
         lottery.OnClickFind();
         UIFindLottery gold = lottery.m_ShowGm.GetComponentInChildren<UIFindLottery>();
@@ -195,18 +201,7 @@ public class BagTests : IDisposable
     [Fact]
     public void AGoldDrawTappedAgainWhileItsBoxOpensIsAskedOnce()
     {
-        m_answer = request =>
-        {
-            if (request is CSChouKaQuery) return new SCChouKaQuery { lotteryData = new LotteryBaseData() };
-            if (request is CSGoldOneTime)
-                return new SCGoldOneTime { lotteryData = new LotteryBaseData(), singleObject = new SingleObject { classId = (int)DictClassEnum.Goods, objId = 30005, valNum = 1 } };
-            return null;
-        };
-        bool listed = false;
-        PaymentManager.Instance.GetPaymentInfo((code, info, custom) => listed = true);     // as the login does
-        UILotteryPage.SendSerGetData(0);
-        RunUntil(() => listed && UIPageManager.Instance.CurPage is UILotteryPage);
-        UILotteryPage lottery = (UILotteryPage)UIPageManager.Instance.CurPage;
+        UILotteryPage lottery = OpenLottery();
         lottery.OnClickFind();
         UIFindLottery gold = lottery.m_ShowGm.GetComponentInChildren<UIFindLottery>();
         UICamera.Tap(gold.m_OneBtn);
