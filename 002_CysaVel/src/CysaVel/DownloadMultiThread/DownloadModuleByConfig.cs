@@ -136,17 +136,15 @@ namespace CysaVel.DownloadMultiThread
         protected void OnDownloadFinish()
         {
             lock (m_finishLock)
+            for (int i = 0; i < m_manager.Params.Length; i++)
             {
-                for (int i = 0; i < m_manager.Params.Length; i++)
+                if (m_manager.Params[i].DownloadState == DownloadState.Waiting)
                 {
-                    if (m_manager.Params[i].DownloadState == DownloadState.Waiting)
-                    {
-                        m_manager.Params[i].DownloadState = DownloadState.Ready;
-                        Thread thread1 = new Thread(m_manager.Params[i].DownloadFileOnThread);
-                        thread1.IsBackground = true;
-                        thread1.Start();
-                        break;
-                    }
+                    m_manager.Params[i].DownloadState = DownloadState.Ready;
+                    Thread thread1 = new Thread(m_manager.Params[i].DownloadFileOnThread);
+                    thread1.IsBackground = true;
+                    thread1.Start();
+                    break;
                 }
             }
         }
