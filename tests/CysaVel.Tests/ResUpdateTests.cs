@@ -87,9 +87,14 @@ public class ResUpdateTests : IDisposable
                 context.Response.Close();
                 continue;
             }
-            context.Response.ContentLength64 = answer.Length;
-            if (context.Request.HttpMethod != "HEAD") context.Response.OutputStream.Write(answer, 0, answer.Length);
-            context.Response.Close();
+            // A download still under way when a test ends, or one its client gave up, takes no answer.
+            try
+            {
+                context.Response.ContentLength64 = answer.Length;
+                if (context.Request.HttpMethod != "HEAD") context.Response.OutputStream.Write(answer, 0, answer.Length);
+                context.Response.Close();
+            }
+            catch (Exception) { }
         }
     }
 
