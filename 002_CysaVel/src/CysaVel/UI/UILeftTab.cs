@@ -64,18 +64,22 @@ namespace CysaVel.UI
             m_hadTitleList.Sort(new Comparison<PB.TitleInfo>(
                            (PB.TitleInfo a, PB.TitleInfo b) =>
                            {
-                               if (a.level <= b.level)
+                               if (a.level < b.level)
                                    return 1;
-                               else
+                               else if (a.level > b.level)
                                    return -1;
+                               else
+                                   return 0;
                            }));
             m_noHaveTitleList.Sort(new Comparison<PB.TitleInfo>(
                           (PB.TitleInfo a, PB.TitleInfo b) =>
                           {
-                              if (a.level <= b.level)
+                              if (a.level < b.level)
                                   return 1;
-                              else
+                              else if (a.level > b.level)
                                   return -1;
+                              else
+                                  return 0;
                           }));
             foreach (var data in m_hadTitleList)
             {
