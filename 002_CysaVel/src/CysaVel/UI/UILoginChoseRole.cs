@@ -345,9 +345,11 @@ namespace CysaVel.UI
                 {
                     linkedList.AddLast(list[i]);
                 }
-                // Always shows a name for the current hero, which may be another hero than the
-                // reply's if the player switched meanwhile; an empty or missing list then throws.
-                this.OnRefreshRandName();
+                // Shows a name only when the reply is for the current hero and holds names.
+                if (heroId == this.m_curHeroId && linkedList.Count > 0)
+                {
+                    this.OnRefreshRandName();
+                }
             }
         }
 
