@@ -22,6 +22,7 @@ namespace CysaVel.UI
 
         List<Reward> m_rewards;
         int m_lotteryCount;
+        RenderTexture m_bgTexture;
         protected override void DoOpen()
         {
             base.DoOpen();
@@ -70,12 +71,23 @@ namespace CysaVel.UI
             m_ChoukaAni.gameObject.SetActive(true);  
 
 
-            // A new 1136x640 render texture with a 24-bit depth buffer is made on every call.
+            // A new 1136x640 render texture with a 24-bit depth buffer; it is released when the
+            // page is destroyed.
             RenderTexture texture = new RenderTexture(1136, 640, 24);
+            m_bgTexture = texture;
             texture.antiAliasing = 1;
             m_bgCam.targetTexture = texture;
 
             m_texure.mainTexture = m_bgCam.targetTexture;
+        }
+
+        void OnDestroy()
+        {
+            if (m_bgTexture != null)
+            {
+                m_bgTexture.Release();
+                Destroy(m_bgTexture);
+            }
         }
 
         void ShowBgCenter()
