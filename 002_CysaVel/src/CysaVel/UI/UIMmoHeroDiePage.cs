@@ -59,6 +59,7 @@ namespace CysaVel.UI
 					{
 						callBack( 2 );
 						m_isGoTime = false;
+						ClosePagesRetainBottom();
 					}else{
 						UserManager.Instance.ChangeMMOCaptainId( ChangeCallBack , null );
 						m_isGoTime = false;
