@@ -41,6 +41,8 @@ namespace CysaVel.UI
                 if (toPos == null)
                 {
                     LogFact.Inst().LogError(btnPath + "飞行物的位置填错了");
+                    UnityEngine.Object.Destroy(this.gameObject);
+                    return;
                 }
                 AddMoveAni(m_StarPos, toPos.gameObject);
             }
@@ -185,6 +187,8 @@ namespace CysaVel.UI
                 {
                     // Unlike Init, a wrong path is logged only as a warning.
                     LogFact.Inst().LogWarning(btnPath + "飞行物的位置填错了");
+                    UnityEngine.Object.Destroy(this.gameObject);
+                    return;
                 }
                 BtnMoveAni(m_StarPos, toPos.gameObject);
             }
