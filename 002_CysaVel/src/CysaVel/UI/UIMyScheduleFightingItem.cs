@@ -117,8 +117,8 @@ namespace CysaVel.UI
             m_lbGameName.text = GetLbGameName();
 
             #region 左方
-            m_lbLeftPlayerName.text = m_fightInfo.selfPlayerInfo.nickName;
-            m_lbLeftPlayerLevel.text = string.Format(LanguageManager.Instance.GetText("zhengba", "level"), m_fightInfo.selfPlayerInfo.level);
+            m_lbLeftPlayerName.text = m_fightInfo.selfPlayerInfo == null ? string.Empty : m_fightInfo.selfPlayerInfo.nickName;
+            m_lbLeftPlayerLevel.text = m_fightInfo.selfPlayerInfo == null ? string.Empty : string.Format(LanguageManager.Instance.GetText("zhengba", "level"), m_fightInfo.selfPlayerInfo.level);
             #endregion
             #region 右方
             m_lbRightPlayerName.text = m_fightInfo.enemyPlayerInfo == null ? string.Empty : m_fightInfo.enemyPlayerInfo.nickName;
