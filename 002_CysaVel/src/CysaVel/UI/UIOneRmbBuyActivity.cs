@@ -51,6 +51,7 @@ namespace CysaVel.UI
         void InitBroadCast()
         {
             ActivityManager.CrowdFundingInfo super = ActivityManager.Instance.OneRmbBuyData;
+            UITools.CleanParentChlid(m_broadCastRoot.gameObject);
             for (int i = 0; i < super.m_rewardRecordList.Count; i++)
             {
                 if (i < 2)
