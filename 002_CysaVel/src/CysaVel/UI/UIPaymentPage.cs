@@ -148,6 +148,14 @@ namespace CysaVel.UI
                 m_productEmptyTip2.text = LanguageManager.Instance.GetText("payment", "hanguoTip2");
                 m_productEmptyTip3.text = LanguageManager.Instance.GetText("payment", "hanguoTip3");
             }
+            else if (Main.GetCurLangueTypeIsSame(Main.VersionLangueType._HG))
+            {
+                m_contentRoot.SetActive ( true );
+
+                m_bottomRoot.SetActive ( true );
+
+                m_productEmptyTipRoot.SetActive(false);
+            }
         }
 
         #region Click Events
@@ -184,7 +192,7 @@ namespace CysaVel.UI
             {
                 TweenPosition _tween = childrens[i].gameObject.GetComponent<TweenPosition>();
 
-                _tween.from = firstItem.transform.localPosition;
+                _tween.from = firstItem != null ? firstItem.transform.localPosition : childrens [ 0 ].localPosition;
 
                 _tween.to = childrens [ i ].localPosition;
 
