@@ -245,7 +245,7 @@ namespace CysaVel.UI
             }
             // A team is left first. The team manager calls OnSendMigrateCountry when it finishes.
             // Leaving a union is the player's job, so a union member only gets a message here.
-            if(TeamManager.Instance.IsInTeam)
+            if(TeamManager.Instance.IsInTeam && UserManager.Instance.CurPlayer.UnionId == 0)
             {
                 TeamManager.Instance.CountryChangeCallBack = OnSendMigrateCountry;
                 TeamManager.Instance.QuitTeam(TeamManager.Instance.TeamId);
@@ -255,10 +255,9 @@ namespace CysaVel.UI
             {
                 BoxManager.intance.CreatPopMsgBox(LanguageManager.Instance.GetText("country", "exitUnion"));
             }
-            else
+            else if (!TeamManager.Instance.IsInTeam)
             {
-                // m_isSendToMigrateCountry makes sure only one migrate request is sent, even if
-                // both this path and the team callback call it.
+                // m_isSendToMigrateCountry makes sure only one migrate request is sent.
                 OnSendMigrateCountry();
             }
         }
