@@ -71,6 +71,7 @@ namespace CysaVel.UI
 
         public Camera m_bgCam;
         public UITexture m_texure;
+        private RenderTexture m_bgRt;
 
         public UISprite m_redPoint;
 
@@ -186,7 +187,7 @@ namespace CysaVel.UI
 
         /// <summary>
         /// Keeps the single-draw button in step with the free timer each frame. While tokens are
-        /// held it returns early and leaves the token layout from Init alone.
+        /// held it shows the same token layout that Init uses.
         /// </summary>
         void Update()
         {
@@ -203,6 +204,14 @@ namespace CysaVel.UI
             {
                 if (GoodsManager.Instance.GetGoodsNum(heroordergoodid) > 0)
                 {
+                    m_FreeDecs.gameObject.SetActive(false);
+                    m_FreeLb.gameObject.SetActive(false);
+                    m_OneCountLb.gameObject.SetActive(false);
+                    m_redPoint.gameObject.SetActive(true);
+                    m_heroordergm.gameObject.SetActive(true);
+                    m_heroOrder.gameObject.SetActive(true);
+                    m_heroOrder.text = GoodsManager.Instance.GetGoodsNum(heroordergoodid) + "/" + 1;
+                    m_oneNeed.gameObject.SetActive(false);
                     return;
                 }
                 m_heroordergm.gameObject.SetActive(false);
@@ -307,12 +316,30 @@ namespace CysaVel.UI
             UITools.SetLayer(m_ChoukaAni, "UIlottery", true);
             m_ChouKaBg.gameObject.SetActive(true);//打开抽卡背景
             m_ChoukaAni.gameObject.SetActive(true);
-            // Each call allocates a new 1136x640 render texture with a 24-bit depth buffer for the
-            // background camera; the shown code never releases it.
-            RenderTexture current = new RenderTexture(1136, 640, 24);//主背景摄像机渲染
-            current.antiAliasing = 1;
+            // The first call allocates a 1136x640 render texture with a 24-bit depth buffer for the
+            // background camera; later calls reuse it and it is released on destroy.
+            if (m_bgRt == null)
+            {
+                m_bgRt = new RenderTexture(1136, 640, 24);//主背景摄像机渲染
+                m_bgRt.antiAliasing = 1;
+            }
+            RenderTexture current = m_bgRt;
             m_bgCam.targetTexture = current;
             m_texure.mainTexture = m_bgCam.targetTexture;
+        }
+
+        void OnDestroy()
+        {
+            if (m_bgRt != null)
+            {
+                if (m_bgCam != null && m_bgCam.targetTexture == m_bgRt)
+                {
+                    m_bgCam.targetTexture = null;
+                }
+                m_bgRt.Release();
+                Destroy(m_bgRt);
+                m_bgRt = null;
+            }
         }
 
         private void ChouAni()
