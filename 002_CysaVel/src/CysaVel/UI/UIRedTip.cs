@@ -151,11 +151,12 @@ namespace CysaVel.UI
         /// Every Init* overload stores its ids first and then calls this, because OnStateChange
         /// reads those ids straight away. The order matters: the type is set before subscribing,
         /// since RegistCallback switches on m_showType, and the first refresh runs at once instead
-        /// of waiting for the first manager notification. Each call subscribes again for the new
-        /// type. A later type is the only one OnDestroy unsubscribes.
+        /// of waiting for the first manager notification. Each call first drops the previous
+        /// type's subscriptions before subscribing for the new type, so OnDestroy removes all that remain.
         /// </summary>
         public void Init(TipRedShowType type)
         {
+            OnDestroy();
             m_showType = type;
 
             RegistCallback();
