@@ -453,7 +453,7 @@ namespace CysaVel.UI
 				{
 					int chapterId = FubenCopy.GetChapterId(FubenManager.Instance.CurBattleInfo.CopyId);
                     FubenChapter chapter = FubenManager.Instance.GetFubenChapter(chapterId);
-                    if (chapter.Type == FubenChapterEnum.RingTask)
+                    if (chapter != null && chapter.Type == FubenChapterEnum.RingTask)
                     {
                         RingTaskManager.Instance.JustLeaveFubenView = true;
                     }
