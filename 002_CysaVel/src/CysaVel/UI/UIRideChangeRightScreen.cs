@@ -85,6 +85,10 @@ namespace CysaVel.UI
             InitCustomLeftTimeAndActiveState();
 
             m_NoCustomAtt.SetActive(false);
+            m_cost.SetActive(true);
+            m_skill.SetActive(true);
+            m_changeBtn.SetActive(true);
+            m_noCustomObj.SetActive(false);
 
             SetBtn();
 
@@ -117,6 +121,7 @@ namespace CysaVel.UI
             if (RideManager.Instance.CurPlayerRide.RideCustumes.Count == 0)
             {
                 m_custom = RideManager.Instance.GenrateRideCustume(m_RideKey);
+                m_DayCount.text = string.Empty;
                 m_active.SetActive(true);
                 m_HaveTime.SetActive(true);
                 m_activeToggle.value = false;
@@ -164,6 +169,7 @@ namespace CysaVel.UI
                 else
                 {
                     m_custom = RideManager.Instance.GenrateRideCustume(m_RideKey);
+                    m_DayCount.text = string.Empty;
                     m_active.SetActive(true);
                     m_HaveTime.SetActive(true);
                     m_activeToggle.value = false;
@@ -247,6 +253,8 @@ namespace CysaVel.UI
             // item1 pays for a time-limited period and item2 for the permanent costume.
             Item item1 = RideCustume.GetSummonRideCustumeNeedItem(m_RideKey);
             Item item2 = RideCustume.GetSummonRideCustumeForeverNeedItem(m_RideKey);
+            UITools.CleanParentChlid(m_goodWg.gameObject);
+            UITools.CleanParentChlid(m_goodWg2.gameObject);
             // Plain goods get icons showing the required count and how to get them; other kinds
             // use the generic reward icon.
             if (item1.ClassId == (int)DictClassEnum.Goods)
