@@ -187,7 +187,7 @@ namespace CysaVel.UI
 			{
 				// The checks run in order: gold, then skill points, then mount level. Only the
 				// first failing check shows its message.
-				if( m_RideSkill.Model.needGold <=UserManager.Instance.GetCurPlayerEconomy( EconomyEnum.Gold))
+				if( m_RideSkill.GetModel(m_RideSkill.Id,m_RideSkill.Level+1).needGold <=UserManager.Instance.GetCurPlayerEconomy( EconomyEnum.Gold))
 				{
 					if(m_RideSkill.GetModel(m_RideSkill.Id,m_RideSkill.Level+1).needSkillPoint<=RideManager.Instance.CurPlayerRide.LeftSkillPoint)
 					{
