@@ -110,6 +110,7 @@ namespace CysaVel.UI
                 m_CostObj.SetActive(false);
                 return;
             }
+            m_CostObj.SetActive(true);
             UITools.CleanParentChlid(m_CostWg.gameObject);
 
             GoodsIcon goodsIcon = null;
@@ -234,6 +235,7 @@ namespace CysaVel.UI
 
             if (IsCanUp())
             {
+                m_NextAtt.SetActive(true);
                 if (m_Type == ShowType.Break)
                 {
                     m_UnLockSkillLb.text = LanguageManager.Instance.GetText(@"ride", @"lockRideSkill") + LanguageManager.Instance.GetText(@"symbol", @":");
@@ -262,7 +264,7 @@ namespace CysaVel.UI
             {
                 m_UnLockSkillLb.gameObject.SetActive(false);
                 m_SkillNameLb.gameObject.SetActive(false);
-                // At the cap the whole next-attribute column is hidden; it is not re-shown on the
+                // At the cap the whole next-attribute column is hidden; it is re-shown on the
                 // other branch of this method.
                 m_NextAtt.SetActive(false);
             }
