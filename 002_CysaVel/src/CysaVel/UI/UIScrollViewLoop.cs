@@ -307,6 +307,14 @@ namespace CysaVel.UI
                 if (resetIndex)
                 {
                     m_rows[i].RefreshRow(i);
+                    if (Scroll.movement == UIScrollView.Movement.Vertical)
+                    {
+                        m_rows[i].LocalPosition = new Vector3(0f, -m_itemHeight * i, 0f);
+                    }
+                    else if (Scroll.movement == UIScrollView.Movement.Horizontal)
+                    {
+                        m_rows[i].LocalPosition = new Vector3(m_itemHeight * i, 0f, 0f);
+                    }
                 }
                 else
                 {
