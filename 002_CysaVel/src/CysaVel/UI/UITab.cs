@@ -132,8 +132,8 @@ namespace CysaVel.UI
                 bool suc = OnTabChange(indexList[i]);
                 if (suc)
                 {
-                    m_curIndex = list[i];          
-                    m_tabs[m_curIndex].toggle.value = true;
+                    m_curIndex = indexList[i];
+                    m_tabs[list[i]].toggle.value = true;
                     SelectIndex(indexList[i]);
                     break;
                 }
