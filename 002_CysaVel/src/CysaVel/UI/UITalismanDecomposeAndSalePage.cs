@@ -386,14 +386,14 @@ namespace CysaVel.UI
         }
 
         /// <summary>
-        /// The list is set to null, so nothing may read it after close.
+        /// The list is emptied on close and refilled on the next open.
         /// </summary>
         public override void DoClose()
         {
             base.DoClose();
             TalismanManager.Instance.m_talismanDecomposeSelectedIds.Clear();
             m_talismanList.Clear();
-            m_talismanList = null;
+            m_talismanList = new List<TalismanData>();
         }
 
     }
