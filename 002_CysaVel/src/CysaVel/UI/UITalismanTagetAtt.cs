@@ -23,7 +23,7 @@ namespace CysaVel.UI
             }
             else
             {
-                m_arrow.transform.localRotation = new Quaternion(0, 0, 0, 0);
+                m_arrow.transform.localRotation = Quaternion.identity;
             }
         }
     }
