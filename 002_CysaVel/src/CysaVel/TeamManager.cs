@@ -1335,6 +1335,7 @@ namespace CysaVel
             msg.teamId = TeamId;
             MainSocketController.Instance.Send((int)OpDefine.CSSceneTeamMmberFollow, msg, -1, null, false);
             m_isFollowLoading = true;
+            m_lastFollowTime = ServerTimerTool.ServerUtcNow;
 
             ClientSceneTeamMemberInfo leaderInfo = GetLeaderInfo();
             // MaxHp >= 0 also holds for a leader out of this scene (MaxHp 0), so the one-second

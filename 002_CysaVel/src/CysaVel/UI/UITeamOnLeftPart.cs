@@ -86,8 +86,8 @@ namespace CysaVel.UI
                 m_rootInTeam.SetActive(true);
                 m_rootNotInTeam.SetActive(false);
 
-                // Runs on every rebuild while in a team, so the gather handlers can be added more
-                // than once for the same panel.
+                // Runs on every rebuild while in a team; the manager's Add keeps one copy of each
+                // handler for the same panel.
                 TeamManager.Instance.AddRecvGatherOrderCallback(OnRecvGatherOrder);
 
                 TeamManager.Instance.AddRecvGatherStatusCallback(OnRecvGatherAnswer);
@@ -197,10 +197,10 @@ namespace CysaVel.UI
                     m_btnFollow.SetActive(true);
                 }
 
-                // The test uses LastConfirmTime while the time left is taken from LastFollowTime;
-                // unlike the leader branch, m_leftTime is not reset here, so its earlier value can
-                // carry over.
-                if (TeamManager.Instance.LastConfirmTime > 0)
+                // Reset so that a member with no earlier follow shows no countdown.
+                m_leftTime = 0;
+
+                if (TeamManager.Instance.LastFollowTime > 0)
                 {
                     m_leftTime = ConfigManager.Instance.DictConfigValueToInt(DictCommonConfigEnum.TeamFollowLeaderColdTime) - (int)((ServerTimerTool.ServerUtcNow - TeamManager.Instance.LastFollowTime) / 1000);
                 }
