@@ -50,8 +50,8 @@ namespace CysaVel.UI
                     if (TeamManager.Instance.IsInTeam)
                     {
                         idx = TeamManager.Instance.TeamPurpose;
-                        // Purpose 40007 is gated by the QieCuo manager instead of module unlock.
-                        if (idx == 40007)
+                        // Module 40007 is gated by the QieCuo manager instead of module unlock.
+                        if (DictDataManager.Instance.dictTeamPurpose.Dict[idx].moduleId == 40007)
                         {
                             isUnlock = QieCuoDataManager.Instance.IsOpenQieCuo;
                         }
