@@ -51,6 +51,11 @@ namespace CysaVel.UI
         /// ShowRight's early return until another title has been shown.
         /// </summary>
         private int m_curIndex ;
+
+        /// <summary>
+        /// titleType of the title shown on the right. Unlike m_type, it stays set when the tab is collapsed.
+        /// </summary>
+        private int m_curType;
         private bool m_activityType;
         private bool m_wearType;
 
@@ -206,6 +211,7 @@ namespace CysaVel.UI
             // The tab index follows the shown title's category, so later tab updates go to the
             // right list.
             m_type = info.titleType;
+            m_curType = info.titleType;
             m_curIndex = info.titleId;
 
             UITitleManager.ChengHaoData data = new UITitleManager.ChengHaoData();
@@ -343,6 +349,10 @@ namespace CysaVel.UI
                 // line breaks.
                 m_btmText.text = getWay.Replace("\\n", "\n")+"\n";
             }
+            else
+            {
+                m_btmText.text = string.Empty;
+            }
 
             m_rightScroll.ResetPosition();
         }
@@ -412,7 +422,7 @@ namespace CysaVel.UI
                     {
                         item.GetComponent<UILeftTab>().ResetSmallTabWear(m_curIndex, true, true);
                     }
-                    m_objList[m_type].GetComponent<UILeftTab>().ResetSmallTabWear(m_curIndex, true, false);
+                    m_objList[m_curType].GetComponent<UILeftTab>().ResetSmallTabWear(m_curIndex, true, false);
 
                 }
 
@@ -425,7 +435,7 @@ namespace CysaVel.UI
                     {
                         item.GetComponent<UILeftTab>().ResetSmallTabActivity(m_curIndex, true, true);
                     }
-                    m_objList[m_type].GetComponent<UILeftTab>().ResetSmallTabActivity(m_curIndex, true, false);
+                    m_objList[m_curType].GetComponent<UILeftTab>().ResetSmallTabActivity(m_curIndex, true, false);
                 }
                 else if (m_purpose == 3)
                 {
@@ -433,7 +443,7 @@ namespace CysaVel.UI
                     m_wearObj.SetActive(false);
                     m_wearType = false;
                     m_wearLab.text = LanguageManager.Instance.GetText("chenghao", "wear");
-                    m_objList[m_type].GetComponent<UILeftTab>().ResetSmallTabWear(m_curIndex, false, false);
+                    m_objList[m_curType].GetComponent<UILeftTab>().ResetSmallTabWear(m_curIndex, false, false);
                 }
                 else if (m_purpose == 4)
                 {
@@ -441,7 +451,7 @@ namespace CysaVel.UI
                     m_activityObj.SetActive(false); ;
                     m_activityType = false;
                     m_activityLab.text = LanguageManager.Instance.GetText("chenghao", "activity");
-                    m_objList[m_type].GetComponent<UILeftTab>().ResetSmallTabActivity(m_curIndex, false, false);
+                    m_objList[m_curType].GetComponent<UILeftTab>().ResetSmallTabActivity(m_curIndex, false, false);
                 }
 
             }
