@@ -168,15 +168,17 @@ namespace CysaVel.UI
                     m_heroGrid.maxPerLine = 3;
                     m_heroGrid.cellWidth = 318.6f;
                     // Take heroes two at a time. A pair is built only if an element exists after
-                    // it (i + 2 < Count), so the last hero always goes alone to m_tiBuObj as the
+                    // it (i + 2 < Count); otherwise a hero before the last one goes alone to the
+                    // grid, so the last hero always goes alone to m_tiBuObj as the
                     // substitute. With seven heroes that gives three pairs and one substitute;
                     // with an even count the last pair is split.
                     for (int i = 0; i < preHero.Count; i = i + 2)
                     {
                         List<ChampionsZhenRongHeroInfo> posHero = new List<ChampionsZhenRongHeroInfo>();
-                        if (i + 2 < preHero.Count)
+                        if (i + 1 < preHero.Count)
                         {
-                            posHero.AddRange(preHero.GetRange(i, 2));
+                            posHero.AddRange(preHero.GetRange(i, i + 2 < preHero.Count ? 2 : 1));
+                            if (i + 2 == preHero.Count) i = i - 1;
                             GameObject heroIcon = UITools.CreatObj("UI/Pages/ZhengBa/BattleTeam/UIZhengBaBattleIndexTeamCell");
                             if (heroIcon != null)
                             {
