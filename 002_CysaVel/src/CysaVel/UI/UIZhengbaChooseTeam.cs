@@ -240,9 +240,10 @@ namespace CysaVel.UI
         //Refresh
         void RefreshTopSelectedHero()
         {
-            // Only sets flags to true. Heroes dropped from the list keep their old flag here.
+            // Clears each flag, then sets it for the heroes that are in the list.
             for (int i = 0; i < m_allHeroCell.Count; i++)
             {
+                m_allHeroCell[i].IsInTeam = false;
                 for (int j = 0; j < m_selectedHeroId.Count;j++ )
                 {
                     if(m_allHeroCell[i].HeroId == m_selectedHeroId[j])
