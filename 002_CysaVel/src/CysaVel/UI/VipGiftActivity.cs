@@ -154,8 +154,8 @@ namespace CysaVel.UI
 
         public void RefreshCallBack(int errorCode, object extraObj, object customObj)
         {
-            // Success rebuilds the page, which also resets the counter. A failure only raises the
-            // counter for the next delay.
+            // Success rebuilds the page, which also resets the counter. A failure raises the
+            // counter and schedules the next retry with the longer delay.
             if (errorCode == 0)
             {
                 InitPage();
@@ -163,6 +163,7 @@ namespace CysaVel.UI
             else
             {
                 i++;
+                StartCoroutine(RefreshPage());
             }
         }
         
