@@ -164,12 +164,10 @@ namespace CysaVel.UI
 
                 if (atts[i].ValueType==AttributeValueEnum.Blend&&atts[i].ExtraValue>0)
                 {
-                    m_EquipAtrsGm[i].SetActive(true);
-                    // The effect is stopped on m_EquipAtrs[i] while the text goes into row i +
-                    // index, so after the first blend extra the stopped label and the written
-                    // label are two different rows.
-                    StopUILabelEffect(m_EquipAtrs[i]);
-                    m_EquipAtrs[i].text = "[ffffff]" + atts[i].Text + ":[-]      [64e591]+" + atts[i].ExtraValue + "[-]";
+                    m_EquipAtrsGm[i + index].SetActive(true);
+                    // The effect is stopped and the text written on row i + index.
+                    StopUILabelEffect(m_EquipAtrs[i + index]);
+                    m_EquipAtrs[i + index].text = "[ffffff]" + atts[i].Text + ":[-]      [64e591]+" + atts[i].ExtraValue + "[-]";
                     index++;
                 }
                 // Every attribute fills one row, and a Blend attribute whose ExtraValue is above
@@ -178,7 +176,7 @@ namespace CysaVel.UI
                 // A in 1 and B in 2. The list needs at least attribute count plus blend extras
                 // entries.
                 m_EquipAtrsGm[i+index].SetActive(true);
-                StopUILabelEffect(m_EquipAtrs[i]);
+                StopUILabelEffect(m_EquipAtrs[i + index]);
                 m_EquipAtrs[i + index].text = "[ffffff]" + atts[i].Text + ":[-]      [64e591]+" + atts[i].ValueString + "[-]";
 
             }
