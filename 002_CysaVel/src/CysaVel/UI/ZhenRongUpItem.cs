@@ -248,7 +248,7 @@ namespace CysaVel.UI
         }
 
         /// <summary>
-        /// Only success is handled; on failure the lock opened in SendServer stays on.
+        /// On failure the lock opened in SendServer is released and the local state is restored.
         /// </summary>
         private void HeroUpCallBack(int errorCode, Hero hero, object extraObj, object customObj)
         {
@@ -267,6 +267,14 @@ namespace CysaVel.UI
                 BoxManager.intance.CreatPowerShowBox(datadic["power"], hero.FightPower.BaseValue);
                 transform.parent.parent.GetComponent<ZhenRongUpGradeInfo>().RefreshInfo(hero, false);
                 transform.parent.parent.GetComponent<ZhenRongUpGradeInfo>().RefreshMainInfo(hero,true);
+            }
+            else
+            {
+                OpenLock(false);
+                RefreshAfterBuy();
+                m_UpInfo.showHero = m_InitHero;
+                transform.parent.parent.GetComponent<ZhenRongUpGradeInfo>().RefreshInfo(m_InitHero, false);
+                transform.parent.parent.GetComponent<ZhenRongUpGradeInfo>().RefreshMainInfo(m_InitHero, true);
             }
         }
     }
