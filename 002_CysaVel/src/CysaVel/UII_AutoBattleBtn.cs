@@ -68,7 +68,12 @@ namespace CysaVel
         /// Remembers the layer last seen, so the depth fix below starts once for each move to
         /// Ignore Raycast and not every frame.
         /// </summary>
-        int m_currLayer = LayerMask.NameToLayer("UI");
+        int m_currLayer;
+
+        void Awake()
+        {
+            m_currLayer = LayerMask.NameToLayer("UI");
+        }
 
         void Update()
         {
