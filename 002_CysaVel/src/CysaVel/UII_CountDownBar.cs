@@ -25,9 +25,14 @@ namespace CysaVel
         }
 
         /// <summary>
-        /// Unity does not call a method named Destroy by itself, so this runs only when called
-        /// explicitly.
+        /// Unity does not call a method named Destroy by itself, so OnDestroy calls it and the
+        /// timer stops with the bar.
         /// </summary>
+        void OnDestroy()
+        {
+            Destroy();
+        }
+
         void Destroy()
         {
             if (m_timeId >=0)
