@@ -61,14 +61,14 @@ namespace CysaVel
 
             PB.SceneWarFlag info = GuoZhanMgr.Inst.GetFlagByGUID(playerGUID);
             //失去焦点
-            if (m_curFlagId > 0 && info == null)
+            if (m_curFlagId > 0 && (info == null || info.flagId != m_curFlagId))
             {
                 m_root.SetActive(false);
                 m_curFlagId = -1;
                 GuoZhanMgr.Inst.m_flagUpdateCb -= OnFlagInfoUpdate;
             }
             // Runs after the clear above, so switching from one flagged target to another flagged
-            // one keeps the old flag until the target is lost first.
+            // one shows the new flag.
             if (m_curFlagId < 0 && info != null)
             {
                 m_root.SetActive(true);
