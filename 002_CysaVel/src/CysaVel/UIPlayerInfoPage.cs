@@ -158,10 +158,9 @@ namespace CysaVel
                     }
                 }
             }
-            else
+            else if (herod != null)
             {
-                // Reached only in the normal view; herod is used without the null check applied
-                // above.
+                // Reached only in the normal view; herod is used only when a captain hero exists.
                 m_labYewaiPower.text = herod.FightPower.MMOValue.ToString();
             }
 
