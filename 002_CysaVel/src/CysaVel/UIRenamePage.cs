@@ -35,9 +35,9 @@ namespace CysaVel {
 
         private void InitText()
         {
-            // The prompt text is put into the input value itself, so pressing OK without editing
-            // sends that prompt as the name.
-            m_input.value = LanguageManager.Instance.GetText("playerInfo", "clickInputName");
+            // The prompt text is shown as the input's placeholder, so the value stays empty
+            // until the player types a name.
+            m_input.defaultText = LanguageManager.Instance.GetText("playerInfo", "clickInputName");
             m_costTitle.text = LanguageManager.Instance.GetText("playerInfo", "changeNameCost");
         }
 
