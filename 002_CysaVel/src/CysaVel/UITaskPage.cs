@@ -385,7 +385,7 @@ namespace CysaVel
 		{
 			// Only the line views are rebuilt on task updates; the title view is not refreshed
 			// here.
-			if(m_lastTypeBtn.m_type == (int)TaskInfo.TaskType.ACHIEVEMENT || m_lastTypeBtn.m_type == (int)TaskInfo.TaskType.DAILY)
+			if(m_lastTypeBtn != null && (m_lastTypeBtn.m_type == (int)TaskInfo.TaskType.ACHIEVEMENT || m_lastTypeBtn.m_type == (int)TaskInfo.TaskType.DAILY))
 			{
 				FreshTaskLines(m_lastTypeBtn.m_type);
 			}
