@@ -211,12 +211,11 @@ namespace CysaVel
                     Instance.ChangeWearTitle(-1);
                     SceneEvent_GrowTogic_ChengHaoChange newCheghao= new SceneEvent_GrowTogic_ChengHaoChange();
                     newCheghao.oldChengHaoName = oldChengHaoName;
-                    // On unwear the event's "new" fields still come from ChengHaoCopyData, which
-                    // is the title just taken off.
-                    newCheghao.newChengHaoName = ChengHaoCopyData.chengHaoName;
-                    newCheghao.NewchengHaoLevel = ChengHaoCopyData.level;
-                    newCheghao.NewchengHaoPic = ChengHaoCopyData.chengHaoPic;
-                    newCheghao.NewchengHaoIcon = ChengHaoCopyData.chengHaoIcon;
+                    // On unwear no title is worn, so the event's "new" fields are left empty.
+                    newCheghao.newChengHaoName = string.Empty;
+                    newCheghao.NewchengHaoLevel = 0;
+                    newCheghao.NewchengHaoPic = string.Empty;
+                    newCheghao.NewchengHaoIcon = string.Empty;
                     SceneEventManager.SendEvent(newCheghao);
                 }
 
