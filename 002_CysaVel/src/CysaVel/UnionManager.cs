@@ -1528,7 +1528,7 @@ namespace CysaVel
             CSOpenPlayerInfo packetBody = new CSOpenPlayerInfo {
                 playerId = playerId
             };
-            NetManager.Instance.SendHttp(0xFCD1, packetBody, new HttpHandler(this.ReceiveHttpOpenPlayerInfo), custom, true, true, 2);
+            NetManager.Instance.SendHttp(0xFCD3, packetBody, new HttpHandler(this.ReceiveHttpOpenPlayerInfo), custom, true, true, 2);
         }
 
         public void SendHttpOpenUnionInfoPage(NetCustom custom)
