@@ -540,9 +540,9 @@ namespace CysaVel
 
         public bool IsHeroInTeam(int heroId)
         {
-            // FubenTeam is keyed by role type, so this checks a role key rather than a hero id
-            // value.
-            return CurPlayer.FubenTeam != null && CurPlayer.FubenTeam.ContainsKey(heroId);
+            // FubenTeam is keyed by role type, so this checks the hero id values rather than the
+            // role keys.
+            return CurPlayer.FubenTeam != null && CurPlayer.FubenTeam.ContainsValue(heroId);
         }
 
         /// <summary>
