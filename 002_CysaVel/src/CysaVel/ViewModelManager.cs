@@ -360,8 +360,8 @@ namespace CysaVel
                     m_curLoadHeroModelDist[heroId].SubModel();
                     ChangeShowModelListCount(false);
                 }
-                // Only hero-id mode purges right away; outfit-key mode keeps zero-count entries,
-                // which CheckOutDate does not scan.
+                // Hero-id mode purges through CheckOutDate; outfit-key mode removes a key below as
+                // soon as its count reaches zero.
                 CheckOutDate();
 
             }
@@ -372,6 +372,12 @@ namespace CysaVel
                 {
                     m_curLoadHeroModelDist1[heroIdClothKey].SubModel();
                     ChangeShowModelListCount(false);
+                    if (m_curLoadHeroModelDist1[heroIdClothKey].LoadHeroCount == 0)
+                    {
+                        ViewModelInfo vInfo = m_curLoadHeroModelDist1[heroIdClothKey];
+                        m_curLoadHeroModelDist1.Remove(heroIdClothKey);
+                        vInfo.Destroy();
+                    }
                 }
             }
 
