@@ -28,6 +28,7 @@ namespace CysaVel
         private WorldBossBattleResultInfo m_WorldBossResult;//世界BOSS 结算的参与奖励数据和伤害排名信息
         private bool m_lotteryFirst = true;//运营活动红颜料标示
         private TipRedState m_tipRed_state = TipRedState.Unkown;
+        private long m_lastNoticeDonwTimes = -1;//上次检查公告时的剩余时间，毫秒
         public WorldBossManager()
         { 
         
@@ -293,20 +294,22 @@ namespace CysaVel
             if (IsKilled == false)
             {
                 long serverTime = ServerTimerTool.ServerUtcNow;
-                long donwTimes = m_EndTime - serverTime;
+                // The notice times count down to the fight's start (world_boss_config 19).
+                long donwTimes = m_StartTime - serverTime;
 
                 List<long> noticeTime = GetPrepareNoticeTime();
                 foreach (long noticetime in noticeTime)
                 {
 
-                    // Requires an exact millisecond match between the remaining time and a notice
-                    // time, so it only fires if polled at precisely that moment.
-                    if (donwTimes == noticetime)
+                    // Fires when the remaining time reaches a notice time, or has passed it since
+                    // the previous poll.
+                    if (donwTimes == noticetime || (m_lastNoticeDonwTimes > noticetime && donwTimes <= noticetime))
                     {
                         isNeedOpen = true;
                         break;
                     }
                 }
+                m_lastNoticeDonwTimes = donwTimes;
             }
             return isNeedOpen;
         }
