@@ -196,13 +196,16 @@ namespace CysaVel
                     xinJue.UpdateAttribute();
                 }
 
-                //刷新相关数据
-                Hero hero = HeroManager.Instance.GetHero(xinJue.HeroId);
-                HeroManager.Instance.RefreshOthers(hero);
+                if (xinJue != null)
+                {
+                    //刷新相关数据
+                    Hero hero = HeroManager.Instance.GetHero(xinJue.HeroId);
+                    HeroManager.Instance.RefreshOthers(hero);
 
-                // Pushes the newly unlocked skills into battle; this only takes effect when the
-                // hero is the current main battle hero.
-                SendBattleXinjueSkillInfo(xinJue.HeroId, xinJue.GetUnlockSkillId());
+                    // Pushes the newly unlocked skills into battle; this only takes effect when the
+                    // hero is the current main battle hero.
+                    SendBattleXinjueSkillInfo(xinJue.HeroId, xinJue.GetUnlockSkillId());
+                }
 
                 //外部回调
                 if (custom.customDelegate != null)
