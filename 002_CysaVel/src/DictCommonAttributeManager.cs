@@ -154,6 +154,7 @@ public class DictCommonAttributeManager
         if(m_curloadFile != fileName)
         {
             m_curloadFile = fileName;
+            m_loadFinishedCallBack = callBack;
         }
         else
         {
