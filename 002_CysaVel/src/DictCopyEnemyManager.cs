@@ -114,6 +114,7 @@ public class DictCopyEnemyManager
     {
         //不加载同一个表
         m_needParseTextStr = needParseTextStr;
+        m_loadFinishedCallBack = callBack;
         string fileName = GetFileName(index);
         if(m_curloadFile != fileName)
         {
