@@ -154,6 +154,10 @@ public class DictScenePointManager
 				m_copyDict.Add(li, pair.Value);
 			}
 		}
+		if(null != m_loadFinishedCallBack)
+		{
+			m_loadFinishedCallBack(GetFileName());
+		}
 	}
 	
 	public string GetFileName()
@@ -167,7 +171,7 @@ public class DictScenePointManager
 		do
 		{
 			string lineString = fileReader.ReadLine();
-			if(null == lineString)
+			if(null == lineString || lineString.Length <= 0)
 				break;
 			string[] values = lineString.Split(m_splitChars);
 			if(null == values || values.Length <= 0)
@@ -203,10 +207,6 @@ public class DictScenePointManager
 			}
 		}
 		while(true);
-		if(null != m_loadFinishedCallBack)
-		{
-			m_loadFinishedCallBack(GetFileName());
-		}
 	}
 }
 #endregion ExportScriptFile
