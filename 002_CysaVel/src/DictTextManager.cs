@@ -74,6 +74,7 @@ public class DictTextManager
 			tempPath += "/";
 		}
 		m_dict.Clear();
+		m_loadFinishedCallBack = callBack;
 		if(string.IsNullOrEmpty(textId))
 		{
 			for (int i = 0; i < DITC_NUM; i++)
