@@ -154,15 +154,16 @@ public class DownFileByHttp {
                     {
                         try
                         {
-                            // File.Move throws if flile already exists. IsDone is set whether or
-                            // not the move succeeded.
+                            // File.Move throws if flile already exists. IsDone is set when the
+                            // final file stands, moved or already there; otherwise IsError is set.
                             File.Move(downfile, flile);
                         }
                         catch (Exception ex)
                         {
                             Debug.LogError("移动文件中断：" + ex.Message);
                         }
-                        IsDone = true;
+                        IsDone = File.Exists(flile);
+                        IsError = !IsDone;
                     }
                 }
                 else
