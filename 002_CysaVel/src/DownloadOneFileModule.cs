@@ -296,6 +296,7 @@ public class DownloadOneFileModule
 							{
 								OnLoadFinish();
 							}
+							break;
 						}
 
 					}
