@@ -6,13 +6,13 @@ using System.Reflection;
 class GetCallStack
 {
     /// <summary>
-    /// GetMethodName(1) skips its own frame, so this returns the name of the method that called
-    /// WhatsMyName.
+    /// GetMethodName(2) skips its own frame and this one, so this returns the name of the method
+    /// that called WhatsMyName.
     /// </summary>
     [STAThread]
     static public string WhatsMyName()
     {
-        return GetMethodName(1);
+        return GetMethodName(2);
     }
 
     /// <summary>
