@@ -62,7 +62,7 @@ public class HTMLLoader
                     data = LoadAnnounceOnLogin(xml);
                 }
             }
-            catch (XmlException e)
+            catch (Exception e)
             {
                 data = new AnnounceDate(false, new List<AnnounceSingleInfo>());
                 data.Announceinfos.Add(new AnnounceSingleInfo(string.Empty, "Error", e.Message));
@@ -99,9 +99,9 @@ public class HTMLLoader
                     XmlAttribute attribute = newNode.Attributes["class"];
                     if (attribute!=null&&attribute.Value == "mainleftWrap")
                     {
-                        // Each direct child of the "mainleft" node is walked as a list of entries,
+                        // Each direct child of the "mainleftWrap" node is walked as a list of entries,
                         // and each of those children adds one entry, in document order.
-                        foreach (XmlNode songNode in node.ChildNodes)
+                        foreach (XmlNode songNode in newNode.ChildNodes)
                         {
                             XmlNodeList songInfoList = songNode.ChildNodes;
 
@@ -115,7 +115,7 @@ public class HTMLLoader
                                 {
                                     // Every child here must carry a class attribute. Otherwise the
                                     // indexer returns null and reading Value throws, which the
-                                    // XmlException handler does not catch.
+                                    // handler turns into an error entry.
                                     if (songAttributeList[j].Attributes["class"].Value == "leftTitle")
                                     {
                                         songInfo.ButtonTitle = songAttributeList[j].InnerText;
