@@ -37,7 +37,7 @@ public class MD5Tools
 
 		FileStream fs = File.OpenRead(SavefileMD5Path);
 
-		string name = fs.Name.Substring(fs.Name.LastIndexOf("\\"));
+		string name = fs.Name.Substring(fs.Name.LastIndexOfAny(new char[] { '\\', '/' }));
 		string outName = name.Substring(0, name.LastIndexOf("."));
 
 		DirectoryInfo dir = Directory.GetParent(SavefileMD5Path);
