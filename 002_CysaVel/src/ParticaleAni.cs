@@ -62,7 +62,7 @@ public class ParticaleAni : MonoBehaviour {
         {
             for (int i = 0; i < particleList.Count; i++)
             {
-                if (particleList[i] != null)
+                if (particleList[i] != null && (i == 0 || particleList[0] == null || particleList[0].transform != this.transform))
                 {
                     particleList[i].Simulate(Time.unscaledDeltaTime, true, false);
                 }
