@@ -27,6 +27,7 @@ public class ResourceReferenceManager : MonoBehaviour
 			if (instance == null) 
 			{
 				instance = (new GameObject("ResourceReferenceManager")).AddComponent<ResourceReferenceManager>();
+				DontDestroyOnLoad(instance.gameObject);
 			}
 			return instance;
 		}
