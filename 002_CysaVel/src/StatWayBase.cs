@@ -160,7 +160,7 @@ public class StatWayBase
     {
         // An empty queue never counts as full, and a limit of zero or less never makes the queue
         // full.
-        if (count > 0 && count >= m_maxSaveCount)
+        if (count > 0 && m_maxSaveCount > 0 && count >= m_maxSaveCount)
         {
             return true;
         }
