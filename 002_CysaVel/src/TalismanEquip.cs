@@ -438,8 +438,8 @@ public class TalismanEquip : UINetTalisman
             return;
         }
         TalismanManager.Instance.LastChoseTalismanId = data.talismanId;
-        // A treasure worn by any hero, even a different one, offers only unequip here.
-        SetBtnActive(data.equippedHeroId != 0);
+        // Only a treasure worn by the current hero offers unequip here.
+        SetBtnActive(data.equippedHeroId == curHero.Id);
     }
 
     /// <summary>
