@@ -4,6 +4,7 @@ using Battle.Engine;
 public class TestDynamicTexture : MonoBehaviour {
 
     Vector3 lastPos;
+    Texture2D dynamicTex;
 
     void Start()
     {
@@ -58,5 +59,10 @@ public class TestDynamicTexture : MonoBehaviour {
         // Apply uploads the SetPixel changes to the GPU. A new texture is made on each call.
         tex.Apply();
         GetComponent<UITexture>().mainTexture = tex;
+        if (dynamicTex != null)
+        {
+            Destroy(dynamicTex);
+        }
+        dynamicTex = tex;
     }
 }
