@@ -32,7 +32,8 @@ public class TransCamera : CamEffBase
     }
 
 	/// <summary>
-	/// Renderers already fading are skipped, so the original material is cached only once per fade.
+	/// Renderers already fading only have their tween turned forward again, so the original material
+	/// is cached only once per fade.
 	/// </summary>
 	public override void OnTransparent(UnityEngine.Renderer rend)
 	{
@@ -43,6 +44,12 @@ public class TransCamera : CamEffBase
 
 		if (rend_trans_state.Contains(rend))
 		{
+			TweenMeshAlpha twCur = rend.GetComponent<TweenMeshAlpha>();
+			if (null != twCur)
+			{
+				twCur.onFinished.Clear();
+				twCur.PlayForward();
+			}
 			return;
 		}
 		CacheOldMat(rend);
