@@ -266,7 +266,7 @@ public class TransGateHelper : MonoBehaviour
         effectMaSmoke.transform.localScale = Vector3.one;
 
         // Only the first particle system found in the smoke effect has its emission turned on.
-        var instances = effectMaSmoke.GetComponentInChildren<ParticleSystem>();
+        var instances = effectMaSmoke.GetComponentInChildren<ParticleSystem>(true);
         if (instances == null)
             return;
 
