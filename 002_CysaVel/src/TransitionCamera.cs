@@ -61,7 +61,7 @@ public class TransitionCamera : MonoBehaviour
 
     private void UpdateMoveToTarget()
     {
-			m_isToAngles = IsMoveToTarget(SceneCameraMgr.Instance.GetCurCamera().transform.eulerAngles, m_camera.transform.eulerAngles);
+			m_isToAngles = IsMoveToTarget(ViewTools.GetNearAngle(SceneCameraMgr.Instance.GetCurCamera().transform.eulerAngles - m_camera.transform.eulerAngles), Vector3.zero);
 			if (!m_isToAngles)
 			{
 				// The angle difference is passed to GetNearAngle, so the turn goes the short way
