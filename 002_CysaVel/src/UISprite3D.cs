@@ -121,7 +121,7 @@ public class UISprite3D : MonoBehaviour
 				}
 			}
 			
-			// Sprites with equal atlas, sprite name, slicing flag, size and scale share one mesh,
+			// Sprites with equal atlas, sprite name, slicing flag, pivot, size and scale share one mesh,
 			// so the key must cover every input that shapes it.
 			if(!cacheMesh.ContainsKey(key))
 			{
@@ -199,6 +199,7 @@ public class UISprite3D : MonoBehaviour
 		stringBuilder.Append(sprite.atlas.name);
 		stringBuilder.Append(sprite.spriteName);
 		stringBuilder.Append(sprite.usingScale9Sprite);
+		stringBuilder.Append(sprite.pivot);
 		stringBuilder.Append(sprite.size);
 		stringBuilder.Append(sprite.scale);
 		return stringBuilder.ToString();
@@ -230,10 +231,9 @@ public class UISprite3D : MonoBehaviour
 		pos[3] = new Vector3(size.x, 0, 0);
 		for(int i=0;i<4;i++)
 		{
-			// The offset uses the sprite's pixel size, not size, so pivoting lines up only while
-			// size equals the sprite's pixel size.
-			pos[i].x = (pos[i].x + pivotOffset.x * sprite_data.width) * scale;
-			pos[i].y = (pos[i].y + pivotOffset.y * sprite_data.height) * scale;
+			// The offset uses size, so pivoting lines up with GetBounds.
+			pos[i].x = (pos[i].x + pivotOffset.x * size.x) * scale;
+			pos[i].y = (pos[i].y + pivotOffset.y * size.y) * scale;
 		}
 		
 		Mesh mesh = new Mesh();
