@@ -379,6 +379,11 @@ public class UIText3D : MonoBehaviour
             minY = Mathf.Min(verts[i].y, minY);
 		}
 		
+		if (verts.Count == 0)
+		{
+			minX = maxX = minY = maxY = 0;
+		}
+
 		// Shifts the bounds so the top-left corner lands on the origin. The pivot offset then
 		// moves it by a fraction of the size. For example, Center on a 100x40 text shifts it by
 		// (-50, +20).
