@@ -18,7 +18,7 @@ public class UITextureWrap : MonoBehaviour
 			bool b = false;
 			// Paths are looked up under NoAtlasPicture/, so a value like "bg" loads
 			// "NoAtlasPicture/bg".
-			Texture2D t2d = Texture2DManager.Instance.CreateTextureAuto(m_UITexture,"NoAtlasPicture/" + m_resourcePath, out b, m_alpha,128);
+			Texture2D t2d = Texture2DManager.Instance.CreateTextureAuto(m_UITexture,"NoAtlasPicture/" + m_resourcePath, out b, m_alpha,m_textureSize);
 			// Resize only when a different texture arrives, so pixel-perfect runs once per change.
 			if (t2d != m_UITexture.mainTexture)
 			{
