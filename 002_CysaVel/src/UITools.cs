@@ -574,7 +574,9 @@ public class UITools
                 return;
             }
         }
-        // anim is not null-checked from here, so a model without an Animation throws.
+        // A model without an Animation has nothing to play.
+        if (anim == null)
+            return;
         AddAniClip(anim, resourceName, aniName);
 
 		anim.Stop();
@@ -598,6 +600,8 @@ public class UITools
                 return;
             }
         }
+        if (anim == null)
+            return;
         AddAniClip(anim, resourceName, firesAni);
         AddAniClip(anim, resourceName, otherAni);
 		float playTime = 0f;
@@ -628,6 +632,8 @@ public class UITools
 	public static void StopPlayModelAni(GameObject heroModel , string aniName = "")
 	{
         Animation anim = heroModel.GetComponentInChildren<Animation>();
+        if (anim == null)
+            return;
         if (aniName == string.Empty)
 		{
             anim.Stop();
