@@ -317,6 +317,7 @@ public class UIUnionInfoPage : UITabTogglesPage
         if (m_unionBaseInfo.type == UnionBaseInfo.PostType.BANGZHU)
         {
             m_ExitBtn.gameObject.SetActive(false);
+            m_CheckBtn.gameObject.SetActive(true);
             m_ChangeIconBtn.gameObject.SetActive(true);
             m_DismissBtn.gameObject.SetActive(true);
             m_UnionMailBtn.gameObject.SetActive(true);
@@ -324,6 +325,7 @@ public class UIUnionInfoPage : UITabTogglesPage
         }
         else if (m_unionBaseInfo.type == UnionBaseInfo.PostType.FUBANGZHU)
         {
+            m_CheckBtn.gameObject.SetActive(true);
             m_ChangeIconBtn.gameObject.SetActive(false);
             m_DismissBtn.gameObject.SetActive(false);
             m_UnionMailBtn.gameObject.SetActive(false);
@@ -335,8 +337,8 @@ public class UIUnionInfoPage : UITabTogglesPage
             m_ChangeIconBtn.gameObject.SetActive(false);
             m_DismissBtn.gameObject.SetActive(false);
             m_UnionMailBtn.gameObject.SetActive(false);
-            // m_CheckBtn is hidden only in the BANGZHONG branch. The FUBANGZHU branch leaves it as
-            // it was.
+            // m_CheckBtn is hidden only in the BANGZHONG branch. The BANGZHU and FUBANGZHU branches
+            // show it.
             m_CheckBtn.gameObject.SetActive(false);
             m_ChangeNameBtn.gameObject.SetActive(false);
             m_ExitBtn.gameObject.SetActive(true);
@@ -882,6 +884,11 @@ public class UIUnionInfoPage : UITabTogglesPage
             if (mUnionInfo.unionId == 0)
             {
                 isInUnion = false;
+                UIPage mUnionMain = UIPageManager.Instance.GetPage("Union/UIUnionMainPage");
+                if (mUnionMain != null)
+                {
+                    mUnionMain.Close();
+                }
             }
             else
             {
