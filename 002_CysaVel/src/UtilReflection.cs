@@ -132,7 +132,7 @@ public class RefrectionUtil
             }
             else if (fttlvarField.FieldType.ToString() == "System.Boolean")
             {
-                fttlvarField.SetValue(obj, !bool.Parse(Item.Value) || (bool)fttlvarField.GetValue(obj));
+                fttlvarField.SetValue(obj, !bool.Parse(Item.Value) && (bool)fttlvarField.GetValue(obj));
             }
         }
     }
