@@ -66,7 +66,7 @@ public class VisibleObject : CysaVel.PerfCompMono
 		}
 
 		if (m_VisibleLayer > vl)
-            gameObject.SetActive(true);
+            gameObject.SetActive(false);
 		else
 		{
 			if (!gameObject.activeSelf)
