@@ -259,6 +259,7 @@ public class VoicePlugin
         prePlayDelegateData = new PlayCallbakcData() { fileId = fileId, channel = channel, playDelegate = playDelegate, timeNap = timeNap ,data = objData};
         this.objData = objData;
         this.isFromPage = isFromPage;
+        this.timeNap = timeNap;
         String fileName = GetFileNameByShareID(fileId);
         // An unknown shareId gets a new local name from server time; the file is then downloaded
         // and the mapping recorded.
