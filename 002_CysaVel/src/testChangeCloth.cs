@@ -27,15 +27,21 @@ public class testChangeCloth : MonoBehaviour
 			SkinnedMeshRenderer smr = targetObj.GetComponent<SkinnedMeshRenderer>();
 
 			List<CombineInstance> combineInstances = new List<CombineInstance>();
-			CombineInstance newCI = new CombineInstance();
-			newCI.mesh = skinSrc.sharedMesh;
-			combineInstances.Add(newCI);
+			for (int i = 0; i < skinSrc.sharedMesh.subMeshCount; i++)
+			{
+				CombineInstance newCI = new CombineInstance();
+				newCI.mesh = skinSrc.sharedMesh;
+				newCI.subMeshIndex = i;
+				combineInstances.Add(newCI);
+			}
 
 			List<Transform> bones = new List<Transform>();
 			// Each source bone is swapped for the destination bone with the same name, so the new
-			// mesh follows the destination skeleton. Source bones with no match are skipped.
+			// mesh follows the destination skeleton. Source bones with no match keep their own
+			// transform, so bone indices stay aligned.
 			foreach (Transform boneItem in skinSrc.bones)
 			{
+				int countBefore = bones.Count;
 				foreach (Transform targetTrans in skinDes.bones)
 				{
 					if (targetTrans.name != boneItem.name)
@@ -44,6 +50,8 @@ public class testChangeCloth : MonoBehaviour
 					bones.Add(targetTrans);
 					break;
 				}
+				if (bones.Count == countBefore)
+					bones.Add(boneItem);
 			}
             // These are logged at error level, so the bone diff stands out in the console.
             Debug.LogError("src bones count=" + skinSrc.bones.Length);

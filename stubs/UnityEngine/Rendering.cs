@@ -205,6 +205,8 @@ namespace UnityEngine
         public Vector2[] uv = new Vector2[0];
         public int[] triangles = new int[0];
         public Color[] colors = new Color[0];
+        // One sub-mesh: the stand-in keeps none apart.
+        public int subMeshCount { get { return 1; } }
 
         internal override Object ShallowCopy() { Mesh m = new Mesh(); m.CopyFrom(this); return m; }
 
@@ -243,6 +245,7 @@ namespace UnityEngine
     public struct CombineInstance
     {
         public Mesh mesh;
+        public int subMeshIndex;
         public Matrix4x4 transform;
     }
 
