@@ -308,6 +308,32 @@ public class UnionTests : IDisposable
     }
 
     [Fact]
+    public void TheCountryChangeTokenInATeamLeavesTheTeamFirstAndNeverAUnion()
+    {
+        LogInToJin(8);
+        TeamManager.Instance.OnTeamInfoChangeRecv(new SCSceneTeamInfoChange { teamId = "t1" });
+        UIReChoiceCountry.OpenReChoiceCountryPage();
+        Answer<CSGetMigrateCost>(new SCGetMigrateCost());
+        UIReChoiceCountry page = Assert.IsType<UIReChoiceCountry>(UIPageManager.Instance.CurPage);
+        page.OnClickQi();
+
+        // A union's member in a team gets the page's tip; leaving the team later sends nothing.
+        page.OnClickConfirm();
+        UnityEngine.Object.FindObjectOfType<YesAndNoBox>().YesClick();
+        TeamManager.Instance.OnRecvQuitTeam(new SCQuitSceneTeam());
+        Assert.Empty(Sent());
+
+        // Out of the union but in a team: the move is asked for once the gateway reports the team left.
+        UserManager.Instance.CurPlayer.UpdateUnionData(0, 0, string.Empty);
+        TeamManager.Instance.OnTeamInfoChangeRecv(new SCSceneTeamInfoChange { teamId = "t1" });
+        page.OnClickConfirm();
+        UnityEngine.Object.FindObjectOfType<YesAndNoBox>().YesClick();
+        Assert.Empty(Sent());
+        TeamManager.Instance.OnRecvQuitTeam(new SCQuitSceneTeam());
+        Assert.Equal((int)DictCountryEnum.Qi, Answer<CSMigrateCountry>(new SCMigrateCountry()).toCountry);
+    }
+
+    [Fact]
     public void TheStateWarPageShowsTheEntriesLeftAndGoesOnToTheDifficulty()
     {
         // Without a country: only the tip.
