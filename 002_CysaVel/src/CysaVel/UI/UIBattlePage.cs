@@ -91,8 +91,7 @@ namespace CysaVel.UI
             {
                 int tChapter = FubenCopy.GetChapterId(FubenManager.Instance.CurBattleInfo.CopyId);
                 FubenChapter tChapterBean = FubenManager.Instance.GetFubenChapter(tChapter);
-                // GetFubenChapter is assumed to return a chapter here; a null result would throw.
-                if (tChapterBean.Type == FubenChapterEnum.RingTask)
+                if (tChapterBean != null && tChapterBean.Type == FubenChapterEnum.RingTask)
                 {
                     m_LeaveAnchor.SetActive(false);
                 }
