@@ -418,8 +418,7 @@ public class DragonTreasureViewObject : MonoBehaviour
 			m_viewObject.transform.parent = gameObject.transform;
 			m_viewObject.transform.localPosition = Vector3.zero;
 			m_viewObject.transform.localScale = Vector3.one;
-			// All zero components, not Quaternion.identity.
-			m_viewObject.transform.localRotation = new Quaternion(0, 0, 0, 0);
+			m_viewObject.transform.localRotation = Quaternion.identity;
 			ViewTools.SetViewObjLayer(m_viewObject, "Battle", true);
 		}
 	}
