@@ -345,6 +345,24 @@ public class RideTests : IDisposable
     }
 
     [Fact]
+    public void RideSkillLevelUpWithTooLittleGoldForTheNextLevelGetsTheTipWithNothingSent()
+    {
+        Serve(request => new SCRideSkillLevelUp());
+        // Swift Hooves at level 1 (50 gold); its next level takes 100, as its detail shows, and the role has 60.
+        UserManager.Instance.CurPlayer.InitPlayerEconomy(new InstPlayerEconomy { gold = 60, ruby = 100 });
+        UserManager.Instance.CurPlayer.InitRide(new InstRideInfo { level = 3, qualityId = 2, useRide = true, rideSkillPointNum = 2 });
+        UIPage page = UIPageManager.Instance.OpenPage("Ride/UIRidePage", string.Empty);
+        RunUntil(() => page.GetComponentInChildren<UIRideSkillCell>() != null);
+        StandInHost.RunFrame(1f / 30f);
+        UICamera.Tap(page.GetComponentInChildren<UIRideSkillCell>().m_SkillWg.gameObject);
+
+        Tap(page, "ForeFrame/RideSkillDes/UIRideSkillDes/Up/Btn");
+        StandInHost.RunFrame(1f / 30f);
+        Assert.Contains(LanguageManager.Instance.GetText("common", "noGold"), Tips());
+        Assert.Empty(m_requests);
+    }
+
+    [Fact]
     public void RideSkillLevelsUpThroughItsDetailWithTheSkillsId()
     {
         Serve(request => new SCRideSkillLevelUp { rideSkillInfo = new InstRideSkillInfo { rideSkillId = 9501, rideSkillLevel = 2 }, rideSkillPointNum = 1 });
