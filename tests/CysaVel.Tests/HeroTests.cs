@@ -154,6 +154,33 @@ public class HeroTests : IDisposable
         Assert.Contains(refused, Tips());
     }
 
+    // An experience good held and let go, and the feed the server refuses: the page's lock goes and the bar is
+    // the hero's own again.
+    [Fact]
+    public void AnExperienceFeedTheServerRefusesUnlocksThePageAndShowsTheHerosExperience()
+    {
+        Serve(request => new ErrorMessage { code = 69523 });
+        Heroes();
+        List<InstPlayerGoods> goods = new List<InstPlayerGoods>();
+        foreach (int id in GoodsManager.Instance.GetHeroExpGoods()) goods.Add(new InstPlayerGoods { goodsId = id, stackNum = 3 });
+        UserManager.Instance.CurPlayer.InitPlayerGoods(goods);
+        UIPage list = UIPageManager.Instance.OpenPage("ZhenRong/AllHeroShowPage", "type=2");
+        RunUntil(() => false);
+        Tap(list, "Scroll/HeroGrid/1");
+        ZhenRongMainPage page = Assert.IsType<ZhenRongMainPage>(UIPageManager.Instance.CurPage);
+        StandInHost.RunFrame(1f / 30f);   // the tabs start
+        Tap(page, "Tabs/1");
+        ZhenRongUpGradeInfo level = page.GetComponentInChildren<ZhenRongUpGradeInfo>();
+        level.m_upItems[0].OnPressUp();   // held, as the item's press does, for a few frames, then let go
+        for (int i = 0; i < 3; i++) StandInHost.RunFrame(1f / 30f);
+        Assert.NotEqual("0/600", level.m_SliderLb.text);
+        level.m_upItems[0].OnRelease();
+        RunUntil(() => m_requests.Count == 1 && !page.m_EffectLock.activeSelf);
+        Assert.IsType<CSGiveHeroExpGoodses>(Assert.Single(m_requests));
+        Assert.False(page.m_EffectLock.activeSelf);
+        Assert.Equal("0/600", level.m_SliderLb.text);
+    }
+
     [Fact]
     public void AHeroWithItsSoulStonesIsSummonedAndWithTooLittleGoldIsRefusedWithNothingSent()
     {
