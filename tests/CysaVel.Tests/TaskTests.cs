@@ -121,6 +121,22 @@ public class TaskTests : IDisposable
     }
 
     [Fact]
+    public void WithTheMainLineDoneTheTaskPageTakesTheServersUpdate()
+    {
+        // As tasks2.steps finds it: the main line handed in, so the page opens with no tab chosen.
+        SCRefreshTaskInfo reply = new SCRefreshTaskInfo();
+        reply.taskInfo.Add(Task(2001, TaskInfo.TaskType.SIDE_LINE, TaskInfo.TaskState.DOING, 200101, false));
+        reply.taskInfo.Add(Task(6001, TaskInfo.TaskType.DAILY, TaskInfo.TaskState.OK, 600101, true));
+        TaskManager.Instance().OnReceiveFreshRemoteTask(reply);
+        Assert.IsType<UITaskPage>(UIPageManager.Instance.OpenPage("Task/UITaskPage", string.Empty));
+
+        SCTaskInfoUpdate update = new SCTaskInfoUpdate();
+        update.taskInfo.Add(Task(6001, TaskInfo.TaskType.DAILY, TaskInfo.TaskState.FINISHED, 600101, true));
+        TaskManager.Instance().OnTaskInfoUpdate(update);
+        Assert.True(TaskManager.Instance().isTaskFinished(6001));
+    }
+
+    [Fact]
     public void TheMainLineIsHandedInAtItsNpcByTheHandInTalksButton()
     {
         SCRefreshTaskInfo reply = new SCRefreshTaskInfo();
