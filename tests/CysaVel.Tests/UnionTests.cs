@@ -100,6 +100,24 @@ public class UnionTests : IDisposable
         Assert.IsType<UIUnionMainPage>(UIPageManager.Instance.CurPage);
     }
 
+    [Fact]
+    public void LeavingTheHallOfAUnionThePlayerIsNoLongerInClosesTheUnionsPageToo()
+    {
+        // The town's union button with a union: its main page; its hall opens the info page.
+        UII_OtherBtns buttons = new GameObject("Buttons").AddComponent<UII_OtherBtns>();
+        UnionManager.Instance.GetUnionInfo((LogicDelegate)Delegate.CreateDelegate(typeof(LogicDelegate), buttons, "GetInfoCallBack"));
+        Answer<CSGetUnionInfo>(new SCGetUnionInfo { recommends = new UnionBaseInfo { UnionId = 8, unionName = "Brotherhood" } });
+        UIUnionMainPage main = Assert.IsType<UIUnionMainPage>(UIPageManager.Instance.CurPage);
+        main.OpenJuYiTingBtnClick();
+        Answer<CSOpenUnionInfoPage>(new SCOpenUnionInfoPage { baseInfo = new UnionBaseInfo { UnionId = 8, unionName = "Brotherhood", type = UnionBaseInfo.PostType.BANGZHONG } });
+        UIUnionInfoPage hall = Assert.IsType<UIUnionInfoPage>(UIPageManager.Instance.CurPage);
+
+        // Put out of the union meanwhile: the close asks again, and the answer, no union, closes the main page.
+        hall.ClosePage();
+        Answer<CSGetUnionInfo>(new SCGetUnionInfo { recommends = new UnionBaseInfo() });
+        Assert.Null(UIPageManager.Instance.GetPage("Union/UIUnionMainPage"));
+    }
+
     // The player the login makes, with no heroes and empty teams.
     static void LogIn()
     {
