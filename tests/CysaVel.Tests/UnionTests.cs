@@ -412,4 +412,24 @@ public class UnionTests : IDisposable
         Assert.Equal(1002, save.zhenRongHeros.Find(h => h.postTyp == ChampionsZhenRongPostType.OnePost).heroId);
         Assert.Equal(1001, save.zhenRongHeros.Find(h => h.postTyp == ChampionsZhenRongPostType.TwoPost).heroId);
     }
+
+    // In the knock-out the team change pairs the heroes; with an even count the last pair is split, the last
+    // hero the substitute, so the save sends every hero.
+    [Fact]
+    public void TheKnockOutTeamChangeSavesEachHeroOfAnEvenTeam()
+    {
+        LogIn();
+        DictDataManager.Release();   // the heroes are read from the tables
+        DictDataManager.Instance.PreInit();
+        DictDataManager.Instance.Init("Dict/", null);
+        UIZhengbaDragChangeTeamPage.OpenBuZhengChangePage(10001, (int)Battle.ChampionsFightType.BaQiangSai);
+        SCRequestChampionsZhenRong team = new SCRequestChampionsZhenRong { player = new PlayerSimpleInfo { playerId = 10001, nickName = "Wanderer" }, step = 8, noChangeTime = long.MaxValue };
+        foreach (int hero in new[] { 1001, 1002 })
+            team.jiFenZhenRongHeros.Add(new CysaVel.PB.ChampionsZhenRongHeroInfo { postTyp = (ChampionsZhenRongPostType)(hero - 1000), canChange = 1, playerHero = new InstPlayerHero { playerId = 10001, heroId = hero, heroLevel = 1, star = 1, heroQualityId = 1 } });
+        Answer<CSRequestChampionsZhenRong>(team);
+        UnityEngine.Object.FindObjectOfType<UIZhengBaChangeTeam>().OnClickSaveTeam();
+
+        CSSaveChampionsZhenRong save = Answer<CSSaveChampionsZhenRong>(new SCSaveChampionsZhenRong());
+        Assert.Equal(new List<int> { 1001, 1002 }, save.zhenRongHeros.ConvertAll(h => h.heroId));
+    }
 }
