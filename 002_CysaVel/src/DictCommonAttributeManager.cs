@@ -206,14 +206,14 @@ public class DictCommonAttributeManager
 	/// <summary>
 	/// Fills the per-stage table. Each line must have at least 37 tab-separated fields (indices 0
 	/// to 36); a shorter line throws at the first missing index. Reading stops at the first null
-	/// line.
+	/// or blank line.
 	/// </summary>
 	private void DoParse(DictFileReader fileReader)
 	{
 		while (true)
 		{
 			string line = fileReader.ReadLine();
-			if (line == null)
+			if (line == null || line.Length == 0)
 			{
 				break;
 			}
@@ -291,7 +291,7 @@ public class DictCommonAttributeManager
         while (true)
         {
             string line = fileReader.ReadLine();
-            if (line == null)
+            if (line == null || line.Length == 0)
             {
                 break;
             }

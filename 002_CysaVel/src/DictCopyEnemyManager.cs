@@ -169,14 +169,14 @@ public class DictCopyEnemyManager
     private bool m_needParseTextStr;
 	/// <summary>
 	/// Each line must have at least 21 tab-separated fields (indices 0 to 20), or parsing throws.
-	/// Reading stops at the first null line.
+	/// Reading stops at the first null or blank line.
 	/// </summary>
 	private void DoParse(DictFileReader fileReader)
 	{
 		while (true)
 		{
 			string line = fileReader.ReadLine();
-			if (line == null)
+			if (line == null || line.Length == 0)
 			{
 				break;
 			}

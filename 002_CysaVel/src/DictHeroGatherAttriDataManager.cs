@@ -165,7 +165,7 @@ public class DictHeroGatherAttriDataManager
 	}
 	
 	/// <summary>
-	/// Reads until ReadLine returns null. Every line must have fifteen tab-separated columns.
+	/// Reads until ReadLine returns null or a blank line. Every line must have fifteen tab-separated columns.
 	/// </summary>
 	private void DoParse(DictFileReader fileReader)
 	{
@@ -173,7 +173,7 @@ public class DictHeroGatherAttriDataManager
 		do
 		{
 			string lineString = fileReader.ReadLine();
-			if(null == lineString)
+			if(null == lineString || lineString.Length <= 0)
 				break;
 			string[] values = lineString.Split(m_splitChars);
 			if(null == values || values.Length <= 0)
