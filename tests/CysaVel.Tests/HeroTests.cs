@@ -135,18 +135,25 @@ public class HeroTests : IDisposable
         Assert.Equal("0/700", level.m_SliderLb.text);
     }
 
-    // A one-key level up the server refuses (the hero may not pass the role's level) is told on its page.
-    [Fact]
-    public void AOneKeyLevelUpTheServerRefusesIsToldOnItsPage()
+    // The hero list's first hero: its details page, on the level tab.
+    ZhenRongMainPage OpenLevelTab()
     {
-        Serve(request => new ErrorMessage { code = 69523 });
-        Heroes();
         UIPage list = UIPageManager.Instance.OpenPage("ZhenRong/AllHeroShowPage", "type=2");
         RunUntil(() => false);
         Tap(list, "Scroll/HeroGrid/1");
         ZhenRongMainPage page = Assert.IsType<ZhenRongMainPage>(UIPageManager.Instance.CurPage);
         StandInHost.RunFrame(1f / 30f);   // the tabs start
         Tap(page, "Tabs/1");
+        return page;
+    }
+
+    // A one-key level up the server refuses (the hero may not pass the role's level) is told on its page.
+    [Fact]
+    public void AOneKeyLevelUpTheServerRefusesIsToldOnItsPage()
+    {
+        Serve(request => new ErrorMessage { code = 69523 });
+        Heroes();
+        ZhenRongMainPage page = OpenLevelTab();
         Tap(page, "InfoGrid/ZhenRongUpGradeInfo(Clone)/OneKeyBtn");
         string refused = LanguageManager.Instance.GetText("zhenRong", "unPlayerLvLimit");
         RunUntil(() => Tips().Contains(refused));
@@ -164,12 +171,7 @@ public class HeroTests : IDisposable
         List<InstPlayerGoods> goods = new List<InstPlayerGoods>();
         foreach (int id in GoodsManager.Instance.GetHeroExpGoods()) goods.Add(new InstPlayerGoods { goodsId = id, stackNum = 3 });
         UserManager.Instance.CurPlayer.InitPlayerGoods(goods);
-        UIPage list = UIPageManager.Instance.OpenPage("ZhenRong/AllHeroShowPage", "type=2");
-        RunUntil(() => false);
-        Tap(list, "Scroll/HeroGrid/1");
-        ZhenRongMainPage page = Assert.IsType<ZhenRongMainPage>(UIPageManager.Instance.CurPage);
-        StandInHost.RunFrame(1f / 30f);   // the tabs start
-        Tap(page, "Tabs/1");
+        ZhenRongMainPage page = OpenLevelTab();
         ZhenRongUpGradeInfo level = page.GetComponentInChildren<ZhenRongUpGradeInfo>();
         level.m_upItems[0].OnPressUp();   // held, as the item's press does, for a few frames, then let go
         for (int i = 0; i < 3; i++) StandInHost.RunFrame(1f / 30f);
