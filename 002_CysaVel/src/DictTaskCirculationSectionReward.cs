@@ -1,4 +1,5 @@
 using UnityEngine;
+using System.Collections.Generic;
 
 /// <summary>
 /// <para>字典名: 循环任务阶段奖励表</para>
@@ -7,6 +8,12 @@ using UnityEngine;
 
 public class DictTaskCirculationSectionReward
 {
+	/// <summary>
+	/// Stays null until DoParse runs.
+	/// </summary>
+	private Dictionary<int, Model> m_dict = null;
+	private DictString_LoadFinishedCallBack m_loadFinishedCallBack;
+
     /// <summary>
     /// Row type for staged rewards of repeatable tasks. Each row applies at sectionTimes within the
     /// level range from minLevel to maxLevel.
@@ -31,4 +38,100 @@ public class DictTaskCirculationSectionReward
             return ret;
         }
     }
+    
+	/// <summary>
+	/// Returns the live dictionary, and null before loading.
+	/// </summary>
+	public Dictionary<int, Model> Dict
+	{
+		get{return m_dict;}
+	}
+
+	/// <summary>
+	/// Returns null both for an unknown id and before loading. Only the not-loaded case logs an
+	/// error.
+	/// </summary>
+	public Model GetModel(int id)
+	{
+		if(m_dict == null)
+		{
+			Debug.LogError("DictTaskCirculationSectionReward m_dict Is Null");
+			return null;
+		}
+		
+		if(m_dict.ContainsKey(id))
+		{
+			return m_dict[id];
+		}
+		
+		return null;
+	}
+
+	/// <summary>
+	/// Appends a slash only if the path lacks one, then adds the file name.
+	/// </summary>
+	public void Load(string path, DictString_LoadFinishedCallBack callBack)
+	{
+		m_loadFinishedCallBack = callBack;
+
+		string fileName = path;
+		if(fileName.EndsWith("/") == false)
+		{
+			fileName += "/";
+		}
+		fileName += GetFileName();
+		
+		DictFileReader dictFileReader = new DictFileReader(fileName, DoParse);
+	}
+
+	
+	public string GetFileName()
+	{
+		return "task_circulation_section_reward.txt";
+	}
+	/// <summary>
+	/// Rebuilds the dictionary from scratch on every parse.
+	/// </summary>
+	private void DoParse(DictFileReader fileReader)
+	{
+		m_dict = new Dictionary<int, Model>();
+
+		while(true)
+		{
+			string[] token = fileReader.ReadRow();
+			// The first null or empty row ends parsing.
+			if(token == null || token.Length == 0)
+			{
+				break;
+			}
+
+			// Needs 7 cells in this order: id, sectionTimes, minLevel, maxLevel, classId, objId,
+			// valNum.
+			Model model = new Model();
+			model.id = DictTypeConvert.ParseInt(token[0]);
+			model.sectionTimes = DictTypeConvert.ParseInt(token[1]);
+			model.minLevel = DictTypeConvert.ParseInt(token[2]);
+			model.maxLevel = DictTypeConvert.ParseInt(token[3]);
+			model.classId = DictTypeConvert.ParseInt(token[4]);
+			model.objId = DictTypeConvert.ParseInt(token[5]);
+			model.valNum = DictTypeConvert.ParseInt(token[6]);
+
+			// Keyed by row id, so the same sectionTimes can appear on many rows. On a duplicate id
+			// the first row wins.
+			if(m_dict.ContainsKey(model.id) == false)
+			{
+				m_dict.Add(model.id, model);
+			}
+			else
+			{
+				Debug.LogError("DictTaskCirculationSectionReward Parse:Same Key = " + model.id);
+			}
+		}
+
+		// Fires after all rows, passing the file name.
+		if(m_loadFinishedCallBack != null)
+		{
+			m_loadFinishedCallBack(GetFileName());
+		}
+	}
 }
