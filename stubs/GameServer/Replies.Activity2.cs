@@ -1,5 +1,5 @@
 // Part of the game server stand-in: the activity page's wealth box, membership shop, props exchange, one-rmb
-// buy, count activity and count welfare (issue #40), and the limit hero lottery's rank rewards and score boxes
+// buy, count activity and count welfare, and the limit hero lottery's rank rewards and score boxes
 // (Replies.Heroes.cs). What each activity offers comes from activity2.txt beside the stand-in (found above its
 // bin folder); what the role took is kept per role. The stand-in computes no game rule and never reports a
 // payment paid.

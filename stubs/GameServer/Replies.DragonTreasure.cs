@@ -1,4 +1,4 @@
-// Part of the game server stand-in: the dragon treasure (issue #21). With GAMESERVER_DRAGON_TREASURE=1 the
+// Part of the game server stand-in: the dragon treasure. With GAMESERVER_DRAGON_TREASURE=1 the
 // server's switch of the activity (module switch 7) is on, so the client asks for its times at login. The
 // stand-in's schedule starts at the first such request: sign-up for 30 s, then the activity for 60 s, one layer
 // (scene 601, DictSceneEnum.DragonTreasure1) that lasts as long as the activity. The stand-in keeps who signed up,

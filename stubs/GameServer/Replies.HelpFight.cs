@@ -1,4 +1,4 @@
-// The game server's stand-in, its help-fight part (issue #38): a hero's help-fight levels, kept in the help-fight
+// The game server's stand-in, its help-fight part: a hero's help-fight levels, kept in the help-fight
 // record that the heroes part keeps for the role. A level up adds the next level at its first star and takes that
 // level's cost (the client's hero_helpfight_level_info.txt) from the bag; a refine raises the level's star by one;
 // a reset's preview lists the costs of the levels reached, and the reset gives them back and empties the levels,

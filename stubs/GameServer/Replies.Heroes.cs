@@ -1,4 +1,4 @@
-// Part of the game server stand-in: the role's heroes (issue #22). What a request asks for is taken as done and
+// Part of the game server stand-in: the role's heroes. What a request asks for is taken as done and
 // kept in memory per role, as the account told it: a level up is the hero's next level, a star up its next star,
 // a summoned hero joins at level 1 and star 1, a skill level up adds the levels the request counts, the skills'
 // places, the line-up, the zhen yan levels, the gifts to a hero and the help-fight heroes are those the requests

@@ -1,4 +1,4 @@
-// Part of the game server stand-in: role creation's random names (issue #34). A CSRandomNicknames request gets a
+// Part of the game server stand-in: role creation's random names. A CSRandomNicknames request gets a
 // few names drawn at random from names.txt beside the stand-in (one a line, copied to its bin folder at build),
 // less those a player of the server already has (social.txt's and the roles that clients made). The role page
 // keeps the names by the hero it asked for and shows them one at a time, asking again when they are used up.

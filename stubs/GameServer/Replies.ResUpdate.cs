@@ -1,4 +1,4 @@
-// Part of the game server stand-in: the resource update (issue #19). The setting is the server's third
+// Part of the game server stand-in: the resource update. The setting is the server's third
 // argument, the resource folder it serves at /res/: when that folder's assetmanifest has a version above the
 // client's, the check-version reply announces that version, a silent resource update and the folder's address,
 // and the client downloads what the manifest lists from there (stubs/GameServer/update/ is such a folder).

@@ -1,4 +1,4 @@
-// Part of the game server stand-in: the role's ride, titles, xin jue, tong xuan, chong xue and talismans (issue #27). What a
+// Part of the game server stand-in: the role's ride, titles, xin jue, tong xuan, chong xue and talismans. What a
 // request asks for is taken as done and kept in memory per role (a level up is the next level, a skill level
 // up the skill's next level, a reset puts the skills back to nothing, a costume or title is the one the
 // request names); the replies carry the role's records as they now stand. No cost, cap or other game rule is

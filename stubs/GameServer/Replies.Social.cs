@@ -1,4 +1,4 @@
-// Part of the game server stand-in: friends, chat, mail and team (issue #24). What these replies carry is
+// Part of the game server stand-in: friends, chat, mail and team. What these replies carry is
 // held here in memory, a record a role: its friends, the applications it got, its black list, the power it
 // gave and took, its mails and its team. The other players of the server, the application, the gift, the
 // mail and the team invitation that each new role finds come from social.txt beside the stand-in (its top

@@ -1,4 +1,4 @@
-// The game server's stand-in, the town's part (issue #20): the scene a role enters holds the role itself (its
+// The game server's stand-in, the town's part: the scene a role enters holds the role itself (its
 // player record and its hero, with the hero table's base attributes: the stand-in reckons no growth), at the
 // place it last reported in that scene (or, through a gate, at the point the gate's row names there), and the
 // other roles that are in that scene on its line; the gateway pushes the role's appearance to the clients (a client skips

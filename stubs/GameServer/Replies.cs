@@ -185,7 +185,7 @@ public partial class Replies
         {
             SCCheckVersion r = (SCCheckVersion)reply;
             r.gameVersion = ((CSCheckVersion)request).gameVersion;
-            // Issue #19's setting goes here: a resource version above the client's, with the update's
+            // The resource update's setting goes here: a resource version above the client's, with the update's
             // files in the resource folder served at resourceUpdateUrl. Unset, the client's own
             // versions come back and the folder holds the client's own files: no update.
             r.programMethod = 0;
