@@ -4,7 +4,7 @@ using CysaVel.UI;
 using UnityEngine;
 using Xunit;
 
-// Issue #21: the arena battle, challenged as the arena page challenges (its team and the enemy's rank sent, the
+// The arena battle, challenged as the arena page challenges (its team and the enemy's rank sent, the
 // server's two fighting records kept), the arena stage's battle built on the engine from them, its page open, and
 // the duel fought by the heroes' own AI with the shipped skills to the result page, the result reported.
 public class ArenaStageTests

@@ -9,7 +9,7 @@ using UnityEngine;
 using Xunit;
 using static Harness;
 
-// Issue #23: the bag, equipment, shop, lottery and payment jobs on the data that ships beside the code, their
+// The bag, equipment, shop, lottery and payment jobs on the data that ships beside the code, their
 // pages opened through UIPageManager, their requests sent by the game's own net code to a server in the test
 // that keeps what it got and answers with the paired reply.
 public class BagTests : IDisposable
@@ -391,7 +391,7 @@ public class BagTests : IDisposable
         Assert.Equal(1, from.m_Grid.transform.childCount);
     }
 
-    // Issue #39: the gold finger's box reads the day's uses from the server and its price and gold from
+    // The gold finger's box reads the day's uses from the server and its price and gold from
     // gold_finger.txt and the level's standard (player_level: 1900 at level 10); a use shows its result, and
     // at the VIP level's limit (11) the box shows its VIP part.
     [Fact]

@@ -11,7 +11,7 @@ using UnityEngine;
 using Xunit;
 using static Harness;
 
-// Issue #21: each battle stage entered as its page enters it, played on the battle engine to its result
+// Each battle stage entered as its page enters it, played on the battle engine to its result
 // page, the result reported where the code reports it, and back to the town.
 public class BattleStageTests
 {

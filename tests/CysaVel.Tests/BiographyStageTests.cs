@@ -4,7 +4,7 @@ using CysaVel.UI;
 using UnityEngine;
 using Xunit;
 
-// Issue #21: the biography stage, in a test class (so a process) of its own: a battle fought after another one in
+// The biography stage, in a test class (so a process) of its own: a battle fought after another one in
 // the same process does not reach its result page (the state a first battle leaves is global).
 public class BiographyStageTests
 {

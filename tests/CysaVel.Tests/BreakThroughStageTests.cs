@@ -4,7 +4,7 @@ using CysaVel.UI;
 using UnityEngine;
 using Xunit;
 
-// Issue #21: the breakthrough's player floor (and below, its monster floor), entered as its pages enter it (the main page from the server's state,
+// The breakthrough's player floor (and below, its monster floor), entered as its pages enter it (the main page from the server's state,
 // the floor's enemies, the challenge with the team the state names), its battle built on the engine from the floor's
 // table row and the server's records, fought by the heroes' own AI to the breakthrough's result page, and the
 // engine's result reported.

@@ -4,7 +4,7 @@ using CysaVel.UI;
 using UnityEngine;
 using Xunit;
 
-// Issue #21: the champions (ZhengBa) stage, a playback of a fight the server recorded: the champions page's review
+// The champions (ZhengBa) stage, a playback of a fight the server recorded: the champions page's review
 // tab lists the role's fight, whose playback button asks for it; the playback request's answer names the scene,
 // the two sides and the winner; the stage builds both sides' heroes from the tables, plays
 // the record on the battle engine on its playback page, which shows the end once the record is played out; its

@@ -9,7 +9,7 @@ using supersdkUnity;
 using UnityEngine;
 using Xunit;
 
-// Issue #28: on a channel other than the default, PlatformSDK goes through the SuperSDK bridge, and the phone
+// On a channel other than the default, PlatformSDK goes through the SuperSDK bridge, and the phone
 // SDK's stand-in answers through the callbacks on UI Root.
 public class ChannelTests
 {

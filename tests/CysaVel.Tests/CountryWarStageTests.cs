@@ -4,7 +4,7 @@ using CysaVel.UI;
 using UnityEngine;
 using Xunit;
 
-// Issue #21: the country war stage, which the server runs: the entry check's yes leaves the town for the war's
+// The country war stage, which the server runs: the entry check's yes leaves the town for the war's
 // scene; once it is loaded the stage asks the server to enter, and the server's answer brings the two countries'
 // players, which the battle engine plays on the country battle page; the war's info page leaves it for the town.
 public class CountryWarStageTests

@@ -5,7 +5,7 @@ using CysaVel.UI;
 using UnityEngine;
 using Xunit;
 
-// Issue #21: the dragon treasure, which the server runs: the entry check's yes (the treasure page's enter button)
+// The dragon treasure, which the server runs: the entry check's yes (the treasure page's enter button)
 // leaves the town for the treasure's layer; once it is loaded the stage asks the server to enter, the server's
 // answer brings the players, and the layer's info opens the treasure's battle page; at the layer's end the client
 // asks for the next layer, and the server's no (the town's scene) takes it back to the town.

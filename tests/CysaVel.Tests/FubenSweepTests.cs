@@ -5,7 +5,7 @@ using UnityEngine;
 using Xunit;
 using static Harness;
 
-// Issue #21: a won copy (three stars) swept from its battle page: the request names the copy and one battle, and
+// A won copy (three stars) swept from its battle page: the request names the copy and one battle, and
 // the sweep page lists the reply's battle with its drops; the battle page's attacks left follow the reply's record.
 public class FubenSweepTests
 {

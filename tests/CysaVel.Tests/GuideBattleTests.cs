@@ -6,7 +6,7 @@ using UnityEngine;
 using Xunit;
 using static Harness;
 
-// Issue #18, part 3: the tutorial battle, entered as the login stage enters it after the version check,
+// The tutorial battle, entered as the login stage enters it after the version check,
 // runs on the battle engine to its end and goes back to the login stage.
 public class GuideBattleTests
 {

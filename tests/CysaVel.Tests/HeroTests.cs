@@ -12,7 +12,7 @@ using UnityEngine;
 using Xunit;
 using static Harness;
 
-// Issue #22: the hero pages (the list, a hero's details, skills, line-up, gather, break down, help fight)
+// The hero pages (the list, a hero's details, skills, line-up, gather, break down, help fight)
 // opened through UIPageManager on the data that ships beside the code, with the role's records filled
 // as the login's reply handlers fill them; a tap goes through UICamera, and the request reaches a server
 // made here that answers with the reply the test gives.
@@ -212,7 +212,7 @@ public class HeroTests : IDisposable
         // The box (one page, opened again) adds its buttons' handlers at each opening, as its code says: the
         // second opening's yes sends the summon more than once.
         Assert.NotEmpty(m_requests);
-        // The hero got also asks about the push pay that a hero gained may bring (issue #26's condition).
+        // The hero got also asks about the push pay that a hero gained may bring (its GetHero condition).
         Assert.All(m_requests.FindAll(request => !(request is CSCheckPushPay)), request => Assert.Equal(1003, Assert.IsType<CSSummonHero>(request).heroId));
         Assert.True(HeroManager.Instance.IsOwnHero(1003));
         UIGetHeroPage got = (UIGetHeroPage)UIPageManager.Instance.CurPage;

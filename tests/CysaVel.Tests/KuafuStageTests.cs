@@ -9,7 +9,7 @@ using CysaVel.UI;
 using UnityEngine;
 using Xunit;
 
-// Issue #21: the cross-server ladder's battle, entered as the ladder's page enters it (the ladder's record and
+// The cross-server ladder's battle, entered as the ladder's page enters it (the ladder's record and
 // team from the server's enter answer, the attack sent with that team and the enemy's rank, the server's two
 // fighting records kept), the ladder stage's battle built on the engine from them in the ladder's scene, and the
 // duel fought by the heroes' own AI to the result page, the engine's result reported.

@@ -9,7 +9,7 @@ using UnityEngine;
 using Xunit;
 using static Harness;
 
-// Issue #40: the activity page's limit hero score boxes and its count activity, opened as the town's activity
+// The activity page's limit hero score boxes and its count activity, opened as the town's activity
 // buttons open them (UIActivityMainPage.CreatePage) on the shipped views; the requests reach a server made here that
 // answers with the replies the test gives.
 public class LimitHeroTests : IDisposable

@@ -5,7 +5,7 @@ using CysaVel;
 using UnityEngine;
 using Xunit;
 
-// Issue #10: a rule of the log front end, of a timer, and of the asset-version check.
+// A rule of the log front end, of a timer, and of the asset-version check.
 public class LogicTests : IDisposable
 {
     readonly string m_oldFolder = StandInHost.DataFolder;

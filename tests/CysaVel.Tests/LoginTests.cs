@@ -10,7 +10,7 @@ using CysaVel.UI;
 using UnityEngine;
 using Xunit;
 
-// Issue #18: the account step of the login on the shipped views, the buttons pressed as their handlers: the
+// The account step of the login on the shipped views, the buttons pressed as their handlers: the
 // privacy statement, then the account page, whose empty name gets the page's tip and sends nothing, and whose
 // name goes to the server and takes the login on to the server choice.
 public class LoginTests
@@ -118,7 +118,7 @@ public class LoginTests
         }
     }
 
-    // Issue #34: role creation asks the server for random names for its first hero and shows them one at a time;
+    // Role creation asks the server for random names for its first hero and shows them one at a time;
     // the random button shows the next, and the second hero asks for names of its own.
     [Fact]
     public void TheRolePageShowsTheServersRandomNamesForEachHero()

@@ -9,7 +9,7 @@ using CysaVel.PB;
 using UnityEngine;
 using Xunit;
 
-// Issue #17: the server setting (the data folder's serverIp.txt) points the client at this machine, and
+// The server setting (the data folder's serverIp.txt) points the client at this machine, and
 // the check-version exchange goes through the client's own net code.
 public class NetTests
 {

@@ -9,7 +9,7 @@ using CysaVel.UI;
 using UnityEngine;
 using Xunit;
 
-// Issue #21: the duel (qie cuo) between two players, which the server runs: its pushed invitation puts the red dot
+// The duel (qie cuo) between two players, which the server runs: its pushed invitation puts the red dot
 // on; the duel button opens the invitation with both sides from the server's answer, and accepting sends it; the
 // server's word to go leaves the town for the duel's scene (common_config 392), where the server's answer to the
 // enter brings both players onto the battle page with the duel's clock; the battle page's leave goes back. The

@@ -11,7 +11,7 @@ using CysaVel.UI;
 using UnityEngine;
 using Xunit;
 
-// Issue #19: the server announces a newer resource version; the login's resource step downloads the
+// The server announces a newer resource version; the login's resource step downloads the
 // update's files into the persistent folder and keeps the version, and the download page takes the
 // expansion pack. A listener in the test answers the check-version exchange and serves the files.
 public class ResUpdateTests : IDisposable

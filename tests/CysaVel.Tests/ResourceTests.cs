@@ -5,7 +5,7 @@ using UnityEngine;
 using Xunit;
 using static Harness;
 
-// Issue #16: the login stage's resource step (LoginState_ResPrepare, then the table load that follows the
+// The login stage's resource step (LoginState_ResPrepare, then the table load that follows the
 // version check) on the data that ships beside the code.
 public class ResourceTests
 {

@@ -4,7 +4,7 @@ using CysaVel.UI;
 using UnityEngine;
 using Xunit;
 
-// Issue #21: the rexue (blood battle) stage, which the server runs: its check's success leaves the town for the
+// The rexue (blood battle) stage, which the server runs: its check's success leaves the town for the
 // battle's scene; once it is loaded the stage asks the server to start, and the server's answer brings the sides,
 // which the battle engine plays on the country battle page; the battle's info page leaves it for the town.
 public class RexueStageTests

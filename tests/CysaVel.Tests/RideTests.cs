@@ -9,7 +9,7 @@ using UnityEngine;
 using Xunit;
 using static Harness;
 
-// Issue #27: the role's own pages (rides, talismans, titles, chong xue, tong xuan, xin jue, settings, player
+// The role's own pages (rides, talismans, titles, chong xue, tong xuan, xin jue, settings, player
 // info) opened through UIPageManager on the data that ships beside the code, with the role's records filled
 // as the login's reply handlers fill them; a tap goes through UICamera, and the request reaches a server
 // made here that answers with the reply the test gives.

@@ -4,7 +4,7 @@ using CysaVel.UI;
 using UnityEngine;
 using Xunit;
 
-// Issue #21: a skill tapped on the battle page in a manual fuben battle (a class of its own: the stage manager and
+// A skill tapped on the battle page in a manual fuben battle (a class of its own: the stage manager and
 // the auto battle's state stay in the process between tests, and a second copy fought there finds the first's).
 public class SkillTapTests
 {

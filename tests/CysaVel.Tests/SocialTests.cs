@@ -8,7 +8,7 @@ using CysaVel.UI;
 using UnityEngine;
 using Xunit;
 
-// Issue #24: the friends, chat, mail and team pages opened as the game opens them, on the data that ships
+// The friends, chat, mail and team pages opened as the game opens them, on the data that ships
 // beside the code, and filled by the game's own handlers of the server's replies and pushes.
 [Collection("StandInHost")]
 public class SocialTests : IDisposable

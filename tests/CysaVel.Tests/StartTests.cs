@@ -6,7 +6,7 @@ using UnityEngine;
 using Xunit;
 using static Harness;
 
-// Issue #13: the start as the host program does it, on the data that ships beside the code.
+// The start as the host program does it, on the data that ships beside the code.
 public class StartTests
 {
     static string ShippedData()

@@ -9,7 +9,7 @@ using UnityEngine;
 using Xunit;
 using static Harness;
 
-// Issue #27, the talisman pages: the hero's talisman page (Talisman/UITalismanPage, its wear, reset, rebuild,
+// The talisman pages: the hero's talisman page (Talisman/UITalismanPage, its wear, reset, rebuild,
 // replace and advance tabs), the compound page and the decompose-and-sell page opened through UIPageManager
 // on the data that ships beside the code, the role's records filled as the login's reply handlers fill them;
 // a tap goes through UICamera, and the request reaches a server made here that answers with the reply the

@@ -8,7 +8,7 @@ using UnityEngine;
 using Xunit;
 using static Harness;
 
-// Issue #26: the tasks, sign-in, seven days, the guide and the other pages of the town's side, opened
+// The tasks, sign-in, seven days, the guide and the other pages of the town's side, opened
 // as the game opens them, on the shipped tables and views, with the records filled by the game's own
 // reply handlers.
 [Collection("StandInHost")]
@@ -32,7 +32,7 @@ public class TaskTests : IDisposable
     {
         Copy(ShippedData(), m_folder);
         StandInHost.DataFolder = m_folder;
-        // The money bar that the pages put on top (issue #23's view): its plainest form where it hasn't landed.
+        // The money bar that the pages put on top (UI/Part/UITopBar's view): its plainest form where it hasn't landed.
         string bar = Path.Combine(m_folder, "Resources", "UI", "Part", "UITopBar");
         if (!File.Exists(Path.Combine(bar, "TopBar.prefab")))
         {
@@ -276,7 +276,7 @@ public class TaskTests : IDisposable
         Assert.Single(ActivityManager.Instance.CumulativeLoginData.itemList);
     }
 
-    // Issue #40: the page opened on a tab (as the town's right-up buttons open it), the tab's activity asked and shown.
+    // The page opened on a tab (as the town's right-up buttons open it), the tab's activity asked and shown.
     static UIActivityMainPage OpenedOn(DictActivityTypeEnum type)
     {
         SCActivityList list = new SCActivityList();

@@ -3,7 +3,7 @@ using CysaVel.PB;
 using UnityEngine;
 using Xunit;
 
-// Issue #21: the team copy stage, which the server runs: the team's start (the gateway's SCCaptainTryBegin) leaves
+// The team copy stage, which the server runs: the team's start (the gateway's SCCaptainTryBegin) leaves
 // the town for the copy's scene; once it is loaded the copy asks the server to begin, and the server's answer
 // brings the team and the copy's monsters (rows of the copy's enemy table), which the battle engine plays, the
 // heroes fighting on auto; the battle page's leave goes back to the town.

@@ -12,7 +12,7 @@ using UnityEngine;
 using Xunit;
 using static Harness;
 
-// Issues #18 and #20: the town entered as the TCP login enters it, with the role's records as the login's
+// The town entered as the TCP login enters it, with the role's records as the login's
 // handlers leave them, and the gateway's scene answer given to the game's own handler.
 public class TownTests
 {

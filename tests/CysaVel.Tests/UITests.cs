@@ -7,7 +7,7 @@ using Xunit;
 
 namespace CysaVel.Tests
 {
-    // Issue #11: a page opened through UIPageManager as the game opens it. Tables and texts are
+    // A page opened through UIPageManager as the game opens it. Tables and texts are
     // files under <DataFolder>/Resources/Dict, and the views are prefab files beside them in the
     // stand-in's text form, holding what the page's code reads.
     [Collection("StandInHost")]

@@ -5,7 +5,7 @@ using CysaVel.UI;
 using UnityEngine;
 using Xunit;
 
-// Issue #21: the ultra skill (a hero's kind 3 terminate skill, in skill place 0) tapped on the battle page's big skill
+// The ultra skill (a hero's kind 3 terminate skill, in skill place 0) tapped on the battle page's big skill
 // button in a manual fuben battle: copy 10102's weak first enemy, killed by the hero's first skill, fills the hero's
 // energy; the tap casts the ultra skill and its background and screen pages open over the battle.
 public class UltraSkillTests

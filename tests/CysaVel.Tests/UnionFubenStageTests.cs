@@ -4,7 +4,7 @@ using CysaVel.UI;
 using UnityEngine;
 using Xunit;
 
-// Issue #21: the union copy stage: a team of two of a union activity's purpose (6, the union's defence): the team
+// The union copy stage: a team of two of a union activity's purpose (6, the union's defence): the team
 // page's centre button asks the server for the activity's difficulties, and the difficulty's start calls the team
 // to the activity's copy; the gateway's start takes the team, as a team copy's does, but into the union copy's stage
 // and view; the battle page's leave goes back to the town.

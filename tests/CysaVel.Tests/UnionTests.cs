@@ -9,7 +9,7 @@ using UnityEngine;
 using Xunit;
 using static Harness;
 
-// Issue #25: the union, country, arena, champions and ranking pages, opened and used through the game's own
+// The union, country, arena, champions and ranking pages, opened and used through the game's own
 // code on the views that ship. Each request the page sends waits in the net queue; the test answers it as the
 // server would and hands the answer to the request's own handler.
 public class UnionTests : IDisposable
@@ -22,7 +22,7 @@ public class UnionTests : IDisposable
         DirectoryInfo dir = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory);
         while (!Directory.Exists(Path.Combine(dir.FullName, "002_CysaVel", "data"))) dir = dir.Parent;
         Copy(Path.Combine(dir.FullName, "002_CysaVel", "data"), m_folder);
-        // The top bar the pages put over themselves (the town's issue ships the real one).
+        // The top bar the pages put over themselves (the shipped data holds the real one).
         Write("UI/Part/UITopBar/TopBar.prefab", ". UIWidget CysaVel.UI.TopBar\nGrid UIGrid\n. m_Grid = Grid\n");
         Write("UI/Part/UITopBar/TopBarCell.prefab", ". UIWidget CysaVel.UI.TopBarCell\nValue UILabel\nIcon UISprite\nBtn UIButton\n. m_ValueLb = Value\n. m_Sprite = Icon\n. m_Btn = Btn\n");
         Write("UI/Part/UITopBar/PageTopBar.prefab", ". UIWidget CysaVel.UI.PageTopBar\nBg UIWidget\nTitle UIWidget\nTitle/Sp UISprite\nBack UIWidget\nTopBar UIWidget\n. m_titleSp = Title/Sp\n. m_topbarRoot = TopBar\n. m_bgRoot = Bg\n. m_titleRoot = Title\n. m_backRoot = Back\n");
@@ -386,7 +386,7 @@ public class UnionTests : IDisposable
         Assert.EndsWith("2", page.m_labMainFalg.text);
     }
 
-    // Issue #43: in the points rounds the schedule's line-up button opens the team change; a hero dragged onto
+    // In the points rounds the schedule's line-up button opens the team change; a hero dragged onto
     // another swaps the two, and the save sends the heroes at their new places.
     [Fact]
     public void TheTeamChangeSavesTheHeroesAtThePlacesTheyWereDraggedTo()

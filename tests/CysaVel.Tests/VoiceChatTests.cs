@@ -9,7 +9,7 @@ using CysaVel.UI;
 using UnityEngine;
 using Xunit;
 
-// Issue #41: a voice message through the game's voice code (VoicePlugin, ticked by the town's chat bar) and the
+// A voice message through the game's voice code (VoicePlugin, ticked by the town's chat bar) and the
 // GCloud Voice engine's stand-in: recorded while the bar's voice button is held, and played from the row of a
 // message that carries it on the chat page, for its length.
 [Collection("StandInHost")]

@@ -7,7 +7,7 @@ using CysaVel.UI;
 using UnityEngine;
 using Xunit;
 
-// Issue #21: the world boss stage, which the server runs: the entry check's yes leaves the town for the boss's scene
+// The world boss stage, which the server runs: the entry check's yes leaves the town for the boss's scene
 // (world_boss_config 12); once it is loaded the stage asks the server to enter, and the server's answer brings the
 // role and the boss of the scene's enemy table, which the battle engine plays on the battle page with the boss's
 // blood bar; the boss's hp and the end come only from the server (its hurt data fills the bar, its result opens the
@@ -65,7 +65,7 @@ public class WorldBossStageTests
         }
     }
 
-    // Issue #43: a fallen hero's ruby reborn (the reborn page's button) asks the server its cost, the reborn box asks
+    // A fallen hero's ruby reborn (the reborn page's button) asks the server its cost, the reborn box asks
     // with that cost, and its yes sends the in-place reborn while the rubies are enough.
     [Fact]
     public void AFallenHerosRubyRebornAsksWithTheServersCostAndItsYesSendsIt()
