@@ -26,11 +26,10 @@ namespace CysaVel.UI
 		/// </summary>
 		public static void OpenPage()
 		{
-			GameObject gameObject = UITools.CreatObj("UI/Pages/UIBox/FaceBookPage");
-			FaceBookPage component = gameObject.GetComponent<FaceBookPage>();
+			FaceBookPage page = UITools.CreatObj("UI/Pages/UIBox/FaceBookPage").GetComponent<FaceBookPage>();
 			string str_url = NetManager.Instance.facebookUrl;
-			component.Show(str_url);
-			UIManager.Instance.AddPanel(component, component, UILayerEnum.PLATFORM, false);
+			page.Show(str_url);
+			UIManager.Instance.AddPanel(page, page, UILayerEnum.PLATFORM, false);
 		}
 
 		public void Show(string str_url)
@@ -58,32 +57,32 @@ namespace CysaVel.UI
 		{
 			// Converts the NGUI frame (top/bottom widgets and background width) into screen-pixel
 			// margins passed to the native web view.
-			int num = (int)GameApp.m_screenWidth;
-			int num2 = (int)GameApp.m_screenHeight;
-			UIRoot component = UIManager.Instance.UIRoot.GetComponent<UIRoot>();
+			int screenWidth = (int)GameApp.m_screenWidth;
+			int screenHeight = (int)GameApp.m_screenHeight;
+			UIRoot uiRoot = UIManager.Instance.UIRoot.GetComponent<UIRoot>();
 			UIScreen uiscreen = UnityEngine.Object.FindObjectOfType<UIScreen>();
-			int num3 = component.manualWidth;
+			int virtualWidth = uiRoot.manualWidth;
 			if (uiscreen.GetScreenSize() == UIScreen.ScreenSize.Narrower)
 			{
 				// On narrower screens the layout is treated as 1150 virtual units wide instead of
 				// the UIRoot's manual width.
-				num3 = 1150;
+				virtualWidth = 1150;
 			}
 			// Top margin: screen height minus the frame's height (|top.y| + |bottom.y|, less 8
 			// units) scaled from UI units to pixels, halved. For example, height 1080,
 			// activeHeight 720 and y values ±300 give (1080 - 592*1.5)/2 = 96.
-			int num4 = (int)((float)num2 - (Math.Abs(this.m_top.transform.position.y) + Math.Abs(this.m_btm.transform.position.y) - 8f) * (float)num2 / (float)component.activeHeight) / 2;
+			int topMargin = (int)(screenHeight - (Math.Abs(this.m_top.transform.position.y) + Math.Abs(this.m_btm.transform.position.y) - 8f) * screenHeight / uiRoot.activeHeight) / 2;
 			// Bottom margin uses +8 instead of -8, so it comes out 8 scaled units smaller than the
 			// top margin.
-			int num5 = (int)((float)num2 - (Math.Abs(this.m_top.transform.position.y) + Math.Abs(this.m_btm.transform.position.y) + 8f) * (float)num2 / (float)component.activeHeight) / 2;
+			int bottomMargin = (int)(screenHeight - (Math.Abs(this.m_top.transform.position.y) + Math.Abs(this.m_btm.transform.position.y) + 8f) * screenHeight / uiRoot.activeHeight) / 2;
 			// Side margin: the unused virtual width (plus 45) split between two sides, then scaled
 			// to pixels. For example, a width of 1280 with bg 1000 on a 1920px screen gives
 			// (325/2/1280)*1920 = 243.
-			int num6 = (int)(((float)num3 - this.m_bg.localSize.x + 45f) / 2f / (float)num3 * (float)num);
-			int num7 = num6;
+			int leftMargin = (int)((virtualWidth - this.m_bg.localSize.x + 45f) / 2f / virtualWidth * screenWidth);
+			int rightMargin = leftMargin;
 			// The argument order is top, left, bottom, right, which differs from the order in
 			// which the values are computed.
-			WebViewManager.OpenWebview(FaceBookPage.noticeUrl, num4, num6, num5, num7, 1);
+			WebViewManager.OpenWebview(FaceBookPage.noticeUrl, topMargin, leftMargin, bottomMargin, rightMargin, 1);
 		}
 
 		/// <summary>
@@ -91,24 +90,24 @@ namespace CysaVel.UI
 		/// </summary>
 		public List<int> GetWebViewSize()
 		{
-			int num = (int)GameApp.m_screenWidth;
-			int num2 = (int)GameApp.m_screenHeight;
-			UIRoot component = UIManager.Instance.UIRoot.GetComponent<UIRoot>();
+			int screenWidth = (int)GameApp.m_screenWidth;
+			int screenHeight = (int)GameApp.m_screenHeight;
+			UIRoot uiRoot = UIManager.Instance.UIRoot.GetComponent<UIRoot>();
 			UIScreen uiscreen = UnityEngine.Object.FindObjectOfType<UIScreen>();
-			int num3 = component.manualWidth;
+			int virtualWidth = uiRoot.manualWidth;
 			if (uiscreen.GetScreenSize() == UIScreen.ScreenSize.Narrower)
 			{
-				num3 = 1150;
+				virtualWidth = 1150;
 			}
-			int num4 = (int)((float)num2 - (Math.Abs(this.m_top.transform.position.y) + Math.Abs(this.m_btm.transform.position.y) - 8f) * (float)num2 / (float)component.activeHeight) / 2;
-			int num5 = (int)((float)num2 - (Math.Abs(this.m_top.transform.position.y) + Math.Abs(this.m_btm.transform.position.y) + 8f) * (float)num2 / (float)component.activeHeight) / 2;
-			int num6 = (int)(((float)num3 - this.m_bg.localSize.x + 45f) / 2f / (float)num3 * (float)num);
-			int num7 = num6;
+			int topMargin = (int)(screenHeight - (Math.Abs(this.m_top.transform.position.y) + Math.Abs(this.m_btm.transform.position.y) - 8f) * screenHeight / uiRoot.activeHeight) / 2;
+			int bottomMargin = (int)(screenHeight - (Math.Abs(this.m_top.transform.position.y) + Math.Abs(this.m_btm.transform.position.y) + 8f) * screenHeight / uiRoot.activeHeight) / 2;
+			int leftMargin = (int)((virtualWidth - this.m_bg.localSize.x + 45f) / 2f / virtualWidth * screenWidth);
+			int rightMargin = leftMargin;
 			List<int> list = new List<int>();
-			list.Add(num4);
-			list.Add(num5);
-			list.Add(num6);
-			list.Add(num7);
+			list.Add(topMargin);
+			list.Add(bottomMargin);
+			list.Add(leftMargin);
+			list.Add(rightMargin);
 			return list;
 		}
 

@@ -31,10 +31,10 @@ namespace CysaVel.UI
 
 		public static void OpenPage()
 		{
-			KeFuPage component = UITools.CreatObj("UI/Pages/UIBox/KeFuPage").GetComponent<KeFuPage>();
+			KeFuPage page = UITools.CreatObj("UI/Pages/UIBox/KeFuPage").GetComponent<KeFuPage>();
 			string str_url = NetManager.Instance.keFuUrl;
-			component.Show(str_url);
-			UIManager.Instance.AddPanel(component, component, UILayerEnum.PLATFORM, false);
+			page.Show(str_url);
+			UIManager.Instance.AddPanel(page, page, UILayerEnum.PLATFORM, false);
 		}
 
 		public void Show(string str_url)
@@ -52,10 +52,10 @@ namespace CysaVel.UI
 		{
 			// These screen positions are only logged. The rectangle below comes from the same
 			// formula the community page uses.
-			Vector2 screenPosition = UITools.GetScreenPosition(this.m_top);
-			Vector2 screenPosition2 = UITools.GetScreenPosition(this.m_btm);
-			Vector2 screenPosition3 = UITools.GetScreenPosition(this.m_left);
-			Vector2 screenPosition4 = UITools.GetScreenPosition(this.m_right);
+			Vector2 topScreenPos = UITools.GetScreenPosition(this.m_top);
+			Vector2 btmScreenPos = UITools.GetScreenPosition(this.m_btm);
+			Vector2 leftScreenPos = UITools.GetScreenPosition(this.m_left);
+			Vector2 rightScreenPos = UITools.GetScreenPosition(this.m_right);
 			if (Debug.logger.logEnabled)
 			{
 				LogFact.Inst().LogMsg(string.Format("UISpite Pos = {0}, {1}, {2}, {3}", new object[]
@@ -67,41 +67,41 @@ namespace CysaVel.UI
 				}));
 				LogFact.Inst().LogMsg(string.Format("Screen Pos = {0}, {1}, {2}, {3}", new object[]
 				{
-					screenPosition,
-					screenPosition2,
-					screenPosition3,
-					screenPosition4
+					topScreenPos,
+					btmScreenPos,
+					leftScreenPos,
+					rightScreenPos
 				}));
 			}
-			int num = (int)GameApp.m_screenWidth;
-			int num2 = (int)GameApp.m_screenHeight;
-			UIRoot component = UIManager.Instance.UIRoot.GetComponent<UIRoot>();
+			int screenWidth = (int)GameApp.m_screenWidth;
+			int screenHeight = (int)GameApp.m_screenHeight;
+			UIRoot uiRoot = UIManager.Instance.UIRoot.GetComponent<UIRoot>();
 			UIScreen uiscreen = UnityEngine.Object.FindObjectOfType<UIScreen>();
-			int num3 = component.manualWidth;
+			int virtualWidth = uiRoot.manualWidth;
 			if (uiscreen.GetScreenSize() == UIScreen.ScreenSize.Narrower)
 			{
-				num3 = 1150;
+				virtualWidth = 1150;
 			}
 			// Top margin: (screen height - scaled frame height) / 2, with the frame shrunk by 8
 			// units. The bottom margin adds 8 instead.
-			int num4 = (int)((float)num2 - (Math.Abs(this.m_top.transform.position.y) + Math.Abs(this.m_btm.transform.position.y) - 8f) * (float)num2 / (float)component.activeHeight) / 2;
-			int num5 = (int)((float)num2 - (Math.Abs(this.m_top.transform.position.y) + Math.Abs(this.m_btm.transform.position.y) + 8f) * (float)num2 / (float)component.activeHeight) / 2;
+			int topMargin = (int)(screenHeight - (Math.Abs(this.m_top.transform.position.y) + Math.Abs(this.m_btm.transform.position.y) - 8f) * screenHeight / uiRoot.activeHeight) / 2;
+			int bottomMargin = (int)(screenHeight - (Math.Abs(this.m_top.transform.position.y) + Math.Abs(this.m_btm.transform.position.y) + 8f) * screenHeight / uiRoot.activeHeight) / 2;
 			// Equal left and right margins from the virtual width left beside the background.
-			int num6 = (int)(((float)num3 - this.m_bg.localSize.x + 45f) / 2f / (float)num3 * (float)num);
-			int num7 = num6;
+			int leftMargin = (int)((virtualWidth - this.m_bg.localSize.x + 45f) / 2f / virtualWidth * screenWidth);
+			int rightMargin = leftMargin;
 			if (Debug.logger.logEnabled)
 			{
-				LogFact.Inst().LogMsg(string.Format("Screen = {0}, {1}", num, num2));
+				LogFact.Inst().LogMsg(string.Format("Screen = {0}, {1}", screenWidth, screenHeight));
 				LogFact.Inst().LogMsg(string.Format("Rect = {0}, {1}, {2}, {3}", new object[]
 				{
-					num4,
-					num5,
-					num6,
-					num7
+					topMargin,
+					bottomMargin,
+					leftMargin,
+					rightMargin
 				}));
 			}
 			// The argument order is top, left, bottom, right.
-			WebViewManager.OpenWebview(KeFuPage.noticeUrl, num4, num6, num5, num7, 1);
+			WebViewManager.OpenWebview(KeFuPage.noticeUrl, topMargin, leftMargin, bottomMargin, rightMargin, 1);
 		}
 
 		private void OnDestroy()
