@@ -71,35 +71,35 @@ namespace CysaVel.UI
         /// </summary>
         private void SetTimeLab()
         { 
-            long num = this.m_lastTime / 86400000L;
-            long num2 = this.m_lastTime % 86400000L / 3600000L;
-            string text = num2.ToString();
-            if (num2 < 10L)
+            long days = this.m_lastTime / 86400000L;
+            long hours = this.m_lastTime % 86400000L / 3600000L;
+            string hourText = hours.ToString();
+            if (hours < 10L)
             {
-                text = "0" + text;
+                hourText = "0" + hourText;
             }
-            long num3 = this.m_lastTime % 3600000L / 60000L;
-            string text2 = num3.ToString();
-            if (num3 < 10L)
+            long minutes = this.m_lastTime % 3600000L / 60000L;
+            string minuteText = minutes.ToString();
+            if (minutes < 10L)
             {
-                text2 = "0" + text2;
+                minuteText = "0" + minuteText;
             }
-            long num4 = this.m_lastTime % 60000L / 1000L;
-            string text3 = num4.ToString();
-            if (num4 < 10L)
+            long seconds = this.m_lastTime % 60000L / 1000L;
+            string secondText = seconds.ToString();
+            if (seconds < 10L)
             {
-                text3 = "0" + num4;
+                secondText = "0" + seconds;
             }
             this.m_timeLabel.text = string.Concat(new object[]
             {
                 "[6fff94]",
-                num,
+                days,
                 LanguageManager.Instance.GetText("CommonLangue", "day"),
-                text,
+                hourText,
                 LanguageManager.Instance.GetText("CommonLangue", "hour"),
-                text2,
+                minuteText,
                 LanguageManager.Instance.GetText("CommonLangue", "second"),
-                text3,
+                secondText,
                 LanguageManager.Instance.GetText("CommonLangue", "min"),
                 "[-][ffeabf]",
                 LanguageManager.Instance.GetText("CommonLangue", "seveneday1"),
@@ -120,20 +120,20 @@ namespace CysaVel.UI
         /// </summary>
         private int GetCurPer(List<SevenDayManager.SevenDayCellInfo> info, int okNum)
         {
-            List<int> list = new List<int>();
+            List<int> targets = new List<int>();
             foreach (SevenDayManager.SevenDayCellInfo current in info)
             {
-                list.Add(current.target1);
+                targets.Add(current.target1);
             }
-            int num = 0;
-            for (int i = 0; i < list.Count; i++)
+            int reachedCount = 0;
+            for (int i = 0; i < targets.Count; i++)
             {
-                if (okNum >= list[i])
+                if (okNum >= targets[i])
                 {
-                    num++;
+                    reachedCount++;
                 }
             }
-            return num;
+            return reachedCount;
         }
 
         /// <summary>
@@ -145,39 +145,39 @@ namespace CysaVel.UI
             this.m_noticeTitle.text = LanguageManager.Instance.GetText("lastZh", "desLab");
             this.m_endTime = endTime - 86400000L;
             int count = info.Count;
-            int num = this.GetCurPer(info, okNum);
-            this.curGetLevel = num;
-            int num2 = 0;
-            int num3 = 0;
-            int num4 = 0;
-            // num is the number of tiers reached: the current reward comes from the last reached
+            int reachedCount = this.GetCurPer(info, okNum);
+            this.curGetLevel = reachedCount;
+            int curRewardNum = 0;
+            int nextRewardNum = 0;
+            int nextTarget = 0;
+            // reachedCount is the number of tiers reached: the current reward comes from the last reached
             // tier and the next target from the following tier. An empty info list would throw at
             // index 0.
-            if (num > 0)
+            if (reachedCount > 0)
             {
-                num2 = info[num - 1].m_items[0].Num;
-                if (num == info.Count)
+                curRewardNum = info[reachedCount - 1].m_items[0].Num;
+                if (reachedCount == info.Count)
                 {
                     this.m_nextLabObj.gameObject.SetActive(false);
                 }
                 else
                 {
-                    num3 = info[num].m_items[0].Num;
-                    num4 = info[num].target1;
+                    nextRewardNum = info[reachedCount].m_items[0].Num;
+                    nextTarget = info[reachedCount].target1;
                 }
             }
             else
             {
-                num3 = info[num].m_items[0].Num;
-                num4 = info[num].target1;
+                nextRewardNum = info[reachedCount].m_items[0].Num;
+                nextTarget = info[reachedCount].target1;
             }
             this.m_topLabel[0].text = LanguageManager.Instance.GetText("sevenDay", "curPerLab");
             this.m_topLabel[1].text = okNum.ToString() + "/" + totalNum.ToString();
             this.m_topLabel[2].text = LanguageManager.Instance.GetText("sevenDay", "curCanGet");
             // totalNum must not be zero, or the percentage cast gives an undefined int value.
-            this.m_topLabel[3].text = string.Format(LanguageManager.Instance.GetText("sevenDay", "curPerNum"), num2, (int)((float)okNum / (float)totalNum * 100f));
+            this.m_topLabel[3].text = string.Format(LanguageManager.Instance.GetText("sevenDay", "curPerNum"), curRewardNum, (int)((float)okNum / totalNum * 100f));
             this.m_topLabel[4].text = LanguageManager.Instance.GetText("sevenDay", "nextGet");
-            this.m_topLabel[5].text = string.Format(LanguageManager.Instance.GetText("sevenDay", "need"), num3, (int)((float)num4 / (float)totalNum * 100f));
+            this.m_topLabel[5].text = string.Format(LanguageManager.Instance.GetText("sevenDay", "need"), nextRewardNum, (int)((float)nextTarget / totalNum * 100f));
             if (isGet)
             {
                 this.m_getOkPic.SetActive(true);
@@ -198,7 +198,7 @@ namespace CysaVel.UI
                     long serverUtcNow = ServerTimerTool.ServerUtcNow;
                     if (serverUtcNow >= this.m_endTime)
                     {
-                        if (num == 0)
+                        if (reachedCount == 0)
                         {
                             this.m_noBtn.SetActive(true);
                             this.m_timeLabel.gameObject.SetActive(false);
@@ -229,11 +229,11 @@ namespace CysaVel.UI
             // repeats them.
             for (int i = 0; i < this.desNum; i++)
             {
-                UILabel uILabel = UnityEngine.Object.Instantiate<UILabel>(this.m_noticeLabel[0]);
+                UILabel descLabel = UnityEngine.Object.Instantiate<UILabel>(this.m_noticeLabel[0]);
                 string key = "des" + (i + 1).ToString();
-                uILabel.text = LanguageManager.Instance.GetText("sevenDay", key);
-                UITools.AddChildSafe(uILabel.gameObject, this.m_grid.gameObject);
-                uILabel.gameObject.SetActive(true);
+                descLabel.text = LanguageManager.Instance.GetText("sevenDay", key);
+                UITools.AddChildSafe(descLabel.gameObject, this.m_grid.gameObject);
+                descLabel.gameObject.SetActive(true);
             }
             // Resets the scroll view and repositions the grid after the description labels are
             // added.
@@ -254,13 +254,13 @@ namespace CysaVel.UI
         {
             if (errorCode == 0)
             {
-                List<SingleObject> list = extraObj as List<SingleObject>;
-                List<Reward> list2 = new List<Reward>();
-                foreach (SingleObject current in list)
+                List<SingleObject> objects = extraObj as List<SingleObject>;
+                List<Reward> rewards = new List<Reward>();
+                foreach (SingleObject current in objects)
                 { 
-                  list2.Add(new Reward(current.classId, current.objId, current.valNum));
+                  rewards.Add(new Reward(current.classId, current.objId, current.valNum));
                 }
-                BoxManager.intance.CreatGetRewardPage(list2);
+                BoxManager.intance.CreatGetRewardPage(rewards);
                 this.m_getBtn.SetActive(false);
                 this.m_getOkPic.SetActive(true);
             }
