@@ -86,8 +86,7 @@ namespace CysaVel.UI
                 {
                     // Affordability is checked against a single unit price, not price times
                     // m_BuyNum.
-                    bool flag = AttentionManager.IsEnoughAttention(this.m_shopItemData.EconomyType, (int)this.m_shopItemData.price);
-                    if (!flag)
+                    if (!AttentionManager.IsEnoughAttention(this.m_shopItemData.EconomyType, (int)this.m_shopItemData.price))
                     {
                         return;
                     }
@@ -97,12 +96,12 @@ namespace CysaVel.UI
             else
             {
                 DictTitle.Model model = DictDataManager.Instance.dictTitle.GetModel(this.m_shopItemData.needTitleId);
-                string text = LanguageManager.Instance.GetText("shop1", "titleUnLock");
+                string unlockMsg = LanguageManager.Instance.GetText("shop1", "titleUnLock");
                 if (model != null)
                 {
-                    text = string.Format(text, model.titleName);
+                    unlockMsg = string.Format(unlockMsg, model.titleName);
                 }
-                BoxManager.intance.CreatPopMsgBox(text);
+                BoxManager.intance.CreatPopMsgBox(unlockMsg);
             }
         }
 
@@ -126,16 +125,16 @@ namespace CysaVel.UI
             // m_singleObject is cleared after showing, so rewards appear once per successful buy.
             if (this.m_singleObject.Count > 0)
             {
-                List<Reward> list = new List<Reward>();
+                List<Reward> rewards = new List<Reward>();
                 using (List<SingleObject>.Enumerator enumerator = this.m_singleObject.GetEnumerator())
                 {
                     while (enumerator.MoveNext())
                     {
                         SingleObject singleObject = enumerator.Current;
-                        list.Add(new Reward(singleObject.classId, singleObject.objId, singleObject.valNum));
+                        rewards.Add(new Reward(singleObject.classId, singleObject.objId, singleObject.valNum));
                     }
                 }
-                BoxManager.intance.CreatGetRewardPage(list);
+                BoxManager.intance.CreatGetRewardPage(rewards);
             }
             this.m_buyCallBack = null;
             this.m_singleObject.Clear();
@@ -152,8 +151,8 @@ namespace CysaVel.UI
 
         public void OnClickAdd()
         {
-            int num = this.m_shopItemData.canBuyMaxNum;
-            if (this.m_BuyNum < num)
+            int maxNum = this.m_shopItemData.canBuyMaxNum;
+            if (this.m_BuyNum < maxNum)
             {
                 this.m_BuyNum++;
             }
@@ -167,28 +166,27 @@ namespace CysaVel.UI
         /// </summary>
         public void OnClickMax()
         {
-            int num = this.m_shopItemData.canBuyMaxNum;
-            int price = (int)UserManager.Instance.GetCurPlayerEconomy(EconomyEnum.EquipShopFragment);
-            int num2 = (int)(price / this.m_shopItemData.price);
-            if (num2 > num)
+            int maxNum = this.m_shopItemData.canBuyMaxNum;
+            int fragmentNum = (int)UserManager.Instance.GetCurPlayerEconomy(EconomyEnum.EquipShopFragment);
+            int affordableNum = (int)(fragmentNum / this.m_shopItemData.price);
+            if (affordableNum > maxNum)
             {
-                this.m_BuyNum = num;
+                this.m_BuyNum = maxNum;
             }
-            else if (num2 == 0)
+            else if (affordableNum == 0)
             {
                 this.m_BuyNum = 1;
             }
             else
             {
-                this.m_BuyNum = num2;
+                this.m_BuyNum = affordableNum;
             }
             this.RefreshDate();
         }
 
         public void OnClickMin()
         {
-            int num = 1;
-            this.m_BuyNum = num;
+            this.m_BuyNum = 1;
             this.RefreshDate();
         }
     }

@@ -54,13 +54,13 @@ namespace CysaVel.UI
             else
             {
                 DictTitle.Model model = DictDataManager.Instance.dictTitle.GetModel(this.m_shopItemData.needTitleId);
-                string text = LanguageManager.Instance.GetText("shop1", "titleUnLock");
+                string unlockMsg = LanguageManager.Instance.GetText("shop1", "titleUnLock");
                 if (model != null)
                 {
-                    text = string.Format(text, model.titleName);
+                    unlockMsg = string.Format(unlockMsg, model.titleName);
                 }
                 // Title requirement is appended in red under the description while locked.
-                this.m_goodsStateLab.text = shopItemData.GoodsModel.desc + "\n[FF0000FF]" + text + "[-]";
+                this.m_goodsStateLab.text = shopItemData.GoodsModel.desc + "\n[FF0000FF]" + unlockMsg + "[-]";
             }
             this.m_goodsPriceLab.text = shopItemData.price.ToString();
             this.m_btnLab.text = LanguageManager.Instance.GetText("shop1", "buyBtnLab");
@@ -85,8 +85,7 @@ namespace CysaVel.UI
                 }
                 else
                 {
-                    bool flag = AttentionManager.IsEnoughAttention(this.m_shopItemData.EconomyType, (int)this.m_shopItemData.price);
-                    if (!flag)
+                    if (!AttentionManager.IsEnoughAttention(this.m_shopItemData.EconomyType, (int)this.m_shopItemData.price))
                     {
                         // Unlike BuyShopItemBox, this page closes itself when the player cannot
                         // afford the item.
@@ -98,19 +97,19 @@ namespace CysaVel.UI
             }
             else if (this.m_shopType == DictShopTypeEnum.VipShop)
             {
-                string text = LanguageManager.Instance.GetText("shop1", "vipUnLock");
-                text = string.Format(text, this.m_shopItemData.needVipId);
-                BoxManager.intance.CreatPopMsgBox(text);
+                string unlockMsg = LanguageManager.Instance.GetText("shop1", "vipUnLock");
+                unlockMsg = string.Format(unlockMsg, this.m_shopItemData.needVipId);
+                BoxManager.intance.CreatPopMsgBox(unlockMsg);
             }
             else
             {
                 DictTitle.Model model = DictDataManager.Instance.dictTitle.GetModel(this.m_shopItemData.needTitleId);
-                string text2 = LanguageManager.Instance.GetText("shop1", "titleUnLock");
+                string unlockMsg = LanguageManager.Instance.GetText("shop1", "titleUnLock");
                 if (model != null)
                 {
-                    text2 = string.Format(text2, model.titleName);
+                    unlockMsg = string.Format(unlockMsg, model.titleName);
                 }
-                BoxManager.intance.CreatPopMsgBox(text2);
+                BoxManager.intance.CreatPopMsgBox(unlockMsg);
             }
         }
 
@@ -136,16 +135,16 @@ namespace CysaVel.UI
             base.DoClose();
             if (this.m_singleObject.Count > 0)
             {
-                List<Reward> list = new List<Reward>();
+                List<Reward> rewards = new List<Reward>();
                 using (List<SingleObject>.Enumerator enumerator = this.m_singleObject.GetEnumerator())
                 {
                     while (enumerator.MoveNext())
                     {
                         SingleObject singleObject = enumerator.Current;
-                        list.Add(new Reward(singleObject.classId, singleObject.objId, singleObject.valNum));
+                        rewards.Add(new Reward(singleObject.classId, singleObject.objId, singleObject.valNum));
                     }
                 }
-                BoxManager.intance.CreatGetRewardPage(list);
+                BoxManager.intance.CreatGetRewardPage(rewards);
             }
             this.m_buyCallBack = null;
             this.m_singleObject.Clear();
