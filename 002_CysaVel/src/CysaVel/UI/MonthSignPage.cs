@@ -86,20 +86,20 @@ namespace CysaVel.UI
 			if (!m_flag && m_aniIcon != null)
 			{
 				var local = this.m_scrollView.transform.localPosition;
-				float num = local.y;
-				float num2 = 0f;
-				if (num >= m_scrollPos.y)
+				float scrollY = local.y;
+				float iconY = 0f;
+				if (scrollY >= m_scrollPos.y)
 				{
 					var temp = m_aniIcon.transform.localPosition;
-					num2 = temp.y + (num - m_scrollPos.y);
+					iconY = temp.y + (scrollY - m_scrollPos.y);
 				}
 				else
 				{
-					num2 = m_aniIcon.transform.localPosition.y - (num - m_scrollPos.y);
+					iconY = m_aniIcon.transform.localPosition.y - (scrollY - m_scrollPos.y);
 				}
 				if (Ani1 != null)
 				{
-					if (num2 + 49f >= m_topPos.y || num2 - 49f <= m_btmPos.y)
+					if (iconY + 49f >= m_topPos.y || iconY - 49f <= m_btmPos.y)
 					{
 						Ani1.SetActive(false);
 					}
@@ -293,20 +293,20 @@ namespace CysaVel.UI
 			}
 			m_boxAni.Clear();
 			m_isGet.Clear();
-			int num = 0;
+			int btmIndex = 0;
 			foreach (var lab in m_btmLab)
 			{
-				lab.text = string.Format(LanguageManager.Instance.GetText("activity", "curDayNum"), btmInfo[num].day);
-				m_isGet.Add(btmInfo[num].type);
-				if (btmInfo[num].type == 2)
+				lab.text = string.Format(LanguageManager.Instance.GetText("activity", "curDayNum"), btmInfo[btmIndex].day);
+				m_isGet.Add(btmInfo[btmIndex].type);
+				if (btmInfo[btmIndex].type == 2)
 				{
 					var effect = UITools.CreatEffect("ui_lianxudenglu_01", 0);
-					UITools.AddChildSafe(effect, m_boxList[num].gameObject);
+					UITools.AddChildSafe(effect, m_boxList[btmIndex].gameObject);
 					effect.transform.localScale = new Vector3(2f, 2f, 2f);
 					m_boxAni.Add(effect);
 					isBtmCanGet = true;
 				}
-				num++;
+				btmIndex++;
 			}
 		}
 
