@@ -150,16 +150,16 @@ namespace CysaVel.UI {
 		private void ParticleScale() {
 			float scaleValue = 0.5f;
 			// Falls back to 0.5 when the model has no player component.
-			IMono_Player componentInChildren = this.m_heroModel.GetComponentInChildren<IMono_Player>();
-			if (componentInChildren != null) {
-				scaleValue = componentInChildren.gameObject.transform.lossyScale.x;
+			IMono_Player player = this.m_heroModel.GetComponentInChildren<IMono_Player>();
+			if (player != null) {
+				scaleValue = player.gameObject.transform.lossyScale.x;
 			}
 			Battle.ViewTools.ParticleScale(this.m_heroModel, scaleValue);
 		}
 		public void OnShowSkillBtnClick() {
 			DictHeroSkill.Model model = DictDataManager.Instance.dictHeroSkill.GetModel(this.m_skill.Id);
 			Dictionary<int, int> sortLinkSkillDic = Skill.GetSortLinkSkillDic(this.m_skill.Id);
-			DictAnimationResource.Model model2 = DictDataManager.Instance.dictAnimationResource.GetModel(model.skillEffectId[0]);
+			DictAnimationResource.Model effectRes = DictDataManager.Instance.dictAnimationResource.GetModel(model.skillEffectId[0]);
 			UIManager.Instance.UISkillEffectCamera.gameObject.SetActive(true);
 			// One linked skill plays its own effect and animation; a longer chain plays one linked
 			// step per click, wrapping back to step 1 after the last.
@@ -168,20 +168,20 @@ namespace CysaVel.UI {
 					if (this.m_skill.IsUnlock()) {
 						Vector3 position = this.m_SkillModel.transform.position;
 						Quaternion rotation = this.m_SkillModel.transform.rotation;
-						float num = 0.1f;
-						float num2 = 0.1f;
-						Quaternion quaternion = rotation * Quaternion.Euler(0f, num2, 0f);
-						Vector3 targetPos = position + quaternion * Vector3.forward * num;
+						float forwardDist = 0.1f;
+						float yawOffset = 0.1f;
+						Quaternion effectRot = rotation * Quaternion.Euler(0f, yawOffset, 0f);
+						Vector3 targetPos = position + effectRot * Vector3.forward * forwardDist;
 						float scale = 0.5f;
-						IMono_Player componentInChildren = this.m_heroModel.GetComponentInChildren<IMono_Player>();
-						if (componentInChildren != null) {
-							scale = componentInChildren.transform.lossyScale.x;
+						IMono_Player player = this.m_heroModel.GetComponentInChildren<IMono_Player>();
+						if (player != null) {
+							scale = player.transform.lossyScale.x;
 						}
-						this.AddEffect(this.GetEffectName(model.skillEffectId[0]), targetPos, quaternion, scale, (float)model2.duration);
+						this.AddEffect(this.GetEffectName(model.skillEffectId[0]), targetPos, effectRot, scale, (float)effectRes.duration);
 						UITools.PlayModelAni(this.m_skillHero.Model.resoureName, this.m_SkillModel, WrapMode.Once, model.animationName);
 						// The half second added keeps the model from resetting before the
 						// animation ends; SkillTimeCount counts this down in whole seconds.
-						this.animaionTime = (double)model.animationTime + 0.5;
+						this.animaionTime = model.animationTime + 0.5;
 						if (this.animaionTime > 0.0) {
 							base.InvokeRepeating("SkillTimeCount", 0f, 1f);
 							return;
@@ -197,30 +197,30 @@ namespace CysaVel.UI {
 				if (this.clickcount + 1 > sortLinkSkillDic.Count) {
 					this.clickcount = 0;
 				}
-				DictHeroSkill.Model model3 = DictDataManager.Instance.dictHeroSkill.GetModel(sortLinkSkillDic[1 + this.clickcount]);
+				DictHeroSkill.Model linkSkillModel = DictDataManager.Instance.dictHeroSkill.GetModel(sortLinkSkillDic[1 + this.clickcount]);
 				// A new chain step can start once less than one second of the previous step
 				// remains.
 				if (this.animaionTime < 1.0) {
 					if (this.m_skill.IsUnlock()) {
-						Vector3 position2 = this.m_SkillModel.transform.position;
-						Quaternion rotation2 = this.m_SkillModel.transform.rotation;
-						float num3 = 0.1f;
-						float num4 = 0.1f;
-						Quaternion quaternion2 = rotation2 * Quaternion.Euler(0f, num4, 0f);
-						Vector3 targetPos2 = position2 + quaternion2 * Vector3.forward * num3;
-						if (model3.skillEffectId.Count > 0) {
-							float scale2 = 0.5f;
-							IMono_Player componentInChildren2 = this.m_heroModel.GetComponentInChildren<IMono_Player>();
-							if (componentInChildren2 != null) {
-								scale2 = componentInChildren2.transform.lossyScale.x;
+						Vector3 position = this.m_SkillModel.transform.position;
+						Quaternion rotation = this.m_SkillModel.transform.rotation;
+						float forwardDist = 0.1f;
+						float yawOffset = 0.1f;
+						Quaternion effectRot = rotation * Quaternion.Euler(0f, yawOffset, 0f);
+						Vector3 targetPos = position + effectRot * Vector3.forward * forwardDist;
+						if (linkSkillModel.skillEffectId.Count > 0) {
+							float scale = 0.5f;
+							IMono_Player player = this.m_heroModel.GetComponentInChildren<IMono_Player>();
+							if (player != null) {
+								scale = player.transform.lossyScale.x;
 							}
-							this.AddEffect(this.GetEffectName(model3.skillEffectId[0]), targetPos2, quaternion2, scale2, (float)model2.duration);
+							this.AddEffect(this.GetEffectName(linkSkillModel.skillEffectId[0]), targetPos, effectRot, scale, (float)effectRes.duration);
 						}
-						UITools.PlayModelAni(this.m_skillHero.Model.resoureName, this.m_SkillModel, WrapMode.Once, model3.animationName);
+						UITools.PlayModelAni(this.m_skillHero.Model.resoureName, this.m_SkillModel, WrapMode.Once, linkSkillModel.animationName);
 						if (this.clickcount < sortLinkSkillDic.Count) {
 							this.clickcount++;
 						}
-						this.animaionTime = (double)model3.animationTime;
+						this.animaionTime = linkSkillModel.animationTime;
 						if (this.animaionTime > 0.0) {
 							base.InvokeRepeating("SkillTimeCount", 0f, 1f);
 							return;
@@ -246,33 +246,32 @@ namespace CysaVel.UI {
 			}
 		}
 		private string GetEffectName(int effectId) {
-			string text = string.Empty;
+			string effectUrl = string.Empty;
 			DictAnimationResource.Model model = DictDataManager.Instance.dictAnimationResource.GetModel(effectId);
 			if (model != null) {
-				text = model.url;
+				effectUrl = model.url;
 			}
-			return text;
+			return effectUrl;
 		}
 		private GameObject AddEffect(string name, Vector3 targetPos, Quaternion targetRot, float scale, float duration = 10f) {
 			// Durations below the smallest positive float, so zero or negative, become 10 seconds.
-			if (1.40129846E-45f > duration) {
+			if (float.Epsilon > duration) {
 				duration = 10f;
 			}
-			string text = string.Empty;
-			text = "Effect/" + name;
-			GameObject gameObject = Object.Instantiate(Resources.Load(text)) as GameObject;
-			Battle.ViewTools.SetViewObjLayer(gameObject, "UISkill", true);
-			gameObject.transform.parent = this.m_SkillModel.transform;
-			gameObject.transform.position = targetPos;
-			gameObject.transform.rotation = targetRot;
-			gameObject.transform.localScale = Vector3.one;
+			string path = "Effect/" + name;
+			GameObject effect = Object.Instantiate(Resources.Load(path)) as GameObject;
+			Battle.ViewTools.SetViewObjLayer(effect, "UISkill", true);
+			effect.transform.parent = this.m_SkillModel.transform;
+			effect.transform.position = targetPos;
+			effect.transform.rotation = targetRot;
+			effect.transform.localScale = Vector3.one;
 			// Toggling active restarts the particle systems at the new position and rotation.
-			gameObject.SetActive(false);
-			gameObject.SetActive(true);
-			Battle.ViewTools.ParticleScale(gameObject, scale);
-			Object.Destroy(gameObject, duration);
-			base.StartCoroutine(this.SetParticleLayer(gameObject));
-			return gameObject;
+			effect.SetActive(false);
+			effect.SetActive(true);
+			Battle.ViewTools.ParticleScale(effect, scale);
+			Object.Destroy(effect, duration);
+			base.StartCoroutine(this.SetParticleLayer(effect));
+			return effect;
 		}
 		private IEnumerator SetParticleLayer(GameObject obj) {
 			// After 8 seconds the effect moves to the Battle layer and the skill effect camera is
