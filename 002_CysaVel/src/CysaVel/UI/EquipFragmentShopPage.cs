@@ -68,14 +68,14 @@ namespace CysaVel.UI
             // name sort would put "10" before "2".
             this.m_shopItemGrid.onCustomSort = delegate (Transform t1, Transform t2)
             {
-                int num = int.Parse(t1.name);
-                int num2 = int.Parse(t2.name);
+                int index1 = int.Parse(t1.name);
+                int index2 = int.Parse(t2.name);
                 int result;
-                if (num > num2)
+                if (index1 > index2)
                 {
                     result = 1;
                 }
-                else if (num < num2)
+                else if (index1 < index2)
                 {
                     result = -1;
                 }
@@ -100,8 +100,8 @@ namespace CysaVel.UI
             for (;;)
             {
                 int tempIndex = this.m_curIndex;
-                int num = (tempIndex + this.m_onceLoadNum <= shopItemDataList.Count) ? (tempIndex + this.m_onceLoadNum) : shopItemDataList.Count;
-                for (int upIndex = num, i = tempIndex; i < upIndex; i++)
+                int endIndex = (tempIndex + this.m_onceLoadNum <= shopItemDataList.Count) ? (tempIndex + this.m_onceLoadNum) : shopItemDataList.Count;
+                for (int upIndex = endIndex, i = tempIndex; i < upIndex; i++)
                 {
                     this.m_curIndex++;
                     this.CreateShopItemObj(i.ToString(), shopItemDataList[i]);

@@ -71,7 +71,7 @@ namespace CysaVel.UI
 
         private void ShowItemList()
         {
-            List<Reward> list = new List<Reward>();
+            List<Reward> rewards = new List<Reward>();
             using (List<Reward>.Enumerator enumerator = ShopManager.Instance.equipLotteryData.m_innerPossibleRewardList.GetEnumerator())
             {
                 while (enumerator.MoveNext())
@@ -85,13 +85,13 @@ namespace CysaVel.UI
                             // dictionary entry is missing would throw here.
                             if (model.goodsTypeId != 8)
                             {
-                                list.Add(reward);
+                                rewards.Add(reward);
                             }
                             break;
                         case ItemType.SOUL:
                             if (model.goodsTypeId == 8)
                             {
-                                list.Add(reward);
+                                rewards.Add(reward);
                             }
                             break;
                     }
@@ -99,26 +99,26 @@ namespace CysaVel.UI
             }
             UITools.CleanParentChlid(this.m_itemGrid.gameObject);
             // Sorted by ascending quality before loading.
-            list.Sort(delegate (Reward r1, Reward r2)
+            rewards.Sort(delegate (Reward r1, Reward r2)
             {
-                int num2;
+                int order;
                 if (r1.GetQuality() > r2.GetQuality())
                 {
-                    num2 = 1;
+                    order = 1;
                 }
                 else if (r1.GetQuality() < r2.GetQuality())
                 {
-                    num2 = -1;
+                    order = -1;
                 }
                 else
                 {
-                    num2 = 0;
+                    order = 0;
                 }
-                return num2;
+                return order;
             });
             this.m_curIndex = 0;
             this.ClearRunCoroutine();
-            this.m_cot = RunCoroutine.Run(this.RcSetEquipShopItemGrid(list));
+            this.m_cot = RunCoroutine.Run(this.RcSetEquipShopItemGrid(rewards));
         }
 
         /// <summary>
@@ -129,8 +129,8 @@ namespace CysaVel.UI
             for (;;)
             {
                 int tempIndex = this.m_curIndex;
-                int num = (tempIndex + this.m_onceLoadNum <= rewardList.Count) ? (tempIndex + this.m_onceLoadNum) : rewardList.Count;
-                for (int upIndex = num, i = tempIndex; i < upIndex; i++)
+                int endIndex = (tempIndex + this.m_onceLoadNum <= rewardList.Count) ? (tempIndex + this.m_onceLoadNum) : rewardList.Count;
+                for (int upIndex = endIndex, i = tempIndex; i < upIndex; i++)
                 {
                     this.m_curIndex++;
                     this.CreateShopItemPrf(rewardList[i]);
