@@ -42,14 +42,14 @@ namespace CysaVel.UI
             // Centres the row "text + icon + amount" around x=0 with a 30-unit gap after the text.
             // For example, text 200 wide and icon 40 wide put the text centre at -(270)/2+100 =
             // -35.
-            float num = -(this.m_GetPowerNumLb.width + this.m_RubySp.width + 30) / 2 + this.m_GetPowerNumLb.width / 2;
-            this.m_GetPowerNumLb.transform.localPosition = new Vector3(num, this.m_GetPowerNumLb.transform.localPosition.y, this.m_GetPowerNumLb.transform.localPosition.z);
+            float posX = -(this.m_GetPowerNumLb.width + this.m_RubySp.width + 30) / 2 + this.m_GetPowerNumLb.width / 2;
+            this.m_GetPowerNumLb.transform.localPosition = new Vector3(posX, this.m_GetPowerNumLb.transform.localPosition.y, this.m_GetPowerNumLb.transform.localPosition.z);
             // Each step moves from one widget's centre to the next: half of the previous width,
             // plus half of the next width, plus any gap.
-            num += (this.m_GetPowerNumLb.width / 2 + this.m_RubySp.width / 2 + 30);
-            this.m_RubySp.transform.localPosition = new Vector3(num, this.m_GetPowerNumLb.transform.localPosition.y, this.m_GetPowerNumLb.transform.localPosition.z);
-            num += (this.m_RubySp.width / 2 + this.m_RubyNumLb.width / 2);
-            this.m_RubyNumLb.transform.localPosition = new Vector3(num, this.m_GetPowerNumLb.transform.localPosition.y, this.m_GetPowerNumLb.transform.localPosition.z);
+            posX += (this.m_GetPowerNumLb.width / 2 + this.m_RubySp.width / 2 + 30);
+            this.m_RubySp.transform.localPosition = new Vector3(posX, this.m_GetPowerNumLb.transform.localPosition.y, this.m_GetPowerNumLb.transform.localPosition.z);
+            posX += (this.m_RubySp.width / 2 + this.m_RubyNumLb.width / 2);
+            this.m_RubyNumLb.transform.localPosition = new Vector3(posX, this.m_GetPowerNumLb.transform.localPosition.y, this.m_GetPowerNumLb.transform.localPosition.z);
         }
 
         public void UpdateInfo()

@@ -39,16 +39,16 @@ namespace CysaVel.UI {
 		/// the widths before it.
 		/// </summary>
 		private void SetTextsPosition() {
-			float num = this.m_RubySp.width + this.m_NoMaterialLb.width;
-			float num2 = -num / 2f;
+			float rowWidth = this.m_RubySp.width + this.m_NoMaterialLb.width;
+			float posX = -rowWidth / 2f;
 			Vector3 materialPos = this.m_NoMaterialLb.transform.localPosition;
-			this.m_NoMaterialLb.transform.localPosition = new Vector3(num2, materialPos.y, materialPos.z);
-			num2 += this.m_NoMaterialLb.width;
+			this.m_NoMaterialLb.transform.localPosition = new Vector3(posX, materialPos.y, materialPos.z);
+			posX += this.m_NoMaterialLb.width;
 			Vector3 rubyPos = this.m_RubySp.transform.localPosition;
-			this.m_RubySp.transform.localPosition = new Vector3(num2, rubyPos.y, rubyPos.z);
-			num2 += this.m_RubySp.width;
+			this.m_RubySp.transform.localPosition = new Vector3(posX, rubyPos.y, rubyPos.z);
+			posX += this.m_RubySp.width;
 			Vector3 rubyNumPos = this.m_RubyNumLb.transform.localPosition;
-			this.m_RubyNumLb.transform.localPosition = new Vector3(num2, rubyNumPos.y, rubyNumPos.z);
+			this.m_RubyNumLb.transform.localPosition = new Vector3(posX, rubyNumPos.y, rubyNumPos.z);
 		}
 		public void OnClickLevelUp() {
 			long curPlayerEconomy = UserManager.Instance.GetCurPlayerEconomy(EconomyEnum.Ruby);
