@@ -193,17 +193,17 @@ namespace CysaVel.UI
         /// </summary>
         bool IsCanUpStar()
         {
-            bool flag = false;
+            bool canUpStar = false;
             if (m_Hero.Level < m_Hero.GetStarUpNeedLevel(m_Hero.Star + 1))
             {
                 BoxManager.intance.CreatPopMsgBox(LanguageManager.Instance.GetText("zhenRong", "needheroLv") + m_Hero.GetStarUpNeedLevel(m_Hero.Star + 1));
-                return flag;
+                return canUpStar;
             }
 
             if (m_Hero.IsStarMax())
             {
                 BoxManager.intance.CreatPopMsgBox(LanguageManager.Instance.GetText("zhenRong", "isMaxStar"));
-                return flag;
+                return canUpStar;
             }
 
 
@@ -211,17 +211,17 @@ namespace CysaVel.UI
             if (GoodsManager.Instance.GetGoodsNum(m_Hero.SummonGoodsId) + uniGemTotalCount < m_Hero.GetStarUpNeedStone(m_Hero.Star + 1))
             {
                 UICommon.OpenGoodsGetInfoPage(m_Hero.SummonGoodsId, m_Hero.GetStarUpNeedStone(m_Hero.Star + 1));
-                return flag;
+                return canUpStar;
             }
             
             if (m_Hero.GetStarUpNeedGold(m_Hero.Star + 1) > UserManager.Instance.GetCurPlayerEconomy(EconomyEnum.Gold))
             {
                 
                 BoxManager.intance.CreatPopMsgBox(LanguageManager.Instance.GetText("zhenRong", "unMoney"));
-                return flag;
+                return canUpStar;
             }
-            flag = true;
-            return flag;
+            canUpStar = true;
+            return canUpStar;
         }
     }
 }

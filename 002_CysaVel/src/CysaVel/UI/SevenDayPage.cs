@@ -427,7 +427,7 @@ namespace CysaVel.UI
         #region 刷新红点
         public void UpdateLeftRedTip()
         {
-            bool flag = false;
+            bool anyCanGet = false;
             for (int i = 0; i < m_leftTabList.Count; i++)
             {
                 m_leftTabList[i].GetComponent<SevenDayLeftTab>().m_redTip.HideTip();
@@ -439,7 +439,7 @@ namespace CysaVel.UI
                     {
                         if (info.openDay == i + 1 && m_baseInfo.canGetIdList.Contains(info.id))
                         {
-                            flag = true;
+                            anyCanGet = true;
                             m_leftTabList[i].GetComponent<SevenDayLeftTab>().m_redTip.ShowTip();
                             break;
                         }
@@ -447,7 +447,7 @@ namespace CysaVel.UI
                 }
             }
 
-            TipRedManager.Instance.SetSevenDayActivityState(flag ? TipRedState.Show : TipRedState.Hide);
+            TipRedManager.Instance.SetSevenDayActivityState(anyCanGet ? TipRedState.Show : TipRedState.Hide);
         }
 
         public void UpdateTopRedTip()
