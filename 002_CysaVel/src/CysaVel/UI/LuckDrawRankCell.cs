@@ -15,42 +15,42 @@ namespace CysaVel.UI
 
 		public UILabel m_pointsLimit;
 
-		public void Init(UIScrollView scroll, int num1, int num2, List<CysaVel.PB.SingleObject> SingleObject, int limitPoints)
+		public void Init(UIScrollView scroll, int rankBegin, int rankEnd, List<CysaVel.PB.SingleObject> SingleObject, int limitPoints)
 		{
 			if (Main.GetCurLangueTypeIsSame(Main.VersionLangueType._VN))
 			{
-				if (num1 == num2)
+				if (rankBegin == rankEnd)
 				{
 					this.m_rankLab.text = "[ffe258]" + string.Format(LanguageManager.Instance.GetText("CommonLangue", "di"), LanguageManager.Instance.GetText("CommonCaptialTen", "1")) + "[-]";
 				}
-				else if (num1 == 2)
+				else if (rankBegin == 2)
 				{
-					this.m_rankLab.text = "[ffcf73]" + string.Format(LanguageManager.Instance.GetText("CommonLangue", "di"), num1.ToString() + "-" + num2.ToString()) + "[-]";
+					this.m_rankLab.text = "[ffcf73]" + string.Format(LanguageManager.Instance.GetText("CommonLangue", "di"), rankBegin.ToString() + "-" + rankEnd.ToString()) + "[-]";
 				}
-				else if (num1 == 4)
+				else if (rankBegin == 4)
 				{
-					this.m_rankLab.text = "[ffa75f]" + string.Format(LanguageManager.Instance.GetText("CommonLangue", "di"), num1.ToString() + "-" + num2.ToString()) + "[-]";
+					this.m_rankLab.text = "[ffa75f]" + string.Format(LanguageManager.Instance.GetText("CommonLangue", "di"), rankBegin.ToString() + "-" + rankEnd.ToString()) + "[-]";
 				}
 				else
 				{
-					this.m_rankLab.text = "[fff9e3]" + string.Format(LanguageManager.Instance.GetText("CommonLangue", "di"), num1.ToString() + "-" + num2.ToString()) + "[-]";
+					this.m_rankLab.text = "[fff9e3]" + string.Format(LanguageManager.Instance.GetText("CommonLangue", "di"), rankBegin.ToString() + "-" + rankEnd.ToString()) + "[-]";
 				}
 			}
-			else if (num1 == num2)
+			else if (rankBegin == rankEnd)
 			{
 				this.m_rankLab.text = "[ffe258]" + LanguageManager.Instance.GetText("CommonLangue", "di") + LanguageManager.Instance.GetText("CommonCaptialTen", "1") + LanguageManager.Instance.GetText("CommonLangue", "ming") + "[-]";
 			}
-			else if (num1 == 2)
+			else if (rankBegin == 2)
 			{
-				this.m_rankLab.text = "[ffcf73]" + LanguageManager.Instance.GetText("CommonLangue", "di") + num1.ToString() + "-" + num2.ToString() + LanguageManager.Instance.GetText("CommonLangue", "ming") + "[-]";
+				this.m_rankLab.text = "[ffcf73]" + LanguageManager.Instance.GetText("CommonLangue", "di") + rankBegin.ToString() + "-" + rankEnd.ToString() + LanguageManager.Instance.GetText("CommonLangue", "ming") + "[-]";
 			}
-			else if (num1 == 4)
+			else if (rankBegin == 4)
 			{
-				this.m_rankLab.text = "[ffa75f]" + LanguageManager.Instance.GetText("CommonLangue", "di") + num1.ToString() + "-" + num2.ToString() + LanguageManager.Instance.GetText("CommonLangue", "ming") + "[-]";
+				this.m_rankLab.text = "[ffa75f]" + LanguageManager.Instance.GetText("CommonLangue", "di") + rankBegin.ToString() + "-" + rankEnd.ToString() + LanguageManager.Instance.GetText("CommonLangue", "ming") + "[-]";
 			}
 			else
 			{
-				this.m_rankLab.text = "[fff9e3]" + LanguageManager.Instance.GetText("CommonLangue", "di") + num1.ToString() + "-" + num2.ToString() + LanguageManager.Instance.GetText("CommonLangue", "ming") + "[-]";
+				this.m_rankLab.text = "[fff9e3]" + LanguageManager.Instance.GetText("CommonLangue", "di") + rankBegin.ToString() + "-" + rankEnd.ToString() + LanguageManager.Instance.GetText("CommonLangue", "ming") + "[-]";
 			}
 
 			this.m_pointLab.text = LanguageManager.Instance.GetText("activity", "pointLimit");
