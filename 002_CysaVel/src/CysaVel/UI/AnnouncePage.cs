@@ -110,8 +110,8 @@ namespace CysaVel.UI
             // does not reuse a cached page; the base URL must already hold a query string, because
             // "&" is appended.
             System.Random r = new System.Random();
-            int num = r.Next(1, 10000);
-            noticeUrl = str_url + "&date=" + num.ToString();
+            int cacheBuster = r.Next(1, 10000);
+            noticeUrl = str_url + "&date=" + cacheBuster.ToString();
             m_callBack = callBack;
 
             if (Debug.logger.logEnabled)

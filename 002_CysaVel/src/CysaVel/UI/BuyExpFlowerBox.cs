@@ -175,28 +175,28 @@ namespace CysaVel.UI
         }
         public void OnClickMax()
         {
-            int num = m_FlowerItemData.canMaxNum;
+            int maxNum = m_FlowerItemData.canMaxNum;
 
             if (isRideGoods)
             {
-                RideGoodsnum = num;
+                RideGoodsnum = maxNum;
             }
             else
             {
-                m_BuyFlowerNum = num;
+                m_BuyFlowerNum = maxNum;
             }
             RefreshDate();
         }
         public void OnClickMin()
         {
-            int num = 1;
+            int minNum = 1;
             if (isRideGoods)
             {
-                RideGoodsnum = num;
+                RideGoodsnum = minNum;
             }
             else
             {
-                m_BuyFlowerNum = num;
+                m_BuyFlowerNum = minNum;
             }
 
             RefreshDate();

@@ -73,9 +73,9 @@ namespace CysaVel.UI
                     {
                         // The gold buy-back grants half, rounded down with a minimum of one, e.g.
                         // 5 becomes 2 and 1 stays 1.
-                        int num = s.number / 2;
-                        if (num < 1) num = 1;
-                        r = new Reward(s.classId, s.objId, num);
+                        int halfNum = s.number / 2;
+                        if (halfNum < 1) halfNum = 1;
+                        r = new Reward(s.classId, s.objId, halfNum);
                     }
                     else
                     {
