@@ -59,10 +59,10 @@ namespace CysaVel.UI
 				this.m_GoCount.gameObject.SetActive(true);
 				// Remaining attempts over the maximum. For example, a max of 5 with 2 used shows
 				// "3/5".
-				int num = copyInfo.AttackMaxCount() - copyInfo.AttackCount();
+				int leftCount = copyInfo.AttackMaxCount() - copyInfo.AttackCount();
 				this.m_GoCount.text = string.Concat(new object[]
 				{
-					num,
+					leftCount,
 					"/",
 					copyInfo.AttackMaxCount()
 				});

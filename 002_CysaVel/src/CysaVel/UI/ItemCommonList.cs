@@ -18,8 +18,8 @@ namespace CysaVel.UI
         /// </summary>
         public void ResetPostion()
         {
-            int num = m_grid.transform.childCount;
-            float width = m_grid.cellWidth * num;
+            int childCount = m_grid.transform.childCount;
+            float width = m_grid.cellWidth * childCount;
 
             m_grid.transform.localPosition = new Vector3(-(width - m_grid.cellWidth) / 2,0,0);
         }

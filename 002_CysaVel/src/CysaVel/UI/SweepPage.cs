@@ -98,8 +98,8 @@ namespace CysaVel.UI{
                 {
                     UITools.AddChild(icon.gameObject, this.m_extraGrid.gameObject);
                     //定义大小比例
-                        float num = 0.8f;
-                        icon.transform.localScale = new Vector3(num, num, num);
+                        float iconScale = 0.8f;
+                        icon.transform.localScale = new Vector3(iconScale, iconScale, iconScale);
                     // Icons start hidden and are shown one at a time by the reveal animation.
                     icon.gameObject.SetActive(false);//创建后先关闭
                     //添加拖拽触发滚动条

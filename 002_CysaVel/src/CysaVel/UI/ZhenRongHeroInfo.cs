@@ -130,7 +130,7 @@ namespace CysaVel.UI
         private void AddAtrCell()
         {
             GameObject obj = UITools.CreatObj("UI/Pages/ZhenRong/HeroAtrCell");
-            int num = m_OneAtr.Count;
+            int leftCount = m_OneAtr.Count;
 
             string msg = string.Empty;
 
@@ -148,9 +148,9 @@ namespace CysaVel.UI
                     {
                         msg += "[baac83]" + m_Hero.GetSumAttribute(temp).Text + "：     [-]" + "[ffffff]" + m_Hero.GetSumAttribute(temp).ValueString + "[-]";
                     }
-                    num--;
+                    leftCount--;
                     // The comma separates entries and is never added after the last one.
-                    if (num > 0)
+                    if (leftCount > 0)
                     {
                         msg += ",";
                     }
@@ -169,8 +169,8 @@ namespace CysaVel.UI
                         msg += "[baac83]" + m_Hero.GetHeroAttribute(temp).Text + "：     [-]" + "[ffffff]" + m_Hero.GetHeroAttribute(temp).ValueString + "[-]";
                     }
 
-                    num--;
-                    if (num > 0)
+                    leftCount--;
+                    if (leftCount > 0)
                     {
                         msg += ",";
                     }
