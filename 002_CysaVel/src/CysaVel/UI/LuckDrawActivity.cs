@@ -711,18 +711,18 @@ namespace CysaVel.UI
         { 
             bool redTipIsShow = false;
             m_redTip.SetActive(false);
-            int num = 0;
+            int points = 0;
             // Score is read back from the label set in SetRank, so SetRank must run before this
             // check.
             if (m_pointsLab.text != string.Empty)
             {
-                num = int.Parse(m_pointsLab.text);
+                points = int.Parse(m_pointsLab.text);
             } 
             foreach (var v in pointsDic)
             {
                 // A reward tier lights the tip when the score reaches its threshold and its status
                 // is 1 or 2.
-                if (num >= v.Key)
+                if (points >= v.Key)
                 {
                     if (v.Value == 1 || v.Value == 2)
                     {

@@ -224,12 +224,12 @@ namespace CysaVel.UI
             if(dict == null)
                 return 0;
 
-            int num = 0;
+            int sum = 0;
             foreach (var current in dict)
             {
-                num += current.Value;
+                sum += current.Value;
             }
-            return num;
+            return sum;
         }
     }
 }

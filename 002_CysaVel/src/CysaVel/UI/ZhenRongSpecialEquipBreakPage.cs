@@ -571,9 +571,9 @@ namespace CysaVel.UI
         protected int GetSelectedExpGoodsNum()
         {
             int sumNum = 0;
-            foreach (int num in m_selectGoodsIds.Values)
+            foreach (int goodsNum in m_selectGoodsIds.Values)
             {
-                sumNum += num;
+                sumNum += goodsNum;
             }
             return sumNum;
         }
@@ -644,9 +644,9 @@ namespace CysaVel.UI
         {
             Dictionary<int, int> hasExpGoodsDict = GetSpecialLevelUpExpGoodsDict();
             int sumNum = 0;
-            foreach (int num in hasExpGoodsDict.Values)
+            foreach (int goodsNum in hasExpGoodsDict.Values)
             {
-                sumNum += num;
+                sumNum += goodsNum;
             }
             return sumNum;
         }
