@@ -64,18 +64,18 @@ namespace CysaVel.UI
 
 			Dictionary<int,SimpleHeroProp> curProp=BreakThroughManager.Instance.CurInfo.CurHeroProp;
 			Dictionary<int,SimpleHeroProp> maxProp=BreakThroughManager.Instance.CurInfo.MaxHeroProp;
-			foreach (var item in curProp)
+			foreach (var curEntry in curProp)
 			{
-				if (item.Key == hero.Id)
+				if (curEntry.Key == hero.Id)
 				{
-					foreach (var item2 in maxProp)
+					foreach (var maxEntry in maxProp)
 					{
-						if (item2.Key == hero.Id)
+						if (maxEntry.Key == hero.Id)
 						{
 							// Bars show remaining HP and anger as current over maximum, using only
 							// heroes present in both property maps.
-							herocellModel.m_Hp.value = (float)(item.Value.HP / item2.Value.HP);
-							herocellModel.m_Anger.value = (float)(item.Value.Anger / item2.Value.Anger);
+							herocellModel.m_Hp.value = (float)(curEntry.Value.HP / maxEntry.Value.HP);
+							herocellModel.m_Anger.value = (float)(curEntry.Value.Anger / maxEntry.Value.Anger);
 						}
 					}
 				}
