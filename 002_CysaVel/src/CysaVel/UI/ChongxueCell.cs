@@ -56,13 +56,13 @@ namespace CysaVel.UI {
 		private void CreatMoveEffect() {
 			// Old effect children are removed first so repeated Init calls do not stack copies.
 			UITools.CleanParentChlid(this.m_lineEffect);
-			GameObject uIObject = UITools.CreatEffect("ui_lianxian", 0f);
-			UITools.AddChild(uIObject, this.m_lineEffect);
+			GameObject lineEffectObj = UITools.CreatEffect("ui_lianxian", 0f);
+			UITools.AddChild(lineEffectObj, this.m_lineEffect);
 			this.m_lineEffect.gameObject.SetActive(false);
 			this.m_lineMove.value = 0f;
 			UITools.CleanParentChlid(this.m_openEffect);
-			GameObject uIObject2 = UITools.CreatEffect("ui_shengxing", 0f);
-			UITools.AddChild(uIObject2, this.m_openEffect);
+			GameObject openEffectObj = UITools.CreatEffect("ui_shengxing", 0f);
+			UITools.AddChild(openEffectObj, this.m_openEffect);
 			this.m_openEffect.gameObject.SetActive(false);
 		}
 		public void OnClickChongxue() {

@@ -282,14 +282,14 @@ namespace CysaVel.UI
             }
 
             m_index = int.Parse(timeIdAndIndex[1]);
-            GameObject gameObject = null;
+            GameObject cellObj = null;
             // Bounds checks let a stale timer, from before the list was cleared, return without
             // effect.
             if (m_gameObjList.Count > m_index)
             {
-                gameObject = m_gameObjList[m_index];
+                cellObj = m_gameObjList[m_index];
             }
-            if (gameObject == null)
+            if (cellObj == null)
             {
                 return;
             }
@@ -304,13 +304,13 @@ namespace CysaVel.UI
                 return;
             }
 
-            gameObject.SetActive(true);
+            cellObj.SetActive(true);
             // The timer is removed once it has fired, so it does not run again.
             TimerFactory.GetInstance().Remove(int.Parse(timeIdAndIndex[0]));
-            TweenPosition tp = gameObject.GetComponent<TweenPosition>();
+            TweenPosition tp = cellObj.GetComponent<TweenPosition>();
             if (tp == null)
             {
-                tp = gameObject.AddComponent<TweenPosition>();
+                tp = cellObj.AddComponent<TweenPosition>();
             }
 
             tp.ResetToBeginning();

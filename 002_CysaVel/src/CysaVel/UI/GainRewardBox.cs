@@ -53,22 +53,22 @@ namespace CysaVel.UI
 				IconTemplate iconTemplate = IconFact.CreateItemIcon(model.classId, model.objId, model.valNum);
 				UITools.SetDepth(iconTemplate.gameObject, 20);
 				this.m_grid.AddChild(iconTemplate.transform);
-				GameObject gameObject = UITools.CreatObj(this.m_namePref);
+				GameObject nameObj = UITools.CreatObj(this.m_namePref);
 				// classId 0 is named from the prop table, classId 2 from the goods table. Any
 				// other class gets a name label with no text.
 				if (model.classId == 0)
 				{
-					DictProp.Model model2 = DictDataManager.Instance.dictProp.GetModel(model.objId);
-					gameObject.GetComponent<UILabel>().text = "[" + UICommon.GetGoodsQuaColor(model2.qualityId) + "]" + model2.name + "[-]";
+					DictProp.Model propModel = DictDataManager.Instance.dictProp.GetModel(model.objId);
+					nameObj.GetComponent<UILabel>().text = "[" + UICommon.GetGoodsQuaColor(propModel.qualityId) + "]" + propModel.name + "[-]";
 				}
 				else if (model.classId == 2)
 				{
-					gameObject.GetComponent<UILabel>().text = "[" + UICommon.GetGoodsColor(model.objId) + "]" + Goods.GetGoodsModel(model.objId).goodsName + "[-]";
+					nameObj.GetComponent<UILabel>().text = "[" + UICommon.GetGoodsColor(model.objId) + "]" + Goods.GetGoodsModel(model.objId).goodsName + "[-]";
 				}
-				gameObject.transform.localScale = Vector3.one;
-				UITools.AddChild(gameObject, iconTemplate.gameObject);
+				nameObj.transform.localScale = Vector3.one;
+				UITools.AddChild(nameObj, iconTemplate.gameObject);
 				// Places the name 90 units below its icon.
-				gameObject.transform.localPosition = new Vector3(0f, -90f, 0f);
+				nameObj.transform.localPosition = new Vector3(0f, -90f, 0f);
 			}
 			if (this.m_getState == 1 || this.m_getState == 0)
 			{
