@@ -93,27 +93,27 @@ namespace CysaVel.UI
 
 		private void setBtnText()
 		{
-			string str1 = LanguageManager.Instance.GetText("Friends", "showPlayerInfo");
-            string str2 = LanguageManager.Instance.GetText("Friends", "chat");
-			string str3 = LanguageManager.Instance.GetText("Friends", "team");
-			string str4 = LanguageManager.Instance.GetText("Friends", "deleteFriend");
-			string str5 = LanguageManager.Instance.GetText("Friends", "applyFriend");
-			string str6 = LanguageManager.Instance.GetText("Friends", "remove");
-			string str7 = LanguageManager.Instance.GetText("Friends", "tianluodiwang");
-			string str8 = LanguageManager.Instance.GetText("Friends", "addBadList");
-            string str9 = LanguageManager.Instance.GetText("Friends", "team");
+			string showInfoText = LanguageManager.Instance.GetText("Friends", "showPlayerInfo");
+            string chatText = LanguageManager.Instance.GetText("Friends", "chat");
+			string teamText = LanguageManager.Instance.GetText("Friends", "team");
+			string deleteText = LanguageManager.Instance.GetText("Friends", "deleteFriend");
+			string applyText = LanguageManager.Instance.GetText("Friends", "applyFriend");
+			string removeText = LanguageManager.Instance.GetText("Friends", "remove");
+			string tianluodiwangText = LanguageManager.Instance.GetText("Friends", "tianluodiwang");
+			string addBadListText = LanguageManager.Instance.GetText("Friends", "addBadList");
+            string teamInviteText = LanguageManager.Instance.GetText("Friends", "team");
 
             string qiecuoContent = LanguageManager.Instance.GetText("Qiecuo", "inviteTitle");//砌磋邀请脚标的文本
 
 			// The array index is the slot index, so an entry's position picks its button and its
 			// click handler in onClickBtn. For type 0, slot 2 is delete friend and slot 3 is the
 			// team invite.
-			string[] chatArr = new string[]{str1, str2, str4, str9};
-			string[] applyArr = new string[]{str1, str5};
-			string[] bigChatArr = new string[]{str1};
-			string[] badListArr = new string[]{str1, str6, str7};
-			string[] deleteArr = new string[]{str1, str6};
-            string[] applyTeamArr = new string[] { str1, str5, str8, str9 };
+			string[] chatArr = new string[]{showInfoText, chatText, deleteText, teamInviteText};
+			string[] applyArr = new string[]{showInfoText, applyText};
+			string[] bigChatArr = new string[]{showInfoText};
+			string[] badListArr = new string[]{showInfoText, removeText, tianluodiwangText};
+			string[] deleteArr = new string[]{showInfoText, removeText};
+            string[] applyTeamArr = new string[] { showInfoText, applyText, addBadListText, teamInviteText };
 
 			// Each slot index i pairs m_labelList[i] with m_btnList[i], so m_btnList must be at
 			// least as long as m_labelList. A null label leaves its button's active state
