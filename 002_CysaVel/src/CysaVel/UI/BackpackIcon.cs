@@ -186,8 +186,8 @@ namespace CysaVel.UI
                  // The selection texture is scaled by the same ratio as the background, so m_bg
                  // must still hold the old size here; e.g. bg 100 to 80 with texture 120 gives
                  // ceil(0.8*120)=96. Resizing m_bg first would make the ratio 1.
-                 textureTmp.width = (int)(Mathf.CeilToInt(x / m_bg.width * textureTmp.width));
-                 textureTmp.height = (int)(Mathf.CeilToInt(y / m_bg.height * textureTmp.height));
+                 textureTmp.width = Mathf.CeilToInt(x / m_bg.width * textureTmp.width);
+                 textureTmp.height = Mathf.CeilToInt(y / m_bg.height * textureTmp.height);
              }
              
              // Fractions are truncated when cast to int, while the selection texture rounds up.

@@ -54,7 +54,7 @@ namespace CysaVel.UI {
 			long curPlayerEconomy = UserManager.Instance.GetCurPlayerEconomy(EconomyEnum.Ruby);
 			// A balance exactly equal to the price is refused here and goes to the not-enough
 			// notice.
-			if (curPlayerEconomy > (long)this.GetRuby()) {
+			if (curPlayerEconomy > this.GetRuby()) {
 				ChongXueManager.Instance.LevelUpUseRuby(this.m_ChongXue.HeroId, this.m_ChongXue.Id, new LogicDelegate(this.UpCallBack), null);
 				return;
 			}

@@ -54,7 +54,7 @@ namespace CysaVel.UI
 		protected override void DoOpen()
 		{
 			base.DoOpen();
-			this.m_rebornTimes = (float)ConfigManager.Instance.DictConfigValueToInt(DictCommonConfigEnum.SafeRebornMaxTime);
+			this.m_rebornTimes = ConfigManager.Instance.DictConfigValueToInt(DictCommonConfigEnum.SafeRebornMaxTime);
 		}
 
 		public void Init(string[] args, string title, string content, ManyButtonBox.ButtonCallBack calllBack)
@@ -87,7 +87,7 @@ namespace CysaVel.UI
 			this.m_ContentLb.text = content;
 			this.callBack = calllBack;
 			// Sets the countdown directly in seconds, in place of the configured value.
-			this.m_rebornTimes = (float)time;
+			this.m_rebornTimes = time;
 		}
 
 		public void OnClick(GameObject obj)
