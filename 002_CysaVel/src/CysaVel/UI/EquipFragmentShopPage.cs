@@ -129,14 +129,14 @@ namespace CysaVel.UI
 
         private void CreateShopItemObj(string parameter, ShopItemData shopItem)
         {
-            GameObject gameObject = UnityEngine.Object.Instantiate<GameObject>(this.m_shopItemPref);
-            gameObject.transform.parent = this.m_shopItemGrid.transform;
-            gameObject.SetActive(true);
-            gameObject.transform.localScale = Vector3.one;
-            gameObject.transform.localPosition = Vector3.zero;
-            gameObject.transform.localEulerAngles = Vector3.zero;
-            gameObject.name = parameter;
-            FragmerShopItemPref fragmerShopItemPref = gameObject.GetComponent<FragmerShopItemPref>();
+            GameObject itemObj = UnityEngine.Object.Instantiate<GameObject>(this.m_shopItemPref);
+            itemObj.transform.parent = this.m_shopItemGrid.transform;
+            itemObj.SetActive(true);
+            itemObj.transform.localScale = Vector3.one;
+            itemObj.transform.localPosition = Vector3.zero;
+            itemObj.transform.localEulerAngles = Vector3.zero;
+            itemObj.name = parameter;
+            FragmerShopItemPref fragmerShopItemPref = itemObj.GetComponent<FragmerShopItemPref>();
             fragmerShopItemPref.Init(shopItem);
         }
 

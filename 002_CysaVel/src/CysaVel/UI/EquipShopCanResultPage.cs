@@ -156,13 +156,13 @@ namespace CysaVel.UI
 
         private void CreateShopItemPrf(Reward reward)
         {
-            GameObject gameObject = UnityEngine.Object.Instantiate<GameObject>(this.m_shopItemPref);
-            gameObject.transform.parent = this.m_itemGrid.transform;
-            gameObject.SetActive(true);
-            gameObject.transform.localScale = Vector3.one;
-            gameObject.transform.localPosition = Vector3.zero;
-            gameObject.transform.localEulerAngles = Vector3.zero;
-            LotteryPossibleItemPrf lotteryPossibleItemPrf = gameObject.GetComponent<LotteryPossibleItemPrf>();
+            GameObject itemObj = UnityEngine.Object.Instantiate<GameObject>(this.m_shopItemPref);
+            itemObj.transform.parent = this.m_itemGrid.transform;
+            itemObj.SetActive(true);
+            itemObj.transform.localScale = Vector3.one;
+            itemObj.transform.localPosition = Vector3.zero;
+            itemObj.transform.localEulerAngles = Vector3.zero;
+            LotteryPossibleItemPrf lotteryPossibleItemPrf = itemObj.GetComponent<LotteryPossibleItemPrf>();
             lotteryPossibleItemPrf.Init(reward);
         }
 

@@ -70,9 +70,9 @@ namespace CysaVel.UI
 				this.m_notice.gameObject.SetActive (false);
 			}
 			foreach (GoodsFromInfo current in goodsFromInfos) {
-				GameObject gameObject = UITools.CreatObj ("UI/Pages/UIBox/GoodsGetInfoCell");
-				gameObject.GetComponent<GoodsGetInfoCell> ().Init (current);
-				UITools.AddChild (gameObject, this.m_Grid.gameObject);
+				GameObject cellObj = UITools.CreatObj ("UI/Pages/UIBox/GoodsGetInfoCell");
+				cellObj.GetComponent<GoodsGetInfoCell> ().Init (current);
+				UITools.AddChild (cellObj, this.m_Grid.gameObject);
 			}
 			// Layout runs after every cell is added so the scroll bounds fit them all.
 			this.m_Grid.enabled = true;

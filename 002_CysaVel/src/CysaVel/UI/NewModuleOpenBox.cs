@@ -23,14 +23,14 @@ namespace CysaVel.UI
 		{
 			this.m_Module = m;
 			this.m_CloseDecs.text = LanguageManager.Instance.GetText("NewOpen", "anyclickgoon");
-			GameObject gameObject = IconFact.CreateModuleIcon(m.id).gameObject;
-			UITools.AddChild(gameObject, this.m_ModuleRoot);
+			GameObject iconObj = IconFact.CreateModuleIcon(m.id).gameObject;
+			UITools.AddChild(iconObj, this.m_ModuleRoot);
 			// Only modules with a name sprite show the name row. The icon is then raised to y 10
 			// to make room.
 			if (this.m_Module.moduleName.Length > 0)
 			{
 				this.m_ModuleNameRoot.SetActive(true);
-				gameObject.transform.localPosition = new Vector3(gameObject.transform.localPosition.x, 10f, 0f);
+				iconObj.transform.localPosition = new Vector3(iconObj.transform.localPosition.x, 10f, 0f);
 				this.m_ModuleName.gameObject.SetActive(true);
 				this.m_ModuleName.spriteName = this.m_Module.moduleName;
 				this.m_ModuleName.MakePixelPerfect();
