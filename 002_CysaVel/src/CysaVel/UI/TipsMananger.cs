@@ -133,8 +133,7 @@ namespace CysaVel.UI{
             GameObject obj = UIManager.Instance.GetLayerRoot(UILayerEnum.NETWORK);
             if (obj != null)
             {
-                Transform tr = obj.transform.FindChild("UINetConnectingTip");
-                return tr;
+                return obj.transform.FindChild("UINetConnectingTip");
             }
             return null;
         }
