@@ -107,8 +107,8 @@ namespace CysaVel.UI
 			}
 			case GoodsFromInfo.FromEnum.Module:
 			{
-				GoodsFromInfo_Module info2 = this.m_Info as GoodsFromInfo_Module;
-				this.OpenModule(info2);
+				GoodsFromInfo_Module moduleInfo = this.m_Info as GoodsFromInfo_Module;
+				this.OpenModule(moduleInfo);
 				return;
 			}
 			default:
@@ -245,8 +245,8 @@ namespace CysaVel.UI
 				break;
 			case GoodsFromInfo.FromEnum.Module:
 			{
-				GoodsFromInfo_Module goodsFromInfo_Module = info as GoodsFromInfo_Module;
-				this.m_Title.text = goodsFromInfo_Module.ModuleName();
+				GoodsFromInfo_Module moduleInfo = info as GoodsFromInfo_Module;
+				this.m_Title.text = moduleInfo.ModuleName();
 				this.m_Title.gradientTop = new Color(1f, 0.9372549f, 0.5058824f);
 				this.m_Title.gradientBottom = new Color(0.9764706f, 0.7176471f, 0.25882354f);
 				break;
