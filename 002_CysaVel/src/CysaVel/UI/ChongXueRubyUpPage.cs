@@ -30,8 +30,8 @@ namespace CysaVel.UI {
 			int needExp = this.m_ChongXue.GetNeedExp(this.m_ChongXue.Level + 1);
 			// Rubies are priced on the experience still missing for the next level, e.g. 500
 			// needed with 320 held prices 180 experience.
-			int needExp2 = needExp - levelExp;
-			return this.m_ChongXue.GetNeedRuby(needExp2);
+			int missingExp = needExp - levelExp;
+			return this.m_ChongXue.GetNeedRuby(missingExp);
 		}
 		/// <summary>
 		/// Centres the row "no material text, ruby icon, ruby count" around x = 0: the row starts

@@ -94,16 +94,16 @@ namespace CysaVel.UI
 		{
 			// The 1-based index of the clicked button. A click that matches no button passes
 			// buttons.Length.
-			int arg = 0;
-			foreach (GameObject gameObject in this.buttons)
+			int btnIndex = 0;
+			foreach (GameObject button in this.buttons)
 			{
-				arg++;
-				if (gameObject == obj)
+				btnIndex++;
+				if (button == obj)
 				{
 					break;
 				}
 			}
-			this.callBack(arg);
+			this.callBack(btnIndex);
 		}
 
 		public override void OnCoverPageOpen(UIPage coverPage)
