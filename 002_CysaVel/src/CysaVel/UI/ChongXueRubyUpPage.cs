@@ -30,8 +30,8 @@ namespace CysaVel.UI {
 			int needExp = this.m_ChongXue.GetNeedExp(this.m_ChongXue.Level + 1);
 			// Rubies are priced on the experience still missing for the next level, e.g. 500
 			// needed with 320 held prices 180 experience.
-			int needExp2 = needExp - levelExp;
-			return this.m_ChongXue.GetNeedRuby(needExp2);
+			int missingExp = needExp - levelExp;
+			return this.m_ChongXue.GetNeedRuby(missingExp);
 		}
 		/// <summary>
 		/// Centres the row "no material text, ruby icon, ruby count" around x = 0: the row starts
@@ -39,22 +39,22 @@ namespace CysaVel.UI {
 		/// the widths before it.
 		/// </summary>
 		private void SetTextsPosition() {
-			float num = this.m_RubySp.width + this.m_NoMaterialLb.width;
-			float num2 = -num / 2f;
+			float rowWidth = this.m_RubySp.width + this.m_NoMaterialLb.width;
+			float posX = -rowWidth / 2f;
 			Vector3 materialPos = this.m_NoMaterialLb.transform.localPosition;
-			this.m_NoMaterialLb.transform.localPosition = new Vector3(num2, materialPos.y, materialPos.z);
-			num2 += this.m_NoMaterialLb.width;
+			this.m_NoMaterialLb.transform.localPosition = new Vector3(posX, materialPos.y, materialPos.z);
+			posX += this.m_NoMaterialLb.width;
 			Vector3 rubyPos = this.m_RubySp.transform.localPosition;
-			this.m_RubySp.transform.localPosition = new Vector3(num2, rubyPos.y, rubyPos.z);
-			num2 += this.m_RubySp.width;
+			this.m_RubySp.transform.localPosition = new Vector3(posX, rubyPos.y, rubyPos.z);
+			posX += this.m_RubySp.width;
 			Vector3 rubyNumPos = this.m_RubyNumLb.transform.localPosition;
-			this.m_RubyNumLb.transform.localPosition = new Vector3(num2, rubyNumPos.y, rubyNumPos.z);
+			this.m_RubyNumLb.transform.localPosition = new Vector3(posX, rubyNumPos.y, rubyNumPos.z);
 		}
 		public void OnClickLevelUp() {
 			long curPlayerEconomy = UserManager.Instance.GetCurPlayerEconomy(EconomyEnum.Ruby);
 			// A balance exactly equal to the price is refused here and goes to the not-enough
 			// notice.
-			if (curPlayerEconomy > (long)this.GetRuby()) {
+			if (curPlayerEconomy > this.GetRuby()) {
 				ChongXueManager.Instance.LevelUpUseRuby(this.m_ChongXue.HeroId, this.m_ChongXue.Id, new LogicDelegate(this.UpCallBack), null);
 				return;
 			}

@@ -68,14 +68,14 @@ namespace CysaVel.UI
             // name sort would put "10" before "2".
             this.m_shopItemGrid.onCustomSort = delegate (Transform t1, Transform t2)
             {
-                int num = int.Parse(t1.name);
-                int num2 = int.Parse(t2.name);
+                int index1 = int.Parse(t1.name);
+                int index2 = int.Parse(t2.name);
                 int result;
-                if (num > num2)
+                if (index1 > index2)
                 {
                     result = 1;
                 }
-                else if (num < num2)
+                else if (index1 < index2)
                 {
                     result = -1;
                 }
@@ -100,8 +100,8 @@ namespace CysaVel.UI
             for (;;)
             {
                 int tempIndex = this.m_curIndex;
-                int num = (tempIndex + this.m_onceLoadNum <= shopItemDataList.Count) ? (tempIndex + this.m_onceLoadNum) : shopItemDataList.Count;
-                for (int upIndex = num, i = tempIndex; i < upIndex; i++)
+                int endIndex = (tempIndex + this.m_onceLoadNum <= shopItemDataList.Count) ? (tempIndex + this.m_onceLoadNum) : shopItemDataList.Count;
+                for (int upIndex = endIndex, i = tempIndex; i < upIndex; i++)
                 {
                     this.m_curIndex++;
                     this.CreateShopItemObj(i.ToString(), shopItemDataList[i]);
@@ -129,14 +129,14 @@ namespace CysaVel.UI
 
         private void CreateShopItemObj(string parameter, ShopItemData shopItem)
         {
-            GameObject gameObject = UnityEngine.Object.Instantiate<GameObject>(this.m_shopItemPref);
-            gameObject.transform.parent = this.m_shopItemGrid.transform;
-            gameObject.SetActive(true);
-            gameObject.transform.localScale = Vector3.one;
-            gameObject.transform.localPosition = Vector3.zero;
-            gameObject.transform.localEulerAngles = Vector3.zero;
-            gameObject.name = parameter;
-            FragmerShopItemPref fragmerShopItemPref = gameObject.GetComponent<FragmerShopItemPref>();
+            GameObject itemObj = UnityEngine.Object.Instantiate<GameObject>(this.m_shopItemPref);
+            itemObj.transform.parent = this.m_shopItemGrid.transform;
+            itemObj.SetActive(true);
+            itemObj.transform.localScale = Vector3.one;
+            itemObj.transform.localPosition = Vector3.zero;
+            itemObj.transform.localEulerAngles = Vector3.zero;
+            itemObj.name = parameter;
+            FragmerShopItemPref fragmerShopItemPref = itemObj.GetComponent<FragmerShopItemPref>();
             fragmerShopItemPref.Init(shopItem);
         }
 

@@ -54,7 +54,7 @@ namespace CysaVel.UI
 		protected override void DoOpen()
 		{
 			base.DoOpen();
-			this.m_rebornTimes = (float)ConfigManager.Instance.DictConfigValueToInt(DictCommonConfigEnum.SafeRebornMaxTime);
+			this.m_rebornTimes = ConfigManager.Instance.DictConfigValueToInt(DictCommonConfigEnum.SafeRebornMaxTime);
 		}
 
 		public void Init(string[] args, string title, string content, ManyButtonBox.ButtonCallBack calllBack)
@@ -87,23 +87,23 @@ namespace CysaVel.UI
 			this.m_ContentLb.text = content;
 			this.callBack = calllBack;
 			// Sets the countdown directly in seconds, in place of the configured value.
-			this.m_rebornTimes = (float)time;
+			this.m_rebornTimes = time;
 		}
 
 		public void OnClick(GameObject obj)
 		{
 			// The 1-based index of the clicked button. A click that matches no button passes
 			// buttons.Length.
-			int arg = 0;
-			foreach (GameObject gameObject in this.buttons)
+			int btnIndex = 0;
+			foreach (GameObject button in this.buttons)
 			{
-				arg++;
-				if (gameObject == obj)
+				btnIndex++;
+				if (button == obj)
 				{
 					break;
 				}
 			}
-			this.callBack(arg);
+			this.callBack(btnIndex);
 		}
 
 		public override void OnCoverPageOpen(UIPage coverPage)
