@@ -376,12 +376,12 @@ public class UIUnionInfoPage : UITabTogglesPage
         }
         ResetSearchScrollAndGrid();
     }
-    private void AddSearchToGrid(UnionMemberList list,GameObject contentObj)
+    private void AddSearchToGrid(UnionMemberList member,GameObject contentObj)
     {
         UITools.AddChildSafe(contentObj.gameObject, basegrid.gameObject);
         contentObj.SetActive(true);
         playerInfoCell = contentObj.GetComponent<UIUnionPlayerInfoCell>();
-        playerInfoCell.SetDataInfo(list, RefreshUnionInfo);
+        playerInfoCell.SetDataInfo(member, RefreshUnionInfo);
 
         m_basecontentList.Add(contentObj);
     }
@@ -489,12 +489,12 @@ public class UIUnionInfoPage : UITabTogglesPage
         }
         ResetLogScrollAndGrid();
     }
-    private void AddLogToGrid(UnionManager.UnionLogInfo list, GameObject contentObj)
+    private void AddLogToGrid(UnionManager.UnionLogInfo logInfo, GameObject contentObj)
     {
         UITools.AddChildSafe(contentObj.gameObject, loggrid.gameObject);
         contentObj.SetActive(true);
         logCell = contentObj.GetComponent<UIUnionLogCell>();
-        logCell.InitData(list);
+        logCell.InitData(logInfo);
 
         m_logcontentList.Add(contentObj);
     }
@@ -600,12 +600,12 @@ public class UIUnionInfoPage : UITabTogglesPage
         }
         ResetCheckScrollAndGrid();
     }
-    private void AddCheckToGrid(ApplyPlayersData list, GameObject contentObj)
+    private void AddCheckToGrid(ApplyPlayersData applyData, GameObject contentObj)
     {
         UITools.AddChildSafe(contentObj.gameObject, checkgrid.gameObject);
         contentObj.SetActive(true);
         checkCell = contentObj.GetComponent<UIUnionAuditingInfoCell>();
-        checkCell.InitData(list, CheckOverCallBack);
+        checkCell.InitData(applyData, CheckOverCallBack);
 
         m_checkcontentList.Add(contentObj);
     }

@@ -22,15 +22,15 @@ public class UIUnionPage : UITabTogglesPage
 
     private void InitTopTab()
     {
-        var gameObject = UITools.CreatObj("UI/Part/UITopBar/TopBar");
+        var topBarObj = UITools.CreatObj("UI/Part/UITopBar/TopBar");
         List<TopBar.TopType> topList = new List<TopBar.TopType>
         {
             TopBar.TopType.MONEY,
             TopBar.TopType.RUBY,
             TopBar.TopType.UnionCoin
         };
-        gameObject.GetComponent<TopBar>().Init(topList, 20f, TopBar.ShowType.NORMAL);
-        UITools.AddChildAutoDepth(gameObject, this.m_TopBar);
+        topBarObj.GetComponent<TopBar>().Init(topList, 20f, TopBar.ShowType.NORMAL);
+        UITools.AddChildAutoDepth(topBarObj, this.m_TopBar);
     }
 
     public void Init(UIUnionPage.ShowType type)
@@ -112,7 +112,7 @@ public class UIUnionPage : UITabTogglesPage
 
     public void OnLeftBtnClick()
     {
-        string text = this.SearchKey.value;
+        string searchKey = this.SearchKey.value;
         // Paging keeps the current search text, so the paging buttons move through the filtered
         // results.
         if (this.m_PageIndex > 1)
@@ -121,31 +121,31 @@ public class UIUnionPage : UITabTogglesPage
             // Turns the page number into a record offset. For example, page 3 gives (3 - 1) * 20 =
             // 40.
             int startNum = (this.m_PageIndex - 1) * 20;
-            UnionManager.Instance.OpenUnionListPage(text, startNum, 20, new LogicDelegate(this.OpenSearchPage), null);
+            UnionManager.Instance.OpenUnionListPage(searchKey, startNum, 20, new LogicDelegate(this.OpenSearchPage), null);
         }
     }
 
     public void OnRightBtnClick()
     {
-        string text = this.SearchKey.value;
+        string searchKey = this.SearchKey.value;
         // Stops at the last page. With m_TotalIndex at 0 before any result arrives, this button
         // does nothing.
         if (this.m_PageIndex < this.m_TotalIndex)
         {
             this.m_PageIndex++;
             int startNum = (this.m_PageIndex - 1) * 20;
-            UnionManager.Instance.OpenUnionListPage(text, startNum, 20, new LogicDelegate(this.OpenSearchPage), null);
+            UnionManager.Instance.OpenUnionListPage(searchKey, startNum, 20, new LogicDelegate(this.OpenSearchPage), null);
         }
     }
 
     public void OnClickSearchBtn()
     {
-        string text = this.SearchKey.value;
+        string searchKey = this.SearchKey.value;
         // Only a null key is rejected. An empty string is still sent as a search.
-        if (text != null)
+        if (searchKey != null)
         {
             this.m_PageIndex = 1;
-            UnionManager.Instance.OpenUnionListPage(text, 0, 20, new LogicDelegate(this.OpenSearchPage), null);
+            UnionManager.Instance.OpenUnionListPage(searchKey, 0, 20, new LogicDelegate(this.OpenSearchPage), null);
         }
     }
 
@@ -251,21 +251,21 @@ public class UIUnionPage : UITabTogglesPage
                 this.m_loadCoroutine = base.StartCoroutine(this.SearchDelayToAdd(list, i));
                 break;
             }
-            GameObject gameObject = UnityEngine.Object.Instantiate<GameObject>(this.m_contentObj);
-            if (gameObject != null)
+            GameObject contentObj = UnityEngine.Object.Instantiate<GameObject>(this.m_contentObj);
+            if (contentObj != null)
             {
-                this.AddSearchToGrid(list[i], gameObject);
+                this.AddSearchToGrid(list[i], contentObj);
             }
         }
         this.ResetSearchScrollAndGrid();
     }
 
-    private void AddSearchToGrid(UnionRankInfoData list, GameObject contentObj)
+    private void AddSearchToGrid(UnionRankInfoData rankInfo, GameObject contentObj)
     {
         UITools.AddChildSafe(contentObj.gameObject, this.grid.gameObject);
         contentObj.SetActive(true);
         this.myUnionCell = contentObj.GetComponent<UIUnionCell>();
-        this.myUnionCell.SetDataInfo(list, new Void_Void(this.BackBtnClick));
+        this.myUnionCell.SetDataInfo(rankInfo, new Void_Void(this.BackBtnClick));
         this.contentList.Add(contentObj);
     }
 
@@ -295,7 +295,7 @@ public class UIUnionPage : UITabTogglesPage
                 this.contentList.Add(contentObj);
                 // For example, with 32 rows: 20 are built at once, then 5, 5 and 2 over later
                 // frames.
-                if (this.addCount >= 5)
+                if (this.addCount >= GROUP_LOAD_NUM)
                 {
                     this.addCount = 0;
                     this.ResetSearchScrollAndGrid();
@@ -342,11 +342,11 @@ public class UIUnionPage : UITabTogglesPage
 
     private void CleanRight()
     {
-        foreach (GameObject gameObject in this.contentList)
+        foreach (GameObject contentObj in this.contentList)
         {
             // DestroyImmediate removes rows in the same frame, so the grid does not lay out stale
             // rows alongside new ones.
-            UnityEngine.Object.DestroyImmediate(gameObject.gameObject);
+            UnityEngine.Object.DestroyImmediate(contentObj.gameObject);
         }
         this.contentList.Clear();
     }
