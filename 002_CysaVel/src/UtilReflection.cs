@@ -20,9 +20,9 @@ public class RefrectionUtil
         {
             // GetField(name) finds public fields only, so private fields and properties with that
             // name count as unknown.
-            FieldInfo fttlvarField = type.GetField(Item.Key);
+            FieldInfo field = type.GetField(Item.Key);
             //存储参数
-            if (fttlvarField == null)
+            if (field == null)
             {
                 // An unknown key is skipped so the rest still apply; it is reported only while
                 // Unity logging is enabled.
@@ -31,23 +31,23 @@ public class RefrectionUtil
                     CysaVel.LogFact.Inst().LogError("not support param:" + Item.Key);
                 }
             }
-            else if (fttlvarField.FieldType.ToString() == "System.Int32")
+            else if (field.FieldType.ToString() == "System.Int32")
             {
                 // int.Parse, float.Parse and double.Parse use the current culture, so the decimal
                 // separator in the string has to match it.
-                fttlvarField.SetValue(obj, int.Parse(Item.Value));
+                field.SetValue(obj, int.Parse(Item.Value));
             }
-            else if (fttlvarField.FieldType.ToString() == "System.Single")
+            else if (field.FieldType.ToString() == "System.Single")
             {
-                fttlvarField.SetValue(obj, float.Parse(Item.Value));
+                field.SetValue(obj, float.Parse(Item.Value));
             }
-            else if (fttlvarField.FieldType.ToString() == "System.Double")
+            else if (field.FieldType.ToString() == "System.Double")
             {
-                fttlvarField.SetValue(obj, double.Parse(Item.Value));
+                field.SetValue(obj, double.Parse(Item.Value));
             }
-            else if (fttlvarField.FieldType.ToString() == "System.Boolean")
+            else if (field.FieldType.ToString() == "System.Boolean")
             {
-                fttlvarField.SetValue(obj, bool.Parse(Item.Value));
+                field.SetValue(obj, bool.Parse(Item.Value));
             }
         }
     }
@@ -65,32 +65,32 @@ public class RefrectionUtil
         Type type = obj.GetType();
         foreach (var Item in correctParams)
         {
-            FieldInfo fttlvarField = type.GetField(Item.Key);
+            FieldInfo field = type.GetField(Item.Key);
             //存储参数
-            if (fttlvarField == null)
+            if (field == null)
             {
                 if (Debug.logger.logEnabled)
                 {
                     CysaVel.LogFact.Inst().LogError("not support param:" + Item.Key);
                 }
             }
-            else if (fttlvarField.FieldType.ToString() == "System.Int32")
+            else if (field.FieldType.ToString() == "System.Int32")
             {
                 // An int sum past int.MaxValue wraps around unless checked arithmetic is turned
                 // on.
-                fttlvarField.SetValue(obj, int.Parse(Item.Value) + (int)fttlvarField.GetValue(obj));
+                field.SetValue(obj, int.Parse(Item.Value) + (int)field.GetValue(obj));
             }
-            else if (fttlvarField.FieldType.ToString() == "System.Single")
+            else if (field.FieldType.ToString() == "System.Single")
             {
-                fttlvarField.SetValue(obj, float.Parse(Item.Value) + (float)fttlvarField.GetValue(obj));
+                field.SetValue(obj, float.Parse(Item.Value) + (float)field.GetValue(obj));
             }
-            else if (fttlvarField.FieldType.ToString() == "System.Double")
+            else if (field.FieldType.ToString() == "System.Double")
             {
-                fttlvarField.SetValue(obj, double.Parse(Item.Value) + (double)fttlvarField.GetValue(obj));
+                field.SetValue(obj, double.Parse(Item.Value) + (double)field.GetValue(obj));
             }
-            else if (fttlvarField.FieldType.ToString() == "System.Boolean")
+            else if (field.FieldType.ToString() == "System.Boolean")
             {
-                fttlvarField.SetValue(obj, bool.Parse(Item.Value) || (bool)fttlvarField.GetValue(obj));
+                field.SetValue(obj, bool.Parse(Item.Value) || (bool)field.GetValue(obj));
             }
         }
 
@@ -109,30 +109,30 @@ public class RefrectionUtil
         Type type = obj.GetType();
         foreach (var Item in correctParams)
         {
-            FieldInfo fttlvarField = type.GetField(Item.Key);
+            FieldInfo field = type.GetField(Item.Key);
             //存储参数
-            if (fttlvarField == null)
+            if (field == null)
             {
                 if (Debug.logger.logEnabled)
                 {
                     CysaVel.LogFact.Inst().LogError("not support param:" + Item.Key);
                 }
             }
-            else if (fttlvarField.FieldType.ToString() == "System.Int32")
+            else if (field.FieldType.ToString() == "System.Int32")
             {
-                fttlvarField.SetValue(obj, -int.Parse(Item.Value) + (int)fttlvarField.GetValue(obj));
+                field.SetValue(obj, -int.Parse(Item.Value) + (int)field.GetValue(obj));
             }
-            else if (fttlvarField.FieldType.ToString() == "System.Single")
+            else if (field.FieldType.ToString() == "System.Single")
             {
-                fttlvarField.SetValue(obj, -float.Parse(Item.Value) + (float)fttlvarField.GetValue(obj));
+                field.SetValue(obj, -float.Parse(Item.Value) + (float)field.GetValue(obj));
             }
-            else if (fttlvarField.FieldType.ToString() == "System.Double")
+            else if (field.FieldType.ToString() == "System.Double")
             {
-                fttlvarField.SetValue(obj, -double.Parse(Item.Value) + (double)fttlvarField.GetValue(obj));
+                field.SetValue(obj, -double.Parse(Item.Value) + (double)field.GetValue(obj));
             }
-            else if (fttlvarField.FieldType.ToString() == "System.Boolean")
+            else if (field.FieldType.ToString() == "System.Boolean")
             {
-                fttlvarField.SetValue(obj, !bool.Parse(Item.Value) && (bool)fttlvarField.GetValue(obj));
+                field.SetValue(obj, !bool.Parse(Item.Value) && (bool)field.GetValue(obj));
             }
         }
     }
