@@ -202,8 +202,7 @@ public class UITools
 	{
 		Object prefab = Resources.Load(path);
 		if(prefab != null ) {
-			GameObject go = GameObject.Instantiate(prefab) as GameObject;
-			return go;
+			return GameObject.Instantiate(prefab) as GameObject;
 		}
 		return null;
 	}
@@ -683,15 +682,15 @@ public class UITools
             // Strips the Assets/Resources/ prefix so the path is relative to the Resources folder.
             path = path.Replace("Assets/Resources/", string.Empty);
 
-            Object obj = LegacyAnimation.LoadAnimationClip(path);
+            Object loadedClip = LegacyAnimation.LoadAnimationClip(path);
 
-            if (obj == null)
+            if (loadedClip == null)
             {
                 CysaVel.LogFact.Inst().LogError(path + " can't find this ani");
             }
             else
             {
-                clip = obj as AnimationClip;
+                clip = loadedClip as AnimationClip;
             }
         }
 
