@@ -23,8 +23,7 @@ public class DictUnionPositionName
 		{
 			// MemberwiseClone copies every field; post_desc is a string, so the copy shares
 			// nothing that can be changed.
-			Model t = MemberwiseClone() as Model;
-			return t;
+			return MemberwiseClone() as Model;
 		}
 	}
 
@@ -82,17 +81,17 @@ public class DictUnionPositionName
 			{
 				break;
 			}
-			Model val = new Model();
-			val.id = DictTypeConvert.ParseInt(content[0]);
-			val.post_desc = DictTypeConvert.ParseTextString(content[1], null);
+			Model model = new Model();
+			model.id = DictTypeConvert.ParseInt(content[0]);
+			model.post_desc = DictTypeConvert.ParseTextString(content[1], null);
 			// On a repeated id the first row is kept and the later one is only logged.
-			if (m_dict.ContainsKey(val.id))
+			if (m_dict.ContainsKey(model.id))
 			{
-				UnityEngine.Debug.LogError("DictUnionPositionName Parse:Same Key = " + val.id);
+				UnityEngine.Debug.LogError("DictUnionPositionName Parse:Same Key = " + model.id);
 			}
 			else
 			{
-				m_dict.Add(val.id, val);
+				m_dict.Add(model.id, model);
 			}
 		}
 		// Fires once, after every row is in m_dict, with the file name as the argument.

@@ -27,8 +27,7 @@ public class DictUnionRanklistReward
 		{
 			// MemberwiseClone shares the three List fields with the source, so changing a list in
 			// the clone also changes the cached row.
-			Model t = MemberwiseClone() as Model;
-			return t;
+			return MemberwiseClone() as Model;
 		}
 	}
 
@@ -84,21 +83,21 @@ public class DictUnionRanklistReward
 			{
 				break;
 			}
-			Model val = new Model();
-			val.id = DictTypeConvert.ParseInt(content[0]);
-			val.country = DictTypeConvert.ParseInt(content[1]);
-			val.rank = DictTypeConvert.ParseInt(content[2]);
-			val.classId = DictTypeConvert.ParseArrayInt(content[3]);
-			val.objId = DictTypeConvert.ParseArrayInt(content[4]);
-			val.num = DictTypeConvert.ParseArrayInt(content[5]);
+			Model model = new Model();
+			model.id = DictTypeConvert.ParseInt(content[0]);
+			model.country = DictTypeConvert.ParseInt(content[1]);
+			model.rank = DictTypeConvert.ParseInt(content[2]);
+			model.classId = DictTypeConvert.ParseArrayInt(content[3]);
+			model.objId = DictTypeConvert.ParseArrayInt(content[4]);
+			model.num = DictTypeConvert.ParseArrayInt(content[5]);
 			// On a repeated id the first row is kept and the later one is only logged.
-			if (m_dict.ContainsKey(val.id))
+			if (m_dict.ContainsKey(model.id))
 			{
-				UnityEngine.Debug.LogError("DictUnionRanklistReward Parse:Same Key = " + val.id);
+				UnityEngine.Debug.LogError("DictUnionRanklistReward Parse:Same Key = " + model.id);
 			}
 			else
 			{
-				m_dict.Add(val.id, val);
+				m_dict.Add(model.id, model);
 			}
 		}
 		// Fires once, after the whole table is parsed.

@@ -23,8 +23,7 @@ public class DictVip
 		public virtual Model Clone()
 		{
 			// Every field is an int, so the copy is fully independent.
-			Model t = MemberwiseClone() as Model;
-			return t;
+			return MemberwiseClone() as Model;
 		}
 	}
 
@@ -84,18 +83,18 @@ public class DictVip
 			{
 				break;
 			}
-			Model val = new Model();
-			val.vipLevel = DictTypeConvert.ParseInt(content[0]);
-			val.needRechargeRuby = DictTypeConvert.ParseInt(content[1]);
-			val.canSeeVipLv = DictTypeConvert.ParseInt(content[2]);
+			Model model = new Model();
+			model.vipLevel = DictTypeConvert.ParseInt(content[0]);
+			model.needRechargeRuby = DictTypeConvert.ParseInt(content[1]);
+			model.canSeeVipLv = DictTypeConvert.ParseInt(content[2]);
 			// On a repeated level the first row is kept and the later one is only logged.
-			if (m_dict.ContainsKey(val.vipLevel))
+			if (m_dict.ContainsKey(model.vipLevel))
 			{
-				UnityEngine.Debug.LogError("DictVip Parse:Same Key = " + val.vipLevel);
+				UnityEngine.Debug.LogError("DictVip Parse:Same Key = " + model.vipLevel);
 			}
 			else
 			{
-				m_dict.Add(val.vipLevel, val);
+				m_dict.Add(model.vipLevel, model);
 			}
 		}
 		if (m_loadFinishedCallBack != null)

@@ -23,8 +23,7 @@ public class DictVipChatNameColor
 		public virtual Model Clone()
 		{
 			// All fields are ints or strings, so the copy shares nothing that can be changed.
-			Model t = MemberwiseClone() as Model;
-			return t;
+			return MemberwiseClone() as Model;
 		}
 	}
 
@@ -81,18 +80,18 @@ public class DictVipChatNameColor
 			{
 				break;
 			}
-			Model val = new Model();
-			val.id = DictTypeConvert.ParseInt(content[0]);
-			val.color = DictTypeConvert.ParseString(content[1]);
-			val.colorName = DictTypeConvert.ParseString(content[2]);
+			Model model = new Model();
+			model.id = DictTypeConvert.ParseInt(content[0]);
+			model.color = DictTypeConvert.ParseString(content[1]);
+			model.colorName = DictTypeConvert.ParseString(content[2]);
 			// On a repeated id the first row is kept and the later one is only logged.
-			if (m_dict.ContainsKey(val.id))
+			if (m_dict.ContainsKey(model.id))
 			{
-				UnityEngine.Debug.LogError("DictVipChatNameColor Parse:Same Key = " + val.id);
+				UnityEngine.Debug.LogError("DictVipChatNameColor Parse:Same Key = " + model.id);
 			}
 			else
 			{
-				m_dict.Add(val.id, val);
+				m_dict.Add(model.id, model);
 			}
 		}
 		// Fires once, after all rows have been added.

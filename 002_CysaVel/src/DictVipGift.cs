@@ -32,8 +32,7 @@ public class DictVipGift
 		{
 			// MemberwiseClone shares classIds, objIds and nums with the cached row, so edit the
 			// clone's lists only after replacing them.
-			Model t = MemberwiseClone() as Model;
-			return t;
+			return MemberwiseClone() as Model;
 		}
 	}
 
@@ -90,27 +89,27 @@ public class DictVipGift
 			{
 				break;
 			}
-			Model val = new Model();
-			val.id = DictTypeConvert.ParseInt(content[0]);
-			val.vipLevel = DictTypeConvert.ParseInt(content[1]);
+			Model model = new Model();
+			model.id = DictTypeConvert.ParseInt(content[0]);
+			model.vipLevel = DictTypeConvert.ParseInt(content[1]);
 			// name and desc go through ParseTextString, while the other columns are parsed as
 			// plain values.
-			val.name = DictTypeConvert.ParseTextString(content[2], null);
-			val.classIds = DictTypeConvert.ParseArrayInt(content[3]);
-			val.objIds = DictTypeConvert.ParseArrayInt(content[4]);
-			val.nums = DictTypeConvert.ParseArrayInt(content[5]);
-			val.orgCost = DictTypeConvert.ParseInt(content[6]);
-			val.curCost = DictTypeConvert.ParseInt(content[7]);
-			val.desc = DictTypeConvert.ParseTextString(content[8], null);
-			val.giftHeroStar = DictTypeConvert.ParseInt(content[9]);
+			model.name = DictTypeConvert.ParseTextString(content[2], null);
+			model.classIds = DictTypeConvert.ParseArrayInt(content[3]);
+			model.objIds = DictTypeConvert.ParseArrayInt(content[4]);
+			model.nums = DictTypeConvert.ParseArrayInt(content[5]);
+			model.orgCost = DictTypeConvert.ParseInt(content[6]);
+			model.curCost = DictTypeConvert.ParseInt(content[7]);
+			model.desc = DictTypeConvert.ParseTextString(content[8], null);
+			model.giftHeroStar = DictTypeConvert.ParseInt(content[9]);
 			// On a repeated id the first row is kept and the later one is only logged.
-			if (m_dict.ContainsKey(val.id))
+			if (m_dict.ContainsKey(model.id))
 			{
-				UnityEngine.Debug.LogError("DictVipGift Parse:Same Key = " + val.id);
+				UnityEngine.Debug.LogError("DictVipGift Parse:Same Key = " + model.id);
 			}
 			else
 			{
-				m_dict.Add(val.id, val);
+				m_dict.Add(model.id, model);
 			}
 		}
 		// Fires once, after the whole table is parsed.

@@ -27,8 +27,7 @@ public class DictVipRight
 		public virtual Model Clone()
 		{
 			// MemberwiseClone shares the vipParams list with the cached row.
-			Model t = MemberwiseClone() as Model;
-			return t;
+			return MemberwiseClone() as Model;
 		}
 	}
 
@@ -85,21 +84,21 @@ public class DictVipRight
 			{
 				break;
 			}
-			Model val = new Model();
-			val.id = DictTypeConvert.ParseInt(content[0]);
-			val.desc = DictTypeConvert.ParseTextString(content[1], null);
-			val.sort = DictTypeConvert.ParseInt(content[2]);
-			val.vipParams = DictTypeConvert.ParseArrayString(content[3]);
-			val.paramType = DictTypeConvert.ParseString(content[4]);
+			Model model = new Model();
+			model.id = DictTypeConvert.ParseInt(content[0]);
+			model.desc = DictTypeConvert.ParseTextString(content[1], null);
+			model.sort = DictTypeConvert.ParseInt(content[2]);
+			model.vipParams = DictTypeConvert.ParseArrayString(content[3]);
+			model.paramType = DictTypeConvert.ParseString(content[4]);
 			// On a repeated id the first row is kept and the later one is only logged, so later
 			// rows are dropped for that id.
-			if (m_dict.ContainsKey(val.id))
+			if (m_dict.ContainsKey(model.id))
 			{
-				UnityEngine.Debug.LogError("DictVipRight Parse:Same Key = " + val.id);
+				UnityEngine.Debug.LogError("DictVipRight Parse:Same Key = " + model.id);
 			}
 			else
 			{
-				m_dict.Add(val.id, val);
+				m_dict.Add(model.id, model);
 			}
 		}
 		// Fires once, after all rows are in m_dict.

@@ -28,8 +28,7 @@ public class DictWorldArea
 		public virtual Model Clone()
 		{
 			// MemberwiseClone shares the worldMapPos list with the cached row.
-			Model t = MemberwiseClone() as Model;
-			return t;
+			return MemberwiseClone() as Model;
 		}
 	}
 
@@ -86,25 +85,25 @@ public class DictWorldArea
 			{
 				break;
 			}
-			Model val = new Model();
-			val.areaId = DictTypeConvert.ParseInt(content[0]);
-			val.areaName = DictTypeConvert.ParseTextString(content[1], null);
-			val.sceneId = DictTypeConvert.ParseInt(content[2]);
+			Model model = new Model();
+			model.areaId = DictTypeConvert.ParseInt(content[0]);
+			model.areaName = DictTypeConvert.ParseTextString(content[1], null);
+			model.sceneId = DictTypeConvert.ParseInt(content[2]);
 			// The number of entries depends on the file; nothing here checks that there are
 			// exactly two.
-			val.worldMapPos = DictTypeConvert.ParseArrayDouble(content[3]);
-			val.icon_res = DictTypeConvert.ParseString(content[4]);
-			val.level = DictTypeConvert.ParseInt(content[5]);
-			val.isPvP = DictTypeConvert.ParseInt(content[6]);
-			val.sceneName = DictTypeConvert.ParseString(content[7]);
+			model.worldMapPos = DictTypeConvert.ParseArrayDouble(content[3]);
+			model.icon_res = DictTypeConvert.ParseString(content[4]);
+			model.level = DictTypeConvert.ParseInt(content[5]);
+			model.isPvP = DictTypeConvert.ParseInt(content[6]);
+			model.sceneName = DictTypeConvert.ParseString(content[7]);
 			// On a repeated areaId the first row is kept and the later one is only logged.
-			if (m_dict.ContainsKey(val.areaId))
+			if (m_dict.ContainsKey(model.areaId))
 			{
-				UnityEngine.Debug.LogError("DictWorldArea Parse:Same Key = " + val.areaId);
+				UnityEngine.Debug.LogError("DictWorldArea Parse:Same Key = " + model.areaId);
 			}
 			else
 			{
-				m_dict.Add(val.areaId, val);
+				m_dict.Add(model.areaId, model);
 			}
 		}
 		// Fires once, after the whole table is parsed.

@@ -37,8 +37,7 @@ public class DictWorldAreaMap
 		public virtual Model Clone()
 		{
 			// All fields are values or strings, so the copy shares nothing that can be changed.
-			Model t = MemberwiseClone() as Model;
-			return t;
+			return MemberwiseClone() as Model;
 		}
 	}
 
@@ -95,34 +94,34 @@ public class DictWorldAreaMap
 			{
 				break;
 			}
-			Model val = new Model();
+			Model model = new Model();
 			// Columns map to fields strictly by position, so inserting a column in the file shifts
 			// every later field.
-			val.areaId = DictTypeConvert.ParseInt(content[0]);
-			val.areaName = DictTypeConvert.ParseTextString(content[1], null);
-			val.mapImage = DictTypeConvert.ParseString(content[2]);
-			val.scaleX = DictTypeConvert.ParseDouble(content[3]);
-			val.scaleY = DictTypeConvert.ParseDouble(content[4]);
-			val.offsetX = DictTypeConvert.ParseDouble(content[5]);
-			val.offsetY = DictTypeConvert.ParseDouble(content[6]);
-			val.width = DictTypeConvert.ParseInt(content[7]);
-			val.height = DictTypeConvert.ParseInt(content[8]);
+			model.areaId = DictTypeConvert.ParseInt(content[0]);
+			model.areaName = DictTypeConvert.ParseTextString(content[1], null);
+			model.mapImage = DictTypeConvert.ParseString(content[2]);
+			model.scaleX = DictTypeConvert.ParseDouble(content[3]);
+			model.scaleY = DictTypeConvert.ParseDouble(content[4]);
+			model.offsetX = DictTypeConvert.ParseDouble(content[5]);
+			model.offsetY = DictTypeConvert.ParseDouble(content[6]);
+			model.width = DictTypeConvert.ParseInt(content[7]);
+			model.height = DictTypeConvert.ParseInt(content[8]);
 			// Column 9 is mapOffsetY; the file has no separate mapOffsetX column.
-			val.mapOffsetY = DictTypeConvert.ParseDouble(content[9]);
-			val.mapScaleX = DictTypeConvert.ParseDouble(content[10]);
-			val.mapScaleY = DictTypeConvert.ParseDouble(content[11]);
-			val.miniMapOffsetX = DictTypeConvert.ParseDouble(content[12]);
-			val.miniMapOffsetY = DictTypeConvert.ParseDouble(content[13]);
-			val.sizeX = DictTypeConvert.ParseDouble(content[14]);
-			val.sizeY = DictTypeConvert.ParseDouble(content[15]);
+			model.mapOffsetY = DictTypeConvert.ParseDouble(content[9]);
+			model.mapScaleX = DictTypeConvert.ParseDouble(content[10]);
+			model.mapScaleY = DictTypeConvert.ParseDouble(content[11]);
+			model.miniMapOffsetX = DictTypeConvert.ParseDouble(content[12]);
+			model.miniMapOffsetY = DictTypeConvert.ParseDouble(content[13]);
+			model.sizeX = DictTypeConvert.ParseDouble(content[14]);
+			model.sizeY = DictTypeConvert.ParseDouble(content[15]);
 			// On a repeated areaId the first row is kept and the later one is only logged.
-			if (m_dict.ContainsKey(val.areaId))
+			if (m_dict.ContainsKey(model.areaId))
 			{
-				UnityEngine.Debug.LogError("DictWorldAreaMap Parse:Same Key = " + val.areaId);
+				UnityEngine.Debug.LogError("DictWorldAreaMap Parse:Same Key = " + model.areaId);
 			}
 			else
 			{
-				m_dict.Add(val.areaId, val);
+				m_dict.Add(model.areaId, model);
 			}
 		}
 		// Fires once, after all rows have been added.

@@ -25,8 +25,7 @@ public class DictWorldBossBaseReward
 		public virtual Model Clone()
 		{
 			// MemberwiseClone shares the jionRewards list with the cached row.
-			Model t = MemberwiseClone() as Model;
-			return t;
+			return MemberwiseClone() as Model;
 		}
 	}
 
@@ -83,19 +82,19 @@ public class DictWorldBossBaseReward
 			{
 				break;
 			}
-			Model val = new Model();
-			val.id = DictTypeConvert.ParseInt(content[0]);
-			val.minLevel = DictTypeConvert.ParseInt(content[1]);
-			val.maxLevel = DictTypeConvert.ParseInt(content[2]);
-			val.jionRewards = DictTypeConvert.ParseArrayInt(content[3]);
+			Model model = new Model();
+			model.id = DictTypeConvert.ParseInt(content[0]);
+			model.minLevel = DictTypeConvert.ParseInt(content[1]);
+			model.maxLevel = DictTypeConvert.ParseInt(content[2]);
+			model.jionRewards = DictTypeConvert.ParseArrayInt(content[3]);
 			// On a repeated id the first row is kept and the later one is only logged.
-			if (m_dict.ContainsKey(val.id))
+			if (m_dict.ContainsKey(model.id))
 			{
-				UnityEngine.Debug.LogError("DictWorldBossBaseReward Parse:Same Key = " + val.id);
+				UnityEngine.Debug.LogError("DictWorldBossBaseReward Parse:Same Key = " + model.id);
 			}
 			else
 			{
-				m_dict.Add(val.id, val);
+				m_dict.Add(model.id, model);
 			}
 		}
 		// Fires once, after the whole table is parsed.

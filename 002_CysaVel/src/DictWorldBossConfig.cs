@@ -22,8 +22,7 @@ public class DictWorldBossConfig
 		public virtual Model Clone()
 		{
 			// Both fields are immutable, so the copy shares nothing that can be changed.
-			Model t = MemberwiseClone() as Model;
-			return t;
+			return MemberwiseClone() as Model;
 		}
 	}
 
@@ -80,17 +79,17 @@ public class DictWorldBossConfig
 			{
 				break;
 			}
-			Model val = new Model();
-			val.id = DictTypeConvert.ParseInt(content[0]);
-			val.nameValue = DictTypeConvert.ParseString(content[1]);
+			Model model = new Model();
+			model.id = DictTypeConvert.ParseInt(content[0]);
+			model.nameValue = DictTypeConvert.ParseString(content[1]);
 			// On a repeated id the first row is kept and the later one is only logged.
-			if (m_dict.ContainsKey(val.id))
+			if (m_dict.ContainsKey(model.id))
 			{
-				UnityEngine.Debug.LogError("DictWorldBossConfig Parse:Same Key = " + val.id);
+				UnityEngine.Debug.LogError("DictWorldBossConfig Parse:Same Key = " + model.id);
 			}
 			else
 			{
-				m_dict.Add(val.id, val);
+				m_dict.Add(model.id, model);
 			}
 		}
 		// Fires once, after all rows have been added.

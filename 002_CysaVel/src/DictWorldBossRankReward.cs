@@ -25,8 +25,7 @@ public class DictWorldBossRankReward
 		public virtual Model Clone()
 		{
 			// MemberwiseClone shares the rankRewards list with the cached row.
-			Model t = MemberwiseClone() as Model;
-			return t;
+			return MemberwiseClone() as Model;
 		}
 	}
 
@@ -83,20 +82,20 @@ public class DictWorldBossRankReward
 			{
 				break;
 			}
-			Model val = new Model();
-			val.id = DictTypeConvert.ParseInt(content[0]);
-			val.isKill = DictTypeConvert.ParseInt(content[1]);
-			val.minRank = DictTypeConvert.ParseInt(content[2]);
-			val.maxRank = DictTypeConvert.ParseInt(content[3]);
-			val.rankRewards = DictTypeConvert.ParseArrayInt(content[4]);
+			Model model = new Model();
+			model.id = DictTypeConvert.ParseInt(content[0]);
+			model.isKill = DictTypeConvert.ParseInt(content[1]);
+			model.minRank = DictTypeConvert.ParseInt(content[2]);
+			model.maxRank = DictTypeConvert.ParseInt(content[3]);
+			model.rankRewards = DictTypeConvert.ParseArrayInt(content[4]);
 			// On a repeated id the first row is kept and the later one is only logged.
-			if (m_dict.ContainsKey(val.id))
+			if (m_dict.ContainsKey(model.id))
 			{
-				UnityEngine.Debug.LogError("DictWorldBossRankReward Parse:Same Key = " + val.id);
+				UnityEngine.Debug.LogError("DictWorldBossRankReward Parse:Same Key = " + model.id);
 			}
 			else
 			{
-				m_dict.Add(val.id, val);
+				m_dict.Add(model.id, model);
 			}
 		}
 		// Fires once, after the whole table is parsed.

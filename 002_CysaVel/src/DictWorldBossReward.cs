@@ -24,8 +24,7 @@ public class DictWorldBossReward
 		public virtual Model Clone()
 		{
 			// All fields are ints, so the copy is fully independent.
-			Model t = MemberwiseClone() as Model;
-			return t;
+			return MemberwiseClone() as Model;
 		}
 	}
 
@@ -82,19 +81,19 @@ public class DictWorldBossReward
 			{
 				break;
 			}
-			Model val = new Model();
-			val.bossRewardId = DictTypeConvert.ParseInt(content[0]);
-			val.rewardClassId = DictTypeConvert.ParseInt(content[1]);
-			val.rewardObjId = DictTypeConvert.ParseInt(content[2]);
-			val.rewardValNum = DictTypeConvert.ParseInt(content[3]);
+			Model model = new Model();
+			model.bossRewardId = DictTypeConvert.ParseInt(content[0]);
+			model.rewardClassId = DictTypeConvert.ParseInt(content[1]);
+			model.rewardObjId = DictTypeConvert.ParseInt(content[2]);
+			model.rewardValNum = DictTypeConvert.ParseInt(content[3]);
 			// On a repeated bossRewardId the first row is kept and the later one is only logged.
-			if (m_dict.ContainsKey(val.bossRewardId))
+			if (m_dict.ContainsKey(model.bossRewardId))
 			{
-				UnityEngine.Debug.LogError("DictWorldBossReward Parse:Same Key = " + val.bossRewardId);
+				UnityEngine.Debug.LogError("DictWorldBossReward Parse:Same Key = " + model.bossRewardId);
 			}
 			else
 			{
-				m_dict.Add(val.bossRewardId, val);
+				m_dict.Add(model.bossRewardId, model);
 			}
 		}
 		// Fires once, after all rows are in m_dict.
