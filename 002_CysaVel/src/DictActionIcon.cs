@@ -20,8 +20,7 @@ public class DictActionIcon
 
         public virtual Model Clone()
         {
-            Model model = this.MemberwiseClone() as Model;
-            return model;
+            return this.MemberwiseClone() as Model;
         }
 
     }

@@ -29,8 +29,7 @@ public int boneType;
 		{
 			// MemberwiseClone is shallow, so the copy shares its string references with the
 			// original.
-			Model model = this.MemberwiseClone() as Model;
-			return model;
+			return this.MemberwiseClone() as Model;
 		}
 	}
 #endregion

@@ -23,8 +23,7 @@ public class DictArenaPointReward
 		public virtual Model Clone()
 		{
 			// The copy shares the same rewards list, so editing one changes the other.
-			Model model = this.MemberwiseClone() as Model;
-			return model;
+			return this.MemberwiseClone() as Model;
 		}
 	}
 #endregion

@@ -24,8 +24,7 @@ public class DictArenaPointRewardItem
 		public virtual Model Clone()
 		{
 			// A shallow copy; every field here is an int, so the copy is fully independent.
-			Model model = this.MemberwiseClone() as Model;
-			return model;
+			return this.MemberwiseClone() as Model;
 		}
 	}
 #endregion

@@ -23,8 +23,7 @@ public class DictArenaRankReward
 		public virtual Model Clone()
 		{
 			// The clone shares the rewards list with the original.
-			Model model = this.MemberwiseClone() as Model;
-			return model;
+			return this.MemberwiseClone() as Model;
 		}
 	}
 #endregion

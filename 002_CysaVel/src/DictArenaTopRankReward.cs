@@ -23,8 +23,7 @@ public class DictArenaTopRankReward
 		public virtual Model Clone()
 		{
 			// The shallow copy shares the rewards list with the original.
-			Model model = this.MemberwiseClone() as Model;
-			return model;
+			return this.MemberwiseClone() as Model;
 		}
 	}
 #endregion

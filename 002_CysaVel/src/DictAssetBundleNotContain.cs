@@ -26,8 +26,7 @@ public class DictAssetBundleNotContain
 		{
 			// The copy shares its string reference, which is harmless because strings are
 			// immutable.
-			Model model = this.MemberwiseClone() as Model;
-			return model;
+			return this.MemberwiseClone() as Model;
 		}
 	}
 #endregion

@@ -24,8 +24,7 @@ public class DictAssetbundlePack
 		public virtual Model Clone()
 		{
 			// The clone shares the tip list with the original.
-			Model model = this.MemberwiseClone() as Model;
-			return model;
+			return this.MemberwiseClone() as Model;
 		}
 	}
 #endregion

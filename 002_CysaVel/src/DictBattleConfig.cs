@@ -21,8 +21,7 @@ public class DictBattleConfig
 
 		public virtual Model Clone()
 		{
-			Model model = this.MemberwiseClone() as Model;
-			return model;
+			return this.MemberwiseClone() as Model;
 		}
 	}
 #endregion

@@ -26,8 +26,7 @@ public class DictBiographyReward
 
 		public virtual Model Clone()
 		{
-			Model model = this.MemberwiseClone() as Model;
-			return model;
+			return this.MemberwiseClone() as Model;
 		}
 	}
 #endregion

@@ -93,8 +93,7 @@ public class DictBloodBattleConfig
         /// </summary>
         public virtual Model Clone()
         {
-            Model ret = this.MemberwiseClone() as Model;
-            return ret;
+            return this.MemberwiseClone() as Model;
         }
     }
 }

@@ -94,8 +94,7 @@ public class DictBossEnemy
         /// </summary>
         public virtual Model Clone()
         {
-            Model ret = this.MemberwiseClone() as Model;
-            return ret;
+            return this.MemberwiseClone() as Model;
         }
     }
 }

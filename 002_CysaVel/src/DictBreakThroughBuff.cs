@@ -105,8 +105,7 @@ public class DictBreakThroughBuff
         /// </summary>
         public virtual Model Clone()
         {
-            Model ret = this.MemberwiseClone() as Model;
-            return ret;
+            return this.MemberwiseClone() as Model;
         }
     }
 }

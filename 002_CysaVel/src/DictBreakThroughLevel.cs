@@ -95,8 +95,7 @@ public class DictBreakThroughLevel
         /// </summary>
         public virtual Model Clone()
         {
-            Model ret = this.MemberwiseClone() as Model;
-            return ret;
+            return this.MemberwiseClone() as Model;
         }
     }
 }

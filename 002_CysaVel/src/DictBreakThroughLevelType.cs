@@ -84,8 +84,7 @@ public class DictBreakThroughLevelType
         /// </summary>
         public virtual Model Clone()
         {
-            Model ret = this.MemberwiseClone() as Model;
-            return ret;
+            return this.MemberwiseClone() as Model;
         }
     }
 }

@@ -29,8 +29,7 @@ public class DictCameraShake
 		/// </summary>
 		public virtual Model Clone()
 		{
-			Model model = MemberwiseClone() as Model;
-			return model;
+			return MemberwiseClone() as Model;
 		}
 	}
 

@@ -16,8 +16,7 @@ public class DictChampionsConfig
 
 		public virtual Model Clone()
 		{
-			Model model = MemberwiseClone() as Model;
-			return model;
+			return MemberwiseClone() as Model;
 		}
 	}
 

@@ -22,8 +22,7 @@ public class DictChongXue
 		/// </summary>
 		public virtual Model Clone()
 		{
-			Model model = MemberwiseClone() as Model;
-			return model;
+			return MemberwiseClone() as Model;
 		}
 	}
 

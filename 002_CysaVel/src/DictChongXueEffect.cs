@@ -21,8 +21,7 @@ public class DictChongXueEffect
 
 		public virtual Model Clone()
 		{
-			Model model = MemberwiseClone() as Model;
-			return model;
+			return MemberwiseClone() as Model;
 		}
 	}
 

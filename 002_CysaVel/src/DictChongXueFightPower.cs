@@ -22,8 +22,7 @@ public class DictChongXueFightPower
 
 		public virtual Model Clone()
 		{
-			Model model = MemberwiseClone() as Model;
-			return model;
+			return MemberwiseClone() as Model;
 		}
 	}
 

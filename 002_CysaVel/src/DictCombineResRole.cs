@@ -28,8 +28,7 @@ public class DictCombineResRole
 		/// </summary>
 		public virtual Model Clone()
 		{
-			Model model = MemberwiseClone() as Model;
-			return model;
+			return MemberwiseClone() as Model;
 		}
 	}
 

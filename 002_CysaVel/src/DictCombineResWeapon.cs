@@ -68,8 +68,7 @@ public class DictCombineResWeapon
         {
             // Shallow copy: string fields are shared, which is harmless because strings are
             // immutable.
-            Model clone = base.MemberwiseClone() as Model;
-            return clone;
+            return base.MemberwiseClone() as Model;
         }
 	}
 

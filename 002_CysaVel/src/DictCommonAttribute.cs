@@ -193,8 +193,7 @@ public class DictCommonAttribute {
         {
             // Shallow copy: the two List fields are shared with the original, so changing a
             // clone's list also changes the table's row.
-            Model clone = base.MemberwiseClone() as Model;
-            return clone;
+            return base.MemberwiseClone() as Model;
         }
 	}
 

@@ -52,8 +52,7 @@ public class DictCommonConfig {
         public virtual Model Clone()
         {
             // Shallow copy; with only an int and a string the clone is fully independent.
-            Model clone = base.MemberwiseClone() as Model;
-            return clone;
+            return base.MemberwiseClone() as Model;
         }
 	}
 

@@ -61,8 +61,7 @@ public class DictCommonEffect {
         {
             // Shallow copy; every field is a value type or a string, so the clone does not share
             // mutable state.
-            Model clone = base.MemberwiseClone() as Model;
-            return clone;
+            return base.MemberwiseClone() as Model;
         }
 	}
 

@@ -67,8 +67,7 @@ public class DictCommonSkill {
         public virtual Model Clone()
         {
             // Shallow copy: add_params is shared with the table's row.
-            Model clone = base.MemberwiseClone() as Model;
-            return clone;
+            return base.MemberwiseClone() as Model;
         }
 	}
 

@@ -64,8 +64,7 @@ public class DictCommoneBehaviour {
         public virtual Model Clone()
         {
             // Shallow copy: the beParams list is shared with the table's row.
-            Model clone = base.MemberwiseClone() as Model;
-            return clone;
+            return base.MemberwiseClone() as Model;
         }
 	}
 

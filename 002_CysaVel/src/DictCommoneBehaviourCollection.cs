@@ -68,8 +68,7 @@ public class DictCommoneBehaviourCollection {
         public virtual Model Clone()
         {
             // Shallow copy: commonBehaviourIDs is shared with the table's row.
-            Model clone = base.MemberwiseClone() as Model;
-            return clone;
+            return base.MemberwiseClone() as Model;
         }
 	}
 

@@ -60,8 +60,7 @@ public class DictCommoneBehaviourCollectionCondition {
         public virtual Model Clone()
         {
             // Shallow copy: beParams is shared with the table's row.
-            Model clone = base.MemberwiseClone() as Model;
-            return clone;
+            return base.MemberwiseClone() as Model;
         }
 	}
 

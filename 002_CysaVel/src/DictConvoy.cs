@@ -60,8 +60,7 @@ public class DictConvoy {
         {
             // Shallow copy: pathPoints is shared, so editing a clone's route also edits the
             // table's row.
-            Model clone = base.MemberwiseClone() as Model;
-            return clone;
+            return base.MemberwiseClone() as Model;
         }
 	}
 

@@ -187,8 +187,7 @@ public class DictCopy
         public virtual Model Clone()
         {
             // MemberwiseClone is shallow, so the clone shares its List fields with the original.
-            Model model = MemberwiseClone() as Model;
-            return model;
+            return MemberwiseClone() as Model;
         }
     }
 }

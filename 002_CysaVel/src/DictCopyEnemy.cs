@@ -133,8 +133,7 @@ public class DictCopyEnemy
         public virtual Model Clone()
         {
             // Shallow copy: list fields such as partUnitIDs stay shared with the source row.
-            Model model = MemberwiseClone() as Model;
-            return model;
+            return MemberwiseClone() as Model;
         }
     }
 }

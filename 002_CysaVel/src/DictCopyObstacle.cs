@@ -131,8 +131,7 @@ public class DictCopyObstacle
         public virtual Model Clone()
         {
             // Shallow copy: trigger_arge is shared with the original.
-            Model model = MemberwiseClone() as Model;
-            return model;
+            return MemberwiseClone() as Model;
         }
     }
 }

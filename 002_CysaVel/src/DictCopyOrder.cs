@@ -154,8 +154,7 @@ public class DictCopyOrder
         public string trigger_collection_id;
         public virtual Model Clone()
         {
-            Model model = MemberwiseClone() as Model;
-            return model;
+            return MemberwiseClone() as Model;
         }
     }
 }

@@ -95,8 +95,7 @@ public class DictCountryOperationTemplate
         public string stringFormat;
         public virtual Model Clone()
         {
-            Model model = MemberwiseClone() as Model;
-            return model;
+            return MemberwiseClone() as Model;
         }
     }
 }

@@ -102,8 +102,7 @@ public class DictCountryTitle
         public int countryWarAddSkillId;
         public virtual Model Clone()
         {
-            Model model = MemberwiseClone() as Model;
-            return model;
+            return MemberwiseClone() as Model;
         }
     }
 }

@@ -91,8 +91,7 @@ public class DictCountryWarConfig
         public string nameValue;
         public virtual Model Clone()
         {
-            Model model = MemberwiseClone() as Model;
-            return model;
+            return MemberwiseClone() as Model;
         }
     }
 }

@@ -163,8 +163,7 @@ public class DictEpisodeTrigger
         
         public virtual Model Clone()
         {
-            Model model = this.MemberwiseClone() as Model;
-            return model;
+            return this.MemberwiseClone() as Model;
         }
     }
 }

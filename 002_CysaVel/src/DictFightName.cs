@@ -96,8 +96,7 @@ public class DictFightName
         
         public virtual Model Clone()
         {
-            Model model = this.MemberwiseClone() as Model;
-            return model;
+            return this.MemberwiseClone() as Model;
         }
     }
 }

@@ -163,8 +163,7 @@ public class DictFightPower
         /// </summary>
         public virtual Model Clone()
         {
-            Model model = this.MemberwiseClone() as Model;
-            return model;
+            return this.MemberwiseClone() as Model;
         }
     }
 }

@@ -142,8 +142,7 @@ public class DictFloatTime
         
         public virtual Model Clone()
         {
-            Model model = this.MemberwiseClone() as Model;
-            return model;
+            return this.MemberwiseClone() as Model;
         }
     }
 }

@@ -139,8 +139,7 @@ public class DictFubenChapter
         /// </summary>
         public virtual Model Clone()
         {
-            Model model = this.MemberwiseClone() as Model;
-            return model;
+            return this.MemberwiseClone() as Model;
         }
     }
 }

@@ -123,8 +123,7 @@ public class DictFubenChapterBoxReward
         
         public virtual Model Clone()
         {
-            Model model = this.MemberwiseClone() as Model;
-            return model;
+            return this.MemberwiseClone() as Model;
         }
     }
 }

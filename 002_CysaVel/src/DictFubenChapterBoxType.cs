@@ -129,8 +129,7 @@ public class DictFubenChapterBoxType
         
         public virtual Model Clone()
         {
-            Model model = this.MemberwiseClone() as Model;
-            return model;
+            return this.MemberwiseClone() as Model;
         }
     }
 }

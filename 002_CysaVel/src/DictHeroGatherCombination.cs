@@ -201,8 +201,7 @@ public class DictHeroGatherCombination
         /// </summary>
         public virtual Model Clone()//克隆自身
         {
-            Model clone = this.MemberwiseClone() as Model;
-            return clone;
+            return this.MemberwiseClone() as Model;
         }
     }
 }

@@ -167,8 +167,7 @@ public class DictHeroGatherLevel
         /// </summary>
         public virtual Model Clone()//克隆自身
         {
-            Model clone = this.MemberwiseClone() as Model;
-            return clone;
+            return this.MemberwiseClone() as Model;
         }
     }
 }

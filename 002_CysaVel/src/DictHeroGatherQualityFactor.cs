@@ -128,8 +128,7 @@ public class DictHeroGatherQualityFactor
         /// </summary>
         public virtual Model Clone()//克隆自身
         {
-            Model clone = this.MemberwiseClone() as Model;
-            return clone;
+            return this.MemberwiseClone() as Model;
         }
     }
 }

@@ -127,8 +127,7 @@ public class DictHeroGatherStarFactor
         /// </summary>
         public virtual Model Clone()//克隆自身
         {
-            Model clone = this.MemberwiseClone() as Model;
-            return clone;
+            return this.MemberwiseClone() as Model;
         }
     }
 }

@@ -23,8 +23,7 @@ public class DictHeroQuality
         /// </summary>
         public virtual Model Clone()
         {
-            Model info = this.MemberwiseClone() as Model;
-            return info;
+            return this.MemberwiseClone() as Model;
         }
     }
     private Dictionary<int, Model> m_dict;

@@ -20,8 +20,7 @@ public class DictHeroQualityGoods
         public int goodsNum;
         public virtual Model Clone()
         {
-            Model info = this.MemberwiseClone() as Model;
-            return info;
+            return this.MemberwiseClone() as Model;
         }
     }
     private Dictionary<int, Model> m_dict;

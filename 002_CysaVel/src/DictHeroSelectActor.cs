@@ -26,8 +26,7 @@ public class DictHeroSelectActor
         /// </summary>
         public virtual Model Clone()
         {
-            Model info = this.MemberwiseClone() as Model;
-            return info;
+            return this.MemberwiseClone() as Model;
         }
     }
     private Dictionary<int, Model> m_dict;

@@ -61,8 +61,7 @@ public class DictHeroSkill
         /// </summary>
         public virtual Model Clone()
         {
-            Model info = this.MemberwiseClone() as Model;
-            return info;
+            return this.MemberwiseClone() as Model;
         }
     }
     private Dictionary<int, Model> m_dict;

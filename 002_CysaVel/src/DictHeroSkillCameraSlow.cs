@@ -21,8 +21,7 @@ public class DictHeroSkillCameraSlow
         /// </summary>
         public virtual Model Clone()
         {
-            Model info = this.MemberwiseClone() as Model;
-            return info;
+            return this.MemberwiseClone() as Model;
         }
     }
     private Dictionary<int, Model> m_dict;

@@ -23,8 +23,7 @@ public class DictHeroSkillProp
         /// </summary>
         public virtual Model Clone()
         {
-            Model model = MemberwiseClone() as Model;
-            return model;
+            return MemberwiseClone() as Model;
         }
     }
 

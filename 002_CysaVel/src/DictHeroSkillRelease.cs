@@ -72,8 +72,7 @@ public class DictHeroSkillRelease
         /// </summary>
         public virtual Model Clone()
         {
-            Model model = MemberwiseClone() as Model;
-            return model;
+            return MemberwiseClone() as Model;
         }
     }
 

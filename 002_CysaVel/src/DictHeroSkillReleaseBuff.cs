@@ -49,8 +49,7 @@ public class DictHeroSkillReleaseBuff
         /// </summary>
         public virtual Model Clone()
         {
-            Model model = MemberwiseClone() as Model;
-            return model;
+            return MemberwiseClone() as Model;
         }
 
     }

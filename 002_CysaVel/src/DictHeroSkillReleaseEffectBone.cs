@@ -25,8 +25,7 @@ public class DictHeroSkillReleaseEffectBone
         /// </summary>
         public virtual Model Clone()
         {
-            Model obj = MemberwiseClone() as Model;
-            return obj;
+            return MemberwiseClone() as Model;
         }
     }
 

@@ -24,8 +24,7 @@ public class DictHeroSkillReleaseSummon
         /// </summary>
         public virtual Model Clone()
         {
-            Model obj = MemberwiseClone() as Model;
-            return obj;
+            return MemberwiseClone() as Model;
         }
     }
 

@@ -25,8 +25,7 @@ public class DictHeroSkillTrigger
         /// </summary>
         public virtual Model Clone()
         {
-            Model obj = MemberwiseClone() as Model;
-            return obj;
+            return MemberwiseClone() as Model;
         }
     }
 

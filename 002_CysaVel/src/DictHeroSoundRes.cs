@@ -20,8 +20,7 @@ public class DictHeroSoundRes
         /// </summary>
         public virtual Model Clone()
         {
-            Model obj = MemberwiseClone() as Model;
-            return obj;
+            return MemberwiseClone() as Model;
         }
     }
 

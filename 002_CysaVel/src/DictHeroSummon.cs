@@ -27,8 +27,7 @@ public class DictHeroSummon
         {
             // MemberwiseClone is shallow: reference fields stay shared with the table's instance,
             // so the clone may be edited but anything it references must not be.
-            Model model = this.MemberwiseClone() as Model;
-            return model;
+            return this.MemberwiseClone() as Model;
         }
     }
 

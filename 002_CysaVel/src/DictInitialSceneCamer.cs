@@ -23,8 +23,7 @@ public class DictInitialSceneCamer
 
         public virtual Model Clone()
         {
-            Model model = this.MemberwiseClone() as Model;
-            return model;
+            return this.MemberwiseClone() as Model;
         }
     }
 

@@ -17,8 +17,7 @@ public class DictLoadingTips
 
         public virtual Model Clone()
         {
-            Model model = this.MemberwiseClone() as Model;
-            return model;
+            return this.MemberwiseClone() as Model;
         }
     }
 

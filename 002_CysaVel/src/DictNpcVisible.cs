@@ -30,8 +30,7 @@ public class DictNpcVisible
 
         public virtual Model Clone()
         {
-            Model model = this.MemberwiseClone() as Model;
-            return model;
+            return this.MemberwiseClone() as Model;
         }
     }
 

@@ -117,8 +117,7 @@ public class DictPart
    	/// </summary>
    	public virtual Model Clone()
    	{
-       Model other = this.MemberwiseClone() as Model;
-       return other;
+       return this.MemberwiseClone() as Model;
    	}
    }
 }

@@ -132,8 +132,7 @@ public class DictPartUnit
    	
    	public virtual Model Clone()
    	{
-       Model other = this.MemberwiseClone() as Model;
-       return other;
+       return this.MemberwiseClone() as Model;
    	}
    }
 }

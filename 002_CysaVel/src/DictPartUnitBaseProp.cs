@@ -161,8 +161,7 @@ public class DictPartUnitBaseProp
    	
    	public virtual Model Clone()
    	{
-       Model other = this.MemberwiseClone() as Model;
-       return other;
+       return this.MemberwiseClone() as Model;
    	}
    }
 }

@@ -141,8 +141,7 @@ public class DictPartUnitDefault
    	
    	public virtual Model Clone()
    	{
-       Model other = this.MemberwiseClone() as Model;
-       return other;
+       return this.MemberwiseClone() as Model;
    	}
    }
 }

@@ -200,8 +200,7 @@ public class DictPartUnitLevelUpNormal
    	
    	public virtual Model Clone()
    	{
-       Model other = this.MemberwiseClone() as Model;
-       return other;
+       return this.MemberwiseClone() as Model;
    	}
    }
 }

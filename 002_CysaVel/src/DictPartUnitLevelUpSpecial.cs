@@ -182,8 +182,7 @@ public class DictPartUnitLevelUpSpecial
    	
    	public virtual Model Clone()
    	{
-       Model other = this.MemberwiseClone() as Model;
-       return other;
+       return this.MemberwiseClone() as Model;
    	}
    }
 }

@@ -21,11 +21,9 @@ public class DictPartUnitStarPropSpecial
         
         public virtual Model Clone()
         {
-            Model retObj;
             // MemberwiseClone is shallow; this model holds only value fields, so the copy is
             // independent.
-            retObj = base.MemberwiseClone() as Model; 
-            return retObj;
+            return base.MemberwiseClone() as Model;
         }
         
     }

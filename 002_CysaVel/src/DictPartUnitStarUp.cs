@@ -21,9 +21,7 @@ public class DictPartUnitStarUp
         
         public virtual Model Clone()
         {
-            Model retObj;
-            retObj = base.MemberwiseClone() as Model; 
-            return retObj;
+            return base.MemberwiseClone() as Model;
         }
         
     }

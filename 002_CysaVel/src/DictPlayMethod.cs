@@ -24,9 +24,7 @@ public class DictPlayMethod
         public int isUnlock;
         public virtual Model Clone()
         {
-            Model retObj;
-            retObj = base.MemberwiseClone() as Model; 
-            return retObj;
+            return base.MemberwiseClone() as Model;
         }
         
     }

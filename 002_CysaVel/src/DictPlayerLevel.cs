@@ -21,9 +21,7 @@ public class DictPlayerLevel
         
         public virtual Model Clone()
         {
-            Model retObj;
-            retObj = base.MemberwiseClone() as Model; 
-            return retObj;
+            return base.MemberwiseClone() as Model;
         }
         
     }

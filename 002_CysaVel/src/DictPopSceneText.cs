@@ -18,9 +18,7 @@ public class DictPopSceneText
         
         public virtual Model Clone()
         {
-            Model retObj;
-            retObj = base.MemberwiseClone() as Model; 
-            return retObj;
+            return base.MemberwiseClone() as Model;
         }
         
     }

@@ -20,9 +20,7 @@ public class DictPopWindowReward
         
         public virtual Model Clone()
         {
-            Model retObj;
-            retObj = base.MemberwiseClone() as Model; 
-            return retObj;
+            return base.MemberwiseClone() as Model;
         }
         
     }

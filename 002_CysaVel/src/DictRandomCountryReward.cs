@@ -99,8 +99,7 @@ public class DictRandomCountryReward
 
         public virtual Model Clone()
         {
-            Model model = MemberwiseClone() as Model;
-            return model;
+            return MemberwiseClone() as Model;
         }
     }
 	

@@ -138,8 +138,7 @@ public class DictRideCostume
         /// </summary>
         public virtual Model Clone()
         {
-            Model model = MemberwiseClone() as Model;
-            return model;
+            return MemberwiseClone() as Model;
         }
     }
 	

@@ -97,8 +97,7 @@ public class DictRideFightPower
 
         public virtual Model Clone()
         {
-            Model model = MemberwiseClone() as Model;
-            return model;
+            return MemberwiseClone() as Model;
         }
     }
 	

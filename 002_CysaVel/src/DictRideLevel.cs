@@ -107,8 +107,7 @@ public class DictRideLevel
 
         public virtual Model Clone()
         {
-            Model model = MemberwiseClone() as Model;
-            return model;
+            return MemberwiseClone() as Model;
         }
     }
 

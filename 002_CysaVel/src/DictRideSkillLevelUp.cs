@@ -140,8 +140,7 @@ public class DictRideSkillLevelUp
 
         public virtual Model Clone()
         {
-            Model model = MemberwiseClone() as Model;
-            return model;
+            return MemberwiseClone() as Model;
         }
     }
 

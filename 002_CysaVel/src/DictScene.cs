@@ -132,8 +132,7 @@ public class DictScene
         /// </summary>
         public virtual Model Clone()
         {
-            Model model = MemberwiseClone() as Model;
-            return model;
+            return MemberwiseClone() as Model;
         }
     }
 	

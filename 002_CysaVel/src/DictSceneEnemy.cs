@@ -154,9 +154,7 @@ public class DictSceneEnemy
 		/// </summary>
 		public virtual Model Clone()
 		{
-			Model model = MemberwiseClone() as Model;
-			
-			return model;
+			return MemberwiseClone() as Model;
 		}
 	}
 	#endregion

@@ -106,9 +106,7 @@ public class DictSceneEnemyBubble
 		
 		public virtual Model Clone()
 		{
-			Model model = MemberwiseClone() as Model;
-			
-			return model;
+			return MemberwiseClone() as Model;
 		}
 	}
 	#endregion

@@ -112,9 +112,7 @@ public class DictSceneExchange
 		
 		public virtual Model Clone()
 		{
-			Model model = MemberwiseClone() as Model;
-			
-			return model;
+			return MemberwiseClone() as Model;
 		}
 	}
 	#endregion

@@ -107,9 +107,7 @@ public class DictSceneItem
 		/// </summary>
 		public virtual Model Clone()
 		{
-			Model model = MemberwiseClone() as Model;
-			
-			return model;
+			return MemberwiseClone() as Model;
 		}
 	}
 	#endregion

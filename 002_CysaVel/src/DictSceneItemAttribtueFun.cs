@@ -109,9 +109,7 @@ public class DictSceneItemAttribtueFun
 		/// </summary>
 		public virtual Model Clone()
 		{
-			Model model = MemberwiseClone() as Model;
-			
-			return model;
+			return MemberwiseClone() as Model;
 		}
 	}
 	#endregion

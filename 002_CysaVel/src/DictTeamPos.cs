@@ -21,8 +21,7 @@ public class DictTeamPos
 		public virtual Model Clone()
 		{
 			// This is a shallow copy, so the clone shares the taskids list with the cached row.
-			Model item = this.MemberwiseClone() as Model;
-			return item;
+			return this.MemberwiseClone() as Model;
 		}
 	}
 	

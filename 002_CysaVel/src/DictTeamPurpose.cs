@@ -21,8 +21,7 @@ public class DictTeamPurpose
 		{
 			// This is a shallow copy, so the clone shares the same levelLimit list with the cached
 			// row.
-			Model item = this.MemberwiseClone() as Model;
-			return item;
+			return this.MemberwiseClone() as Model;
 		}
 	}
 	

@@ -20,8 +20,7 @@ public class DictTipShowType
 		public virtual Model Clone()
 		{
 			// This is a shallow copy, so showList stays shared with the cached row.
-			Model item = this.MemberwiseClone() as Model;
-			return item;
+			return this.MemberwiseClone() as Model;
 		}
 	}
 	

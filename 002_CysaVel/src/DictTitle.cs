@@ -31,8 +31,7 @@ public class DictTitle
 		{
 			// The fields are all values or strings, so this shallow copy is fully separate from
 			// the cached row.
-			Model item = this.MemberwiseClone() as Model;
-			return item;
+			return this.MemberwiseClone() as Model;
 		}
 	}
 	

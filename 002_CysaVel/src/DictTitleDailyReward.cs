@@ -23,8 +23,7 @@ public class DictTitleDailyReward
 		public virtual Model Clone()
 		{
 			// Every field is an int, so the shallow clone fully separates the copy.
-			Model item = this.MemberwiseClone() as Model;
-			return item;
+			return this.MemberwiseClone() as Model;
 		}
 	}
 	

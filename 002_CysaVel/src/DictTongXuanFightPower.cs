@@ -26,8 +26,7 @@ public class DictTongXuanFightPower
 		public virtual Model Clone()
 		{
 			// Every field is a value type, so the clone is independent.
-			Model item = this.MemberwiseClone() as Model;
-			return item;
+			return this.MemberwiseClone() as Model;
 		}
 	}
 	

@@ -22,8 +22,7 @@ public class DictTongxuan
 		{
 			// The fields are values and a string, so the shallow copy does not share mutable
 			// state.
-			Model item = this.MemberwiseClone() as Model;
-			return item;
+			return this.MemberwiseClone() as Model;
 		}
 	}
 	

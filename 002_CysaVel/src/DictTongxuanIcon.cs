@@ -21,8 +21,7 @@ public class DictTongxuanIcon
 
 		public virtual Model Clone()
 		{
-			Model item = this.MemberwiseClone() as Model;
-			return item;
+			return this.MemberwiseClone() as Model;
 		}
 	}
 	

@@ -23,8 +23,7 @@ public class DictTongxuanLevelUnlock
 
 		public virtual Model Clone()
 		{
-			Model item = this.MemberwiseClone() as Model;
-			return item;
+			return this.MemberwiseClone() as Model;
 		}
 	}
 	

@@ -160,8 +160,7 @@ public class DictTongxuanLevelUpInfo
         /// </summary>
         public virtual Model Clone()
         {
-            Model model = MemberwiseClone() as Model;
-            return model;
+            return MemberwiseClone() as Model;
         }
     }
 }

@@ -80,8 +80,7 @@ public class DictTongxuanSubType
 			
         public virtual Model Clone()
         {
-            Model model = MemberwiseClone() as Model;
-            return model;
+            return MemberwiseClone() as Model;
         }
     }
 }

@@ -80,8 +80,7 @@ public class DictTongxuanType
 			
         public virtual Model Clone()
         {
-            Model model = MemberwiseClone() as Model;
-            return model;
+            return MemberwiseClone() as Model;
         }
     }
 }

@@ -93,8 +93,7 @@ public class DictTreasureBox
 			
         public virtual Model Clone()
         {
-            Model model = MemberwiseClone() as Model;
-            return model;
+            return MemberwiseClone() as Model;
         }
     }
 }

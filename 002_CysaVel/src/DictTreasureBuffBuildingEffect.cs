@@ -84,8 +84,7 @@ public class DictTreasureBuffBuildingEffect
 			
         public virtual Model Clone()
         {
-            Model model = MemberwiseClone() as Model;
-            return model;
+            return MemberwiseClone() as Model;
         }
     }
 }

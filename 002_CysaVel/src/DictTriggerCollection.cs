@@ -80,8 +80,7 @@ public class DictTriggerCollection
 			
         public virtual Model Clone()
         {
-            Model model = MemberwiseClone() as Model;
-            return model;
+            return MemberwiseClone() as Model;
         }
     }
 }

@@ -87,8 +87,7 @@ public class DictUltraSkillCamera
 			
         public virtual Model Clone()
         {
-            Model model = MemberwiseClone() as Model;
-            return model;
+            return MemberwiseClone() as Model;
         }
     }
 

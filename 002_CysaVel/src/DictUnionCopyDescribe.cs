@@ -95,8 +95,7 @@ public class DictUnionCopyDescribe
 
         public virtual Model Clone()
         {
-            Model model = MemberwiseClone() as Model;
-            return model;
+            return MemberwiseClone() as Model;
         }
     }
 }

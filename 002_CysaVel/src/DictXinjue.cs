@@ -32,8 +32,7 @@ public class DictXinjue
 			{
 			    // MemberwiseClone is shallow, but every field here is a value type or an immutable
 			    // string, so the copy is independent.
-			    Model model = this.MemberwiseClone() as Model;
-			    return model;
+			    return this.MemberwiseClone() as Model;
 			}
 		}
 		#endregion

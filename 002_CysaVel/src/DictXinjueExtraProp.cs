@@ -24,8 +24,7 @@ public class DictXinjueExtraProp
 
 			public virtual Model Clone()
 			{
-			    Model model = this.MemberwiseClone() as Model;
-			    return model;
+			    return this.MemberwiseClone() as Model;
 			}
 		}
 		#endregion

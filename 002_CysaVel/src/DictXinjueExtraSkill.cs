@@ -22,8 +22,7 @@ public class DictXinjueExtraSkill
 
 			public virtual Model Clone()
 			{
-			    Model model = this.MemberwiseClone() as Model;
-			    return model;
+			    return this.MemberwiseClone() as Model;
 			}
 		}
 		#endregion

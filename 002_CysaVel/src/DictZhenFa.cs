@@ -28,8 +28,7 @@ public class DictZhenFa
 
 			public virtual Model Clone()
 			{
-			    Model model = this.MemberwiseClone() as Model;
-			    return model;
+			    return this.MemberwiseClone() as Model;
 			}
 		}
 		#endregion

@@ -25,8 +25,7 @@ public class DictZhenFaFightPower
 
 			public virtual Model Clone()
 			{
-			    Model model = this.MemberwiseClone() as Model;
-			    return model;
+			    return this.MemberwiseClone() as Model;
 			}
 		}
 		#endregion
