@@ -28,8 +28,7 @@ public class DictCountryWarFlag
 		public int commonAttrID;//公共属性 【country_attr.txt】
 		public virtual DictCountryWarFlag.Model Clone ()
 		{
-			DictCountryWarFlag.Model model = this.MemberwiseClone () as DictCountryWarFlag.Model;
-			return model;
+			return this.MemberwiseClone () as DictCountryWarFlag.Model;
 		}
 	}
 

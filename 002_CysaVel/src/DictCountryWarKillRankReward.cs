@@ -22,8 +22,7 @@ public class DictCountryWarKillRankReward
 		public int rank_begin;//排名起始值(排名结束值为"rank"这一列) 
 		public virtual DictCountryWarKillRankReward.Model Clone ()
 		{
-			DictCountryWarKillRankReward.Model model = this.MemberwiseClone () as DictCountryWarKillRankReward.Model;
-			return model;
+			return this.MemberwiseClone () as DictCountryWarKillRankReward.Model;
 		}
 	}
 

@@ -24,8 +24,7 @@ public class DictCountryWarKillRankRewardItem
 		public int num;//奖励数量 
 		public virtual DictCountryWarKillRankRewardItem.Model Clone ()
 		{
-			DictCountryWarKillRankRewardItem.Model model = this.MemberwiseClone () as DictCountryWarKillRankRewardItem.Model;
-			return model;
+			return this.MemberwiseClone () as DictCountryWarKillRankRewardItem.Model;
 		}
 	}
 

@@ -24,8 +24,7 @@ public class DictCountryWarKingCommand
 		public string commandDesc;//发言内容 经典文案 
 		public virtual DictCountryWarKingCommand.Model Clone ()
 		{
-			DictCountryWarKingCommand.Model model = this.MemberwiseClone () as DictCountryWarKingCommand.Model;
-			return model;
+			return this.MemberwiseClone () as DictCountryWarKingCommand.Model;
 		}
 	}
 

@@ -27,8 +27,7 @@ public class DictCountryWarWeapon
 		public int born_id;//出生点id 【country_war_map.txt】
 		public virtual DictCountryWarWeapon.Model Clone ()
 		{
-			DictCountryWarWeapon.Model model = this.MemberwiseClone () as DictCountryWarWeapon.Model;
-			return model;
+			return this.MemberwiseClone () as DictCountryWarWeapon.Model;
 		}
 	}
 

@@ -28,8 +28,7 @@ public class DictDamage
         public int effect_position_id;
         public virtual DictDamage.Model Clone ()
 		{
-			DictDamage.Model model = this.MemberwiseClone () as DictDamage.Model;
-			return model;
+			return this.MemberwiseClone () as DictDamage.Model;
 		}
 	}
 

@@ -24,8 +24,7 @@ public class DictEliteFubenResetingCost
 		public int valNum;//消耗的值 
 		public virtual DictEliteFubenResetingCost.Model Clone ()
 		{
-			DictEliteFubenResetingCost.Model model = this.MemberwiseClone () as DictEliteFubenResetingCost.Model;
-			return model;
+			return this.MemberwiseClone () as DictEliteFubenResetingCost.Model;
 		}
 	}
 

@@ -28,8 +28,7 @@ public class DictEpisodeModelEquip
 		public double modelScale;//模型比例 
 		public virtual DictEpisodeModelEquip.Model Clone ()
 		{
-			DictEpisodeModelEquip.Model model = this.MemberwiseClone () as DictEpisodeModelEquip.Model;
-			return model;
+			return this.MemberwiseClone () as DictEpisodeModelEquip.Model;
 		}
 	}
 

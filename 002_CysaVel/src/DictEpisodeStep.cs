@@ -34,8 +34,7 @@ public class DictEpisodeStep
 		public int turn;//对话顺序 
 		public virtual DictEpisodeStep.Model Clone ()
 		{
-			DictEpisodeStep.Model model = this.MemberwiseClone () as DictEpisodeStep.Model;
-			return model;
+			return this.MemberwiseClone () as DictEpisodeStep.Model;
 		}
 	}
 

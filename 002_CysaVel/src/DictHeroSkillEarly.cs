@@ -25,8 +25,7 @@ public class DictHeroSkillEarly
         /// </summary>
         public virtual Model Clone()
         {
-			Model model = MemberwiseClone () as Model;
-			return model;
+			return MemberwiseClone () as Model;
         }
     }
 

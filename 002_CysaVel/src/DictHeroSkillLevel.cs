@@ -18,8 +18,7 @@ public class DictHeroSkillLevel
 
         public virtual Model Clone()
         {
-			Model model = MemberwiseClone () as Model;
-			return model;
+			return MemberwiseClone () as Model;
         }
     }
 

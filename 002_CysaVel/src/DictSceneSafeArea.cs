@@ -152,8 +152,7 @@ public class DictSceneSafeArea
         /// </summary>
         public virtual DictSceneSafeArea.Model Clone()
         {
-            DictSceneSafeArea.Model model = base.MemberwiseClone () as DictSceneSafeArea.Model;
-            return model;
+            return base.MemberwiseClone () as DictSceneSafeArea.Model;
         }
     }
 }

@@ -134,8 +134,7 @@ public class DictSenceRouteCamera
 
         public virtual DictSenceRouteCamera.Model Clone()
         {
-            DictSenceRouteCamera.Model model = base.MemberwiseClone () as DictSenceRouteCamera.Model;
-            return model;
+            return base.MemberwiseClone () as DictSenceRouteCamera.Model;
         }
     }
 }

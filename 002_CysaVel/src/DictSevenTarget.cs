@@ -105,8 +105,7 @@ public class DictSevenTarget
 
         public virtual DictSevenTarget.Model Clone()
         {
-            DictSevenTarget.Model model = base.MemberwiseClone () as DictSevenTarget.Model;
-            return model;
+            return base.MemberwiseClone () as DictSevenTarget.Model;
         }
     }
 }

@@ -172,8 +172,7 @@ public class DictShopItem
 
         public virtual DictShopItem.Model Clone()
         {
-            DictShopItem.Model model = base.MemberwiseClone () as DictShopItem.Model;
-            return model;
+            return base.MemberwiseClone () as DictShopItem.Model;
         }
     }
 }

@@ -167,8 +167,7 @@ public class DictSkillSound
 
         public virtual DictSkillSound.Model Clone()
         {
-            DictSkillSound.Model model = base.MemberwiseClone () as DictSkillSound.Model;
-            return model;
+            return base.MemberwiseClone () as DictSkillSound.Model;
         }
     }
 }

@@ -94,8 +94,7 @@ public class DictSoundInfo
 
         public virtual DictSoundInfo.Model Clone()
         {
-            DictSoundInfo.Model model = base.MemberwiseClone () as DictSoundInfo.Model;
-            return model;
+            return base.MemberwiseClone () as DictSoundInfo.Model;
         }
     }
 }

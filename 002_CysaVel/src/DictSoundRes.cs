@@ -101,8 +101,7 @@ public class DictSoundRes
 
         public virtual DictSoundRes.Model Clone()
         {
-            DictSoundRes.Model model = base.MemberwiseClone () as DictSoundRes.Model;
-            return model;
+            return base.MemberwiseClone () as DictSoundRes.Model;
         }
     }
 }

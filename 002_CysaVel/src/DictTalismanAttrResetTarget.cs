@@ -94,8 +94,7 @@ public class DictTalismanAttrResetTarget
 
         public virtual DictTalismanAttrResetTarget.Model Clone()
         {
-            DictTalismanAttrResetTarget.Model model = base.MemberwiseClone () as DictTalismanAttrResetTarget.Model;
-            return model;
+            return base.MemberwiseClone () as DictTalismanAttrResetTarget.Model;
         }
     }
 }

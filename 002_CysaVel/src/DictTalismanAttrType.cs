@@ -119,8 +119,7 @@ public class DictTalismanAttrType
         /// </summary>
         public virtual DictTalismanAttrType.Model Clone()
         {
-            DictTalismanAttrType.Model model = base.MemberwiseClone () as DictTalismanAttrType.Model;
-            return model;
+            return base.MemberwiseClone () as DictTalismanAttrType.Model;
         }
     }
 }
