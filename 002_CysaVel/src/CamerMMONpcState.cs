@@ -50,8 +50,8 @@ public class CamerMMONpcState : CamerBaseState
         {
             // The saved yaw belongs to the target point; the camera faces it from the opposite
             // side, which is why 180 is added later.
-            m_angleY = (float)RouteManager.Inst.saveTargetPoint.eluery;
-            m_targetVect = new Vector3((float)RouteManager.Inst.saveTargetPoint.positionx, (float)RouteManager.Inst.saveTargetPoint.PositionY, (float)RouteManager.Inst.saveTargetPoint.positionz);
+            m_angleY = RouteManager.Inst.saveTargetPoint.eluery;
+            m_targetVect = new Vector3(RouteManager.Inst.saveTargetPoint.positionx, RouteManager.Inst.saveTargetPoint.PositionY, RouteManager.Inst.saveTargetPoint.positionz);
         }
         else
         {
