@@ -185,8 +185,7 @@ public class BaseSetDataManager
     {
         get
         {
-            bool isOpenMusic = (PlayerPrefs.GetInt(Is_Open_Music, 1) == 1 ? true : false);
-            return isOpenMusic;
+            return (PlayerPrefs.GetInt(Is_Open_Music, 1) == 1 ? true : false);
         }
     }
     /// <summary>
@@ -196,8 +195,7 @@ public class BaseSetDataManager
     {
         get
         {
-            bool isOpenSoundEffect = (PlayerPrefs.GetInt(Is_Open_SoundEffect, 1) == 1 ? true : false);
-            return isOpenSoundEffect;
+            return (PlayerPrefs.GetInt(Is_Open_SoundEffect, 1) == 1 ? true : false);
         }
     }
     /// <summary>
@@ -207,8 +205,7 @@ public class BaseSetDataManager
     {
         get
         {
-            bool isOpenAcceptFriend = (PlayerPrefs.GetInt(Is_Accept_Friend, 1) == 1 ? true : false);
-            return isOpenAcceptFriend;
+            return (PlayerPrefs.GetInt(Is_Accept_Friend, 1) == 1 ? true : false);
         }
     }
     /// <summary>
@@ -232,8 +229,7 @@ public class BaseSetDataManager
         get
         {
 
-            bool value = (PlayerPrefs.GetInt(GuoZhan_Fluency_Mode, 0) == 1 ? true : false);
-            return value;
+            return (PlayerPrefs.GetInt(GuoZhan_Fluency_Mode, 0) == 1 ? true : false);
         }
     }
     //-------战斗数据
@@ -263,8 +259,7 @@ public class BaseSetDataManager
             // reports false.
             if (Main.GetCurLangueTypeIsSame(Main.VersionLangueType._HG))
             {
-                bool value = (PlayerPrefs.GetInt(Allow_Night_Push, 1) == 1 ? true : false);
-                return value;
+                return (PlayerPrefs.GetInt(Allow_Night_Push, 1) == 1 ? true : false);
             }
             else
                 return false;
@@ -274,8 +269,7 @@ public class BaseSetDataManager
     {
         get
         {
-            int count = PlayerPrefs.GetInt(Res_Max_CoLoadCount, 1);
-            return count;
+            return PlayerPrefs.GetInt(Res_Max_CoLoadCount, 1);
         }
     }
     /// <summary>

@@ -43,8 +43,7 @@ public class LegacyAnimation
 		curAniSpeed = speed;
         // When the clip is already playing and rewind is false, only wrap mode and speed change
         // and playback continues from where it is.
-        bool contain = isContain(aniName);
-        if (contain)
+        if (isContain(aniName))
         {
             anim.wrapMode = mode;
             anim[aniName].speed = speed;
@@ -155,8 +154,7 @@ public class LegacyAnimation
 
     public static AnimationClip LoadAnimationClip(string resPath)
     {
-        AnimationClip clip = AssetLoaderManager.Instance.animationClipLoader.LoadBlock(resPath);
-        return clip;
+        return AssetLoaderManager.Instance.animationClipLoader.LoadBlock(resPath);
     }
 
     public void LoadAnimationClipAsync(string resPath, CysaVel.Void_Str_Obj callback)

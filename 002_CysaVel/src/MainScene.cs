@@ -52,14 +52,11 @@ public class MainScene : MonoBehaviour
 
     private string GetVersionCode()
     {
-        String versionCode = SuperSDKUnity3D.getVersionCode();
-        return versionCode;
+        return SuperSDKUnity3D.getVersionCode();
     }
 
     private string GetDownName(){
-        String packageName = SuperSDKUnity3D.getUserDefinedValue("PackageName");
-
-        return packageName;
+        return SuperSDKUnity3D.getUserDefinedValue("PackageName");
     }
 
     void Start()

@@ -70,8 +70,7 @@ public class QieCuoDataManager
         get
         {
             long serverNow = ServerTimerTool.ServerUtcNow;
-            long value = m_pkdownTime - serverNow;
-            return value;
+            return m_pkdownTime - serverNow;
         }
         set { m_pkdownTime = value; }
     }
@@ -124,8 +123,7 @@ public class QieCuoDataManager
         get
         {
             long serverNow = ServerTimerTool.ServerUtcNow;
-            long value = m_douwnTime  - serverNow;
-            return value;
+            return m_douwnTime  - serverNow;
 
         }
         set { m_douwnTime = value; }
@@ -274,8 +272,7 @@ public class QieCuoDataManager
         if (success)
         {
             // The cast succeeds only while customObj is the bool set in AcceptQieCuo.
-            bool accept = (bool)netCustom.customObj;
-            if (accept)
+            if ((bool)netCustom.customObj)
             {
                 SCAcceptQiecuo receive = (SCAcceptQiecuo)ipacket;
             }

@@ -137,9 +137,7 @@ public class ReversePolishNotation{
 
         // Only the top is returned. An empty list throws, and a single operand comes back
         // unchanged, e.g. a NUM token rather than TRUE or FALSE.
-        TokenWord word = words_stack.Pop();
-
-        return word;
+        return words_stack.Pop();
     }
 
     /// <summary>

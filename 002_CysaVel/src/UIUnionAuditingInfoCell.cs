@@ -89,8 +89,7 @@ public class UIUnionAuditingInfoCell:MonoBehaviour
         strTmp += (minute >= 10 ? minute.ToString() : "0" + minute.ToString());
         strTmp += ":";
         strTmp += (second >= 10 ? second.ToString() : "0" + second.ToString());
-        int[] array = new int[] { hour, minute, second };
-        return array;
+        return new int[] { hour, minute, second };
     }
 
        

@@ -556,8 +556,7 @@ public class VoicePlugin
 
     private String GetDownLoadPath(String fileId)
     {
-        String path = m_downloadpath + fileId;
-        return path;
+        return m_downloadpath + fileId;
     }
 
     public void OnApplicationPause(bool isPause)
