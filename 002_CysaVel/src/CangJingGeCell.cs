@@ -73,8 +73,8 @@ public class CangJingGeCell : MonoBehaviour {
             // Above level 1, unlockDesc must parse as an integer, and 0 there means the maximum
             // level is reached. At level 1 it is only shown as text.
             if (info.itemLevel > 1) {
-                int num = int.Parse(info.unlockDesc);
-                if (num == 0) {
+                int unlockLevel = int.Parse(info.unlockDesc);
+                if (unlockLevel == 0) {
                     m_unLockLevel.text = string.Format(LanguageManager.Instance.GetText("union", "hadMaxLevel"));
                 } else {
                     m_unLockLevel.text = string.Format(LanguageManager.Instance.GetText("union", "upUnLockLevel"), info.unlockDesc);

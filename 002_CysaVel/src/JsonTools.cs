@@ -38,8 +38,8 @@ public class JsonTools
 
         if( res != null )
         {
-            string text = Encoding.UTF8.GetString(res.bytes);
-            JsonData jsonData = JsonMapper.ToObject(text);
+            string json = Encoding.UTF8.GetString(res.bytes);
+            JsonData jsonData = JsonMapper.ToObject(json);
 
             // Parsing finishes before the asset is released.
             if( from )

@@ -8,19 +8,19 @@ public class RayCastIgnore : MonoBehaviour
 {
     private void OnMouseDown()
     {
-        RaycastHit[] array;
+        RaycastHit[] hits;
         Ray ray = CysaVel.SceneCameraMgr.Instance.GetCurCamera().ScreenPointToRay(Input.mousePosition);
         // RaycastAll does not stop at the first hit, so treasures behind this collider are
         // reached.
-        array = Physics.RaycastAll(ray);
-        if (array != null)
+        hits = Physics.RaycastAll(ray);
+        if (hits != null)
         {
-            for (int i = 0; i < array.Length; i++)
+            for (int i = 0; i < hits.Length; i++)
             {
-                Battle.DragonTreasureViewObject component = array[i].transform.GetComponent<Battle.DragonTreasureViewObject>();
-                if (component != null)
+                Battle.DragonTreasureViewObject treasure = hits[i].transform.GetComponent<Battle.DragonTreasureViewObject>();
+                if (treasure != null)
                 {
-                    component.OnMouseDown();
+                    treasure.OnMouseDown();
                 }
             }
         }

@@ -118,11 +118,11 @@ public class ReciewCell : MonoBehaviour
     public void SetLeftScroll(bool isWin)
     {
         int pos = 0;
-        int num = m_myPlayerInfoList.Count;
+        int entryCount = m_myPlayerInfoList.Count;
 
         if (m_battleNum == 1)
         {
-            if (num == 0)
+            if (entryCount == 0)
             {
                 // With no heroes, a placeholder icon with its picture hidden still holds the slot
                 // and shows the win or loss mark.
@@ -163,9 +163,9 @@ public class ReciewCell : MonoBehaviour
 
                 icon.m_frame.gameObject.AddComponent<UIDragScrollView>().scrollView = m_parentScroll;
 
-                // num is the full list count, so if a list holds one real hero and then an empty
+                // entryCount is the full list count, so if a list holds one real hero and then an empty
                 // entry it goes to slot 0 and not slot 1.
-                if (num == 1)
+                if (entryCount == 1)
                 {
                     UITools.AddChildAutoDepth(icon.gameObject, m_leftWidget[0]);
                     icon.SetIconScale(0.8f, 0.8f, 0.8f);
@@ -183,7 +183,7 @@ public class ReciewCell : MonoBehaviour
         {
             // In two-team rounds with no heroes, placeholders fill slots 1 and 2 and slot 0 is
             // left empty.
-            if (num == 0)
+            if (entryCount == 0)
             {
                 for (int i = 0; i < m_battleNum; i++)
                 {
@@ -204,7 +204,7 @@ public class ReciewCell : MonoBehaviour
                     pos++;
                 }
             }
-            else if (num == 1)
+            else if (entryCount == 1)
             {
                 // With a single hero, a blank placeholder fills slot 2 so the pair still looks
                 // complete, and the real hero goes to slot 1 below.
@@ -234,7 +234,7 @@ public class ReciewCell : MonoBehaviour
 
                 icon.m_frame.gameObject.AddComponent<UIDragScrollView>().scrollView = m_parentScroll;
 
-                if (num == 1)
+                if (entryCount == 1)
                 {
                     UITools.AddChildAutoDepth(icon.gameObject, m_leftWidget[1]);
                     icon.SetIconScale(0.8f, 0.8f, 0.8f);
@@ -256,11 +256,11 @@ public class ReciewCell : MonoBehaviour
     public void SetRightScroll(bool isWin)
     {
         int pos = 0;
-        int num = m_otherPlayerInfoList.Count;
+        int entryCount = m_otherPlayerInfoList.Count;
 
         if (m_battleNum == 1)
         {
-            if (num == 0)
+            if (entryCount == 0)
             {
                 HeroIcon icon = IconFact.CreateHeroIcon(HeroManager.Instance.GenerateDefalutHero(1), OnClickRightHero);
                 icon.m_icon.gameObject.SetActive(false);
@@ -299,7 +299,7 @@ public class ReciewCell : MonoBehaviour
 
                 icon.m_frame.gameObject.AddComponent<UIDragScrollView>().scrollView = m_parentScroll;
 
-                if (num == 1)
+                if (entryCount == 1)
                 {
                     UITools.AddChildAutoDepth(icon.gameObject, m_rightWidget[0]);
                     icon.SetIconScale(0.8f, 0.8f, 0.8f);
@@ -315,7 +315,7 @@ public class ReciewCell : MonoBehaviour
         }
         else if (m_battleNum == 2)
         {
-            if (num == 0)
+            if (entryCount == 0)
             {
                 for (int i = 0; i < m_battleNum; i++)
                 {
@@ -336,7 +336,7 @@ public class ReciewCell : MonoBehaviour
                     pos++;
                 }
             }
-            else if (num == 1)
+            else if (entryCount == 1)
             {
                 HeroIcon icon = IconFact.CreateHeroIcon(HeroManager.Instance.GenerateDefalutHero(1), OnClickRightHero);
                 icon.m_icon.gameObject.SetActive(false);
@@ -365,7 +365,7 @@ public class ReciewCell : MonoBehaviour
 
                 icon.m_frame.gameObject.AddComponent<UIDragScrollView>().scrollView = m_parentScroll;
 
-                if (num == 1)
+                if (entryCount == 1)
                 {
                     UITools.AddChildAutoDepth(icon.gameObject, m_rightWidget[1]);
                     icon.SetIconScale(0.8f, 0.8f, 0.8f);

@@ -24,19 +24,19 @@ public class UIAddBlackFrame : MonoBehaviour
         GameObject layerRoot = UIManager.Instance.GetLayerRoot(UILayerEnum.MAIN);
         if (layerRoot != null)
         {
-            bool flag = false;
+            bool otherFrameFound = false;
             UIAddBlackFrame[] componentsInChildren = layerRoot.gameObject.GetComponentsInChildren<UIAddBlackFrame>();
             foreach (UIAddBlackFrame bf in componentsInChildren)
             {
                 if (bf != this)
                 {
-                    flag = true;
+                    otherFrameFound = true;
                     break;
                 }
             }
             if (this.UIScreen != null)
             {
-                this.UIScreen.SetFrameActive(flag);
+                this.UIScreen.SetFrameActive(otherFrameFound);
             }
         }
     }

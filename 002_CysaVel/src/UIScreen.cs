@@ -18,16 +18,16 @@ public class UIScreen : MonoBehaviour
     /// </summary>
     public UIScreen.ScreenSize GetScreenSize()
     {
-        float num = ((float) Screen.width) / ((float) Screen.height);
-        if (num < 1.5f)
+        float aspect = ((float) Screen.width) / ((float) Screen.height);
+        if (aspect < 1.5f)
         {
             return UIScreen.ScreenSize.Narrower;
         }
-        if ((num > 1.8f) && (num < 2.1f))
+        if ((aspect > 1.8f) && (aspect < 2.1f))
         {
             return UIScreen.ScreenSize.Wider;
         }
-        if (num > 2.1f)
+        if (aspect > 2.1f)
         {
             return UIScreen.ScreenSize.TooWide;
         }
