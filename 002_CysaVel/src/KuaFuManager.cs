@@ -158,8 +158,7 @@ public class KuaFuManager
     }
     private string GetNumText(int n)
     {
-        int num = n;
-        switch (num)
+        switch (n)
         {
             case 1:
                 return "一";

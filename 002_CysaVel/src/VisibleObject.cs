@@ -248,7 +248,6 @@ public class VisibleRoot : CysaVel.PerfCompMono
 	/// </summary>
 	void GetAllChild(Transform trans)
 	{
-		int num = trans.childCount;
 		for (int n = 0; n < trans.childCount; n++)
 		{
 			Transform child = trans.GetChild(n);
