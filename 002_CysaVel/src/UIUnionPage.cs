@@ -245,7 +245,7 @@ public class UIUnionPage : UITabTogglesPage
         List<UnionRankInfoData> list = info.rankInfoList;
         for (int i = 0; i < list.Count; i++)
         {
-            if (i > 19)
+            if (i > MAX_INIT_NUM - 1)
             {
                 this.ResetSearchScrollAndGrid();
                 this.m_loadCoroutine = base.StartCoroutine(this.SearchDelayToAdd(list, i));
@@ -417,7 +417,7 @@ public class UIUnionPage : UITabTogglesPage
 
     public UILabel m_PageLab;
 
-    private const int MAX_INIT_NUM = 0x14;
+    private const int MAX_INIT_NUM = 20;
 
     private const int GROUP_LOAD_NUM = 5;
 
