@@ -126,7 +126,7 @@ public class UII_ComboBar : MonoBehaviour
             }
 
             // Linear alpha: 0.25 s into a 1 s fade gives fill 0.75.
-            float fill = (float)(comboOverTime - comboTime) / comboOverTime;
+            float fill = (comboOverTime - comboTime) / comboOverTime;
             SetCombo(comboNum, fill);
         }
     }
