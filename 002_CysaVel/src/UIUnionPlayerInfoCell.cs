@@ -89,18 +89,18 @@ public class UIUnionPlayerInfoCell : MonoBehaviour
     /// </summary>
     public int[] TimeToStr(long msec)
     {
-        int Time = (int)(msec / 1000L);
-        int hour = Time / 3600;
-        int days = Time / 3600 / 24;
-        int minute = Time % 3600;
-        int second = minute / 60;
-        int millisecond = minute % 60;
+        int totalSeconds = (int)(msec / 1000L);
+        int hour = totalSeconds / 3600;
+        int days = totalSeconds / 3600 / 24;
+        int secondsOfHour = totalSeconds % 3600;
+        int minute = secondsOfHour / 60;
+        int second = secondsOfHour % 60;
         return new int[]
         {
             days,
             hour,
-            second,
-            millisecond
+            minute,
+            second
         };
     }
 
