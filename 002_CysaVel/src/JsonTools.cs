@@ -162,7 +162,7 @@ public class JsonTools
 
     public static List<float> ParseArrayFloat(JsonData jsonData)
     {
-        List<float> arrayInt = new List<float>();
+        List<float> arrayFloat = new List<float>();
 
         if (jsonData.IsArray)
         {
@@ -170,7 +170,7 @@ public class JsonTools
             {
                 float value = ParseFloat(jsonData[i]);
 
-                arrayInt.Add(value);
+                arrayFloat.Add(value);
             }
         }
         else
@@ -178,12 +178,12 @@ public class JsonTools
             Debug.LogError("JsonTools ParseArrayFloat Type Error");
         }
 
-        return arrayInt;
+        return arrayFloat;
     }
 
     public static List<double> ParseArrayDouble(JsonData jsonData)
     {
-        List<double> arrayInt = new List<double>();
+        List<double> arrayDouble = new List<double>();
 
         if (jsonData.IsArray)
         {
@@ -191,7 +191,7 @@ public class JsonTools
             {
                 double value = ParseDouble(jsonData[i]);
 
-                arrayInt.Add(value);
+                arrayDouble.Add(value);
             }
         }
         else
@@ -199,12 +199,12 @@ public class JsonTools
             Debug.LogError("JsonTools ParseArrayDouble Type Error");
         }
 
-        return arrayInt;
+        return arrayDouble;
     }
 
     public static List<string> ParseArrayString(JsonData jsonData)
     {
-        List<string> arrayInt = new List<string>();
+        List<string> arrayString = new List<string>();
 
         if (jsonData.IsArray)
         {
@@ -212,7 +212,7 @@ public class JsonTools
             {
                 string value = ParseString(jsonData[i]);
 
-                arrayInt.Add(value);
+                arrayString.Add(value);
             }
         }
         else
@@ -220,6 +220,6 @@ public class JsonTools
             Debug.LogError("JsonTools ParseArrayString Type Error");
         }
 
-        return arrayInt;
+        return arrayString;
     }
 }
