@@ -12,8 +12,7 @@ public class TestNavValidPos : MonoBehaviour {
         // Each frame, looks for a navmesh point within 10 units on all areas (-1) and logs an
         // error if none is found.
         NavMeshHit hit;
-        bool s = NavMesh.SamplePosition(transform.position, out hit, 10,-1);
-        if (!s)
+        if (!NavMesh.SamplePosition(transform.position, out hit, 10,NavMesh.AllAreas))
         {
             Debug.LogError("errror pos");
             return;
