@@ -25,8 +25,8 @@ public class UIAddBlackFrame : MonoBehaviour
         if (layerRoot != null)
         {
             bool otherFrameFound = false;
-            UIAddBlackFrame[] componentsInChildren = layerRoot.gameObject.GetComponentsInChildren<UIAddBlackFrame>();
-            foreach (UIAddBlackFrame bf in componentsInChildren)
+            UIAddBlackFrame[] frames = layerRoot.gameObject.GetComponentsInChildren<UIAddBlackFrame>();
+            foreach (UIAddBlackFrame bf in frames)
             {
                 if (bf != this)
                 {
