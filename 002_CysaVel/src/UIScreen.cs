@@ -43,14 +43,14 @@ public class UIScreen : MonoBehaviour
         {
             base.GetComponent<UIRoot>().fitWidth = true;
             base.GetComponent<UIRoot>().fitHeight = false;
-            base.GetComponent<UIRoot>().manualWidth = 0x400;
+            base.GetComponent<UIRoot>().manualWidth = 1024;
             base.GetComponent<UIRoot>().manualHeight = 640;
         }
         else
         {
             base.GetComponent<UIRoot>().fitWidth = false;
             base.GetComponent<UIRoot>().fitHeight = true;
-            base.GetComponent<UIRoot>().manualWidth = 0x470;
+            base.GetComponent<UIRoot>().manualWidth = 1136;
             base.GetComponent<UIRoot>().manualHeight = 640;
         }
     }
