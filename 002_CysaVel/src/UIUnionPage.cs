@@ -198,15 +198,15 @@ public class UIUnionPage : UITabTogglesPage
             UnionBaseInfoList info = extraObj as UnionBaseInfoList;
             if (info.isFastSuccess)
             {
-                SceneEvent_GrowTogic_GuildNameChange sceneEvent_GrowTogic_GuildNameChange = new SceneEvent_GrowTogic_GuildNameChange();
-                sceneEvent_GrowTogic_GuildNameChange.newGuildName = info.unionName;
-                sceneEvent_GrowTogic_GuildNameChange.oldGuildName = string.Empty;
-                SceneEventManager.SendEvent(sceneEvent_GrowTogic_GuildNameChange);
-                SceneEvent_GrowTogic_GuildPostChange sceneEvent_GrowTogic_GuildPostChange = new SceneEvent_GrowTogic_GuildPostChange();
-                sceneEvent_GrowTogic_GuildPostChange.newGuildPost = (int)DictUnionPositionNameEnum.BANGZHONG;
+                SceneEvent_GrowTogic_GuildNameChange nameEvent = new SceneEvent_GrowTogic_GuildNameChange();
+                nameEvent.newGuildName = info.unionName;
+                nameEvent.oldGuildName = string.Empty;
+                SceneEventManager.SendEvent(nameEvent);
+                SceneEvent_GrowTogic_GuildPostChange postEvent = new SceneEvent_GrowTogic_GuildPostChange();
+                postEvent.newGuildPost = (int)DictUnionPositionNameEnum.BANGZHONG;
                 // oldGuildPost 100 is the value this event uses for having had no guild before.
-                sceneEvent_GrowTogic_GuildPostChange.oldGuildPost = 100;
-                SceneEventManager.SendEvent(sceneEvent_GrowTogic_GuildPostChange);
+                postEvent.oldGuildPost = 100;
+                SceneEventManager.SendEvent(postEvent);
                 this.Close();
                 BoxManager.intance.CreatPopMsgBox(LanguageManager.Instance.GetText("union", "joinsuccess"));
                 UIPageManager.Instance.OpenPage("Union/UIUnionMainPage", string.Empty, true);
@@ -320,15 +320,15 @@ public class UIUnionPage : UITabTogglesPage
             UnionBaseInfoList info = extraObj as UnionBaseInfoList;
             // The page stores baseList from the create result.
             this.m_baseInfoList = info.baseList;
-            SceneEvent_GrowTogic_GuildNameChange sceneEvent_GrowTogic_GuildNameChange = new SceneEvent_GrowTogic_GuildNameChange();
-            sceneEvent_GrowTogic_GuildNameChange.newGuildName = info.unionName;
-            sceneEvent_GrowTogic_GuildNameChange.oldGuildName = string.Empty;
-            SceneEventManager.SendEvent(sceneEvent_GrowTogic_GuildNameChange);
-            SceneEvent_GrowTogic_GuildPostChange sceneEvent_GrowTogic_GuildPostChange = new SceneEvent_GrowTogic_GuildPostChange();
+            SceneEvent_GrowTogic_GuildNameChange nameEvent = new SceneEvent_GrowTogic_GuildNameChange();
+            nameEvent.newGuildName = info.unionName;
+            nameEvent.oldGuildName = string.Empty;
+            SceneEventManager.SendEvent(nameEvent);
+            SceneEvent_GrowTogic_GuildPostChange postEvent = new SceneEvent_GrowTogic_GuildPostChange();
             // The creator's post goes from 100 (no guild) to LEADER.
-            sceneEvent_GrowTogic_GuildPostChange.newGuildPost = (int)DictUnionPositionNameEnum.BANGZHU;
-            sceneEvent_GrowTogic_GuildPostChange.oldGuildPost = 100;
-            SceneEventManager.SendEvent(sceneEvent_GrowTogic_GuildPostChange);
+            postEvent.newGuildPost = (int)DictUnionPositionNameEnum.BANGZHU;
+            postEvent.oldGuildPost = 100;
+            SceneEventManager.SendEvent(postEvent);
             this.Close();
             UnionManager.Instance.GetUnionInfo(new LogicDelegate(this.GetBaseInfoCallBack), null);
             UIPageManager.Instance.OpenPage("Union/UIUnionMainPage", string.Empty, true);
