@@ -66,12 +66,12 @@ public class DictHeroSkillEarly
 	public void Load(string path, DictString_LoadFinishedCallBack callBack)
 	{
 		m_loadFinishedCallBack = callBack;
-		string path2 = path;
-		if (!path2.EndsWith ("/")) {
-			path2 += "/";
+		string filePath = path;
+		if (!filePath.EndsWith ("/")) {
+			filePath += "/";
 		}
-		path2 += GetFileName();
-		DictFileReader fileReader = new DictFileReader (path2, new DictFileReader.LoadFinishedCallBack (DoParse));
+		filePath += GetFileName();
+		DictFileReader fileReader = new DictFileReader (filePath, new DictFileReader.LoadFinishedCallBack (DoParse));
 	}
 
 	public string GetFileName()

@@ -85,13 +85,13 @@ public class DictHeroSkillReleaseBuff
     public void Load(string path, DictString_LoadFinishedCallBack callBack)
     {
         m_loadFinishedCallBack = callBack;
-        string path2 = path;
-        if (!path2.EndsWith("/"))
+        string filePath = path;
+        if (!filePath.EndsWith("/"))
         {
-            path2 += "/";
+            filePath += "/";
         }
-        path2 += GetFileName();
-        DictFileReader fileReader = new DictFileReader(path2, new DictFileReader.LoadFinishedCallBack(DoParse));
+        filePath += GetFileName();
+        DictFileReader fileReader = new DictFileReader(filePath, new DictFileReader.LoadFinishedCallBack(DoParse));
     }
 
     public string GetFileName()
