@@ -168,15 +168,15 @@ public class DictPlayMethod
     
     public Model GetMethodModelByModuleId(DictModuleEnum md)
     {
-        Model md2 = null;
+        Model found = null;
         foreach (Model model in Dict.Values)
         {
             if (model.moduleId == (int)md) {
-                md2 = model;
+                found = model;
                 break;
             }
         }
-        return md2;
+        return found;
     }
     
     /// <summary>

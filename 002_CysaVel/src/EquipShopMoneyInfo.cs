@@ -17,10 +17,9 @@ public class EquipShopMoneyInfo : MonoBehaviour
     public void SetMoneyInfo(EquipShopMoneyInfo.Type type, string num)
     {
         this.m_numLab.text = num;
-        EquipShopMoneyInfo.Type type2 = type;
-        if (type2 != EquipShopMoneyInfo.Type.GOLD)
+        if (type != EquipShopMoneyInfo.Type.GOLD)
         {
-            if (type2 == EquipShopMoneyInfo.Type.EQUIP_FRAGMENT)
+            if (type == EquipShopMoneyInfo.Type.EQUIP_FRAGMENT)
             {
                 this.m_icon.spriteName = "pu_img_diandangling";
                 m_icon.atlas = m_common2;
