@@ -22,15 +22,15 @@ public class UIUnionPage : UITabTogglesPage
 
     private void InitTopTab()
     {
-        var gameObject = UITools.CreatObj("UI/Part/UITopBar/TopBar");
+        var topBarObj = UITools.CreatObj("UI/Part/UITopBar/TopBar");
         List<TopBar.TopType> topList = new List<TopBar.TopType>
         {
             TopBar.TopType.MONEY,
             TopBar.TopType.RUBY,
             TopBar.TopType.UnionCoin
         };
-        gameObject.GetComponent<TopBar>().Init(topList, 20f, TopBar.ShowType.NORMAL);
-        UITools.AddChildAutoDepth(gameObject, this.m_TopBar);
+        topBarObj.GetComponent<TopBar>().Init(topList, 20f, TopBar.ShowType.NORMAL);
+        UITools.AddChildAutoDepth(topBarObj, this.m_TopBar);
     }
 
     public void Init(UIUnionPage.ShowType type)
@@ -112,7 +112,7 @@ public class UIUnionPage : UITabTogglesPage
 
     public void OnLeftBtnClick()
     {
-        string text = this.SearchKey.value;
+        string searchKey = this.SearchKey.value;
         // Paging keeps the current search text, so the paging buttons move through the filtered
         // results.
         if (this.m_PageIndex > 1)
@@ -121,31 +121,31 @@ public class UIUnionPage : UITabTogglesPage
             // Turns the page number into a record offset. For example, page 3 gives (3 - 1) * 20 =
             // 40.
             int startNum = (this.m_PageIndex - 1) * 20;
-            UnionManager.Instance.OpenUnionListPage(text, startNum, 20, new LogicDelegate(this.OpenSearchPage), null);
+            UnionManager.Instance.OpenUnionListPage(searchKey, startNum, 20, new LogicDelegate(this.OpenSearchPage), null);
         }
     }
 
     public void OnRightBtnClick()
     {
-        string text = this.SearchKey.value;
+        string searchKey = this.SearchKey.value;
         // Stops at the last page. With m_TotalIndex at 0 before any result arrives, this button
         // does nothing.
         if (this.m_PageIndex < this.m_TotalIndex)
         {
             this.m_PageIndex++;
             int startNum = (this.m_PageIndex - 1) * 20;
-            UnionManager.Instance.OpenUnionListPage(text, startNum, 20, new LogicDelegate(this.OpenSearchPage), null);
+            UnionManager.Instance.OpenUnionListPage(searchKey, startNum, 20, new LogicDelegate(this.OpenSearchPage), null);
         }
     }
 
     public void OnClickSearchBtn()
     {
-        string text = this.SearchKey.value;
+        string searchKey = this.SearchKey.value;
         // Only a null key is rejected. An empty string is still sent as a search.
-        if (text != null)
+        if (searchKey != null)
         {
             this.m_PageIndex = 1;
-            UnionManager.Instance.OpenUnionListPage(text, 0, 20, new LogicDelegate(this.OpenSearchPage), null);
+            UnionManager.Instance.OpenUnionListPage(searchKey, 0, 20, new LogicDelegate(this.OpenSearchPage), null);
         }
     }
 
@@ -198,15 +198,15 @@ public class UIUnionPage : UITabTogglesPage
             UnionBaseInfoList info = extraObj as UnionBaseInfoList;
             if (info.isFastSuccess)
             {
-                SceneEvent_GrowTogic_GuildNameChange sceneEvent_GrowTogic_GuildNameChange = new SceneEvent_GrowTogic_GuildNameChange();
-                sceneEvent_GrowTogic_GuildNameChange.newGuildName = info.unionName;
-                sceneEvent_GrowTogic_GuildNameChange.oldGuildName = string.Empty;
-                SceneEventManager.SendEvent(sceneEvent_GrowTogic_GuildNameChange);
-                SceneEvent_GrowTogic_GuildPostChange sceneEvent_GrowTogic_GuildPostChange = new SceneEvent_GrowTogic_GuildPostChange();
-                sceneEvent_GrowTogic_GuildPostChange.newGuildPost = (int)DictUnionPositionNameEnum.BANGZHONG;
+                SceneEvent_GrowTogic_GuildNameChange nameEvent = new SceneEvent_GrowTogic_GuildNameChange();
+                nameEvent.newGuildName = info.unionName;
+                nameEvent.oldGuildName = string.Empty;
+                SceneEventManager.SendEvent(nameEvent);
+                SceneEvent_GrowTogic_GuildPostChange postEvent = new SceneEvent_GrowTogic_GuildPostChange();
+                postEvent.newGuildPost = (int)DictUnionPositionNameEnum.BANGZHONG;
                 // oldGuildPost 100 is the value this event uses for having had no guild before.
-                sceneEvent_GrowTogic_GuildPostChange.oldGuildPost = 100;
-                SceneEventManager.SendEvent(sceneEvent_GrowTogic_GuildPostChange);
+                postEvent.oldGuildPost = 100;
+                SceneEventManager.SendEvent(postEvent);
                 this.Close();
                 BoxManager.intance.CreatPopMsgBox(LanguageManager.Instance.GetText("union", "joinsuccess"));
                 UIPageManager.Instance.OpenPage("Union/UIUnionMainPage", string.Empty, true);
@@ -245,27 +245,27 @@ public class UIUnionPage : UITabTogglesPage
         List<UnionRankInfoData> list = info.rankInfoList;
         for (int i = 0; i < list.Count; i++)
         {
-            if (i > 19)
+            if (i > MAX_INIT_NUM - 1)
             {
                 this.ResetSearchScrollAndGrid();
                 this.m_loadCoroutine = base.StartCoroutine(this.SearchDelayToAdd(list, i));
                 break;
             }
-            GameObject gameObject = UnityEngine.Object.Instantiate<GameObject>(this.m_contentObj);
-            if (gameObject != null)
+            GameObject contentObj = UnityEngine.Object.Instantiate<GameObject>(this.m_contentObj);
+            if (contentObj != null)
             {
-                this.AddSearchToGrid(list[i], gameObject);
+                this.AddSearchToGrid(list[i], contentObj);
             }
         }
         this.ResetSearchScrollAndGrid();
     }
 
-    private void AddSearchToGrid(UnionRankInfoData list, GameObject contentObj)
+    private void AddSearchToGrid(UnionRankInfoData rankInfo, GameObject contentObj)
     {
         UITools.AddChildSafe(contentObj.gameObject, this.grid.gameObject);
         contentObj.SetActive(true);
         this.myUnionCell = contentObj.GetComponent<UIUnionCell>();
-        this.myUnionCell.SetDataInfo(list, new Void_Void(this.BackBtnClick));
+        this.myUnionCell.SetDataInfo(rankInfo, new Void_Void(this.BackBtnClick));
         this.contentList.Add(contentObj);
     }
 
@@ -295,7 +295,7 @@ public class UIUnionPage : UITabTogglesPage
                 this.contentList.Add(contentObj);
                 // For example, with 32 rows: 20 are built at once, then 5, 5 and 2 over later
                 // frames.
-                if (this.addCount >= 5)
+                if (this.addCount >= GROUP_LOAD_NUM)
                 {
                     this.addCount = 0;
                     this.ResetSearchScrollAndGrid();
@@ -320,15 +320,15 @@ public class UIUnionPage : UITabTogglesPage
             UnionBaseInfoList info = extraObj as UnionBaseInfoList;
             // The page stores baseList from the create result.
             this.m_baseInfoList = info.baseList;
-            SceneEvent_GrowTogic_GuildNameChange sceneEvent_GrowTogic_GuildNameChange = new SceneEvent_GrowTogic_GuildNameChange();
-            sceneEvent_GrowTogic_GuildNameChange.newGuildName = info.unionName;
-            sceneEvent_GrowTogic_GuildNameChange.oldGuildName = string.Empty;
-            SceneEventManager.SendEvent(sceneEvent_GrowTogic_GuildNameChange);
-            SceneEvent_GrowTogic_GuildPostChange sceneEvent_GrowTogic_GuildPostChange = new SceneEvent_GrowTogic_GuildPostChange();
+            SceneEvent_GrowTogic_GuildNameChange nameEvent = new SceneEvent_GrowTogic_GuildNameChange();
+            nameEvent.newGuildName = info.unionName;
+            nameEvent.oldGuildName = string.Empty;
+            SceneEventManager.SendEvent(nameEvent);
+            SceneEvent_GrowTogic_GuildPostChange postEvent = new SceneEvent_GrowTogic_GuildPostChange();
             // The creator's post goes from 100 (no guild) to LEADER.
-            sceneEvent_GrowTogic_GuildPostChange.newGuildPost = (int)DictUnionPositionNameEnum.BANGZHU;
-            sceneEvent_GrowTogic_GuildPostChange.oldGuildPost = 100;
-            SceneEventManager.SendEvent(sceneEvent_GrowTogic_GuildPostChange);
+            postEvent.newGuildPost = (int)DictUnionPositionNameEnum.BANGZHU;
+            postEvent.oldGuildPost = 100;
+            SceneEventManager.SendEvent(postEvent);
             this.Close();
             UnionManager.Instance.GetUnionInfo(new LogicDelegate(this.GetBaseInfoCallBack), null);
             UIPageManager.Instance.OpenPage("Union/UIUnionMainPage", string.Empty, true);
@@ -342,11 +342,11 @@ public class UIUnionPage : UITabTogglesPage
 
     private void CleanRight()
     {
-        foreach (GameObject gameObject in this.contentList)
+        foreach (GameObject contentObj in this.contentList)
         {
             // DestroyImmediate removes rows in the same frame, so the grid does not lay out stale
             // rows alongside new ones.
-            UnityEngine.Object.DestroyImmediate(gameObject.gameObject);
+            UnityEngine.Object.DestroyImmediate(contentObj.gameObject);
         }
         this.contentList.Clear();
     }
@@ -417,7 +417,7 @@ public class UIUnionPage : UITabTogglesPage
 
     public UILabel m_PageLab;
 
-    private const int MAX_INIT_NUM = 0x14;
+    private const int MAX_INIT_NUM = 20;
 
     private const int GROUP_LOAD_NUM = 5;
 
