@@ -39,8 +39,7 @@ public class DictTalismanSkinLib
         /// </summary>
         public virtual Model Clone()
         {
-            var ret = MemberwiseClone() as Model;
-            return ret;
+            return MemberwiseClone() as Model;
         }
     }
     

@@ -30,8 +30,7 @@ public class DictTaskAnim
         /// </summary>
         public virtual Model Clone()
         {
-            var ret = MemberwiseClone() as Model;
-            return ret;
+            return MemberwiseClone() as Model;
         }
     }
     

@@ -45,8 +45,7 @@ public class DictTaskBase
         /// </summary>
         public virtual Model Clone()
         {
-            var ret = MemberwiseClone() as Model;
-            return ret;
+            return MemberwiseClone() as Model;
         }
     }
     

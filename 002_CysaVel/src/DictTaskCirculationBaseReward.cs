@@ -34,8 +34,7 @@ public class DictTaskCirculationBaseReward
         /// </summary>
         public virtual Model Clone()
         {
-            var ret = MemberwiseClone() as Model;
-            return ret;
+            return MemberwiseClone() as Model;
         }
     }
     

@@ -34,8 +34,7 @@ public class DictTaskCirculationSectionReward
         /// </summary>
         public virtual Model Clone()
         {
-            var ret = MemberwiseClone() as Model;
-            return ret;
+            return MemberwiseClone() as Model;
         }
     }
     
