@@ -110,17 +110,17 @@ namespace CysaVel.UI
         /// </summary>
         private void CreateTopBar()
         {
-            List<TopBar.TopType> list;
+            List<TopBar.TopType> topTypes;
             GameObject targetObj = UITools.CreatObj("UI/Part/UITopBar/PageTopBar");
-            PageTopBar component = targetObj.GetComponent<PageTopBar>();
-            component.Init("guojia_img_01", this, new Void_Void(this.Close), new Void_Void(this.ClosePagesRetainBottom), null);
+            PageTopBar pageTopBar = targetObj.GetComponent<PageTopBar>();
+            pageTopBar.Init("guojia_img_01", this, new Void_Void(this.Close), new Void_Void(this.ClosePagesRetainBottom), null);
             UITools.AddChild(targetObj, this.widget);
-            component.SetAnchorByParent();
-            GameObject obj3 = UITools.CreatObj("UI/Part/UITopBar/TopBar");
-            (list = new List<TopBar.TopType>()).Add(TopBar.TopType.MONEY);
-            list.Add(TopBar.TopType.RUBY);
-            obj3.GetComponent<TopBar>().Init(list, 20f, TopBar.ShowType.NORMAL);
-            UITools.AddChildAutoDepth(obj3, component.m_topbarRoot);
+            pageTopBar.SetAnchorByParent();
+            GameObject topBarObj = UITools.CreatObj("UI/Part/UITopBar/TopBar");
+            (topTypes = new List<TopBar.TopType>()).Add(TopBar.TopType.MONEY);
+            topTypes.Add(TopBar.TopType.RUBY);
+            topBarObj.GetComponent<TopBar>().Init(topTypes, 20f, TopBar.ShowType.NORMAL);
+            UITools.AddChildAutoDepth(topBarObj, pageTopBar.m_topbarRoot);
         }
 
         private void Init()
@@ -167,33 +167,33 @@ namespace CysaVel.UI
         {
             UITools.CleanParentChlid(this.m_grid.gameObject);
             UITools.CleanParentChlid(this.m_kingWg.gameObject);
-            GameObject obj2 = UITools.CreatObj("UI/Pages/CountryBattle/UIOfficialBtnCell");
-            if (obj2)
+            GameObject kingCellObj = UITools.CreatObj("UI/Pages/CountryBattle/UIOfficialBtnCell");
+            if (kingCellObj)
             {
-                UIOfficialBtnCell component = obj2.GetComponent<UIOfficialBtnCell>();
+                UIOfficialBtnCell kingCell = kingCellObj.GetComponent<UIOfficialBtnCell>();
                 // Any country other than Jin, Liang included, gets the QIWANG king cell.
                 if (this.m_CountryInfo.CountryType == DictCountryEnum.Jin)
                 {
-                    component.Init(DictCountryTitleEnum.JINWANG);
+                    kingCell.Init(DictCountryTitleEnum.JINWANG);
                 }
                 else
                 {
-                    component.Init(DictCountryTitleEnum.QIWANG);
+                    kingCell.Init(DictCountryTitleEnum.QIWANG);
                 }
             }
-            UITools.AddChildAutoDepth(obj2, this.m_kingWg);
+            UITools.AddChildAutoDepth(kingCellObj, this.m_kingWg);
             // Fills the grid with the four title values 1 to 4 of DictCountryTitleEnum.
             for (int i = 1; i <= 4; i++)
             {
-                GameObject obj3 = UITools.CreatObj("UI/Pages/CountryBattle/UIOfficialBtnCell");
-                if (obj3)
+                GameObject cellObj = UITools.CreatObj("UI/Pages/CountryBattle/UIOfficialBtnCell");
+                if (cellObj)
                 {
-                    UIOfficialBtnCell component = obj3.GetComponent<UIOfficialBtnCell>();
-                    component.Init((DictCountryTitleEnum) i);
+                    UIOfficialBtnCell cell = cellObj.GetComponent<UIOfficialBtnCell>();
+                    cell.Init((DictCountryTitleEnum) i);
                 }
                 // Lets a drag that starts on a cell scroll the grid's scroll view.
-                obj3.AddComponent<UIDragScrollView>();
-                UITools.AddChild(obj3, this.m_grid.gameObject);
+                cellObj.AddComponent<UIDragScrollView>();
+                UITools.AddChild(cellObj, this.m_grid.gameObject);
             }
             // Repositions now, so the cells just added are laid out this frame rather than at the
             // grid's next update.
@@ -254,11 +254,11 @@ namespace CysaVel.UI
                 isVoted = (CountryManager.Instance.CurCountryInfo.CurCountryState as CountryState_Participant).IsVoted;
                 isSigned = (CountryManager.Instance.CurCountryInfo.CurCountryState as CountryState_Participant).IsSigned;
                 bool enable = (this.m_CountryInfo.CurCountryState.StateType == CountryStateType.Participanting) && !isVoted;
-                bool flag2 = (this.m_CountryInfo.CurCountryState.StateType == CountryStateType.Participanting) && !isSigned;
+                bool canSignUp = (this.m_CountryInfo.CurCountryState.StateType == CountryStateType.Participanting) && !isSigned;
                 this.m_voteBtn.enabled = true;
-                this.m_signUpBtn.enabled = flag2;
+                this.m_signUpBtn.enabled = canSignUp;
                 UITools.GrayObj(this.m_voteBtn.gameObject, false);
-                UITools.GrayObj(this.m_signUpBtn.gameObject, !flag2);
+                UITools.GrayObj(this.m_signUpBtn.gameObject, !canSignUp);
             }
             else
             {
@@ -379,13 +379,13 @@ namespace CysaVel.UI
             if (errorCode == 0)
             {
                 List<CountryKingCadidate> kingCadidateList = extraObj as List<CountryKingCadidate>;
-                int num = (int) this.m_CountryInfo.CurCountryState.StateType;
-                string strOption = "CountryState=" + num.ToString();
+                int stateValue = (int) this.m_CountryInfo.CurCountryState.StateType;
+                string strOption = "CountryState=" + stateValue.ToString();
                 UIPage page = UIPageManager.Instance.OpenPage("CountryBattle/UICountryVotePage", strOption, true);
                 if (page)
                 {
-                    UICountryVotePage page2 = page as UICountryVotePage;
-                    page2.Init(kingCadidateList);
+                    UICountryVotePage votePage = page as UICountryVotePage;
+                    votePage.Init(kingCadidateList);
                 }
             }
         }
@@ -424,18 +424,18 @@ namespace CysaVel.UI
         {
             if (UserManager.Instance.CurPlayerLevel < ConfigManager.Instance.DictConfigValueToInt(DictCommonConfigEnum.CountrySignPlayerLevelLimit))
             {
-                int num = ConfigManager.Instance.DictConfigValueToInt(DictCommonConfigEnum.CountrySignPlayerLevelLimit);
-                string msg = string.Format(LanguageManager.Instance.GetText("country", "levelToIndexCanSign"), num);
+                int levelLimit = ConfigManager.Instance.DictConfigValueToInt(DictCommonConfigEnum.CountrySignPlayerLevelLimit);
+                string msg = string.Format(LanguageManager.Instance.GetText("country", "levelToIndexCanSign"), levelLimit);
                 string leftBtnTxt = LanguageManager.Instance.GetText("common", "OKSpace");
                 BoxManager.intance.CreateOneBtnTipBox(leftBtnTxt, string.Empty, msg, NGUIText.Alignment.Center);
             }
             else
             {
-                string str2 = LanguageManager.Instance.GetText("country", "signUpCostRuby");
-                string str3 = CountryManager.Instance.GetSignCostRuby().ToString();
-                string str4 = LanguageManager.Instance.GetText("country", "isSignUp");
-                string str5 = LanguageManager.Instance.GetText("common", "notice");
-                BoxManager.intance.CreatNeedEcomTwoBtnBox(str2, ShowEconomyEnum.Ruby, str3, str4, new BoxManager.BoxDel(this.OnSignUp), str5, string.Empty, string.Empty, string.Empty, false);
+                string needTitle = LanguageManager.Instance.GetText("country", "signUpCostRuby");
+                string needCount = CountryManager.Instance.GetSignCostRuby().ToString();
+                string desc = LanguageManager.Instance.GetText("country", "isSignUp");
+                string title = LanguageManager.Instance.GetText("common", "notice");
+                BoxManager.intance.CreatNeedEcomTwoBtnBox(needTitle, ShowEconomyEnum.Ruby, needCount, desc, new BoxManager.BoxDel(this.OnSignUp), title, string.Empty, string.Empty, string.Empty, false);
             }
         }
 
@@ -477,11 +477,11 @@ namespace CysaVel.UI
                 UIPage iPage = UIPageManager.Instance.OpenPage("CountryBattle/UICountryLogPage", string.Empty, true);
                 if (iPage != null)
                 {
-                    UICountryLogPage component = iPage.GetComponent<UICountryLogPage>();
-                    if (component != null)
+                    UICountryLogPage logPage = iPage.GetComponent<UICountryLogPage>();
+                    if (logPage != null)
                     {
                         List<CountryHistoryLog> logs = extraObj as List<CountryHistoryLog>;
-                        component.Init(logs);
+                        logPage.Init(logs);
                     }
                 }
             }
@@ -489,9 +489,9 @@ namespace CysaVel.UI
 
         private void OnReceiveCountryWarInfo(object ipacket)
         {
-            SCCountryWarInfo info2 = ipacket as SCCountryWarInfo;
+            SCCountryWarInfo warInfo = ipacket as SCCountryWarInfo;
             UIGuoZhanInfosPage page = UIPageManager.Instance.OpenPage("GuoZhan/UIGuoZhanInfosPage", string.Empty, true) as UIGuoZhanInfosPage;
-            page.Init(info2);
+            page.Init(warInfo);
         }
 
         public enum CountryShowType
