@@ -80,9 +80,9 @@ namespace CysaVel.UI
                     Hero hero = heros[this.m_Candiate.CurUser.CaptainHeroId];
                     if (hero != null)
                     {
-                        HeroIcon component = IconFact.CreateHeroIcon(hero, new HeroIcon.ClickCallBack(this.OnClickHero));
-                        UITools.AddChildAutoDepth(component.gameObject, this.m_PlayerWg);
-                        component.SetSize(60f, 60f);
+                        HeroIcon heroIcon = IconFact.CreateHeroIcon(hero, new HeroIcon.ClickCallBack(this.OnClickHero));
+                        UITools.AddChildAutoDepth(heroIcon.gameObject, this.m_PlayerWg);
+                        heroIcon.SetSize(60f, 60f);
                     }
                     this.m_PlayerName.text = this.m_Candiate.CurUser.Name;
                     this.m_UnionNameLb.text = this.m_Candiate.CurUser.UnionName;
@@ -116,22 +116,22 @@ namespace CysaVel.UI
         public void OnClickVote()
         {
             string txt;
-            string text1;
-            int num;
+            string cadidateCost;
+            int levelLimit;
             string str2;
             string str3;
-            string str7;
-            string str9;
-            string str10;
+            string voteDesc;
+            string costTitle;
+            string noticeTitle;
             if (!ModuleManager.Instance.IsModuleOnOrOff(DictOnoffEnum.CountryVoteIconOnOff))
             {
                 if (CountryManager.Instance.GetVoteCostRuby() > 0)
                 {
-                    str7 = LanguageManager.Instance.GetText("country", "isVoteKing");
-                    string str8 = CountryManager.Instance.GetVoteCostRuby().ToString();
-                    str9 = LanguageManager.Instance.GetText("country", "voteKingCostRuby");
-                    str10 = LanguageManager.Instance.GetText("common", "notice");
-                    BoxManager.intance.CreatNeedEcomTwoBtnBox(str9, ShowEconomyEnum.Ruby, str8, str7, new BoxManager.BoxDel(this.OnVote), str10, string.Empty, string.Empty, string.Empty, false);
+                    voteDesc = LanguageManager.Instance.GetText("country", "isVoteKing");
+                    string voteCost = CountryManager.Instance.GetVoteCostRuby().ToString();
+                    costTitle = LanguageManager.Instance.GetText("country", "voteKingCostRuby");
+                    noticeTitle = LanguageManager.Instance.GetText("common", "notice");
+                    BoxManager.intance.CreatNeedEcomTwoBtnBox(costTitle, ShowEconomyEnum.Ruby, voteCost, voteDesc, new BoxManager.BoxDel(this.OnVote), noticeTitle, string.Empty, string.Empty, string.Empty, false);
                 }
                 else if (UserManager.Instance.CurPlayerLevel >= ConfigManager.Instance.DictConfigValueToInt(DictCommonConfigEnum.CountrySignPlayerLevelLimit))
                 {
@@ -139,10 +139,10 @@ namespace CysaVel.UI
                 }
                 else
                 {
-                    int num2 = ConfigManager.Instance.DictConfigValueToInt(DictCommonConfigEnum.CountrySignPlayerLevelLimit);
-                    string str17 = string.Format(LanguageManager.Instance.GetText("country", "voteNeedPlayerLevel"), num2);
-                    string text6 = LanguageManager.Instance.GetText("common", "OKSpace");
-                    BoxManager.intance.CreateOneBtnTipBox(text6, string.Empty, str17, NGUIText.Alignment.Center);
+                    int minLevel = ConfigManager.Instance.DictConfigValueToInt(DictCommonConfigEnum.CountrySignPlayerLevelLimit);
+                    string levelTip = string.Format(LanguageManager.Instance.GetText("country", "voteNeedPlayerLevel"), minLevel);
+                    string okText = LanguageManager.Instance.GetText("common", "OKSpace");
+                    BoxManager.intance.CreateOneBtnTipBox(okText, string.Empty, levelTip, NGUIText.Alignment.Center);
                 }
             }
             else if (UserManager.Instance.CurPlayerLevel >= ConfigManager.Instance.DictConfigValueToInt(DictCommonConfigEnum.CountrySignPlayerLevelLimit))
@@ -154,16 +154,16 @@ namespace CysaVel.UI
                 else
                 {
                     txt = LanguageManager.Instance.GetText("country", "isVoteKing");
-                    text1 = CountryManager.Instance.CurCountryInfo.CadidateCost.ToString();
+                    cadidateCost = CountryManager.Instance.CurCountryInfo.CadidateCost.ToString();
                     str2 = LanguageManager.Instance.GetText("country", "voteKingCostRuby");
                     str3 = LanguageManager.Instance.GetText("common", "notice");
-                    BoxManager.intance.CreatNeedEcomTwoBtnBox(str2, ShowEconomyEnum.Ruby, text1, txt, new BoxManager.BoxDel(this.OnVote), str3, string.Empty, string.Empty, string.Empty, false);
+                    BoxManager.intance.CreatNeedEcomTwoBtnBox(str2, ShowEconomyEnum.Ruby, cadidateCost, txt, new BoxManager.BoxDel(this.OnVote), str3, string.Empty, string.Empty, string.Empty, false);
                 }
             }
             else
             {
-                num = ConfigManager.Instance.DictConfigValueToInt(DictCommonConfigEnum.CountrySignPlayerLevelLimit);
-                str2 = string.Format(LanguageManager.Instance.GetText("country", "voteNeedPlayerLevel"), num);
+                levelLimit = ConfigManager.Instance.DictConfigValueToInt(DictCommonConfigEnum.CountrySignPlayerLevelLimit);
+                str2 = string.Format(LanguageManager.Instance.GetText("country", "voteNeedPlayerLevel"), levelLimit);
                 str3 = LanguageManager.Instance.GetText("common", "OKSpace");
                 BoxManager.intance.CreateOneBtnTipBox(str3, string.Empty, str2, NGUIText.Alignment.Center);
             }
@@ -181,8 +181,8 @@ namespace CysaVel.UI
                 UIPage page = UIPageManager.Instance.GetPage("CountryBattle/UICountryVotePage");
                 if (page)
                 {
-                    UICountryVotePage page2 = page as UICountryVotePage;
-                    page2.RreshData(cadidates);
+                    UICountryVotePage votePage = page as UICountryVotePage;
+                    votePage.RreshData(cadidates);
                 }
             }
         }
@@ -193,7 +193,7 @@ namespace CysaVel.UI
             {
                 // The reply body is cast without a check, so a body of another type throws
                 // InvalidCastException.
-                SCGetPlayerDetailInfoMessage sCPacket = (SCGetPlayerDetailInfoMessage) receiveData.GetPacketBody(30011);
+                SCGetPlayerDetailInfoMessage sCPacket = (SCGetPlayerDetailInfoMessage) receiveData.GetPacketBody(OpDefine.SCGetPlayerDetailInfoMessage);
                 UIPlayerInfoPage page = UIPageManager.Instance.OpenPage("PlayerInfo/UIPlayerInfoPage", string.Empty, true) as UIPlayerInfoPage;
                 page.FreshData(sCPacket);
             }
@@ -206,7 +206,7 @@ namespace CysaVel.UI
         {
             CSGetPlayerDetailInfoMessage message = new CSGetPlayerDetailInfoMessage();
             message.playerId = this.m_Candiate.CurUser.Uid;
-            NetManager.Instance.SendHttp(0x753a, message, new HttpHandler(this.ReceiveGetPlayerDetailInfoMessage), null, true, true, 2);
+            NetManager.Instance.SendHttp(OpDefine.CSGetPlayerDetailInfoMessage, message, new HttpHandler(this.ReceiveGetPlayerDetailInfoMessage), null, true, true, 2);
         }
     }
 }
