@@ -20,7 +20,7 @@ namespace CysaVel.UI
 
         private void InitPage()
         {
-            string[] array = new string[]
+            string[] labelKeys = new string[]
             {
                 "inputExchangeCode",
                 "exchangeRule",
@@ -29,8 +29,8 @@ namespace CysaVel.UI
             };
             for (int i = 0; i < this.m_fixLabels.Count; i++)
             {
-                UILabel uILabel = this.m_fixLabels[i];
-                uILabel.text = LanguageManager.Instance.GetText("SetUp", array[i]);
+                UILabel label = this.m_fixLabels[i];
+                label.text = LanguageManager.Instance.GetText("SetUp", labelKeys[i]);
             }
         }
 
@@ -44,7 +44,7 @@ namespace CysaVel.UI
                 cSUseCDKey.channel = PlatformSDK.Instance.PlatformId;
                 // Request id 56702 is paired with the reply body read as 56703 in
                 // OnUseCDKeyCallback; both must change together.
-                NetManager.Instance.SendHttp(56702, cSUseCDKey, new HttpHandler(this.OnUseCDKeyCallback), null, true, true, 2);
+                NetManager.Instance.SendHttp(OpDefine.CSUseCDKey, cSUseCDKey, new HttpHandler(this.OnUseCDKeyCallback), null, true, true, 2);
             }
             else
             {
@@ -60,7 +60,7 @@ namespace CysaVel.UI
                 // The input is cleared on any reply that arrives, whether or not the server
                 // accepted the code.
                 this.m_input.value = string.Empty;
-                SCUseCDKey sCUseCDKey = (SCUseCDKey)receiveData.GetPacketBody(56703);
+                SCUseCDKey sCUseCDKey = (SCUseCDKey)receiveData.GetPacketBody(OpDefine.SCUseCDKey);
                 if (sCUseCDKey.isSuccess)
                 {
                     BoxManager.intance.CreatPopMsgBox(LanguageManager.Instance.GetText("SetUp", "exchangeSuc"));

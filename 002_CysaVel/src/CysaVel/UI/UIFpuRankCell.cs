@@ -92,7 +92,7 @@ namespace CysaVel.UI
             csMsg.playerId = m_playerInfo.CurPlayer.Uid;
             // Message 30010 is answered with body 30011, which is read in
             // ReceiveGetPlayerDetailInfoMessage.
-            NetManager.Instance.SendHttp(30010, csMsg, ReceiveGetPlayerDetailInfoMessage, null, true, true, 2);
+            NetManager.Instance.SendHttp(OpDefine.CSGetPlayerDetailInfoMessage, csMsg, ReceiveGetPlayerDetailInfoMessage, null, true, true, 2);
         }
 
         // # 收到其他玩家详细信息
@@ -101,7 +101,7 @@ namespace CysaVel.UI
             if (!bSuccess)
                 return;
 
-            SCGetPlayerDetailInfoMessage msg = (SCGetPlayerDetailInfoMessage)receiveData.GetPacketBody(30011);
+            SCGetPlayerDetailInfoMessage msg = (SCGetPlayerDetailInfoMessage)receiveData.GetPacketBody(OpDefine.SCGetPlayerDetailInfoMessage);
             var page = UIPageManager.Instance.OpenPage("PlayerInfo/UIPlayerInfoPage") as UIPlayerInfoPage;
             page.FreshData(msg);
         }
