@@ -46,9 +46,9 @@ namespace CysaVel.UI
         {
             this.m_loginState = loginState;
             this.m_latelyLoginServer.text = LanguageManager.Instance.GetText("login", "latelyLoginServer");
-            for (int num = 0; num < this.m_serverStateWords.Count; num++)
+            for (int i = 0; i < this.m_serverStateWords.Count; i++)
             {
-                this.m_serverStateWords[num].text = LanguageManager.Instance.GetText("login", "serverStateWord" + (num + 1).ToString());
+                this.m_serverStateWords[i].text = LanguageManager.Instance.GetText("login", "serverStateWord" + (i + 1).ToString());
             }
             long lastestServerId = this.m_loginState.GetLastestServerId();
             Server server = this.m_loginState.GetServer(lastestServerId);
@@ -68,41 +68,41 @@ namespace CysaVel.UI
             }
             int maxServerId = this.m_loginState.GetMaxServerId();
             // Group count rounds up: a highest id of 25 gives 3 groups, 1-10, 11-20 and 21-30.
-            int num3 = maxServerId / this.GROUP_MAX_NUM;
+            int groupCount = maxServerId / this.GROUP_MAX_NUM;
             if ((maxServerId % this.GROUP_MAX_NUM) > 0)
             {
-                num3++;
+                groupCount++;
             }
             this.ClearGrid(this.m_leftGrid);
-            string str2 = LanguageManager.Instance.GetText("login", "serverNum");
+            string serverNumText = LanguageManager.Instance.GetText("login", "serverNum");
             GameObject selected = null;
             // Tabs are built from the highest group down, so the newest group is first and
             // selected.
-            for (int i = num3 - 1; i >= 0; i--)
+            for (int i = groupCount - 1; i >= 0; i--)
             {
-                int num5 = (i * this.GROUP_MAX_NUM) + 1;
-                int num6 = (i * this.GROUP_MAX_NUM) + this.GROUP_MAX_NUM;
-                if (this.m_loginState.IsHaveServer(num5, num6))
+                int firstId = (i * this.GROUP_MAX_NUM) + 1;
+                int lastId = (i * this.GROUP_MAX_NUM) + this.GROUP_MAX_NUM;
+                if (this.m_loginState.IsHaveServer(firstId, lastId))
                 {
-                    GameObject obj2 = UITools.CreatObj(this.m_leftTabPref);
-                    obj2.SetActive(true);
-                    obj2.AddComponent<UIDragScrollView>().scrollView = this.m_leftScrollView;
-                    obj2.GetComponent<UILoginServerBtn>().SetServerIndex(num5.ToString() + " - " + num6.ToString() + str2);
+                    GameObject tabObj = UITools.CreatObj(this.m_leftTabPref);
+                    tabObj.SetActive(true);
+                    tabObj.AddComponent<UIDragScrollView>().scrollView = this.m_leftScrollView;
+                    tabObj.GetComponent<UILoginServerBtn>().SetServerIndex(firstId.ToString() + " - " + lastId.ToString() + serverNumText);
                     if (Main.GetCurLangueTypeIsSame(Main.VersionLangueType._VN))
                     {
-                        obj2.GetComponent<UILoginServerBtn>().SetServerIndex("S" + num5.ToString() + " - S" + num6.ToString());
+                        tabObj.GetComponent<UILoginServerBtn>().SetServerIndex("S" + firstId.ToString() + " - S" + lastId.ToString());
                     }
-                    UIEventListener.Get(obj2).onClick += new UIEventListener.VoidDelegate(this.OnTogglesChange);
-                    obj2.GetComponent<UIToggle>().group = base.gameObject.GetInstanceID();
+                    UIEventListener.Get(tabObj).onClick += new UIEventListener.VoidDelegate(this.OnTogglesChange);
+                    tabObj.GetComponent<UIToggle>().group = base.gameObject.GetInstanceID();
                     // The tab name holds the group index that OnTogglesChange parses back.
-                    obj2.name = i.ToString();
-                    obj2.GetComponent<UIToggle>().value = selected == null;
+                    tabObj.name = i.ToString();
+                    tabObj.GetComponent<UIToggle>().value = selected == null;
                     if (selected == null)
                     {
-                        selected = obj2;
+                        selected = tabObj;
                     }
-                    this.m_leftGrid.AddChild(obj2.transform);
-                    obj2.transform.localScale = Vector3.one;
+                    this.m_leftGrid.AddChild(tabObj.transform);
+                    tabObj.transform.localScale = Vector3.one;
                 }
             }
             // If no group has servers, selected stays null and this throws.
@@ -120,7 +120,7 @@ namespace CysaVel.UI
         {
             this.ClearGrid(this.m_rightGrid);
             int index = int.Parse(go.name);
-            string str = LanguageManager.Instance.GetText("login", "serverNum");
+            string serverNumText = LanguageManager.Instance.GetText("login", "serverNum");
             for (int i = 0; i < this.GROUP_MAX_NUM; i++)
             {
                 // Group index 2 covers server ids 21 to 30; several servers can share one id.
@@ -128,21 +128,21 @@ namespace CysaVel.UI
                 List<Server> serversByServerId = this.m_loginState.GetServersByServerId(serverId);
                 foreach (Server server in serversByServerId)
                 {
-                    GameObject obj2 = UITools.CreatObj(this.m_RightBtnPref);
-                    obj2.SetActive(true);
+                    GameObject btnObj = UITools.CreatObj(this.m_RightBtnPref);
+                    btnObj.SetActive(true);
                     // The button name holds the global id for OnServerBtnClick to read back.
-                    obj2.name = server.GlobalId.ToString();
-                    UIEventListener.Get(obj2).onClick += new UIEventListener.VoidDelegate(this.OnServerBtnClick);
-                    UILoginServerBtn component = obj2.GetComponent<UILoginServerBtn>();
-                    component.SetServerIndex(server.DisplayServerId.ToString() + str);
+                    btnObj.name = server.GlobalId.ToString();
+                    UIEventListener.Get(btnObj).onClick += new UIEventListener.VoidDelegate(this.OnServerBtnClick);
+                    UILoginServerBtn serverBtn = btnObj.GetComponent<UILoginServerBtn>();
+                    serverBtn.SetServerIndex(server.DisplayServerId.ToString() + serverNumText);
                     if (Main.GetCurLangueTypeIsSame(Main.VersionLangueType._VN))
                     {
-                        component.SetServerIndex("S" + server.DisplayServerId.ToString());
+                        serverBtn.SetServerIndex("S" + server.DisplayServerId.ToString());
                     }
-                    component.SetServerName(server.ServerName);
-                    this.m_rightGrid.AddChild(obj2.transform);
-                    obj2.transform.localScale = Vector3.one;
-                    component.SetStateMark((int) server.State);
+                    serverBtn.SetServerName(server.ServerName);
+                    this.m_rightGrid.AddChild(btnObj.transform);
+                    btnObj.transform.localScale = Vector3.one;
+                    serverBtn.SetStateMark((int) server.State);
                 }
             }
         }
@@ -161,7 +161,7 @@ namespace CysaVel.UI
                 this.m_latelyRoot.SetActive(false);
             }
             this.ClearGrid(this.m_latelyGrid);
-            string str = LanguageManager.Instance.GetText("login", "serverNum");
+            string serverNumText = LanguageManager.Instance.GetText("login", "serverNum");
             List<LastestServer> lastestServers = this.m_loginState.LastestServers;
             // Walks from the end of the list, skipping the last-used server already shown at the
             // top.
@@ -169,19 +169,19 @@ namespace CysaVel.UI
             {
                 if (lastestServers[i].ServerGlobalId != this.m_loginState.GetLastestServerId())
                 {
-                    GameObject obj2 = UITools.CreatObj(this.m_latelyItemPref);
-                    obj2.SetActive(true);
+                    GameObject itemObj = UITools.CreatObj(this.m_latelyItemPref);
+                    itemObj.SetActive(true);
                     // Assumes each recent server id is still known; a null server would throw
                     // here.
                     Server server = this.m_loginState.GetServer(lastestServers[i].ServerGlobalId);
-                    UILoginServerBtn component = obj2.GetComponent<UILoginServerBtn>();
-                    obj2.name = server.GlobalId.ToString();
-                    component.SetServerIndex(server.DisplayServerId.ToString() + str);
-                    component.SetServerName(server.ServerName);
-                    component.SetLoginTime(lastestServers[i].LastLoginDesc);
-                    obj2.AddComponent<UIDragScrollView>().scrollView = this.m_latelyScrollView;
-                    UIEventListener.Get(obj2).onClick = new UIEventListener.VoidDelegate(this.OnServerBtnClick);
-                    UITools.AddChild(obj2, this.m_latelyGrid.gameObject);
+                    UILoginServerBtn serverBtn = itemObj.GetComponent<UILoginServerBtn>();
+                    itemObj.name = server.GlobalId.ToString();
+                    serverBtn.SetServerIndex(server.DisplayServerId.ToString() + serverNumText);
+                    serverBtn.SetServerName(server.ServerName);
+                    serverBtn.SetLoginTime(lastestServers[i].LastLoginDesc);
+                    itemObj.AddComponent<UIDragScrollView>().scrollView = this.m_latelyScrollView;
+                    UIEventListener.Get(itemObj).onClick = new UIEventListener.VoidDelegate(this.OnServerBtnClick);
+                    UITools.AddChild(itemObj, this.m_latelyGrid.gameObject);
                 }
             }
         }
