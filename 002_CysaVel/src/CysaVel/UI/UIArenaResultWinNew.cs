@@ -77,11 +77,11 @@ namespace CysaVel.UI
 		/// </summary>
 		private void MoveRank()
 		{
-			float num = -139f;
-			this.m_rankWord.transform.localPosition = new Vector3(this.m_rankWord.transform.localPosition.x + num, this.m_rankWord.transform.localPosition.y, this.m_rankWord.transform.localPosition.z);
-			this.m_rankNum.transform.localPosition = new Vector3(this.m_rankNum.transform.localPosition.x + num, this.m_rankNum.transform.localPosition.y, this.m_rankNum.transform.localPosition.z);
-			this.m_rankAddNum.transform.localPosition = new Vector3(this.m_rankAddNum.transform.localPosition.x + num, this.m_rankAddNum.transform.localPosition.y, this.m_rankAddNum.transform.localPosition.z);
-			this.m_sign.transform.localPosition = new Vector3(this.m_sign.transform.localPosition.x + num, this.m_sign.transform.localPosition.y, this.m_sign.transform.localPosition.z);
+			float offsetX = -139f;
+			this.m_rankWord.transform.localPosition = new Vector3(this.m_rankWord.transform.localPosition.x + offsetX, this.m_rankWord.transform.localPosition.y, this.m_rankWord.transform.localPosition.z);
+			this.m_rankNum.transform.localPosition = new Vector3(this.m_rankNum.transform.localPosition.x + offsetX, this.m_rankNum.transform.localPosition.y, this.m_rankNum.transform.localPosition.z);
+			this.m_rankAddNum.transform.localPosition = new Vector3(this.m_rankAddNum.transform.localPosition.x + offsetX, this.m_rankAddNum.transform.localPosition.y, this.m_rankAddNum.transform.localPosition.z);
+			this.m_sign.transform.localPosition = new Vector3(this.m_sign.transform.localPosition.x + offsetX, this.m_sign.transform.localPosition.y, this.m_sign.transform.localPosition.z);
 		}
 
 		private void SetModel()
@@ -90,26 +90,26 @@ namespace CysaVel.UI
 			// from the team list.
 			this.victoryId = SceneManager.Instance.m_battleEngine.mainPlayerHero.heroId;
 			Hero hero = HeroManager.Instance.GetHero(this.victoryId);
-			GameObject gameObject = EquipChangeMgr.Clone().CreateHeroActor(hero, this.m_modelAnchor, true, null);
-			UITools.SetLayer(gameObject, "UIModel", true);
-			gameObject.transform.localRotation = Quaternion.identity;
-			gameObject.transform.localPosition = Vector3.zero;
+			GameObject heroObj = EquipChangeMgr.Clone().CreateHeroActor(hero, this.m_modelAnchor, true, null);
+			UITools.SetLayer(heroObj, "UIModel", true);
+			heroObj.transform.localRotation = Quaternion.identity;
+			heroObj.transform.localPosition = Vector3.zero;
 			global::DictHero.Model model = DictDataManager.Instance.dictHero.GetModel(hero.Id);
 			// The per-hero UI scale from the dictionary multiplies the actor's current scale.
 			// After that, the shared result-use scale and position helper runs on top of it.
-			Vector3 vector = gameObject.transform.localScale * (float)model.scaleInUI;
-			gameObject.transform.localScale = vector;
-			UICommon.SetHeroModelScaleAndPos(gameObject, hero.Id, Hero.HeroModelUseType.Result);
-			UITools.FixMaterialBug(gameObject);
+			Vector3 scale = heroObj.transform.localScale * model.scaleInUI;
+			heroObj.transform.localScale = scale;
+			UICommon.SetHeroModelScaleAndPos(heroObj, hero.Id, Hero.HeroModelUseType.Result);
+			UITools.FixMaterialBug(heroObj);
 			// Plays the victory clip once and then returns to a looping idle, with no crossfade
 			// between them.
-			UITools.PlayAniToOtherAniNoCross(hero.Model.resoureName, gameObject, UICommon.ui_victory, "idle", WrapMode.Loop);
+			UITools.PlayAniToOtherAniNoCross(hero.Model.resoureName, heroObj, UICommon.ui_victory, "idle", WrapMode.Loop);
 		}
 
 		private void PlayVictoryEffect()
 		{
-			GameObject gameObject = UITools.CreatObj("Effect/UI/jiesuanjiemianshenglitexiao_fy");
-			UITools.AddChildSafe(gameObject, this.m_victoryAnchor);
+			GameObject effectObj = UITools.CreatObj("Effect/UI/jiesuanjiemianshenglitexiao_fy");
+			UITools.AddChildSafe(effectObj, this.m_victoryAnchor);
 		}
 
 		private void ShowHero()
@@ -135,28 +135,28 @@ namespace CysaVel.UI
 		private void ShowResult()
 		{
 			this.m_resultInfo.gameObject.SetActive(true);
-			int num = 0;
-			int num2 = 0;
-			int num3 = 0;
+			int oldRank = 0;
+			int curRank = 0;
+			int point = 0;
 			UIResultPageType uiresultPageType = this.m_type;
 			if (uiresultPageType != UIResultPageType.ARENA)
 			{
 				if (uiresultPageType == UIResultPageType.KuafuTianti)
 				{
-					num = KuaFuManager.Instance.TiantiManager.OldRankNum;
-					num2 = KuaFuManager.Instance.TiantiManager.CurRankNum;
+					oldRank = KuaFuManager.Instance.TiantiManager.OldRankNum;
+					curRank = KuaFuManager.Instance.TiantiManager.CurRankNum;
 					this.MoveRank();
 				}
 			}
 			else
 			{
-				num = ArenaManager.Instance.OldRankNum;
-				num2 = ArenaManager.Instance.CurRankNum;
-				num3 = ArenaManager.Instance.CurPoint;
-				this.m_pointNum.text = "+" + num3.ToString();
+				oldRank = ArenaManager.Instance.OldRankNum;
+				curRank = ArenaManager.Instance.CurRankNum;
+				point = ArenaManager.Instance.CurPoint;
+				this.m_pointNum.text = "+" + point.ToString();
 			}
-			this.m_rankNum.text = "[61e2b0]" + num.ToString() + "[-]";
-			this.m_rankAddNum.text = "[61e2b0]" + num2.ToString() + "[-]";
+			this.m_rankNum.text = "[61e2b0]" + oldRank.ToString() + "[-]";
+			this.m_rankAddNum.text = "[61e2b0]" + curRank.ToString() + "[-]";
 		}
 
 		/// <summary>
@@ -165,16 +165,16 @@ namespace CysaVel.UI
 		/// </summary>
 		private void CreatHeroCell(UIGrid g, List<InputPlayerData> players)
 		{
-			List<InputHeroData> list = new List<InputHeroData>();
+			List<InputHeroData> heroDatas = new List<InputHeroData>();
 			foreach (InputPlayerData inputPlayerData in players)
 			{
 				foreach (InputHeroData item in inputPlayerData.heroDatas)
 				{
-					list.Add(item);
+					heroDatas.Add(item);
 				}
 			}
 			UITools.CleanParentChlid(g.gameObject);
-			foreach (InputHeroData inputHeroData in list)
+			foreach (InputHeroData inputHeroData in heroDatas)
 			{
 				Hero hero = HeroManager.Instance.GetHero(inputHeroData.heroId);
 				HeroIcon heroIcon = IconFact.CreateHeroIcon(hero, null);
