@@ -171,17 +171,17 @@ namespace CysaVel.UI
             // As in InitCamera, a scene without the moving cameras leaves them where they are.
             if (this.m_camera == null || this.m_cameraSn == null) return;
             string moduleName = this.m_heros[index].moduleName;
-            TweenPosition component = this.m_camera.GetComponent<TweenPosition>();
-            TweenPosition position2 = this.m_cameraSn.GetComponent<TweenPosition>();
+            TweenPosition tweenPos = this.m_camera.GetComponent<TweenPosition>();
+            TweenPosition tweenPosSn = this.m_cameraSn.GetComponent<TweenPosition>();
             TweenRotation rotation = this.m_camera.GetComponent<TweenRotation>();
             // Stops running tweens and this page's coroutines, including an earlier
             // MoveCameraAround still waiting, so two hero moves do not overlap.
-            component.StopAllCoroutines();
-            position2.StopAllCoroutines();
+            tweenPos.StopAllCoroutines();
+            tweenPosSn.StopAllCoroutines();
             rotation.StopAllCoroutines();
             base.StopAllCoroutines();
             Vector3 position = this.m_camaraOjbs[moduleName].transform.position;
-            Vector3 vector2 = this.m_camaraScenes[moduleName].transform.position;
+            Vector3 positionSn = this.m_camaraScenes[moduleName].transform.position;
             string key = moduleName;
             switch (key)
             {
@@ -189,21 +189,21 @@ namespace CysaVel.UI
                     // The camera starts 10 units off the marker so the 0.25 s tween slides it onto
                     // the marker.
                     this.m_camera.transform.position = new Vector3(position.x, position.y, position.z - 10f);
-                    this.m_cameraSn.transform.position = new Vector3(vector2.x, vector2.y, vector2.z - 10f);
+                    this.m_cameraSn.transform.position = new Vector3(positionSn.x, positionSn.y, positionSn.z - 10f);
                     break;
 
                 case "jiruxue":
                 case "zhangzifan":
                     this.m_camera.transform.position = new Vector3(position.x - 10f, position.y, position.z);
-                    this.m_cameraSn.transform.position = new Vector3(vector2.x - 10f, vector2.y, vector2.z);
+                    this.m_cameraSn.transform.position = new Vector3(positionSn.x - 10f, positionSn.y, positionSn.z);
                     break;
 
                 case "lulinxuan":
                     this.m_camera.transform.position = new Vector3(position.x - 10f, position.y, position.z);
-                    this.m_cameraSn.transform.position = new Vector3(vector2.x - 10f, vector2.y, vector2.z);
+                    this.m_cameraSn.transform.position = new Vector3(positionSn.x - 10f, positionSn.y, positionSn.z);
                     break;
             }
-            float num3 = 0.25f;
+            float duration = 0.25f;
             this.m_camera.GetComponent<Camera>().fieldOfView = this.m_camaraOjbs[moduleName].GetComponent<Camera>().fieldOfView;
             this.m_cameraSn.GetComponent<Camera>().fieldOfView = this.m_camaraScenes[moduleName].GetComponent<Camera>().fieldOfView;
             this.m_camera.transform.rotation = this.m_camaraOjbs[moduleName].transform.rotation;
@@ -212,39 +212,39 @@ namespace CysaVel.UI
             this.m_cameraSn.transform.localScale = this.m_camaraScenes[moduleName].transform.localScale;
             // The position tween works on localPosition while the scene tween uses world
             // positions.
-            component.from = this.m_camera.transform.localPosition;
-            component.duration = num3;
-            component.style = UITweener.Style.Once;
+            tweenPos.from = this.m_camera.transform.localPosition;
+            tweenPos.duration = duration;
+            tweenPos.style = UITweener.Style.Once;
             rotation.from = this.m_camera.transform.localRotation.eulerAngles;
-            rotation.duration = num3;
+            rotation.duration = duration;
             rotation.style = UITweener.Style.Once;
-            position2.from = this.m_cameraSn.transform.position;
-            position2.to = this.m_camaraScenes[moduleName].transform.position;
-            position2.duration = num3;
-            position2.style = UITweener.Style.Once;
-            Quaternion rotation3 = this.m_camaraOjbs[moduleName].transform.rotation;
-            Vector3 eulerAngles = rotation3.eulerAngles;
-            Vector3 vector4 = this.m_camaraScenes[moduleName].transform.rotation.eulerAngles;
+            tweenPosSn.from = this.m_cameraSn.transform.position;
+            tweenPosSn.to = this.m_camaraScenes[moduleName].transform.position;
+            tweenPosSn.duration = duration;
+            tweenPosSn.style = UITweener.Style.Once;
+            Quaternion targetRotation = this.m_camaraOjbs[moduleName].transform.rotation;
+            Vector3 eulerAngles = targetRotation.eulerAngles;
+            Vector3 eulerAnglesSn = this.m_camaraScenes[moduleName].transform.rotation.eulerAngles;
             key = moduleName;
             switch (key)
             {
                 case "lixingyun":
-                    component.to = position;
+                    tweenPos.to = position;
                     rotation.to = eulerAngles;
                     break;
 
                 case "zhangzifan":
-                    component.to = position;
+                    tweenPos.to = position;
                     rotation.to = eulerAngles;
                     break;
 
                 case "lulinxuan":
-                    component.to = position;
+                    tweenPos.to = position;
                     rotation.to = eulerAngles;
                     break;
 
                 case "jiruxue":
-                    component.to = position;
+                    tweenPos.to = position;
                     rotation.to = eulerAngles;
                     break;
             }
@@ -252,10 +252,10 @@ namespace CysaVel.UI
             // same-hero clicks, so this holds only for other callers.
             if (this.m_curHeroId != this.m_heros[index].heroId)
             {
-                component.ResetToBeginning();
-                component.PlayForward();
-                position2.ResetToBeginning();
-                position2.PlayForward();
+                tweenPos.ResetToBeginning();
+                tweenPos.PlayForward();
+                tweenPosSn.ResetToBeginning();
+                tweenPosSn.PlayForward();
                 rotation.ResetToBeginning();
                 rotation.PlayForward();
             }
@@ -330,7 +330,7 @@ namespace CysaVel.UI
                 // customObj carries the heroId passed in RandName, so a late reply fills the list
                 // of the hero it was asked for.
                 int heroId = (int) customObj;
-                List<string> list = (List<string>) extraObj;
+                List<string> names = (List<string>) extraObj;
                 LinkedList<string> linkedList = null;
                 if (!this.m_nickNameDict.ContainsKey(heroId))
                 {
@@ -341,9 +341,9 @@ namespace CysaVel.UI
                 {
                     linkedList = this.m_nickNameDict[heroId];
                 }
-                for (int i = 0; i < list.Count; i++)
+                for (int i = 0; i < names.Count; i++)
                 {
-                    linkedList.AddLast(list[i]);
+                    linkedList.AddLast(names[i]);
                 }
                 // Shows a name only when the reply is for the current hero and holds names.
                 if (heroId == this.m_curHeroId && linkedList.Count > 0)
