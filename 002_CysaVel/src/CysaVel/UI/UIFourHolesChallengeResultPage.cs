@@ -79,8 +79,8 @@ namespace CysaVel.UI
             this.m_StarAdd.text = starInfo.PointPlus[Star - 1].ToString();
             // Points are the base times the star multiplier times (1 + VIP bonus), truncated.
             // Example: base 100, multiplier 1.5 and bonus 0.2 give 180.
-            int num = (int)((float)starInfo.BasePoint * starInfo.PointPlus[Star - 1] * (1f + f));
-            this.m_GetPoint.text = num.ToString();
+            int point = (int)((float)starInfo.BasePoint * starInfo.PointPlus[Star - 1] * (1f + f));
+            this.m_GetPoint.text = point.ToString();
             this.m_continueLb.text = LanguageManager.Instance.GetText("breakThrough", "continueToChallenge");
             this.InitContinueText();
             this.SetSuccessEffect(Star);
@@ -96,8 +96,8 @@ namespace CysaVel.UI
             // stars must not exceed m_SucceedStars.Count.
             for (int i = 0; i < star; i++)
             {
-                UnityEngine.GameObject gameObject = UITools.CreatEffect("shenglixingxing_fy", 0f);
-                UITools.AddChildSafe(gameObject, this.m_SucceedStars[i]);
+                UnityEngine.GameObject starEffect = UITools.CreatEffect("shenglixingxing_fy", 0f);
+                UITools.AddChildSafe(starEffect, this.m_SucceedStars[i]);
                 this.m_SucceedStars[i].SetActive(false);
                 base.StartCoroutine(this.OpenStar(i));
             }
@@ -113,9 +113,9 @@ namespace CysaVel.UI
         private void InitWinHeroIcon()
         {
             Dictionary<int, int> team = BreakThroughManager.Instance.CurInfo.Team;
-            foreach (KeyValuePair<int, int> current in team)
+            foreach (KeyValuePair<int, int> entry in team)
             {
-                Hero hero = HeroManager.Instance.GetHero(current.Value);
+                Hero hero = HeroManager.Instance.GetHero(entry.Value);
                 HeroIcon heroIcon = IconFact.CreateHeroIcon(hero, null);
                 UITools.AddChild(heroIcon.gameObject, this.m_heroGrid.gameObject);
             }
@@ -142,16 +142,16 @@ namespace CysaVel.UI
         {
             int heroId = SceneManager.Instance.m_battleEngine.mainPlayerHero.heroId;
             Hero hero = HeroManager.Instance.GetHero(heroId);
-            UnityEngine.GameObject gameObject = EquipChangeMgr.Clone().CreateHeroActor(hero, this.m_heroModel, true, null);
-            UITools.SetLayer(gameObject, "UIModel", true);
-            gameObject.transform.localRotation = UnityEngine.Quaternion.identity;
-            gameObject.transform.localPosition = UnityEngine.Vector3.zero;
+            UnityEngine.GameObject heroActor = EquipChangeMgr.Clone().CreateHeroActor(hero, this.m_heroModel, true, null);
+            UITools.SetLayer(heroActor, "UIModel", true);
+            heroActor.transform.localRotation = UnityEngine.Quaternion.identity;
+            heroActor.transform.localPosition = UnityEngine.Vector3.zero;
             DictHero.Model model = DictDataManager.Instance.dictHero.GetModel(hero.Id);
-            UnityEngine.Vector3 localScale = gameObject.transform.localScale * (float)model.scaleInUI;
-            gameObject.transform.localScale = localScale;
-            UICommon.SetHeroModelScaleAndPos(gameObject, hero.Id, Hero.HeroModelUseType.Result);
-            UITools.FixMaterialBug(gameObject);
-            UITools.PlayAniToOtherAniNoCross(hero.Model.resoureName, gameObject, UICommon.ui_victory, "idle", WrapMode.Loop);
+            UnityEngine.Vector3 localScale = heroActor.transform.localScale * model.scaleInUI;
+            heroActor.transform.localScale = localScale;
+            UICommon.SetHeroModelScaleAndPos(heroActor, hero.Id, Hero.HeroModelUseType.Result);
+            UITools.FixMaterialBug(heroActor);
+            UITools.PlayAniToOtherAniNoCross(hero.Model.resoureName, heroActor, UICommon.ui_victory, "idle", WrapMode.Loop);
         }
 
         public void InitFailResult()
@@ -169,9 +169,9 @@ namespace CysaVel.UI
             // One hint cell for each of the first four NeedUpType values, cast from 0 to 3.
             for (int i = 0; i < 4; i++)
             {
-                UIResultFailedUpCell component = UITools.CreatObj("UI/Pages/BattleResult/UIResultFailedUpCell").GetComponent<UIResultFailedUpCell>();
-                component.Init((NeedUpType)i, UIResultPageType.NONE);
-                UITools.AddChild(component.gameObject, this.m_upPowerGrid.gameObject);
+                UIResultFailedUpCell upCell = UITools.CreatObj("UI/Pages/BattleResult/UIResultFailedUpCell").GetComponent<UIResultFailedUpCell>();
+                upCell.Init((NeedUpType)i, UIResultPageType.NONE);
+                UITools.AddChild(upCell.gameObject, this.m_upPowerGrid.gameObject);
                 // The returned iterator is not passed to StartCoroutine, so the delayed activation
                 // in openUpCellAnim does not run from here.
                 this.openUpCellAnim(i);
@@ -182,8 +182,8 @@ namespace CysaVel.UI
         private IEnumerator openUpCellAnim(int i)
         {
             yield return new WaitForSeconds((float)i * 0.2f + 0.2f);
-            Transform obj = this.m_upPowerGrid.GetChild(i);
-            obj.gameObject.SetActive(true);
+            Transform cell = this.m_upPowerGrid.GetChild(i);
+            cell.gameObject.SetActive(true);
             yield break;
         }
 
