@@ -106,7 +106,7 @@ namespace CysaVel.UI
                     (float)(m_Player.mainHero.heroAttribtueManager.anger / m_Player.mainHero.heroAttribtueManager.maxAnger);
             }
             m_MainHpSlider.value = (float)m_Player.mainHero.heroAttribtueManager.hp / (float)m_Player.mainHero.heroAttribtueManager.maxHp.value;
-            m_MainMpSlider.value = (float)((float)m_Player.mainHero.heroAttribtueManager.mp / (float)m_Player.mainHero.heroAttribtueManager.maxMp.value);
+            m_MainMpSlider.value = (float)m_Player.mainHero.heroAttribtueManager.mp / (float)m_Player.mainHero.heroAttribtueManager.maxMp.value;
             m_MainHpSlider.thumb.gameObject.SetActive(m_MainHpSlider.value != 0);
             m_MainMpSlider.thumb.gameObject.SetActive(m_MainMpSlider.value != 0);
             m_MainLv.text = m_Player.mainHero.level.ToString();

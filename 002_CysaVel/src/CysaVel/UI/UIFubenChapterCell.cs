@@ -734,7 +734,7 @@ namespace CysaVel.UI
             // rounded, plus 1 = order 3. The 330 is a literal here, while every other position
             // calculation uses m_Grid.cellWidth, so the two must stay equal or the snapped order
             // drifts from the scroll position.
-            m_ChapterOrderId = Mathf.RoundToInt((float)(m_Scrol.GetComponent<UIPanel>().clipOffset.x / 330f)) + 1;
+            m_ChapterOrderId = Mathf.RoundToInt(m_Scrol.GetComponent<UIPanel>().clipOffset.x / 330f) + 1;
             if (m_ChapterOrderId - 2 < 0)
             {
                 // For order 1 there is no previous cell, so only the next one is reset to 0.8.

@@ -254,7 +254,7 @@ namespace CysaVel.UI
         private void LoadModel()
         {
             // 只在胜利和共同时显示
-            if ((int)(m_msg.warResult) >= 3)
+            if (m_msg.warResult >= 3)
             {
                 return;
             }
@@ -274,7 +274,7 @@ namespace CysaVel.UI
                 DictHero.Model heroModelInfo = DictDataManager.Instance.dictHero.GetModel(captain.Id);
                 // Scales by the table's UI factor times 300, e.g. 0.01 gives three times the
                 // spawned scale.
-                Vector3 targetScale = heroModel.transform.localScale * (float)(heroModelInfo.scaleInUI) * 300;
+                Vector3 targetScale = heroModel.transform.localScale * heroModelInfo.scaleInUI * 300;
                 heroModel.transform.localScale = targetScale;
 
                 // Turns the model 180 degrees around Y.

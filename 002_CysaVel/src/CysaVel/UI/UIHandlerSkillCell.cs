@@ -652,7 +652,7 @@ namespace CysaVel.UI
         //刷新 大技能的有进度的显示。
         private void RefreshBigStage(float rate)
         {
-            m_Mask.fillAmount = 1 - (float)rate;
+            m_Mask.fillAmount = 1 - rate;
             UISprite sp = m_BigLine.GetComponent<UISprite>();
             // The edge line rises with the fill: y = mask height × rate. The old y is moved into
             // z.
@@ -678,7 +678,7 @@ namespace CysaVel.UI
                 }
                 if (rate > 0.5f)
                 {
-                    sp.width = Mathf.FloorToInt(m_TimeSP.width * Mathf.Sqrt(Mathf.Pow(0.5f, 2) - Mathf.Pow((float)(rate - 0.5f), 2))) * 2;
+                    sp.width = Mathf.FloorToInt(m_TimeSP.width * Mathf.Sqrt(Mathf.Pow(0.5f, 2) - Mathf.Pow(rate - 0.5f, 2))) * 2;
                 }
             }
 

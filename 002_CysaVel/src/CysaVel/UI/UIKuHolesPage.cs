@@ -83,7 +83,7 @@ namespace CysaVel.UI
             model.transform.localRotation = Quaternion.identity;
             model.transform.localPosition = Vector3.zero;
             DictHero.Model m = DictDataManager.Instance.dictHero.GetModel(heroId);
-            Vector3 newScale = model.transform.localScale * (float)m.scaleInUI;
+            Vector3 newScale = model.transform.localScale * m.scaleInUI;
             model.transform.localScale = newScale;
             model.transform.localEulerAngles = new Vector3(6, 0, 0.8f);            
             UITools.PlayModelAni(Hero.GetModel(heroId).resoureName, model, WrapMode.Loop, "idle");
