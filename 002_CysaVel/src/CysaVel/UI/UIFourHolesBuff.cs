@@ -25,16 +25,16 @@ namespace CysaVel.UI
         {
             UITools.CleanParentChlid(this.m_Grid.gameObject);
             // Buffs whose effect way is NONE add nothing to the totals.
-            List<BreakThroughBuff> list = new List<BreakThroughBuff>(buffs);
+            List<BreakThroughBuff> buffList = new List<BreakThroughBuff>(buffs);
             List<Attribute> attList = new List<Attribute>();
-            for (int i = 0; i < list.Count; i++)
+            for (int i = 0; i < buffList.Count; i++)
             {
-                BreakThroughLevel_BuyBuff.EffectWay buffEffectWay = BreakThroughLevel_BuyBuff.GetBuffEffectWay(list[i].AttrId);
+                BreakThroughLevel_BuyBuff.EffectWay buffEffectWay = BreakThroughLevel_BuyBuff.GetBuffEffectWay(buffList[i].AttrId);
                 if (buffEffectWay == BreakThroughLevel_BuyBuff.EffectWay.Power)
                 {
                     continue;
                 }
-                attList = this.MergeAtt(attList, list[i].BuffAttribute);
+                attList = this.MergeAtt(attList, buffList[i].BuffAttribute);
             }
             for (int j = 0; j < attList.Count; j++)
             {
@@ -44,11 +44,11 @@ namespace CysaVel.UI
                 {
                     UnityEngine.GameObject item = UITools.CreatObj("UI/UICom/ComAttCell");
                     item.SetActive(true);
-                    ComAttCell component = item.GetComponent<ComAttCell>();
-                    component.Init(attList[j]);
-                    component.SetAttValueColor(new Color(1f, 1f, 1f));
-                    component.SetFontSize(18);
-                    component.SetDistance(90f);
+                    ComAttCell attCell = item.GetComponent<ComAttCell>();
+                    attCell.Init(attList[j]);
+                    attCell.SetAttValueColor(new Color(1f, 1f, 1f));
+                    attCell.SetFontSize(18);
+                    attCell.SetDistance(90f);
                     UITools.AddChild(item, this.m_Grid.gameObject);
                 }
             }
@@ -67,26 +67,26 @@ namespace CysaVel.UI
         /// </summary>
         private List<Attribute> MergeAtt(List<Attribute> att1, List<Attribute> att2)
         {
-            List<Attribute> list = new List<Attribute>(att1);
-            List<Attribute> list2 = new List<Attribute>(att2);
-            foreach (Attribute current in list2)
+            List<Attribute> mergedList = new List<Attribute>(att1);
+            List<Attribute> addedList = new List<Attribute>(att2);
+            foreach (Attribute att in addedList)
             {
                 int i;
-                for (i = 0; i < list.Count; i++)
+                for (i = 0; i < mergedList.Count; i++)
                 {
-                    if (current.Type == list[i].Type)
+                    if (att.Type == mergedList[i].Type)
                     {
-                        list[i].Value += current.Value;
+                        mergedList[i].Value += att.Value;
                         break;
                     }
                 }
-                if (i >= list.Count)
+                if (i >= mergedList.Count)
                 {
-                    Attribute item = new Attribute(current.Type, current.Value, current.ExtraValue, current.ValueType);
-                    list.Add(item);
+                    Attribute item = new Attribute(att.Type, att.Value, att.ExtraValue, att.ValueType);
+                    mergedList.Add(item);
                 }
             }
-            return list;
+            return mergedList;
         }
         /// <summary>
         /// Up to 10 rows: the view fits the rows exactly and scrolling is off. More rows: the view
@@ -95,38 +95,38 @@ namespace CysaVel.UI
         /// </summary>
         private void SetScrollViewSize(int AttNum)
         {
-            UIPanel component = this.m_scrollView.GetComponent<UIPanel>();
-            if (component == null)
+            UIPanel panel = this.m_scrollView.GetComponent<UIPanel>();
+            if (panel == null)
             {
                 return;
             }
-            if (AttNum <= 10)
+            if (AttNum <= Max_AttNum)
             {
-                component.SetRect(0f, 0f, component.GetViewSize().x, this.m_Grid.cellHeight * (float)AttNum);
+                panel.SetRect(0f, 0f, panel.GetViewSize().x, this.m_Grid.cellHeight * AttNum);
                 this.m_scrollView.enabled = false;
             }
             else
             {
-                AttNum = 10;
-                component.SetRect(0f, 0f, component.GetViewSize().x, this.m_Grid.cellHeight * 10f);
+                AttNum = Max_AttNum;
+                panel.SetRect(0f, 0f, panel.GetViewSize().x, this.m_Grid.cellHeight * Max_AttNum);
                 this.m_scrollView.enabled = true;
             }
-            this.m_Drag.height = (int)component.GetViewSize().y;
-            this.m_Drag.width = (int)component.GetViewSize().x;
+            this.m_Drag.height = (int)panel.GetViewSize().y;
+            this.m_Drag.width = (int)panel.GetViewSize().x;
             // Shifts the grid up by half the height of the visible rows. Example: 4 rows of height
             // 30 give y = 45.
-            this.m_Grid.transform.localPosition = new Vector3(15f, (float)(AttNum - 1) * this.m_Grid.cellHeight / 2f, 0f);
+            this.m_Grid.transform.localPosition = new Vector3(15f, (AttNum - 1) * this.m_Grid.cellHeight / 2f, 0f);
             // Places the drag area and scroll view below the background's centre. Both use the
             // same offset, which depends on SetBgSize having run first.
-            this.m_Drag.transform.localPosition = new Vector3(0f, (float)(-((this.m_BgSp.height - 46) / 2 + 40)), 0f);
-            this.m_scrollView.transform.localPosition = new Vector3(0f, (float)(-((this.m_BgSp.height - 46) / 2 + 40)), 0f);
+            this.m_Drag.transform.localPosition = new Vector3(0f, -((this.m_BgSp.height - 46) / 2 + 40), 0f);
+            this.m_scrollView.transform.localPosition = new Vector3(0f, -((this.m_BgSp.height - 46) / 2 + 40), 0f);
         }
 
         private void SetBgSize(int AttNum)
         {
-            if (AttNum > 10)
+            if (AttNum > Max_AttNum)
             {
-                AttNum = 10;
+                AttNum = Max_AttNum;
             }
             // Background height is the visible rows times the cell height plus 50. Example: 3 rows
             // of 30 give 140.
