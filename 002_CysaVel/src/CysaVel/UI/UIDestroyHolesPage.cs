@@ -40,10 +40,10 @@ namespace CysaVel.UI
             // three entries.
             for (int i = 0; i < 3; i++)
             {
-                UnityEngine.GameObject item = UITools.CreatObj("UI/Pages/FourHoles/UIHolesBuffCell");
-                UIHolesBuffCell component = item.GetComponent<UIHolesBuffCell>();
-                component.Init(i, this.m_CurLevel.CanBuyBuffIds[i], this.m_CurLevel.IsHaveBuy(i), UIHolesBuffCell.BuffBuyType.BUFFLEVEL, this.m_CurLevel.Level);
-                UITools.AddChild(item, this.m_Grid.gameObject);
+                UnityEngine.GameObject cellObj = UITools.CreatObj("UI/Pages/FourHoles/UIHolesBuffCell");
+                UIHolesBuffCell buffCell = cellObj.GetComponent<UIHolesBuffCell>();
+                buffCell.Init(i, this.m_CurLevel.CanBuyBuffIds[i], this.m_CurLevel.IsHaveBuy(i), UIHolesBuffCell.BuffBuyType.BUFFLEVEL, this.m_CurLevel.Level);
+                UITools.AddChild(cellObj, this.m_Grid.gameObject);
             }
             this.m_Grid.enabled = true;
             this.m_Grid.Reposition();
@@ -61,17 +61,17 @@ namespace CysaVel.UI
         }
         private void CreatTopBar()
         {
-            UnityEngine.GameObject item = UITools.CreatObj("UI/Part/UITopBar/PageTopBar");
-            PageTopBar component = item.GetComponent<PageTopBar>();
-            component.Init("sidifadong_txt_miedifadong", this, new Void_Void(this.Close), new Void_Void(this.ClosePagesRetainBottom), null);
-            UITools.AddChild(item, this.widget);
-            component.SetAnchorByParent();
-            UnityEngine.GameObject obj5 = UITools.CreatObj("UI/Part/UITopBar/TopBar");
-            List<TopBar.TopType>  list = new List<TopBar.TopType>();
-            list.Add(TopBar.TopType.MONEY);
-            list.Add(TopBar.TopType.RUBY);
-            obj5.GetComponent<TopBar>().Init(list, 20f, TopBar.ShowType.NORMAL);
-            UITools.AddChildAutoDepth(obj5, component.m_topbarRoot);
+            UnityEngine.GameObject pageTopBarObj = UITools.CreatObj("UI/Part/UITopBar/PageTopBar");
+            PageTopBar pageTopBar = pageTopBarObj.GetComponent<PageTopBar>();
+            pageTopBar.Init("sidifadong_txt_miedifadong", this, new Void_Void(this.Close), new Void_Void(this.ClosePagesRetainBottom), null);
+            UITools.AddChild(pageTopBarObj, this.widget);
+            pageTopBar.SetAnchorByParent();
+            UnityEngine.GameObject topBarObj = UITools.CreatObj("UI/Part/UITopBar/TopBar");
+            List<TopBar.TopType>  topTypes = new List<TopBar.TopType>();
+            topTypes.Add(TopBar.TopType.MONEY);
+            topTypes.Add(TopBar.TopType.RUBY);
+            topBarObj.GetComponent<TopBar>().Init(topTypes, 20f, TopBar.ShowType.NORMAL);
+            UITools.AddChildAutoDepth(topBarObj, pageTopBar.m_topbarRoot);
         }
 
         /// <summary>
@@ -80,17 +80,17 @@ namespace CysaVel.UI
         /// </summary>
         public bool IsHaveCanBuy()
         {
-            bool flag = true;
+            bool allBought = true;
             this.m_CurLevel = BreakThroughManager.Instance.CurInfo.CurLevel as BreakThroughLevel_BuyBuff;
             for (int i = 0; i < 3; i++)
             {
-                flag = this.m_CurLevel.IsHaveBuy(i);
-                if (!flag)
+                allBought = this.m_CurLevel.IsHaveBuy(i);
+                if (!allBought)
                 {
-                    return flag;
+                    return allBought;
                 }
             }
-            return flag;
+            return allBought;
         }
 
         /// <summary>
@@ -99,17 +99,17 @@ namespace CysaVel.UI
         /// </summary>
         public bool IsHaveStarToBuy()
         {
-            bool flag = false;
+            bool canBuy = false;
             this.m_CurLevel = BreakThroughManager.Instance.CurInfo.CurLevel as BreakThroughLevel_BuyBuff;
             for (int i = 0; i < this.m_CurLevel.CanBuyBuffIds.Count; i++)
             {
                 if (!this.m_CurLevel.IsHaveBuy(i))
                 {
                     int star = BreakThroughLevel_BuyBuff.GetBuffModel(this.m_CurLevel.CanBuyBuffIds[i]).star;
-                    flag = ((star < BreakThroughManager.Instance.CurInfo.CurStar) ? true : flag);
+                    canBuy = ((star < BreakThroughManager.Instance.CurInfo.CurStar) ? true : canBuy);
                 }
             }
-            return flag;
+            return canBuy;
         }
 
         public void OnClickNext()
