@@ -237,8 +237,8 @@ namespace CysaVel.UI
             // 7 and 9 of equal quality keep that order.
             talismanList.Sort(delegate (TalismanData t1, TalismanData t2)
             {
-                int num = t2.quality - t1.quality;
-                if (num != 0) return num;
+                int qualityDiff = t2.quality - t1.quality;
+                if (qualityDiff != 0) return qualityDiff;
                 return (int)(t1.talismanId - t2.talismanId);
             });
             for (int i = 0; i < talismanList.Count; i++)

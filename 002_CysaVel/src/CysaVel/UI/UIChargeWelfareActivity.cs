@@ -314,8 +314,8 @@ namespace CysaVel.UI
                     }
                     // The price is truncated toward zero. For example, needDiamond1 of 300 at rate
                     // 0.1 gives 30.
-                    int num1 = (int)(data.needDiamond1 * data.paymentRate);
-                    SetNoBuyInfoLeft(data.once1Diamond.ToString(), num1.ToString());
+                    int payDiamond1 = (int)(data.needDiamond1 * data.paymentRate);
+                    SetNoBuyInfoLeft(data.once1Diamond.ToString(), payDiamond1.ToString());
                 }
 
                 if (m_currStatusRight != CANBUY)
@@ -329,8 +329,8 @@ namespace CysaVel.UI
                     {
                         data.paymentRate = 0.1f;
                     }
-                    int num2 = (int)(data.needDiamond2*data.paymentRate);
-                    SetNoBuyInfoRight(data.once2Diamond.ToString(), num2.ToString());
+                    int payDiamond2 = (int)(data.needDiamond2*data.paymentRate);
+                    SetNoBuyInfoRight(data.once2Diamond.ToString(), payDiamond2.ToString());
                 }
                 // The red dot stays on only while at least one tier can be claimed.
                 if (m_currStatusLeft != CANCLAIM && m_currStatusRight != CANCLAIM)
@@ -357,8 +357,8 @@ namespace CysaVel.UI
         {
             if (errorCode == 0)
             {
-                List<Reward> list = extraObj as List<Reward>;
-                BoxManager.intance.CreatGetRewardPage(list);
+                List<Reward> rewards = extraObj as List<Reward>;
+                BoxManager.intance.CreatGetRewardPage(rewards);
                 InitData();
             }
         }
@@ -366,8 +366,8 @@ namespace CysaVel.UI
         {
             if (errorCode == 0)
             {
-                List<Reward> list = extraObj as List<Reward>;
-                BoxManager.intance.CreatGetRewardPage(list);
+                List<Reward> rewards = extraObj as List<Reward>;
+                BoxManager.intance.CreatGetRewardPage(rewards);
                 InitData();
             }
         }

@@ -198,26 +198,26 @@ namespace CysaVel.UI
         /// </summary>
         private List<ConsumeInfo> SortInfo(List<ConsumeInfo> infoList)
         {
-            List<ConsumeInfo> list = new List<ConsumeInfo>();
-            List<ConsumeInfo> list1 = new List<ConsumeInfo>();
-            List<ConsumeInfo> list2 = new List<ConsumeInfo>();
+            List<ConsumeInfo> unclaimedList = new List<ConsumeInfo>();
+            List<ConsumeInfo> claimedList = new List<ConsumeInfo>();
+            List<ConsumeInfo> sortedList = new List<ConsumeInfo>();
             for (int i = 0; i != infoList.Count; i++)
             {
                 ConsumeInfo info = infoList[i];
                 //满足条件已领取的
                 if (info.isSatisfy && info.isReceive)
                 {
-                    list1.Add(info);
+                    claimedList.Add(info);
                 }
                 //满足条件未领取和未满足条件的
                 else
                 {
-                    list.Add(info);
+                    unclaimedList.Add(info);
                 }
             }
-            list2.AddRange(list);
-            list2.AddRange(list1);
-            return list2;
+            sortedList.AddRange(unclaimedList);
+            sortedList.AddRange(claimedList);
+            return sortedList;
         }
 
 		private void SendMsg()
