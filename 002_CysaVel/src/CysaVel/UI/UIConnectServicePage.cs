@@ -20,32 +20,32 @@ namespace CysaVel.UI
 
         private void InitPage()
         {
-            string[] array = new string[]
+            string[] captionKeys = new string[]
             {
                 "serqunQQ",
                 "serqunQQ",
                 "serqunQQ",
                 "return"
             };
-            // array has four keys, so more than four caption labels would throw; each caption is
+            // captionKeys has four keys, so more than four caption labels would throw; each caption is
             // formatted with its own index as {0}.
             for (int i = 0; i < this.m_fixLabels.Count; i++)
             {
-                UILabel uILabel = this.m_fixLabels[i];
-                uILabel.text = string.Format(LanguageManager.Instance.GetText("SetUp", array[i]), i);
+                UILabel label = this.m_fixLabels[i];
+                label.text = string.Format(LanguageManager.Instance.GetText("SetUp", captionKeys[i]), i);
             }
-            string[] array2 = new string[]
+            string[] contacts = new string[]
             {
                 "100000001",
                 "100000002",
                 "100000002"
             };
-            // Labels are filled in list order from array2, so at most three contact labels are
+            // Labels are filled in list order from contacts, so at most three contact labels are
             // supported.
             for (int j = 0; j < this.m_qqAndTel.Count; j++)
             {
-                UILabel uILabel2 = this.m_qqAndTel[j];
-                uILabel2.text = array2[j];
+                UILabel label = this.m_qqAndTel[j];
+                label.text = contacts[j];
             }
         }
 

@@ -22,9 +22,9 @@ namespace CysaVel.UI
             this.m_TipLb.text = LanguageManager.Instance.GetText("country", "destinyGetRewards") + LanguageManager.Instance.GetText("symbol", ":");
             for (int i = 0; i < items.Count; i++)
             {
-                ItemIcon component = IconFact.CreateRewardItemIcon(items[i], false, null);
-                UITools.AddChild(component.gameObject, this.m_Grid.gameObject);
-                component.SetRewardItemName(UICommon.GetItemName(items[i]));
+                ItemIcon icon = IconFact.CreateRewardItemIcon(items[i], false, null);
+                UITools.AddChild(icon.gameObject, this.m_Grid.gameObject);
+                icon.SetRewardItemName(UICommon.GetItemName(items[i]));
             }
             this.m_Grid.enabled = true;
             this.m_Grid.Reposition();
@@ -40,9 +40,9 @@ namespace CysaVel.UI
         {
             int childCount = this.m_Grid.transform.childCount;
             float x = this.m_Grid.transform.localPosition.x;
-            float num3 = this.m_Grid.cellWidth * (childCount - 1);
+            float cellsWidth = this.m_Grid.cellWidth * (childCount - 1);
             float width = this.m_ScrollView.panel.width;
-            if (width <= (num3 - x) + 50f)
+            if (width <= (cellsWidth - x) + 50f)
             {
                 this.m_Drag.gameObject.SetActive(true);
             }

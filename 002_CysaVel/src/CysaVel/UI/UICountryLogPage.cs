@@ -17,16 +17,16 @@ namespace CysaVel.UI
             UITools.CleanParentChlid(this.m_Grid.gameObject);
             for (int i = 0; i < logs.Count; i++)
             {
-                GameObject obj2 = UITools.CreatObj("UI/Pages/CountryBattle/UICountryRecordCell");
-                if (obj2)
+                GameObject cellObj = UITools.CreatObj("UI/Pages/CountryBattle/UICountryRecordCell");
+                if (cellObj)
                 {
-                    UICountryRecordCell component = obj2.GetComponent<UICountryRecordCell>();
-                    if (component)
+                    UICountryRecordCell cell = cellObj.GetComponent<UICountryRecordCell>();
+                    if (cell)
                     {
-                        component.Init(logs[i], this.m_ScrollView);
+                        cell.Init(logs[i], this.m_ScrollView);
                     }
                     // A cell is added only when its prefab was created.
-                    UITools.AddChild(obj2, this.m_Grid.gameObject);
+                    UITools.AddChild(cellObj, this.m_Grid.gameObject);
                 }
             }
             this.m_Grid.enabled = true;
