@@ -164,11 +164,11 @@ namespace CysaVel.UI
         {
             if (errorCode == 0)
             {
-                UIPage uIPage = UIPageManager.Instance.OpenPage("FourHoles/UIBreakThroughRulesPage", string.Empty, true);
-                if (uIPage != null)
+                UIPage page = UIPageManager.Instance.OpenPage("FourHoles/UIBreakThroughRulesPage", string.Empty, true);
+                if (page != null)
                 {
-                    UIBreakThroughRulesPage uIAInsightsRulePage = uIPage as UIBreakThroughRulesPage;
-                    uIAInsightsRulePage.InitHistory(uIAInsightsRulePage.GetCurRankReward(RankManager.Instance.MyRank));
+                    UIBreakThroughRulesPage rulesPage = page as UIBreakThroughRulesPage;
+                    rulesPage.InitHistory(rulesPage.GetCurRankReward(RankManager.Instance.MyRank));
                 }
             }
         }

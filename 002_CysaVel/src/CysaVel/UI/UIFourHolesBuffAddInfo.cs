@@ -30,10 +30,10 @@ namespace CysaVel.UI
             {
                 if (canBuyBuffIds.Count > i)
                 {
-                    UnityEngine.GameObject item = UITools.CreatObj("UI/Pages/FourHoles/UIHolesBuffCell");
-                    UIHolesBuffCell component = item.GetComponent<UIHolesBuffCell>();
-                    component.Init(i, canBuyBuffIds[i], buffLevel.IsHaveBuy(i), UIHolesBuffCell.BuffBuyType.SWEEPBUFF, this.m_CurLevel.Level);
-                    UITools.AddChild(item, this.m_Grid.gameObject);
+                    UnityEngine.GameObject cellObj = UITools.CreatObj("UI/Pages/FourHoles/UIHolesBuffCell");
+                    UIHolesBuffCell buffCell = cellObj.GetComponent<UIHolesBuffCell>();
+                    buffCell.Init(i, canBuyBuffIds[i], buffLevel.IsHaveBuy(i), UIHolesBuffCell.BuffBuyType.SWEEPBUFF, this.m_CurLevel.Level);
+                    UITools.AddChild(cellObj, this.m_Grid.gameObject);
                 }
             }
             this.m_Grid.enabled = true;
@@ -52,7 +52,7 @@ namespace CysaVel.UI
         /// </summary>
         public bool IsHaveCanBuy()
         {
-            bool flag = true;
+            bool allBought = true;
             if (this.m_Index >= 0 && BreakThroughManager.Instance.CurInfo.SweepInfo.BuffLevels.Count > this.m_Index)
             {
                 this.m_CurLevel = BreakThroughManager.Instance.CurInfo.SweepInfo.BuffLevels[this.m_Index];
@@ -60,15 +60,15 @@ namespace CysaVel.UI
                 {
                     for (int i = 0; i < 3; i++)
                     {
-                        flag = this.m_CurLevel.IsHaveBuy(i);
-                        if (!flag)
+                        allBought = this.m_CurLevel.IsHaveBuy(i);
+                        if (!allBought)
                         {
-                            return flag;
+                            return allBought;
                         }
                     }
                 }
             }
-            return flag;
+            return allBought;
         }
     }
 }

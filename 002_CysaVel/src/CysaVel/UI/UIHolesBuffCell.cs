@@ -214,23 +214,23 @@ namespace CysaVel.UI
         void BuySucceedRefresh()
         {
             //上面星星刷新
-            UIPage page1 = UIPageManager.Instance.GetPage("FourHoles/UIDestroyHolesPage");
-            if (page1 != null)
+            UIPage destroyPage = UIPageManager.Instance.GetPage("FourHoles/UIDestroyHolesPage");
+            if (destroyPage != null)
             {
-                UIDestroyHolesPage dp = page1 as UIDestroyHolesPage;
+                UIDestroyHolesPage dp = destroyPage as UIDestroyHolesPage;
                 dp.RefreshStar();
             }
 
-            UIPage page3 = UIPageManager.Instance.GetPage("FourHoles/UIFourHolesMainPage");
-            if (page3 != null)
+            UIPage mainPage = UIPageManager.Instance.GetPage("FourHoles/UIFourHolesMainPage");
+            if (mainPage != null)
             {
-                UIFourHolesMainPage fp = page3 as UIFourHolesMainPage;
+                UIFourHolesMainPage fp = mainPage as UIFourHolesMainPage;
                 fp.RefreshStar();
             }
-            UIPage page4 = UIPageManager.Instance.GetPage("FourHoles/UIFourHolesSweepPage");
-            if (page4 != null)
+            UIPage sweepPage = UIPageManager.Instance.GetPage("FourHoles/UIFourHolesSweepPage");
+            if (sweepPage != null)
             {
-                UIFourHolesSweepPage fp = page4 as UIFourHolesSweepPage;
+                UIFourHolesSweepPage fp = sweepPage as UIFourHolesSweepPage;
                 if (fp.gameObject!=null )
                 {
                     UIFourHolesBuffAddInfo bffinfo = fp.gameObject.GetComponentInChildren<UIFourHolesBuffAddInfo>();
