@@ -21,7 +21,7 @@ namespace CysaVel.UI
         Dictionary<int, GameObject> m_objList = new Dictionary<int, GameObject>();
         UIScrollView m_parentScroll;
         int m_type;
-        int str = -1;
+        int m_firstTitleId = -1;
 
         private List<PB.TitleInfo> m_hadTitleList = new List<PB.TitleInfo>();
         private List<PB.TitleInfo> m_noHaveTitleList = new List<PB.TitleInfo>();
@@ -39,7 +39,7 @@ namespace CysaVel.UI
         {
             
             m_type = type;
-            str = -1;
+            m_firstTitleId = -1;
             SetTabPic();
             ClearList();
             if (m_type == 0)
@@ -88,9 +88,9 @@ namespace CysaVel.UI
                 {
                     ids.Add(data.titleId);
                     m_smallTab.name = data.titleId.ToString();
-                    if (str == -1 )
+                    if (m_firstTitleId == -1 )
                     {
-                        str = data.titleId;
+                        m_firstTitleId = data.titleId;
                     }
                     m_smallTab.GetComponent<UISmallTab>().m_openTab = this.ClickSmallTab;
                     m_smallTab.GetComponent<UISmallTab>().Init(m_parentScroll, m_type, data);
@@ -107,9 +107,9 @@ namespace CysaVel.UI
                 {
                     ids.Add(data.titleId);
                     m_smallTab.name = data.titleId.ToString();
-                    if (str == -1)
+                    if (m_firstTitleId == -1)
                     {
-                        str = data.titleId;
+                        m_firstTitleId = data.titleId;
                     }
                     m_smallTab.GetComponent<UISmallTab>().m_openTab = this.ClickSmallTab;
                     m_smallTab.GetComponent<UISmallTab>().Init(m_parentScroll, m_type, data);
@@ -123,8 +123,8 @@ namespace CysaVel.UI
             {
                 if (m_objList != null && m_objList.Count > 0)
                 {
-                    m_objList[str].GetComponent<UIToggle>().Set(true);
-                    m_objList[str].GetComponent<UISmallTab>().OnClickSmallTab(str.ToString());
+                    m_objList[m_firstTitleId].GetComponent<UIToggle>().Set(true);
+                    m_objList[m_firstTitleId].GetComponent<UISmallTab>().OnClickSmallTab(m_firstTitleId.ToString());
                 }
             }
 
@@ -141,8 +141,8 @@ namespace CysaVel.UI
             {
                 if (m_objList != null && m_objList.Count > 0)
                 {
-                    m_objList[str].GetComponent<UIToggle>().Set(true);
-                    m_objList[str].GetComponent<UISmallTab>().OnClickSmallTab(str.ToString());
+                    m_objList[m_firstTitleId].GetComponent<UIToggle>().Set(true);
+                    m_objList[m_firstTitleId].GetComponent<UISmallTab>().OnClickSmallTab(m_firstTitleId.ToString());
                 }
             }
         }
