@@ -237,9 +237,9 @@ namespace CysaVel.UI
 				long hour = deltaTime / 60 / 60;
 				long min = (deltaTime / 60) % 60;
 				long sec = deltaTime % 60;
-                string str2 = string.Format("{0}:{1}:{2:D2}", hour, min, sec);
+                string timeText = string.Format("{0}:{1}:{2:D2}", hour, min, sec);
                 if (m_leftTime != null)
-                    m_leftTime.text = str2;
+                    m_leftTime.text = timeText;
             }
             else
             {

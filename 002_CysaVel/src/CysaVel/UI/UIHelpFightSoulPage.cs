@@ -125,7 +125,7 @@ namespace CysaVel.UI
         {
             Hero chosedHero = HeroManager.Instance.GetHero(m_curChoseHeroId);
             UITools.CleanParentChlid(m_attributeGrid.gameObject);
-            int num = 0;
+            int count = 0;
             string atrstr = string.Empty;
             EHeroHelpFightModule[] moduleType = new EHeroHelpFightModule[1] { EHeroHelpFightModule.XIA_HUN };
             List<AttributeEnum> naturalAttrList = UICommon.GetAtrOdrderByType(chosedHero.Model.attackType);
@@ -138,12 +138,12 @@ namespace CysaVel.UI
                 {
                     atrstr = atrstr + "[baac83]" + chosedHero.GetSumAttribute(atrType).Text + "：     [-][ffffff]" + chosedHero.HelpFight.GetAttribute(atrType, moduleType).ValueString + "[-]";         
                 }
-                num++;
-                if (num % 2 == 1)
+                count++;
+                if (count % 2 == 1)
                 {
                     atrstr = atrstr + ",";
                 }
-                if (num % 2 == 0)
+                if (count % 2 == 0)
                 {             
                     GameObject strpref = UITools.CreatObj("UI/Pages/ZhenRong/HeroAtrCell");
                     // Splits the pair at the first comma; attribute text containing a comma would
@@ -157,7 +157,7 @@ namespace CysaVel.UI
                     UITools.AddChildAutoDepth(strpref, m_attributeGrid.GetComponent<UIWidget>());
                     atrstr = string.Empty;
                 }
-                if (num >= 4)
+                if (count >= 4)
                 {
                     break;
                 }

@@ -28,9 +28,9 @@ namespace CysaVel.UI
 
         private void ClearGrid(UIGrid grid)
         {
-            foreach (Transform transform in grid.GetChildList())
+            foreach (Transform child in grid.GetChildList())
             {
-                UnityEngine.Object.Destroy(transform.gameObject);
+                UnityEngine.Object.Destroy(child.gameObject);
             }
             // Destroy only takes effect at the end of the frame, so children are detached now to
             // keep the grid from laying out or counting them.

@@ -52,17 +52,17 @@ namespace CysaVel.UI
 			// This has to be read before SetLoadingPercent below, because the bar head is placed
 			// relative to this start x.
 			m_startPos = m_loadingBarHead.transform.localPosition.x;
-			// Range(1, 20000) gives odd or even, so num is 1 or 2. Some language types override
+			// Range(1, 20000) gives odd or even, so bgIndex is 1 or 2. Some language types override
 			// it: int Range excludes the max, so (3, 6) gives 3 to 5 and (4, 6) gives 4 or 5.
 			int randomNum = UnityEngine.Random.Range (1, 20000);
-			int num = randomNum % 2;
-			if (0 == num)
-				num = 2;
+			int bgIndex = randomNum % 2;
+			if (0 == bgIndex)
+				bgIndex = 2;
 			if (Main.GetCurLangueTypeIsSame (Main.VersionLangueType._VN) || Main.GetCurLangueTypeIsSame (Main.VersionLangueType._XM))
-				num = UnityEngine.Random.Range (3, 6);
+				bgIndex = UnityEngine.Random.Range (3, 6);
 			else if (Main.GetCurLangueTypeIsSame (Main.VersionLangueType._HG) || Main.GetCurLangueTypeIsSame (Main.VersionLangueType._FT))
-				num = UnityEngine.Random.Range (4, 6);
-			m_bgTexture.ResourcePath = "Picture/UILoadingBg_"+num;
+				bgIndex = UnityEngine.Random.Range (4, 6);
+			m_bgTexture.ResourcePath = "Picture/UILoadingBg_"+bgIndex;
 			m_bgTexture.GetComponent<UITexture> ().MakePixelPerfect ();
 			SetLoadingPercent (m_curPercent);
 			m_logo.MakePixelPerfect ();
