@@ -51,8 +51,7 @@ namespace CysaVel.UI
             }
             else
             {
-                string name = "[dfc652]" + simple.Name + "[-]";
-                return name;
+                return "[dfc652]" + simple.Name + "[-]";
             }
         }
 

@@ -646,8 +646,7 @@ namespace CysaVel.UI
             {
                 iconName = Convert.ToInt(data.iconName).ToString();
             }
-            string icon = "hero_icon_" + iconName;
-            return icon;
+            return "hero_icon_" + iconName;
         }
         public static string GetHeroBg(int starLv)
         {
@@ -862,8 +861,7 @@ namespace CysaVel.UI
             {
                 iconName = Convert.ToInt(goodsResourceName).ToString();
             }
-            string icon = "goods_icon_" + iconName;
-            return icon;
+            return "goods_icon_" + iconName;
         }
         public static string GetGoodsIconName(int goodsId)
         {
@@ -1148,8 +1146,7 @@ namespace CysaVel.UI
             {
                 iconName = Convert.ToInt(skillIconName).ToString();
             }
-            string icon = "skill_icon_" + iconName;
-            return icon;
+            return "skill_icon_" + iconName;
         }
         public static string GetSkillIcon(int skillId)
         {
@@ -1254,8 +1251,7 @@ namespace CysaVel.UI
         }
         public static string GetFubenChapterBg(int backgroundId)
         {
-            string tex = "FubenCover/fuben_img_peitu_" + backgroundId;
-            return tex;
+            return "FubenCover/fuben_img_peitu_" + backgroundId;
         }
 
         public static string GetFubenType(FubenChapterEnum type)
