@@ -69,13 +69,13 @@ namespace CysaVel.UI
         private void Init()
         {
             AddCtrlChild("UI/Pages/Home/ChatBrief", m_chatAnchor, new ChatCtrl(m_chatAnchor));
-            foreach (UIBaseCtrl VARIABLE in uiChildCtrls.Values)
+            foreach (UIBaseCtrl ctrl in uiChildCtrls.Values)
             {
-                if (VARIABLE == null)
+                if (ctrl == null)
                 {
                     continue;
                 }
-                VARIABLE.Open();
+                ctrl.Open();
             }
             // Started by name, so the coroutine method name must match this string.
             StartCoroutine("OpenTimeEffect");

@@ -52,9 +52,9 @@ namespace CysaVel.UI
             {
                 foreach (var hp in oneSkillData.Exports.hps)
                 {
-                    foreach (var VARIABLE in m_Player.heros)
+                    foreach (var hero in m_Player.heros)
                     {
-                        if (VARIABLE.guid == hp.targetHeroGUID)
+                        if (hero.guid == hp.targetHeroGUID)
                         {
                             isShow = true;
                         }
@@ -62,9 +62,9 @@ namespace CysaVel.UI
                 }
                 foreach (var mp in oneSkillData.Exports.mps)
                 {
-                    foreach (var VARIABLE in m_Player.heros)
+                    foreach (var hero in m_Player.heros)
                     {
-                        if (VARIABLE.guid == mp.targetHeroGUID)
+                        if (hero.guid == mp.targetHeroGUID)
                         {
                             isShow = true;
                         }
@@ -80,9 +80,9 @@ namespace CysaVel.UI
         private void StartSkillCallBack(SceneEvent evt)
         {
             SceneEvent_Battle_LogicToScene_StartSkill start = evt as SceneEvent_Battle_LogicToScene_StartSkill;
-            foreach (var VARIABLE in m_Player.heros)
+            foreach (var hero in m_Player.heros)
             {
-                if (start.heroGUID == VARIABLE.guid)
+                if (start.heroGUID == hero.guid)
                 {
                     ReFresh();
                 }
