@@ -80,16 +80,16 @@ namespace CysaVel.UI
         }
 
         /// <summary>
-        /// A suc of 0 means success: obj1 carries the reward list, which feeds the reward popup
+        /// A suc of 0 means success: extraObj carries the reward list, which feeds the reward popup
         /// after the detail page opens.
         /// </summary>
-        private void OnGrabRecv(int suc, object obj1, object obj2)
+        private void OnGrabRecv(int suc, object extraObj, object customObj)
         {
             if (suc == 0)
             {
                 string selfOptionValue = string.Format("id={0}", m_hongbaoInfo.m_id);
                 UIPageManager.Instance.OpenPage("Chat/UIHongbaoDetailPage", selfOptionValue, true);
-                System.Collections.Generic.List<Reward> rewardsList = obj1 as System.Collections.Generic.List<Reward>;
+                System.Collections.Generic.List<Reward> rewardsList = extraObj as System.Collections.Generic.List<Reward>;
                 BoxManager.intance.CreatGetRewardPage(rewardsList); 
             }
         }

@@ -37,11 +37,11 @@ namespace CysaVel.UI
             ChatManager.Instance.SendGetHongbaoInfo(m_hongbaoId, OnHongbaoInfoRecv, null); 
         }
 
-        private void OnHongbaoInfoRecv(int suc, object obj1, object obj2)
+        private void OnHongbaoInfoRecv(int suc, object extraObj, object customObj)
         {
             if (suc == 0)
             {
-                ClientHongbaoInfo info = obj1 as ClientHongbaoInfo;
+                ClientHongbaoInfo info = extraObj as ClientHongbaoInfo;
                 m_labZongEValue.text = info.m_totalCoin.ToString();
                 m_labContent.text = info.m_content;
                 // Shown as remaining/total, for example 3/10.

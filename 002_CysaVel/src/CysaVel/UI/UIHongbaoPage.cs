@@ -102,11 +102,11 @@ namespace CysaVel.UI
             ChatManager.Instance.SendGetHongbaoList(m_channel, OnRefreshRecv, null);  
         }
 
-        private void OnRefreshRecv(int suc, object obj1, object obj2)
+        private void OnRefreshRecv(int suc, object extraObj, object customObj)
         {
             if (suc == 0)
             {
-                List<ClientHongbaoInfo> tList = obj1 as List<ClientHongbaoInfo>; 
+                List<ClientHongbaoInfo> tList = extraObj as List<ClientHongbaoInfo>; 
 
                 UITools.CleanParentChlid(m_grid.gameObject);
                 for (int i = 0; i < tList.Count; i++)

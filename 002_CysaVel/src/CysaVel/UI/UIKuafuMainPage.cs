@@ -105,11 +105,11 @@ namespace CysaVel.UI
             KuaFuManager.Instance.GetKuafuActivityInfo(OnRefreshAllInfo);
         }
 
-        private void OnRefreshAllInfo(int errorcode, object obj, object obj2)
+        private void OnRefreshAllInfo(int errorcode, object extraObj, object customObj)
         {
             if (errorcode == 0)
             {
-                var msg = obj as SCGetKuafuActivityInfo;
+                var msg = extraObj as SCGetKuafuActivityInfo;
                 InitStages(msg.kuafuInfo);
             }
         }
@@ -131,18 +131,18 @@ namespace CysaVel.UI
             }
         }
 
-        public static void OnGetKuafuInfoRecv(int errorcode, object obj, object obj2)
+        public static void OnGetKuafuInfoRecv(int errorcode, object extraObj, object customObj)
         {
             if(errorcode == 0)
             {
                 var page = UIPageManager.Instance.OpenPage("Kuafu/UIKuafuMainPage", "inside=true") as UIKuafuMainPage;
-                var msg = obj as SCGetKuafuActivityInfo;
+                var msg = extraObj as SCGetKuafuActivityInfo;
                 page.InitStages(msg.kuafuInfo);
 
                 int nId = -1;
-                // obj2 carries the openType; KUAFU_PLATFORM also enters the ladder page right
+                // customObj carries the openType; KUAFU_PLATFORM also enters the ladder page right
                 // after opening.
-                int.TryParse(obj2.ToString(), out nId);
+                int.TryParse(customObj.ToString(), out nId);
                 switch(nId)
                 {
                     case (int) NeedUpType.KuafuTianti:

@@ -44,11 +44,11 @@ namespace CysaVel.UI
             KuaFuManager.Instance.GetKuafuPreviousInfoList(OnRefreshAllInfo);
         }
 
-        private void OnRefreshAllInfo(int errorcode, object obj, object obj2)
+        private void OnRefreshAllInfo(int errorcode, object extraObj, object customObj)
         {
             if (errorcode == 0)
             {
-                var msg = obj as SCGetKuafuPreviousInfoList;
+                var msg = extraObj as SCGetKuafuPreviousInfoList;
                 Init(msg);
             }
         }
@@ -58,12 +58,12 @@ namespace CysaVel.UI
             KuaFuManager.Instance.GetKuafuPreviousInfoList(OnRecvPreviousList);
         }
 
-        private static void OnRecvPreviousList(int errorcode, object obj, object obj2)
+        private static void OnRecvPreviousList(int errorcode, object extraObj, object customObj)
         {
             if (errorcode == 0)
             {
                 var page = UIPageManager.Instance.OpenPage("Kuafu/UIKuafuPreviousListPage", "inside=true") as UIKuafuPreviousListPage;
-                var msg = obj as SCGetKuafuPreviousInfoList;
+                var msg = extraObj as SCGetKuafuPreviousInfoList;
                 page.Init(msg);
             }
         }

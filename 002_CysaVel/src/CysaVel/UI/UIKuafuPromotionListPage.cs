@@ -144,11 +144,11 @@ namespace CysaVel.UI
                 OnGetPromotionListByServerIndex);
         }
 
-        private void OnGetPromotionListByServerIndex(int errorcode, object obj, object obj2)
+        private void OnGetPromotionListByServerIndex(int errorcode, object extraObj, object customObj)
         {
             if (errorcode == 0)
             {
-                var msg = obj as SCGetKuafuPromotionList;
+                var msg = extraObj as SCGetKuafuPromotionList;
                 RefreshPlayerCells(msg.playerList);
             }
         }
@@ -161,13 +161,13 @@ namespace CysaVel.UI
             KuaFuManager.Instance.GetKuafuPromotionList(stageType, -1, activityindex, OnRecvPromotionList, p);
         }
 
-        private static void OnRecvPromotionList(int errorcode, object obj, object obj2)
+        private static void OnRecvPromotionList(int errorcode, object extraObj, object customObj)
         {
             if (errorcode == 0)
             {
                 // Parameters packed by OpenKuafuPromotionListPage; defaults of 1, 1, 0 apply when
                 // fewer than three values come back.
-                int[] p = (int[])obj2;
+                int[] p = (int[])customObj;
                 int stageType = 1;
                 int kuafuType = 1;
                 int activityIndex = 0;
@@ -178,7 +178,7 @@ namespace CysaVel.UI
                     activityIndex = p[2];
                 }
                 var page = UIPageManager.Instance.OpenPage("Kuafu/UIKuafuPromotionListPage", "stage=" + stageType + "&kuafuType=" + kuafuType + "&activityindex=" + activityIndex) as UIKuafuPromotionListPage;
-                var msg = obj as SCGetKuafuPromotionList;
+                var msg = extraObj as SCGetKuafuPromotionList;
                 page.Init(msg);
             }
         }

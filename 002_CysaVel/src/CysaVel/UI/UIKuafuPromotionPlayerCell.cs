@@ -68,11 +68,11 @@ namespace CysaVel.UI
             KuaFuManager.Instance.GetKuafuPlayerInfo(m_playerId, m_serverId, ReceiveGetPlayerDetailInfoMessage);
         }
 
-        private void ReceiveGetPlayerDetailInfoMessage(int errorCode, object obj1, object obj2)
+        private void ReceiveGetPlayerDetailInfoMessage(int errorCode, object extraObj, object customObj)
         {
             if (errorCode == 0)
             {
-                var msg = obj1 as SCGetKuafuPlayerDetailInfo;
+                var msg = extraObj as SCGetKuafuPlayerDetailInfo;
 
                 var page = (UIPageManager.Instance.OpenPage("PlayerInfo/UIPlayerInfoPage", string.Empty)) as UIPlayerInfoPage;
                 page.RefreshData(msg.playerDetailInfo, true);
