@@ -289,7 +289,7 @@ namespace CysaVel.UI
                 //无角色
                 return;
             }
-            updateTime -= (float)Time.deltaTime;
+            updateTime -= Time.deltaTime;
 
             // The mana check runs at most once per second: updateTime is reset to 1 after each
             // check.
