@@ -306,14 +306,14 @@ namespace CysaVel.UI
 
         public void OnClickSignUp()
         {
-            string title = LanguageManager.Instance.GetText("country", "isSignUp");
+            string desc = LanguageManager.Instance.GetText("country", "isSignUp");
             // The ruby cost is shown in the dialog. OnSignUp reads it again, so the balance check
             // uses the current value.
-            string strOk = CountryManager.Instance.GetSignCostRuby().ToString();
-            string contanl = LanguageManager.Instance.GetText("country", "signUpCostRuby");
-            string contanl2 = LanguageManager.Instance.GetText("common", "notice");
+            string needCount = CountryManager.Instance.GetSignCostRuby().ToString();
+            string needTitle = LanguageManager.Instance.GetText("country", "signUpCostRuby");
+            string title = LanguageManager.Instance.GetText("common", "notice");
 
-            BoxManager.intance.CreatNeedEcomTwoBtnBox(contanl, ShowEconomyEnum.Ruby, strOk, title, OnSignUp, contanl2);
+            BoxManager.intance.CreatNeedEcomTwoBtnBox(needTitle, ShowEconomyEnum.Ruby, needCount, desc, OnSignUp, title);
 
         }
         private void OnSignUp(bool isOk)
