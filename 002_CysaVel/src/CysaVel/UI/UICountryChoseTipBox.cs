@@ -19,29 +19,29 @@ namespace CysaVel.UI
         {
             this.m_ConfirmLb.text = LanguageManager.Instance.GetText("common", "OKSpace");
             this.m_CancelLb.text = LanguageManager.Instance.GetText("common", "thinkTwice");
-            string str = string.Empty;
+            string countryName = string.Empty;
             // Any type without a case here, ZhongLi included, gets the system-choice text.
             switch (this.m_Type)
             {
                 case DictCountryEnum.Jin:
-                    str = LanguageManager.Instance.GetText("country", "jin");
+                    countryName = LanguageManager.Instance.GetText("country", "jin");
                     break;
 
                 case DictCountryEnum.Liang:
-                    str = LanguageManager.Instance.GetText("country", "liang");
+                    countryName = LanguageManager.Instance.GetText("country", "liang");
                     break;
 
                 case DictCountryEnum.Qi:
-                    str = LanguageManager.Instance.GetText("country", "qi");
+                    countryName = LanguageManager.Instance.GetText("country", "qi");
                     break;
 
                 default:
-                    str = string.Empty;
+                    countryName = string.Empty;
                     this.m_TipLb1.text = LanguageManager.Instance.GetText("country", "choseCountryCannotChangeBySystem");
                     this.m_TipLb2.text = LanguageManager.Instance.GetText("country", "destinyGetRewards");
                     return;
             }
-            this.m_TipLb1.text = string.Format(LanguageManager.Instance.GetText("country", "choseCountryCannotChange"), str);
+            this.m_TipLb1.text = string.Format(LanguageManager.Instance.GetText("country", "choseCountryCannotChange"), countryName);
             this.m_TipLb2.text = LanguageManager.Instance.GetText("country", "destinyGetRewards");
         }
 

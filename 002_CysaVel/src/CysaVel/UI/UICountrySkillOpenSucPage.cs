@@ -56,15 +56,15 @@ namespace CysaVel.UI
             if (m_Type == UICountrySkillOpenSucType.HUANGENHAODANG)
             {
                 m_titleSp.spriteName = "guojia_img_37";
-                string str = "[69cd67]" + LanguageManager.Instance.GetText("country", "huangEnHaoDang") + "[-]" + LanguageManager.Instance.GetText("country", "huangEnOpenSuc");
+                string format = "[69cd67]" + LanguageManager.Instance.GetText("country", "huangEnHaoDang") + "[-]" + LanguageManager.Instance.GetText("country", "huangEnOpenSuc");
                 // The localized text is expected to hold a {0} placeholder for the start hour.
-                m_contentLb.text =string.Format(str, m_beginTime);
+                m_contentLb.text =string.Format(format, m_beginTime);
             }
             else
             {
                 m_titleSp.spriteName = "guojia_img_38";
-                string str = "[69cd67]" + LanguageManager.Instance.GetText("country", "guanLiang") + "[-]" + LanguageManager.Instance.GetText("country", "tunLiangOpenSuc");
-                m_contentLb.text = string.Format( str,m_beginTime);
+                string format = "[69cd67]" + LanguageManager.Instance.GetText("country", "guanLiang") + "[-]" + LanguageManager.Instance.GetText("country", "tunLiangOpenSuc");
+                m_contentLb.text = string.Format( format,m_beginTime);
             }
             m_confirmLb.text = LanguageManager.Instance.GetText("common", "OKSpace");
             InitTimer();

@@ -186,7 +186,7 @@ namespace CysaVel.UI
 		void SetTaskCD()
 		{
 			int taskColdTime = ConfigManager.Instance.DictConfigValueToInt(DictCommonConfigEnum.TeamConfirmTaskTime);
-			string str = GetCenterBtnWord();
+			string btnWord = GetCenterBtnWord();
 			switch(m_curPurpose)
 			{
 			case 1:
@@ -201,13 +201,13 @@ namespace CysaVel.UI
 
 			if(m_leftTime2 > 0)
 			{
-				m_centerBtnWord.text = str + string.Format("({0}s)", m_leftTime2);
+				m_centerBtnWord.text = btnWord + string.Format("({0}s)", m_leftTime2);
 				TimerFactory.GetInstance().Remove(m_timerId2);
 				m_timerId2 = TimerFactory.GetInstance().CreateAndStart(1000, UpdateTaskTimer, true, false, true);
 			}
 			else
 			{
-				m_centerBtnWord.text = str;
+				m_centerBtnWord.text = btnWord;
 			}
 		}
 

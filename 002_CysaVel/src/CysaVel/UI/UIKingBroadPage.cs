@@ -65,9 +65,9 @@ namespace CysaVel.UI
         {
             // Order must match the label order of m_flagPosWords; a list longer than five labels
             // would index past this array.
-            string[] str = new string[] { "main", "middle", "out", "left", "right" };
+            string[] posKeys = new string[] { "main", "middle", "out", "left", "right" };
             for (int i = 0; i < m_flagPosWords.Count; i++) {
-                m_flagPosWords[i].text = LanguageManager.Instance.GetText("countryWar", str[i]);
+                m_flagPosWords[i].text = LanguageManager.Instance.GetText("countryWar", posKeys[i]);
             }
 
             InitFlag();

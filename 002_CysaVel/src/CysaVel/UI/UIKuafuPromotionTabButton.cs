@@ -14,16 +14,16 @@ namespace CysaVel.UI
 
         public void Init(int index, KuafuStageType type)
         {
-            var str = string.Empty;
+            var tabText = string.Empty;
             switch (type)
             {
                 case KuafuStageType.SERVER_SELECT:
                     // SERVER_SELECT tabs show the plain server number with its suffix; LADDER tabs
                     // show the number as Chinese text.
-                    str = index.ToString() + KuaFuManager.Instance.GetBattleTextInChinese(EKuafuTextOther.Fu);
+                    tabText = index.ToString() + KuaFuManager.Instance.GetBattleTextInChinese(EKuafuTextOther.Fu);
                     break;
                 case KuafuStageType.LADDER:
-                    str = KuaFuManager.Instance.GetNumberTextInChinese(index)+ KuaFuManager.Instance.GetBattleTextInChinese(EKuafuTextOther.SaiQu);
+                    tabText = KuaFuManager.Instance.GetNumberTextInChinese(index)+ KuaFuManager.Instance.GetBattleTextInChinese(EKuafuTextOther.SaiQu);
                     break;
                 // FINAL has no tabs, so reaching it here is logged as an error and the labels are
                 // left empty.
@@ -33,8 +33,8 @@ namespace CysaVel.UI
                     break;
             }
 
-            m_lightTextLab.text = str;
-            m_darkTextLab.text = str;
+            m_lightTextLab.text = tabText;
+            m_darkTextLab.text = tabText;
         }
     }
 }
