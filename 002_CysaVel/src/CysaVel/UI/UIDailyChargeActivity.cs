@@ -267,20 +267,20 @@ namespace CysaVel.UI
             List<int> ctbList = new List<int>();
             if (num < 100)
             {
-                int num1 = num / 10;
-                int num2 = num % 10;
-                ctbList.Add(num1);
-                ctbList.Add(num2);
+                int tens = num / 10;
+                int ones = num % 10;
+                ctbList.Add(tens);
+                ctbList.Add(ones);
             }
             else if (num >= 100)
             {
-                int num1 = num / 100;
-                int num2 = num - num1 * 100;
-                int num3 = num2 / 10;
-                int num4 = num2 % 10;
-                ctbList.Add(num1);
-                ctbList.Add(num3);
-                ctbList.Add(num4);
+                int hundreds = num / 100;
+                int belowHundred = num - hundreds * 100;
+                int tens = belowHundred / 10;
+                int ones = belowHundred % 10;
+                ctbList.Add(hundreds);
+                ctbList.Add(tens);
+                ctbList.Add(ones);
             }
             return ctbList;
         }
