@@ -197,19 +197,19 @@ namespace CysaVel.UI
         /// </summary>
         public void OnFlagUpdate()
         {
-            var flag = GuoZhanMgr.Inst.GetFlagById(1003);
+            var flag = GuoZhanMgr.Inst.GetFlagById((int)DictCountryWarFlagEnum.MidOutFlag);
             m_flagOut.UpdateFlagInfo(flag);
 
-            flag = GuoZhanMgr.Inst.GetFlagById(1004);
+            flag = GuoZhanMgr.Inst.GetFlagById((int)DictCountryWarFlagEnum.LeftFlag);
             m_flagLeft.UpdateFlagInfo(flag);
 
-            flag = GuoZhanMgr.Inst.GetFlagById(1005);
+            flag = GuoZhanMgr.Inst.GetFlagById((int)DictCountryWarFlagEnum.RightFlag);
             m_flagRight.UpdateFlagInfo(flag);
 
-            flag = GuoZhanMgr.Inst.GetFlagById(1002);
+            flag = GuoZhanMgr.Inst.GetFlagById((int)DictCountryWarFlagEnum.MidInFlag);
             m_flagMid.UpdateFlagInfo(flag);
 
-            flag = GuoZhanMgr.Inst.GetFlagById(1001);
+            flag = GuoZhanMgr.Inst.GetFlagById((int)DictCountryWarFlagEnum.MainFlag);
             m_flagMain.UpdateFlagInfo(flag);
         }
     }
