@@ -74,7 +74,7 @@ namespace CysaVel.UI
             this.m_BasePoint.text = starInfo.BasePoint.ToString();
             // VIP right 10 supplies a bonus fraction per VIP level. vipParams is indexed directly
             // by VipLevel.
-            DictVipRight.Model model = DictDataManager.Instance.dictVipRight.GetModel(10);
+            DictVipRight.Model model = DictDataManager.Instance.dictVipRight.GetModel((int)DictVipRightEnum.BreakThroughPointExtra);
             float f = Convert.ToFloat(model.vipParams[UserManager.Instance.CurPlayer.VipLevel]);
             this.m_StarAdd.text = starInfo.PointPlus[Star - 1].ToString();
             // Points are the base times the star multiplier times (1 + VIP bonus), truncated.
