@@ -975,7 +975,7 @@ namespace CysaVel.UI
             {
                 // Goods type 120 is sold through the talisman sell request after a yes/no prompt,
                 // not through the sale page.
-                if (goodsModel.goodsTypeId == 120)
+                if (goodsModel.goodsTypeId == (int)DictGoodsTypeEnum.baowu)
                 {
                     string btn1 = LanguageManager.Instance.GetText("common", "OKSpace");
                     string btn2 = LanguageManager.Instance.GetText("common", "cancelSpace");
