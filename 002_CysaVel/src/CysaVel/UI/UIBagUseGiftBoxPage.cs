@@ -76,7 +76,7 @@ namespace CysaVel.UI
                 ItemIcon tItem = IconFact.CreateRewardItemIcon(tReward.Value, false, OnClickItem);
                 // Only ClassId 2 rewards get a quality-coloured name, since their ObjId is looked
                 // up as a goods model.
-                if (tReward.Value.ClassId == 2)
+                if (tReward.Value.ClassId == (int)DictClassEnum.Goods)
                 {
                     string quaColor = UICommon.GetGoodsQuaColor(Goods.GetGoodsModel(tReward.Value.ObjId).goodsQualityId);
                     tItem.SetRewardItemNameColorWithQuality(quaColor, UICommon.GetItemName(tReward.Value));

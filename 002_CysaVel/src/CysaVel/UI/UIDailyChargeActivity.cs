@@ -191,7 +191,7 @@ namespace CysaVel.UI
                 UITools.AddChild(goodItem.gameObject, m_grid.gameObject);
                 m_itemList.Add(goodItem);
                 // Class id 2 items get their name tinted by goods quality.
-                if (reward.ClassId == 2)
+                if (reward.ClassId == (int)DictClassEnum.Goods)
                 {
                     string quaColor = UICommon.GetGoodsQuaColor(Goods.GetGoodsModel(reward.ObjId).goodsQualityId);
                     goodItem.SetRewardItemNameColorWithQuality(quaColor, UICommon.GetItemName(reward));
@@ -340,7 +340,7 @@ namespace CysaVel.UI
                     ItemIcon goodItem = IconFact.CreateRewardItemIcon(reward);
                     UITools.AddChild(goodItem.gameObject, m_grid.gameObject);
                     m_itemList.Add(goodItem);
-                    if (reward.ClassId == 2)
+                    if (reward.ClassId == (int)DictClassEnum.Goods)
                     {
                         string quaColor = UICommon.GetGoodsQuaColor(Goods.GetGoodsModel(reward.ObjId).goodsQualityId);
                         goodItem.SetRewardItemNameColorWithQuality(quaColor, UICommon.GetItemName(reward));

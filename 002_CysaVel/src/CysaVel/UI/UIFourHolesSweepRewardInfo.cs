@@ -21,7 +21,7 @@ namespace CysaVel.UI
                 ItemIcon item = IconFact.CreateRewardItemIcon(rewards[i], false);
                 // ClassId 2 rewards look up a goods model by ObjId to colour the name by quality.
                 // Heroes need an entry in dictHero or the lookup throws.
-                if (rewards[i].ClassId == 2)
+                if (rewards[i].ClassId == (int)DictClassEnum.Goods)
                 {
                     string color = UICommon.GetGoodsQuaColor(Goods.GetGoodsModel(rewards[i].ObjId).goodsQualityId);
                     item.SetRewardItemNameColorWithQuality(color, UICommon.GetItemName(rewards[i]));

@@ -207,7 +207,7 @@ namespace CysaVel.UI
 
                 // Only drops with ClassId 2 or ObjId 246 are shown. Other drops are left out of
                 // the grid.
-                if (reward.ClassId == 2 || reward.ObjId == 246)
+                if (reward.ClassId == (int)DictClassEnum.Goods || reward.ObjId == 246)
                 {
                     ItemIcon item = IconFact.CreateItemIcon(reward, false);
                     UITools.SetDepth(item.gameObject, 20);

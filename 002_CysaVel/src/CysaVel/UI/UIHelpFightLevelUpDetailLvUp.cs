@@ -50,7 +50,7 @@ namespace CysaVel.UI
                 GameObject itemIconObj = null;
                 // ClassId 2 costs use goods icons with their needed count; all others use plain
                 // item icons.
-                if (costItems[i].ClassId == 2)
+                if (costItems[i].ClassId == (int)DictClassEnum.Goods)
                 {
                     var genIcon = IconFact.CreateGoodsIcon(costItems[i].ObjId, null);
                     genIcon.SetNumAndNeedNum_Sync(costItems[i].Num, false);

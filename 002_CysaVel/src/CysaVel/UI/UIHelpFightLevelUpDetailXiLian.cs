@@ -62,7 +62,7 @@ namespace CysaVel.UI
                 GameObject itemIconObj = null;
                 // ClassId 2 costs use goods icons with their needed count; all others use plain
                 // item icons.
-                if (resCostItems[i].ClassId == 2)
+                if (resCostItems[i].ClassId == (int)DictClassEnum.Goods)
                 {
                     var genIcon = IconFact.CreateGoodsIcon(resCostItems[i].ObjId, null);
                     genIcon.SetNumAndNeedNum_Sync(resCostItems[i].Num, false);

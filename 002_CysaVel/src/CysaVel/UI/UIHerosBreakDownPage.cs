@@ -269,7 +269,7 @@ namespace CysaVel.UI
                 // Scanning backwards keeps RemoveAt from shifting entries not yet checked.
                 for(int i = rewards.Count -1;i >= 0; --i)
                 {
-                    if (rewards[i].ClassId == 0 && rewards[i].ObjId == 1)
+                    if (rewards[i].ClassId == (int)DictClassEnum.Player && rewards[i].ObjId == 1)
                     {
                         r.golds = rewards[i].Num;
                         rewards.RemoveAt(i);

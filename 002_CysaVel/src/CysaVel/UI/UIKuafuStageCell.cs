@@ -200,12 +200,12 @@ namespace CysaVel.UI
                 UITools.AddChild(icon.gameObject, m_rewardGrid.gameObject);
                 // Class 2 rewards are named in their goods quality colour; class 0 rewards only
                 // turn their name on.
-                if (b.reward[i].ClassId == 2)
+                if (b.reward[i].ClassId == (int)DictClassEnum.Goods)
                 {
                     string color = UICommon.GetGoodsQuaColor(Goods.GetGoodsModel(b.reward[i].ObjId).goodsQualityId);
                     icon.SetRewardItemNameColorWithQuality(color, UICommon.GetItemName(b.reward[i]));
                 }
-                if (b.reward[i].ClassId == 0)
+                if (b.reward[i].ClassId == (int)DictClassEnum.Player)
                 {
                     icon.SetNameShow(true);
                 }

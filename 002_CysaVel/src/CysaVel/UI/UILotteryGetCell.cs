@@ -78,7 +78,7 @@ namespace CysaVel.UI
 
             // The icon type follows ClassId, not IsGetHero; ClassId 1 is built as a hero icon from
             // GetHero.
-            if (r.ClassId == 1)
+            if (r.ClassId == (int)DictClassEnum.Hero)
             {
                 HeroIcon icon = IconFact.CreateHeroIcon(r.GetHero);
                 m_IconName.text = UICommon.GetHeroNameByStarAndQua(r.GetHero);
