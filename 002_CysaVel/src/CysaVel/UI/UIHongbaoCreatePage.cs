@@ -237,7 +237,7 @@ namespace CysaVel.UI
 
         public void OnHongbaoNumClick()
         {
-            GameObject toInsertNumKey = UITools.CreatObj("UI/UICom/UINumberKeyBoard") as GameObject;
+            GameObject toInsertNumKey = UITools.CreatObj("UI/UICom/UINumberKeyBoard");
             // The keyboard gets the same min/max bounds plus the current value as its start value.
             toInsertNumKey.GetComponent<UINumberKeyBoard>().Init(m_hongbaoNumMin, m_hongbaoNumMax, m_hongbaoNum);
             toInsertNumKey.GetComponent<UINumberKeyBoard>().m_editCallback = OnEditHongbaoNum; 
@@ -246,7 +246,7 @@ namespace CysaVel.UI
 
         public void OnHongbaoCostClick()
         {
-            GameObject toInsertNumKey = UITools.CreatObj("UI/UICom/UINumberKeyBoard") as GameObject;
+            GameObject toInsertNumKey = UITools.CreatObj("UI/UICom/UINumberKeyBoard");
             toInsertNumKey.GetComponent<UINumberKeyBoard>().Init(m_hongbaoCostMin, m_hongbaoCostMax, m_hongbaoCost);
             toInsertNumKey.GetComponent<UINumberKeyBoard>().m_editCallback = OnEditHongbaoCost; 
             UITools.AddChildAutoDepth(toInsertNumKey, m_keyboardRoot);  

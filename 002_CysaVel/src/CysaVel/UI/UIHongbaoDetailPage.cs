@@ -64,7 +64,7 @@ namespace CysaVel.UI
                 UITools.CleanParentChlid(m_grid.gameObject);
                 for (int i = 0; i < info.m_recordList.Count; i++)
                 {
-                    GameObject obj = UITools.CreatObj("UI/Pages/Chat/HongbaoResultCell") as GameObject;
+                    GameObject obj = UITools.CreatObj("UI/Pages/Chat/HongbaoResultCell");
                     obj.GetComponent<UIHongbaoResultCell>().Init(info.m_recordList[i]);
                     UITools.AddChild(obj, m_grid.gameObject); 
                 }

@@ -111,7 +111,7 @@ namespace CysaVel.UI
                 UITools.CleanParentChlid(m_grid.gameObject);
                 for (int i = 0; i < tList.Count; i++)
                 {
-                    GameObject obj = UITools.CreatObj("UI/Pages/Chat/HongbaoItem") as GameObject;
+                    GameObject obj = UITools.CreatObj("UI/Pages/Chat/HongbaoItem");
                     obj.GetComponent<UIHongbaoCell>().Init(m_scrollView, tList[i]); 
                     UITools.AddChild(obj, m_grid.gameObject); 
                 }

@@ -214,7 +214,7 @@ namespace CysaVel.UI
 			// page.
 			if (GameObject.Find("Home/UIHomePage") != null) {
 
-				GameObject mHomePage = GameObject.Find ("Home/UIHomePage") as GameObject;
+				GameObject mHomePage = GameObject.Find ("Home/UIHomePage");
 				GameObject root = (mHomePage.transform.Find("Root") as Transform).gameObject;
 				GameObject buffAnchor = (root.transform.Find("BuffAnchor") as Transform).gameObject;
 				Transform buffList = buffAnchor.transform.Find ("BuffList(Clone)");
@@ -226,7 +226,7 @@ namespace CysaVel.UI
 
 			} else if (GameObject.Find("UIBattlePage") != null) {
 
-				GameObject mBattlePage = GameObject.Find ("UIBattlePage") as GameObject;
+				GameObject mBattlePage = GameObject.Find ("UIBattlePage");
 				GameObject roots = (mBattlePage.transform.Find("Root") as Transform).gameObject;
 				GameObject buffAnchors = (roots.transform.Find("BuffAnchor") as Transform).gameObject;
 				Transform buffLists = buffAnchors.transform.Find ("BuffList(Clone)");
@@ -248,7 +248,7 @@ namespace CysaVel.UI
 
 			if (GameObject.Find("Home/UIHomePage") != null) {
 
-				GameObject mHomePage = GameObject.Find ("Home/UIHomePage") as GameObject;
+				GameObject mHomePage = GameObject.Find ("Home/UIHomePage");
 				GameObject root = (mHomePage.transform.Find("Root") as Transform).gameObject;
 				GameObject buffAnchor = (root.transform.Find("BuffAnchor") as Transform).gameObject;
 				Transform buffList = buffAnchor.transform.Find ("BuffList(Clone)");
@@ -259,7 +259,7 @@ namespace CysaVel.UI
 
 			} else if (GameObject.Find("UIBattlePage") != null) {
 
-				GameObject mBattlePage = GameObject.Find ("UIBattlePage") as GameObject;
+				GameObject mBattlePage = GameObject.Find ("UIBattlePage");
 				GameObject roots = (mBattlePage.transform.Find("Root") as Transform).gameObject;
 				GameObject buffAnchors = (roots.transform.Find("BuffAnchor") as Transform).gameObject;
 				Transform buffLists = buffAnchors.transform.Find ("BuffList(Clone)");
