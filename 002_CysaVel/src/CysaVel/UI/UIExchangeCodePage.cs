@@ -39,12 +39,12 @@ namespace CysaVel.UI
             // An empty input never reaches the server; the player is asked to type a code instead.
             if (this.m_input.value != string.Empty)
             {
-                CSUseCDKey cSUseCDKey = new CSUseCDKey();
-                cSUseCDKey.cdkey = this.m_input.value;
-                cSUseCDKey.channel = PlatformSDK.Instance.PlatformId;
+                CSUseCDKey request = new CSUseCDKey();
+                request.cdkey = this.m_input.value;
+                request.channel = PlatformSDK.Instance.PlatformId;
                 // Request id 56702 is paired with the reply body read as 56703 in
                 // OnUseCDKeyCallback; both must change together.
-                NetManager.Instance.SendHttp(OpDefine.CSUseCDKey, cSUseCDKey, new HttpHandler(this.OnUseCDKeyCallback), null, true, true, 2);
+                NetManager.Instance.SendHttp(OpDefine.CSUseCDKey, request, new HttpHandler(this.OnUseCDKeyCallback), null, true, true, 2);
             }
             else
             {
@@ -60,15 +60,15 @@ namespace CysaVel.UI
                 // The input is cleared on any reply that arrives, whether or not the server
                 // accepted the code.
                 this.m_input.value = string.Empty;
-                SCUseCDKey sCUseCDKey = (SCUseCDKey)receiveData.GetPacketBody(OpDefine.SCUseCDKey);
-                if (sCUseCDKey.isSuccess)
+                SCUseCDKey reply = (SCUseCDKey)receiveData.GetPacketBody(OpDefine.SCUseCDKey);
+                if (reply.isSuccess)
                 {
                     BoxManager.intance.CreatPopMsgBox(LanguageManager.Instance.GetText("SetUp", "exchangeSuc"));
                 }
                 else
                 {
                     // On a rejected code the server's own failCause text is shown as is.
-                    BoxManager.intance.CreatPopMsgBox(sCUseCDKey.failCause);
+                    BoxManager.intance.CreatPopMsgBox(reply.failCause);
                 }
             }
             else
