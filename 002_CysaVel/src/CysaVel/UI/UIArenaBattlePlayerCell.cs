@@ -52,9 +52,9 @@ namespace CysaVel.UI
             {
                 foreach (var hp in oneSkillData.Exports.hps)
                 {
-                    foreach (var VARIABLE in m_Player.heros)
+                    foreach (var hero in m_Player.heros)
                     {
-                        if (VARIABLE.guid == hp.targetHeroGUID)
+                        if (hero.guid == hp.targetHeroGUID)
                         {
                             isShow = true;
                         }
@@ -62,9 +62,9 @@ namespace CysaVel.UI
                 }
                 foreach (var mp in oneSkillData.Exports.mps)
                 {
-                    foreach (var VARIABLE in m_Player.heros)
+                    foreach (var hero in m_Player.heros)
                     {
-                        if (VARIABLE.guid == mp.targetHeroGUID)
+                        if (hero.guid == mp.targetHeroGUID)
                         {
                             isShow = true;
                         }
@@ -80,9 +80,9 @@ namespace CysaVel.UI
         private void StartSkillCallBack(SceneEvent evt)
         {
             SceneEvent_Battle_LogicToScene_StartSkill start = evt as SceneEvent_Battle_LogicToScene_StartSkill;
-            foreach (var VARIABLE in m_Player.heros)
+            foreach (var hero in m_Player.heros)
             {
-                if (start.heroGUID == VARIABLE.guid)
+                if (start.heroGUID == hero.guid)
                 {
                     ReFresh();
                 }
@@ -106,7 +106,7 @@ namespace CysaVel.UI
                     (float)(m_Player.mainHero.heroAttribtueManager.anger / m_Player.mainHero.heroAttribtueManager.maxAnger);
             }
             m_MainHpSlider.value = (float)m_Player.mainHero.heroAttribtueManager.hp / (float)m_Player.mainHero.heroAttribtueManager.maxHp.value;
-            m_MainMpSlider.value = (float)((float)m_Player.mainHero.heroAttribtueManager.mp / (float)m_Player.mainHero.heroAttribtueManager.maxMp.value);
+            m_MainMpSlider.value = (float)m_Player.mainHero.heroAttribtueManager.mp / (float)m_Player.mainHero.heroAttribtueManager.maxMp.value;
             m_MainHpSlider.thumb.gameObject.SetActive(m_MainHpSlider.value != 0);
             m_MainMpSlider.thumb.gameObject.SetActive(m_MainMpSlider.value != 0);
             m_MainLv.text = m_Player.mainHero.level.ToString();

@@ -191,7 +191,7 @@ namespace CysaVel.UI
                 UITools.AddChild(goodItem.gameObject, m_grid.gameObject);
                 m_itemList.Add(goodItem);
                 // Class id 2 items get their name tinted by goods quality.
-                if (reward.ClassId == 2)
+                if (reward.ClassId == (int)DictClassEnum.Goods)
                 {
                     string quaColor = UICommon.GetGoodsQuaColor(Goods.GetGoodsModel(reward.ObjId).goodsQualityId);
                     goodItem.SetRewardItemNameColorWithQuality(quaColor, UICommon.GetItemName(reward));
@@ -267,20 +267,20 @@ namespace CysaVel.UI
             List<int> ctbList = new List<int>();
             if (num < 100)
             {
-                int num1 = num / 10;
-                int num2 = num % 10;
-                ctbList.Add(num1);
-                ctbList.Add(num2);
+                int tens = num / 10;
+                int ones = num % 10;
+                ctbList.Add(tens);
+                ctbList.Add(ones);
             }
             else if (num >= 100)
             {
-                int num1 = num / 100;
-                int num2 = num - num1 * 100;
-                int num3 = num2 / 10;
-                int num4 = num2 % 10;
-                ctbList.Add(num1);
-                ctbList.Add(num3);
-                ctbList.Add(num4);
+                int hundreds = num / 100;
+                int belowHundred = num - hundreds * 100;
+                int tens = belowHundred / 10;
+                int ones = belowHundred % 10;
+                ctbList.Add(hundreds);
+                ctbList.Add(tens);
+                ctbList.Add(ones);
             }
             return ctbList;
         }
@@ -340,7 +340,7 @@ namespace CysaVel.UI
                     ItemIcon goodItem = IconFact.CreateRewardItemIcon(reward);
                     UITools.AddChild(goodItem.gameObject, m_grid.gameObject);
                     m_itemList.Add(goodItem);
-                    if (reward.ClassId == 2)
+                    if (reward.ClassId == (int)DictClassEnum.Goods)
                     {
                         string quaColor = UICommon.GetGoodsQuaColor(Goods.GetGoodsModel(reward.ObjId).goodsQualityId);
                         goodItem.SetRewardItemNameColorWithQuality(quaColor, UICommon.GetItemName(reward));

@@ -37,11 +37,11 @@ namespace CysaVel.UI
             ChatManager.Instance.SendGetHongbaoInfo(m_hongbaoId, OnHongbaoInfoRecv, null); 
         }
 
-        private void OnHongbaoInfoRecv(int suc, object obj1, object obj2)
+        private void OnHongbaoInfoRecv(int suc, object extraObj, object customObj)
         {
             if (suc == 0)
             {
-                ClientHongbaoInfo info = obj1 as ClientHongbaoInfo;
+                ClientHongbaoInfo info = extraObj as ClientHongbaoInfo;
                 m_labZongEValue.text = info.m_totalCoin.ToString();
                 m_labContent.text = info.m_content;
                 // Shown as remaining/total, for example 3/10.
@@ -64,7 +64,7 @@ namespace CysaVel.UI
                 UITools.CleanParentChlid(m_grid.gameObject);
                 for (int i = 0; i < info.m_recordList.Count; i++)
                 {
-                    GameObject obj = UITools.CreatObj("UI/Pages/Chat/HongbaoResultCell") as GameObject;
+                    GameObject obj = UITools.CreatObj("UI/Pages/Chat/HongbaoResultCell");
                     obj.GetComponent<UIHongbaoResultCell>().Init(info.m_recordList[i]);
                     UITools.AddChild(obj, m_grid.gameObject); 
                 }

@@ -102,16 +102,16 @@ namespace CysaVel.UI
             ChatManager.Instance.SendGetHongbaoList(m_channel, OnRefreshRecv, null);  
         }
 
-        private void OnRefreshRecv(int suc, object obj1, object obj2)
+        private void OnRefreshRecv(int suc, object extraObj, object customObj)
         {
             if (suc == 0)
             {
-                List<ClientHongbaoInfo> tList = obj1 as List<ClientHongbaoInfo>; 
+                List<ClientHongbaoInfo> tList = extraObj as List<ClientHongbaoInfo>; 
 
                 UITools.CleanParentChlid(m_grid.gameObject);
                 for (int i = 0; i < tList.Count; i++)
                 {
-                    GameObject obj = UITools.CreatObj("UI/Pages/Chat/HongbaoItem") as GameObject;
+                    GameObject obj = UITools.CreatObj("UI/Pages/Chat/HongbaoItem");
                     obj.GetComponent<UIHongbaoCell>().Init(m_scrollView, tList[i]); 
                     UITools.AddChild(obj, m_grid.gameObject); 
                 }
