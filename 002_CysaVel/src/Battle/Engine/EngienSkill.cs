@@ -202,18 +202,18 @@ namespace Battle.Engine
 			}
 			this.defaultSkillCasts = new List<SkillCast>();
 			this.skillCasts = new List<SkillCast>();
-			List<DictHeroSkillRelease.Model> list_skillId = this.manager.currentTableDataUtil.dictDataManager.dictHeroSkillRelease.GetList_skillId(skillId);
-			using (List<DictHeroSkillRelease.Model>.Enumerator enumerator = list_skillId.GetEnumerator())
+			List<DictHeroSkillRelease.Model> releaseRows = this.manager.currentTableDataUtil.dictDataManager.dictHeroSkillRelease.GetList_skillId(skillId);
+			using (List<DictHeroSkillRelease.Model>.Enumerator enumerator = releaseRows.GetEnumerator())
 			{
 				while (enumerator.MoveNext())
 				{
-					DictHeroSkillRelease.Model current = enumerator.Current;
+					DictHeroSkillRelease.Model releaseRow = enumerator.Current;
 					// Only release rows for this battle type are used. An empty list or an entry
 					// of 0 means the row is used in every battle type.
-					if (current.effectBattleType.Count == 0 || current.effectBattleType.Contains(0) || (this.manager.battleType == DictBattleTypeEnum.Arena && current.effectBattleType.Contains(3)) || (this.manager.battleType == DictBattleTypeEnum.Biography && current.effectBattleType.Contains(9)) || (this.manager.battleType == DictBattleTypeEnum.BreakThrough && current.effectBattleType.Contains(4)) || (this.manager.battleType == DictBattleTypeEnum.CountryBattle && current.effectBattleType.Contains(5)) || (this.manager.battleType == DictBattleTypeEnum.Fuben && current.effectBattleType.Contains(1)) || (this.manager.battleType == DictBattleTypeEnum.MMO && current.effectBattleType.Contains(2)) || (this.manager.battleType == DictBattleTypeEnum.NewGuide && current.effectBattleType.Contains(100)) || (this.manager.battleType == DictBattleTypeEnum.RexueBattle && current.effectBattleType.Contains(6)) || (this.manager.battleType == DictBattleTypeEnum.TeamFuben && current.effectBattleType.Contains(8)) || (this.manager.battleType == DictBattleTypeEnum.WorldBoss && current.effectBattleType.Contains(7)) || (this.manager.battleType == DictBattleTypeEnum.UnionFuben && current.effectBattleType.Contains(11)))
+					if (releaseRow.effectBattleType.Count == 0 || releaseRow.effectBattleType.Contains(0) || (this.manager.battleType == DictBattleTypeEnum.Arena && releaseRow.effectBattleType.Contains(3)) || (this.manager.battleType == DictBattleTypeEnum.Biography && releaseRow.effectBattleType.Contains(9)) || (this.manager.battleType == DictBattleTypeEnum.BreakThrough && releaseRow.effectBattleType.Contains(4)) || (this.manager.battleType == DictBattleTypeEnum.CountryBattle && releaseRow.effectBattleType.Contains(5)) || (this.manager.battleType == DictBattleTypeEnum.Fuben && releaseRow.effectBattleType.Contains(1)) || (this.manager.battleType == DictBattleTypeEnum.MMO && releaseRow.effectBattleType.Contains(2)) || (this.manager.battleType == DictBattleTypeEnum.NewGuide && releaseRow.effectBattleType.Contains(100)) || (this.manager.battleType == DictBattleTypeEnum.RexueBattle && releaseRow.effectBattleType.Contains(6)) || (this.manager.battleType == DictBattleTypeEnum.TeamFuben && releaseRow.effectBattleType.Contains(8)) || (this.manager.battleType == DictBattleTypeEnum.WorldBoss && releaseRow.effectBattleType.Contains(7)) || (this.manager.battleType == DictBattleTypeEnum.UnionFuben && releaseRow.effectBattleType.Contains(11)))
 					{
 						SkillCast skillCast = new SkillCast();
-						skillCast.InitData(current.id, this, extraVal, fromServer);
+						skillCast.InitData(releaseRow.id, this, extraVal, fromServer);
 						this.defaultSkillCasts.Add(skillCast);
 					}
 				}
@@ -221,31 +221,31 @@ namespace Battle.Engine
 			this.skillCasts.AddRange(this.defaultSkillCasts);
 			this.UpdateCastOrder();
 			this.moveCasts = new List<MoveCast>();
-			List<DictHeroSkillMove.Model> list_skillId2 = this.manager.currentTableDataUtil.dictDataManager.dictHeroSkillMove.GetList_skillId(skillId);
-			foreach (DictHeroSkillMove.Model current2 in list_skillId2)
+			List<DictHeroSkillMove.Model> moveRows = this.manager.currentTableDataUtil.dictDataManager.dictHeroSkillMove.GetList_skillId(skillId);
+			foreach (DictHeroSkillMove.Model moveRow in moveRows)
 			{
 				MoveCast moveCast = new MoveCast();
-				moveCast.InitData(current2.id, this);
+				moveCast.InitData(moveRow.id, this);
 				this.moveCasts.Add(moveCast);
 			}
 			this.talets = new List<HeroSkillTalet>();
-			List<DictHeroSkillTrigger.Model> list_skillId3 = this.manager.currentTableDataUtil.dictDataManager.dictHeroSkillTrigger.GetList_skillId(skillId);
-			foreach (DictHeroSkillTrigger.Model current3 in list_skillId3)
+			List<DictHeroSkillTrigger.Model> triggerRows = this.manager.currentTableDataUtil.dictDataManager.dictHeroSkillTrigger.GetList_skillId(skillId);
+			foreach (DictHeroSkillTrigger.Model triggerRow in triggerRows)
 			{
 				HeroSkillTalet heroSkillTalet = new HeroSkillTalet();
-				heroSkillTalet.InitData(current3.HSTId, this);
+				heroSkillTalet.InitData(triggerRow.HSTId, this);
 				this.talets.Add(heroSkillTalet);
 			}
 			this.castEvents = new List<TimeEnentHandler>();
 			this.moveEvents = new List<TimeEnentHandler>();
-			using (List<string>.Enumerator enumerator4 = this.modelData.addParams.GetEnumerator())
+			using (List<string>.Enumerator enumerator = this.modelData.addParams.GetEnumerator())
 			{
-				while (enumerator4.MoveNext())
+				while (enumerator.MoveNext())
 				{
-					string current4 = enumerator4.Current;
+					string addParam = enumerator.Current;
 					// Extra params are name:value pairs. Entries that do not split into exactly
 					// two parts are skipped. A repeated name keeps the last value.
-					string[] splitString = CommonUtil.GetSplitString(current4, ':');
+					string[] splitString = CommonUtil.GetSplitString(addParam, ':');
 					if (splitString.Length == 2)
 					{
 						this.addParams[splitString[0]] = splitString[1];
@@ -307,12 +307,12 @@ namespace Battle.Engine
 			}
 			else
 			{
-				double num = (double)(ServerTimerTool.ServerUtcNow - this.lastCastUTCTime) / 1000.0;
-				if (num >= this.coolDownTime)
+				double elapsedSeconds = (double)(ServerTimerTool.ServerUtcNow - this.lastCastUTCTime) / 1000.0;
+				if (elapsedSeconds >= this.coolDownTime)
 				{
 					return 0.0;
 				}
-				return this.coolDownTime - num;
+				return this.coolDownTime - elapsedSeconds;
 			}
 		}
 
@@ -379,10 +379,10 @@ namespace Battle.Engine
 			}
 			else
 			{
-				double num = this.beforeTime - this.startSkillTime;
-				if (num > 0.0)
+				double beforeDelay = this.beforeTime - this.startSkillTime;
+				if (beforeDelay > 0.0)
 				{
-					this.beforeTimeEvent = this.manager.timeEventManager.CreateEvent(new EventCallback(this.BeginSkill0), num, false);
+					this.beforeTimeEvent = this.manager.timeEventManager.CreateEvent(new EventCallback(this.BeginSkill0), beforeDelay, false);
 				}
 				else
 				{
@@ -501,16 +501,16 @@ namespace Battle.Engine
 					if (this.startSkillTime - this.beforeTime <= this.skillCasts[k].releasetime)
 					{
 						this.skillCasts[k].BeforeCast();
-						TimeEnentHandler item = this.manager.timeEventManager.CreateEvent(new EventCallback(this.skillCasts[k].Cast), this.skillCasts[k].releasetime - Math.Max(0.0, this.startSkillTime - this.beforeTime), false);
-						this.castEvents.Add(item);
+						TimeEnentHandler castEvent = this.manager.timeEventManager.CreateEvent(new EventCallback(this.skillCasts[k].Cast), this.skillCasts[k].releasetime - Math.Max(0.0, this.startSkillTime - this.beforeTime), false);
+						this.castEvents.Add(castEvent);
 					}
 				}
 				for (int l = 0; l < this.moveCasts.Count; l++)
 				{
 					if (this.startSkillTime - this.beforeTime <= this.moveCasts[l].movetime)
 					{
-						TimeEnentHandler item2 = this.manager.timeEventManager.CreateEvent(new EventCallback(this.moveCasts[l].Move), this.moveCasts[l].movetime - Math.Max(0.0, this.startSkillTime - this.beforeTime), false);
-						this.moveEvents.Add(item2);
+						TimeEnentHandler moveEvent = this.manager.timeEventManager.CreateEvent(new EventCallback(this.moveCasts[l].Move), this.moveCasts[l].movetime - Math.Max(0.0, this.startSkillTime - this.beforeTime), false);
+						this.moveEvents.Add(moveEvent);
 					}
 				}
 			}
@@ -553,10 +553,10 @@ namespace Battle.Engine
 			}
 			if (this.startSkillTime - this.beforeTime - this.endTime > 0.0 && this.startSkillTime - this.beforeTime - this.endTime < this.afterTime)
 			{
-				double num = this.afterTime - (this.startSkillTime - this.beforeTime - this.endTime);
-				if (num > 0.0)
+				double afterDelay = this.afterTime - (this.startSkillTime - this.beforeTime - this.endTime);
+				if (afterDelay > 0.0)
 				{
-					this.endTimeEvent = this.manager.timeEventManager.CreateEvent(new EventCallback(this.EndSkill), num, false);
+					this.endTimeEvent = this.manager.timeEventManager.CreateEvent(new EventCallback(this.EndSkill), afterDelay, false);
 				}
 				else
 				{
@@ -768,16 +768,16 @@ namespace Battle.Engine
 		{
 			AttackType attackType = (AttackType)boc.modelData.exportType;
 			double factorDamage = boc.modelData.defaultFactorNumber + boc.modelData.growUpFactorNumber * (double)(this.level - 1);
-			double num = boc.modelData.defaultNum + boc.modelData.growUpNumber * (double)(this.level - 1);
+			double flatDamage = boc.modelData.defaultNum + boc.modelData.growUpNumber * (double)(this.level - 1);
 			for (int i = 0; i < attackTargets.Count; i++)
 			{
 				if (attackTargets[i] != null && !attackTargets[i].IsInValid)
 				{
 					if (attackTargets[i] != this.owner)
 					{
-						if (factorDamage != 0.0 || num != 0.0)
+						if (factorDamage != 0.0 || flatDamage != 0.0)
 						{
-							bool flag = false;
+							bool blocked = false;
 							// Block check. The target blocks only while holding a shield and in
 							// normal state. It blocks when its facing is more than 135 degrees
 							// from the line from the owner to it, so it is facing the owner.
@@ -787,24 +787,24 @@ namespace Battle.Engine
 							{
 								Vector3 from = attackTargets[i].LocalPosition - this.owner.LocalPosition;
 								from.y = 0f;
-								float num2 = Vector3.Angle(from, attackTargets[i].Forward);
-								if (num2 > 135f && num2 < 225f)
+								float facingAngle = Vector3.Angle(from, attackTargets[i].Forward);
+								if (facingAngle > 135f && facingAngle < 225f)
 								{
-									flag = true;
+									blocked = true;
 								}
 							}
 							// Miss chance is the target's dodge minus the owner's hit, each taken
 							// for the other side's career. A value of zero or less never misses.
 							// Miss is checked before block, so a missed attack is never counted as
 							// blocked.
-							double num3 = attackTargets[i].heroAttribtueManager.dodgeRadio.GetvalforCaree(this.owner.modelData.careerId) - this.owner.heroAttribtueManager.hitRadio.GetvalforCaree(attackTargets[i].modelData.careerId);
-							if (this.owner.randomUtil.value < num3)
+							double missChance = attackTargets[i].heroAttribtueManager.dodgeRadio.GetvalforCaree(this.owner.modelData.careerId) - this.owner.heroAttribtueManager.hitRadio.GetvalforCaree(attackTargets[i].modelData.careerId);
+							if (this.owner.randomUtil.value < missChance)
 							{
 								ExportValue exportValue = this.manager.poolUtil.Spwan<ExportValue>();
 								exportValue.Init(this.owner, attackTargets[i], 0.0, ExportValueClass.DEMAGE, HpInfSpecialType.Miss);
 								this.manager.DoExportData(exportValue, onceData);
 							}
-							else if (flag)
+							else if (blocked)
 							{
 								ExportValue exportValue2 = this.manager.poolUtil.Spwan<ExportValue>();
 								exportValue2.Init(this.owner, attackTargets[i], -100.0, ExportValueClass.SHIELDWEAPON, HpInfSpecialType.None);
@@ -812,7 +812,7 @@ namespace Battle.Engine
 							}
 							else if (attackType == AttackType.PHY || attackType == AttackType.MAG)
 							{
-								this.ExportDamage(boc, attackTargets[i], factorDamage, num, attackType, ref onceData, effectPos);
+								this.ExportDamage(boc, attackTargets[i], factorDamage, flatDamage, attackType, ref onceData, effectPos);
 								this.ExportOtherState(boc, attackTargets[i], attackType, ref onceData, effectPos);
 							}
 						}
@@ -834,11 +834,11 @@ namespace Battle.Engine
 			{
 				return;
 			}
-			double num = 0.0;
-			double num2 = 0.0;
+			double damage = 0.0;
+			double extraAttack = 0.0;
 			if (target.modelData.gender == 1)
 			{
-				num2 = this.owner.heroAttribtueManager.extraAtkForMale;
+				extraAttack = this.owner.heroAttribtueManager.extraAtkForMale;
 			}
 			// When the ignore-defence roll succeeds, defence is skipped and the attack is not
 			// clamped at zero.
@@ -846,50 +846,50 @@ namespace Battle.Engine
 			{
 				if (attackType == AttackType.PHY)
 				{
-					num = (this.owner.heroAttribtueManager.attackPhysics.GetvalforCaree(target.modelData.careerId) + num2) * extraSkillAvPercent + extraSkillAv;
+					damage = (this.owner.heroAttribtueManager.attackPhysics.GetvalforCaree(target.modelData.careerId) + extraAttack) * extraSkillAvPercent + extraSkillAv;
 				}
 				else if (attackType == AttackType.MAG)
 				{
-					num = (this.owner.heroAttribtueManager.attackMagic.GetvalforCaree(target.modelData.careerId) + num2) * extraSkillAvPercent + extraSkillAv;
+					damage = (this.owner.heroAttribtueManager.attackMagic.GetvalforCaree(target.modelData.careerId) + extraAttack) * extraSkillAvPercent + extraSkillAv;
 				}
 			}
 			else if (attackType == AttackType.PHY)
 			{
-				num = Math.Max(0.0, this.owner.heroAttribtueManager.attackPhysics.GetvalforCaree(target.modelData.careerId) + num2 - target.heroAttribtueManager.defensePhysics.GetvalforCaree(this.owner.modelData.careerId)) * extraSkillAvPercent + extraSkillAv;
+				damage = Math.Max(0.0, this.owner.heroAttribtueManager.attackPhysics.GetvalforCaree(target.modelData.careerId) + extraAttack - target.heroAttribtueManager.defensePhysics.GetvalforCaree(this.owner.modelData.careerId)) * extraSkillAvPercent + extraSkillAv;
 			}
 			else if (attackType == AttackType.MAG)
 			{
-				num = Math.Max(0.0, this.owner.heroAttribtueManager.attackMagic.GetvalforCaree(target.modelData.careerId) + num2 - target.heroAttribtueManager.defenseMagic.GetvalforCaree(this.owner.modelData.careerId)) * extraSkillAvPercent + extraSkillAv;
+				damage = Math.Max(0.0, this.owner.heroAttribtueManager.attackMagic.GetvalforCaree(target.modelData.careerId) + extraAttack - target.heroAttribtueManager.defenseMagic.GetvalforCaree(this.owner.modelData.careerId)) * extraSkillAvPercent + extraSkillAv;
 			}
 			// The base damage is at least 1 before multipliers. The multipliers are clamped at 0,
 			// so the final value can still be 0 before MinDamage is added.
-			num = Math.Max(1.0, num);
-			double num3 = 0.0;
+			damage = Math.Max(1.0, damage);
+			double extraAddDamage = 0.0;
 			if (target.modelData.gender == 1)
 			{
-				num3 = this.owner.heroAttribtueManager.extraAddDamageForMale;
+				extraAddDamage = this.owner.heroAttribtueManager.extraAddDamageForMale;
 			}
-			num *= Math.Max(0.0, 1.0 + this.owner.heroAttribtueManager.currentAddDamageRadio.GetvalforCaree(target.modelData.careerId) + num3 - target.heroAttribtueManager.currentSubDamageRadio.GetvalforCaree(this.owner.modelData.careerId));
-			num *= Math.Max(0.0, 1.0 + this.GetOwnerAttribtueVal(this.owner, target) - this.GetTargetAttribtueVal(this.owner, target));
+			damage *= Math.Max(0.0, 1.0 + this.owner.heroAttribtueManager.currentAddDamageRadio.GetvalforCaree(target.modelData.careerId) + extraAddDamage - target.heroAttribtueManager.currentSubDamageRadio.GetvalforCaree(this.owner.modelData.careerId));
+			damage *= Math.Max(0.0, 1.0 + this.GetOwnerAttribtueVal(this.owner, target) - this.GetTargetAttribtueVal(this.owner, target));
 			if (this.owner.objType == ObjType.PLAYER)
 			{
-				num += (double)this.owner.player.MinDamage;
+				damage += (double)this.owner.player.MinDamage;
 			}
 			else
 			{
-				num += (double)this.owner.MinDamage;
+				damage += (double)this.owner.MinDamage;
 			}
 			ExportValue exportValue = this.manager.poolUtil.Spwan<ExportValue>();
-			exportValue.Init(this.owner, target, num, ExportValueClass.DEMAGE, HpInfSpecialType.None);
+			exportValue.Init(this.owner, target, damage, ExportValueClass.DEMAGE, HpInfSpecialType.None);
 			// Parry chance is the target's withstand minus the owner's anti-withstand. The value
 			// is reduced after Init, and the reduced value and the damage type are written back to
 			// exportValue here.
 			// The post-damage handlers get the record by ref and may replace it.
-			double num4 = target.heroAttribtueManager.withStood.GetvalforCaree(this.owner.modelData.careerId) - this.owner.heroAttribtueManager.aniWithStood.GetvalforCaree(target.modelData.careerId);
-			if (this.owner.randomUtil.value < num4)
+			double parryChance = target.heroAttribtueManager.withStood.GetvalforCaree(this.owner.modelData.careerId) - this.owner.heroAttribtueManager.aniWithStood.GetvalforCaree(target.modelData.careerId);
+			if (this.owner.randomUtil.value < parryChance)
 			{
-				num *= Mathf.Max(0f, 1f - (float)target.heroAttribtueManager.withStoodSubDamageRadio.GetvalforCaree(this.owner.modelData.careerId));
-				exportValue.Init(this.owner, target, num, ExportValueClass.DEMAGE, HpInfSpecialType.Parry);
+				damage *= Mathf.Max(0f, 1f - (float)target.heroAttribtueManager.withStoodSubDamageRadio.GetvalforCaree(this.owner.modelData.careerId));
+				exportValue.Init(this.owner, target, damage, ExportValueClass.DEMAGE, HpInfSpecialType.Parry);
 				exportValue.damageType = HpInfSpecialType.Parry;
 			}
 			this.manager.DoExportData(exportValue, onceData);
@@ -905,32 +905,32 @@ namespace Battle.Engine
 		/// </summary>
 		private double GetOwnerAttribtueVal(EngineHero owner, EngineHero target)
 		{
-			double num = 0.0;
+			double addDamage = 0.0;
 			if (target.modelData.gender == 0)
 			{
-				num += owner.heroAttribtueManager.addWomenDamage.value;
+				addDamage += owner.heroAttribtueManager.addWomenDamage.value;
 			}
 			else if (target.modelData.gender == 1)
 			{
-				num += owner.heroAttribtueManager.addMenDamage.value;
+				addDamage += owner.heroAttribtueManager.addMenDamage.value;
 			}
-			if (target.modelData.careerId == 2)
+			if (target.modelData.careerId == (int)DictCareerEnum.Attacker)
 			{
-				num += owner.heroAttribtueManager.addAttackerDamage.value;
+				addDamage += owner.heroAttribtueManager.addAttackerDamage.value;
 			}
-			else if (target.modelData.careerId == 4)
+			else if (target.modelData.careerId == (int)DictCareerEnum.Controller)
 			{
-				num += owner.heroAttribtueManager.addControlerDamage.value;
+				addDamage += owner.heroAttribtueManager.addControlerDamage.value;
 			}
-			else if (target.modelData.careerId == 3)
+			else if (target.modelData.careerId == (int)DictCareerEnum.Supporter)
 			{
-				num += owner.heroAttribtueManager.addAssistDamage.value;
+				addDamage += owner.heroAttribtueManager.addAssistDamage.value;
 			}
-			else if (target.modelData.careerId == 1)
+			else if (target.modelData.careerId == (int)DictCareerEnum.Tanker)
 			{
-				num += owner.heroAttribtueManager.addDefenseDamage.value;
+				addDamage += owner.heroAttribtueManager.addDefenseDamage.value;
 			}
-			return num;
+			return addDamage;
 		}
 
 		/// <summary>
@@ -939,32 +939,32 @@ namespace Battle.Engine
 		/// </summary>
 		private double GetTargetAttribtueVal(EngineHero owner, EngineHero target)
 		{
-			double num = 0.0;
+			double subDamage = 0.0;
 			if (owner.modelData.gender == 0)
 			{
-				num += target.heroAttribtueManager.subWomenDamage.value;
+				subDamage += target.heroAttribtueManager.subWomenDamage.value;
 			}
 			else if (owner.modelData.gender == 1)
 			{
-				num += target.heroAttribtueManager.subMenDamage.value;
+				subDamage += target.heroAttribtueManager.subMenDamage.value;
 			}
-			if (owner.modelData.careerId == 2)
+			if (owner.modelData.careerId == (int)DictCareerEnum.Attacker)
 			{
-				num += target.heroAttribtueManager.subAttackerDamage.value;
+				subDamage += target.heroAttribtueManager.subAttackerDamage.value;
 			}
-			else if (owner.modelData.careerId == 4)
+			else if (owner.modelData.careerId == (int)DictCareerEnum.Controller)
 			{
-				num += target.heroAttribtueManager.subControlerDamage.value;
+				subDamage += target.heroAttribtueManager.subControlerDamage.value;
 			}
-			else if (owner.modelData.careerId == 3)
+			else if (owner.modelData.careerId == (int)DictCareerEnum.Supporter)
 			{
-				num += target.heroAttribtueManager.subAssistDamage.value;
+				subDamage += target.heroAttribtueManager.subAssistDamage.value;
 			}
-			else if (owner.modelData.careerId == 1)
+			else if (owner.modelData.careerId == (int)DictCareerEnum.Tanker)
 			{
-				num += target.heroAttribtueManager.subDefenseDamage.value;
+				subDamage += target.heroAttribtueManager.subDefenseDamage.value;
 			}
-			return num;
+			return subDamage;
 		}
 
 		/// <summary>
@@ -995,14 +995,14 @@ namespace Battle.Engine
 				// Knock-back is directed away from effectPos. If the target stands exactly on it,
 				// the direction falls back to the reverse of the target's facing, so it is never
 				// zero.
-				Vector3 vector = target.LocalPosition - effectPos;
-				vector.y = 0f;
-				vector = vector.normalized;
-				if (vector == Vector3.zero)
+				Vector3 knockbackDir = target.LocalPosition - effectPos;
+				knockbackDir.y = 0f;
+				knockbackDir = knockbackDir.normalized;
+				if (knockbackDir == Vector3.zero)
 				{
-					vector = -target.Forward;
+					knockbackDir = -target.Forward;
 				}
-				this.ExportPassitiveMove(boc.modelData.duration, boc.modelData.width / boc.modelData.duration, vector, target, ref onceData, boc.modelData.puncture != 0);
+				this.ExportPassitiveMove(boc.modelData.duration, boc.modelData.width / boc.modelData.duration, knockbackDir, target, ref onceData, boc.modelData.puncture != 0);
 			}
 			// Monsters without a shield turn to face the attacker. Shield holders keep their
 			// facing, since the block check depends on it.
@@ -1031,22 +1031,22 @@ namespace Battle.Engine
 		}
 
 		/// <summary>
-		/// Chooses the hit reaction and its duration. key is the length of the reaction: a delay
+		/// Chooses the hit reaction and its duration. reactionTime is the length of the reaction: a delay
 		/// plus a rise time plus the fall time sqrt(2h/g), where g is Gspeed. With h 2 and g 10 the
 		/// fall takes sqrt(0.4), about 0.63.
 		/// </summary>
 		protected void ExportSpeState(double height, SkillCast castData, EngineHero target, ref EngineExportOnceData onceData)
 		{
-			float num = CysaVel.ConfigManager.Instance.DictConfigValueToFloat(DictCommonConfigEnum.Gspeed);
-			float num2 = CysaVel.ConfigManager.Instance.DictConfigValueToFloat(DictCommonConfigEnum.LittleUpNormalHeight);
-			float num3 = CysaVel.ConfigManager.Instance.DictConfigValueToFloat(DictCommonConfigEnum.LittleUpAttenuationHeight);
-			float num4 = CysaVel.ConfigManager.Instance.DictConfigValueToFloat(DictCommonConfigEnum.BigUpNormalHeight);
-			float num5 = CysaVel.ConfigManager.Instance.DictConfigValueToFloat(DictCommonConfigEnum.BigUpAttenuationHeight);
-			string value = string.Empty;
+			float gravity = CysaVel.ConfigManager.Instance.DictConfigValueToFloat(DictCommonConfigEnum.Gspeed);
+			float littleUpNormalHeight = CysaVel.ConfigManager.Instance.DictConfigValueToFloat(DictCommonConfigEnum.LittleUpNormalHeight);
+			float littleUpAttenuationHeight = CysaVel.ConfigManager.Instance.DictConfigValueToFloat(DictCommonConfigEnum.LittleUpAttenuationHeight);
+			float bigUpNormalHeight = CysaVel.ConfigManager.Instance.DictConfigValueToFloat(DictCommonConfigEnum.BigUpNormalHeight);
+			float bigUpAttenuationHeight = CysaVel.ConfigManager.Instance.DictConfigValueToFloat(DictCommonConfigEnum.BigUpAttenuationHeight);
+			string hitAniRes = string.Empty;
 			ExportValueClass eClass = ExportValueClass.NONE;
 			// This value is replaced in every branch except the knock-up branch, which keeps it as
 			// the hit-fly duration.
-			double key = (double)castData.modelData.floatUpTime + Mathf.Sqrt(2f * (float)castData.modelData.height / num);
+			double reactionTime = castData.modelData.floatUpTime + Mathf.Sqrt(2f * (float)castData.modelData.height / gravity);
 			if (target.CouldBeCauseFloatBySkill(castData))
 			{
 				// A target already in the air is lifted again from its present height. Above the
@@ -1055,100 +1055,100 @@ namespace Battle.Engine
 				// + sqrt(0.5), about 3.21. The result is then capped at the attenuation height.
 				if (target.speState == SpeState.FLOAT)
 				{
-					float num6 = 0f;
-					Vector3 zero = Vector3.zero;
+					float aboveGround = 0f;
+					Vector3 groundPos = Vector3.zero;
 					// If no ground is found under the target, its height counts as 0 and it gets
 					// the full lift.
-					if (CommonUtil.PositionOnMoveCollideValidate(target.LocalPosition, out zero))
+					if (CommonUtil.PositionOnMoveCollideValidate(target.LocalPosition, out groundPos))
 					{
-						num6 = target.LocalPosition.y - zero.y;
+						aboveGround = target.LocalPosition.y - groundPos.y;
 					}
-					if (num6 <= num2)
+					if (aboveGround <= littleUpNormalHeight)
 					{
-						height = (double)(num6 + (float)castData.modelData.floatingHeiht);
+						height = aboveGround + (float)castData.modelData.floatingHeiht;
 					}
 					else
 					{
-						float num7 = num6 - num2;
-						if (num7 > 1f)
+						float excess = aboveGround - littleUpNormalHeight;
+						if (excess > 1f)
 						{
-							num7 = 1f;
+							excess = 1f;
 						}
-						height = (double)(num6 + Mathf.Sqrt(1f - num7) * (float)castData.modelData.floatingHeiht);
+						height = aboveGround + Mathf.Sqrt(1f - excess) * (float)castData.modelData.floatingHeiht;
 					}
-					if (height > (double)num3)
+					if (height > littleUpAttenuationHeight)
 					{
-						height = (double)num3;
+						height = littleUpAttenuationHeight;
 					}
-					key = (double)castData.modelData.delatyUpTime + (double)castData.modelData.floatingUpTime + Mathf.Sqrt(2f * (float)height / num);
+					reactionTime = castData.modelData.delatyUpTime + castData.modelData.floatingUpTime + Mathf.Sqrt(2f * (float)height / gravity);
 				}
 				else
 				{
-					height = (double)castData.modelData.height;
-					key = (double)castData.modelData.delatyUpTime + (double)castData.modelData.floatUpTime + Mathf.Sqrt(2f * (float)castData.modelData.height / num);
+					height = castData.modelData.height;
+					reactionTime = castData.modelData.delatyUpTime + castData.modelData.floatUpTime + Mathf.Sqrt(2f * (float)castData.modelData.height / gravity);
 				}
 				eClass = ExportValueClass.FLOAT;
 			}
 			else if (target.CouldBeCauseHitFlyBySkill(castData))
 			{
 				eClass = ExportValueClass.HIT_FLY;
-				height = (double)castData.modelData.height;
+				height = castData.modelData.height;
 			}
 			else if (target.CouldBeCauseFloat2BySkill(castData))
 			{
 				if (target.speState == SpeState.FLOAT_BIG)
 				{
-					float num8 = 0f;
-					Vector3 zero2 = Vector3.zero;
-					if (CommonUtil.PositionOnMoveCollideValidate(target.LocalPosition, out zero2))
+					float aboveGround = 0f;
+					Vector3 groundPos = Vector3.zero;
+					if (CommonUtil.PositionOnMoveCollideValidate(target.LocalPosition, out groundPos))
 					{
-						num8 = target.LocalPosition.y - zero2.y;
+						aboveGround = target.LocalPosition.y - groundPos.y;
 					}
-					if (num8 <= num4)
+					if (aboveGround <= bigUpNormalHeight)
 					{
-						height = (double)(num8 + (float)castData.modelData.floatingHeiht);
+						height = aboveGround + (float)castData.modelData.floatingHeiht;
 					}
 					else
 					{
-						float num9 = num8 - num4;
-						if (num9 > 1f)
+						float excess = aboveGround - bigUpNormalHeight;
+						if (excess > 1f)
 						{
-							num9 = 1f;
+							excess = 1f;
 						}
-						height = (double)(num8 + Mathf.Sqrt(1f - num9) * (float)castData.modelData.floatingHeiht);
+						height = aboveGround + Mathf.Sqrt(1f - excess) * (float)castData.modelData.floatingHeiht;
 					}
-					if (height > (double)num5)
+					if (height > bigUpAttenuationHeight)
 					{
-						height = (double)num5;
+						height = bigUpAttenuationHeight;
 					}
-					key = (double)castData.modelData.delatyUpTime + (double)castData.modelData.floatingUpTime + Mathf.Sqrt(2f * (float)height / num);
+					reactionTime = castData.modelData.delatyUpTime + castData.modelData.floatingUpTime + Mathf.Sqrt(2f * (float)height / gravity);
 				}
 				else
 				{
-					height = (double)castData.modelData.height;
-					key = (double)castData.modelData.delatyUpTime + (double)castData.modelData.floatUpTime + Mathf.Sqrt(2f * (float)castData.modelData.height / num);
+					height = castData.modelData.height;
+					reactionTime = castData.modelData.delatyUpTime + castData.modelData.floatUpTime + Mathf.Sqrt(2f * (float)castData.modelData.height / gravity);
 				}
 				eClass = ExportValueClass.FLOAT_BIG;
 			}
 			else if (target.CouldBeHitDownBySkill(castData))
 			{
-				key = (double)castData.modelData.floatUpTime;
+				reactionTime = castData.modelData.floatUpTime;
 				eClass = ExportValueClass.HIT_DOWN;
 			}
 			else if (target.CouldBeBebeforDownBySkill(castData))
 			{
-				key = (double)castData.modelData.floatUpTime;
+				reactionTime = castData.modelData.floatUpTime;
 				// The table floatUpTime set just above is overwritten by the length of the
 				// target's down_2 animation.
 				DictHeroAnimation.Model heroAniModel = DictDataManager.Instance.dictHeroAnimation.GetHeroAniModel(target.modelData.resoureName, "down_2");
-				key = (double)heroAniModel.animLength;
+				reactionTime = heroAniModel.animLength;
 				eClass = ExportValueClass.DOWN_BEFORE;
 			}
 			else if (target.CouldBeAfterDownBySkill(castData))
 			{
-				key = (double)castData.modelData.floatUpTime;
+				reactionTime = castData.modelData.floatUpTime;
 				DictHeroAnimation.Model heroAniModel2 = DictDataManager.Instance.dictHeroAnimation.GetHeroAniModel(target.modelData.resoureName, "down");
-				key = (double)heroAniModel2.animLength;
+				reactionTime = heroAniModel2.animLength;
 				eClass = ExportValueClass.DOWN_AFTER;
 			}
 			else if (target.CouldBeCauseHitBySkill(castData) || target.speState == SpeState.FLOAT)
@@ -1159,91 +1159,91 @@ namespace Battle.Engine
 					// animation plays is not tied to the battle's own random rolls. With an empty
 					// list the animation name stays the empty string.
 					int index = UnityEngine.Random.Range(0, castData.modelData.beHitAnimationName.Count);
-					value = castData.modelData.beHitAnimationName[index];
+					hitAniRes = castData.modelData.beHitAnimationName[index];
 				}
-				DictHeroAnimation.Model heroAniModel3 = DictDataManager.Instance.dictHeroAnimation.GetHeroAniModel(target.modelData.resoureName, value);
-				key = (double)heroAniModel3.animLength;
+				DictHeroAnimation.Model heroAniModel3 = DictDataManager.Instance.dictHeroAnimation.GetHeroAniModel(target.modelData.resoureName, hitAniRes);
+				reactionTime = heroAniModel3.animLength;
 				switch (target.speState)
 				{
 				case SpeState.FLOAT:
 				{
 					eClass = ExportValueClass.FLOAT;
-					float num10 = 0f;
-					Vector3 zero3 = Vector3.zero;
-					if (CommonUtil.PositionOnMoveCollideValidate(target.LocalPosition, out zero3))
+					float aboveGround = 0f;
+					Vector3 groundPos = Vector3.zero;
+					if (CommonUtil.PositionOnMoveCollideValidate(target.LocalPosition, out groundPos))
 					{
-						num10 = target.LocalPosition.y - zero3.y;
+						aboveGround = target.LocalPosition.y - groundPos.y;
 					}
-					if (num10 <= num2)
+					if (aboveGround <= littleUpNormalHeight)
 					{
-						height = (double)(num10 + (float)castData.modelData.floatingHeiht);
+						height = aboveGround + (float)castData.modelData.floatingHeiht;
 					}
 					else
 					{
-						float num11 = num10 - num2;
-						if (num11 > 1f)
+						float excess = aboveGround - littleUpNormalHeight;
+						if (excess > 1f)
 						{
-							num11 = 1f;
+							excess = 1f;
 						}
-						height = (double)(num10 + Mathf.Sqrt(1f - num11) * (float)castData.modelData.floatingHeiht);
+						height = aboveGround + Mathf.Sqrt(1f - excess) * (float)castData.modelData.floatingHeiht;
 					}
-					if (height > (double)num3)
+					if (height > littleUpAttenuationHeight)
 					{
-						height = (double)num3;
+						height = littleUpAttenuationHeight;
 					}
-					key = (double)castData.modelData.delatyUpTime + (double)castData.modelData.floatingUpTime + Mathf.Sqrt(2f * (float)height / num);
+					reactionTime = castData.modelData.delatyUpTime + castData.modelData.floatingUpTime + Mathf.Sqrt(2f * (float)height / gravity);
 					break;
 				}
 				case SpeState.FLOAT_BIG:
 				{
 					eClass = ExportValueClass.FLOAT_BIG;
-					float num12 = 0f;
-					Vector3 zero4 = Vector3.zero;
-					if (CommonUtil.PositionOnMoveCollideValidate(target.LocalPosition, out zero4))
+					float aboveGround = 0f;
+					Vector3 groundPos = Vector3.zero;
+					if (CommonUtil.PositionOnMoveCollideValidate(target.LocalPosition, out groundPos))
 					{
-						num12 = target.LocalPosition.y - zero4.y;
+						aboveGround = target.LocalPosition.y - groundPos.y;
 					}
-					if (num12 <= num4)
+					if (aboveGround <= bigUpNormalHeight)
 					{
-						height = (double)(num12 + (float)castData.modelData.floatingHeiht);
+						height = aboveGround + (float)castData.modelData.floatingHeiht;
 					}
 					else
 					{
-						float num13 = num12 - num4;
-						if (num13 > 1f)
+						float excess = aboveGround - bigUpNormalHeight;
+						if (excess > 1f)
 						{
-							num13 = 1f;
+							excess = 1f;
 						}
-						height = (double)(num12 + Mathf.Sqrt(1f - num13) * (float)castData.modelData.floatingHeiht);
+						height = aboveGround + Mathf.Sqrt(1f - excess) * (float)castData.modelData.floatingHeiht;
 					}
-					if (height > (double)num5)
+					if (height > bigUpAttenuationHeight)
 					{
-						height = (double)num5;
+						height = bigUpAttenuationHeight;
 					}
-					key = (double)castData.modelData.delatyUpTime + (double)castData.modelData.floatingUpTime + Mathf.Sqrt(2f * (float)height / num);
+					reactionTime = castData.modelData.delatyUpTime + castData.modelData.floatingUpTime + Mathf.Sqrt(2f * (float)height / gravity);
 					break;
 				}
 				case SpeState.HIT_FLY:
 					eClass = ExportValueClass.HIT_FLY;
-					key = (double)castData.modelData.floatUpTime + Mathf.Sqrt(2f * (float)castData.modelData.height / num);
-					height = (double)castData.modelData.height;
+					reactionTime = castData.modelData.floatUpTime + Mathf.Sqrt(2f * (float)castData.modelData.height / gravity);
+					height = castData.modelData.height;
 					break;
 				case SpeState.HIT_DOWN:
 					eClass = ExportValueClass.NORMAL_HIT;
-					key = (double)Mathf.Sqrt(2f * (float)castData.modelData.height / num);
+					reactionTime = Mathf.Sqrt(2f * (float)castData.modelData.height / gravity);
 					break;
 				case SpeState.AFTER_DOWN:
 				{
 					eClass = ExportValueClass.DOWN_AFTER;
 					DictHeroAnimation.Model heroAniModel4 = DictDataManager.Instance.dictHeroAnimation.GetHeroAniModel(target.modelData.resoureName, "down");
-					key = (double)heroAniModel4.animLength;
+					reactionTime = heroAniModel4.animLength;
 					break;
 				}
 				case SpeState.BEFORE_DOWN:
 				{
 					eClass = ExportValueClass.DOWN_BEFORE;
 					DictHeroAnimation.Model heroAniModel5 = DictDataManager.Instance.dictHeroAnimation.GetHeroAniModel(target.modelData.resoureName, "down_2");
-					key = (double)heroAniModel5.animLength;
+					reactionTime = heroAniModel5.animLength;
 					break;
 				}
 				default:
@@ -1255,12 +1255,12 @@ namespace Battle.Engine
 			{
 				// No reaction applies: a zero-length PABODY_HIT is still exported, so the hit is
 				// still recorded.
-				key = 0.0;
+				reactionTime = 0.0;
 				eClass = ExportValueClass.PABODY_HIT;
 			}
 			ExportValue exportValue = this.manager.poolUtil.Spwan<ExportValue>();
-			exportValue.Init(this.owner, target, key, eClass, HpInfSpecialType.None);
-			exportValue.hitAniRes = value;
+			exportValue.Init(this.owner, target, reactionTime, eClass, HpInfSpecialType.None);
+			exportValue.hitAniRes = hitAniRes;
 			exportValue.height = height;
 			this.manager.DoExportData(exportValue, onceData);
 		}
@@ -1377,35 +1377,35 @@ namespace Battle.Engine
 				{
 					if (targets[i] != null && !targets[i].isDead && !targets[i].heroAttribtueManager.isMissing)
 					{
-						List<bool> list = new List<bool>();
+						List<bool> hits = new List<bool>();
 						for (int j = 0; j < sr.buffers.Count; j++)
 						{
-							list.Add(true);
+							hits.Add(true);
 						}
-						this.LoadBuffer(sr, sr.buffers, targets[i], list, ref onceData);
+						this.LoadBuffer(sr, sr.buffers, targets[i], hits, ref onceData);
 					}
 				}
 				return;
 			}
-			double num = 0.0;
+			double hitChance = 0.0;
 			for (int k = 0; k < targets.Count; k++)
 			{
 				if (targets[k] != null && !targets[k].isDead && !targets[k].heroAttribtueManager.isMissing)
 				{
-					List<bool> list2 = new List<bool>();
+					List<bool> hits = new List<bool>();
 					for (int l = 0; l < sr.buffers.Count; l++)
 					{
-						num = 4.0 * (double)(sr.buffers[l].level * sr.buffers[l].level + 10000) / (double)(targets[k].level * targets[k].level + 10000) - 3.0;
-						if (this.owner.randomUtil.value <= num + sr.modelData.addHitBuffRadio)
+						hitChance = 4.0 * (double)(sr.buffers[l].level * sr.buffers[l].level + 10000) / (double)(targets[k].level * targets[k].level + 10000) - 3.0;
+						if (this.owner.randomUtil.value <= hitChance + sr.modelData.addHitBuffRadio)
 						{
-							list2.Add(true);
+							hits.Add(true);
 						}
 						else
 						{
-							list2.Add(false);
+							hits.Add(false);
 						}
 					}
-					this.LoadBuffer(sr, sr.buffers, targets[k], list2, ref onceData);
+					this.LoadBuffer(sr, sr.buffers, targets[k], hits, ref onceData);
 				}
 			}
 		}
@@ -1421,11 +1421,11 @@ namespace Battle.Engine
 			{
 				return;
 			}
-			int num = -1;
+			int hitIndex = -1;
 			for (int i = 0; i < baseBuffers.Count; i++)
 			{
-				num++;
-				if (hit[num])
+				hitIndex++;
+				if (hit[hitIndex])
 				{
 					if (baseBuffers[i].modelData.benefitType != 1 || !target.heroAttribtueManager.isImmuneBenefitBuff)
 					{
@@ -1439,20 +1439,20 @@ namespace Battle.Engine
 									{
 										if (!this.IsMaxLayerNum(baseBuffers[i], target))
 										{
-											bool flag = true;
-											bool flag2 = baseBuffers[i].HasControlInf();
-											if (target.heroAttribtueManager.IsImmunityStun && flag2)
+											bool canLoad = true;
+											bool isControl = baseBuffers[i].HasControlInf();
+											if (target.heroAttribtueManager.IsImmunityStun && isControl)
 											{
-												flag = false;
+												canLoad = false;
 											}
-											if (flag)
+											if (canLoad)
 											{
 												// Buffs in the same group are removed before the new
 												// clone is loaded, so the group rule is applied
 												// first.
 												target.heroBuffManager.GroupRuleUnloadBuff(baseBuffers[i], ref onceData);
 												EngineBuff engineBuff = baseBuffers[i].Clone();
-												if (flag2)
+												if (isControl)
 												{
 													engineBuff.AddDurationFactor(target.heroAttribtueManager.GetBufferInflunceTypeVal(BufferInfluenceType.ControlTimeRate));
 												}
@@ -1515,9 +1515,9 @@ namespace Battle.Engine
 				num = this.coolDownTime - num;
 				this.cooldownEvent = this.manager.timeEventManager.CreateEvent(new EventCallback(this.SetReady), num, false);
 			}
-			foreach (HeroSkillTalet current in this.talets)
+			foreach (HeroSkillTalet talet in this.talets)
 			{
-				current.Ready();
+				talet.Ready();
 			}
 		}
 
@@ -1535,25 +1535,25 @@ namespace Battle.Engine
 		/// </summary>
 		protected virtual void Clear0()
 		{
-			foreach (HeroSkillTalet current in this.talets)
+			foreach (HeroSkillTalet talet in this.talets)
 			{
-				current.Clear();
+				talet.Clear();
 			}
-			foreach (SkillCast current2 in this.skillCasts)
+			foreach (SkillCast skillCast in this.skillCasts)
 			{
-				current2.Clear();
+				skillCast.Clear();
 			}
 			this.isReady = false;
 			this.skillingState = EngienSkill.SkillingSate.NONE;
 			this.insertStage = EngienSkill.InsertStage.Before;
-			foreach (TimeEnentHandler current3 in this.castEvents)
+			foreach (TimeEnentHandler castEvent in this.castEvents)
 			{
-				this.manager.timeEventManager.Delete(current3);
+				this.manager.timeEventManager.Delete(castEvent);
 			}
 			this.castEvents.Clear();
-			foreach (TimeEnentHandler current4 in this.moveEvents)
+			foreach (TimeEnentHandler moveEvent in this.moveEvents)
 			{
-				this.manager.timeEventManager.Delete(current4);
+				this.manager.timeEventManager.Delete(moveEvent);
 			}
 			this.moveEvents.Clear();
 			this.manager.timeEventManager.Delete(this.beforeTimeEvent);
@@ -1583,13 +1583,13 @@ namespace Battle.Engine
 			for (int k = 0; k < this.skillCasts.Count; k++)
 			{
 				this.skillCasts[k].BeforeCast();
-				TimeEnentHandler item = this.manager.timeEventManager.CreateEvent(new EventCallback(this.skillCasts[k].Cast), this.skillCasts[k].modelData.releasetime, false);
-				this.castEvents.Add(item);
+				TimeEnentHandler castEvent = this.manager.timeEventManager.CreateEvent(new EventCallback(this.skillCasts[k].Cast), this.skillCasts[k].modelData.releasetime, false);
+				this.castEvents.Add(castEvent);
 			}
 			for (int l = 0; l < this.moveCasts.Count; l++)
 			{
-				TimeEnentHandler item2 = this.manager.timeEventManager.CreateEvent(new EventCallback(this.moveCasts[l].Move), this.moveCasts[l].modelData.movetime, false);
-				this.moveEvents.Add(item2);
+				TimeEnentHandler moveEvent = this.manager.timeEventManager.CreateEvent(new EventCallback(this.moveCasts[l].Move), this.moveCasts[l].modelData.movetime, false);
+				this.moveEvents.Add(moveEvent);
 			}
 			this.ResetReady();
 		}
@@ -1631,11 +1631,11 @@ namespace Battle.Engine
 
 		public SkillCast GetSkillCastByID(int id)
 		{
-			foreach (SkillCast current in this.skillCasts)
+			foreach (SkillCast skillCast in this.skillCasts)
 			{
-				if (current.modelData.id == id)
+				if (skillCast.modelData.id == id)
 				{
-					return current;
+					return skillCast;
 				}
 			}
 			return null;
@@ -1643,11 +1643,11 @@ namespace Battle.Engine
 
 		public SkillCast GetDefaultSkillCastByID(int id)
 		{
-			foreach (SkillCast current in this.defaultSkillCasts)
+			foreach (SkillCast skillCast in this.defaultSkillCasts)
 			{
-				if (current.modelData.id == id)
+				if (skillCast.modelData.id == id)
 				{
-					return current;
+					return skillCast;
 				}
 			}
 			return null;
@@ -1655,11 +1655,11 @@ namespace Battle.Engine
 
 		public MoveCast GetSkillMoveByID(int id)
 		{
-			foreach (MoveCast current in this.moveCasts)
+			foreach (MoveCast moveCast in this.moveCasts)
 			{
-				if (current.modelData.id == id)
+				if (moveCast.modelData.id == id)
 				{
-					return current;
+					return moveCast;
 				}
 			}
 			return null;
@@ -1673,10 +1673,10 @@ namespace Battle.Engine
 
 		public void DeleteSkillCast(int dict_releaseID)
 		{
-			int num = this.skillCasts.FindIndex((SkillCast obj) => obj.modelData.id == dict_releaseID);
-			if (num >= 0)
+			int index = this.skillCasts.FindIndex((SkillCast skillCast) => skillCast.modelData.id == dict_releaseID);
+			if (index >= 0)
 			{
-				this.skillCasts.RemoveAt(num);
+				this.skillCasts.RemoveAt(index);
 				this.UpdateCastOrder();
 			}
 		}
@@ -2098,17 +2098,17 @@ namespace Battle.Engine
 		public virtual void LevelUp(int addlev)
 		{
 			this.level += addlev;
-			foreach (SkillCast current in this.defaultSkillCasts)
+			foreach (SkillCast skillCast in this.defaultSkillCasts)
 			{
-				current.LevelUp(addlev);
+				skillCast.LevelUp(addlev);
 			}
-			foreach (MoveCast current2 in this.moveCasts)
+			foreach (MoveCast moveCast in this.moveCasts)
 			{
-				current2.LevelUp(addlev);
+				moveCast.LevelUp(addlev);
 			}
-			foreach (HeroSkillTalet current3 in this.talets)
+			foreach (HeroSkillTalet talet in this.talets)
 			{
-				current3.LevelUp(addlev);
+				talet.LevelUp(addlev);
 			}
 		}
 	}
