@@ -214,22 +214,22 @@ namespace Battle
 		{
 			get
 			{
-				Dictionary<long, InstBuffData> dictionary = new Dictionary<long, InstBuffData>();
-				foreach (KeyValuePair<long, BuffBase> current in this.m_buffs)
+				Dictionary<long, InstBuffData> allBuffs = new Dictionary<long, InstBuffData>();
+				foreach (KeyValuePair<long, BuffBase> buff in this.m_buffs)
 				{
-					if (!dictionary.ContainsKey(current.Key))
+					if (!allBuffs.ContainsKey(buff.Key))
 					{
-						dictionary[current.Key] = current.Value.m_buffData;
+						allBuffs[buff.Key] = buff.Value.m_buffData;
 					}
 				}
-				foreach (KeyValuePair<long, InstBuffData> current2 in this.m_foreverBuffs)
+				foreach (KeyValuePair<long, InstBuffData> foreverBuff in this.m_foreverBuffs)
 				{
-					if (!dictionary.ContainsKey(current2.Key))
+					if (!allBuffs.ContainsKey(foreverBuff.Key))
 					{
-						dictionary[current2.Key] = current2.Value;
+						allBuffs[foreverBuff.Key] = foreverBuff.Value;
 					}
 				}
-				return dictionary;
+				return allBuffs;
 			}
 		}
 
@@ -325,8 +325,8 @@ namespace Battle
 				if (this.m_attentionAnchor == null)
 				{
 					this.m_attentionAnchor = new GameObject("AttentionAnchor");
-					UIPanel component = this.m_attentionAnchor.AddComponent<UIPanel>();
-					CysaVel.UI.UIManager.Instance.AddPanel(component, UILayerEnum.ATTENTION, false);
+					UIPanel panel = this.m_attentionAnchor.AddComponent<UIPanel>();
+					CysaVel.UI.UIManager.Instance.AddPanel(panel, UILayerEnum.ATTENTION, false);
 					ViewTools.SetViewObjLayer(this.m_attentionAnchor, "UI", false);
 				}
 				return this.m_attentionAnchor;
@@ -593,37 +593,37 @@ namespace Battle
 			sEvt_CharactorDisAppear.guid.AddRange(this.m_enemys.Keys);
 			sEvt_CharactorDisAppear.guid.AddRange(this.m_npcs.Keys);
 			SceneEventManager.SendEvent(sEvt_CharactorDisAppear);
-			foreach (KeyValuePair<long, ViewActor> current in this.m_players)
+			foreach (KeyValuePair<long, ViewActor> player in this.m_players)
 			{
-				current.Value.Destroy(false);
+				player.Value.Destroy(false);
 			}
 			this.m_players.Clear();
-			foreach (KeyValuePair<long, ViewActor> current2 in this.m_enemys)
+			foreach (KeyValuePair<long, ViewActor> enemy in this.m_enemys)
 			{
-				current2.Value.Destroy(false);
+				enemy.Value.Destroy(false);
 			}
 			this.m_enemys.Clear();
-			foreach (KeyValuePair<long, ViewActor> current3 in this.m_npcs)
+			foreach (KeyValuePair<long, ViewActor> npc in this.m_npcs)
 			{
-				current3.Value.Destroy(false);
+				npc.Value.Destroy(false);
 			}
 			this.m_npcs.Clear();
-			foreach (SkillProjector current4 in this.m_skillProjectors.Values)
+			foreach (SkillProjector projector in this.m_skillProjectors.Values)
 			{
-				current4.Destroy();
+				projector.Destroy();
 			}
 			this.m_skillProjectors.Clear();
-			foreach (BuffBase current5 in this.m_buffs.Values)
+			foreach (BuffBase buff in this.m_buffs.Values)
 			{
-				current5.Destroy();
+				buff.Destroy();
 			}
 			this.m_buffs.Clear();
 			this.m_foreverBuffs.Clear();
-			foreach (KeyValuePair<long, DragonTreasureViewObject> current6 in this.m_treasureObjects)
+			foreach (KeyValuePair<long, DragonTreasureViewObject> treasure in this.m_treasureObjects)
 			{
 				// Treasure objects are hidden with argument 0 here. RemoveStillSceneObject uses 2
 				// for the same call.
-				current6.Value.Hide(0);
+				treasure.Value.Hide(0);
 			}
 			this.m_treasureObjects.Clear();
 			this.m_WaitAddEnginHero.Clear();
@@ -676,40 +676,40 @@ namespace Battle
 		/// </summary>
 		public void BattleFinishHide()
 		{
-			using (Dictionary<long, ViewActor>.ValueCollection.Enumerator enumerator = this.Players.Values.GetEnumerator())
+			using (Dictionary<long, ViewActor>.ValueCollection.Enumerator playerEnumerator = this.Players.Values.GetEnumerator())
 			{
-				while (enumerator.MoveNext())
+				while (playerEnumerator.MoveNext())
 				{
-					ViewActor current = enumerator.Current;
-					current.actorUI.Hide();
-					current.earlyEffect.Hide();
-					current.actorSgin.Hide();
-					current.UnLoadHitEffect();
-					current.UnloadBuffEffect();
+					ViewActor player = playerEnumerator.Current;
+					player.actorUI.Hide();
+					player.earlyEffect.Hide();
+					player.actorSgin.Hide();
+					player.UnLoadHitEffect();
+					player.UnloadBuffEffect();
 				}
 			}
-			using (Dictionary<long, ViewActor>.ValueCollection.Enumerator enumerator2 = this.Enemys.Values.GetEnumerator())
+			using (Dictionary<long, ViewActor>.ValueCollection.Enumerator enemyEnumerator = this.Enemys.Values.GetEnumerator())
 			{
-				while (enumerator2.MoveNext())
+				while (enemyEnumerator.MoveNext())
 				{
-					ViewActor current2 = enumerator2.Current;
-					current2.actorUI.Hide();
-					current2.earlyEffect.Hide();
-					current2.actorSgin.Hide();
-					current2.UnLoadHitEffect();
-					current2.UnloadBuffEffect();
+					ViewActor enemy = enemyEnumerator.Current;
+					enemy.actorUI.Hide();
+					enemy.earlyEffect.Hide();
+					enemy.actorSgin.Hide();
+					enemy.UnLoadHitEffect();
+					enemy.UnloadBuffEffect();
 				}
 			}
-			using (Dictionary<long, ViewActor>.ValueCollection.Enumerator enumerator3 = this.Npcs.Values.GetEnumerator())
+			using (Dictionary<long, ViewActor>.ValueCollection.Enumerator npcEnumerator = this.Npcs.Values.GetEnumerator())
 			{
-				while (enumerator3.MoveNext())
+				while (npcEnumerator.MoveNext())
 				{
-					ViewActor current3 = enumerator3.Current;
-					current3.actorUI.Hide();
-					current3.earlyEffect.Hide();
-					current3.actorSgin.Hide();
-					current3.UnLoadHitEffect();
-					current3.UnloadBuffEffect();
+					ViewActor npc = npcEnumerator.Current;
+					npc.actorUI.Hide();
+					npc.earlyEffect.Hide();
+					npc.actorSgin.Hide();
+					npc.UnLoadHitEffect();
+					npc.UnloadBuffEffect();
 				}
 			}
 		}
@@ -774,50 +774,50 @@ namespace Battle
 		/// </summary>
 		private void OrderPreUpdateActor(double deltaTime)
 		{
-			Vector3 position = CysaVel.SceneCameraMgr.Instance.GetCurCamera().transform.position;
-			using (Dictionary<long, ViewActor>.Enumerator enumerator = this.m_players.GetEnumerator())
+			Vector3 cameraPos = CysaVel.SceneCameraMgr.Instance.GetCurCamera().transform.position;
+			using (Dictionary<long, ViewActor>.Enumerator playerEnumerator = this.m_players.GetEnumerator())
 			{
-				while (enumerator.MoveNext())
+				while (playerEnumerator.MoveNext())
 				{
-					KeyValuePair<long, ViewActor> current = enumerator.Current;
-					current.Value.OrderPreUpdate(position);
+					KeyValuePair<long, ViewActor> player = playerEnumerator.Current;
+					player.Value.OrderPreUpdate(cameraPos);
 				}
 			}
-			using (Dictionary<long, ViewActor>.Enumerator enumerator2 = this.m_enemys.GetEnumerator())
+			using (Dictionary<long, ViewActor>.Enumerator enemyEnumerator = this.m_enemys.GetEnumerator())
 			{
-				while (enumerator2.MoveNext())
+				while (enemyEnumerator.MoveNext())
 				{
-					KeyValuePair<long, ViewActor> current2 = enumerator2.Current;
-					current2.Value.OrderPreUpdate(position);
+					KeyValuePair<long, ViewActor> enemy = enemyEnumerator.Current;
+					enemy.Value.OrderPreUpdate(cameraPos);
 				}
 			}
 		}
 
 		private void OrderUpdateActor(double deltaTime)
 		{
-			using (Dictionary<long, ViewActor>.Enumerator enumerator = this.m_players.GetEnumerator())
+			using (Dictionary<long, ViewActor>.Enumerator playerEnumerator = this.m_players.GetEnumerator())
 			{
-				while (enumerator.MoveNext())
+				while (playerEnumerator.MoveNext())
 				{
-					KeyValuePair<long, ViewActor> current = enumerator.Current;
-					current.Value.OrderUpdate();
+					KeyValuePair<long, ViewActor> player = playerEnumerator.Current;
+					player.Value.OrderUpdate();
 				}
 			}
-			using (Dictionary<long, ViewActor>.Enumerator enumerator2 = this.m_enemys.GetEnumerator())
+			using (Dictionary<long, ViewActor>.Enumerator enemyEnumerator = this.m_enemys.GetEnumerator())
 			{
-				while (enumerator2.MoveNext())
+				while (enemyEnumerator.MoveNext())
 				{
-					KeyValuePair<long, ViewActor> current2 = enumerator2.Current;
-					current2.Value.OrderUpdate();
+					KeyValuePair<long, ViewActor> enemy = enemyEnumerator.Current;
+					enemy.Value.OrderUpdate();
 				}
 			}
 		}
 
 		private void OrderUpdateSkillProjector(double deltaTime)
 		{
-			foreach (KeyValuePair<long, SkillProjector> current in this.m_skillProjectors)
+			foreach (KeyValuePair<long, SkillProjector> projector in this.m_skillProjectors)
 			{
-				current.Value.OrderedUpdate();
+				projector.Value.OrderedUpdate();
 			}
 		}
 
@@ -943,12 +943,11 @@ namespace Battle
 		{
 			if (null == actor.GetComponent<SECTR_Member>())
 			{
-				SECTR_Member sECTR_Member = actor.gameObject.AddComponent<SECTR_Member>();
-				sECTR_Member.BoundsUpdateMode = SECTR_Member.BoundsUpdateModes.Movement;
+				SECTR_Member member = actor.gameObject.AddComponent<SECTR_Member>();
+				member.BoundsUpdateMode = SECTR_Member.BoundsUpdateModes.Movement;
 			}
 			SECTR_RegionLoaderFollower.Instance.SetTarget(actor.transform);
-			SECTR_RegionLoader component = SECTR_RegionLoaderFollower.Instance.GetComponent<SECTR_RegionLoader>();
-			return component;
+			return SECTR_RegionLoaderFollower.Instance.GetComponent<SECTR_RegionLoader>();
 		}
 
 		public void LoadResource()
@@ -989,33 +988,33 @@ namespace Battle
 				}
 				return null;
 			}
-			UnityEngine.Object @object = ResourceManager.Instance.LoadResourceBlock("Models/ViewActor");
-			if (@object == null)
+			UnityEngine.Object prefab = ResourceManager.Instance.LoadResourceBlock("Models/ViewActor");
+			if (prefab == null)
 			{
 				return null;
 			}
-			GameObject gameObject = UnityEngine.Object.Instantiate(@object) as GameObject;
-			ViewActor viewActor = gameObject.GetComponent<ViewActor>();
-			ViewTools.SetViewObjLayer(gameObject, "Battle", true);
-			gameObject.transform.parent = this.playerRoot;
+			GameObject actorObj = UnityEngine.Object.Instantiate(prefab) as GameObject;
+			ViewActor viewActor = actorObj.GetComponent<ViewActor>();
+			ViewTools.SetViewObjLayer(actorObj, "Battle", true);
+			actorObj.transform.parent = this.playerRoot;
 			Vector3 positionReal;
-			Vector3 vector = heroData.initLocalPosition;
+			Vector3 spawnPos = heroData.initLocalPosition;
 			// In DragonTreasure battles monsters are placed at the local player's height, keeping
 			// their spawn x/z.
 			if (this.sceneManager.battleType == DictBattleTypeEnum.DragonTreasure && heroData.objType == ObjType.MONSTER && this.PlayerObjCtrl != null)
 			{
 				float y = this.PlayerObjCtrl.LocalPosition.y;
-				vector = new Vector3(vector.x, y, vector.z);
+				spawnPos = new Vector3(spawnPos.x, y, spawnPos.z);
 			}
 			// Tries the move-collision check first and falls back to the plain position check, so
 			// the actor always ends up at a corrected position.
-			if (!CommonUtil.PositionOnMoveCollideValidate(vector, out positionReal))
+			if (!CommonUtil.PositionOnMoveCollideValidate(spawnPos, out positionReal))
 			{
-				CommonUtil.PositionValidate(vector, out positionReal);
+				CommonUtil.PositionValidate(spawnPos, out positionReal);
 			}
-			gameObject.transform.localPosition = positionReal;
-			gameObject.transform.forward = heroData.initForward;
-			gameObject.transform.localScale = new Vector3((float)heroData.scaleFactor, (float)heroData.scaleFactor, (float)heroData.scaleFactor);
+			actorObj.transform.localPosition = positionReal;
+			actorObj.transform.forward = heroData.initForward;
+			actorObj.transform.localScale = new Vector3((float)heroData.scaleFactor, (float)heroData.scaleFactor, (float)heroData.scaleFactor);
 			// Reuses one StringBuilder: Remove(0, Length) clears it. The object name is
 			// playerName_playerID_objGuid_heroGUID_guid, for example "Ann_7_3_heroGUID_42".
 			this.m_actorNameSB.Remove(0, this.m_actorNameSB.Length);
@@ -1026,7 +1025,7 @@ namespace Battle
 			this.m_actorNameSB.Append(heroData.player.objGuid);
 			this.m_actorNameSB.Append("_heroGUID_");
 			this.m_actorNameSB.Append(heroData.guid);
-			gameObject.name = this.m_actorNameSB.ToString();
+			actorObj.name = this.m_actorNameSB.ToString();
 			if (heroData.objType == ObjType.MONSTER)
 			{
 				this.m_enemys.Add(heroData.guid, viewActor);
@@ -1147,10 +1146,10 @@ namespace Battle
 			ViewActor sceneObjCtrl = this.GetSceneObjCtrl(playerByGuid.heros[0].guid);
 			if (sceneObjCtrl != null)
 			{
-				HeadInfo3D componentInChildren = sceneObjCtrl.gameObject.GetComponentInChildren<HeadInfo3D>(true);
-				if (componentInChildren != null)
+				HeadInfo3D headInfo = sceneObjCtrl.gameObject.GetComponentInChildren<HeadInfo3D>(true);
+				if (headInfo != null)
 				{
-					componentInChildren.SetKnifeActive(data.canBeAttack);
+					headInfo.SetKnifeActive(data.canBeAttack);
 				}
 			}
 			else if (Debug.logger.logEnabled)
@@ -1173,16 +1172,15 @@ namespace Battle
 				}
 				return;
 			}
-			UnityEngine.Object @object = ResourceManager.Instance.LoadResourceBlock("Models/DragonTreasureViewObject");
-			GameObject gameObject = UnityEngine.Object.Instantiate(@object) as GameObject;
-			DragonTreasureViewObject component = gameObject.GetComponent<DragonTreasureViewObject>();
-			component.InitData(data, this.playerRoot);
-			bool flag = component.Show();
-			if (flag)
+			UnityEngine.Object prefab = ResourceManager.Instance.LoadResourceBlock("Models/DragonTreasureViewObject");
+			GameObject treasureObj = UnityEngine.Object.Instantiate(prefab) as GameObject;
+			DragonTreasureViewObject treasure = treasureObj.GetComponent<DragonTreasureViewObject>();
+			treasure.InitData(data, this.playerRoot);
+			if (treasure.Show())
 			{
 				if (!this.m_treasureObjects.ContainsKey(data.guid))
 				{
-					this.m_treasureObjects.Add(data.guid, component);
+					this.m_treasureObjects.Add(data.guid, treasure);
 				}
 			}
 			else if (Debug.logger.logEnabled)
@@ -1424,19 +1422,19 @@ namespace Battle
 		/// </summary>
 		private void UnloadTheSameBuffEffect(InstBuffData buffData, ViewActor targetActor)
 		{
-			List<BuffBase> list = new List<BuffBase>();
-			foreach (BuffBase current in this.m_buffs.Values)
+			List<BuffBase> matches = new List<BuffBase>();
+			foreach (BuffBase buff in this.m_buffs.Values)
 			{
-				if (current.m_actorCtrl == targetActor && current.m_buffData.bufferId == buffData.bufferId)
+				if (buff.m_actorCtrl == targetActor && buff.m_buffData.bufferId == buffData.bufferId)
 				{
-					list.Add(current);
+					matches.Add(buff);
 				}
 			}
-			foreach (BuffBase current2 in list)
+			foreach (BuffBase match in matches)
 			{
-				this.UnloadBuff(current2.m_buffData.uid);
+				this.UnloadBuff(match.m_buffData.uid);
 			}
-			list.Clear();
+			matches.Clear();
 		}
 
 		private void SetBuffWordsTips(InstBuffData buffData, ViewActor targetActor)
@@ -1625,62 +1623,62 @@ namespace Battle
 				for (int j = 0; j < battleOneCastEventData.Exports.mvbds.Count; j++)
 				{
 					MoveEventData moveEventData = battleOneCastEventData.Exports.mvbds[j];
-					ViewActor sceneObjCtrl = this.GetSceneObjCtrl(moveEventData.targetHeroGUID);
-					if (sceneObjCtrl != null)
+					ViewActor target = this.GetSceneObjCtrl(moveEventData.targetHeroGUID);
+					if (target != null)
 					{
-						sceneObjCtrl.battleOnCastData = battleOneCastEventData;
+						target.battleOnCastData = battleOneCastEventData;
 					}
 				}
 				for (int k = 0; k < battleOneCastEventData.Exports.speEventDatas.Count; k++)
 				{
 					FloatBreakEventData floatBreakEventData = battleOneCastEventData.Exports.speEventDatas[k];
-					ViewActor sceneObjCtrl2 = this.GetSceneObjCtrl(floatBreakEventData.targetHeroGUID);
-					ViewActor sceneObjCtrl3 = this.GetSceneObjCtrl(floatBreakEventData.sourceHeroGUID);
-					if (sceneObjCtrl2 != null)
+					ViewActor target = this.GetSceneObjCtrl(floatBreakEventData.targetHeroGUID);
+					ViewActor source = this.GetSceneObjCtrl(floatBreakEventData.sourceHeroGUID);
+					if (target != null)
 					{
-						sceneObjCtrl2.battleOnCastData = battleOneCastEventData;
-						sceneObjCtrl2.attackStateEventData = floatBreakEventData;
-						sceneObjCtrl2.earlyEffect.UnloadEarlyEffect(string.Empty);
+						target.battleOnCastData = battleOneCastEventData;
+						target.attackStateEventData = floatBreakEventData;
+						target.earlyEffect.UnloadEarlyEffect(string.Empty);
 					}
 					// speState picks the hit reaction: 0 is a hit without control, 1 a hit, 2
 					// hit-fly, 4 float, 5 big float, 6 hit-down, 7 and 8 down. Other values
 					// produce no reaction.
-					if (floatBreakEventData.speState == 0 && sceneObjCtrl2 != null)
+					if (floatBreakEventData.speState == 0 && target != null)
 					{
-						sceneObjCtrl2.OnSwitchNoneControllerHit();
+						target.OnSwitchNoneControllerHit();
 					}
-					if (floatBreakEventData.speState == 1 && sceneObjCtrl2 != null)
+					if (floatBreakEventData.speState == 1 && target != null)
 					{
-						sceneObjCtrl2.OnSwitchHit();
+						target.OnSwitchHit();
 					}
-					if (floatBreakEventData.speState == 4 && sceneObjCtrl2 != null)
+					if (floatBreakEventData.speState == 4 && target != null)
 					{
-						sceneObjCtrl2.OnSwitchFloat();
+						target.OnSwitchFloat();
 					}
-					if (floatBreakEventData.speState == 2 && sceneObjCtrl2 != null)
+					if (floatBreakEventData.speState == 2 && target != null)
 					{
-						sceneObjCtrl2.OnSwitchHitFly();
+						target.OnSwitchHitFly();
 					}
-					if (floatBreakEventData.speState == 5 && sceneObjCtrl2 != null)
+					if (floatBreakEventData.speState == 5 && target != null)
 					{
-						sceneObjCtrl2.OnSwitchBigFloat();
+						target.OnSwitchBigFloat();
 					}
-					if (floatBreakEventData.speState == 6 && sceneObjCtrl2 != null)
+					if (floatBreakEventData.speState == 6 && target != null)
 					{
-						sceneObjCtrl2.OnSwitchHitDown();
+						target.OnSwitchHitDown();
 					}
 					if (floatBreakEventData.speState == 7 || floatBreakEventData.speState == 8)
 					{
-						if (sceneObjCtrl2 != null)
+						if (target != null)
 						{
-							sceneObjCtrl2.OnSwitchDown();
+							target.OnSwitchDown();
 						}
 					}
 					// The hit effect still plays when the target is null, as long as the source
 					// actor exists.
-					if (model != null && sceneObjCtrl3 != null)
+					if (model != null && source != null)
 					{
-						this.m_ViewSkillManager.OnHitEffect(model, sceneObjCtrl2, sceneObjCtrl3);
+						this.m_ViewSkillManager.OnHitEffect(model, target, source);
 					}
 				}
 				for (int l = 0; l < battleOneCastEventData.Exports.loadProjects.Count; l++)
@@ -1702,122 +1700,122 @@ namespace Battle
 				for (int n = 0; n < battleOneCastEventData.Exports.hps.Count; n++)
 				{
 					HpExportEventData hpExportEventData = battleOneCastEventData.Exports.hps[n];
-					ViewActor sceneObjCtrl4 = this.GetSceneObjCtrl(hpExportEventData.targetHeroGUID);
-					if (sceneObjCtrl4 != null)
+					ViewActor target = this.GetSceneObjCtrl(hpExportEventData.targetHeroGUID);
+					if (target != null)
 					{
-						sceneObjCtrl4.SetHp(hpExportEventData.hpDelta);
-						this.ExprotChangeHpStateTips(hpExportEventData, sceneObjCtrl4);
-						if (sceneObjCtrl4.onHpChanged != null)
+						target.SetHp(hpExportEventData.hpDelta);
+						this.ExprotChangeHpStateTips(hpExportEventData, target);
+						if (target.onHpChanged != null)
 						{
-							sceneObjCtrl4.onHpChanged();
+							target.onHpChanged();
 						}
 					}
 				}
-				for (int num = 0; num < battleOneCastEventData.Exports.mps.Count; num++)
+				for (int j = 0; j < battleOneCastEventData.Exports.mps.Count; j++)
 				{
-					MpExportEventData mpExportEventData = battleOneCastEventData.Exports.mps[num];
-					ViewActor sceneObjCtrl5 = this.GetSceneObjCtrl(mpExportEventData.targetHeroGUID);
+					MpExportEventData mpExportEventData = battleOneCastEventData.Exports.mps[j];
+					ViewActor target = this.GetSceneObjCtrl(mpExportEventData.targetHeroGUID);
 					// MP and anger text appear only for gains above 0.
-					if (sceneObjCtrl5 != null && mpExportEventData.mpDelta > 0)
+					if (target != null && mpExportEventData.mpDelta > 0)
 					{
 						WordsTips wordsTips = new WordsTips();
-						ViewActor sceneObjCtrl6 = this.GetSceneObjCtrl(mpExportEventData.sourceHeroGUID);
-						wordsTips.sourceactor = sceneObjCtrl6;
-						wordsTips.actor = sceneObjCtrl5;
+						ViewActor source = this.GetSceneObjCtrl(mpExportEventData.sourceHeroGUID);
+						wordsTips.sourceactor = source;
+						wordsTips.actor = target;
 						wordsTips.wordsType = wordsType.MP;
 						wordsTips.numVal = mpExportEventData.mpDelta;
 						SceneEventManager.SendEvent(wordsTips);
 					}
 				}
-				for (int num2 = 0; num2 < battleOneCastEventData.Exports.angers.Count; num2++)
+				for (int j = 0; j < battleOneCastEventData.Exports.angers.Count; j++)
 				{
-					AngerExportEventData angerExportEventData = battleOneCastEventData.Exports.angers[num2];
-					ViewActor sceneObjCtrl7 = this.GetSceneObjCtrl(angerExportEventData.targetHeroGUID);
-					if (sceneObjCtrl7 != null && angerExportEventData.angerDelta > 0)
+					AngerExportEventData angerExportEventData = battleOneCastEventData.Exports.angers[j];
+					ViewActor target = this.GetSceneObjCtrl(angerExportEventData.targetHeroGUID);
+					if (target != null && angerExportEventData.angerDelta > 0)
 					{
-						WordsTips wordsTips2 = new WordsTips();
-						wordsTips2.actor = sceneObjCtrl7;
-						wordsTips2.wordsType = wordsType.ANGER;
-						wordsTips2.numVal = angerExportEventData.angerDelta;
-						SceneEventManager.SendEvent(wordsTips2);
+						WordsTips wordsTips = new WordsTips();
+						wordsTips.actor = target;
+						wordsTips.wordsType = wordsType.ANGER;
+						wordsTips.numVal = angerExportEventData.angerDelta;
+						SceneEventManager.SendEvent(wordsTips);
 					}
 				}
-				for (int num3 = 0; num3 < battleOneCastEventData.Exports.loadBuffs.Count; num3++)
+				for (int j = 0; j < battleOneCastEventData.Exports.loadBuffs.Count; j++)
 				{
-					InstBuffData instBuffData = battleOneCastEventData.Exports.loadBuffs[num3];
-					ViewActor sceneObjCtrl8 = this.GetSceneObjCtrl(instBuffData.targetUid);
-					ViewActor sceneObjCtrl9 = this.GetSceneObjCtrl(instBuffData.sourceUid);
-					if (sceneObjCtrl8 != null)
+					InstBuffData instBuffData = battleOneCastEventData.Exports.loadBuffs[j];
+					ViewActor target = this.GetSceneObjCtrl(instBuffData.targetUid);
+					ViewActor source = this.GetSceneObjCtrl(instBuffData.sourceUid);
+					if (target != null)
 					{
-						this.CreateBuff(instBuffData, sceneObjCtrl9, sceneObjCtrl8);
+						this.CreateBuff(instBuffData, source, target);
 					}
 				}
-				for (int num4 = 0; num4 < battleOneCastEventData.Exports.unloadBuffs.Count; num4++)
+				for (int j = 0; j < battleOneCastEventData.Exports.unloadBuffs.Count; j++)
 				{
-					long buffId = battleOneCastEventData.Exports.unloadBuffs[num4];
+					long buffId = battleOneCastEventData.Exports.unloadBuffs[j];
 					this.UnloadBuff(buffId);
 				}
-				for (int num5 = 0; num5 < battleOneCastEventData.Exports.buffFactor.Count; num5++)
+				for (int j = 0; j < battleOneCastEventData.Exports.buffFactor.Count; j++)
 				{
-					BuffFacor buffFacor = battleOneCastEventData.Exports.buffFactor[num5];
-					ViewActor sceneObjCtrl10 = this.GetSceneObjCtrl(buffFacor.targetHeroGUID);
-					if (sceneObjCtrl10 != null)
+					BuffFacor buffFacor = battleOneCastEventData.Exports.buffFactor[j];
+					ViewActor target = this.GetSceneObjCtrl(buffFacor.targetHeroGUID);
+					if (target != null)
 					{
-						this.ExprotBuffFacor(buffFacor, sceneObjCtrl10);
+						this.ExprotBuffFacor(buffFacor, target);
 					}
 				}
-				for (int num6 = 0; num6 < battleOneCastEventData.Exports.unBuffFactor.Count; num6++)
+				for (int j = 0; j < battleOneCastEventData.Exports.unBuffFactor.Count; j++)
 				{
-					BuffFacor buffFacor2 = battleOneCastEventData.Exports.unBuffFactor[num6];
-					ViewActor sceneObjCtrl11 = this.GetSceneObjCtrl(buffFacor2.targetHeroGUID);
-					if (sceneObjCtrl11 != null)
+					BuffFacor buffFacor = battleOneCastEventData.Exports.unBuffFactor[j];
+					ViewActor target = this.GetSceneObjCtrl(buffFacor.targetHeroGUID);
+					if (target != null)
 					{
-						this.UnExprotBuffFacor(buffFacor2, sceneObjCtrl11);
+						this.UnExprotBuffFacor(buffFacor, target);
 					}
 				}
-				for (int num7 = 0; num7 < battleOneCastEventData.Exports.summonHeros.Count; num7++)
+				for (int j = 0; j < battleOneCastEventData.Exports.summonHeros.Count; j++)
 				{
-					Battle.Engine.EngineHero engineHero = battleOneCastEventData.Exports.summonHeros[num7];
-					ViewActor viewActor = this.AddRemoteCharactor(engineHero, true);
+					Battle.Engine.EngineHero engineHero = battleOneCastEventData.Exports.summonHeros[j];
+					this.AddRemoteCharactor(engineHero, true);
 				}
-				for (int num8 = 0; num8 < battleOneCastEventData.Exports.unSummonHeroGUIDs.Count; num8++)
+				for (int j = 0; j < battleOneCastEventData.Exports.unSummonHeroGUIDs.Count; j++)
 				{
-					long guid = battleOneCastEventData.Exports.unSummonHeroGUIDs[num8];
+					long guid = battleOneCastEventData.Exports.unSummonHeroGUIDs[j];
 					this.DeleteRemoteCharactor(guid);
 				}
 				// The shield-break and guard loops skip guids that have no actor from
 				// GetSceneObjCtrl.
-				for (int num9 = 0; num9 < battleOneCastEventData.Exports.shieldWeaponBreakHeroGUIDs.Count; num9++)
+				for (int j = 0; j < battleOneCastEventData.Exports.shieldWeaponBreakHeroGUIDs.Count; j++)
 				{
-					long guid2 = battleOneCastEventData.Exports.shieldWeaponBreakHeroGUIDs[num9];
-					ViewActor sceneObjCtrl12 = this.GetSceneObjCtrl(guid2);
-					if (sceneObjCtrl12 == null)
+					long guid = battleOneCastEventData.Exports.shieldWeaponBreakHeroGUIDs[j];
+					ViewActor target = this.GetSceneObjCtrl(guid);
+					if (target == null)
 					{
 						continue;
 					}
 					ViewActor.PlayAnimOnIdle playAnimOnIdle = default(ViewActor.PlayAnimOnIdle);
 					playAnimOnIdle.aniName = "break";
 					playAnimOnIdle.wrapMode = ViewActor.PlayAnimOnIdle.WrapMode.Once;
-					sceneObjCtrl12.playAnimOnIdle = playAnimOnIdle;
-					sceneObjCtrl12.OnSwitchPlayAni();
+					target.playAnimOnIdle = playAnimOnIdle;
+					target.OnSwitchPlayAni();
 				}
-				for (int num10 = 0; num10 < battleOneCastEventData.Exports.shieldGuardHeroGUIDS.Count; num10++)
+				for (int j = 0; j < battleOneCastEventData.Exports.shieldGuardHeroGUIDS.Count; j++)
 				{
-					long guid3 = battleOneCastEventData.Exports.shieldGuardHeroGUIDS[num10];
-					ViewActor sceneObjCtrl13 = this.GetSceneObjCtrl(guid3);
-					if (sceneObjCtrl13 != null)
+					long guid = battleOneCastEventData.Exports.shieldGuardHeroGUIDS[j];
+					ViewActor target = this.GetSceneObjCtrl(guid);
+					if (target != null)
 					{
-						sceneObjCtrl13.OnSwitchGuard();
+						target.OnSwitchGuard();
 					}
 				}
-				for (int num11 = 0; num11 < battleOneCastEventData.Exports.deadHeroGUIDS.Count; num11++)
+				for (int j = 0; j < battleOneCastEventData.Exports.deadHeroGUIDS.Count; j++)
 				{
-					long guid4 = battleOneCastEventData.Exports.deadHeroGUIDS[num11];
-					ViewActor sceneObjCtrl14 = this.GetSceneObjCtrl(guid4);
-					if (sceneObjCtrl14 != null)
+					long guid = battleOneCastEventData.Exports.deadHeroGUIDS[j];
+					ViewActor target = this.GetSceneObjCtrl(guid);
+					if (target != null)
 					{
-						sceneObjCtrl14.battleOnCastData = battleOneCastEventData;
-						sceneObjCtrl14.OnSwitchDead();
+						target.battleOnCastData = battleOneCastEventData;
+						target.OnSwitchDead();
 					}
 				}
 				// onHeroDead gets the raw list once per cast, including guids that have no view
@@ -1828,14 +1826,14 @@ namespace Battle
 				}
 				// A fake death plays the death state but is flagged so it is handled as an
 				// invincible death.
-				for (int num12 = 0; num12 < battleOneCastEventData.Exports.invicibleDeadHeroGUIDS.Count; num12++)
+				for (int j = 0; j < battleOneCastEventData.Exports.invicibleDeadHeroGUIDS.Count; j++)
 				{
-					long guid5 = battleOneCastEventData.Exports.invicibleDeadHeroGUIDS[num12];
-					ViewActor sceneObjCtrl15 = this.GetSceneObjCtrl(guid5);
-					if (sceneObjCtrl15 != null)
+					long guid = battleOneCastEventData.Exports.invicibleDeadHeroGUIDS[j];
+					ViewActor target = this.GetSceneObjCtrl(guid);
+					if (target != null)
 					{
-						sceneObjCtrl15.IsInvicibleDead = true;
-						sceneObjCtrl15.OnSwitchDead();
+						target.IsInvicibleDead = true;
+						target.OnSwitchDead();
 					}
 				}
 			}
