@@ -1861,30 +1861,30 @@ namespace Battle
 						PB.HpExportData hpExportData = data.attributeDataExports.hpDatas[i];
 						if (hpExportData != null)
 						{
-							Battle.Engine.EnginePlayer playerByGuid = this.sceneManager.m_battleEngine.GetPlayerByGuid(hpExportData.targetGUID);
-							if (playerByGuid != null)
+							Battle.Engine.EnginePlayer targetPlayer = this.sceneManager.m_battleEngine.GetPlayerByGuid(hpExportData.targetGUID);
+							if (targetPlayer != null)
 							{
-								if (playerByGuid.heros.Count >= 1)
+								if (targetPlayer.heros.Count >= 1)
 								{
 									// The main-role-attacked event is sent before the actor
 									// lookup, so it fires even if the main hero's actor is
 									// missing.
-									if (playerByGuid.heros[0].guid == this.MainHeroGUID && SceneManager.Instance.battleType == DictBattleTypeEnum.MMO)
+									if (targetPlayer.heros[0].guid == this.MainHeroGUID && SceneManager.Instance.battleType == DictBattleTypeEnum.MMO)
 									{
 										SceneEventManager.SendEvent(new SceneEvent(SceneEvent.Type.SEvt_MMO_MainRole_Be_Attack));
 									}
-									ViewActor sceneObjCtrl = this.GetSceneObjCtrl(playerByGuid.heros[0].guid);
-									if (!(sceneObjCtrl == null))
+									ViewActor target = this.GetSceneObjCtrl(targetPlayer.heros[0].guid);
+									if (!(target == null))
 									{
 										ViewActor sourceActor = null;
-										Battle.Engine.EnginePlayer playerByGuid2 = this.sceneManager.m_battleEngine.GetPlayerByGuid(hpExportData.sourceGUID);
-										if (playerByGuid2 != null && playerByGuid2.heros.Count > 0)
+										Battle.Engine.EnginePlayer sourcePlayer = this.sceneManager.m_battleEngine.GetPlayerByGuid(hpExportData.sourceGUID);
+										if (sourcePlayer != null && sourcePlayer.heros.Count > 0)
 										{
-											sourceActor = this.GetSceneObjCtrl(playerByGuid2.heros[0].guid);
+											sourceActor = this.GetSceneObjCtrl(sourcePlayer.heros[0].guid);
 										}
-										sceneObjCtrl.SetHp(hpExportData.hpDelta);
-										HpExportEventData ectd = new HpExportEventData(hpExportData, sceneObjCtrl, sourceActor);
-										this.ExprotChangeHpStateTips(ectd, sceneObjCtrl);
+										target.SetHp(hpExportData.hpDelta);
+										HpExportEventData ectd = new HpExportEventData(hpExportData, target, sourceActor);
+										this.ExprotChangeHpStateTips(ectd, target);
 									}
 								}
 							}
@@ -1898,18 +1898,18 @@ namespace Battle
 						PB.MpExportData mpExportData = data.attributeDataExports.mpDatas[j];
 						if (mpExportData != null)
 						{
-							Battle.Engine.EnginePlayer playerByGuid3 = this.sceneManager.m_battleEngine.GetPlayerByGuid(mpExportData.targetGUID);
-							if (playerByGuid3 != null)
+							Battle.Engine.EnginePlayer targetPlayer = this.sceneManager.m_battleEngine.GetPlayerByGuid(mpExportData.targetGUID);
+							if (targetPlayer != null)
 							{
-								if (playerByGuid3.heros.Count >= 1)
+								if (targetPlayer.heros.Count >= 1)
 								{
-									ViewActor sceneObjCtrl2 = this.GetSceneObjCtrl(playerByGuid3.heros[0].guid);
-									if (!(sceneObjCtrl2 == null))
+									ViewActor target = this.GetSceneObjCtrl(targetPlayer.heros[0].guid);
+									if (!(target == null))
 									{
 										if (mpExportData.mpDelta > 0 && mpExportData.infType != PB.InfSpecialType.MpRecover)
 										{
 											WordsTips wordsTips = new WordsTips();
-											wordsTips.actor = sceneObjCtrl2;
+											wordsTips.actor = target;
 											wordsTips.wordsType = wordsType.MP;
 											wordsTips.numVal = mpExportData.mpDelta;
 											SceneEventManager.SendEvent(wordsTips);
@@ -1927,21 +1927,21 @@ namespace Battle
 						PB.AngerExportData angerExportData = data.attributeDataExports.angerDatas[k];
 						if (angerExportData != null)
 						{
-							Battle.Engine.EnginePlayer playerByGuid4 = this.sceneManager.m_battleEngine.GetPlayerByGuid(angerExportData.targetGUID);
-							if (playerByGuid4 != null)
+							Battle.Engine.EnginePlayer targetPlayer = this.sceneManager.m_battleEngine.GetPlayerByGuid(angerExportData.targetGUID);
+							if (targetPlayer != null)
 							{
-								if (playerByGuid4.heros.Count >= 1)
+								if (targetPlayer.heros.Count >= 1)
 								{
-									ViewActor sceneObjCtrl3 = this.GetSceneObjCtrl(playerByGuid4.heros[0].guid);
-									if (!(sceneObjCtrl3 == null))
+									ViewActor target = this.GetSceneObjCtrl(targetPlayer.heros[0].guid);
+									if (!(target == null))
 									{
 										if (angerExportData.angerDelta > 0)
 										{
-											WordsTips wordsTips2 = new WordsTips();
-											wordsTips2.actor = sceneObjCtrl3;
-											wordsTips2.wordsType = wordsType.ANGER;
-											wordsTips2.numVal = angerExportData.angerDelta;
-											SceneEventManager.SendEvent(wordsTips2);
+											WordsTips wordsTips = new WordsTips();
+											wordsTips.actor = target;
+											wordsTips.wordsType = wordsType.ANGER;
+											wordsTips.numVal = angerExportData.angerDelta;
+											SceneEventManager.SendEvent(wordsTips);
 										}
 									}
 								}
@@ -1956,78 +1956,78 @@ namespace Battle
 						PB.FloatBreakData floatBreakData = data.attributeDataExports.floatBreakDatas[l];
 						if (floatBreakData != null)
 						{
-							Battle.Engine.EnginePlayer playerByGuid5 = this.sceneManager.m_battleEngine.GetPlayerByGuid(floatBreakData.sourceGUID);
-							if (playerByGuid5 != null)
+							Battle.Engine.EnginePlayer sourcePlayer = this.sceneManager.m_battleEngine.GetPlayerByGuid(floatBreakData.sourceGUID);
+							if (sourcePlayer != null)
 							{
-								if (playerByGuid5.heros.Count >= 1)
+								if (sourcePlayer.heros.Count >= 1)
 								{
-									Battle.Engine.EnginePlayer playerByGuid6 = this.sceneManager.m_battleEngine.GetPlayerByGuid(floatBreakData.targetGUID);
-									if (playerByGuid6 != null)
+									Battle.Engine.EnginePlayer targetPlayer = this.sceneManager.m_battleEngine.GetPlayerByGuid(floatBreakData.targetGUID);
+									if (targetPlayer != null)
 									{
-										if (playerByGuid6.heros.Count >= 1)
+										if (targetPlayer.heros.Count >= 1)
 										{
-											ViewActor sceneObjCtrl4 = this.GetSceneObjCtrl(playerByGuid6.heros[0].guid);
-											ViewActor sceneObjCtrl5 = this.GetSceneObjCtrl(playerByGuid5.heros[0].guid);
-											if (!(sceneObjCtrl4 == null))
+											ViewActor target = this.GetSceneObjCtrl(targetPlayer.heros[0].guid);
+											ViewActor source = this.GetSceneObjCtrl(sourcePlayer.heros[0].guid);
+											if (!(target == null))
 											{
 												// Targets in the ATTACKING state ignore hit
 												// reactions here, so an incoming hit does not cut
 												// off their own skill animation.
-												if (sceneObjCtrl4.actorAI.GetCurrentStateType() != ActorState.ATTACKING)
+												if (target.actorAI.GetCurrentStateType() != ActorState.ATTACKING)
 												{
 													FloatBreakEventData floatBreakEventData = new FloatBreakEventData(floatBreakData);
-													sceneObjCtrl4.battleOnCastData = new BattleOneCastEventData(data);
-													sceneObjCtrl4.attackStateEventData = floatBreakEventData;
-													if (floatBreakData.speState == PB.SpeState.NONE && sceneObjCtrl4 != null)
+													target.battleOnCastData = new BattleOneCastEventData(data);
+													target.attackStateEventData = floatBreakEventData;
+													if (floatBreakData.speState == PB.SpeState.NONE && target != null)
 													{
-														sceneObjCtrl4.OnSwitchNoneControllerHit();
+														target.OnSwitchNoneControllerHit();
 														// For a control-free hit on the idle local player,
 														// an extra one-shot hit animation is played. It
 														// defaults to "hit_1", the table can override it,
 														// and it is not restarted if already playing.
-														if (sceneObjCtrl4.isLocalPlayer && sceneObjCtrl4.actorAI.GetCurrentStateType() == ActorState.IDLE)
+														if (target.isLocalPlayer && target.actorAI.GetCurrentStateType() == ActorState.IDLE)
 														{
-															string text = "hit_1";
+															string hitAniName = "hit_1";
 															if (!string.IsNullOrEmpty(floatBreakEventData.hitAniRes))
 															{
-																text = floatBreakEventData.hitAniRes;
+																hitAniName = floatBreakEventData.hitAniRes;
 															}
-															if (!sceneObjCtrl4.actorModel.IsPlaying(text))
+															if (!target.actorModel.IsPlaying(hitAniName))
 															{
-																sceneObjCtrl4.actorModel.Play(text, WrapMode.Once, true, 0f);
+																target.actorModel.Play(hitAniName, WrapMode.Once, true, 0f);
 															}
 														}
 													}
-													if (floatBreakData.speState == PB.SpeState.NORMAL && sceneObjCtrl4 != null)
+													if (floatBreakData.speState == PB.SpeState.NORMAL && target != null)
 													{
-														sceneObjCtrl4.OnSwitchHit();
+														target.OnSwitchHit();
 													}
-													if (floatBreakEventData.speState == 4 && sceneObjCtrl4 != null)
+													if (floatBreakEventData.speState == 4 && target != null)
 													{
-														sceneObjCtrl4.OnSwitchFloat();
+														target.OnSwitchFloat();
 													}
-													if (floatBreakEventData.speState == 2 && sceneObjCtrl4 != null)
+													if (floatBreakEventData.speState == 2 && target != null)
 													{
-														sceneObjCtrl4.OnSwitchHitFly();
+														target.OnSwitchHitFly();
 													}
-													if (floatBreakEventData.speState == 5 && sceneObjCtrl4 != null)
+													if (floatBreakEventData.speState == 5 && target != null)
 													{
-														sceneObjCtrl4.OnSwitchBigFloat();
+														target.OnSwitchBigFloat();
 													}
-													if (floatBreakEventData.speState == 6 && sceneObjCtrl4 != null)
+													if (floatBreakEventData.speState == 6 && target != null)
 													{
-														sceneObjCtrl4.OnSwitchHitDown();
+														target.OnSwitchHitDown();
 													}
 													if (floatBreakEventData.speState == 7 || floatBreakEventData.speState == 8)
 													{
-														if (sceneObjCtrl4 != null)
+														if (target != null)
 														{
-															sceneObjCtrl4.OnSwitchDown();
+															target.OnSwitchDown();
 														}
 													}
-													if (model != null && sceneObjCtrl5 != null)
+													if (model != null && source != null)
 													{
-														this.m_ViewSkillManager.OnHitEffect(model, sceneObjCtrl4, sceneObjCtrl5);
+														this.m_ViewSkillManager.OnHitEffect(model, target, source);
 													}
 												}
 											}
@@ -2045,28 +2045,28 @@ namespace Battle
 						PB.BuffData buffData = data.attributeDataExports.loadBuffDatas[m];
 						if (buffData != null)
 						{
-							Battle.Engine.EnginePlayer playerByGuid7 = this.sceneManager.m_battleEngine.GetPlayerByGuid(buffData.targetUid);
-							if (playerByGuid7 != null)
+							Battle.Engine.EnginePlayer targetPlayer = this.sceneManager.m_battleEngine.GetPlayerByGuid(buffData.targetUid);
+							if (targetPlayer != null)
 							{
-								if (playerByGuid7.heros.Count >= 1)
+								if (targetPlayer.heros.Count >= 1)
 								{
 									InstBuffData instBuffData = new InstBuffData(buffData);
-									ViewActor sceneObjCtrl6 = this.GetSceneObjCtrl(playerByGuid7.heros[0].guid);
-									if (!(sceneObjCtrl6 == null))
+									ViewActor target = this.GetSceneObjCtrl(targetPlayer.heros[0].guid);
+									if (!(target == null))
 									{
-										Battle.Engine.EnginePlayer playerByGuid8 = this.sceneManager.m_battleEngine.GetPlayerByGuid(buffData.sourceUid);
-										if (playerByGuid8 != null)
+										Battle.Engine.EnginePlayer sourcePlayer = this.sceneManager.m_battleEngine.GetPlayerByGuid(buffData.sourceUid);
+										if (sourcePlayer != null)
 										{
-											ViewActor sourceActor2 = null;
-											if (playerByGuid8.heros != null && playerByGuid8.heros.Count > 0)
+											ViewActor sourceActor = null;
+											if (sourcePlayer.heros != null && sourcePlayer.heros.Count > 0)
 											{
-												sourceActor2 = this.GetSceneObjCtrl(playerByGuid8.heros[0].guid);
+												sourceActor = this.GetSceneObjCtrl(sourcePlayer.heros[0].guid);
 											}
 											// Unlike the local path, the MMO path requires a
 											// resolved source actor before it creates a buff.
-											if (sourceActor2 != null)
+											if (sourceActor != null)
 											{
-												this.CreateBuff(instBuffData, sourceActor2, sceneObjCtrl6);
+												this.CreateBuff(instBuffData, sourceActor, target);
 											}
 										}
 									}
@@ -2085,21 +2085,21 @@ namespace Battle
 				}
 				if (data.attributeDataExports.loadBuffFacors != null)
 				{
-					for (int num = 0; num < data.attributeDataExports.loadBuffFacors.Count; num++)
+					for (int i = 0; i < data.attributeDataExports.loadBuffFacors.Count; i++)
 					{
-						PB.BuffFacorData buffFacorData = data.attributeDataExports.loadBuffFacors[num];
+						PB.BuffFacorData buffFacorData = data.attributeDataExports.loadBuffFacors[i];
 						if (buffFacorData != null)
 						{
-							Battle.Engine.EnginePlayer playerByGuid9 = this.sceneManager.m_battleEngine.GetPlayerByGuid(buffFacorData.targetGUID);
-							if (playerByGuid9 != null)
+							Battle.Engine.EnginePlayer targetPlayer = this.sceneManager.m_battleEngine.GetPlayerByGuid(buffFacorData.targetGUID);
+							if (targetPlayer != null)
 							{
-								if (playerByGuid9.heros.Count >= 1)
+								if (targetPlayer.heros.Count >= 1)
 								{
-									ViewActor sceneObjCtrl7 = this.GetSceneObjCtrl(playerByGuid9.heros[0].guid);
-									if (!(sceneObjCtrl7 == null))
+									ViewActor target = this.GetSceneObjCtrl(targetPlayer.heros[0].guid);
+									if (!(target == null))
 									{
 										BuffFacor buffFacor = new BuffFacor(buffFacorData);
-										this.ExprotBuffFacor(buffFacor, sceneObjCtrl7);
+										this.ExprotBuffFacor(buffFacor, target);
 									}
 								}
 							}
@@ -2108,21 +2108,21 @@ namespace Battle
 				}
 				if (data.attributeDataExports.unBuffFacors != null)
 				{
-					for (int num2 = 0; num2 < data.attributeDataExports.unBuffFacors.Count; num2++)
+					for (int i = 0; i < data.attributeDataExports.unBuffFacors.Count; i++)
 					{
-						PB.BuffFacorData buffFacorData2 = data.attributeDataExports.unBuffFacors[num2];
-						if (buffFacorData2 != null)
+						PB.BuffFacorData buffFacorData = data.attributeDataExports.unBuffFacors[i];
+						if (buffFacorData != null)
 						{
-							Battle.Engine.EnginePlayer playerByGuid10 = this.sceneManager.m_battleEngine.GetPlayerByGuid(buffFacorData2.targetGUID);
-							if (playerByGuid10 != null)
+							Battle.Engine.EnginePlayer targetPlayer = this.sceneManager.m_battleEngine.GetPlayerByGuid(buffFacorData.targetGUID);
+							if (targetPlayer != null)
 							{
-								if (playerByGuid10.heros.Count >= 1)
+								if (targetPlayer.heros.Count >= 1)
 								{
-									ViewActor sceneObjCtrl8 = this.GetSceneObjCtrl(playerByGuid10.heros[0].guid);
-									if (!(sceneObjCtrl8 == null))
+									ViewActor target = this.GetSceneObjCtrl(targetPlayer.heros[0].guid);
+									if (!(target == null))
 									{
-										BuffFacor buffFacor2 = new BuffFacor(buffFacorData2);
-										this.UnExprotBuffFacor(buffFacor2, sceneObjCtrl8);
+										BuffFacor buffFacor = new BuffFacor(buffFacorData);
+										this.UnExprotBuffFacor(buffFacor, target);
 									}
 								}
 							}
@@ -2131,30 +2131,30 @@ namespace Battle
 				}
 				if (data.attributeDataExports.deads != null)
 				{
-					for (int num3 = 0; num3 < data.attributeDataExports.deads.Count; num3++)
+					for (int i = 0; i < data.attributeDataExports.deads.Count; i++)
 					{
-						PB.DeadExportData deadExportData = data.attributeDataExports.deads[num3];
+						PB.DeadExportData deadExportData = data.attributeDataExports.deads[i];
 						if (deadExportData != null)
 						{
-							Battle.Engine.EnginePlayer playerByGuid11 = this.sceneManager.m_battleEngine.GetPlayerByGuid(deadExportData.deadGUID);
-							if (playerByGuid11 != null)
+							Battle.Engine.EnginePlayer deadPlayer = this.sceneManager.m_battleEngine.GetPlayerByGuid(deadExportData.deadGUID);
+							if (deadPlayer != null)
 							{
 								// Deaths resolve through mainHero rather than heros[0].
-								if (playerByGuid11.mainHero != null)
+								if (deadPlayer.mainHero != null)
 								{
-									ViewActor sceneObjCtrl9 = this.GetSceneObjCtrl(playerByGuid11.mainHero.guid);
-									if (!(sceneObjCtrl9 == null))
+									ViewActor target = this.GetSceneObjCtrl(deadPlayer.mainHero.guid);
+									if (!(target == null))
 									{
 										if (deadExportData.fakeDead)
 										{
-											sceneObjCtrl9.IsInvicibleDead = true;
-											sceneObjCtrl9.OnSwitchDead();
+											target.IsInvicibleDead = true;
+											target.OnSwitchDead();
 										}
 										else
 										{
-											sceneObjCtrl9.deadExportData = new DeadExportData(deadExportData);
-											sceneObjCtrl9.OnSwitchDead();
-											this.viewBattleTypeInterface.OnDead(sceneObjCtrl9);
+											target.deadExportData = new DeadExportData(deadExportData);
+											target.OnSwitchDead();
+											this.viewBattleTypeInterface.OnDead(target);
 										}
 									}
 								}
@@ -2179,11 +2179,11 @@ namespace Battle
 					for (int j = 0; remoteAttributeEventData.loadBuffs != null && j < remoteAttributeEventData.loadBuffs.Count; j++)
 					{
 						InstBuffData instBuffData = remoteAttributeEventData.loadBuffs[j];
-						ViewActor sceneObjCtrl = this.GetSceneObjCtrl(instBuffData.targetUid);
-						ViewActor sceneObjCtrl2 = this.GetSceneObjCtrl(instBuffData.sourceUid);
-						if (sceneObjCtrl != null)
+						ViewActor target = this.GetSceneObjCtrl(instBuffData.targetUid);
+						ViewActor source = this.GetSceneObjCtrl(instBuffData.sourceUid);
+						if (target != null)
 						{
-							this.CreateBuff(instBuffData, sceneObjCtrl2, sceneObjCtrl);
+							this.CreateBuff(instBuffData, source, target);
 						}
 					}
 					for (int k = 0; remoteAttributeEventData.unloadBuffs != null && k < remoteAttributeEventData.unloadBuffs.Count; k++)
@@ -2283,9 +2283,9 @@ namespace Battle
 		/// </summary>
 		public GameObject AddHitEffect(string name, Transform transform, ViewActor viewActor = null, BattleOneCastEventData castData = null)
 		{
-			string text = string.Empty;
-			text = "Effect/" + name;
-			GameObject gameObjectDirect = GameObjectPoolManager.Instance.GetGameObjectDirect(text, true);
+			string effectPath = string.Empty;
+			effectPath = "Effect/" + name;
+			GameObject gameObjectDirect = GameObjectPoolManager.Instance.GetGameObjectDirect(effectPath, true);
 			if (gameObjectDirect == null)
 			{
 				return null;
@@ -2380,8 +2380,8 @@ namespace Battle
 			{
 				while (enumerator.MoveNext())
 				{
-					ViewActor current = enumerator.Current;
-					current.ActorHitEffectIsTimeScaleInfluenced();
+					ViewActor enemy = enumerator.Current;
+					enemy.ActorHitEffectIsTimeScaleInfluenced();
 				}
 			}
 		}
@@ -2436,13 +2436,13 @@ namespace Battle
 		/// </summary>
 		private void SetMainHero(long guid)
 		{
-			foreach (ViewActor current in this.m_players.Values)
+			foreach (ViewActor player in this.m_players.Values)
 			{
-				current.UnloadSwordEffect();
-				if (current.instHeroData.guid == guid)
+				player.UnloadSwordEffect();
+				if (player.instHeroData.guid == guid)
 				{
-					this.SetMainPlayer(current);
-					this.MmoChangeMainHero(current);
+					this.SetMainPlayer(player);
+					this.MmoChangeMainHero(player);
 				}
 			}
 		}
@@ -2513,9 +2513,9 @@ namespace Battle
 		public void OnHeroDead(object msg)
 		{
 			SceneEvent_LogicToScene_HeroDeadEvent sceneEvent_LogicToScene_HeroDeadEvent = msg as SceneEvent_LogicToScene_HeroDeadEvent;
-			foreach (long current in sceneEvent_LogicToScene_HeroDeadEvent.heroGUID)
+			foreach (long heroGuid in sceneEvent_LogicToScene_HeroDeadEvent.heroGUID)
 			{
-				ViewActor sceneObjCtrl = this.GetSceneObjCtrl(current);
+				ViewActor sceneObjCtrl = this.GetSceneObjCtrl(heroGuid);
 				if (sceneObjCtrl != null)
 				{
 					sceneObjCtrl.OnSwitchDead();
@@ -2596,13 +2596,13 @@ namespace Battle
 			if (sceneEvent_Battle_LogicToScene_OrderEnemyEnterBattle != null)
 			{
 				this.currEnemyOrder = sceneEvent_Battle_LogicToScene_OrderEnemyEnterBattle.order;
-				foreach (Battle.Engine.EngineHero current in this.sceneManager.m_roomData.defender)
+				foreach (Battle.Engine.EngineHero defender in this.sceneManager.m_roomData.defender)
 				{
-					if (current.order == sceneEvent_Battle_LogicToScene_OrderEnemyEnterBattle.order)
+					if (defender.order == sceneEvent_Battle_LogicToScene_OrderEnemyEnterBattle.order)
 					{
-						this.ShowOrderEnemy(current);
+						this.ShowOrderEnemy(defender);
 						SEvt_LS_RoleBorn sEvt_LS_RoleBorn = new SEvt_LS_RoleBorn();
-						sEvt_LS_RoleBorn.copy_enemy_id = current.copy_enemy_id;
+						sEvt_LS_RoleBorn.copy_enemy_id = defender.copy_enemy_id;
 						SceneEventManager.SendEvent(sEvt_LS_RoleBorn);
 					}
 				}
@@ -2617,12 +2617,12 @@ namespace Battle
 
 		private void ShowOrderEnemy(Battle.Engine.EngineHero heroData)
 		{
-			foreach (ViewActor current in this.m_enemys.Values)
+			foreach (ViewActor enemy in this.m_enemys.Values)
 			{
-				if (heroData.guid == current.instHeroData.guid)
+				if (heroData.guid == enemy.instHeroData.guid)
 				{
-					current.OnSwitchBron();
-					if (current.isBoss)
+					enemy.OnSwitchBron();
+					if (enemy.isBoss)
 					{
 						SceneEventManager.SendEvent(new SEvt_L2S_PveBossAppear());
 					}
@@ -2632,15 +2632,15 @@ namespace Battle
 
 		public List<ViewActor> GetBossInCurrOrder()
 		{
-			List<ViewActor> list = new List<ViewActor>();
-			foreach (ViewActor current in this.m_enemys.Values)
+			List<ViewActor> bosses = new List<ViewActor>();
+			foreach (ViewActor enemy in this.m_enemys.Values)
 			{
-				if (current.isBoss && current.instHeroData.isEnterBattle)
+				if (enemy.isBoss && enemy.instHeroData.isEnterBattle)
 				{
-					list.Add(current);
+					bosses.Add(enemy);
 				}
 			}
-			return list;
+			return bosses;
 		}
 
 		/// <summary>
@@ -2695,17 +2695,17 @@ namespace Battle
 		public void OnObjectChange(object msg)
 		{
 			SceneEvent_Battle_LogicToScene_ObjChange sceneEvent_Battle_LogicToScene_ObjChange = msg as SceneEvent_Battle_LogicToScene_ObjChange;
-			foreach (InputTreasureObjData current in sceneEvent_Battle_LogicToScene_ObjChange.loadObjects)
+			foreach (InputTreasureObjData objData in sceneEvent_Battle_LogicToScene_ObjChange.loadObjects)
 			{
-				this.AddStillSceneObject(current);
+				this.AddStillSceneObject(objData);
 			}
-			foreach (long current2 in sceneEvent_Battle_LogicToScene_ObjChange.unloadObjects)
+			foreach (long objGuid in sceneEvent_Battle_LogicToScene_ObjChange.unloadObjects)
 			{
-				this.RemoveStillSceneObject(current2);
+				this.RemoveStillSceneObject(objGuid);
 			}
-			foreach (long current3 in sceneEvent_Battle_LogicToScene_ObjChange.pickedBuildings)
+			foreach (long buildingGuid in sceneEvent_Battle_LogicToScene_ObjChange.pickedBuildings)
 			{
-				this.HideBuffBuildingEffect(current3);
+				this.HideBuffBuildingEffect(buildingGuid);
 			}
 		}
 
@@ -2757,7 +2757,7 @@ namespace Battle
 				{
 					// NPCs idle with "idle", and everyone else idles with "combat". A rider with a
 					// real model plays the mount's idle instead.
-					string text = (!sceneObjCtrl.isNpc) ? "combat" : "idle";
+					string idleAnim = (!sceneObjCtrl.isNpc) ? "combat" : "idle";
 					if (sceneObjCtrl.actorRide.IsRiding() && !sceneObjCtrl.actorModel.IsFakeModel)
 					{
 						sceneObjCtrl.actorRide.Play("idle", 1f);
@@ -2765,7 +2765,7 @@ namespace Battle
 					}
 					else
 					{
-						sceneObjCtrl.actorModel.Play(text, WrapMode.Loop, true, 0f);
+						sceneObjCtrl.actorModel.Play(idleAnim, WrapMode.Loop, true, 0f);
 					}
 				}
 			}
@@ -2780,20 +2780,20 @@ namespace Battle
 		public void OnExchangeTeam(object msg)
 		{
 			SceneEvent_Battle_LogicToScene_ExchangeTeam sceneEvent_Battle_LogicToScene_ExchangeTeam = msg as SceneEvent_Battle_LogicToScene_ExchangeTeam;
-			foreach (long current in sceneEvent_Battle_LogicToScene_ExchangeTeam.lastTeamGuids)
+			foreach (long heroGuid in sceneEvent_Battle_LogicToScene_ExchangeTeam.lastTeamGuids)
 			{
-				ViewActor sceneObjCtrl = this.GetSceneObjCtrl(current);
+				ViewActor sceneObjCtrl = this.GetSceneObjCtrl(heroGuid);
 				if (sceneObjCtrl != null)
 				{
 					sceneObjCtrl.OnSwitchExchangeTeamOut();
 				}
 			}
-			foreach (long current2 in sceneEvent_Battle_LogicToScene_ExchangeTeam.teamGuids)
+			foreach (long heroGuid in sceneEvent_Battle_LogicToScene_ExchangeTeam.teamGuids)
 			{
-				ViewActor sceneObjCtrl2 = this.GetSceneObjCtrl(current2);
-				if (sceneObjCtrl2 != null)
+				ViewActor sceneObjCtrl = this.GetSceneObjCtrl(heroGuid);
+				if (sceneObjCtrl != null)
 				{
-					sceneObjCtrl2.Show();
+					sceneObjCtrl.Show();
 				}
 			}
 		}
@@ -2866,32 +2866,31 @@ namespace Battle
 		public void GetSceneCameraViewArea(out Vector3 p1, out Vector3 p2, out Vector3 p3, out Vector3 p4)
 		{
 			Camera curCamera = CysaVel.SceneCameraMgr.Instance.GetCurCamera();
-			Vector3 localPosition = SceneManager.Instance.m_battleView.PlayerObjCtrl.LocalPosition;
-			Vector3 vector = SceneManager.Instance.m_battleView.PlayerObjCtrl.LocalPosition - curCamera.transform.position;
+			Vector3 heroPos = SceneManager.Instance.m_battleView.PlayerObjCtrl.LocalPosition;
+			Vector3 camToHero = SceneManager.Instance.m_battleView.PlayerObjCtrl.LocalPosition - curCamera.transform.position;
 			Vector3 forward = curCamera.transform.forward;
 			forward.y = 0f;
 			forward.Normalize();
 			Vector3 vector2 = CommonUtil.Rotation(forward, 90.0);
-			Vector3 vector3 = Vector3.Project(vector, Vector3.down);
-			float num = 90f - curCamera.transform.eulerAngles.x;
-			float num2 = num - CysaVel.SceneCameraMgr.Instance.GetCurCamera().fieldOfView / 2f;
-			float num3 = Mathf.Min(89f, num + CysaVel.SceneCameraMgr.Instance.GetCurCamera().fieldOfView / 2f);
-			// 0.0174532924 converts degrees to radians.
-			float f = Mathf.Tan(num2 * 0.0174532924f);
-			float f2 = Mathf.Tan(num3 * 0.0174532924f);
-			float d = vector3.magnitude * f;
-			float d2 = vector3.magnitude * f2;
-			Vector3 vector4 = forward * d + curCamera.transform.position;
-			vector4.y = localPosition.y;
-			Vector3 vector5 = forward * d2 + curCamera.transform.position;
-			vector5.y = localPosition.y;
+			Vector3 heightOffset = Vector3.Project(camToHero, Vector3.down);
+			float axisAngle = 90f - curCamera.transform.eulerAngles.x;
+			float nearAngle = axisAngle - CysaVel.SceneCameraMgr.Instance.GetCurCamera().fieldOfView / 2f;
+			float farAngle = Mathf.Min(89f, axisAngle + CysaVel.SceneCameraMgr.Instance.GetCurCamera().fieldOfView / 2f);
+			float tanNear = Mathf.Tan(nearAngle * Mathf.Deg2Rad);
+			float tanFar = Mathf.Tan(farAngle * Mathf.Deg2Rad);
+			float d = heightOffset.magnitude * tanNear;
+			float d2 = heightOffset.magnitude * tanFar;
+			Vector3 nearCenter = forward * d + curCamera.transform.position;
+			nearCenter.y = heroPos.y;
+			Vector3 farCenter = forward * d2 + curCamera.transform.position;
+			farCenter.y = heroPos.y;
 			Vector3 normalized = forward.normalized;
-			Vector3 vector6 = normalized;
-			Vector3 vector7 = CommonUtil.Rotation(normalized, 90.0);
-			p1 = vector4 - vector7 * SceneAreaManager.X_Length / 2f;
-			p2 = vector4 + vector7 * SceneAreaManager.X_Length / 2f;
-			p3 = vector4 + vector7 * SceneAreaManager.X_Length / 2f + vector6 * (d2 - d);
-			p4 = vector4 - vector7 * SceneAreaManager.X_Length / 2f + vector6 * (d2 - d);
+			Vector3 along = normalized;
+			Vector3 side = CommonUtil.Rotation(normalized, 90.0);
+			p1 = nearCenter - side * SceneAreaManager.X_Length / 2f;
+			p2 = nearCenter + side * SceneAreaManager.X_Length / 2f;
+			p3 = nearCenter + side * SceneAreaManager.X_Length / 2f + along * (d2 - d);
+			p4 = nearCenter - side * SceneAreaManager.X_Length / 2f + along * (d2 - d);
 		}
 
 		public bool IsPositionInCameraView(Vector3 position)
@@ -2906,12 +2905,12 @@ namespace Battle
 
 		public void LoadObstacleEffectObj(EngineObstacle instObstacle)
 		{
-			GameObject gameObject = new GameObject();
-			gameObject.name = "ObstacleObj" + instObstacle.guid;
-			Obstacle obstacle = gameObject.GetComponent<Obstacle>();
+			GameObject obstacleObj = new GameObject();
+			obstacleObj.name = "ObstacleObj" + instObstacle.guid;
+			Obstacle obstacle = obstacleObj.GetComponent<Obstacle>();
 			if (obstacle == null)
 			{
-				obstacle = gameObject.AddComponent<Obstacle>();
+				obstacle = obstacleObj.AddComponent<Obstacle>();
 			}
 			obstacle.Init(instObstacle);
 			obstacle.LoadObstacle(instObstacle);
@@ -2939,11 +2938,11 @@ namespace Battle
 
 		public void CheckObstacleState(long obstacleGuId, int state)
 		{
-			foreach (Obstacle current in this.m_Obstacle.Values)
+			foreach (Obstacle obstacle in this.m_Obstacle.Values)
 			{
-				if (current.guId == obstacleGuId)
+				if (obstacle.guId == obstacleGuId)
 				{
-					current.ChangeState((Obstacle.StateType)state);
+					obstacle.ChangeState((Obstacle.StateType)state);
 				}
 			}
 		}
