@@ -2234,31 +2234,31 @@ namespace Battle
 		public string GetEnemyName()
 		{
 			string result = string.Empty;
-			Battle.Engine.EnginePlayer playerByGuid = SceneManager.Instance.m_battleEngine.GetPlayerByGuid(NetManager.Instance.playerID);
-			ViewActor viewActor = null;
-			if (playerByGuid != null)
+			Battle.Engine.EnginePlayer mainPlayer = SceneManager.Instance.m_battleEngine.GetPlayerByGuid(NetManager.Instance.playerID);
+			ViewActor mainActor = null;
+			if (mainPlayer != null)
 			{
-				viewActor = SceneManager.Instance.m_battleView.GetSceneObjCtrl(playerByGuid.mainHero.guid);
+				mainActor = SceneManager.Instance.m_battleView.GetSceneObjCtrl(mainPlayer.mainHero.guid);
 			}
 			// Returns the killer's name: the player name for a player killer, the table name for a
 			// monster or NPC killer, and an empty string otherwise.
-			if (null != viewActor && viewActor.deadExportData != null)
+			if (null != mainActor && mainActor.deadExportData != null)
 			{
-				Battle.Engine.EnginePlayer playerByGuid2 = SceneManager.Instance.m_battleEngine.GetPlayerByGuid(viewActor.deadExportData.sourceHeroGUID);
-				if (playerByGuid2 != null)
+				Battle.Engine.EnginePlayer killerPlayer = SceneManager.Instance.m_battleEngine.GetPlayerByGuid(mainActor.deadExportData.sourceHeroGUID);
+				if (killerPlayer != null)
 				{
-					ViewActor viewActor2 = SceneManager.Instance.m_battleView.GetSceneObjCtrl(playerByGuid2.mainHero.guid);
-					if (viewActor2 == null)
+					ViewActor killerActor = SceneManager.Instance.m_battleView.GetSceneObjCtrl(killerPlayer.mainHero.guid);
+					if (killerActor == null)
 					{
 						return result;
 					}
-					else if (viewActor2 != null && viewActor2.isPlayer)
+					else if (killerActor != null && killerActor.isPlayer)
 					{
-						result = playerByGuid2.playerName;
+						result = killerPlayer.playerName;
 					}
-					else if (viewActor2.instHeroData != null && (viewActor2.instHeroData.objType == ObjType.MONSTER || viewActor2.instHeroData.objType == ObjType.NPC))
+					else if (killerActor.instHeroData != null && (killerActor.instHeroData.objType == ObjType.MONSTER || killerActor.instHeroData.objType == ObjType.NPC))
 					{
-						result = playerByGuid2.mainHero.modelData.name;
+						result = killerPlayer.mainHero.modelData.name;
 					}
 				}
 			}
