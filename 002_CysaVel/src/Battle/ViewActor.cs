@@ -1920,7 +1920,7 @@ namespace Battle
             m_swordModel.transform.localScale = Vector3.one;
             m_swordModel.transform.localEulerAngles = Vector3.zero;
             // The sword shows for 10 s, which is 10 000 ms, before OnTimeCall removes it.
-            m_timeId = TimerFactory.GetInstance().CreateAndStart((int)(10 * 1000), OnTimeCall);
+            m_timeId = TimerFactory.GetInstance().CreateAndStart(10 * 1000, OnTimeCall);
             IsTeamDeadToSword = true;
             if (actorUI != null && actorUI is PlayerUI)
             {

@@ -244,7 +244,7 @@ namespace Battle
         {
             if (viewActor.IsInvicibleDead)
             {
-                viewActor.actorModel.Play("die", (UnityEngine.WrapMode)1, true, 0);
+                viewActor.actorModel.Play("die", UnityEngine.WrapMode.Once, true, 0);
             }
             else
             {
@@ -288,7 +288,7 @@ namespace Battle
                     // Seeks to a point in the fall animation based on force, then samples it so
                     // the ragdoll starts from that pose.
                     animState.time = animState.length * GetSampleAnimRatio(force);
-                    m_viewActor.actorModel.Play("ftd_1_1", (UnityEngine.WrapMode)1, false, 0);
+                    m_viewActor.actorModel.Play("ftd_1_1", UnityEngine.WrapMode.Once, false, 0);
                     m_viewActor.actorModel.Sample();
                 }
                 UnityEngine.Vector3 direct = UnityEngine.Vector3.zero;
@@ -302,12 +302,12 @@ namespace Battle
                 isPlaySuccess = m_viewActor.actorPhysics.FlyRagdoll(force, direct, radius, liftForce);
                 if (!isPlaySuccess)
                 {
-                    m_viewActor.actorModel.Play("die", (UnityEngine.WrapMode)1, true, 0);
+                    m_viewActor.actorModel.Play("die", UnityEngine.WrapMode.Once, true, 0);
                 }
             }
             else
             {
-                m_viewActor.actorModel.Play("die", (UnityEngine.WrapMode)1, true, 0);
+                m_viewActor.actorModel.Play("die", UnityEngine.WrapMode.Once, true, 0);
             }
         }
 

@@ -161,7 +161,7 @@ namespace Battle
         /// </summary>
         public void DeadState(ViewActor m_viewActor)
         {
-            m_viewActor.actorModel.Play("die", (UnityEngine.WrapMode)1, true, 0);
+            m_viewActor.actorModel.Play("die", UnityEngine.WrapMode.Once, true, 0);
         }
 
         public bool IsDeadHide(ViewActor viewActor)
