@@ -146,20 +146,20 @@ namespace JaltaVan
 			{
 				return null;
 			}
-			Animation component = this.AffectedObject.GetComponent<Animation>();
-			if (component != null)
+			Animation anim = this.AffectedObject.GetComponent<Animation>();
+			if (anim != null)
 			{
-				return component;
+				return anim;
 			}
-			IMono_Player componentInChildren = this.AffectedObject.GetComponentInChildren<IMono_Player>();
-			if (componentInChildren != null && componentInChildren.actionAnimation != null)
+			IMono_Player player = this.AffectedObject.GetComponentInChildren<IMono_Player>();
+			if (player != null && player.actionAnimation != null)
 			{
-				return componentInChildren.actionAnimation;
+				return player.actionAnimation;
 			}
-			component = this.AffectedObject.GetComponentInChildren<Animation>();
-			if (component != null)
+			anim = this.AffectedObject.GetComponentInChildren<Animation>();
+			if (anim != null)
 			{
-				return component;
+				return anim;
 			}
 			return null;
 		}
@@ -179,8 +179,8 @@ namespace JaltaVan
 			string extension = Path.GetExtension(this.animationPath);
 			if (extension.ToLower() == ".anim")
 			{
-				string text = this.animationPath.Remove(this.animationPath.IndexOf(Path.GetExtension(this.animationPath)));
-				animationClip = (Resources.Load(text) as AnimationClip);
+				string clipPath = this.animationPath.Remove(this.animationPath.IndexOf(Path.GetExtension(this.animationPath)));
+				animationClip = (Resources.Load(clipPath) as AnimationClip);
 			}
 			else if (extension.ToLower() == ".fbx")
 			{
@@ -189,10 +189,10 @@ namespace JaltaVan
 				{
 					return null;
 				}
-				string text = this.animationPath.Substring(0, folderIndex);
-				text += "animation/dongzuo/";
-				text += this.animationName;
-				animationClip = (Resources.Load(text) as AnimationClip);
+				string clipPath = this.animationPath.Substring(0, folderIndex);
+				clipPath += "animation/dongzuo/";
+				clipPath += this.animationName;
+				animationClip = (Resources.Load(clipPath) as AnimationClip);
 			}
 			return animationClip;
 		}

@@ -36,13 +36,13 @@ namespace JaltaVan
 		/// </summary>
 		public void Init()
 		{
-			List<USActorRoot> list = new List<USActorRoot>();
+			List<USActorRoot> actorRoots = new List<USActorRoot>();
 			// The list is filled before any loading, so actor roots added by the loads below are
 			// not visited.
-			this.GetAllChildWithActorRoot(base.gameObject.transform, list);
-			foreach (USActorRoot current in list)
+			this.GetAllChildWithActorRoot(base.gameObject.transform, actorRoots);
+			foreach (USActorRoot actorRoot in actorRoots)
 			{
-				USActorRootUtil.LoadActorRootSubObj(current.gameObject.transform);
+				USActorRootUtil.LoadActorRootSubObj(actorRoot.gameObject.transform);
 			}
 			if (!string.IsNullOrEmpty(this.usPrefabPath1))
 			{
@@ -64,10 +64,10 @@ namespace JaltaVan
 		/// </summary>
 		private void GetAllChildWithActorRoot(Transform parent, List<USActorRoot> comps)
 		{
-			USActorRoot component = parent.gameObject.GetComponent<USActorRoot>();
-			if (component != null)
+			USActorRoot actorRoot = parent.gameObject.GetComponent<USActorRoot>();
+			if (actorRoot != null)
 			{
-				comps.Add(component);
+				comps.Add(actorRoot);
 			}
 			int childCount = parent.childCount;
 			for (int i = 0; i < childCount; i++)
@@ -87,18 +87,18 @@ namespace JaltaVan
 		/// </summary>
 		private void LoadUSStoryPrefab(string sPath, Transform parent)
 		{
-			GameObject gameObject = USActorRootUtil.LoadManagedObj(sPath);
-			if (gameObject == null)
+			GameObject storyObj = USActorRootUtil.LoadManagedObj(sPath);
+			if (storyObj == null)
 			{
 				LogFact.Inst().LogError("load usstory prefab failed!: " + sPath);
 			}
 			else
 			{
-				USActorRootUtil.RemoveCloneFromName(gameObject);
-				gameObject.transform.parent = parent;
-				gameObject.transform.localPosition = Vector3.zero;
-				gameObject.transform.localRotation = Quaternion.identity;
-				gameObject.transform.localScale = Vector3.one;
+				USActorRootUtil.RemoveCloneFromName(storyObj);
+				storyObj.transform.parent = parent;
+				storyObj.transform.localPosition = Vector3.zero;
+				storyObj.transform.localRotation = Quaternion.identity;
+				storyObj.transform.localScale = Vector3.one;
 			}
 		}
 
@@ -113,14 +113,14 @@ namespace JaltaVan
 			}
 			else
 			{
-				GameObject gameObject = USActorRootUtil.FindChildByRelPath(base.gameObject, this.firstPlayUSPath);
-				if (gameObject == null)
+				GameObject usObj = USActorRootUtil.FindChildByRelPath(base.gameObject, this.firstPlayUSPath);
+				if (usObj == null)
 				{
 					LogFact.Inst().LogError("USRootInfo can not find  first us obj! " + this.firstPlayUSPath);
 				}
 				else
 				{
-					this.firstUS = gameObject.GetComponent<USSequencer>();
+					this.firstUS = usObj.GetComponent<USSequencer>();
 					if (this.firstUS == null)
 					{
 						LogFact.Inst().LogError("USRootInfo first us obj not has USSequencer component! " + this.firstPlayUSPath);
@@ -134,14 +134,14 @@ namespace JaltaVan
 					}
 					else
 					{
-						gameObject = USActorRootUtil.FindChildByRelPath(base.gameObject, this.lastPlayUSPath);
-						if (gameObject == null)
+						usObj = USActorRootUtil.FindChildByRelPath(base.gameObject, this.lastPlayUSPath);
+						if (usObj == null)
 						{
 							LogFact.Inst().LogError("USRootInfo can not find last us obj! " + this.lastPlayUSPath);
 						}
 						else
 						{
-							this.lastUS = gameObject.GetComponent<USSequencer>();
+							this.lastUS = usObj.GetComponent<USSequencer>();
 							if (this.lastUS == null)
 							{
 								LogFact.Inst().LogError("USRootInfo last us obj not has USSequencer component! " + this.lastPlayUSPath);
