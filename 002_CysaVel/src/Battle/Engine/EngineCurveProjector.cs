@@ -128,19 +128,19 @@ namespace Battle.Engine
         {
             Vector3 zero = Vector3.zero;
             Vector3 localPosition = zero;
-            Vector3 vector2 = zero;
+            Vector3 midPoint = zero;
             Vector3 half = zero;
             float magnitude = 0f;
             localPosition = this.LocalPosition;
-            vector2 = (Vector3)((localPosition + this.prePosition) / 2f);
-            vector2.y = 0f;
-            half = (Vector3)((localPosition - this.prePosition) / 2f);
+            midPoint = (localPosition + this.prePosition) / 2f;
+            midPoint.y = 0f;
+            half = (localPosition - this.prePosition) / 2f;
             half.y = 0f;
             magnitude = half.magnitude;
             magnitude = magnitude + ((float)this.modelData.CollideRadius);
             // A hit is assumed when CommonUtil.GetDistance returns zero, meaning the circles
             // overlap.
-            return (CommonUtil.GetDistance(vector2, (double)magnitude, this.targetPosition, this.targetRadius) == Vector3.zero);
+            return (CommonUtil.GetDistance(midPoint, magnitude, this.targetPosition, this.targetRadius) == Vector3.zero);
         }
 
     }

@@ -208,15 +208,14 @@ namespace Battle.Engine
                     }
                     return result;
                 case ProjectCollideType.POSITION_TARGET:
-                    bool result2 = DetectForPosition();
-                    if (result2)
+                    if (DetectForPosition())
                     {
                         // On arrival, every enemy in the last step's swept circle takes the hit at
                         // once.
-                        List<EngineHero> key = GetCollideChsByCamp();
+                        List<EngineHero> hits = GetCollideChsByCamp();
                         if (this.onColliderAll != null)
                         {
-                            this.onColliderAll(key, this);
+                            this.onColliderAll(hits, this);
                         }
                         return true;
                     }
@@ -266,10 +265,10 @@ namespace Battle.Engine
             Vector3 pos = zero;
             double magnitude = 0d;
             pos = this.LocalPosition;
-            Vector3 vector2 = (Vector3)((pos + this.prePosition) / 2f);
+            Vector3 midPoint = (pos + this.prePosition) / 2f;
             magnitude = (pos - this.prePosition).magnitude / 2f;
             magnitude = magnitude + this.modelData.CollideRadius;
-            return (CommonUtil.GetDistance(vector2, magnitude, this.targetPosition, this.targetRadius) == Vector3.zero);
+            return (CommonUtil.GetDistance(midPoint, magnitude, this.targetPosition, this.targetRadius) == Vector3.zero);
         }
         /// <summary>
         /// True once the ground distance to the target starts growing, meaning the projectile has
@@ -298,15 +297,15 @@ namespace Battle.Engine
         {
             Vector3 pos = LocalPosition;
             List<EngineHero> chars;            
-            Vector3 range = (Vector3)((pos + this.prePosition) / 2f);
+            Vector3 range = (pos + this.prePosition) / 2f;
             range.y = 0;
-            Vector3 rightSka = (Vector3)((this.prePosition - pos) / 2f);
+            Vector3 rightSka = (this.prePosition - pos) / 2f;
             rightSka.y = 0;
             double radium = rightSka.magnitude + this.modelData.CollideRadius;
             // A full 360-degree circle around the step midpoint, radius half the step plus
             // CollideRadius.
             chars = this.manager.GetHerosByRange(range, radium, 360.0, this.Forward, this.manager.GetValidHerosByTargetType(this.owner, TargetType.ENERMY, null), ReleaseRangeType.Circle);
-            List<EngineHero> list2 = new List<EngineHero>();
+            List<EngineHero> newHits = new List<EngineHero>();
             foreach (EngineHero item in chars)
             {
                 // The owner is skipped even if the enemy filter returns it.
@@ -317,10 +316,10 @@ namespace Battle.Engine
                 else
                 {
                     this.hitCharactors.Add(item);
-                    list2.Add(item);
+                    newHits.Add(item);
                 }
             }
-            return list2;
+            return newHits;
         }  
         /// <summary>
         /// 转换位置    

@@ -35,9 +35,9 @@ namespace Battle.Engine
         public override bool DetectForTargetCh()
         {
             Vector3 localPosition = this.LocalPosition;
-            Vector3 vector2 = (Vector3)((localPosition + this.prePosition) / 2f);
-            float magnitude = ((Vector3)(localPosition - this.prePosition) / 2f).magnitude;
-            return (CommonUtil.GetDistance(vector2, (double) magnitude, this.targetPosition, 0.0) == Vector3.zero);
+            Vector3 midPoint = (localPosition + this.prePosition) / 2f;
+            float magnitude = ((localPosition - this.prePosition) / 2f).magnitude;
+            return (CommonUtil.GetDistance(midPoint, magnitude, this.targetPosition, 0.0) == Vector3.zero);
         }   
         public override void ResetOriginCh(EngineHero ch)
         {
