@@ -89,7 +89,7 @@ namespace Battle
         /// </summary>
         public void OnMainHeroChangedArea(NpcAreaCell sourceNpcArea, NpcAreaCell targetNpcArea)
         {
-            List<NpcAreaCell> list = new List<NpcAreaCell>();
+            List<NpcAreaCell> leavingAreas = new List<NpcAreaCell>();
             int i;
             // The loop runs backwards so that RemoveAt does not shift entries that have not been
             // checked yet.
@@ -97,50 +97,50 @@ namespace Battle
             {
                 if (!targetNpcArea.isNearArea(this.localShowAreas[i], 2))
                 {
-                    list.Add(this.localShowAreas[i]);
+                    leavingAreas.Add(this.localShowAreas[i]);
                     this.localShowAreas.RemoveAt(i);
                 }
             }
             this.nearNpcAreas = this.GetNearNpcArea(targetNpcArea, 1);
-            List<NpcAreaCell> list2 = new List<NpcAreaCell>();
+            List<NpcAreaCell> enteringAreas = new List<NpcAreaCell>();
             int j;
             for (j = this.nearNpcAreas.Count - 1; j >= 0; j--)
             {
                 // Areas already shown keep their NPCs and are not pushed again.
                 if (this.localShowAreas.IndexOf(this.nearNpcAreas[j]) == -1)
                 {
-                    list2.Add(this.nearNpcAreas[j]);
+                    enteringAreas.Add(this.nearNpcAreas[j]);
                     this.localShowAreas.Add(this.nearNpcAreas[j]);
                 }
             }
             SceneEvent_Battle_LogicToScene_HeroChange sceneEvent_Battle_LogicToScene_HeroChange = new SceneEvent_Battle_LogicToScene_HeroChange();
-            for (int k = 0; k < list.Count; k++)
+            for (int k = 0; k < leavingAreas.Count; k++)
             {
-                for (int l = 0; l < list[k].dynamicNPCPlayerGUIDs.Count; l++)
+                for (int l = 0; l < leavingAreas[k].dynamicNPCPlayerGUIDs.Count; l++)
                 {
-                    long dynamicNPCPlayerGUID = list[k].dynamicNPCPlayerGUIDs[l];
+                    long dynamicNPCPlayerGUID = leavingAreas[k].dynamicNPCPlayerGUIDs[l];
                     EnginePlayer localBattleCellByServerGuid = SceneManager.Instance.m_battleEngine.GetLocalBattleCellByServerGuid(dynamicNPCPlayerGUID);
                     // The hero guid is read before Destroy, while the player is still intact.
-                    long value = localBattleCellByServerGuid.mainHero.guid;
+                    long heroGuid = localBattleCellByServerGuid.mainHero.guid;
                     localBattleCellByServerGuid.Destroy();
                     SceneManager.Instance.m_battleEngine.roomData.PlayerExitBattle(localBattleCellByServerGuid);
-                    sceneEvent_Battle_LogicToScene_HeroChange.unloadHeroIds.Add(value);
+                    sceneEvent_Battle_LogicToScene_HeroChange.unloadHeroIds.Add(heroGuid);
                 }
                 // The guid list is cleared, but npcDatas stays, so the area can spawn the same
                 // NPCs again when the hero comes back.
-                list[k].ClearNpcPlayerGUID();
+                leavingAreas[k].ClearNpcPlayerGUID();
             }
             // The event is sent even when nothing was unloaded.
             SceneEventManager.SendEvent(sceneEvent_Battle_LogicToScene_HeroChange);
-            for (int m = 0; m < list2.Count; m++)
+            for (int m = 0; m < enteringAreas.Count; m++)
             {
-                for (int n = 0; n < list2[m].npcDatas.Count; n++)
+                for (int n = 0; n < enteringAreas[m].npcDatas.Count; n++)
                 {
                     EnginePlayer enginePlayer;
-                    SceneManager.Instance.m_netReceiveManger.AddAndPushEnginePlayer(list2[m].npcDatas[n], out enginePlayer);
+                    SceneManager.Instance.m_netReceiveManger.AddAndPushEnginePlayer(enteringAreas[m].npcDatas[n], out enginePlayer);
                     // The engine guid is recorded so that the NPC can be found and destroyed when
                     // this area is unloaded.
-                    list2[m].ActiveNpcPlayerGUID(enginePlayer.objGuid);
+                    enteringAreas[m].ActiveNpcPlayerGUID(enginePlayer.objGuid);
                 }
             }
         }
@@ -152,31 +152,31 @@ namespace Battle
         /// </summary>
         public bool DetectMainHeroChangeArea(Vector3 position, out NpcAreaCell newNpcArea)
         {
-            int num = 0;
-            int num2 = 0;
+            int xIndex = 0;
+            int zIndex = 0;
             newNpcArea = this.currentNpcArea;
-            this.areaManager.GetAreaIndex(position, out num, out num2);
-            if (num < 0)
+            this.areaManager.GetAreaIndex(position, out xIndex, out zIndex);
+            if (xIndex < 0)
             {
                 return false;
             }
-            if (num2 < 0)
+            if (zIndex < 0)
             {
                 return false;
             }
-            if (num >= this.areaManager.xCount)
+            if (xIndex >= this.areaManager.xCount)
             {
                 return false;
             }
-            if (num2 >= this.areaManager.zCount)
+            if (zIndex >= this.areaManager.zCount)
             {
                 return false;
             }
-            if (this.currentNpcArea != null && this.currentNpcArea.areaCell.xIndex == num && this.currentNpcArea.areaCell.zIndex == num2)
+            if (this.currentNpcArea != null && this.currentNpcArea.areaCell.xIndex == xIndex && this.currentNpcArea.areaCell.zIndex == zIndex)
             {
                 return false;
             }
-            newNpcArea = this.areaManager.npcCellInfos[num, num2];
+            newNpcArea = this.areaManager.npcCellInfos[xIndex, zIndex];
             return true;
         }
 
@@ -198,8 +198,7 @@ namespace Battle
             }
             // The value is compared with a squared-distance setting, going by its name, with the
             // height difference ignored.
-            float num = CommonUtil.SqrtDistanceNoY(this.lastDetectPos, SceneManager.Instance.m_battleEngine.mainPlayerHero.LocalPosition);
-            if (num < SceneManager.Instance.sceneConfigData.detectLocalPlayerMainHeroRangeSqrtSpace)
+            if (CommonUtil.SqrtDistanceNoY(this.lastDetectPos, SceneManager.Instance.m_battleEngine.mainPlayerHero.LocalPosition) < SceneManager.Instance.sceneConfigData.detectLocalPlayerMainHeroRangeSqrtSpace)
             {
                 return;
             }
@@ -226,7 +225,7 @@ namespace Battle
         /// </summary>
         public List<NpcAreaCell> GetNearNpcArea(NpcAreaCell souceNpcArea, int layerCount)
         {
-            List<NpcAreaCell> list = new List<NpcAreaCell>();
+            List<NpcAreaCell> nearAreas = new List<NpcAreaCell>();
             NpcAreaCell[,] npcCellInfos = this.areaManager.npcCellInfos;
             int length = npcCellInfos.GetLength(0);
             int length2 = npcCellInfos.GetLength(1);
@@ -237,11 +236,11 @@ namespace Battle
                     NpcAreaCell npcAreaCell = npcCellInfos[i, j];
                     if (souceNpcArea.isNearArea(npcAreaCell, layerCount))
                     {
-                        list.Add(npcAreaCell);
+                        nearAreas.Add(npcAreaCell);
                     }
                 }
             }
-            return list;
+            return nearAreas;
         }
 
         private void OnDrawGizmos()

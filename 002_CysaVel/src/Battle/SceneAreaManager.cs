@@ -209,15 +209,15 @@ namespace Battle
                 return;
             }
             Gizmos.color = new Color(1f, 0f, 0f, 1f);
-            StaticAreaCell[,] array = this.staticAreas;
-            int length = array.GetLength(0);
-            int length2 = array.GetLength(1);
+            StaticAreaCell[,] areas = this.staticAreas;
+            int length = areas.GetLength(0);
+            int length2 = areas.GetLength(1);
             int i;
             for (i = 0; i < length; i++)
             {
                 for (int j = 0; j < length2; j++)
                 {
-                    StaticAreaCell staticAreaCell = array[i, j];
+                    StaticAreaCell staticAreaCell = areas[i, j];
                     staticAreaCell.OnDrawGizmos();
                 }
             }
