@@ -193,7 +193,7 @@ namespace Battle.Engine
 			if (skillData != null)
 			{
 				this.level = skillData.skillLev;
-				this.castRadio = (double)skillData.castRadio;
+				this.castRadio = skillData.castRadio;
 				this.weight = skillData.weight;
 				this.lastCastUTCTime = skillData.lastCastUTCTime;
 				// Server values override the cloned table row. dict_model stays the unmodified
@@ -283,7 +283,7 @@ namespace Battle.Engine
 				this.manager.timeEventManager.Delete(this.cooldownEvent);
 			}
 			this.isReady = false;
-			this.cooldownEvent = this.manager.timeEventManager.CreateEvent(new EventCallback(this.SetReady), (double)cdTime, false);
+			this.cooldownEvent = this.manager.timeEventManager.CreateEvent(new EventCallback(this.SetReady), cdTime, false);
 		}
 
 		/// <summary>
@@ -767,8 +767,8 @@ namespace Battle.Engine
 		protected void ExportHit(SkillCast boc, List<EngineHero> attackTargets, ref EngineExportOnceData onceData, Vector3 effectPos)
 		{
 			AttackType attackType = (AttackType)boc.modelData.exportType;
-			double factorDamage = boc.modelData.defaultFactorNumber + boc.modelData.growUpFactorNumber * (double)(this.level - 1);
-			double flatDamage = boc.modelData.defaultNum + boc.modelData.growUpNumber * (double)(this.level - 1);
+			double factorDamage = boc.modelData.defaultFactorNumber + boc.modelData.growUpFactorNumber * (this.level - 1);
+			double flatDamage = boc.modelData.defaultNum + boc.modelData.growUpNumber * (this.level - 1);
 			for (int i = 0; i < attackTargets.Count; i++)
 			{
 				if (attackTargets[i] != null && !attackTargets[i].IsInValid)
@@ -873,11 +873,11 @@ namespace Battle.Engine
 			damage *= Math.Max(0.0, 1.0 + this.GetOwnerAttribtueVal(this.owner, target) - this.GetTargetAttribtueVal(this.owner, target));
 			if (this.owner.objType == ObjType.PLAYER)
 			{
-				damage += (double)this.owner.player.MinDamage;
+				damage += this.owner.player.MinDamage;
 			}
 			else
 			{
-				damage += (double)this.owner.MinDamage;
+				damage += this.owner.MinDamage;
 			}
 			ExportValue exportValue = this.manager.poolUtil.Spwan<ExportValue>();
 			exportValue.Init(this.owner, target, damage, ExportValueClass.DEMAGE, HpInfSpecialType.None);
@@ -1300,34 +1300,34 @@ namespace Battle.Engine
 				{
 					// Passing negative radii changes which way GetDistance measures, which is what
 					// makes this the backward charge.
-					Vector3 a = CommonUtil.GetDistance(this.owner.LocalPosition, -this.owner.radius, target.LocalPosition, -target.radius);
-					a.y = 0f;
-					if (a != Vector3.zero)
+					Vector3 moveVec = CommonUtil.GetDistance(this.owner.LocalPosition, -this.owner.radius, target.LocalPosition, -target.radius);
+					moveVec.y = 0f;
+					if (moveVec != Vector3.zero)
 					{
 						if (boc.hasSpeedVal)
 						{
-							this.ExportPassitiveMove(this.endTime - boc.modelData.releasetime, (double)boc.selfTargetMoveSpeed, a, this.owner, ref onceData, true);
+							this.ExportPassitiveMove(this.endTime - boc.modelData.releasetime, boc.selfTargetMoveSpeed, moveVec, this.owner, ref onceData, true);
 						}
 						else
 						{
-							this.ExportPassitiveMove(boc.selfTargetMoveDuration, (double)a.magnitude / boc.selfTargetMoveDuration, a, this.owner, ref onceData, true);
+							this.ExportPassitiveMove(boc.selfTargetMoveDuration, moveVec.magnitude / boc.selfTargetMoveDuration, moveVec, this.owner, ref onceData, true);
 						}
 					}
 					break;
 				}
 				case MoveLogicType.CHONGCHI_FRONT:
 				{
-					Vector3 a2 = CommonUtil.GetDistance(this.owner.LocalPosition, this.owner.radius, target.LocalPosition, target.radius);
-					a2.y = 0f;
-					if (a2 != Vector3.zero)
+					Vector3 moveVec = CommonUtil.GetDistance(this.owner.LocalPosition, this.owner.radius, target.LocalPosition, target.radius);
+					moveVec.y = 0f;
+					if (moveVec != Vector3.zero)
 					{
 						if (boc.hasSpeedVal)
 						{
-							this.ExportPassitiveMove(this.endTime - boc.modelData.releasetime, (double)boc.selfTargetMoveSpeed, a2, this.owner, ref onceData, true);
+							this.ExportPassitiveMove(this.endTime - boc.modelData.releasetime, boc.selfTargetMoveSpeed, moveVec, this.owner, ref onceData, true);
 						}
 						else
 						{
-							this.ExportPassitiveMove(boc.selfTargetMoveDuration, (double)a2.magnitude / boc.selfTargetMoveDuration, a2, this.owner, ref onceData, true);
+							this.ExportPassitiveMove(boc.selfTargetMoveDuration, moveVec.magnitude / boc.selfTargetMoveDuration, moveVec, this.owner, ref onceData, true);
 						}
 					}
 					break;
@@ -1342,17 +1342,17 @@ namespace Battle.Engine
 				{
 					return;
 				}
-				Vector3 a3 = CommonUtil.GetDistance(target.LocalPosition, target.radius, this.owner.LocalPosition, this.owner.radius);
-				a3.y = 0f;
-				if (a3 != Vector3.zero)
+				Vector3 pullVec = CommonUtil.GetDistance(target.LocalPosition, target.radius, this.owner.LocalPosition, this.owner.radius);
+				pullVec.y = 0f;
+				if (pullVec != Vector3.zero)
 				{
 					if (boc.hasSpeedVal)
 					{
-						this.ExportPassitiveMove(this.endTime - boc.modelData.releasetime, (double)boc.selfTargetMoveSpeed, a3, target, ref onceData, true);
+						this.ExportPassitiveMove(this.endTime - boc.modelData.releasetime, boc.selfTargetMoveSpeed, pullVec, target, ref onceData, true);
 					}
 					else
 					{
-						this.ExportPassitiveMove(boc.selfTargetMoveDuration, (double)a3.magnitude / boc.selfTargetMoveDuration, a3, target, ref onceData, true);
+						this.ExportPassitiveMove(boc.selfTargetMoveDuration, pullVec.magnitude / boc.selfTargetMoveDuration, pullVec, target, ref onceData, true);
 					}
 				}
 			}
