@@ -2812,12 +2812,12 @@ namespace Battle
 					{
 						// Sector ranges use radius_length as the radius and angle_width as the
 						// angle in degrees. Square ranges use them as length and width.
-						earlyEffectData.m_radiusScaleVal = (float)sceneEvent_Battle_LogicToScene_Detect.radius_length;
+						earlyEffectData.m_radiusScaleVal = sceneEvent_Battle_LogicToScene_Detect.radius_length;
 						earlyEffectData.m_dushu = (int)sceneEvent_Battle_LogicToScene_Detect.angle_width;
 					}
 					else if (earlyEffectData.m_releaseRangeType == ReleaseRangeType.Square)
 					{
-						earlyEffectData.m_lengthScaleVal = (float)sceneEvent_Battle_LogicToScene_Detect.radius_length;
+						earlyEffectData.m_lengthScaleVal = sceneEvent_Battle_LogicToScene_Detect.radius_length;
 						earlyEffectData.m_wideScaleVal = (int)sceneEvent_Battle_LogicToScene_Detect.angle_width;
 					}
 					sceneObjCtrl.earlyEffect.CreateEarlyEffect(earlyEffectData);
@@ -2915,7 +2915,7 @@ namespace Battle
 			obstacle.Init(instObstacle);
 			obstacle.LoadObstacle(instObstacle);
 			obstacle.transform.parent = this.sceneManager.m_battleView.obstacleAnchor.transform;
-			obstacle.transform.localPosition = new Vector3((float)instObstacle.localPosition.x, (float)instObstacle.localPosition.y, (float)instObstacle.localPosition.z);
+			obstacle.transform.localPosition = new Vector3(instObstacle.localPosition.x, instObstacle.localPosition.y, instObstacle.localPosition.z);
 			obstacle.transform.forward = instObstacle.forward;
 			obstacle.transform.localScale = Vector3.one;
 			// Only the first obstacle for a guid is tracked; duplicates stay in the scene
