@@ -56,7 +56,7 @@ namespace Battle
 						                            , WrapMode.Loop, true, (float)skill.startSkillTime);
 					}
 					// 处理大招播放音乐延迟
-					if (skill.modelData.kind == 3 && m_viewActor.instHeroData.guid == SceneManager.Instance.m_battleView.MainHeroGUID) {
+					if (skill.modelData.kind == (int)SkillKindEnum.TerminateSkill && m_viewActor.instHeroData.guid == SceneManager.Instance.m_battleView.MainHeroGUID) {
 						SEvt_UltraSkillBlackScreen evt = new SEvt_UltraSkillBlackScreen ();
 						evt.state = 0;
 						evt.skillId = m_viewActor.skillId;
@@ -69,7 +69,7 @@ namespace Battle
 				{
 					// Entering during SKILLING reports only endTime as the remaining black screen
 					// length.
-					if (skill.modelData.kind == 3 && m_viewActor.instHeroData.guid == SceneManager.Instance.m_battleView.MainHeroGUID) {
+					if (skill.modelData.kind == (int)SkillKindEnum.TerminateSkill && m_viewActor.instHeroData.guid == SceneManager.Instance.m_battleView.MainHeroGUID) {
 						SEvt_UltraSkillBlackScreen evt = new SEvt_UltraSkillBlackScreen ();
 						evt.state = 0;
 						evt.skillId = m_viewActor.skillId;

@@ -35,7 +35,7 @@ namespace Battle
         {
             // A swap is refused while a skill of a kind other than 1 is still casting; a kind 1
             // skill does not block it.
-            if (manager.mainPlayerHero.heroSkillManager.currentSkill.modelData.kind != 1 && manager.mainPlayerHero.heroSkillManager.currentSkill.skilling)
+            if (manager.mainPlayerHero.heroSkillManager.currentSkill.modelData.kind != (int)SkillKindEnum.Attack && manager.mainPlayerHero.heroSkillManager.currentSkill.skilling)
             {
                 BoxManager.intance.CreatPopMsgBox(LanguageManager.Instance.GetText("breakThrough", "skillRuning"));
                 return;

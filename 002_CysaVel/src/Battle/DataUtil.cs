@@ -648,11 +648,11 @@ public class DataUtil
             data.weight = dictSkill.weight;
             inputHero.concludeSkillData[dictSkill.concludeSkillId] = data;
             // A kind 3 skill goes to slot 0, and a later kind 3 overwrites an earlier one.
-            if (dictSkill.kind == 3)
+            if (dictSkill.kind == (int)SkillKindEnum.TerminateSkill)
             {
                 inputHero.skillPos[0] = dictSkill.id;
             }
-            else if (dictSkill.kind == 2 && (dictSkill.concludeSkillId == dictSkill.id))
+            else if (dictSkill.kind == (int)SkillKindEnum.ActiveSkill && (dictSkill.concludeSkillId == dictSkill.id))
             {
                 inputHero.skillPos[step++] = dictSkill.id;
             }
@@ -1932,11 +1932,11 @@ public class DataUtil
                 data.weight = model.skillWeight;
                 data.vals = Battle.Engine.CommonUtil.GetDynamicParams(model.add_params);
                 inputHero.concludeSkillData[skillModel.concludeSkillId] = data;
-                if (skillModel.kind == 3)
+                if (skillModel.kind == (int)SkillKindEnum.TerminateSkill)
                 {
                     inputHero.skillPos[0] = skillModel.id;
                 }
-                else if (skillModel.kind == 2 && (skillModel.concludeSkillId == skillModel.id))
+                else if (skillModel.kind == (int)SkillKindEnum.ActiveSkill && (skillModel.concludeSkillId == skillModel.id))
                 {
                     inputHero.skillPos[step++] = skillModel.id;
                 }

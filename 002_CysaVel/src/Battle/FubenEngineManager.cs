@@ -332,7 +332,7 @@ namespace Battle
         /// </summary>
         protected void OnExchangeTeam(object msg)
         {
-            if (manager.mainPlayerHero.heroSkillManager.currentSkill.modelData.kind != 1 && manager.mainPlayerHero.heroSkillManager.currentSkill.skilling)
+            if (manager.mainPlayerHero.heroSkillManager.currentSkill.modelData.kind != (int)CysaVel.SkillKindEnum.Attack && manager.mainPlayerHero.heroSkillManager.currentSkill.skilling)
             {
                 manager.exportDataUtil.ExportErrorMsg(LanguageManager.Instance.GetText("common", "skilling"));
                 return;

@@ -339,7 +339,7 @@ namespace Battle
         /// </summary>
         protected void OnExchangeTeam(object msg)
         {
-            if (manager.mainPlayerHero.heroSkillManager.currentSkill.modelData.kind == 1
+            if (manager.mainPlayerHero.heroSkillManager.currentSkill.modelData.kind == (int)SkillKindEnum.Attack
                     || (! manager.mainPlayerHero.heroSkillManager.currentSkill.skilling))
             {
                 if (! manager.mainPlayerHero.heroAttribtueManager.CanMove)

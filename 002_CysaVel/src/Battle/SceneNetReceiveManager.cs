@@ -747,7 +747,7 @@ namespace Battle
                 EngineHero hero = sceneManager.m_battleEngine.mainPlayerHero;
                 DictHeroSkill.Model model = DictDataManager.Instance.dictHeroSkill.GetModel(data.skillId);
                 if (model == null) return;
-                if (model.kind == 4)
+                if (model.kind == (int)SkillKindEnum.PassiveSkill)
                 {
                     hero.heroSkillManager.currentSkill.Interrupt();
                     hero.heroSkillManager.clickedSkillId = data.skillId;

@@ -1371,7 +1371,7 @@ namespace Battle
             {
                 if (dictSkillModel.isShowEarlyEffect == 1 && instHeroData.copyEnemyData.isShowEarlyEffect ==1)
                 {
-                    if (dictSkillModel.kind == 2 || dictSkillModel.kind == 3)
+                    if (dictSkillModel.kind == (int)SkillKindEnum.ActiveSkill || dictSkillModel.kind == (int)SkillKindEnum.TerminateSkill)
                     {
                         isCan = true;
                     }

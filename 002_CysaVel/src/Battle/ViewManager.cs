@@ -1615,7 +1615,7 @@ namespace Battle
 				if (model != null && battleOneCastEventData.comboNum > 0)
 				{
 					DictHeroSkill.Model model2 = DictDataManager.Instance.dictHeroSkill.GetModel(battleOneCastEventData.skillId);
-					if (model2 != null && model2.kind != 3)
+					if (model2 != null && model2.kind != (int)SkillKindEnum.TerminateSkill)
 					{
 						this.SetStopFrame(model);
 					}
@@ -2576,7 +2576,7 @@ namespace Battle
 			{
 				DictHeroSkill.Model model = DictDataManager.Instance.dictHeroSkill.GetModel(skillId);
 				PlayerUI playerUI = (PlayerUI)ctrl.actorUI;
-				if (model.kind == 2 || model.kind == 3)
+				if (model.kind == (int)SkillKindEnum.ActiveSkill || model.kind == (int)SkillKindEnum.TerminateSkill)
 				{
 					if (playerUI.headInfoBar != null)
 					{

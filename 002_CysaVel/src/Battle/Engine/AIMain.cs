@@ -271,14 +271,14 @@ namespace Battle.Engine
 				if (owner.IsBotnAutoBattle) {
 					// kind 1 appears to be the normal attack chain; full auto may break it for a
 					// ready ordered skill.
-					if (owner.heroSkillManager.currentSkill.modelData.kind == 1 && owner.IsOrderSkillReady (Vector3.zero, out nextSkill)) {
+					if (owner.heroSkillManager.currentSkill.modelData.kind == (int)SkillKindEnum.Attack && owner.IsOrderSkillReady (Vector3.zero, out nextSkill)) {
 						UpdateAutoNextAttack (nextSkill);
 					} else {
 						UpdateAutoNextAttack (owner.heroSkillManager.GetNextComboSkill (owner.heroSkillManager.currentSkill));
 					}
 				} else if (owner.IsAutoBattle) {
 					//连接普攻
-					if (owner.heroSkillManager.currentSkill.modelData.kind == 1) {
+					if (owner.heroSkillManager.currentSkill.modelData.kind == (int)SkillKindEnum.Attack) {
 						UpdateAutoNextAttack (owner.heroSkillManager.GetNextComboSkill (owner.heroSkillManager.currentSkill));
 					} else {
 						//特殊技能最后不自动插入

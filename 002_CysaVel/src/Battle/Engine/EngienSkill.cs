@@ -392,7 +392,7 @@ namespace Battle.Engine
 			// For kind 3 the owner gets SUPER_PABODY and IMMUNITY_STUN while the skill plays.
 			// EndSkill and Interrupt each take one step of both back off, so every start has to be
 			// matched by one of them or the counts stay raised.
-			if (this.modelData.kind == 3)
+			if (this.modelData.kind == (int)CysaVel.SkillKindEnum.TerminateSkill)
 			{
 				this.owner.heroAttribtueManager.AddInflunceTypeVal(BufferInfluenceType.SUPER_PABODY, 1.0);
 				this.owner.heroAttribtueManager.AddInflunceTypeVal(BufferInfluenceType.IMMUNITY_STUN, 1.0);
@@ -591,7 +591,7 @@ namespace Battle.Engine
 				this.skillCasts[i].EndCast();
 			}
 			this.owner.heroInterface.SwitchState(HeroState.IDLE);
-			if (this.modelData.kind == 3)
+			if (this.modelData.kind == (int)CysaVel.SkillKindEnum.TerminateSkill)
 			{
 				this.owner.heroAttribtueManager.DescInflunceTypeVal(BufferInfluenceType.SUPER_PABODY, 1.0);
 				this.owner.heroAttribtueManager.DescInflunceTypeVal(BufferInfluenceType.IMMUNITY_STUN, 1.0);
@@ -629,7 +629,7 @@ namespace Battle.Engine
 			this.manager.timeEventManager.Delete(this.beforeTimeEvent);
 			this.manager.timeEventManager.Delete(this.afterTimeEvent);
 			this.manager.timeEventManager.Delete(this.endTimeEvent);
-			if (this.modelData.kind == 3)
+			if (this.modelData.kind == (int)CysaVel.SkillKindEnum.TerminateSkill)
 			{
 				this.owner.heroAttribtueManager.DescInflunceTypeVal(BufferInfluenceType.SUPER_PABODY, 1.0);
 				this.owner.heroAttribtueManager.DescInflunceTypeVal(BufferInfluenceType.IMMUNITY_STUN, 1.0);

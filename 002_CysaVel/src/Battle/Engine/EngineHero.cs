@@ -1344,15 +1344,15 @@ namespace Battle.Engine
         {
             if (skill.skilling)
                 return false;
-            if (skill.modelData.kind == 3)
+            if (skill.modelData.kind == (int)SkillKindEnum.TerminateSkill)
             {
                 return this.IsUtlLogicReady(skill);
             }
-            else if (skill.modelData.kind == 2)
+            else if (skill.modelData.kind == (int)SkillKindEnum.ActiveSkill)
             {
                 return skill.IsReady && this.heroAttribtueManager.CanSkillAttack && this.heroSkillManager.CouldUseSkill(skill) && this.heroAttribtueManager.mp >= -skill.modelData.mpChange;
             }
-            else if (skill.modelData.kind == 1)
+            else if (skill.modelData.kind == (int)SkillKindEnum.Attack)
             {
                 return skill.IsReady && this.heroAttribtueManager.CanNormalAttack;
             }
@@ -1405,7 +1405,7 @@ namespace Battle.Engine
             for (var i = 0; i < this.heroSkillManager.orderConcludeSkillId.Count; i++)
             {
                 EngienSkill temSkill = this.heroSkillManager.skills[this.heroSkillManager.orderConcludeSkillId[i]];
-                if (temSkill.modelData.kind != 1)
+                if (temSkill.modelData.kind != (int)SkillKindEnum.Attack)
                 {
                     continue;
                 }
@@ -1467,11 +1467,11 @@ namespace Battle.Engine
             for (var i = 0; i < this.heroSkillManager.orderConcludeSkillId.Count; i++)
             {
                 EngienSkill skill = this.heroSkillManager.skills[this.heroSkillManager.orderConcludeSkillId[i]];
-                if (skill.modelData.kind == 4)
+                if (skill.modelData.kind == (int)SkillKindEnum.PassiveSkill)
                 {
                     continue;
                 }
-                if (skill.modelData.kind == 1)
+                if (skill.modelData.kind == (int)SkillKindEnum.Attack)
                 {
                     continue;
                 }
@@ -3261,7 +3261,7 @@ namespace Battle.Engine
             // Kind-4 skills never receive these hooks, matching the skill searches that skip them.
             foreach (var skill in this.heroSkillManager.skills.Values)
             {
-                if (skill.modelData.kind == 4)
+                if (skill.modelData.kind == (int)SkillKindEnum.PassiveSkill)
                 {
                     continue;
                 }
@@ -3272,7 +3272,7 @@ namespace Battle.Engine
         {
             foreach (var skill in this.heroSkillManager.skills.Values)
             {
-                if (skill.modelData.kind == 4)
+                if (skill.modelData.kind == (int)SkillKindEnum.PassiveSkill)
                 {
                     continue;
                 }
@@ -3288,7 +3288,7 @@ namespace Battle.Engine
         {
             foreach (var skill in this.heroSkillManager.skills.Values)
             {
-                if (skill.modelData.kind == 4)
+                if (skill.modelData.kind == (int)SkillKindEnum.PassiveSkill)
                 {
                     continue;
                 }
@@ -3299,7 +3299,7 @@ namespace Battle.Engine
         {
             foreach (var skill in this.heroSkillManager.skills.Values)
             {
-                if (skill.modelData.kind == 4)
+                if (skill.modelData.kind == (int)SkillKindEnum.PassiveSkill)
                 {
                     continue;
                 }
@@ -3316,7 +3316,7 @@ namespace Battle.Engine
         {
             foreach (var skill in this.heroSkillManager.skills.Values)
             {
-                if (skill.modelData.kind == 4)
+                if (skill.modelData.kind == (int)SkillKindEnum.PassiveSkill)
                 {
                     continue;
                 }
@@ -3327,7 +3327,7 @@ namespace Battle.Engine
         {
             foreach (var skill in this.heroSkillManager.skills.Values)
             {
-                if (skill.modelData.kind == 4)
+                if (skill.modelData.kind == (int)SkillKindEnum.PassiveSkill)
                 {
                     continue;
                 }
@@ -3344,7 +3344,7 @@ namespace Battle.Engine
         {
             foreach (var skill in this.heroSkillManager.skills.Values)
             {
-                if (skill.modelData.kind == 4)
+                if (skill.modelData.kind == (int)SkillKindEnum.PassiveSkill)
                 {
                     continue;
                 }
@@ -3355,7 +3355,7 @@ namespace Battle.Engine
         {
             foreach (var skill in this.heroSkillManager.skills.Values)
             {
-                if (skill.modelData.kind == 4)
+                if (skill.modelData.kind == (int)SkillKindEnum.PassiveSkill)
                 {
                     continue;
                 }
@@ -3419,7 +3419,7 @@ namespace Battle.Engine
             {
                 return false;
             }
-            if (this.heroSkillManager.currentSkill.modelData.kind != 3)
+            if (this.heroSkillManager.currentSkill.modelData.kind != (int)SkillKindEnum.TerminateSkill)
             {
                 return false;
             }

@@ -100,9 +100,9 @@ namespace Battle.Engine
                     newData.weight = dhs.weight;
                     newData.castRadio = 1;
                     newData.skillId = dhs.id;
-                    if (dhs.kind == 1)
+                    if (dhs.kind == (int)CysaVel.SkillKindEnum.Attack)
                     { es.InitData(dhs.id, newData, owner, false); }
-                    else if (dhs.skillIndex <= 0 && dhs.kind == 4)
+                    else if (dhs.skillIndex <= 0 && dhs.kind == (int)CysaVel.SkillKindEnum.PassiveSkill)
                     {
                         es.InitData(dhs.id, newData, owner, false);
                     }
@@ -164,7 +164,7 @@ namespace Battle.Engine
                 }
                 // Chains whose concluding skill is kind 4 or kind 0 do not count toward
                 // minSkillRange or maxSkillRange.
-                if (skills[comboSkill.Key].modelData.kind == 4 || skills[comboSkill.Key].modelData.kind == 0)
+                if (skills[comboSkill.Key].modelData.kind == (int)CysaVel.SkillKindEnum.PassiveSkill || skills[comboSkill.Key].modelData.kind == 0)
                 {
                     continue;
                 }
@@ -314,7 +314,7 @@ namespace Battle.Engine
         /// </summary>
         public EngienSkill GetNextComboSkill(EngienSkill searchCurrentSkill)
         {
-            if (searchCurrentSkill.modelData.kind == 4)
+            if (searchCurrentSkill.modelData.kind == (int)CysaVel.SkillKindEnum.PassiveSkill)
             {
                 return searchCurrentSkill;
             }
@@ -352,7 +352,7 @@ namespace Battle.Engine
         /// </summary>
         public double GetComboSkillCostMala(int concludeSkillID)
         {
-            if (skills[concludeSkillID].modelData.kind != 2)
+            if (skills[concludeSkillID].modelData.kind != (int)CysaVel.SkillKindEnum.ActiveSkill)
             {
                 return 0;
             }

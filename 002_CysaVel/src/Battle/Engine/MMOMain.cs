@@ -283,7 +283,7 @@ namespace Battle.Engine
 				{
 					// kind 1 skills may switch to a ready ordered skill; otherwise the combo
 					// continues.
-					if(this.owner.heroSkillManager.currentSkill.modelData.kind == 1 && this.owner.IsOrderSkillReady(Vector3.zero,out orderReadySkill))
+					if(this.owner.heroSkillManager.currentSkill.modelData.kind == (int)SkillKindEnum.Attack && this.owner.IsOrderSkillReady(Vector3.zero,out orderReadySkill))
 					{
 						UpdateAutoNextAttack( orderReadySkill );
 					}
@@ -294,7 +294,7 @@ namespace Battle.Engine
 				}
 				else if( this.owner.IsAutoBattle )
 				{
-					if(this.owner.heroSkillManager.currentSkill.modelData.kind == 1)
+					if(this.owner.heroSkillManager.currentSkill.modelData.kind == (int)SkillKindEnum.Attack)
 					{
 						UpdateAutoNextAttack(this.owner.heroSkillManager.GetNextComboSkill(this.owner.heroSkillManager.currentSkill));
 					}

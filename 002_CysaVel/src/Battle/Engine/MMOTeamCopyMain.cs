@@ -319,7 +319,7 @@ namespace Battle.Engine
                 {
                     // Kind 1 counts as a normal attack here; an order skill that is ready takes
                     // the place of the next combo hit.
-                    if (this.owner.heroSkillManager.currentSkill.modelData.kind == 1 && this.owner.IsOrderSkillReady(UnityEngine.Vector3.zero, out readySkillClone))
+                    if (this.owner.heroSkillManager.currentSkill.modelData.kind == (int)CysaVel.SkillKindEnum.Attack && this.owner.IsOrderSkillReady(UnityEngine.Vector3.zero, out readySkillClone))
                     {
                         this.UpdateAutoNextAttack(readySkillClone);
                     }
@@ -330,7 +330,7 @@ namespace Battle.Engine
                 }
                 else if (this.owner.IsAutoBattle)
                 {
-                    if (this.owner.heroSkillManager.currentSkill.modelData.kind == 1)
+                    if (this.owner.heroSkillManager.currentSkill.modelData.kind == (int)CysaVel.SkillKindEnum.Attack)
                     {
                         this.UpdateAutoNextAttack(this.owner.heroSkillManager.GetNextComboSkill(this.owner.heroSkillManager.currentSkill));
                     }

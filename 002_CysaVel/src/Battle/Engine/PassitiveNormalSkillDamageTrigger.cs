@@ -32,7 +32,7 @@ namespace Battle.Engine
             }
             
 			// Counts only kind 1 skills.
-			if (onceData.skill.modelData.kind != 1)
+			if (onceData.skill.modelData.kind != (int)CysaVel.SkillKindEnum.Attack)
 			{
 				return;
 			}

@@ -35,7 +35,7 @@ namespace Battle.Engine
         void SkillEffectHandler(EngineHero source, EngienSkill skill)
         {
             // Counts only kind 1 effect starts, unlike the any-skill start trigger.
-            if (skill.modelData.kind != 1)
+            if (skill.modelData.kind != (int)CysaVel.SkillKindEnum.Attack)
             {
                 return;
             }

@@ -26,7 +26,7 @@ namespace Battle.Engine
 		void SkillEffectHandler(ref EngineExportOnceData package)
 		{
 			// package.skill is read without a null check, unlike the damage triggers.
-			if (package.skill.modelData.kind != 1)
+			if (package.skill.modelData.kind != (int)CysaVel.SkillKindEnum.Attack)
 			{
 				return;
 			}

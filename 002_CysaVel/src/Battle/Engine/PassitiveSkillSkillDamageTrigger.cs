@@ -30,7 +30,7 @@ namespace Battle.Engine
             }
             
 			// Counts only kind 2 skills.
-			if (onceData.skill.modelData.kind != 2)
+			if (onceData.skill.modelData.kind != (int)CysaVel.SkillKindEnum.ActiveSkill)
 			{
 				return;
 			}

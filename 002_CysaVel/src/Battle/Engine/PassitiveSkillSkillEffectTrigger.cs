@@ -29,7 +29,7 @@ namespace Battle.Engine
         {
 
             // Counts only kind 2 effect starts.
-            if (skill.modelData.kind != 2)
+            if (skill.modelData.kind != (int)CysaVel.SkillKindEnum.ActiveSkill)
             {
                 return;
             }

@@ -26,7 +26,7 @@ namespace Battle.Engine
 		void SkillEffectHandler(ref EngineExportOnceData package)
 		{
 			// Kind 2 only; package.skill must not be null.
-			if (package.skill.modelData.kind != 2)
+			if (package.skill.modelData.kind != (int)CysaVel.SkillKindEnum.ActiveSkill)
 			{
 				return;
 			}
