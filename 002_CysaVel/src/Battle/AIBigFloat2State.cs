@@ -74,7 +74,7 @@ namespace Battle
 			float bigUpAttenuationHeight = ConfigManager.Instance.DictConfigValueToFloat(DictCommonConfigEnum.BigUpAttenuationHeight);
 			//get the data
 			DictHeroSkillRelease.Model releaseModel =
-				DictDataManager.Instance.dictHeroSkillRelease.GetModel(m_targetActor.battleOnCastData.releaseId) as DictHeroSkillRelease.Model;
+				DictDataManager.Instance.dictHeroSkillRelease.GetModel(m_targetActor.battleOnCastData.releaseId);
 			// Without release data the actor goes straight to idle and the timers stay at their
 			// old values.
 			if(releaseModel == null)
@@ -88,7 +88,7 @@ namespace Battle
 			m_bigFloatTime = (float)(m_targetActor.attackStateEventData.duration);
 			m_bigFlaotWaitTime = (float)(releaseModel.delatyUpTime);
 			DictHeroAnimation.Model aniModel = DictDataManager.Instance.dictHeroAnimation.GetHeroAniModel(m_targetActor.instHeroData.modelData.resoureName,"ftd_1_3");
-			m_bigFlaotGroundTime = (float)(aniModel.animLength);
+			m_bigFlaotGroundTime = aniModel.animLength;
 			float beginTargetHeroHeight = 0f;
 			// Starting height is measured above the ground point found under the actor; if none is
 			// found it is 0.

@@ -80,10 +80,10 @@ namespace Battle
 			// animation and the movement.
 			m_EnemyBronType = (enemyBronType)m_bornDictModel.born_type;
 			DictHeroAnimation.Model aniModel = DictDataManager.Instance.dictHeroAnimation.GetHeroAniModel(m_viewActor.instHeroData.modelData.resoureName,m_bornDictModel.born_anim_name);
-			m_bronAniTime = (float)(aniModel.animLength);
+			m_bronAniTime = aniModel.animLength;
 			
-			m_littleBronWaitTime = (float)(m_bornDictModel.delay_Time);
-            m_bronEffectDelay = (float) m_bornDictModel.effect_delay_time;
+			m_littleBronWaitTime = m_bornDictModel.delay_Time;
+            m_bronEffectDelay = m_bornDictModel.effect_delay_time;
 			
 			m_BronBase = BronBase.GetBronBaseByType(this);
 			m_BronBase.SetEnmeyBronDataByType();
@@ -214,7 +214,7 @@ namespace Battle
 			// A missing resource stops the loop, so later effect ids are never loaded.
 			foreach(int effectId in m_bornDictModel.effectResId)
 			{
-				aniModel = DictDataManager.Instance.dictAnimationResource.GetModel(effectId) as DictAnimationResource.Model;
+				aniModel = DictDataManager.Instance.dictAnimationResource.GetModel(effectId);
 				if(null == aniModel)
 				{
 					return;

@@ -43,7 +43,7 @@ namespace Battle
                 if (isDeadHide)
                 {
                     DictHeroAnimation.Model aniModel = DictDataManager.Instance.dictHeroAnimation.GetHeroAniModel(m_viewActor.instHeroData.modelData.resoureName,"die");
-                    float time = (float)(aniModel.animLength);
+                    float time = aniModel.animLength;
                     // Removal is delayed by the "die" clip length in milliseconds, e.g. 1.2 s
                     // gives 1200.
                     timeId = TimerFactory.GetInstance().CreateAndStart((int)(time * 1000) , new Void_String(OnTimeEndCall), false, true, true);

@@ -46,10 +46,10 @@ namespace Battle
 				// Durations come from the hero's animation table even for simple models, so a
 				// combat loop still lasts exactly as long as the down clip.
 				DictHeroAnimation.Model downModel = DictDataManager.Instance.dictHeroAnimation.GetHeroAniModel(m_viewActor.instHeroData.modelData.resoureName, "down");
-				m_downTime = (float)downModel.animLength;
+				m_downTime = downModel.animLength;
 
 				DictHeroAnimation.Model downUpModel = DictDataManager.Instance.dictHeroAnimation.GetHeroAniModel(m_viewActor.instHeroData.modelData.resoureName, "up");
-				m_downUpTime = (float)downUpModel.animLength;
+				m_downUpTime = downUpModel.animLength;
 			}
 			else if (m_speState == Battle.Engine.SpeState.BEFORE_DOWN)
 			{
@@ -63,10 +63,10 @@ namespace Battle
 				}
 
 				DictHeroAnimation.Model downModel = DictDataManager.Instance.dictHeroAnimation.GetHeroAniModel(m_viewActor.instHeroData.modelData.resoureName, "down_2");
-				m_downTime = (float)downModel.animLength;
+				m_downTime = downModel.animLength;
 
 				DictHeroAnimation.Model downUpModel = DictDataManager.Instance.dictHeroAnimation.GetHeroAniModel(m_viewActor.instHeroData.modelData.resoureName, "up_2");
-				m_downUpTime = (float)downUpModel.animLength;
+				m_downUpTime = downUpModel.animLength;
 			}
 		}
 

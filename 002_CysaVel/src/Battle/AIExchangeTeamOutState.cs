@@ -31,7 +31,7 @@ namespace Battle
 			DictHeroAnimation.Model mainModel = DictDataManager.Instance.dictHeroAnimation.GetHeroAniModel(m_viewActor.instHeroData.modelData.resoureName, "tagout");
 			if (mainModel != null)
 			{
-				float animTime = (float)mainModel.animLength;
+				float animTime = mainModel.animLength;
 				// Drops any timer still pending from a previous entry so only one callback can
 				// fire.
 				CysaVel.TimerFactory.GetInstance().Remove(m_timeId);

@@ -138,7 +138,7 @@ namespace Battle
 				m_flyUpTime = (float)hitFlyModel.floatUpTime; //2阶段：上升时间
 
 				DictHeroAnimation.Model downModel = DictDataManager.Instance.dictHeroAnimation.GetHeroAniModel(m_targetActor.instHeroData.modelData.resoureName, "fly_2");
-				m_flyGroundTime = (float)downModel.animLength;
+				m_flyGroundTime = downModel.animLength;
 				m_hitFlyHeight = (float)m_targetActor.attackStateEventData.height;
 			}
 			m_isFly = true;

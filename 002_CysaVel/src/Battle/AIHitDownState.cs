@@ -112,7 +112,7 @@ namespace Battle
 				m_downTime = (float)m_viewActor.attackStateEventData.duration;
 
 				DictHeroAnimation.Model downModel = DictDataManager.Instance.dictHeroAnimation.GetHeroAniModel(m_viewActor.instHeroData.modelData.resoureName, "ftd_1_3");
-				m_hitDownTime = (float)downModel.animLength;
+				m_hitDownTime = downModel.animLength;
 				CreateAniCurve(m_viewActor.LocalPosition.y);
 
 				m_hitDownState = HitDownState.HITDOWN_DOWN;

@@ -37,7 +37,7 @@ namespace Battle
 				// The length is looked up by the chosen clip name even when the simple-model
 				// combat loop plays.
 				DictHeroAnimation.Model hitModel = DictDataManager.Instance.dictHeroAnimation.GetHeroAniModel(m_viewActor.instHeroData.modelData.resoureName, m_hitAniName);
-				m_hitTime = (float)hitModel.animLength;
+				m_hitTime = hitModel.animLength;
 			}
 		}
 

@@ -79,7 +79,7 @@ namespace Battle
 			m_littleFloatTime = (float)m_targetActor.attackStateEventData.duration;
 			m_littleFlaotWaitTime = (float)hitFlyModel.delatyUpTime;
 			DictHeroAnimation.Model downModel = DictDataManager.Instance.dictHeroAnimation.GetHeroAniModel(m_targetActor.instHeroData.modelData.resoureName, "ftd_1_3");
-			m_littleFlaotGroundTime = (float)downModel.animLength;
+			m_littleFlaotGroundTime = downModel.animLength;
 
 			float beginY = 0;
 			// Without a transform or a ground hit, beginY stays 0 and the ground point keeps its

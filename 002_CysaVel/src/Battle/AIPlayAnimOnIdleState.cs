@@ -45,7 +45,7 @@ public class AIPlayAnimOnIdleState : AIBaseState
             }
 
             DictHeroAnimation.Model tempAnimModle = DictDataManager.Instance.dictHeroAnimation.GetHeroAniModel(viewActor.instHeroData.modelData.resoureName, animName);
-            float animTime = (float)tempAnimModle.animLength;
+            float animTime = tempAnimModle.animLength;
             // Once mode: the timer fires after the clip length in milliseconds, then the actor
             // returns to idle.
             int i = CysaVel.TimerFactory.GetInstance().CreateAndStart((int)(animTime * 1000), OnExit, false, false, true);

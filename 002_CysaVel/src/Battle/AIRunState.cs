@@ -20,7 +20,7 @@ namespace Battle
         {
             // The cast gives null when the owner is not a ViewActor. The moveTimer write on the
             // next line then throws before the null check below is reached.
-            m_viewActor = ai_controller.owner as ViewActor;
+            m_viewActor = ai_controller.owner;
             m_viewActor.moveTimer = 0;
 
             if (m_viewActor == null)

@@ -12,7 +12,7 @@ namespace Battle
 
         override public void Enter()
         {
-            m_viewActor = ai_controller.owner as ViewActor;
+            m_viewActor = ai_controller.owner;
             m_startAttackTime = SceneManager.Instance.time;
             m_attackTime = m_viewActor.actorModel.GetAniLength("attack");
             m_viewActor.actorModel.Play("attack", UnityEngine.WrapMode.Once, true, 0);

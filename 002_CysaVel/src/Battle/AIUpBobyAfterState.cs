@@ -15,7 +15,7 @@ namespace Battle
 
         override public void Enter()
         {
-            m_viewActor = ai_controller.owner as ViewActor;
+            m_viewActor = ai_controller.owner;
 
             if (m_viewActor.Trans != null)
             {

@@ -14,7 +14,7 @@ namespace Battle
 
         override public void Enter()
         {
-            m_viewActor = ai_controller.owner as ViewActor;
+            m_viewActor = ai_controller.owner;
             m_viewActor.moveTimer = 0;
 
             if (m_viewActor.IsSimpleModel)
