@@ -253,7 +253,7 @@ namespace Battle.Engine
 		protected override void UpdateAttacking ()
 		{
 			if (owner.heroSkillManager.currentSkill.modelData.directionType == 4) {
-				owner.ManualMove (owner.logicTargetDir, (float)owner.manager.deltaTime);
+				owner.ManualMove (owner.logicTargetDir, owner.manager.deltaTime);
 			} else if (owner.heroSkillManager.currentSkill.modelData.directionType == 3) {
 				owner.ManualRotation (owner.logicTargetDir);
 			}
@@ -350,7 +350,7 @@ namespace Battle.Engine
 					}
 				}
 			}
-			owner.ManualMove (owner.logicTargetDir, (float)owner.manager.deltaTime);
+			owner.ManualMove (owner.logicTargetDir, owner.manager.deltaTime);
 		}
 
 		/// <summary>

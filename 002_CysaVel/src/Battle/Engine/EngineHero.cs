@@ -2249,8 +2249,8 @@ namespace Battle.Engine
             float upTime = 0.0f;
             var ftd = DictDataManager.Instance.dictHeroAnimation.GetHeroAniModel(this.modelData.resoureName, "ftd_1_3");
             var up = DictDataManager.Instance.dictHeroAnimation.GetHeroAniModel(this.modelData.resoureName, "up");
-            ftdTime = (float)ftd.animLength;
-            upTime = (float)up.animLength;
+            ftdTime = ftd.animLength;
+            upTime = up.animLength;
             speOverTimeEventHandler = manager.timeEventManager.CreateEvent(ClearSpeState, upTime + ftdTime);
             this.heroInterface.SwitchState(HeroState.OUTOFCONTROLLER);
         }
@@ -2293,8 +2293,8 @@ namespace Battle.Engine
             float upTime = 0.0f;
             var ftd = DictDataManager.Instance.dictHeroAnimation.GetHeroAniModel(this.modelData.resoureName, "fly_2");
             var up = DictDataManager.Instance.dictHeroAnimation.GetHeroAniModel(this.modelData.resoureName, "up");
-            ftdTime = (float)ftd.animLength;
-            upTime = (float)up.animLength;
+            ftdTime = ftd.animLength;
+            upTime = up.animLength;
             speOverTimeEventHandler = manager.timeEventManager.CreateEvent(ClearSpeState, upTime + ftdTime);
             this.heroInterface.SwitchState(HeroState.OUTOFCONTROLLER);
         }
@@ -2309,8 +2309,8 @@ namespace Battle.Engine
             float upTime = 0.0f;
             var ftd = DictDataManager.Instance.dictHeroAnimation.GetHeroAniModel(this.modelData.resoureName, "ftd_1_3");
             var up = DictDataManager.Instance.dictHeroAnimation.GetHeroAniModel(this.modelData.resoureName, "up");
-            ftdTime = (float)ftd.animLength;
-            upTime = (float)up.animLength;
+            ftdTime = ftd.animLength;
+            upTime = up.animLength;
             speOverTimeEventHandler = manager.timeEventManager.CreateEvent(ClearSpeState, upTime + ftdTime);
             this.heroInterface.SwitchState(HeroState.OUTOFCONTROLLER);
         }
@@ -2326,8 +2326,8 @@ namespace Battle.Engine
             float upTime = 0.0f;
             var ftd = DictDataManager.Instance.dictHeroAnimation.GetHeroAniModel(this.modelData.resoureName, "ftd_1_3");
             var up = DictDataManager.Instance.dictHeroAnimation.GetHeroAniModel(this.modelData.resoureName, "up");
-            ftdTime = (float)ftd.animLength;
-            upTime = (float)up.animLength;
+            ftdTime = ftd.animLength;
+            upTime = up.animLength;
             speOverTimeEventHandler = manager.timeEventManager.CreateEvent(ClearSpeState, upTime + ftdTime);
             this.heroInterface.SwitchState(HeroState.OUTOFCONTROLLER);
         }
@@ -2343,8 +2343,8 @@ namespace Battle.Engine
 
             var down = DictDataManager.Instance.dictHeroAnimation.GetHeroAniModel(this.modelData.resoureName, "down_2");
             var up = DictDataManager.Instance.dictHeroAnimation.GetHeroAniModel(this.modelData.resoureName, "up_2");
-            downTime = (float)down.animLength;
-            upTime = (float)up.animLength;
+            downTime = down.animLength;
+            upTime = up.animLength;
             speOverTimeEventHandler = manager.timeEventManager.CreateEvent(ClearSpeState, upTime + downTime);
             this.heroInterface.SwitchState(HeroState.OUTOFCONTROLLER);
         }
@@ -2358,8 +2358,8 @@ namespace Battle.Engine
             float upTime = 0.0f;
             var down = DictDataManager.Instance.dictHeroAnimation.GetHeroAniModel(this.modelData.resoureName, "down");
             var up = DictDataManager.Instance.dictHeroAnimation.GetHeroAniModel(this.modelData.resoureName, "up");
-            downTime = (float)down.animLength;
-            upTime = (float)up.animLength;
+            downTime = down.animLength;
+            upTime = up.animLength;
             speOverTimeEventHandler = manager.timeEventManager.CreateEvent(ClearSpeState, upTime + downTime);
             this.heroInterface.SwitchState(HeroState.OUTOFCONTROLLER);
         }
@@ -2439,7 +2439,7 @@ namespace Battle.Engine
                 return;
             }
             var old = this._forward;
-            var newForward = Vector3.RotateTowards(old, dir, RotationRadiuSpeed * (float)this.manager.deltaTime, 0);
+            var newForward = Vector3.RotateTowards(old, dir, RotationRadiuSpeed * this.manager.deltaTime, 0);
             Forward = newForward;
         }
         /// <summary>
@@ -2566,7 +2566,7 @@ namespace Battle.Engine
             dir /= forwardLength;
             double actrualMoveDistance = (this.heroAttribtueManager.moveSpeed.value) * this.manager.deltaTime;//目标点朝自己的移动距离
             var old = this._forward;
-            var newForward = Vector3.RotateTowards(old, dir, RotationRadiuSpeed * (float)this.manager.deltaTime, 0);
+            var newForward = Vector3.RotateTowards(old, dir, RotationRadiuSpeed * this.manager.deltaTime, 0);
             Forward = newForward;
             var projectVec = Vector3.Project(newForward, dir) * (float)actrualMoveDistance;
             // Clamped so a fast step never passes the target.
@@ -2636,7 +2636,7 @@ namespace Battle.Engine
             dir.y = 0;
             dir = dir.normalized;
             var old = this._forward;
-            var newForward = Vector3.RotateTowards(old, dir, EngineHero.RotationRadiuSpeed * (float)this.manager.deltaTime, 0);
+            var newForward = Vector3.RotateTowards(old, dir, EngineHero.RotationRadiuSpeed * this.manager.deltaTime, 0);
             Forward = newForward;
         }
         /// <summary>
@@ -2658,7 +2658,7 @@ namespace Battle.Engine
             dir /= forwardLength;
             double actrualMoveDistance = moveSpeed * this.manager.deltaTime;//目标点朝自己的移动距离
             var old = this._forward;
-            var newForward = Vector3.RotateTowards(old, dir, RotationRadiuSpeed * (float)this.manager.deltaTime, 0);
+            var newForward = Vector3.RotateTowards(old, dir, RotationRadiuSpeed * this.manager.deltaTime, 0);
             Forward = newForward;
             var projectVec = Vector3.Project(newForward, dir) * (float)actrualMoveDistance;
             if (projectVec.magnitude >= distance)
@@ -2688,7 +2688,7 @@ namespace Battle.Engine
             dir /= forwardLength;
             double actrualMoveDistance = moveSpeed * this.manager.deltaTime;//目标点朝自己的移动距离
             var old = this._forward;
-            var newForward = Vector3.RotateTowards(old, dir, RotationRadiuSpeed * (float)this.manager.deltaTime, 0);
+            var newForward = Vector3.RotateTowards(old, dir, RotationRadiuSpeed * this.manager.deltaTime, 0);
             Forward = newForward;
             var projectVec = Vector3.Project(newForward, dir) * (float)actrualMoveDistance;
             var target = projectVec + LocalPosition;
@@ -3012,7 +3012,7 @@ namespace Battle.Engine
         public UnityEngine.Vector3 GetTargetDirPos(EngineHero target)
         {
             preRequestSourcePos = target.LocalPosition;
-            preGetPosTime = (float)manager.currentTimer;
+            preGetPosTime = manager.currentTimer;
             if (requestPathPosSplit != null)
                 //删除分拆
                 requestPathPosSplit.requestTarget.splitPathTool.DeleteRequestPathPosSplit(requestPathPosSplit);
@@ -3048,7 +3048,7 @@ namespace Battle.Engine
         public UnityEngine.Vector3 GetTargetSplitPos(EngineHero target)
         {
             preRequestSourcePos = target.LocalPosition;
-            preGetPosTime = (float)manager.currentTimer;
+            preGetPosTime = manager.currentTimer;
             if (requestPathPosSplit != null)
                 //删除分拆
                 requestPathPosSplit.requestTarget.splitPathTool.DeleteRequestPathPosSplit(requestPathPosSplit);

@@ -963,7 +963,7 @@ namespace Battle.Engine
         public double GetPropValue(DictHeroAttrTypeEnum propId)
         {
             // Any type without a case here returns 0.
-            DictHeroAttrTypeEnum type = (DictHeroAttrTypeEnum)propId;
+            DictHeroAttrTypeEnum type = propId;
             switch (type)
             {
                 case DictHeroAttrTypeEnum.PhysicsAttack:

@@ -43,10 +43,10 @@ namespace Battle.Engine
 			
 			// Ground time is the length of the "fly_2" animation for this hero's model.
 			DictHeroAnimation.Model dictAniModel = DictDataManager.Instance.dictHeroAnimation.GetHeroAniModel(executer.modelData.resoureName, "fly_2");
-			m_flyGroundTime = (float)dictAniModel.animLength;
+			m_flyGroundTime = dictAniModel.animLength;
 			
 			// 记录开始起飞动作的当前时间
-			m_hitFlyStartTime = (float)executer.manager.currentTimer;
+			m_hitFlyStartTime = executer.manager.currentTimer;
 			m_hitFlyProceedTime = 0;
             // Heights are measured from this collision-validated starting position.
             CommonUtil.PositionOnMoveCollideValidate(executer.LocalPosition, out m_oldVector3);
@@ -59,7 +59,7 @@ namespace Battle.Engine
 		public void OrderUpdate()
         {
 			// Time is taken from the manager's clock, so a frame's length does not change the arc.
-			m_hitFlyProceedTime = (float)executer.manager.currentTimer - m_hitFlyStartTime;
+			m_hitFlyProceedTime = executer.manager.currentTimer - m_hitFlyStartTime;
 			MovePosY(m_hitFlyProceedTime);
         }
 
@@ -106,7 +106,7 @@ namespace Battle.Engine
                         m_isFly = false;
 
                         // 计算起飞到落地时间
-                        m_flyStartGroundTime = (float)executer.manager.currentTimer;
+                        m_flyStartGroundTime = executer.manager.currentTimer;
                         m_flyState = FlyState.FLY_GROUND;
 					}
 				}

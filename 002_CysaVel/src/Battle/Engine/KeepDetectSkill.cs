@@ -65,7 +65,7 @@ namespace Battle.Engine
             // count of 0 it never repeats.
             if (skillRelease.targets.Count < skillRelease.modelData.selectRandomCount)
             {
-                skillRelease.keepDetectEventHandler = manager.timeEventManager.CreateEvent(skillRelease.Cast, (double)manager.deltaTime);
+                skillRelease.keepDetectEventHandler = manager.timeEventManager.CreateEvent(skillRelease.Cast, manager.deltaTime);
             }
         }
 
