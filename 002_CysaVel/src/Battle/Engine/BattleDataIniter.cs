@@ -534,9 +534,9 @@ namespace Battle.Engine
                 // positionY is never set here.
                 if (point != null)
                 {
-                    mainHero.positionX                  = (float)point.positionx;
-                    mainHero.positionZ                  = (float)point.positionz;
-                    mainHero.EulerY                     = (float)point.eluery;
+                    mainHero.positionX                  = point.positionx;
+                    mainHero.positionZ                  = point.positionz;
+                    mainHero.EulerY                     = point.eluery;
                 }
 			}
 			else

@@ -20,7 +20,7 @@ namespace Battle.Engine
             // throws here.
             DictScenePointManager.Model point = DictScenePointManager.Instance.GetModel(sceneInfo.sence_res_id, int.Parse(vals["target_position_id"]));
             // Y is set to 0 so that only horizontal distance counts.
-            source_pos = new Vector3((float)point.positionx, 0, (float)point.positionz);
+            source_pos = new Vector3(point.positionx, 0, point.positionz);
             radiu = float.Parse(vals["radiu"]);
 
             int copy_enemy_id = int.Parse(vals["copy_enemy_id"]);

@@ -20,7 +20,7 @@ namespace Battle.Engine
             // missing entry throws.
             DictScene.Model sceneInfo = DictDataManager.Instance.dictScene.GetModel(SceneManager.Instance.m_roomData.sceneID);
             DictScenePointManager.Model point = DictScenePointManager.Instance.GetModel(sceneInfo.sence_res_id, int.Parse(vals["target_position_id"]));
-            source_pos = new Vector3((float)point.positionx, 0, (float)point.positionz);
+            source_pos = new Vector3(point.positionx, 0, point.positionz);
             width = float.Parse(vals["width"]);
             length = float.Parse(vals["length"]);
 

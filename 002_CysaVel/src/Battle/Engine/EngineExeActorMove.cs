@@ -34,8 +34,8 @@ namespace Battle.Engine {
             if (m_va == null) {
                 return true;
             }
-            m_targetPos = new Vector3((float)sp.positionx, (float)sp.PositionY, (float)sp.positionz);
-            m_eluery = (float)sp.eluery;
+            m_targetPos = new Vector3(sp.positionx, sp.PositionY, sp.positionz);
+            m_eluery = sp.eluery;
             foreach (var va in m_va) {
                 switch (sub_type) {
                     case "walk": {

@@ -344,7 +344,7 @@ namespace Battle.Engine
                             var mbrk = new CysaVel.MoveEventData();
                             mbrk.duration = sbrk.duration;
                             mbrk.speed = sbrk.value;
-                            mbrk.dir = new UnityEngine.Vector3((float)sbrk.moveDir.x, (float)sbrk.moveDir.y, (float)sbrk.moveDir.z);
+                            mbrk.dir = new UnityEngine.Vector3(sbrk.moveDir.x, sbrk.moveDir.y, sbrk.moveDir.z);
                             mbrk.targetHeroGUID = sbrk.target.guid;
                             mbrk.sourceHeroGUID = source.guid;
                             mbrk.cameraSprint = sbrk.cameraSprint;
@@ -594,9 +594,9 @@ namespace Battle.Engine
                             mbrk.duration = (float)sbrk.duration;
                             mbrk.speed = (float)sbrk.value;
                             mbrk.dir = new ServerVector3();
-                            mbrk.dir.vecX = (float)sbrk.moveDir.x;
-                            mbrk.dir.vecY = (float)sbrk.moveDir.y;
-                            mbrk.dir.vecZ = (float)sbrk.moveDir.z;
+                            mbrk.dir.vecX = sbrk.moveDir.x;
+                            mbrk.dir.vecY = sbrk.moveDir.y;
+                            mbrk.dir.vecZ = sbrk.moveDir.z;
                             mbrk.targetGUID = sbrk.target.guid;
                             mbrk.sourceGUID = source.guid;
                             exportMsg.mvbds.Add(mbrk);

@@ -36,7 +36,7 @@ namespace Battle.Engine
             // Half the obstacle length, for example length 6 gives 3.
             LengthR2 = (float)this.obModelData.length * 0.5f;
             DictScenePointManager.Model scenePoint = DictScenePointManager.Instance.GetModel(this.manager.roomData.senceData.sence_res_id, inputData.positionID);
-            localPosition = new Vector3((float)scenePoint.positionx, (float)scenePoint.PositionY, (float)scenePoint.positionz);
+            localPosition = new Vector3(scenePoint.positionx, scenePoint.PositionY, scenePoint.positionz);
             // forward is the scene point's yaw applied to world forward; veticle is forward turned
             // 90 degrees, along the obstacle's length.
             forward = CommonUtil.Rotation(Vector3.forward, scenePoint.eluery);

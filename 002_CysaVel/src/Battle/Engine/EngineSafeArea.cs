@@ -20,7 +20,7 @@ namespace Battle.Engine
             // Reads manager.roomData.senceData, so the room's senceID must be set before areas are
             // built, as Init does.
             var posModel = DictScenePointManager.Instance.GetModel(manager.roomData.senceData.sence_res_id, modelData.position_id);
-            centerPos = new Vector3((float)posModel.positionx, (float)posModel.PositionY, (float)posModel.positionz);
+            centerPos = new Vector3(posModel.positionx, posModel.PositionY, posModel.positionz);
             forward = CommonUtil.EulerTVector(posModel.eluery);
         }
 

@@ -30,10 +30,10 @@ namespace Battle.Engine
             DictScenePointManager.Model posModel = DictScenePointManager.Instance.GetModel(hero.manager.roomData.senceData.sence_res_id, startPos);
 
             // Uses absolute coordinates, including Y, from the table, not offsets from spawn.
-            sourcePos = new Vector3((float)posModel.positionx, (float)posModel.PositionY, (float)posModel.positionz);
+            sourcePos = new Vector3(posModel.positionx, posModel.PositionY, posModel.positionz);
 
             posModel = DictScenePointManager.Instance.GetModel(hero.manager.roomData.senceData.sence_res_id, endPos);
-            targetPos = new Vector3((float)posModel.positionx, (float)posModel.PositionY, (float)posModel.positionz);
+            targetPos = new Vector3(posModel.positionx, posModel.PositionY, posModel.positionz);
             spaceTime = double.Parse(beParams["spaceTime"]);
         }
 

@@ -19,7 +19,7 @@ namespace Battle.Engine
 			// The "souce_position_id" key spelling must match the data.
 			DictScenePointManager.Model point = DictScenePointManager.Instance.GetModel (sceneModel.sence_res_id, int.Parse (vals ["souce_position_id"]));
 			// Height is dropped so only the ground plane position matters.
-			source_pos = new UnityEngine.Vector3 ((float)point.positionx, 0f, (float)point.positionz);
+			source_pos = new UnityEngine.Vector3 (point.positionx, 0f, point.positionz);
 			radiuSqrt = float.Parse (vals ["radiu"]);
 			// Squared once so checks can compare against squared distance: radius 5 gives 25.
 			radiuSqrt *= radiuSqrt;

@@ -19,9 +19,9 @@ namespace Battle.Engine
 			base.Ready (triggerFun);
 			DictScene.Model sceneModel = DictDataManager.Instance.dictScene.GetModel (SceneManager.Instance.m_roomData.sceneID);
 			DictScenePointManager.Model point = DictScenePointManager.Instance.GetModel (sceneModel.sence_res_id, int.Parse (vals ["souce_position_id"]));
-			source_pos = new UnityEngine.Vector3 ((float)point.positionx, 0f, (float)point.positionz);
+			source_pos = new UnityEngine.Vector3 (point.positionx, 0f, point.positionz);
 			// Rectangle direction comes from the scene point's Y Euler angle.
-			source_dir = CommonUtil.EulerTVector ((float)point.eluery);
+			source_dir = CommonUtil.EulerTVector (point.eluery);
 			width = float.Parse (vals ["width"]);
 			length = float.Parse (vals ["length"]);
 			SceneManager.Instance.m_battleEngine.onPostMainHeroPosChanged += OnMainHeroPositionChange;
