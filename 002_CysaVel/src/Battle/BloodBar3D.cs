@@ -45,9 +45,9 @@ namespace Battle
             this.viewActor = actor;
             isBoss = false;
             this.SetSpriteByActorType(this.viewActor);
-            ((UISprite3D)bg).GetComponent<Renderer>().sortingOrder = 1;
-            ((UISprite3D)sprite).GetComponent<Renderer>().sortingOrder = 2;
-            ((UISprite3D)thumbSpr).GetComponent<Renderer>().sortingOrder = 3;
+            bg.GetComponent<Renderer>().sortingOrder = 1;
+            sprite.GetComponent<Renderer>().sortingOrder = 2;
+            thumbSpr.GetComponent<Renderer>().sortingOrder = 3;
 
             SetBossBloodShow(actor);
             this.SetPercent(this.viewActor);
@@ -81,7 +81,7 @@ namespace Battle
                     redSpr.size = new Vector2(108, redSpr.size.y);
                    
 
-                    ((UISprite3D)bosstitle).GetComponent<Renderer>().sortingOrder = 3;
+                    bosstitle.GetComponent<Renderer>().sortingOrder = 3;
 
                     bosstitle.gameObject.SetActive(true);
                     bg.MakePixelPerfect();

@@ -39,7 +39,7 @@ namespace Battle
 
             // The config value is in seconds, so 3 becomes 3000 ms.
             int time = ConfigManager.Instance.DictConfigValueToInt(DictCommonConfigEnum.FubenDropGetTime) * 1000;
-            m_timerFactoryId = TimerFactory.GetInstance().CreateAndStart((int)time, TimeOverCall, false, true, true);
+            m_timerFactoryId = TimerFactory.GetInstance().CreateAndStart(time, TimeOverCall, false, true, true);
 		}
 
 		#region 创建装备模型

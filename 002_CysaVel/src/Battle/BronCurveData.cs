@@ -64,8 +64,8 @@ namespace Battle
                     startBronUpTime = SceneManager.Instance.time;
                     bronDownTime = _bornDictModel.down_time;
 
-                    enterPointVec = new Vector3((float)enter_model.positionx, (float)enter_model.PositionY, (float)enter_model.positionz);
-                    bormPointVec = new Vector3((float)born_model.positionx, (float)born_model.PositionY, (float)born_model.positionz);
+                    enterPointVec = new Vector3(enter_model.positionx, enter_model.PositionY, enter_model.positionz);
+                    bormPointVec = new Vector3(born_model.positionx, born_model.PositionY, born_model.positionz);
 
                     enterForward = CommonUtil.Rotation(Vector3.forward, enter_model.eluery);
                     bormForward = CommonUtil.Rotation(Vector3.forward, born_model.eluery);

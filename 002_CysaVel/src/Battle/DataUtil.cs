@@ -1283,7 +1283,7 @@ public class DataUtil
         SetLocalZhenYanSkillData(retData);
         SetLocalHeroEquip(retData);
         SetLocalXinJueSkill(retData);
-        SetLocalTalismanSkillData(retData, (float)hero.Model.talismanScale);
+        SetLocalTalismanSkillData(retData, hero.Model.talismanScale);
         return retData;
     }
 

@@ -37,7 +37,7 @@ namespace Battle
             {
                 var pos_model = DictScenePointManager.Instance.GetModel(manager.roomData.senceData.sence_res_id, pointId);
                 manager.roomData.pveOrderPathPoints.Add(new Vector3(
-                    (float)pos_model.positionx, (float)pos_model.PositionY, (float)pos_model.positionz));
+                    pos_model.positionx, pos_model.PositionY, pos_model.positionz));
             }
 
             var model = manager.currentTableDataUtil.dictDataManager.dictTriggerCollection.GetModel(manager.roomData.copyData.win_trigger_collectoin_id);

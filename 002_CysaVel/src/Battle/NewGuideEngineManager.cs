@@ -44,8 +44,8 @@ namespace Battle
                 // Appends without clearing, so pveOrderPathPoints has to be empty before RoomInit,
                 // or points from an earlier room stay in the list.
                 manager.roomData.pveOrderPathPoints.Add(new Vector3(
-                        (float)point.positionx, (float)point.PositionY,
-                        (float)point.positionz));
+                        point.positionx, point.PositionY,
+                        point.positionz));
             }
             DictTriggerCollection.Model model = manager.currentTableDataUtil
                     .dictDataManager.dictTriggerCollection
@@ -188,7 +188,7 @@ namespace Battle
         /// </summary>
         private void OnPVEHeroDead(EngineHero dead)
         {
-            if ((CampType)dead.logicCampType == CampType.THE_LONE_RANGER 
+            if (dead.logicCampType == CampType.THE_LONE_RANGER 
                 && dead.guid == manager.mainPlayerHero.guid
                 && manager.roomData.AutoExchangeTeam(CampType.THE_LONE_RANGER, ExchangeTeamType.HeroDead))
             {
@@ -297,7 +297,7 @@ namespace Battle
             bool isDead = false;
             // Real players on the lone-ranger camp other than the current attacker, such as the
             // teammates not on the field, can never be killed.
-            if (hero.player.playerID > 0 && (CampType)hero.logicCampType == CampType.THE_LONE_RANGER 
+            if (hero.player.playerID > 0 && hero.logicCampType == CampType.THE_LONE_RANGER 
                 && hero.player != manager.roomData.currentAttacker)
             {
                 return false;

@@ -122,7 +122,7 @@ namespace Battle
                 for (int j = 0; j < this.zCount; j++)
                 {
                     this.staticAreas[i, j] = new StaticAreaCell(i, j);
-                    this.staticAreas[i, j].Init(new Vector3((float)this.leftDown.positionx + (float)i * SceneAreaManager.X_Length, 0f, (float)this.leftDown.positionz + (float)j * SceneAreaManager.Z_Length), new Vector3((float)this.leftDown.positionx + (float)(i + 1) * SceneAreaManager.X_Length, 0f, (float)this.leftDown.positionz + (float)(j + 1) * SceneAreaManager.Z_Length));
+                    this.staticAreas[i, j].Init(new Vector3(this.leftDown.positionx + i * SceneAreaManager.X_Length, 0f, this.leftDown.positionz + j * SceneAreaManager.Z_Length), new Vector3(this.leftDown.positionx + (i + 1) * SceneAreaManager.X_Length, 0f, this.leftDown.positionz + (j + 1) * SceneAreaManager.Z_Length));
                 }
             }
         }
@@ -146,7 +146,7 @@ namespace Battle
                 DictScenePointManager.Model model = DictScenePointManager.Instance.GetModel(this.currentSceneModelData.sence_res_id, current.position_id);
                 // If an NPC point lies outside the grid, the index falls outside npcCellInfos and
                 // the lookup throws.
-                this.GetAreaIndex(new Vector3((float)model.positionx, (float)model.PositionY,  (float)model.positionz), out x, out z);
+                this.GetAreaIndex(new Vector3(model.positionx, model.PositionY,  model.positionz), out x, out z);
                 if (x < 0 && model.positionx == this.leftDown.positionx)
                 {
                     x = 0;
@@ -178,8 +178,8 @@ namespace Battle
             // The cell is chosen with ceil minus one, so a point exactly on a lower boundary
             // belongs to the previous cell. For example, x = 40 with side 20 gives index 1 instead
             // of 2, and x = leftDown gives -1, which callers reject as outside the grid.
-            xIndex = Mathf.CeilToInt((position.x - (float)this.leftDown.positionx) / SceneAreaManager.X_Length) - 1;
-            zIndex = Mathf.CeilToInt((position.z - (float)this.leftDown.positionz) / SceneAreaManager.Z_Length) - 1;
+            xIndex = Mathf.CeilToInt((position.x - this.leftDown.positionx) / SceneAreaManager.X_Length) - 1;
+            zIndex = Mathf.CeilToInt((position.z - this.leftDown.positionz) / SceneAreaManager.Z_Length) - 1;
         }
 
         private void Update()

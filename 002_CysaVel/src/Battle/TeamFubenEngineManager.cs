@@ -43,7 +43,7 @@ namespace Battle
                 // The point is looked up by the scene resource ID plus the position ID; the result
                 // is used without a null check.
                 DictScenePointManager.Model info = DictScenePointManager.Instance.GetModel(manager.roomData.senceData.sence_res_id, position_id);
-                manager.roomData.pveOrderPathPoints.Add(new Vector3((float)info.positionx, (float)info.PositionY, (float)info.positionz));
+                manager.roomData.pveOrderPathPoints.Add(new Vector3(info.positionx, info.PositionY, info.positionz));
             }
         }
 

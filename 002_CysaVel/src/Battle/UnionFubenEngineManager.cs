@@ -42,7 +42,7 @@ namespace Battle
                 // The lookup key is the scene resource ID together with the position ID; the model
                 // is used without a null check.
                 DictScenePointManager.Model info = DictScenePointManager.Instance.GetModel(manager.roomData.senceData.sence_res_id, position_id);
-                manager.roomData.pveOrderPathPoints.Add(new Vector3((float)info.positionx, (float)info.PositionY, (float)info.positionz));
+                manager.roomData.pveOrderPathPoints.Add(new Vector3(info.positionx, info.PositionY, info.positionz));
             }
         }
 

@@ -444,7 +444,7 @@ namespace Battle
                 string effectResName = effectModel.resValue;                                                                                               //加载传送点特效
                 GameObject effectObj = UITools.CreatObj(effectResName); ViewTools.SetViewObjLayer(effectObj, "Ignore Raycast", true);      //设置layer属性是因为需要同特效点进行碰撞检测，
                 effectObj.transform.parent = SceneManager.Instance.m_battleView.transGateRoot.transform;
-                effectObj.transform.localPosition = new Vector3((float)modelScenePositon.positionx, (float)modelScenePositon.PositionY, (float)modelScenePositon.positionz);    //设置位置
+                effectObj.transform.localPosition = new Vector3(modelScenePositon.positionx, modelScenePositon.PositionY, modelScenePositon.positionz);    //设置位置
                 effectObj.transform.localScale = Vector3.one;
                 effectObj.transform.localEulerAngles = Vector3.zero;
 

@@ -151,7 +151,7 @@ namespace Battle
         /// </summary>
         public void BattleFinish(Battle_LogicToSence_PVEBattleOver aEvt)
         {
-            Battle_LogicToSence_PVEBattleOver evtResult = aEvt as Battle_LogicToSence_PVEBattleOver;
+            Battle_LogicToSence_PVEBattleOver evtResult = aEvt;
             ShowAreanOneKeyLeaveBattle(false, true);
             if (ArenaManager.Instance.CurArenaInfo.BattleInfo.IsRecordPlay)
             {

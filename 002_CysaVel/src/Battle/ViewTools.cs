@@ -81,7 +81,7 @@ namespace Battle
             DictScenePointManager.Model model = DictScenePointManager.Instance.GetModel(mSceneId, npcModel.position_id);
             // positionx and positionz take the dictionary fields in lower case, but Y uses
             // PositionY.
-            targetVet = new Vector3((float)model.positionx, (float)model.PositionY, (float)model.positionz);
+            targetVet = new Vector3(model.positionx, model.PositionY, model.positionz);
             return targetVet;
         }
 
