@@ -441,9 +441,9 @@ namespace Battle.Engine
 				{
 					this.anger_changed = 0.0;
 				}
-				ExportValue exportValue2 = this.manager.poolUtil.Spwan<ExportValue>();
-				exportValue2.Init(this.owner, this.owner, this.anger_changed, ExportValueClass.ANGER, HpInfSpecialType.SKILL);
-				this.manager.DoExportData(exportValue2, engineExportOnceData);
+				ExportValue exportValue = this.manager.poolUtil.Spwan<ExportValue>();
+				exportValue.Init(this.owner, this.owner, this.anger_changed, ExportValueClass.ANGER, HpInfSpecialType.SKILL);
+				this.manager.DoExportData(exportValue, engineExportOnceData);
 				this.anger_changed = 0.0;
 			}
 			if (engineExportOnceData != null)
@@ -753,8 +753,8 @@ namespace Battle.Engine
 				}
 				else
 				{
-					EngineSummon engineSummon2 = boc.summons[i].Clone();
-					engineSummon2.SummonBorn(effectPos, ref onceData, null);
+					EngineSummon engineSummon = boc.summons[i].Clone();
+					engineSummon.SummonBorn(effectPos, ref onceData, null);
 				}
 			}
 		}
@@ -806,9 +806,9 @@ namespace Battle.Engine
 							}
 							else if (blocked)
 							{
-								ExportValue exportValue2 = this.manager.poolUtil.Spwan<ExportValue>();
-								exportValue2.Init(this.owner, attackTargets[i], -100.0, ExportValueClass.SHIELDWEAPON, HpInfSpecialType.None);
-								this.manager.DoExportData(exportValue2, onceData);
+								ExportValue exportValue = this.manager.poolUtil.Spwan<ExportValue>();
+								exportValue.Init(this.owner, attackTargets[i], -100.0, ExportValueClass.SHIELDWEAPON, HpInfSpecialType.None);
+								this.manager.DoExportData(exportValue, onceData);
 							}
 							else if (attackType == AttackType.PHY || attackType == AttackType.MAG)
 							{
@@ -1013,9 +1013,9 @@ namespace Battle.Engine
 			// A combo count of 1 per hit is reported only for the main player's own hits.
 			if (this.owner.player == this.manager.mainPlayerHero.player)
 			{
-				ExportValue exportValue2 = this.manager.poolUtil.Spwan<ExportValue>();
-				exportValue2.Init(this.owner, this.owner, 1.0, ExportValueClass.COMBO, HpInfSpecialType.None);
-				this.manager.DoExportData(exportValue2, onceData);
+				ExportValue exportValue = this.manager.poolUtil.Spwan<ExportValue>();
+				exportValue.Init(this.owner, this.owner, 1.0, ExportValueClass.COMBO, HpInfSpecialType.None);
+				this.manager.DoExportData(exportValue, onceData);
 			}
 		}
 
