@@ -1614,8 +1614,8 @@ namespace Battle
 				// skills of kind 3.
 				if (model != null && battleOneCastEventData.comboNum > 0)
 				{
-					DictHeroSkill.Model model2 = DictDataManager.Instance.dictHeroSkill.GetModel(battleOneCastEventData.skillId);
-					if (model2 != null && model2.kind != (int)SkillKindEnum.TerminateSkill)
+					DictHeroSkill.Model skillModel = DictDataManager.Instance.dictHeroSkill.GetModel(battleOneCastEventData.skillId);
+					if (skillModel != null && skillModel.kind != (int)SkillKindEnum.TerminateSkill)
 					{
 						this.SetStopFrame(model);
 					}
@@ -2360,8 +2360,7 @@ namespace Battle
 			}
 			if (this.m_isTime)
 			{
-				float realtimeSinceStartup2 = Time.realtimeSinceStartup;
-				if (realtimeSinceStartup2 - this.m_curTime > this.m_stropFrameTime)
+				if (Time.realtimeSinceStartup - this.m_curTime > this.m_stropFrameTime)
 				{
 					this.sceneManager.ResumeTimeScale();
 					CysaVel.SceneCameraMgr.Instance.CameraShakeIsTimeScaleInfluenced(true);
