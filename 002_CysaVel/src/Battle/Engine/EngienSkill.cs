@@ -1435,7 +1435,7 @@ namespace Battle.Engine
 							{
 								if (!target.heroAttribtueManager.isImmuneBufff)
 								{
-									if (baseBuffers[i].modelData.buffClass != 0 || ((sr.modelData.exportType != 1 || !target.heroAttribtueManager.ImmnunePhyBuff) && (sr.modelData.exportType != 2 || !target.heroAttribtueManager.ImmuneMagBuff)))
+									if (baseBuffers[i].modelData.buffClass != 0 || ((sr.modelData.exportType != (int)AttackType.PHY || !target.heroAttribtueManager.ImmnunePhyBuff) && (sr.modelData.exportType != (int)AttackType.MAG || !target.heroAttribtueManager.ImmuneMagBuff)))
 									{
 										if (!this.IsMaxLayerNum(baseBuffers[i], target))
 										{
@@ -1609,13 +1609,13 @@ namespace Battle.Engine
 			{
 				if (this.owner != beginTarget && beginTarget != null)
 				{
-					Vector3 vector = beginTarget.LocalPosition - this.owner.LocalPosition;
-					vector.y = 0f;
-					if (vector == Vector3.zero)
+					Vector3 toTarget = beginTarget.LocalPosition - this.owner.LocalPosition;
+					toTarget.y = 0f;
+					if (toTarget == Vector3.zero)
 					{
 						return;
 					}
-					this.owner.Forward = new Vector3(vector.x, 0f, vector.z);
+					this.owner.Forward = new Vector3(toTarget.x, 0f, toTarget.z);
 				}
 				else if (this.owner.logicTargetDir != Vector3.zero)
 				{
