@@ -488,7 +488,7 @@ namespace Battle
             {
                 int heroId = this.instHeroData.heroId;
                 DictHero.Model heroModel = Hero.GetModel(heroId);
-                return heroModel != null && heroModel.heroLogicType == 6;
+                return heroModel != null && heroModel.heroLogicType == (int)DictHeroLogicTypeEnum.HERO_FLAG;
             }
         }
 

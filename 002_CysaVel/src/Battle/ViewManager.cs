@@ -1218,7 +1218,7 @@ namespace Battle
 				{
 					return false;
 				}
-				if (heroData.player.playerID == NetManager.Instance.playerID || heroData.modelData.heroLogicType == 6)
+				if (heroData.player.playerID == NetManager.Instance.playerID || heroData.modelData.heroLogicType == (int)DictHeroLogicTypeEnum.HERO_FLAG)
 				{
 					return false;
 				}
@@ -2571,7 +2571,7 @@ namespace Battle
 			{
 				ctrl.OnSwitchIdle();
 			}
-			if (ctrl.instHeroData.modelData.heroLogicType == 0)
+			if (ctrl.instHeroData.modelData.heroLogicType == (int)DictHeroLogicTypeEnum.PlayerHero)
 			{
 				DictHeroSkill.Model model = DictDataManager.Instance.dictHeroSkill.GetModel(skillId);
 				PlayerUI playerUI = (PlayerUI)ctrl.actorUI;
@@ -2835,7 +2835,7 @@ namespace Battle
 			if (sceneObjCtrl != null)
 			{
 				sceneObjCtrl.actorSgin.RefreshActorLigftCircle();
-				if (sceneObjCtrl.instHeroData.modelData.heroLogicType == 0)
+				if (sceneObjCtrl.instHeroData.modelData.heroLogicType == (int)DictHeroLogicTypeEnum.PlayerHero)
 				{
 					PlayerModel playerModel = (PlayerModel)sceneObjCtrl.actorModel;
 					playerModel.RefreshShadowModelShowOrHide();
