@@ -252,9 +252,9 @@ namespace Battle.Engine
 		/// </summary>
 		protected override void UpdateAttacking ()
 		{
-			if (owner.heroSkillManager.currentSkill.modelData.directionType == 4) {
+			if (owner.heroSkillManager.currentSkill.modelData.directionType == (int)DirectionType.COULD_MOVEROTATION) {
 				owner.ManualMove (owner.logicTargetDir, owner.manager.deltaTime);
-			} else if (owner.heroSkillManager.currentSkill.modelData.directionType == 3) {
+			} else if (owner.heroSkillManager.currentSkill.modelData.directionType == (int)DirectionType.COULD_ROTATION) {
 				owner.ManualRotation (owner.logicTargetDir);
 			}
 			//释放技能后期再根据预输入,按键情况选择是否瞬发下一个技能

@@ -1427,11 +1427,11 @@ namespace Battle.Engine
 				hitIndex++;
 				if (hit[hitIndex])
 				{
-					if (baseBuffers[i].modelData.benefitType != 1 || !target.heroAttribtueManager.isImmuneBenefitBuff)
+					if (baseBuffers[i].modelData.benefitType != (int)BenefitType.BENEFIT || !target.heroAttribtueManager.isImmuneBenefitBuff)
 					{
-						if (baseBuffers[i].modelData.benefitType != 2 || !target.heroAttribtueManager.isImmuneHarmfulBuff)
+						if (baseBuffers[i].modelData.benefitType != (int)BenefitType.HARMFUL || !target.heroAttribtueManager.isImmuneHarmfulBuff)
 						{
-							if (baseBuffers[i].modelData.benefitType != 3 || !target.heroAttribtueManager.isImmuneSpecialBufff)
+							if (baseBuffers[i].modelData.benefitType != (int)BenefitType.SPECIAL || !target.heroAttribtueManager.isImmuneSpecialBufff)
 							{
 								if (!target.heroAttribtueManager.isImmuneBufff)
 								{
@@ -1605,7 +1605,7 @@ namespace Battle.Engine
 		/// </summary>
 		protected void CorrectSkillDirection(EngineHero beginTarget)
 		{
-			if (this.modelData.directionType != 1)
+			if (this.modelData.directionType != (int)DirectionType.LOOK_FORWARD)
 			{
 				if (this.owner != beginTarget && beginTarget != null)
 				{

@@ -256,7 +256,7 @@ namespace Battle.Engine
 			this.preSendTime += this.owner.manager.deltaTime;
 
 			/*******技能位移中 玩家操作产生的内容优先级最高****/
-			if(this.owner.heroSkillManager.currentSkill.modelData.directionType==4)
+			if(this.owner.heroSkillManager.currentSkill.modelData.directionType == (int)DirectionType.COULD_MOVEROTATION)
 			{
 				this.owner.ManualMove( this.owner.logicTargetDir , this.owner.manager.deltaTime);
 				if (this.preSendTime >= SceneManager.Instance.sceneConfigData.msgSpace)
@@ -264,7 +264,7 @@ namespace Battle.Engine
 					this.preSendTime = 0;
 					SceneNetSendManager.SendCSSceneMoveOperate( this.owner, this.owner.LocalPosition );
 				}
-			}else if(this.owner.heroSkillManager.currentSkill.modelData.directionType==3)
+			}else if(this.owner.heroSkillManager.currentSkill.modelData.directionType == (int)DirectionType.COULD_ROTATION)
 			{
 				this.owner.ManualRotation(this.owner.logicTargetDir);
 			}

@@ -290,7 +290,7 @@ namespace Battle.Engine
             }
             // Direction type 4 lets the hero keep moving during the skill and sends its position
             // at the same interval as walking.
-            if (this.owner.heroSkillManager.currentSkill.modelData.directionType == 4)
+            if (this.owner.heroSkillManager.currentSkill.modelData.directionType == (int)DirectionType.COULD_MOVEROTATION)
             {
                 this.owner.ManualMove(this.owner.logicTargetDir, this.owner.manager.deltaTime);//技能方向是8方向时,请求技能一直保持在释放状态
                 this.preSendTime += this.owner.manager.deltaTime;
@@ -300,7 +300,7 @@ namespace Battle.Engine
                     SceneNetSendManager.SendCSSceneMoveOperate(this.owner, this.owner.LocalPosition);
                 }
             }
-            else if (this.owner.heroSkillManager.currentSkill.modelData.directionType == 3)
+            else if (this.owner.heroSkillManager.currentSkill.modelData.directionType == (int)DirectionType.COULD_ROTATION)
             {
                 this.owner.ManualRotation(this.owner.logicTargetDir);
             }

@@ -83,7 +83,7 @@ namespace Battle.Engine
 		{
 			// directionType 4 lets the caster move during the skill. It steers toward the last
 			// synced path target until within 0.1.
-			if (executer.heroSkillManager.currentSkill.modelData.directionType==4 && executer.saveSyncPathTargetPos != Vector3.zero) {
+			if (executer.heroSkillManager.currentSkill.modelData.directionType == (int)DirectionType.COULD_MOVEROTATION && executer.saveSyncPathTargetPos != Vector3.zero) {
 				var distance = CommonUtil.SqrtDistanceNoY (executer.LocalPosition , executer.saveSyncPathTargetPos);
 				if (distance > 0.1f) {
 					executer.ManualMove ((executer.saveSyncPathTargetPos - executer.LocalPosition).normalized,executer.manager.deltaTime);

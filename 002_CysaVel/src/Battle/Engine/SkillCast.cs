@@ -231,7 +231,7 @@ namespace Battle.Engine
         public void CorrectCastDirection()
         {
             //朝向固定，不需要重设朝向
-            if (modelData.directionType == 1)
+            if (modelData.directionType == (int)DirectionType.LOOK_FORWARD)
                 return;
             // An explicit logic target direction wins over facing any target.
             if (owner.owner.logicTargetDir != Vector3.zero)

@@ -47,7 +47,7 @@ namespace Battle.Engine
 		}
 		public void UpdateManualMove()
 		{
-			if ( executer.heroSkillManager.currentSkill.modelData.directionType==4 && executer.saveSyncPathTargetPos != Vector3.zero) {
+			if ( executer.heroSkillManager.currentSkill.modelData.directionType == (int)DirectionType.COULD_MOVEROTATION && executer.saveSyncPathTargetPos != Vector3.zero) {
 
 				var distance = CommonUtil.SqrtDistanceNoY (executer.LocalPosition , executer.saveSyncPathTargetPos);
 				if (distance > 0.1f) {
