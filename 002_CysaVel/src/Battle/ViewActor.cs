@@ -393,7 +393,7 @@ namespace Battle
                 if (SceneManager.Instance.sceneType == SceneType.PVE)
                 {
                     if (instHeroData.copyEnemyData != null)
-                        return instHeroData.objType == ObjType.MONSTER && instHeroData.copyEnemyData.enemy_type==2;
+                        return instHeroData.objType == ObjType.MONSTER && instHeroData.copyEnemyData.enemy_type==(int)CopyEnemySubType.CopyBoss;
                     else
                         return false;
                     
@@ -409,7 +409,7 @@ namespace Battle
                 if (SceneManager.Instance.sceneType == SceneType.PVE)
                 {
                     if (instHeroData.copyEnemyData != null)
-                        return instHeroData.objType == ObjType.MONSTER && instHeroData.copyEnemyData.enemy_type==1;
+                        return instHeroData.objType == ObjType.MONSTER && instHeroData.copyEnemyData.enemy_type==(int)CopyEnemySubType.Monster;
                     else
                         return false;
                 }
