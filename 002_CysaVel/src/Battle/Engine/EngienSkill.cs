@@ -836,7 +836,7 @@ namespace Battle.Engine
 			}
 			double damage = 0.0;
 			double extraAttack = 0.0;
-			if (target.modelData.gender == 1)
+			if (target.modelData.gender == (int)CysaVel.GenderEnum.Male)
 			{
 				extraAttack = this.owner.heroAttribtueManager.extraAtkForMale;
 			}
@@ -865,7 +865,7 @@ namespace Battle.Engine
 			// so the final value can still be 0 before MinDamage is added.
 			damage = Math.Max(1.0, damage);
 			double extraAddDamage = 0.0;
-			if (target.modelData.gender == 1)
+			if (target.modelData.gender == (int)CysaVel.GenderEnum.Male)
 			{
 				extraAddDamage = this.owner.heroAttribtueManager.extraAddDamageForMale;
 			}
@@ -906,11 +906,11 @@ namespace Battle.Engine
 		private double GetOwnerAttribtueVal(EngineHero owner, EngineHero target)
 		{
 			double addDamage = 0.0;
-			if (target.modelData.gender == 0)
+			if (target.modelData.gender == (int)CysaVel.GenderEnum.Female)
 			{
 				addDamage += owner.heroAttribtueManager.addWomenDamage.value;
 			}
-			else if (target.modelData.gender == 1)
+			else if (target.modelData.gender == (int)CysaVel.GenderEnum.Male)
 			{
 				addDamage += owner.heroAttribtueManager.addMenDamage.value;
 			}
@@ -940,11 +940,11 @@ namespace Battle.Engine
 		private double GetTargetAttribtueVal(EngineHero owner, EngineHero target)
 		{
 			double subDamage = 0.0;
-			if (owner.modelData.gender == 0)
+			if (owner.modelData.gender == (int)CysaVel.GenderEnum.Female)
 			{
 				subDamage += target.heroAttribtueManager.subWomenDamage.value;
 			}
-			else if (owner.modelData.gender == 1)
+			else if (owner.modelData.gender == (int)CysaVel.GenderEnum.Male)
 			{
 				subDamage += target.heroAttribtueManager.subMenDamage.value;
 			}
