@@ -1335,8 +1335,7 @@ namespace Battle
 			target.transform.SetParent(this.particleAnchor.transform);
 			SkillProjector skillProjector = null;
 			DictHeroSkillReleaseProject.Model model = DictDataManager.Instance.dictHeroSkillReleaseProject.GetModel(projectData.projectId);
-			int projectCurveType = model.ProjectCurveType;
-			if (projectCurveType != 1)
+			if (model.ProjectCurveType != (int)ProjectCurveType.BEND)
 			{
 				skillProjector = target.AddComponent<SkillProjector>();
 			}

@@ -703,7 +703,7 @@ namespace Battle.Engine
         public void OnDrawGizmos()
         {
             Gizmos.color = new Color(1, 0, 0, 1);
-            if (modelData.effectRangeType == 0)
+            if (modelData.effectRangeType == (int)ReleaseRangeType.Sector)
             {
                 var p1 = CommonUtil.Rotation(realDir, effectAngleOrWidth / 2);
                 var p2 = CommonUtil.Rotation(realDir, -effectAngleOrWidth / 2);
