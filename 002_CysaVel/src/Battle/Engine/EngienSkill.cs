@@ -1140,15 +1140,13 @@ namespace Battle.Engine
 				reactionTime = castData.modelData.floatUpTime;
 				// The table floatUpTime set just above is overwritten by the length of the
 				// target's down_2 animation.
-				DictHeroAnimation.Model heroAniModel = DictDataManager.Instance.dictHeroAnimation.GetHeroAniModel(target.modelData.resoureName, "down_2");
-				reactionTime = heroAniModel.animLength;
+				reactionTime = DictDataManager.Instance.dictHeroAnimation.GetHeroAniModel(target.modelData.resoureName, "down_2").animLength;
 				eClass = ExportValueClass.DOWN_BEFORE;
 			}
 			else if (target.CouldBeAfterDownBySkill(castData))
 			{
 				reactionTime = castData.modelData.floatUpTime;
-				DictHeroAnimation.Model heroAniModel2 = DictDataManager.Instance.dictHeroAnimation.GetHeroAniModel(target.modelData.resoureName, "down");
-				reactionTime = heroAniModel2.animLength;
+				reactionTime = DictDataManager.Instance.dictHeroAnimation.GetHeroAniModel(target.modelData.resoureName, "down").animLength;
 				eClass = ExportValueClass.DOWN_AFTER;
 			}
 			else if (target.CouldBeCauseHitBySkill(castData) || target.speState == SpeState.FLOAT)
@@ -1161,8 +1159,7 @@ namespace Battle.Engine
 					int index = UnityEngine.Random.Range(0, castData.modelData.beHitAnimationName.Count);
 					hitAniRes = castData.modelData.beHitAnimationName[index];
 				}
-				DictHeroAnimation.Model heroAniModel3 = DictDataManager.Instance.dictHeroAnimation.GetHeroAniModel(target.modelData.resoureName, hitAniRes);
-				reactionTime = heroAniModel3.animLength;
+				reactionTime = DictDataManager.Instance.dictHeroAnimation.GetHeroAniModel(target.modelData.resoureName, hitAniRes).animLength;
 				switch (target.speState)
 				{
 				case SpeState.FLOAT:
@@ -1235,15 +1232,13 @@ namespace Battle.Engine
 				case SpeState.AFTER_DOWN:
 				{
 					eClass = ExportValueClass.DOWN_AFTER;
-					DictHeroAnimation.Model heroAniModel4 = DictDataManager.Instance.dictHeroAnimation.GetHeroAniModel(target.modelData.resoureName, "down");
-					reactionTime = heroAniModel4.animLength;
+					reactionTime = DictDataManager.Instance.dictHeroAnimation.GetHeroAniModel(target.modelData.resoureName, "down").animLength;
 					break;
 				}
 				case SpeState.BEFORE_DOWN:
 				{
 					eClass = ExportValueClass.DOWN_BEFORE;
-					DictHeroAnimation.Model heroAniModel5 = DictDataManager.Instance.dictHeroAnimation.GetHeroAniModel(target.modelData.resoureName, "down_2");
-					reactionTime = heroAniModel5.animLength;
+					reactionTime = DictDataManager.Instance.dictHeroAnimation.GetHeroAniModel(target.modelData.resoureName, "down_2").animLength;
 					break;
 				}
 				default:
