@@ -217,8 +217,7 @@ namespace Battle
             {
                 for (int j = 0; j < length2; j++)
                 {
-                    StaticAreaCell staticAreaCell = areas[i, j];
-                    staticAreaCell.OnDrawGizmos();
+                    areas[i, j].OnDrawGizmos();
                 }
             }
             this.cameraAreaViewManager.DrawGizmos();
