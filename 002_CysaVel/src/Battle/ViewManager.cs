@@ -922,8 +922,7 @@ namespace Battle
 				// other type makes the cast return null.
 				if (SceneManager.Instance.battleType == DictBattleTypeEnum.MMO)
 				{
-					ViewMMOManager viewMMOManager = this.viewBattleTypeInterface as ViewMMOManager;
-					viewMMOManager.LoadMainRoleCollider();
+					(this.viewBattleTypeInterface as ViewMMOManager).LoadMainRoleCollider();
 				}
 				actor.actorMiniMap.Init(actor);
 				PlayerModel playerModel = actor.actorModel as PlayerModel;
@@ -1003,8 +1002,7 @@ namespace Battle
 			// their spawn x/z.
 			if (this.sceneManager.battleType == DictBattleTypeEnum.DragonTreasure && heroData.objType == ObjType.MONSTER && this.PlayerObjCtrl != null)
 			{
-				float y = this.PlayerObjCtrl.LocalPosition.y;
-				spawnPos = new Vector3(spawnPos.x, y, spawnPos.z);
+				spawnPos = new Vector3(spawnPos.x, this.PlayerObjCtrl.LocalPosition.y, spawnPos.z);
 			}
 			// Tries the move-collision check first and falls back to the plain position check, so
 			// the actor always ends up at a corrected position.
@@ -1411,8 +1409,7 @@ namespace Battle
 			{
 				targetActor.actorUI.SetBufferLaryer(0);
 			}
-			Battle_LogicToScene_Buff battle_LogicToScene_Buff = new Battle_LogicToScene_Buff();
-			SceneEventManager.SendEvent(battle_LogicToScene_Buff);
+			SceneEventManager.SendEvent(new Battle_LogicToScene_Buff());
 		}
 
 		/// <summary>
@@ -1446,8 +1443,7 @@ namespace Battle
 			if (!string.IsNullOrEmpty(model.worldName))
 			{
 				WordsTips wordsTips = new WordsTips();
-				ViewActor sceneObjCtrl = this.GetSceneObjCtrl(buffData.sourceUid);
-				wordsTips.sourceactor = sceneObjCtrl;
+				wordsTips.sourceactor = this.GetSceneObjCtrl(buffData.sourceUid);
 				wordsTips.actor = targetActor;
 				wordsTips.wordsType = wordsType.READ_TABLE;
 				wordsTips.wordsSprName = model.worldName;
@@ -1486,8 +1482,7 @@ namespace Battle
 		/// </summary>
 		private void ExprotBuffFacor(BuffFacor buffFacor, ViewActor ctrl)
 		{
-			BufferInfluenceType factorId = (BufferInfluenceType)buffFacor.factorId;
-			switch (factorId)
+			switch ((BufferInfluenceType)buffFacor.factorId)
 			{
 			case BufferInfluenceType.CLOAKING:
 				ctrl.OnLoadBuffFacorCloaking();
@@ -1508,8 +1503,7 @@ namespace Battle
 
 		private void UnExprotBuffFacor(BuffFacor buffFacor, ViewActor ctrl)
 		{
-			BufferInfluenceType factorId = (BufferInfluenceType)buffFacor.factorId;
-			switch (factorId)
+			switch ((BufferInfluenceType)buffFacor.factorId)
 			{
 			case BufferInfluenceType.CLOAKING:
 				ctrl.OnUnLoadBuffFacorCloaking();
@@ -1536,13 +1530,11 @@ namespace Battle
 		private void ExprotChangeHpStateTips(HpExportEventData hpExportData, ViewActor ctrl)
 		{
 			WordsTips wordsTips = new WordsTips();
-			ViewActor sceneObjCtrl = this.GetSceneObjCtrl(hpExportData.sourceHeroGUID);
-			wordsTips.sourceactor = sceneObjCtrl;
+			wordsTips.sourceactor = this.GetSceneObjCtrl(hpExportData.sourceHeroGUID);
 			wordsTips.actor = ctrl;
 			wordsTips.wordsType = wordsType.HP;
 			wordsTips.numVal = hpExportData.hpDelta;
-			HpInfSpecialType infType = hpExportData.infType;
-			switch (infType)
+			switch (hpExportData.infType)
 			{
 			case HpInfSpecialType.Crit:
 				wordsTips.wordsType = wordsType.CRIT;
@@ -2344,8 +2336,7 @@ namespace Battle
 		{
 			if (this.m_delayTime)
 			{
-				float realtimeSinceStartup = Time.realtimeSinceStartup;
-				if (realtimeSinceStartup - this.m_delayCurTime > this.m_stopFrameDelayTime)
+				if (Time.realtimeSinceStartup - this.m_delayCurTime > this.m_stopFrameDelayTime)
 				{
 					this.sceneManager.SetTimeScale(0f);
 					this.HitEffectIsTimeScaleInfluenced();
@@ -2386,8 +2377,7 @@ namespace Battle
 
 		public void OnChangeMainTarget(object msg)
 		{
-			SceneEvent_LogicToScene_MainHeroTargetChange sceneEvent_LogicToScene_MainHeroTargetChange = msg as SceneEvent_LogicToScene_MainHeroTargetChange;
-			ViewActor sceneObjCtrl = this.GetSceneObjCtrl(sceneEvent_LogicToScene_MainHeroTargetChange.heroGUID);
+			ViewActor sceneObjCtrl = this.GetSceneObjCtrl((msg as SceneEvent_LogicToScene_MainHeroTargetChange).heroGUID);
 			if (this.attackEnemyActor != null)
 			{
 				this.attackEnemyActor.actorSgin.SetSignActive(false);
@@ -2524,8 +2514,7 @@ namespace Battle
 
 		public void OnHeroRebornAction(object msg)
 		{
-			SceneEvent_LogicToScene_HeroReboen sceneEvent_LogicToScene_HeroReboen = msg as SceneEvent_LogicToScene_HeroReboen;
-			ViewActor sceneObjCtrl = this.GetSceneObjCtrl(sceneEvent_LogicToScene_HeroReboen.heroGUID);
+			ViewActor sceneObjCtrl = this.GetSceneObjCtrl((msg as SceneEvent_LogicToScene_HeroReboen).heroGUID);
 			if (sceneObjCtrl == null)
 			{
 				return;
@@ -2609,8 +2598,7 @@ namespace Battle
 
 		public void OnOrderEnemyDead(object msg)
 		{
-			SceneEvent_Battle_LogicToScene_OrderEnemyDeadBattle sceneEvent_Battle_LogicToScene_OrderEnemyDeadBattle = msg as SceneEvent_Battle_LogicToScene_OrderEnemyDeadBattle;
-			this.currEnemyOrderDead = sceneEvent_Battle_LogicToScene_OrderEnemyDeadBattle.order;
+			this.currEnemyOrderDead = (msg as SceneEvent_Battle_LogicToScene_OrderEnemyDeadBattle).order;
 		}
 
 		private void ShowOrderEnemy(Battle.Engine.EngineHero heroData)
@@ -2709,8 +2697,7 @@ namespace Battle
 
 		public void OnBeAttackStateChange(object msg)
 		{
-			SceneEvent_Battle_LogicToScene_BeAttackStateChange sceneEvent_Battle_LogicToScene_BeAttackStateChange = msg as SceneEvent_Battle_LogicToScene_BeAttackStateChange;
-			foreach (InputTreasureBeAttackStateData data in sceneEvent_Battle_LogicToScene_BeAttackStateChange.attackStateChanges)
+			foreach (InputTreasureBeAttackStateData data in (msg as SceneEvent_Battle_LogicToScene_BeAttackStateChange).attackStateChanges)
 			{
 				this.RefreshBeAttackState(data);
 			}
@@ -2771,8 +2758,7 @@ namespace Battle
 
 		public void OnSkillExport(object msg)
 		{
-			SceneEvent_Battle_LogicToScene_SkillExport curSceneEvent = msg as SceneEvent_Battle_LogicToScene_SkillExport;
-			this.OnSkillExport(curSceneEvent);
+			this.OnSkillExport(msg as SceneEvent_Battle_LogicToScene_SkillExport);
 		}
 
 		public void OnExchangeTeam(object msg)
@@ -2829,15 +2815,13 @@ namespace Battle
 
 		public void OnViewActorAISwitchState(object msg)
 		{
-			SEvt_ViewActorAI_SwitchState sEvt_ViewActorAI_SwitchState = msg as SEvt_ViewActorAI_SwitchState;
-			ViewActor sceneObjCtrl = this.GetSceneObjCtrl(sEvt_ViewActorAI_SwitchState.guid);
+			ViewActor sceneObjCtrl = this.GetSceneObjCtrl((msg as SEvt_ViewActorAI_SwitchState).guid);
 			if (sceneObjCtrl != null)
 			{
 				sceneObjCtrl.actorSgin.RefreshActorLigftCircle();
 				if (sceneObjCtrl.instHeroData.modelData.heroLogicType == (int)DictHeroLogicTypeEnum.PlayerHero)
 				{
-					PlayerModel playerModel = (PlayerModel)sceneObjCtrl.actorModel;
-					playerModel.RefreshShadowModelShowOrHide();
+					((PlayerModel)sceneObjCtrl.actorModel).RefreshShadowModelShowOrHide();
 				}
 			}
 		}
