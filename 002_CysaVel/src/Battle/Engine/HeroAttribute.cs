@@ -963,8 +963,7 @@ namespace Battle.Engine
         public double GetPropValue(DictHeroAttrTypeEnum propId)
         {
             // Any type without a case here returns 0.
-            DictHeroAttrTypeEnum type = propId;
-            switch (type)
+            switch (propId)
             {
                 case DictHeroAttrTypeEnum.PhysicsAttack:
                     return this.attackPhysics.value;
