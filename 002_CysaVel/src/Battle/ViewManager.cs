@@ -2276,39 +2276,39 @@ namespace Battle
 		{
 			string effectPath = string.Empty;
 			effectPath = "Effect/" + name;
-			GameObject gameObjectDirect = GameObjectPoolManager.Instance.GetGameObjectDirect(effectPath, true);
-			if (gameObjectDirect == null)
+			GameObject effectObj = GameObjectPoolManager.Instance.GetGameObjectDirect(effectPath, true);
+			if (effectObj == null)
 			{
 				return null;
 			}
 			if (transform != null)
 			{
-				gameObjectDirect.transform.parent = transform;
+				effectObj.transform.parent = transform;
 			}
 			else
 			{
-				gameObjectDirect.transform.parent = this.noneMountObjAnchor.transform;
+				effectObj.transform.parent = this.noneMountObjAnchor.transform;
 			}
-			gameObjectDirect.transform.localPosition = Vector3.zero;
-			gameObjectDirect.transform.localRotation = Quaternion.identity;
+			effectObj.transform.localPosition = Vector3.zero;
+			effectObj.transform.localRotation = Quaternion.identity;
 			if (transform == null)
 			{
 				if (viewActor != null)
 				{
-					gameObjectDirect.transform.localPosition = viewActor.LocalPosition;
+					effectObj.transform.localPosition = viewActor.LocalPosition;
 				}
 				if (castData != null)
 				{
-					gameObjectDirect.transform.forward = castData.effectForward;
-					gameObjectDirect.transform.localPosition = castData.effectPos;
+					effectObj.transform.forward = castData.effectForward;
+					effectObj.transform.localPosition = castData.effectPos;
 				}
 			}
-			gameObjectDirect.transform.localScale = Vector3.one;
+			effectObj.transform.localScale = Vector3.one;
 			// Toggling active off and on restarts a pooled object, so its particle systems play
 			// again from the start.
-			gameObjectDirect.SetActive(false);
-			gameObjectDirect.SetActive(true);
-			return gameObjectDirect;
+			effectObj.SetActive(false);
+			effectObj.SetActive(true);
+			return effectObj;
 		}
 
 		/// <summary>
