@@ -41,9 +41,8 @@ namespace Battle
             // The marker is moved along the feet's forward direction after turning by the offset
             // angle. For example, an angle of 90 and a distance of 2 place it 2 units to the
             // right.
-            Quaternion quaternion = m_EarlyEffectObj.transform.rotation * Quaternion.Euler(0, earlyEffectData.m_effectRangeOffsetAngle, 0);
-            Vector3 vector = m_EarlyEffectObj.transform.position + quaternion * Vector3.forward * earlyEffectData.m_effectRangeOffsetDistance;
-            m_EarlyEffectObj.transform.position = vector;
+            Quaternion offsetRotation = m_EarlyEffectObj.transform.rotation * Quaternion.Euler(0, earlyEffectData.m_effectRangeOffsetAngle, 0);
+            m_EarlyEffectObj.transform.position = m_EarlyEffectObj.transform.position + offsetRotation * Vector3.forward * earlyEffectData.m_effectRangeOffsetDistance;
 
             if (earlyEffectData.m_releaseRangeType == ReleaseRangeType.Circle)
             {
