@@ -37,7 +37,7 @@ namespace Battle
             {
                 var pos_model = DictScenePointManager.Instance.GetModel(manager.roomData.senceData.sence_res_id, pointId);
                 manager.roomData.pveOrderPathPoints.Add(new Vector3(
-                    (float)pos_model.positionx, (float)pos_model.PositionY, (float)pos_model.positionz));
+                    pos_model.positionx, pos_model.PositionY, pos_model.positionz));
             }
 
             var model = manager.currentTableDataUtil.dictDataManager.dictTriggerCollection.GetModel(manager.roomData.copyData.win_trigger_collectoin_id);
@@ -332,7 +332,7 @@ namespace Battle
         /// </summary>
         protected void OnExchangeTeam(object msg)
         {
-            if (manager.mainPlayerHero.heroSkillManager.currentSkill.modelData.kind != 1 && manager.mainPlayerHero.heroSkillManager.currentSkill.skilling)
+            if (manager.mainPlayerHero.heroSkillManager.currentSkill.modelData.kind != (int)CysaVel.SkillKindEnum.Attack && manager.mainPlayerHero.heroSkillManager.currentSkill.skilling)
             {
                 manager.exportDataUtil.ExportErrorMsg(LanguageManager.Instance.GetText("common", "skilling"));
                 return;

@@ -393,7 +393,7 @@ namespace Battle
                 if (SceneManager.Instance.sceneType == SceneType.PVE)
                 {
                     if (instHeroData.copyEnemyData != null)
-                        return instHeroData.objType == ObjType.MONSTER && instHeroData.copyEnemyData.enemy_type==2;
+                        return instHeroData.objType == ObjType.MONSTER && instHeroData.copyEnemyData.enemy_type==(int)CopyEnemySubType.CopyBoss;
                     else
                         return false;
                     
@@ -409,7 +409,7 @@ namespace Battle
                 if (SceneManager.Instance.sceneType == SceneType.PVE)
                 {
                     if (instHeroData.copyEnemyData != null)
-                        return instHeroData.objType == ObjType.MONSTER && instHeroData.copyEnemyData.enemy_type==1;
+                        return instHeroData.objType == ObjType.MONSTER && instHeroData.copyEnemyData.enemy_type==(int)CopyEnemySubType.Monster;
                     else
                         return false;
                 }
@@ -488,7 +488,7 @@ namespace Battle
             {
                 int heroId = this.instHeroData.heroId;
                 DictHero.Model heroModel = Hero.GetModel(heroId);
-                return heroModel != null && heroModel.heroLogicType == 6;
+                return heroModel != null && heroModel.heroLogicType == (int)DictHeroLogicTypeEnum.HERO_FLAG;
             }
         }
 
@@ -1371,7 +1371,7 @@ namespace Battle
             {
                 if (dictSkillModel.isShowEarlyEffect == 1 && instHeroData.copyEnemyData.isShowEarlyEffect ==1)
                 {
-                    if (dictSkillModel.kind == 2 || dictSkillModel.kind == 3)
+                    if (dictSkillModel.kind == (int)SkillKindEnum.ActiveSkill || dictSkillModel.kind == (int)SkillKindEnum.TerminateSkill)
                     {
                         isCan = true;
                     }
@@ -1920,7 +1920,7 @@ namespace Battle
             m_swordModel.transform.localScale = Vector3.one;
             m_swordModel.transform.localEulerAngles = Vector3.zero;
             // The sword shows for 10 s, which is 10 000 ms, before OnTimeCall removes it.
-            m_timeId = TimerFactory.GetInstance().CreateAndStart((int)(10 * 1000), OnTimeCall);
+            m_timeId = TimerFactory.GetInstance().CreateAndStart(10 * 1000, OnTimeCall);
             IsTeamDeadToSword = true;
             if (actorUI != null && actorUI is PlayerUI)
             {

@@ -214,22 +214,22 @@ namespace Battle
 		{
 			get
 			{
-				Dictionary<long, InstBuffData> dictionary = new Dictionary<long, InstBuffData>();
-				foreach (KeyValuePair<long, BuffBase> current in this.m_buffs)
+				Dictionary<long, InstBuffData> allBuffs = new Dictionary<long, InstBuffData>();
+				foreach (KeyValuePair<long, BuffBase> buff in this.m_buffs)
 				{
-					if (!dictionary.ContainsKey(current.Key))
+					if (!allBuffs.ContainsKey(buff.Key))
 					{
-						dictionary[current.Key] = current.Value.m_buffData;
+						allBuffs[buff.Key] = buff.Value.m_buffData;
 					}
 				}
-				foreach (KeyValuePair<long, InstBuffData> current2 in this.m_foreverBuffs)
+				foreach (KeyValuePair<long, InstBuffData> foreverBuff in this.m_foreverBuffs)
 				{
-					if (!dictionary.ContainsKey(current2.Key))
+					if (!allBuffs.ContainsKey(foreverBuff.Key))
 					{
-						dictionary[current2.Key] = current2.Value;
+						allBuffs[foreverBuff.Key] = foreverBuff.Value;
 					}
 				}
-				return dictionary;
+				return allBuffs;
 			}
 		}
 
@@ -325,8 +325,8 @@ namespace Battle
 				if (this.m_attentionAnchor == null)
 				{
 					this.m_attentionAnchor = new GameObject("AttentionAnchor");
-					UIPanel component = this.m_attentionAnchor.AddComponent<UIPanel>();
-					CysaVel.UI.UIManager.Instance.AddPanel(component, UILayerEnum.ATTENTION, false);
+					UIPanel panel = this.m_attentionAnchor.AddComponent<UIPanel>();
+					CysaVel.UI.UIManager.Instance.AddPanel(panel, UILayerEnum.ATTENTION, false);
 					ViewTools.SetViewObjLayer(this.m_attentionAnchor, "UI", false);
 				}
 				return this.m_attentionAnchor;
@@ -593,37 +593,37 @@ namespace Battle
 			sEvt_CharactorDisAppear.guid.AddRange(this.m_enemys.Keys);
 			sEvt_CharactorDisAppear.guid.AddRange(this.m_npcs.Keys);
 			SceneEventManager.SendEvent(sEvt_CharactorDisAppear);
-			foreach (KeyValuePair<long, ViewActor> current in this.m_players)
+			foreach (KeyValuePair<long, ViewActor> player in this.m_players)
 			{
-				current.Value.Destroy(false);
+				player.Value.Destroy(false);
 			}
 			this.m_players.Clear();
-			foreach (KeyValuePair<long, ViewActor> current2 in this.m_enemys)
+			foreach (KeyValuePair<long, ViewActor> enemy in this.m_enemys)
 			{
-				current2.Value.Destroy(false);
+				enemy.Value.Destroy(false);
 			}
 			this.m_enemys.Clear();
-			foreach (KeyValuePair<long, ViewActor> current3 in this.m_npcs)
+			foreach (KeyValuePair<long, ViewActor> npc in this.m_npcs)
 			{
-				current3.Value.Destroy(false);
+				npc.Value.Destroy(false);
 			}
 			this.m_npcs.Clear();
-			foreach (SkillProjector current4 in this.m_skillProjectors.Values)
+			foreach (SkillProjector projector in this.m_skillProjectors.Values)
 			{
-				current4.Destroy();
+				projector.Destroy();
 			}
 			this.m_skillProjectors.Clear();
-			foreach (BuffBase current5 in this.m_buffs.Values)
+			foreach (BuffBase buff in this.m_buffs.Values)
 			{
-				current5.Destroy();
+				buff.Destroy();
 			}
 			this.m_buffs.Clear();
 			this.m_foreverBuffs.Clear();
-			foreach (KeyValuePair<long, DragonTreasureViewObject> current6 in this.m_treasureObjects)
+			foreach (KeyValuePair<long, DragonTreasureViewObject> treasure in this.m_treasureObjects)
 			{
 				// Treasure objects are hidden with argument 0 here. RemoveStillSceneObject uses 2
 				// for the same call.
-				current6.Value.Hide(0);
+				treasure.Value.Hide(0);
 			}
 			this.m_treasureObjects.Clear();
 			this.m_WaitAddEnginHero.Clear();
@@ -676,40 +676,40 @@ namespace Battle
 		/// </summary>
 		public void BattleFinishHide()
 		{
-			using (Dictionary<long, ViewActor>.ValueCollection.Enumerator enumerator = this.Players.Values.GetEnumerator())
+			using (Dictionary<long, ViewActor>.ValueCollection.Enumerator playerEnumerator = this.Players.Values.GetEnumerator())
 			{
-				while (enumerator.MoveNext())
+				while (playerEnumerator.MoveNext())
 				{
-					ViewActor current = enumerator.Current;
-					current.actorUI.Hide();
-					current.earlyEffect.Hide();
-					current.actorSgin.Hide();
-					current.UnLoadHitEffect();
-					current.UnloadBuffEffect();
+					ViewActor player = playerEnumerator.Current;
+					player.actorUI.Hide();
+					player.earlyEffect.Hide();
+					player.actorSgin.Hide();
+					player.UnLoadHitEffect();
+					player.UnloadBuffEffect();
 				}
 			}
-			using (Dictionary<long, ViewActor>.ValueCollection.Enumerator enumerator2 = this.Enemys.Values.GetEnumerator())
+			using (Dictionary<long, ViewActor>.ValueCollection.Enumerator enemyEnumerator = this.Enemys.Values.GetEnumerator())
 			{
-				while (enumerator2.MoveNext())
+				while (enemyEnumerator.MoveNext())
 				{
-					ViewActor current2 = enumerator2.Current;
-					current2.actorUI.Hide();
-					current2.earlyEffect.Hide();
-					current2.actorSgin.Hide();
-					current2.UnLoadHitEffect();
-					current2.UnloadBuffEffect();
+					ViewActor enemy = enemyEnumerator.Current;
+					enemy.actorUI.Hide();
+					enemy.earlyEffect.Hide();
+					enemy.actorSgin.Hide();
+					enemy.UnLoadHitEffect();
+					enemy.UnloadBuffEffect();
 				}
 			}
-			using (Dictionary<long, ViewActor>.ValueCollection.Enumerator enumerator3 = this.Npcs.Values.GetEnumerator())
+			using (Dictionary<long, ViewActor>.ValueCollection.Enumerator npcEnumerator = this.Npcs.Values.GetEnumerator())
 			{
-				while (enumerator3.MoveNext())
+				while (npcEnumerator.MoveNext())
 				{
-					ViewActor current3 = enumerator3.Current;
-					current3.actorUI.Hide();
-					current3.earlyEffect.Hide();
-					current3.actorSgin.Hide();
-					current3.UnLoadHitEffect();
-					current3.UnloadBuffEffect();
+					ViewActor npc = npcEnumerator.Current;
+					npc.actorUI.Hide();
+					npc.earlyEffect.Hide();
+					npc.actorSgin.Hide();
+					npc.UnLoadHitEffect();
+					npc.UnloadBuffEffect();
 				}
 			}
 		}
@@ -774,50 +774,50 @@ namespace Battle
 		/// </summary>
 		private void OrderPreUpdateActor(double deltaTime)
 		{
-			Vector3 position = CysaVel.SceneCameraMgr.Instance.GetCurCamera().transform.position;
-			using (Dictionary<long, ViewActor>.Enumerator enumerator = this.m_players.GetEnumerator())
+			Vector3 cameraPos = CysaVel.SceneCameraMgr.Instance.GetCurCamera().transform.position;
+			using (Dictionary<long, ViewActor>.Enumerator playerEnumerator = this.m_players.GetEnumerator())
 			{
-				while (enumerator.MoveNext())
+				while (playerEnumerator.MoveNext())
 				{
-					KeyValuePair<long, ViewActor> current = enumerator.Current;
-					current.Value.OrderPreUpdate(position);
+					KeyValuePair<long, ViewActor> player = playerEnumerator.Current;
+					player.Value.OrderPreUpdate(cameraPos);
 				}
 			}
-			using (Dictionary<long, ViewActor>.Enumerator enumerator2 = this.m_enemys.GetEnumerator())
+			using (Dictionary<long, ViewActor>.Enumerator enemyEnumerator = this.m_enemys.GetEnumerator())
 			{
-				while (enumerator2.MoveNext())
+				while (enemyEnumerator.MoveNext())
 				{
-					KeyValuePair<long, ViewActor> current2 = enumerator2.Current;
-					current2.Value.OrderPreUpdate(position);
+					KeyValuePair<long, ViewActor> enemy = enemyEnumerator.Current;
+					enemy.Value.OrderPreUpdate(cameraPos);
 				}
 			}
 		}
 
 		private void OrderUpdateActor(double deltaTime)
 		{
-			using (Dictionary<long, ViewActor>.Enumerator enumerator = this.m_players.GetEnumerator())
+			using (Dictionary<long, ViewActor>.Enumerator playerEnumerator = this.m_players.GetEnumerator())
 			{
-				while (enumerator.MoveNext())
+				while (playerEnumerator.MoveNext())
 				{
-					KeyValuePair<long, ViewActor> current = enumerator.Current;
-					current.Value.OrderUpdate();
+					KeyValuePair<long, ViewActor> player = playerEnumerator.Current;
+					player.Value.OrderUpdate();
 				}
 			}
-			using (Dictionary<long, ViewActor>.Enumerator enumerator2 = this.m_enemys.GetEnumerator())
+			using (Dictionary<long, ViewActor>.Enumerator enemyEnumerator = this.m_enemys.GetEnumerator())
 			{
-				while (enumerator2.MoveNext())
+				while (enemyEnumerator.MoveNext())
 				{
-					KeyValuePair<long, ViewActor> current2 = enumerator2.Current;
-					current2.Value.OrderUpdate();
+					KeyValuePair<long, ViewActor> enemy = enemyEnumerator.Current;
+					enemy.Value.OrderUpdate();
 				}
 			}
 		}
 
 		private void OrderUpdateSkillProjector(double deltaTime)
 		{
-			foreach (KeyValuePair<long, SkillProjector> current in this.m_skillProjectors)
+			foreach (KeyValuePair<long, SkillProjector> projector in this.m_skillProjectors)
 			{
-				current.Value.OrderedUpdate();
+				projector.Value.OrderedUpdate();
 			}
 		}
 
@@ -922,8 +922,7 @@ namespace Battle
 				// other type makes the cast return null.
 				if (SceneManager.Instance.battleType == DictBattleTypeEnum.MMO)
 				{
-					ViewMMOManager viewMMOManager = this.viewBattleTypeInterface as ViewMMOManager;
-					viewMMOManager.LoadMainRoleCollider();
+					(this.viewBattleTypeInterface as ViewMMOManager).LoadMainRoleCollider();
 				}
 				actor.actorMiniMap.Init(actor);
 				PlayerModel playerModel = actor.actorModel as PlayerModel;
@@ -943,12 +942,11 @@ namespace Battle
 		{
 			if (null == actor.GetComponent<SECTR_Member>())
 			{
-				SECTR_Member sECTR_Member = actor.gameObject.AddComponent<SECTR_Member>();
-				sECTR_Member.BoundsUpdateMode = SECTR_Member.BoundsUpdateModes.Movement;
+				SECTR_Member member = actor.gameObject.AddComponent<SECTR_Member>();
+				member.BoundsUpdateMode = SECTR_Member.BoundsUpdateModes.Movement;
 			}
 			SECTR_RegionLoaderFollower.Instance.SetTarget(actor.transform);
-			SECTR_RegionLoader component = SECTR_RegionLoaderFollower.Instance.GetComponent<SECTR_RegionLoader>();
-			return component;
+			return SECTR_RegionLoaderFollower.Instance.GetComponent<SECTR_RegionLoader>();
 		}
 
 		public void LoadResource()
@@ -989,33 +987,32 @@ namespace Battle
 				}
 				return null;
 			}
-			UnityEngine.Object @object = ResourceManager.Instance.LoadResourceBlock("Models/ViewActor");
-			if (@object == null)
+			UnityEngine.Object prefab = ResourceManager.Instance.LoadResourceBlock("Models/ViewActor");
+			if (prefab == null)
 			{
 				return null;
 			}
-			GameObject gameObject = UnityEngine.Object.Instantiate(@object) as GameObject;
-			ViewActor viewActor = gameObject.GetComponent<ViewActor>();
-			ViewTools.SetViewObjLayer(gameObject, "Battle", true);
-			gameObject.transform.parent = this.playerRoot;
+			GameObject actorObj = UnityEngine.Object.Instantiate(prefab) as GameObject;
+			ViewActor viewActor = actorObj.GetComponent<ViewActor>();
+			ViewTools.SetViewObjLayer(actorObj, "Battle", true);
+			actorObj.transform.parent = this.playerRoot;
 			Vector3 positionReal;
-			Vector3 vector = heroData.initLocalPosition;
+			Vector3 spawnPos = heroData.initLocalPosition;
 			// In DragonTreasure battles monsters are placed at the local player's height, keeping
 			// their spawn x/z.
 			if (this.sceneManager.battleType == DictBattleTypeEnum.DragonTreasure && heroData.objType == ObjType.MONSTER && this.PlayerObjCtrl != null)
 			{
-				float y = this.PlayerObjCtrl.LocalPosition.y;
-				vector = new Vector3(vector.x, y, vector.z);
+				spawnPos = new Vector3(spawnPos.x, this.PlayerObjCtrl.LocalPosition.y, spawnPos.z);
 			}
 			// Tries the move-collision check first and falls back to the plain position check, so
 			// the actor always ends up at a corrected position.
-			if (!CommonUtil.PositionOnMoveCollideValidate(vector, out positionReal))
+			if (!CommonUtil.PositionOnMoveCollideValidate(spawnPos, out positionReal))
 			{
-				CommonUtil.PositionValidate(vector, out positionReal);
+				CommonUtil.PositionValidate(spawnPos, out positionReal);
 			}
-			gameObject.transform.localPosition = positionReal;
-			gameObject.transform.forward = heroData.initForward;
-			gameObject.transform.localScale = new Vector3((float)heroData.scaleFactor, (float)heroData.scaleFactor, (float)heroData.scaleFactor);
+			actorObj.transform.localPosition = positionReal;
+			actorObj.transform.forward = heroData.initForward;
+			actorObj.transform.localScale = new Vector3((float)heroData.scaleFactor, (float)heroData.scaleFactor, (float)heroData.scaleFactor);
 			// Reuses one StringBuilder: Remove(0, Length) clears it. The object name is
 			// playerName_playerID_objGuid_heroGUID_guid, for example "Ann_7_3_heroGUID_42".
 			this.m_actorNameSB.Remove(0, this.m_actorNameSB.Length);
@@ -1026,7 +1023,7 @@ namespace Battle
 			this.m_actorNameSB.Append(heroData.player.objGuid);
 			this.m_actorNameSB.Append("_heroGUID_");
 			this.m_actorNameSB.Append(heroData.guid);
-			gameObject.name = this.m_actorNameSB.ToString();
+			actorObj.name = this.m_actorNameSB.ToString();
 			if (heroData.objType == ObjType.MONSTER)
 			{
 				this.m_enemys.Add(heroData.guid, viewActor);
@@ -1147,10 +1144,10 @@ namespace Battle
 			ViewActor sceneObjCtrl = this.GetSceneObjCtrl(playerByGuid.heros[0].guid);
 			if (sceneObjCtrl != null)
 			{
-				HeadInfo3D componentInChildren = sceneObjCtrl.gameObject.GetComponentInChildren<HeadInfo3D>(true);
-				if (componentInChildren != null)
+				HeadInfo3D headInfo = sceneObjCtrl.gameObject.GetComponentInChildren<HeadInfo3D>(true);
+				if (headInfo != null)
 				{
-					componentInChildren.SetKnifeActive(data.canBeAttack);
+					headInfo.SetKnifeActive(data.canBeAttack);
 				}
 			}
 			else if (Debug.logger.logEnabled)
@@ -1173,16 +1170,15 @@ namespace Battle
 				}
 				return;
 			}
-			UnityEngine.Object @object = ResourceManager.Instance.LoadResourceBlock("Models/DragonTreasureViewObject");
-			GameObject gameObject = UnityEngine.Object.Instantiate(@object) as GameObject;
-			DragonTreasureViewObject component = gameObject.GetComponent<DragonTreasureViewObject>();
-			component.InitData(data, this.playerRoot);
-			bool flag = component.Show();
-			if (flag)
+			UnityEngine.Object prefab = ResourceManager.Instance.LoadResourceBlock("Models/DragonTreasureViewObject");
+			GameObject treasureObj = UnityEngine.Object.Instantiate(prefab) as GameObject;
+			DragonTreasureViewObject treasure = treasureObj.GetComponent<DragonTreasureViewObject>();
+			treasure.InitData(data, this.playerRoot);
+			if (treasure.Show())
 			{
 				if (!this.m_treasureObjects.ContainsKey(data.guid))
 				{
-					this.m_treasureObjects.Add(data.guid, component);
+					this.m_treasureObjects.Add(data.guid, treasure);
 				}
 			}
 			else if (Debug.logger.logEnabled)
@@ -1220,7 +1216,7 @@ namespace Battle
 				{
 					return false;
 				}
-				if (heroData.player.playerID == NetManager.Instance.playerID || heroData.modelData.heroLogicType == 6)
+				if (heroData.player.playerID == NetManager.Instance.playerID || heroData.modelData.heroLogicType == (int)DictHeroLogicTypeEnum.HERO_FLAG)
 				{
 					return false;
 				}
@@ -1337,8 +1333,7 @@ namespace Battle
 			target.transform.SetParent(this.particleAnchor.transform);
 			SkillProjector skillProjector = null;
 			DictHeroSkillReleaseProject.Model model = DictDataManager.Instance.dictHeroSkillReleaseProject.GetModel(projectData.projectId);
-			int projectCurveType = model.ProjectCurveType;
-			if (projectCurveType != 1)
+			if (model.ProjectCurveType != (int)ProjectCurveType.BEND)
 			{
 				skillProjector = target.AddComponent<SkillProjector>();
 			}
@@ -1414,8 +1409,7 @@ namespace Battle
 			{
 				targetActor.actorUI.SetBufferLaryer(0);
 			}
-			Battle_LogicToScene_Buff battle_LogicToScene_Buff = new Battle_LogicToScene_Buff();
-			SceneEventManager.SendEvent(battle_LogicToScene_Buff);
+			SceneEventManager.SendEvent(new Battle_LogicToScene_Buff());
 		}
 
 		/// <summary>
@@ -1424,19 +1418,19 @@ namespace Battle
 		/// </summary>
 		private void UnloadTheSameBuffEffect(InstBuffData buffData, ViewActor targetActor)
 		{
-			List<BuffBase> list = new List<BuffBase>();
-			foreach (BuffBase current in this.m_buffs.Values)
+			List<BuffBase> matches = new List<BuffBase>();
+			foreach (BuffBase buff in this.m_buffs.Values)
 			{
-				if (current.m_actorCtrl == targetActor && current.m_buffData.bufferId == buffData.bufferId)
+				if (buff.m_actorCtrl == targetActor && buff.m_buffData.bufferId == buffData.bufferId)
 				{
-					list.Add(current);
+					matches.Add(buff);
 				}
 			}
-			foreach (BuffBase current2 in list)
+			foreach (BuffBase match in matches)
 			{
-				this.UnloadBuff(current2.m_buffData.uid);
+				this.UnloadBuff(match.m_buffData.uid);
 			}
-			list.Clear();
+			matches.Clear();
 		}
 
 		private void SetBuffWordsTips(InstBuffData buffData, ViewActor targetActor)
@@ -1449,8 +1443,7 @@ namespace Battle
 			if (!string.IsNullOrEmpty(model.worldName))
 			{
 				WordsTips wordsTips = new WordsTips();
-				ViewActor sceneObjCtrl = this.GetSceneObjCtrl(buffData.sourceUid);
-				wordsTips.sourceactor = sceneObjCtrl;
+				wordsTips.sourceactor = this.GetSceneObjCtrl(buffData.sourceUid);
 				wordsTips.actor = targetActor;
 				wordsTips.wordsType = wordsType.READ_TABLE;
 				wordsTips.wordsSprName = model.worldName;
@@ -1489,8 +1482,7 @@ namespace Battle
 		/// </summary>
 		private void ExprotBuffFacor(BuffFacor buffFacor, ViewActor ctrl)
 		{
-			BufferInfluenceType factorId = (BufferInfluenceType)buffFacor.factorId;
-			switch (factorId)
+			switch ((BufferInfluenceType)buffFacor.factorId)
 			{
 			case BufferInfluenceType.CLOAKING:
 				ctrl.OnLoadBuffFacorCloaking();
@@ -1511,8 +1503,7 @@ namespace Battle
 
 		private void UnExprotBuffFacor(BuffFacor buffFacor, ViewActor ctrl)
 		{
-			BufferInfluenceType factorId = (BufferInfluenceType)buffFacor.factorId;
-			switch (factorId)
+			switch ((BufferInfluenceType)buffFacor.factorId)
 			{
 			case BufferInfluenceType.CLOAKING:
 				ctrl.OnUnLoadBuffFacorCloaking();
@@ -1539,13 +1530,11 @@ namespace Battle
 		private void ExprotChangeHpStateTips(HpExportEventData hpExportData, ViewActor ctrl)
 		{
 			WordsTips wordsTips = new WordsTips();
-			ViewActor sceneObjCtrl = this.GetSceneObjCtrl(hpExportData.sourceHeroGUID);
-			wordsTips.sourceactor = sceneObjCtrl;
+			wordsTips.sourceactor = this.GetSceneObjCtrl(hpExportData.sourceHeroGUID);
 			wordsTips.actor = ctrl;
 			wordsTips.wordsType = wordsType.HP;
 			wordsTips.numVal = hpExportData.hpDelta;
-			HpInfSpecialType infType = hpExportData.infType;
-			switch (infType)
+			switch (hpExportData.infType)
 			{
 			case HpInfSpecialType.Crit:
 				wordsTips.wordsType = wordsType.CRIT;
@@ -1616,8 +1605,8 @@ namespace Battle
 				// skills of kind 3.
 				if (model != null && battleOneCastEventData.comboNum > 0)
 				{
-					DictHeroSkill.Model model2 = DictDataManager.Instance.dictHeroSkill.GetModel(battleOneCastEventData.skillId);
-					if (model2 != null && model2.kind != 3)
+					DictHeroSkill.Model skillModel = DictDataManager.Instance.dictHeroSkill.GetModel(battleOneCastEventData.skillId);
+					if (skillModel != null && skillModel.kind != (int)SkillKindEnum.TerminateSkill)
 					{
 						this.SetStopFrame(model);
 					}
@@ -1625,62 +1614,62 @@ namespace Battle
 				for (int j = 0; j < battleOneCastEventData.Exports.mvbds.Count; j++)
 				{
 					MoveEventData moveEventData = battleOneCastEventData.Exports.mvbds[j];
-					ViewActor sceneObjCtrl = this.GetSceneObjCtrl(moveEventData.targetHeroGUID);
-					if (sceneObjCtrl != null)
+					ViewActor target = this.GetSceneObjCtrl(moveEventData.targetHeroGUID);
+					if (target != null)
 					{
-						sceneObjCtrl.battleOnCastData = battleOneCastEventData;
+						target.battleOnCastData = battleOneCastEventData;
 					}
 				}
 				for (int k = 0; k < battleOneCastEventData.Exports.speEventDatas.Count; k++)
 				{
 					FloatBreakEventData floatBreakEventData = battleOneCastEventData.Exports.speEventDatas[k];
-					ViewActor sceneObjCtrl2 = this.GetSceneObjCtrl(floatBreakEventData.targetHeroGUID);
-					ViewActor sceneObjCtrl3 = this.GetSceneObjCtrl(floatBreakEventData.sourceHeroGUID);
-					if (sceneObjCtrl2 != null)
+					ViewActor target = this.GetSceneObjCtrl(floatBreakEventData.targetHeroGUID);
+					ViewActor source = this.GetSceneObjCtrl(floatBreakEventData.sourceHeroGUID);
+					if (target != null)
 					{
-						sceneObjCtrl2.battleOnCastData = battleOneCastEventData;
-						sceneObjCtrl2.attackStateEventData = floatBreakEventData;
-						sceneObjCtrl2.earlyEffect.UnloadEarlyEffect(string.Empty);
+						target.battleOnCastData = battleOneCastEventData;
+						target.attackStateEventData = floatBreakEventData;
+						target.earlyEffect.UnloadEarlyEffect(string.Empty);
 					}
 					// speState picks the hit reaction: 0 is a hit without control, 1 a hit, 2
 					// hit-fly, 4 float, 5 big float, 6 hit-down, 7 and 8 down. Other values
 					// produce no reaction.
-					if (floatBreakEventData.speState == 0 && sceneObjCtrl2 != null)
+					if (floatBreakEventData.speState == 0 && target != null)
 					{
-						sceneObjCtrl2.OnSwitchNoneControllerHit();
+						target.OnSwitchNoneControllerHit();
 					}
-					if (floatBreakEventData.speState == 1 && sceneObjCtrl2 != null)
+					if (floatBreakEventData.speState == 1 && target != null)
 					{
-						sceneObjCtrl2.OnSwitchHit();
+						target.OnSwitchHit();
 					}
-					if (floatBreakEventData.speState == 4 && sceneObjCtrl2 != null)
+					if (floatBreakEventData.speState == 4 && target != null)
 					{
-						sceneObjCtrl2.OnSwitchFloat();
+						target.OnSwitchFloat();
 					}
-					if (floatBreakEventData.speState == 2 && sceneObjCtrl2 != null)
+					if (floatBreakEventData.speState == 2 && target != null)
 					{
-						sceneObjCtrl2.OnSwitchHitFly();
+						target.OnSwitchHitFly();
 					}
-					if (floatBreakEventData.speState == 5 && sceneObjCtrl2 != null)
+					if (floatBreakEventData.speState == 5 && target != null)
 					{
-						sceneObjCtrl2.OnSwitchBigFloat();
+						target.OnSwitchBigFloat();
 					}
-					if (floatBreakEventData.speState == 6 && sceneObjCtrl2 != null)
+					if (floatBreakEventData.speState == 6 && target != null)
 					{
-						sceneObjCtrl2.OnSwitchHitDown();
+						target.OnSwitchHitDown();
 					}
 					if (floatBreakEventData.speState == 7 || floatBreakEventData.speState == 8)
 					{
-						if (sceneObjCtrl2 != null)
+						if (target != null)
 						{
-							sceneObjCtrl2.OnSwitchDown();
+							target.OnSwitchDown();
 						}
 					}
 					// The hit effect still plays when the target is null, as long as the source
 					// actor exists.
-					if (model != null && sceneObjCtrl3 != null)
+					if (model != null && source != null)
 					{
-						this.m_ViewSkillManager.OnHitEffect(model, sceneObjCtrl2, sceneObjCtrl3);
+						this.m_ViewSkillManager.OnHitEffect(model, target, source);
 					}
 				}
 				for (int l = 0; l < battleOneCastEventData.Exports.loadProjects.Count; l++)
@@ -1702,122 +1691,122 @@ namespace Battle
 				for (int n = 0; n < battleOneCastEventData.Exports.hps.Count; n++)
 				{
 					HpExportEventData hpExportEventData = battleOneCastEventData.Exports.hps[n];
-					ViewActor sceneObjCtrl4 = this.GetSceneObjCtrl(hpExportEventData.targetHeroGUID);
-					if (sceneObjCtrl4 != null)
+					ViewActor target = this.GetSceneObjCtrl(hpExportEventData.targetHeroGUID);
+					if (target != null)
 					{
-						sceneObjCtrl4.SetHp(hpExportEventData.hpDelta);
-						this.ExprotChangeHpStateTips(hpExportEventData, sceneObjCtrl4);
-						if (sceneObjCtrl4.onHpChanged != null)
+						target.SetHp(hpExportEventData.hpDelta);
+						this.ExprotChangeHpStateTips(hpExportEventData, target);
+						if (target.onHpChanged != null)
 						{
-							sceneObjCtrl4.onHpChanged();
+							target.onHpChanged();
 						}
 					}
 				}
-				for (int num = 0; num < battleOneCastEventData.Exports.mps.Count; num++)
+				for (int j = 0; j < battleOneCastEventData.Exports.mps.Count; j++)
 				{
-					MpExportEventData mpExportEventData = battleOneCastEventData.Exports.mps[num];
-					ViewActor sceneObjCtrl5 = this.GetSceneObjCtrl(mpExportEventData.targetHeroGUID);
+					MpExportEventData mpExportEventData = battleOneCastEventData.Exports.mps[j];
+					ViewActor target = this.GetSceneObjCtrl(mpExportEventData.targetHeroGUID);
 					// MP and anger text appear only for gains above 0.
-					if (sceneObjCtrl5 != null && mpExportEventData.mpDelta > 0)
+					if (target != null && mpExportEventData.mpDelta > 0)
 					{
 						WordsTips wordsTips = new WordsTips();
-						ViewActor sceneObjCtrl6 = this.GetSceneObjCtrl(mpExportEventData.sourceHeroGUID);
-						wordsTips.sourceactor = sceneObjCtrl6;
-						wordsTips.actor = sceneObjCtrl5;
+						ViewActor source = this.GetSceneObjCtrl(mpExportEventData.sourceHeroGUID);
+						wordsTips.sourceactor = source;
+						wordsTips.actor = target;
 						wordsTips.wordsType = wordsType.MP;
 						wordsTips.numVal = mpExportEventData.mpDelta;
 						SceneEventManager.SendEvent(wordsTips);
 					}
 				}
-				for (int num2 = 0; num2 < battleOneCastEventData.Exports.angers.Count; num2++)
+				for (int j = 0; j < battleOneCastEventData.Exports.angers.Count; j++)
 				{
-					AngerExportEventData angerExportEventData = battleOneCastEventData.Exports.angers[num2];
-					ViewActor sceneObjCtrl7 = this.GetSceneObjCtrl(angerExportEventData.targetHeroGUID);
-					if (sceneObjCtrl7 != null && angerExportEventData.angerDelta > 0)
+					AngerExportEventData angerExportEventData = battleOneCastEventData.Exports.angers[j];
+					ViewActor target = this.GetSceneObjCtrl(angerExportEventData.targetHeroGUID);
+					if (target != null && angerExportEventData.angerDelta > 0)
 					{
-						WordsTips wordsTips2 = new WordsTips();
-						wordsTips2.actor = sceneObjCtrl7;
-						wordsTips2.wordsType = wordsType.ANGER;
-						wordsTips2.numVal = angerExportEventData.angerDelta;
-						SceneEventManager.SendEvent(wordsTips2);
+						WordsTips wordsTips = new WordsTips();
+						wordsTips.actor = target;
+						wordsTips.wordsType = wordsType.ANGER;
+						wordsTips.numVal = angerExportEventData.angerDelta;
+						SceneEventManager.SendEvent(wordsTips);
 					}
 				}
-				for (int num3 = 0; num3 < battleOneCastEventData.Exports.loadBuffs.Count; num3++)
+				for (int j = 0; j < battleOneCastEventData.Exports.loadBuffs.Count; j++)
 				{
-					InstBuffData instBuffData = battleOneCastEventData.Exports.loadBuffs[num3];
-					ViewActor sceneObjCtrl8 = this.GetSceneObjCtrl(instBuffData.targetUid);
-					ViewActor sceneObjCtrl9 = this.GetSceneObjCtrl(instBuffData.sourceUid);
-					if (sceneObjCtrl8 != null)
+					InstBuffData instBuffData = battleOneCastEventData.Exports.loadBuffs[j];
+					ViewActor target = this.GetSceneObjCtrl(instBuffData.targetUid);
+					ViewActor source = this.GetSceneObjCtrl(instBuffData.sourceUid);
+					if (target != null)
 					{
-						this.CreateBuff(instBuffData, sceneObjCtrl9, sceneObjCtrl8);
+						this.CreateBuff(instBuffData, source, target);
 					}
 				}
-				for (int num4 = 0; num4 < battleOneCastEventData.Exports.unloadBuffs.Count; num4++)
+				for (int j = 0; j < battleOneCastEventData.Exports.unloadBuffs.Count; j++)
 				{
-					long buffId = battleOneCastEventData.Exports.unloadBuffs[num4];
+					long buffId = battleOneCastEventData.Exports.unloadBuffs[j];
 					this.UnloadBuff(buffId);
 				}
-				for (int num5 = 0; num5 < battleOneCastEventData.Exports.buffFactor.Count; num5++)
+				for (int j = 0; j < battleOneCastEventData.Exports.buffFactor.Count; j++)
 				{
-					BuffFacor buffFacor = battleOneCastEventData.Exports.buffFactor[num5];
-					ViewActor sceneObjCtrl10 = this.GetSceneObjCtrl(buffFacor.targetHeroGUID);
-					if (sceneObjCtrl10 != null)
+					BuffFacor buffFacor = battleOneCastEventData.Exports.buffFactor[j];
+					ViewActor target = this.GetSceneObjCtrl(buffFacor.targetHeroGUID);
+					if (target != null)
 					{
-						this.ExprotBuffFacor(buffFacor, sceneObjCtrl10);
+						this.ExprotBuffFacor(buffFacor, target);
 					}
 				}
-				for (int num6 = 0; num6 < battleOneCastEventData.Exports.unBuffFactor.Count; num6++)
+				for (int j = 0; j < battleOneCastEventData.Exports.unBuffFactor.Count; j++)
 				{
-					BuffFacor buffFacor2 = battleOneCastEventData.Exports.unBuffFactor[num6];
-					ViewActor sceneObjCtrl11 = this.GetSceneObjCtrl(buffFacor2.targetHeroGUID);
-					if (sceneObjCtrl11 != null)
+					BuffFacor buffFacor = battleOneCastEventData.Exports.unBuffFactor[j];
+					ViewActor target = this.GetSceneObjCtrl(buffFacor.targetHeroGUID);
+					if (target != null)
 					{
-						this.UnExprotBuffFacor(buffFacor2, sceneObjCtrl11);
+						this.UnExprotBuffFacor(buffFacor, target);
 					}
 				}
-				for (int num7 = 0; num7 < battleOneCastEventData.Exports.summonHeros.Count; num7++)
+				for (int j = 0; j < battleOneCastEventData.Exports.summonHeros.Count; j++)
 				{
-					Battle.Engine.EngineHero engineHero = battleOneCastEventData.Exports.summonHeros[num7];
-					ViewActor viewActor = this.AddRemoteCharactor(engineHero, true);
+					Battle.Engine.EngineHero engineHero = battleOneCastEventData.Exports.summonHeros[j];
+					this.AddRemoteCharactor(engineHero, true);
 				}
-				for (int num8 = 0; num8 < battleOneCastEventData.Exports.unSummonHeroGUIDs.Count; num8++)
+				for (int j = 0; j < battleOneCastEventData.Exports.unSummonHeroGUIDs.Count; j++)
 				{
-					long guid = battleOneCastEventData.Exports.unSummonHeroGUIDs[num8];
+					long guid = battleOneCastEventData.Exports.unSummonHeroGUIDs[j];
 					this.DeleteRemoteCharactor(guid);
 				}
 				// The shield-break and guard loops skip guids that have no actor from
 				// GetSceneObjCtrl.
-				for (int num9 = 0; num9 < battleOneCastEventData.Exports.shieldWeaponBreakHeroGUIDs.Count; num9++)
+				for (int j = 0; j < battleOneCastEventData.Exports.shieldWeaponBreakHeroGUIDs.Count; j++)
 				{
-					long guid2 = battleOneCastEventData.Exports.shieldWeaponBreakHeroGUIDs[num9];
-					ViewActor sceneObjCtrl12 = this.GetSceneObjCtrl(guid2);
-					if (sceneObjCtrl12 == null)
+					long guid = battleOneCastEventData.Exports.shieldWeaponBreakHeroGUIDs[j];
+					ViewActor target = this.GetSceneObjCtrl(guid);
+					if (target == null)
 					{
 						continue;
 					}
 					ViewActor.PlayAnimOnIdle playAnimOnIdle = default(ViewActor.PlayAnimOnIdle);
 					playAnimOnIdle.aniName = "break";
 					playAnimOnIdle.wrapMode = ViewActor.PlayAnimOnIdle.WrapMode.Once;
-					sceneObjCtrl12.playAnimOnIdle = playAnimOnIdle;
-					sceneObjCtrl12.OnSwitchPlayAni();
+					target.playAnimOnIdle = playAnimOnIdle;
+					target.OnSwitchPlayAni();
 				}
-				for (int num10 = 0; num10 < battleOneCastEventData.Exports.shieldGuardHeroGUIDS.Count; num10++)
+				for (int j = 0; j < battleOneCastEventData.Exports.shieldGuardHeroGUIDS.Count; j++)
 				{
-					long guid3 = battleOneCastEventData.Exports.shieldGuardHeroGUIDS[num10];
-					ViewActor sceneObjCtrl13 = this.GetSceneObjCtrl(guid3);
-					if (sceneObjCtrl13 != null)
+					long guid = battleOneCastEventData.Exports.shieldGuardHeroGUIDS[j];
+					ViewActor target = this.GetSceneObjCtrl(guid);
+					if (target != null)
 					{
-						sceneObjCtrl13.OnSwitchGuard();
+						target.OnSwitchGuard();
 					}
 				}
-				for (int num11 = 0; num11 < battleOneCastEventData.Exports.deadHeroGUIDS.Count; num11++)
+				for (int j = 0; j < battleOneCastEventData.Exports.deadHeroGUIDS.Count; j++)
 				{
-					long guid4 = battleOneCastEventData.Exports.deadHeroGUIDS[num11];
-					ViewActor sceneObjCtrl14 = this.GetSceneObjCtrl(guid4);
-					if (sceneObjCtrl14 != null)
+					long guid = battleOneCastEventData.Exports.deadHeroGUIDS[j];
+					ViewActor target = this.GetSceneObjCtrl(guid);
+					if (target != null)
 					{
-						sceneObjCtrl14.battleOnCastData = battleOneCastEventData;
-						sceneObjCtrl14.OnSwitchDead();
+						target.battleOnCastData = battleOneCastEventData;
+						target.OnSwitchDead();
 					}
 				}
 				// onHeroDead gets the raw list once per cast, including guids that have no view
@@ -1828,14 +1817,14 @@ namespace Battle
 				}
 				// A fake death plays the death state but is flagged so it is handled as an
 				// invincible death.
-				for (int num12 = 0; num12 < battleOneCastEventData.Exports.invicibleDeadHeroGUIDS.Count; num12++)
+				for (int j = 0; j < battleOneCastEventData.Exports.invicibleDeadHeroGUIDS.Count; j++)
 				{
-					long guid5 = battleOneCastEventData.Exports.invicibleDeadHeroGUIDS[num12];
-					ViewActor sceneObjCtrl15 = this.GetSceneObjCtrl(guid5);
-					if (sceneObjCtrl15 != null)
+					long guid = battleOneCastEventData.Exports.invicibleDeadHeroGUIDS[j];
+					ViewActor target = this.GetSceneObjCtrl(guid);
+					if (target != null)
 					{
-						sceneObjCtrl15.IsInvicibleDead = true;
-						sceneObjCtrl15.OnSwitchDead();
+						target.IsInvicibleDead = true;
+						target.OnSwitchDead();
 					}
 				}
 			}
@@ -1863,30 +1852,30 @@ namespace Battle
 						PB.HpExportData hpExportData = data.attributeDataExports.hpDatas[i];
 						if (hpExportData != null)
 						{
-							Battle.Engine.EnginePlayer playerByGuid = this.sceneManager.m_battleEngine.GetPlayerByGuid(hpExportData.targetGUID);
-							if (playerByGuid != null)
+							Battle.Engine.EnginePlayer targetPlayer = this.sceneManager.m_battleEngine.GetPlayerByGuid(hpExportData.targetGUID);
+							if (targetPlayer != null)
 							{
-								if (playerByGuid.heros.Count >= 1)
+								if (targetPlayer.heros.Count >= 1)
 								{
 									// The main-role-attacked event is sent before the actor
 									// lookup, so it fires even if the main hero's actor is
 									// missing.
-									if (playerByGuid.heros[0].guid == this.MainHeroGUID && SceneManager.Instance.battleType == DictBattleTypeEnum.MMO)
+									if (targetPlayer.heros[0].guid == this.MainHeroGUID && SceneManager.Instance.battleType == DictBattleTypeEnum.MMO)
 									{
 										SceneEventManager.SendEvent(new SceneEvent(SceneEvent.Type.SEvt_MMO_MainRole_Be_Attack));
 									}
-									ViewActor sceneObjCtrl = this.GetSceneObjCtrl(playerByGuid.heros[0].guid);
-									if (!(sceneObjCtrl == null))
+									ViewActor target = this.GetSceneObjCtrl(targetPlayer.heros[0].guid);
+									if (!(target == null))
 									{
 										ViewActor sourceActor = null;
-										Battle.Engine.EnginePlayer playerByGuid2 = this.sceneManager.m_battleEngine.GetPlayerByGuid(hpExportData.sourceGUID);
-										if (playerByGuid2 != null && playerByGuid2.heros.Count > 0)
+										Battle.Engine.EnginePlayer sourcePlayer = this.sceneManager.m_battleEngine.GetPlayerByGuid(hpExportData.sourceGUID);
+										if (sourcePlayer != null && sourcePlayer.heros.Count > 0)
 										{
-											sourceActor = this.GetSceneObjCtrl(playerByGuid2.heros[0].guid);
+											sourceActor = this.GetSceneObjCtrl(sourcePlayer.heros[0].guid);
 										}
-										sceneObjCtrl.SetHp(hpExportData.hpDelta);
-										HpExportEventData ectd = new HpExportEventData(hpExportData, sceneObjCtrl, sourceActor);
-										this.ExprotChangeHpStateTips(ectd, sceneObjCtrl);
+										target.SetHp(hpExportData.hpDelta);
+										HpExportEventData ectd = new HpExportEventData(hpExportData, target, sourceActor);
+										this.ExprotChangeHpStateTips(ectd, target);
 									}
 								}
 							}
@@ -1900,18 +1889,18 @@ namespace Battle
 						PB.MpExportData mpExportData = data.attributeDataExports.mpDatas[j];
 						if (mpExportData != null)
 						{
-							Battle.Engine.EnginePlayer playerByGuid3 = this.sceneManager.m_battleEngine.GetPlayerByGuid(mpExportData.targetGUID);
-							if (playerByGuid3 != null)
+							Battle.Engine.EnginePlayer targetPlayer = this.sceneManager.m_battleEngine.GetPlayerByGuid(mpExportData.targetGUID);
+							if (targetPlayer != null)
 							{
-								if (playerByGuid3.heros.Count >= 1)
+								if (targetPlayer.heros.Count >= 1)
 								{
-									ViewActor sceneObjCtrl2 = this.GetSceneObjCtrl(playerByGuid3.heros[0].guid);
-									if (!(sceneObjCtrl2 == null))
+									ViewActor target = this.GetSceneObjCtrl(targetPlayer.heros[0].guid);
+									if (!(target == null))
 									{
 										if (mpExportData.mpDelta > 0 && mpExportData.infType != PB.InfSpecialType.MpRecover)
 										{
 											WordsTips wordsTips = new WordsTips();
-											wordsTips.actor = sceneObjCtrl2;
+											wordsTips.actor = target;
 											wordsTips.wordsType = wordsType.MP;
 											wordsTips.numVal = mpExportData.mpDelta;
 											SceneEventManager.SendEvent(wordsTips);
@@ -1929,21 +1918,21 @@ namespace Battle
 						PB.AngerExportData angerExportData = data.attributeDataExports.angerDatas[k];
 						if (angerExportData != null)
 						{
-							Battle.Engine.EnginePlayer playerByGuid4 = this.sceneManager.m_battleEngine.GetPlayerByGuid(angerExportData.targetGUID);
-							if (playerByGuid4 != null)
+							Battle.Engine.EnginePlayer targetPlayer = this.sceneManager.m_battleEngine.GetPlayerByGuid(angerExportData.targetGUID);
+							if (targetPlayer != null)
 							{
-								if (playerByGuid4.heros.Count >= 1)
+								if (targetPlayer.heros.Count >= 1)
 								{
-									ViewActor sceneObjCtrl3 = this.GetSceneObjCtrl(playerByGuid4.heros[0].guid);
-									if (!(sceneObjCtrl3 == null))
+									ViewActor target = this.GetSceneObjCtrl(targetPlayer.heros[0].guid);
+									if (!(target == null))
 									{
 										if (angerExportData.angerDelta > 0)
 										{
-											WordsTips wordsTips2 = new WordsTips();
-											wordsTips2.actor = sceneObjCtrl3;
-											wordsTips2.wordsType = wordsType.ANGER;
-											wordsTips2.numVal = angerExportData.angerDelta;
-											SceneEventManager.SendEvent(wordsTips2);
+											WordsTips wordsTips = new WordsTips();
+											wordsTips.actor = target;
+											wordsTips.wordsType = wordsType.ANGER;
+											wordsTips.numVal = angerExportData.angerDelta;
+											SceneEventManager.SendEvent(wordsTips);
 										}
 									}
 								}
@@ -1958,78 +1947,78 @@ namespace Battle
 						PB.FloatBreakData floatBreakData = data.attributeDataExports.floatBreakDatas[l];
 						if (floatBreakData != null)
 						{
-							Battle.Engine.EnginePlayer playerByGuid5 = this.sceneManager.m_battleEngine.GetPlayerByGuid(floatBreakData.sourceGUID);
-							if (playerByGuid5 != null)
+							Battle.Engine.EnginePlayer sourcePlayer = this.sceneManager.m_battleEngine.GetPlayerByGuid(floatBreakData.sourceGUID);
+							if (sourcePlayer != null)
 							{
-								if (playerByGuid5.heros.Count >= 1)
+								if (sourcePlayer.heros.Count >= 1)
 								{
-									Battle.Engine.EnginePlayer playerByGuid6 = this.sceneManager.m_battleEngine.GetPlayerByGuid(floatBreakData.targetGUID);
-									if (playerByGuid6 != null)
+									Battle.Engine.EnginePlayer targetPlayer = this.sceneManager.m_battleEngine.GetPlayerByGuid(floatBreakData.targetGUID);
+									if (targetPlayer != null)
 									{
-										if (playerByGuid6.heros.Count >= 1)
+										if (targetPlayer.heros.Count >= 1)
 										{
-											ViewActor sceneObjCtrl4 = this.GetSceneObjCtrl(playerByGuid6.heros[0].guid);
-											ViewActor sceneObjCtrl5 = this.GetSceneObjCtrl(playerByGuid5.heros[0].guid);
-											if (!(sceneObjCtrl4 == null))
+											ViewActor target = this.GetSceneObjCtrl(targetPlayer.heros[0].guid);
+											ViewActor source = this.GetSceneObjCtrl(sourcePlayer.heros[0].guid);
+											if (!(target == null))
 											{
 												// Targets in the ATTACKING state ignore hit
 												// reactions here, so an incoming hit does not cut
 												// off their own skill animation.
-												if (sceneObjCtrl4.actorAI.GetCurrentStateType() != ActorState.ATTACKING)
+												if (target.actorAI.GetCurrentStateType() != ActorState.ATTACKING)
 												{
 													FloatBreakEventData floatBreakEventData = new FloatBreakEventData(floatBreakData);
-													sceneObjCtrl4.battleOnCastData = new BattleOneCastEventData(data);
-													sceneObjCtrl4.attackStateEventData = floatBreakEventData;
-													if (floatBreakData.speState == PB.SpeState.NONE && sceneObjCtrl4 != null)
+													target.battleOnCastData = new BattleOneCastEventData(data);
+													target.attackStateEventData = floatBreakEventData;
+													if (floatBreakData.speState == PB.SpeState.NONE && target != null)
 													{
-														sceneObjCtrl4.OnSwitchNoneControllerHit();
+														target.OnSwitchNoneControllerHit();
 														// For a control-free hit on the idle local player,
 														// an extra one-shot hit animation is played. It
 														// defaults to "hit_1", the table can override it,
 														// and it is not restarted if already playing.
-														if (sceneObjCtrl4.isLocalPlayer && sceneObjCtrl4.actorAI.GetCurrentStateType() == ActorState.IDLE)
+														if (target.isLocalPlayer && target.actorAI.GetCurrentStateType() == ActorState.IDLE)
 														{
-															string text = "hit_1";
+															string hitAniName = "hit_1";
 															if (!string.IsNullOrEmpty(floatBreakEventData.hitAniRes))
 															{
-																text = floatBreakEventData.hitAniRes;
+																hitAniName = floatBreakEventData.hitAniRes;
 															}
-															if (!sceneObjCtrl4.actorModel.IsPlaying(text))
+															if (!target.actorModel.IsPlaying(hitAniName))
 															{
-																sceneObjCtrl4.actorModel.Play(text, WrapMode.Once, true, 0f);
+																target.actorModel.Play(hitAniName, WrapMode.Once, true, 0f);
 															}
 														}
 													}
-													if (floatBreakData.speState == PB.SpeState.NORMAL && sceneObjCtrl4 != null)
+													if (floatBreakData.speState == PB.SpeState.NORMAL && target != null)
 													{
-														sceneObjCtrl4.OnSwitchHit();
+														target.OnSwitchHit();
 													}
-													if (floatBreakEventData.speState == 4 && sceneObjCtrl4 != null)
+													if (floatBreakEventData.speState == 4 && target != null)
 													{
-														sceneObjCtrl4.OnSwitchFloat();
+														target.OnSwitchFloat();
 													}
-													if (floatBreakEventData.speState == 2 && sceneObjCtrl4 != null)
+													if (floatBreakEventData.speState == 2 && target != null)
 													{
-														sceneObjCtrl4.OnSwitchHitFly();
+														target.OnSwitchHitFly();
 													}
-													if (floatBreakEventData.speState == 5 && sceneObjCtrl4 != null)
+													if (floatBreakEventData.speState == 5 && target != null)
 													{
-														sceneObjCtrl4.OnSwitchBigFloat();
+														target.OnSwitchBigFloat();
 													}
-													if (floatBreakEventData.speState == 6 && sceneObjCtrl4 != null)
+													if (floatBreakEventData.speState == 6 && target != null)
 													{
-														sceneObjCtrl4.OnSwitchHitDown();
+														target.OnSwitchHitDown();
 													}
 													if (floatBreakEventData.speState == 7 || floatBreakEventData.speState == 8)
 													{
-														if (sceneObjCtrl4 != null)
+														if (target != null)
 														{
-															sceneObjCtrl4.OnSwitchDown();
+															target.OnSwitchDown();
 														}
 													}
-													if (model != null && sceneObjCtrl5 != null)
+													if (model != null && source != null)
 													{
-														this.m_ViewSkillManager.OnHitEffect(model, sceneObjCtrl4, sceneObjCtrl5);
+														this.m_ViewSkillManager.OnHitEffect(model, target, source);
 													}
 												}
 											}
@@ -2047,28 +2036,28 @@ namespace Battle
 						PB.BuffData buffData = data.attributeDataExports.loadBuffDatas[m];
 						if (buffData != null)
 						{
-							Battle.Engine.EnginePlayer playerByGuid7 = this.sceneManager.m_battleEngine.GetPlayerByGuid(buffData.targetUid);
-							if (playerByGuid7 != null)
+							Battle.Engine.EnginePlayer targetPlayer = this.sceneManager.m_battleEngine.GetPlayerByGuid(buffData.targetUid);
+							if (targetPlayer != null)
 							{
-								if (playerByGuid7.heros.Count >= 1)
+								if (targetPlayer.heros.Count >= 1)
 								{
 									InstBuffData instBuffData = new InstBuffData(buffData);
-									ViewActor sceneObjCtrl6 = this.GetSceneObjCtrl(playerByGuid7.heros[0].guid);
-									if (!(sceneObjCtrl6 == null))
+									ViewActor target = this.GetSceneObjCtrl(targetPlayer.heros[0].guid);
+									if (!(target == null))
 									{
-										Battle.Engine.EnginePlayer playerByGuid8 = this.sceneManager.m_battleEngine.GetPlayerByGuid(buffData.sourceUid);
-										if (playerByGuid8 != null)
+										Battle.Engine.EnginePlayer sourcePlayer = this.sceneManager.m_battleEngine.GetPlayerByGuid(buffData.sourceUid);
+										if (sourcePlayer != null)
 										{
-											ViewActor sourceActor2 = null;
-											if (playerByGuid8.heros != null && playerByGuid8.heros.Count > 0)
+											ViewActor sourceActor = null;
+											if (sourcePlayer.heros != null && sourcePlayer.heros.Count > 0)
 											{
-												sourceActor2 = this.GetSceneObjCtrl(playerByGuid8.heros[0].guid);
+												sourceActor = this.GetSceneObjCtrl(sourcePlayer.heros[0].guid);
 											}
 											// Unlike the local path, the MMO path requires a
 											// resolved source actor before it creates a buff.
-											if (sourceActor2 != null)
+											if (sourceActor != null)
 											{
-												this.CreateBuff(instBuffData, sourceActor2, sceneObjCtrl6);
+												this.CreateBuff(instBuffData, sourceActor, target);
 											}
 										}
 									}
@@ -2087,21 +2076,21 @@ namespace Battle
 				}
 				if (data.attributeDataExports.loadBuffFacors != null)
 				{
-					for (int num = 0; num < data.attributeDataExports.loadBuffFacors.Count; num++)
+					for (int i = 0; i < data.attributeDataExports.loadBuffFacors.Count; i++)
 					{
-						PB.BuffFacorData buffFacorData = data.attributeDataExports.loadBuffFacors[num];
+						PB.BuffFacorData buffFacorData = data.attributeDataExports.loadBuffFacors[i];
 						if (buffFacorData != null)
 						{
-							Battle.Engine.EnginePlayer playerByGuid9 = this.sceneManager.m_battleEngine.GetPlayerByGuid(buffFacorData.targetGUID);
-							if (playerByGuid9 != null)
+							Battle.Engine.EnginePlayer targetPlayer = this.sceneManager.m_battleEngine.GetPlayerByGuid(buffFacorData.targetGUID);
+							if (targetPlayer != null)
 							{
-								if (playerByGuid9.heros.Count >= 1)
+								if (targetPlayer.heros.Count >= 1)
 								{
-									ViewActor sceneObjCtrl7 = this.GetSceneObjCtrl(playerByGuid9.heros[0].guid);
-									if (!(sceneObjCtrl7 == null))
+									ViewActor target = this.GetSceneObjCtrl(targetPlayer.heros[0].guid);
+									if (!(target == null))
 									{
 										BuffFacor buffFacor = new BuffFacor(buffFacorData);
-										this.ExprotBuffFacor(buffFacor, sceneObjCtrl7);
+										this.ExprotBuffFacor(buffFacor, target);
 									}
 								}
 							}
@@ -2110,21 +2099,21 @@ namespace Battle
 				}
 				if (data.attributeDataExports.unBuffFacors != null)
 				{
-					for (int num2 = 0; num2 < data.attributeDataExports.unBuffFacors.Count; num2++)
+					for (int i = 0; i < data.attributeDataExports.unBuffFacors.Count; i++)
 					{
-						PB.BuffFacorData buffFacorData2 = data.attributeDataExports.unBuffFacors[num2];
-						if (buffFacorData2 != null)
+						PB.BuffFacorData buffFacorData = data.attributeDataExports.unBuffFacors[i];
+						if (buffFacorData != null)
 						{
-							Battle.Engine.EnginePlayer playerByGuid10 = this.sceneManager.m_battleEngine.GetPlayerByGuid(buffFacorData2.targetGUID);
-							if (playerByGuid10 != null)
+							Battle.Engine.EnginePlayer targetPlayer = this.sceneManager.m_battleEngine.GetPlayerByGuid(buffFacorData.targetGUID);
+							if (targetPlayer != null)
 							{
-								if (playerByGuid10.heros.Count >= 1)
+								if (targetPlayer.heros.Count >= 1)
 								{
-									ViewActor sceneObjCtrl8 = this.GetSceneObjCtrl(playerByGuid10.heros[0].guid);
-									if (!(sceneObjCtrl8 == null))
+									ViewActor target = this.GetSceneObjCtrl(targetPlayer.heros[0].guid);
+									if (!(target == null))
 									{
-										BuffFacor buffFacor2 = new BuffFacor(buffFacorData2);
-										this.UnExprotBuffFacor(buffFacor2, sceneObjCtrl8);
+										BuffFacor buffFacor = new BuffFacor(buffFacorData);
+										this.UnExprotBuffFacor(buffFacor, target);
 									}
 								}
 							}
@@ -2133,30 +2122,30 @@ namespace Battle
 				}
 				if (data.attributeDataExports.deads != null)
 				{
-					for (int num3 = 0; num3 < data.attributeDataExports.deads.Count; num3++)
+					for (int i = 0; i < data.attributeDataExports.deads.Count; i++)
 					{
-						PB.DeadExportData deadExportData = data.attributeDataExports.deads[num3];
+						PB.DeadExportData deadExportData = data.attributeDataExports.deads[i];
 						if (deadExportData != null)
 						{
-							Battle.Engine.EnginePlayer playerByGuid11 = this.sceneManager.m_battleEngine.GetPlayerByGuid(deadExportData.deadGUID);
-							if (playerByGuid11 != null)
+							Battle.Engine.EnginePlayer deadPlayer = this.sceneManager.m_battleEngine.GetPlayerByGuid(deadExportData.deadGUID);
+							if (deadPlayer != null)
 							{
 								// Deaths resolve through mainHero rather than heros[0].
-								if (playerByGuid11.mainHero != null)
+								if (deadPlayer.mainHero != null)
 								{
-									ViewActor sceneObjCtrl9 = this.GetSceneObjCtrl(playerByGuid11.mainHero.guid);
-									if (!(sceneObjCtrl9 == null))
+									ViewActor target = this.GetSceneObjCtrl(deadPlayer.mainHero.guid);
+									if (!(target == null))
 									{
 										if (deadExportData.fakeDead)
 										{
-											sceneObjCtrl9.IsInvicibleDead = true;
-											sceneObjCtrl9.OnSwitchDead();
+											target.IsInvicibleDead = true;
+											target.OnSwitchDead();
 										}
 										else
 										{
-											sceneObjCtrl9.deadExportData = new DeadExportData(deadExportData);
-											sceneObjCtrl9.OnSwitchDead();
-											this.viewBattleTypeInterface.OnDead(sceneObjCtrl9);
+											target.deadExportData = new DeadExportData(deadExportData);
+											target.OnSwitchDead();
+											this.viewBattleTypeInterface.OnDead(target);
 										}
 									}
 								}
@@ -2181,11 +2170,11 @@ namespace Battle
 					for (int j = 0; remoteAttributeEventData.loadBuffs != null && j < remoteAttributeEventData.loadBuffs.Count; j++)
 					{
 						InstBuffData instBuffData = remoteAttributeEventData.loadBuffs[j];
-						ViewActor sceneObjCtrl = this.GetSceneObjCtrl(instBuffData.targetUid);
-						ViewActor sceneObjCtrl2 = this.GetSceneObjCtrl(instBuffData.sourceUid);
-						if (sceneObjCtrl != null)
+						ViewActor target = this.GetSceneObjCtrl(instBuffData.targetUid);
+						ViewActor source = this.GetSceneObjCtrl(instBuffData.sourceUid);
+						if (target != null)
 						{
-							this.CreateBuff(instBuffData, sceneObjCtrl2, sceneObjCtrl);
+							this.CreateBuff(instBuffData, source, target);
 						}
 					}
 					for (int k = 0; remoteAttributeEventData.unloadBuffs != null && k < remoteAttributeEventData.unloadBuffs.Count; k++)
@@ -2236,31 +2225,31 @@ namespace Battle
 		public string GetEnemyName()
 		{
 			string result = string.Empty;
-			Battle.Engine.EnginePlayer playerByGuid = SceneManager.Instance.m_battleEngine.GetPlayerByGuid(NetManager.Instance.playerID);
-			ViewActor viewActor = null;
-			if (playerByGuid != null)
+			Battle.Engine.EnginePlayer mainPlayer = SceneManager.Instance.m_battleEngine.GetPlayerByGuid(NetManager.Instance.playerID);
+			ViewActor mainActor = null;
+			if (mainPlayer != null)
 			{
-				viewActor = SceneManager.Instance.m_battleView.GetSceneObjCtrl(playerByGuid.mainHero.guid);
+				mainActor = SceneManager.Instance.m_battleView.GetSceneObjCtrl(mainPlayer.mainHero.guid);
 			}
 			// Returns the killer's name: the player name for a player killer, the table name for a
 			// monster or NPC killer, and an empty string otherwise.
-			if (null != viewActor && viewActor.deadExportData != null)
+			if (null != mainActor && mainActor.deadExportData != null)
 			{
-				Battle.Engine.EnginePlayer playerByGuid2 = SceneManager.Instance.m_battleEngine.GetPlayerByGuid(viewActor.deadExportData.sourceHeroGUID);
-				if (playerByGuid2 != null)
+				Battle.Engine.EnginePlayer killerPlayer = SceneManager.Instance.m_battleEngine.GetPlayerByGuid(mainActor.deadExportData.sourceHeroGUID);
+				if (killerPlayer != null)
 				{
-					ViewActor viewActor2 = SceneManager.Instance.m_battleView.GetSceneObjCtrl(playerByGuid2.mainHero.guid);
-					if (viewActor2 == null)
+					ViewActor killerActor = SceneManager.Instance.m_battleView.GetSceneObjCtrl(killerPlayer.mainHero.guid);
+					if (killerActor == null)
 					{
 						return result;
 					}
-					else if (viewActor2 != null && viewActor2.isPlayer)
+					else if (killerActor != null && killerActor.isPlayer)
 					{
-						result = playerByGuid2.playerName;
+						result = killerPlayer.playerName;
 					}
-					else if (viewActor2.instHeroData != null && (viewActor2.instHeroData.objType == ObjType.MONSTER || viewActor2.instHeroData.objType == ObjType.NPC))
+					else if (killerActor.instHeroData != null && (killerActor.instHeroData.objType == ObjType.MONSTER || killerActor.instHeroData.objType == ObjType.NPC))
 					{
-						result = playerByGuid2.mainHero.modelData.name;
+						result = killerPlayer.mainHero.modelData.name;
 					}
 				}
 			}
@@ -2285,41 +2274,41 @@ namespace Battle
 		/// </summary>
 		public GameObject AddHitEffect(string name, Transform transform, ViewActor viewActor = null, BattleOneCastEventData castData = null)
 		{
-			string text = string.Empty;
-			text = "Effect/" + name;
-			GameObject gameObjectDirect = GameObjectPoolManager.Instance.GetGameObjectDirect(text, true);
-			if (gameObjectDirect == null)
+			string effectPath = string.Empty;
+			effectPath = "Effect/" + name;
+			GameObject effectObj = GameObjectPoolManager.Instance.GetGameObjectDirect(effectPath, true);
+			if (effectObj == null)
 			{
 				return null;
 			}
 			if (transform != null)
 			{
-				gameObjectDirect.transform.parent = transform;
+				effectObj.transform.parent = transform;
 			}
 			else
 			{
-				gameObjectDirect.transform.parent = this.noneMountObjAnchor.transform;
+				effectObj.transform.parent = this.noneMountObjAnchor.transform;
 			}
-			gameObjectDirect.transform.localPosition = Vector3.zero;
-			gameObjectDirect.transform.localRotation = Quaternion.identity;
+			effectObj.transform.localPosition = Vector3.zero;
+			effectObj.transform.localRotation = Quaternion.identity;
 			if (transform == null)
 			{
 				if (viewActor != null)
 				{
-					gameObjectDirect.transform.localPosition = viewActor.LocalPosition;
+					effectObj.transform.localPosition = viewActor.LocalPosition;
 				}
 				if (castData != null)
 				{
-					gameObjectDirect.transform.forward = castData.effectForward;
-					gameObjectDirect.transform.localPosition = castData.effectPos;
+					effectObj.transform.forward = castData.effectForward;
+					effectObj.transform.localPosition = castData.effectPos;
 				}
 			}
-			gameObjectDirect.transform.localScale = Vector3.one;
+			effectObj.transform.localScale = Vector3.one;
 			// Toggling active off and on restarts a pooled object, so its particle systems play
 			// again from the start.
-			gameObjectDirect.SetActive(false);
-			gameObjectDirect.SetActive(true);
-			return gameObjectDirect;
+			effectObj.SetActive(false);
+			effectObj.SetActive(true);
+			return effectObj;
 		}
 
 		/// <summary>
@@ -2347,8 +2336,7 @@ namespace Battle
 		{
 			if (this.m_delayTime)
 			{
-				float realtimeSinceStartup = Time.realtimeSinceStartup;
-				if (realtimeSinceStartup - this.m_delayCurTime > this.m_stopFrameDelayTime)
+				if (Time.realtimeSinceStartup - this.m_delayCurTime > this.m_stopFrameDelayTime)
 				{
 					this.sceneManager.SetTimeScale(0f);
 					this.HitEffectIsTimeScaleInfluenced();
@@ -2362,8 +2350,7 @@ namespace Battle
 			}
 			if (this.m_isTime)
 			{
-				float realtimeSinceStartup2 = Time.realtimeSinceStartup;
-				if (realtimeSinceStartup2 - this.m_curTime > this.m_stropFrameTime)
+				if (Time.realtimeSinceStartup - this.m_curTime > this.m_stropFrameTime)
 				{
 					this.sceneManager.ResumeTimeScale();
 					CysaVel.SceneCameraMgr.Instance.CameraShakeIsTimeScaleInfluenced(true);
@@ -2382,16 +2369,15 @@ namespace Battle
 			{
 				while (enumerator.MoveNext())
 				{
-					ViewActor current = enumerator.Current;
-					current.ActorHitEffectIsTimeScaleInfluenced();
+					ViewActor enemy = enumerator.Current;
+					enemy.ActorHitEffectIsTimeScaleInfluenced();
 				}
 			}
 		}
 
 		public void OnChangeMainTarget(object msg)
 		{
-			SceneEvent_LogicToScene_MainHeroTargetChange sceneEvent_LogicToScene_MainHeroTargetChange = msg as SceneEvent_LogicToScene_MainHeroTargetChange;
-			ViewActor sceneObjCtrl = this.GetSceneObjCtrl(sceneEvent_LogicToScene_MainHeroTargetChange.heroGUID);
+			ViewActor sceneObjCtrl = this.GetSceneObjCtrl((msg as SceneEvent_LogicToScene_MainHeroTargetChange).heroGUID);
 			if (this.attackEnemyActor != null)
 			{
 				this.attackEnemyActor.actorSgin.SetSignActive(false);
@@ -2438,13 +2424,13 @@ namespace Battle
 		/// </summary>
 		private void SetMainHero(long guid)
 		{
-			foreach (ViewActor current in this.m_players.Values)
+			foreach (ViewActor player in this.m_players.Values)
 			{
-				current.UnloadSwordEffect();
-				if (current.instHeroData.guid == guid)
+				player.UnloadSwordEffect();
+				if (player.instHeroData.guid == guid)
 				{
-					this.SetMainPlayer(current);
-					this.MmoChangeMainHero(current);
+					this.SetMainPlayer(player);
+					this.MmoChangeMainHero(player);
 				}
 			}
 		}
@@ -2515,9 +2501,9 @@ namespace Battle
 		public void OnHeroDead(object msg)
 		{
 			SceneEvent_LogicToScene_HeroDeadEvent sceneEvent_LogicToScene_HeroDeadEvent = msg as SceneEvent_LogicToScene_HeroDeadEvent;
-			foreach (long current in sceneEvent_LogicToScene_HeroDeadEvent.heroGUID)
+			foreach (long heroGuid in sceneEvent_LogicToScene_HeroDeadEvent.heroGUID)
 			{
-				ViewActor sceneObjCtrl = this.GetSceneObjCtrl(current);
+				ViewActor sceneObjCtrl = this.GetSceneObjCtrl(heroGuid);
 				if (sceneObjCtrl != null)
 				{
 					sceneObjCtrl.OnSwitchDead();
@@ -2528,8 +2514,7 @@ namespace Battle
 
 		public void OnHeroRebornAction(object msg)
 		{
-			SceneEvent_LogicToScene_HeroReboen sceneEvent_LogicToScene_HeroReboen = msg as SceneEvent_LogicToScene_HeroReboen;
-			ViewActor sceneObjCtrl = this.GetSceneObjCtrl(sceneEvent_LogicToScene_HeroReboen.heroGUID);
+			ViewActor sceneObjCtrl = this.GetSceneObjCtrl((msg as SceneEvent_LogicToScene_HeroReboen).heroGUID);
 			if (sceneObjCtrl == null)
 			{
 				return;
@@ -2574,11 +2559,11 @@ namespace Battle
 			{
 				ctrl.OnSwitchIdle();
 			}
-			if (ctrl.instHeroData.modelData.heroLogicType == 0)
+			if (ctrl.instHeroData.modelData.heroLogicType == (int)DictHeroLogicTypeEnum.PlayerHero)
 			{
 				DictHeroSkill.Model model = DictDataManager.Instance.dictHeroSkill.GetModel(skillId);
 				PlayerUI playerUI = (PlayerUI)ctrl.actorUI;
-				if (model.kind == 2 || model.kind == 3)
+				if (model.kind == (int)SkillKindEnum.ActiveSkill || model.kind == (int)SkillKindEnum.TerminateSkill)
 				{
 					if (playerUI.headInfoBar != null)
 					{
@@ -2598,13 +2583,13 @@ namespace Battle
 			if (sceneEvent_Battle_LogicToScene_OrderEnemyEnterBattle != null)
 			{
 				this.currEnemyOrder = sceneEvent_Battle_LogicToScene_OrderEnemyEnterBattle.order;
-				foreach (Battle.Engine.EngineHero current in this.sceneManager.m_roomData.defender)
+				foreach (Battle.Engine.EngineHero defender in this.sceneManager.m_roomData.defender)
 				{
-					if (current.order == sceneEvent_Battle_LogicToScene_OrderEnemyEnterBattle.order)
+					if (defender.order == sceneEvent_Battle_LogicToScene_OrderEnemyEnterBattle.order)
 					{
-						this.ShowOrderEnemy(current);
+						this.ShowOrderEnemy(defender);
 						SEvt_LS_RoleBorn sEvt_LS_RoleBorn = new SEvt_LS_RoleBorn();
-						sEvt_LS_RoleBorn.copy_enemy_id = current.copy_enemy_id;
+						sEvt_LS_RoleBorn.copy_enemy_id = defender.copy_enemy_id;
 						SceneEventManager.SendEvent(sEvt_LS_RoleBorn);
 					}
 				}
@@ -2613,18 +2598,17 @@ namespace Battle
 
 		public void OnOrderEnemyDead(object msg)
 		{
-			SceneEvent_Battle_LogicToScene_OrderEnemyDeadBattle sceneEvent_Battle_LogicToScene_OrderEnemyDeadBattle = msg as SceneEvent_Battle_LogicToScene_OrderEnemyDeadBattle;
-			this.currEnemyOrderDead = sceneEvent_Battle_LogicToScene_OrderEnemyDeadBattle.order;
+			this.currEnemyOrderDead = (msg as SceneEvent_Battle_LogicToScene_OrderEnemyDeadBattle).order;
 		}
 
 		private void ShowOrderEnemy(Battle.Engine.EngineHero heroData)
 		{
-			foreach (ViewActor current in this.m_enemys.Values)
+			foreach (ViewActor enemy in this.m_enemys.Values)
 			{
-				if (heroData.guid == current.instHeroData.guid)
+				if (heroData.guid == enemy.instHeroData.guid)
 				{
-					current.OnSwitchBron();
-					if (current.isBoss)
+					enemy.OnSwitchBron();
+					if (enemy.isBoss)
 					{
 						SceneEventManager.SendEvent(new SEvt_L2S_PveBossAppear());
 					}
@@ -2634,15 +2618,15 @@ namespace Battle
 
 		public List<ViewActor> GetBossInCurrOrder()
 		{
-			List<ViewActor> list = new List<ViewActor>();
-			foreach (ViewActor current in this.m_enemys.Values)
+			List<ViewActor> bosses = new List<ViewActor>();
+			foreach (ViewActor enemy in this.m_enemys.Values)
 			{
-				if (current.isBoss && current.instHeroData.isEnterBattle)
+				if (enemy.isBoss && enemy.instHeroData.isEnterBattle)
 				{
-					list.Add(current);
+					bosses.Add(enemy);
 				}
 			}
-			return list;
+			return bosses;
 		}
 
 		/// <summary>
@@ -2697,24 +2681,23 @@ namespace Battle
 		public void OnObjectChange(object msg)
 		{
 			SceneEvent_Battle_LogicToScene_ObjChange sceneEvent_Battle_LogicToScene_ObjChange = msg as SceneEvent_Battle_LogicToScene_ObjChange;
-			foreach (InputTreasureObjData current in sceneEvent_Battle_LogicToScene_ObjChange.loadObjects)
+			foreach (InputTreasureObjData objData in sceneEvent_Battle_LogicToScene_ObjChange.loadObjects)
 			{
-				this.AddStillSceneObject(current);
+				this.AddStillSceneObject(objData);
 			}
-			foreach (long current2 in sceneEvent_Battle_LogicToScene_ObjChange.unloadObjects)
+			foreach (long objGuid in sceneEvent_Battle_LogicToScene_ObjChange.unloadObjects)
 			{
-				this.RemoveStillSceneObject(current2);
+				this.RemoveStillSceneObject(objGuid);
 			}
-			foreach (long current3 in sceneEvent_Battle_LogicToScene_ObjChange.pickedBuildings)
+			foreach (long buildingGuid in sceneEvent_Battle_LogicToScene_ObjChange.pickedBuildings)
 			{
-				this.HideBuffBuildingEffect(current3);
+				this.HideBuffBuildingEffect(buildingGuid);
 			}
 		}
 
 		public void OnBeAttackStateChange(object msg)
 		{
-			SceneEvent_Battle_LogicToScene_BeAttackStateChange sceneEvent_Battle_LogicToScene_BeAttackStateChange = msg as SceneEvent_Battle_LogicToScene_BeAttackStateChange;
-			foreach (InputTreasureBeAttackStateData data in sceneEvent_Battle_LogicToScene_BeAttackStateChange.attackStateChanges)
+			foreach (InputTreasureBeAttackStateData data in (msg as SceneEvent_Battle_LogicToScene_BeAttackStateChange).attackStateChanges)
 			{
 				this.RefreshBeAttackState(data);
 			}
@@ -2759,7 +2742,7 @@ namespace Battle
 				{
 					// NPCs idle with "idle", and everyone else idles with "combat". A rider with a
 					// real model plays the mount's idle instead.
-					string text = (!sceneObjCtrl.isNpc) ? "combat" : "idle";
+					string idleAnim = (!sceneObjCtrl.isNpc) ? "combat" : "idle";
 					if (sceneObjCtrl.actorRide.IsRiding() && !sceneObjCtrl.actorModel.IsFakeModel)
 					{
 						sceneObjCtrl.actorRide.Play("idle", 1f);
@@ -2767,7 +2750,7 @@ namespace Battle
 					}
 					else
 					{
-						sceneObjCtrl.actorModel.Play(text, WrapMode.Loop, true, 0f);
+						sceneObjCtrl.actorModel.Play(idleAnim, WrapMode.Loop, true, 0f);
 					}
 				}
 			}
@@ -2775,27 +2758,26 @@ namespace Battle
 
 		public void OnSkillExport(object msg)
 		{
-			SceneEvent_Battle_LogicToScene_SkillExport curSceneEvent = msg as SceneEvent_Battle_LogicToScene_SkillExport;
-			this.OnSkillExport(curSceneEvent);
+			this.OnSkillExport(msg as SceneEvent_Battle_LogicToScene_SkillExport);
 		}
 
 		public void OnExchangeTeam(object msg)
 		{
 			SceneEvent_Battle_LogicToScene_ExchangeTeam sceneEvent_Battle_LogicToScene_ExchangeTeam = msg as SceneEvent_Battle_LogicToScene_ExchangeTeam;
-			foreach (long current in sceneEvent_Battle_LogicToScene_ExchangeTeam.lastTeamGuids)
+			foreach (long heroGuid in sceneEvent_Battle_LogicToScene_ExchangeTeam.lastTeamGuids)
 			{
-				ViewActor sceneObjCtrl = this.GetSceneObjCtrl(current);
+				ViewActor sceneObjCtrl = this.GetSceneObjCtrl(heroGuid);
 				if (sceneObjCtrl != null)
 				{
 					sceneObjCtrl.OnSwitchExchangeTeamOut();
 				}
 			}
-			foreach (long current2 in sceneEvent_Battle_LogicToScene_ExchangeTeam.teamGuids)
+			foreach (long heroGuid in sceneEvent_Battle_LogicToScene_ExchangeTeam.teamGuids)
 			{
-				ViewActor sceneObjCtrl2 = this.GetSceneObjCtrl(current2);
-				if (sceneObjCtrl2 != null)
+				ViewActor sceneObjCtrl = this.GetSceneObjCtrl(heroGuid);
+				if (sceneObjCtrl != null)
 				{
-					sceneObjCtrl2.Show();
+					sceneObjCtrl.Show();
 				}
 			}
 		}
@@ -2814,12 +2796,12 @@ namespace Battle
 					{
 						// Sector ranges use radius_length as the radius and angle_width as the
 						// angle in degrees. Square ranges use them as length and width.
-						earlyEffectData.m_radiusScaleVal = (float)sceneEvent_Battle_LogicToScene_Detect.radius_length;
+						earlyEffectData.m_radiusScaleVal = sceneEvent_Battle_LogicToScene_Detect.radius_length;
 						earlyEffectData.m_dushu = (int)sceneEvent_Battle_LogicToScene_Detect.angle_width;
 					}
 					else if (earlyEffectData.m_releaseRangeType == ReleaseRangeType.Square)
 					{
-						earlyEffectData.m_lengthScaleVal = (float)sceneEvent_Battle_LogicToScene_Detect.radius_length;
+						earlyEffectData.m_lengthScaleVal = sceneEvent_Battle_LogicToScene_Detect.radius_length;
 						earlyEffectData.m_wideScaleVal = (int)sceneEvent_Battle_LogicToScene_Detect.angle_width;
 					}
 					sceneObjCtrl.earlyEffect.CreateEarlyEffect(earlyEffectData);
@@ -2833,15 +2815,13 @@ namespace Battle
 
 		public void OnViewActorAISwitchState(object msg)
 		{
-			SEvt_ViewActorAI_SwitchState sEvt_ViewActorAI_SwitchState = msg as SEvt_ViewActorAI_SwitchState;
-			ViewActor sceneObjCtrl = this.GetSceneObjCtrl(sEvt_ViewActorAI_SwitchState.guid);
+			ViewActor sceneObjCtrl = this.GetSceneObjCtrl((msg as SEvt_ViewActorAI_SwitchState).guid);
 			if (sceneObjCtrl != null)
 			{
 				sceneObjCtrl.actorSgin.RefreshActorLigftCircle();
-				if (sceneObjCtrl.instHeroData.modelData.heroLogicType == 0)
+				if (sceneObjCtrl.instHeroData.modelData.heroLogicType == (int)DictHeroLogicTypeEnum.PlayerHero)
 				{
-					PlayerModel playerModel = (PlayerModel)sceneObjCtrl.actorModel;
-					playerModel.RefreshShadowModelShowOrHide();
+					((PlayerModel)sceneObjCtrl.actorModel).RefreshShadowModelShowOrHide();
 				}
 			}
 		}
@@ -2868,32 +2848,31 @@ namespace Battle
 		public void GetSceneCameraViewArea(out Vector3 p1, out Vector3 p2, out Vector3 p3, out Vector3 p4)
 		{
 			Camera curCamera = CysaVel.SceneCameraMgr.Instance.GetCurCamera();
-			Vector3 localPosition = SceneManager.Instance.m_battleView.PlayerObjCtrl.LocalPosition;
-			Vector3 vector = SceneManager.Instance.m_battleView.PlayerObjCtrl.LocalPosition - curCamera.transform.position;
+			Vector3 heroPos = SceneManager.Instance.m_battleView.PlayerObjCtrl.LocalPosition;
+			Vector3 camToHero = SceneManager.Instance.m_battleView.PlayerObjCtrl.LocalPosition - curCamera.transform.position;
 			Vector3 forward = curCamera.transform.forward;
 			forward.y = 0f;
 			forward.Normalize();
 			Vector3 vector2 = CommonUtil.Rotation(forward, 90.0);
-			Vector3 vector3 = Vector3.Project(vector, Vector3.down);
-			float num = 90f - curCamera.transform.eulerAngles.x;
-			float num2 = num - CysaVel.SceneCameraMgr.Instance.GetCurCamera().fieldOfView / 2f;
-			float num3 = Mathf.Min(89f, num + CysaVel.SceneCameraMgr.Instance.GetCurCamera().fieldOfView / 2f);
-			// 0.0174532924 converts degrees to radians.
-			float f = Mathf.Tan(num2 * 0.0174532924f);
-			float f2 = Mathf.Tan(num3 * 0.0174532924f);
-			float d = vector3.magnitude * f;
-			float d2 = vector3.magnitude * f2;
-			Vector3 vector4 = forward * d + curCamera.transform.position;
-			vector4.y = localPosition.y;
-			Vector3 vector5 = forward * d2 + curCamera.transform.position;
-			vector5.y = localPosition.y;
+			Vector3 heightOffset = Vector3.Project(camToHero, Vector3.down);
+			float axisAngle = 90f - curCamera.transform.eulerAngles.x;
+			float nearAngle = axisAngle - CysaVel.SceneCameraMgr.Instance.GetCurCamera().fieldOfView / 2f;
+			float farAngle = Mathf.Min(89f, axisAngle + CysaVel.SceneCameraMgr.Instance.GetCurCamera().fieldOfView / 2f);
+			float tanNear = Mathf.Tan(nearAngle * Mathf.Deg2Rad);
+			float tanFar = Mathf.Tan(farAngle * Mathf.Deg2Rad);
+			float d = heightOffset.magnitude * tanNear;
+			float d2 = heightOffset.magnitude * tanFar;
+			Vector3 nearCenter = forward * d + curCamera.transform.position;
+			nearCenter.y = heroPos.y;
+			Vector3 farCenter = forward * d2 + curCamera.transform.position;
+			farCenter.y = heroPos.y;
 			Vector3 normalized = forward.normalized;
-			Vector3 vector6 = normalized;
-			Vector3 vector7 = CommonUtil.Rotation(normalized, 90.0);
-			p1 = vector4 - vector7 * SceneAreaManager.X_Length / 2f;
-			p2 = vector4 + vector7 * SceneAreaManager.X_Length / 2f;
-			p3 = vector4 + vector7 * SceneAreaManager.X_Length / 2f + vector6 * (d2 - d);
-			p4 = vector4 - vector7 * SceneAreaManager.X_Length / 2f + vector6 * (d2 - d);
+			Vector3 along = normalized;
+			Vector3 side = CommonUtil.Rotation(normalized, 90.0);
+			p1 = nearCenter - side * SceneAreaManager.X_Length / 2f;
+			p2 = nearCenter + side * SceneAreaManager.X_Length / 2f;
+			p3 = nearCenter + side * SceneAreaManager.X_Length / 2f + along * (d2 - d);
+			p4 = nearCenter - side * SceneAreaManager.X_Length / 2f + along * (d2 - d);
 		}
 
 		public bool IsPositionInCameraView(Vector3 position)
@@ -2908,17 +2887,17 @@ namespace Battle
 
 		public void LoadObstacleEffectObj(EngineObstacle instObstacle)
 		{
-			GameObject gameObject = new GameObject();
-			gameObject.name = "ObstacleObj" + instObstacle.guid;
-			Obstacle obstacle = gameObject.GetComponent<Obstacle>();
+			GameObject obstacleObj = new GameObject();
+			obstacleObj.name = "ObstacleObj" + instObstacle.guid;
+			Obstacle obstacle = obstacleObj.GetComponent<Obstacle>();
 			if (obstacle == null)
 			{
-				obstacle = gameObject.AddComponent<Obstacle>();
+				obstacle = obstacleObj.AddComponent<Obstacle>();
 			}
 			obstacle.Init(instObstacle);
 			obstacle.LoadObstacle(instObstacle);
 			obstacle.transform.parent = this.sceneManager.m_battleView.obstacleAnchor.transform;
-			obstacle.transform.localPosition = new Vector3((float)instObstacle.localPosition.x, (float)instObstacle.localPosition.y, (float)instObstacle.localPosition.z);
+			obstacle.transform.localPosition = new Vector3(instObstacle.localPosition.x, instObstacle.localPosition.y, instObstacle.localPosition.z);
 			obstacle.transform.forward = instObstacle.forward;
 			obstacle.transform.localScale = Vector3.one;
 			// Only the first obstacle for a guid is tracked; duplicates stay in the scene
@@ -2941,11 +2920,11 @@ namespace Battle
 
 		public void CheckObstacleState(long obstacleGuId, int state)
 		{
-			foreach (Obstacle current in this.m_Obstacle.Values)
+			foreach (Obstacle obstacle in this.m_Obstacle.Values)
 			{
-				if (current.guId == obstacleGuId)
+				if (obstacle.guId == obstacleGuId)
 				{
-					current.ChangeState((Obstacle.StateType)state);
+					obstacle.ChangeState((Obstacle.StateType)state);
 				}
 			}
 		}

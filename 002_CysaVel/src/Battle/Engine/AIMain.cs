@@ -252,9 +252,9 @@ namespace Battle.Engine
 		/// </summary>
 		protected override void UpdateAttacking ()
 		{
-			if (owner.heroSkillManager.currentSkill.modelData.directionType == 4) {
-				owner.ManualMove (owner.logicTargetDir, (float)owner.manager.deltaTime);
-			} else if (owner.heroSkillManager.currentSkill.modelData.directionType == 3) {
+			if (owner.heroSkillManager.currentSkill.modelData.directionType == (int)DirectionType.COULD_MOVEROTATION) {
+				owner.ManualMove (owner.logicTargetDir, owner.manager.deltaTime);
+			} else if (owner.heroSkillManager.currentSkill.modelData.directionType == (int)DirectionType.COULD_ROTATION) {
 				owner.ManualRotation (owner.logicTargetDir);
 			}
 			//释放技能后期再根据预输入,按键情况选择是否瞬发下一个技能
@@ -271,14 +271,14 @@ namespace Battle.Engine
 				if (owner.IsBotnAutoBattle) {
 					// kind 1 appears to be the normal attack chain; full auto may break it for a
 					// ready ordered skill.
-					if (owner.heroSkillManager.currentSkill.modelData.kind == 1 && owner.IsOrderSkillReady (Vector3.zero, out nextSkill)) {
+					if (owner.heroSkillManager.currentSkill.modelData.kind == (int)SkillKindEnum.Attack && owner.IsOrderSkillReady (Vector3.zero, out nextSkill)) {
 						UpdateAutoNextAttack (nextSkill);
 					} else {
 						UpdateAutoNextAttack (owner.heroSkillManager.GetNextComboSkill (owner.heroSkillManager.currentSkill));
 					}
 				} else if (owner.IsAutoBattle) {
 					//连接普攻
-					if (owner.heroSkillManager.currentSkill.modelData.kind == 1) {
+					if (owner.heroSkillManager.currentSkill.modelData.kind == (int)SkillKindEnum.Attack) {
 						UpdateAutoNextAttack (owner.heroSkillManager.GetNextComboSkill (owner.heroSkillManager.currentSkill));
 					} else {
 						//特殊技能最后不自动插入
@@ -350,7 +350,7 @@ namespace Battle.Engine
 					}
 				}
 			}
-			owner.ManualMove (owner.logicTargetDir, (float)owner.manager.deltaTime);
+			owner.ManualMove (owner.logicTargetDir, owner.manager.deltaTime);
 		}
 
 		/// <summary>

@@ -290,7 +290,7 @@ namespace Battle.Engine
             }
             // Direction type 4 lets the hero keep moving during the skill and sends its position
             // at the same interval as walking.
-            if (this.owner.heroSkillManager.currentSkill.modelData.directionType == 4)
+            if (this.owner.heroSkillManager.currentSkill.modelData.directionType == (int)DirectionType.COULD_MOVEROTATION)
             {
                 this.owner.ManualMove(this.owner.logicTargetDir, this.owner.manager.deltaTime);//技能方向是8方向时,请求技能一直保持在释放状态
                 this.preSendTime += this.owner.manager.deltaTime;
@@ -300,7 +300,7 @@ namespace Battle.Engine
                     SceneNetSendManager.SendCSSceneMoveOperate(this.owner, this.owner.LocalPosition);
                 }
             }
-            else if (this.owner.heroSkillManager.currentSkill.modelData.directionType == 3)
+            else if (this.owner.heroSkillManager.currentSkill.modelData.directionType == (int)DirectionType.COULD_ROTATION)
             {
                 this.owner.ManualRotation(this.owner.logicTargetDir);
             }
@@ -319,7 +319,7 @@ namespace Battle.Engine
                 {
                     // Kind 1 counts as a normal attack here; an order skill that is ready takes
                     // the place of the next combo hit.
-                    if (this.owner.heroSkillManager.currentSkill.modelData.kind == 1 && this.owner.IsOrderSkillReady(UnityEngine.Vector3.zero, out readySkillClone))
+                    if (this.owner.heroSkillManager.currentSkill.modelData.kind == (int)CysaVel.SkillKindEnum.Attack && this.owner.IsOrderSkillReady(UnityEngine.Vector3.zero, out readySkillClone))
                     {
                         this.UpdateAutoNextAttack(readySkillClone);
                     }
@@ -330,7 +330,7 @@ namespace Battle.Engine
                 }
                 else if (this.owner.IsAutoBattle)
                 {
-                    if (this.owner.heroSkillManager.currentSkill.modelData.kind == 1)
+                    if (this.owner.heroSkillManager.currentSkill.modelData.kind == (int)CysaVel.SkillKindEnum.Attack)
                     {
                         this.UpdateAutoNextAttack(this.owner.heroSkillManager.GetNextComboSkill(this.owner.heroSkillManager.currentSkill));
                     }

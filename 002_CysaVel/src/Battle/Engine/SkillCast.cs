@@ -231,7 +231,7 @@ namespace Battle.Engine
         public void CorrectCastDirection()
         {
             //朝向固定，不需要重设朝向
-            if (modelData.directionType == 1)
+            if (modelData.directionType == (int)DirectionType.LOOK_FORWARD)
                 return;
             // An explicit logic target direction wins over facing any target.
             if (owner.owner.logicTargetDir != Vector3.zero)
@@ -703,7 +703,7 @@ namespace Battle.Engine
         public void OnDrawGizmos()
         {
             Gizmos.color = new Color(1, 0, 0, 1);
-            if (modelData.effectRangeType == 0)
+            if (modelData.effectRangeType == (int)ReleaseRangeType.Sector)
             {
                 var p1 = CommonUtil.Rotation(realDir, effectAngleOrWidth / 2);
                 var p2 = CommonUtil.Rotation(realDir, -effectAngleOrWidth / 2);
