@@ -46,7 +46,7 @@ namespace CysaVel.UI
            string strfixLabName = (Main.GetCurLangueTypeIsSame(Main.VersionLangueType._VN) || Main.GetCurLangueTypeIsSame(Main.VersionLangueType._XM))? "SetchangeId":"connectService";
 	        // The order of these keys must match the order of m_fixLabels in the scene; a list
 	        // longer than this array would throw.
-	        string[] array = new string[]
+	        string[] labelKeys = new string[]
 	        {
 		        "pictureEffect",
 		        "low",
@@ -69,46 +69,46 @@ namespace CysaVel.UI
             };
 	        for (int i = 0; i < m_fixLabels.Count; i++)
 	        {
-		        UILabel uILabel = m_fixLabels[i];
-		        uILabel.text = LanguageManager.Instance.GetText("SetUp", array[i]);
+		        UILabel fixLabel = m_fixLabels[i];
+		        fixLabel.text = LanguageManager.Instance.GetText("SetUp", labelKeys[i]);
 	        }
 	        int screenEffectLv = BaseSetDataManager.Instance.ScreenEffectLv;
 	        for (int j = 0; j < m_pictureEffToggle.Count; j++)
 	        {
-		        UIToggle uIToggle = m_pictureEffToggle[j];
+		        UIToggle effectToggle = m_pictureEffToggle[j];
 		        // Instance id plus 1 and plus 2 give the quality and crowd toggles separate radio
 		        // groups, unique to this page object.
-		        uIToggle.group = gameObject.GetInstanceID() + 1;
-		        uIToggle.value = (j + 1 == (int)PerfMgrFact.Inst().GetPerfLv());
-		        UIEventListener.Get(uIToggle.gameObject).onClick = new UIEventListener.VoidDelegate(this.OnPictureEffectChange);
+		        effectToggle.group = gameObject.GetInstanceID() + 1;
+		        effectToggle.value = (j + 1 == (int)PerfMgrFact.Inst().GetPerfLv());
+		        UIEventListener.Get(effectToggle.gameObject).onClick = new UIEventListener.VoidDelegate(this.OnPictureEffectChange);
 	        }
 	        // -1 means no saved choice, so the current performance level is shown; an out-of-range
 	        // level falls back to the middle toggle.
 	        if (screenEffectLv == -1)
 	        {
-		        int num = (int)PerfMgrFact.Inst().GetPerfLv() - 1;
-		        if (num < 0 || num > 2)
+		        int toggleIndex = (int)PerfMgrFact.Inst().GetPerfLv() - 1;
+		        if (toggleIndex < 0 || toggleIndex > 2)
 		        {
-			        num = 1;
+			        toggleIndex = 1;
 		        }
-		        this.m_pictureEffToggle[num].value = true;
+		        this.m_pictureEffToggle[toggleIndex].value = true;
 	        }
 	        else
 	        {
 		        // Saved levels run 1 to 3, so level 3 selects toggle index 2.
-		        int num2 = screenEffectLv - 1;
-		        if (num2 < 0 || num2 > 2)
+		        int toggleIndex = screenEffectLv - 1;
+		        if (toggleIndex < 0 || toggleIndex > 2)
 		        {
-			        num2 = 1;
+			        toggleIndex = 1;
 		        }
-		        this.m_pictureEffToggle[num2].value = true;
+		        this.m_pictureEffToggle[toggleIndex].value = true;
 	        }
 	        int srceenPeopleCountStage = BaseSetDataManager.Instance.SrceenPeopleCountStage;
 	        for (int k = 0; k < this.m_populationToggle.Count; k++)
 	        {
-		        UIToggle uIToggle2 = this.m_populationToggle[k];
-		        uIToggle2.group = this.gameObject.GetInstanceID() + 2;
-		        UIEventListener.Get(uIToggle2.gameObject).onClick = new UIEventListener.VoidDelegate(this.OnPopulationChange);
+		        UIToggle populationToggle = this.m_populationToggle[k];
+		        populationToggle.group = this.gameObject.GetInstanceID() + 2;
+		        UIEventListener.Get(populationToggle.gameObject).onClick = new UIEventListener.VoidDelegate(this.OnPopulationChange);
 	        }
 	        // With no saved crowd stage the lowest option is selected.
 	        if (srceenPeopleCountStage == -1)
@@ -117,12 +117,12 @@ namespace CysaVel.UI
 	        }
 	        else
 	        {
-		        int num3 = srceenPeopleCountStage - 1;
-		        if (num3 < 0 || num3 > 2)
+		        int toggleIndex = srceenPeopleCountStage - 1;
+		        if (toggleIndex < 0 || toggleIndex > 2)
 		        {
-			        num3 = 1;
+			        toggleIndex = 1;
 		        }
-		        this.m_populationToggle[num3].value = true;
+		        this.m_populationToggle[toggleIndex].value = true;
 	        }
 	        this.m_musicToggle.Set(BaseSetDataManager.Instance.IsOpenMusic);
 	        UIEventListener.Get(this.m_musicToggle.gameObject).onClick = new UIEventListener.VoidDelegate(this.OnMusicToggleChange);
