@@ -52,17 +52,17 @@ namespace CysaVel.UI
 			FubenBattleInfo curBattleInfo = FubenManager.Instance.CurBattleInfo;
 			UITools.CleanParentChlid(this.m_MyGrid.gameObject);
 			UITools.CleanParentChlid(this.m_EnemyGrid.gameObject);
-			foreach (EngineHero data in curBattleInfo.MyPlayerInfo())
+			foreach (EngineHero myHero in curBattleInfo.MyPlayerInfo())
 			{
-				GameObject gameObject = UITools.CreatObj("UI/Pages/BattleResult/DetailMyHeroCell");
-				gameObject.GetComponent<DetailHeroCell>().InitMy(data);
-				UITools.AddChild(gameObject.gameObject, this.m_MyGrid.gameObject);
+				GameObject myHeroCell = UITools.CreatObj("UI/Pages/BattleResult/DetailMyHeroCell");
+				myHeroCell.GetComponent<DetailHeroCell>().InitMy(myHero);
+				UITools.AddChild(myHeroCell.gameObject, this.m_MyGrid.gameObject);
 			}
-			foreach (EngineHero data2 in curBattleInfo.EnemyPlayerInfo())
+			foreach (EngineHero enemyHero in curBattleInfo.EnemyPlayerInfo())
 			{
-				GameObject gameObject2 = UITools.CreatObj("UI/Pages/BattleResult/DetailEnemyHeroCell");
-				gameObject2.GetComponent<DetailHeroCell>().Init(data2);
-				UITools.AddChild(gameObject2.gameObject, this.m_EnemyGrid.gameObject);
+				GameObject enemyHeroCell = UITools.CreatObj("UI/Pages/BattleResult/DetailEnemyHeroCell");
+				enemyHeroCell.GetComponent<DetailHeroCell>().Init(enemyHero);
+				UITools.AddChild(enemyHeroCell.gameObject, this.m_EnemyGrid.gameObject);
 			}
 			this.m_MyGrid.enabled = true;
 			this.m_MyGrid.Reposition();
