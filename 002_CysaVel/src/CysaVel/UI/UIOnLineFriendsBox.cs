@@ -49,11 +49,11 @@ namespace CysaVel.UI
 			case "1":
 			{
 				this.m_titleSp.spriteName = "zudui_img_taitou2";
-				int num1 = (!this.isQieCuoBox) ? 0 : 1;
+				int nearbyType = (!this.isQieCuoBox) ? 0 : 1;
 				// Nearby players arrive through a TeamManager callback, which DoClose and
 				// OnDestroy remove.
 				TeamManager.Instance.AddGetNearPlayerListCallback (new Void_Object (this.RecvNearPlayerList));
-				TeamManager.Instance.SendInvitePlayerNearby (num1);
+				TeamManager.Instance.SendInvitePlayerNearby (nearbyType);
 				break;
 			}
 			case "2":
@@ -93,9 +93,9 @@ namespace CysaVel.UI
 				// Only a successful reply replaces the list. A failure leaves the shown cells as
 				// they are.
 				this.m_playerList = new List<PreviewPlayerSimple> ();
-				foreach (PlayerSimpleInfo info2 in successData.friends) {
+				foreach (PlayerSimpleInfo playerInfo in successData.friends) {
 					PreviewPlayerSimple item = new PreviewPlayerSimple ();
-					item.InitData (info2);
+					item.InitData (playerInfo);
 					this.m_playerList.Add (item);
 				}
 				this.Init ();
@@ -110,9 +110,9 @@ namespace CysaVel.UI
 				if (infos == null) {
 					return;
 				}
-				foreach (PlayerSimpleInfo info2 in infos) {
+				foreach (PlayerSimpleInfo playerInfo in infos) {
 					PreviewPlayerSimple item = new PreviewPlayerSimple ();
-					item.InitData (info2);
+					item.InitData (playerInfo);
 					this.m_playerList.Add (item);
 				}
 				this.Init ();
@@ -142,8 +142,8 @@ namespace CysaVel.UI
 		/// </summary>
 		private void InviteCallback (object obj)
 		{
-			GameObject a = obj as GameObject;
-			UnityEngine.Object.Destroy (a);
+			GameObject cellObj = obj as GameObject;
+			UnityEngine.Object.Destroy (cellObj);
 			this.m_scrollView.ResetPosition ();
 			this.m_grid.Reposition ();
 			this.m_grid.repositionNow = true;
