@@ -90,8 +90,7 @@ namespace CysaVel.UI
             {
                 m_IsGo = false;
                 m_leavebtn.gameObject.SetActive(true);
-                float value1 = 0;
-                m_TimeSlider.value = value1;
+                m_TimeSlider.value = 0;
                 m_LeftTimeLb.text = LanguageManager.Instance.GetText("worldboss","overtime");
                 
                 GetGray();
