@@ -143,26 +143,26 @@ namespace CysaVel.UI
             GameObject go = grid.gameObject;
             // The gameType argument is not read; the slot count always comes from
             // m_fightInfo.fightType.
-            int num = (int)m_fightInfo.fightType >= m_iNormalBattleNumber ? m_iOutBattlePlayers : m_iNormalBattlePlayers; //判断当前是6v6还是13v13，确定空背景的个数
+            int slotCount = (int)m_fightInfo.fightType >= m_iNormalBattleNumber ? m_iOutBattlePlayers : m_iNormalBattlePlayers; //判断当前是6v6还是13v13，确定空背景的个数
             iconList.Clear();
 
             #region 创建英雄
-            // With no hero list, only empty slots are shown. A list at least num long is shown in
+            // With no hero list, only empty slots are shown. A list at least slotCount long is shown in
             // full, with no truncation.
             if (heros == null)
             {
-                for (int index = 0; index != num; ++index)
+                for (int index = 0; index != slotCount; ++index)
                 {
                     iconList.Add(CreateEmptyHeroIcon(go));
                 }
             }
-            else if (heros.Count < num)
+            else if (heros.Count < slotCount)
             {
                 for (int index = 0; index != heros.Count; ++index)
                 {
                     iconList.Add(CreateHeroIcon(heros[index], go));
                 }
-                int emptyNum = num - heros.Count;
+                int emptyNum = slotCount - heros.Count;
                 for (int index = 0; index != emptyNum; ++index)
                 {
                     iconList.Add(CreateEmptyHeroIcon(go));

@@ -30,18 +30,18 @@ public class UIProtectSettingPage : UIPage
     /// </summary>
     public override void DoClose()
     {
-        List<int> flag = new List<int>();
+        List<int> checkedIndexes = new List<int>();
         for (int i = 0; i < m_optionCheckList.Count; ++i)
         {
             if (m_optionCheckList[i].value)
             {
-                flag.Add(i);
+                checkedIndexes.Add(i);
             }
         }
 
-        if (DragonTreasureManager.Instance.IsProtectTypeChanged(flag))
+        if (DragonTreasureManager.Instance.IsProtectTypeChanged(checkedIndexes))
         {
-            DragonTreasureManager.Instance.SendDragonTreasureSetProtect(flag);
+            DragonTreasureManager.Instance.SendDragonTreasureSetProtect(checkedIndexes);
         }
         base.DoClose();
     }

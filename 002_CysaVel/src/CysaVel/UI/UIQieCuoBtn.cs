@@ -48,13 +48,13 @@ namespace CysaVel.UI
 
 			// Label order must match m_btnLbs order: nearby, friend, union, one-key call; more
 			// than four labels runs past the array.
-			string[]array = new string[]{LanguageManager.Instance.GetText("Qiecuo","near"),
+			string[]btnTexts = new string[]{LanguageManager.Instance.GetText("Qiecuo","near"),
 				LanguageManager.Instance.GetText("Qiecuo","friend"),
 				LanguageManager.Instance.GetText("Qiecuo","union"),
 				LanguageManager.Instance.GetText("Qiecuo","onekeyCall")};
 			for(int i=0;i<m_btnLbs.Count;i++)
 			{
-                m_btnLbs[i].text = array[i];
+                m_btnLbs[i].text = btnTexts[i];
 			}
 
 			HideList();

@@ -273,10 +273,10 @@ namespace CysaVel.UI
             }
             m_goodsName.text =  "["+UICommon.GetGoodsQuaColor(Goods.GetGoodsModel(item1.ObjId).goodsQualityId) + "]" + Goods.GetGoodsModel(item1.ObjId).goodsName +"[-]";
 
-            int num = GoodsManager.Instance.GetGoodsNum(item1.ObjId);
+            int heldNum = GoodsManager.Instance.GetGoodsNum(item1.ObjId);
             // The count turns red when the player holds less than needed and green otherwise; the
             // needed number is written first.
-            if (num < item1.Num)
+            if (heldNum < item1.Num)
             {
                 m_goodsNum.text = "[b34f4fff]" + item1.Num.ToString() + "/" + GoodsManager.Instance.GetGoodsNum(item1.ObjId).ToString() + "[-]";
             }

@@ -304,23 +304,23 @@ namespace CysaVel.UI
         {
             if (IsCanUp())
             {
-                int num = 0;
+                int skillPoints = 0;
                 m_getSkillObj.gameObject.SetActive(true);
                 if (m_Type == ShowType.Level)
                 {
                     // For the level type the points come from the next level's row. A missing row
                     // would throw here, which IsCanUp guards against at the cap only.
-                    num = Ride.GetLevelModel(m_Ride.Level + 1).getSkillPoint;
+                    skillPoints = Ride.GetLevelModel(m_Ride.Level + 1).getSkillPoint;
                     m_skillPointNum.text = @"+" + Ride.GetLevelModel(m_Ride.Level + 1).getSkillPoint.ToString();
                 }
                 else
                 {
-                    num = Ride.GetQualityModel(m_Ride.Quality + 1).getSkillPoint;
+                    skillPoints = Ride.GetQualityModel(m_Ride.Quality + 1).getSkillPoint;
                     m_skillPointNum.text = @"+" + Ride.GetQualityModel(m_Ride.Quality + 1).getSkillPoint.ToString();
                 }
                 m_skillPointLb.text = LanguageManager.Instance.GetText(@"ride", @"skillPoint");
                 // The points row stays hidden when the next step grants zero skill points.
-                if (num > 0)
+                if (skillPoints > 0)
                 {
                     m_getSkillObj.SetActive(true);
                 }

@@ -27,10 +27,10 @@ namespace CysaVel.UI
             m_info = info;
             // Keys map by position onto m_fixedLabel, so the label list must hold at most three
             // entries in this order.
-            string[] array = new string[]{ "teamPurpose", "teamlevelLMT", "waitJoin" };
+            string[] labelKeys = new string[]{ "teamPurpose", "teamlevelLMT", "waitJoin" };
             for(int i = 0; i < m_fixedLabel.Count; ++i)
             {
-                m_fixedLabel[i].text = LanguageManager.Instance.GetText("team", array[i]);
+                m_fixedLabel[i].text = LanguageManager.Instance.GetText("team", labelKeys[i]);
             }
             // Example: CurNum 3 and MaxNum 5 append "3/5" after the population text.
             m_teamPopulation.text = LanguageManager.Instance.GetText("team", "population") + info.CurrentNum.ToString() + "/" + info.MaxNum.ToString();

@@ -100,11 +100,11 @@ namespace CysaVel.UI
             atrCell.m_ContentLb1.gradientBottom = new Color(251 / 255f, 207 / 255f, 121 / 255f);
             // The first row is always the aptitude and star-stage line, added before the attribute
             // pairs, so it stays on top in both views.
-            string temp1 = LanguageManager.Instance.GetText("zhenRong", "aptitude") + "：     " + m_hero.Model.aptitude;
-            string temp2 = "[" + UICommon.GetColorStringByColor(UICommon.GetHeroColor(m_hero.Star)) + "]" +
+            string aptitudeText = LanguageManager.Instance.GetText("zhenRong", "aptitude") + "：     " + m_hero.Model.aptitude;
+            string starText = "[" + UICommon.GetColorStringByColor(UICommon.GetHeroColor(m_hero.Star)) + "]" +
                 UICommon.GetHeroStarStageDesc(UICommon.GetHeroStarStage(m_hero.Star))
                 + "：     " + UICommon.GetHeroCurStar(m_hero.Star) + LanguageManager.Instance.GetText("zhenRong", "starOne") + "[-]";
-            atrCell.Init(temp1, temp2);
+            atrCell.Init(aptitudeText, starText);
             // Attributes are packed two per row; m_OneAtr is emptied by AddAtrCell, so an odd
             // count leaves one pending item that the check after the loop flushes.
             for (int i = 0; i < data.Count; i++)

@@ -29,10 +29,10 @@ namespace CysaVel.UI
         {
             // Keys map by position onto m_fixedLabel, so the label list must hold at most five
             // entries.
-            string[] array = new string[] { "tishengLeader", "tichuTeam", "sendmsg", "checkDetail", "addFriend"};
+            string[] labelKeys = new string[] { "tishengLeader", "tichuTeam", "sendmsg", "checkDetail", "addFriend"};
             for(int i = 0; i < m_fixedLabel.Count; ++i)
             {
-                m_fixedLabel[i].text = LanguageManager.Instance.GetText("team", array[i]);
+                m_fixedLabel[i].text = LanguageManager.Instance.GetText("team", labelKeys[i]);
             }
         }
 
