@@ -129,12 +129,12 @@ namespace CysaVel.UI
             int uiLayer = LayerMask.NameToLayer("UI");
             // Six layers, matching the six entries expected in the UIDefine layer name and z
             // tables.
-            m_layerUIRoot = new GameObject[6];
-            for (int i = 0; i < 6; i++)
+            m_layerUIRoot = new GameObject[(int)UILayerEnum.COUNT];
+            for (int i = 0; i < (int)UILayerEnum.COUNT; i++)
             {
                 GameObject layerObj = new GameObject(UIDefine.UI_LAYER_NAME[i]);
                 layerObj.transform.parent = m_uiRoot.transform;
-                layerObj.transform.localPosition = new Vector3(0f, 0f, (float)UIDefine.UI_LAYER_Z_BASE[i]);
+                layerObj.transform.localPosition = new Vector3(0f, 0f, UIDefine.UI_LAYER_Z_BASE[i]);
                 layerObj.transform.localScale = Vector3.one;
                 layerObj.layer = uiLayer;
                 m_layerUIRoot[i] = layerObj;
@@ -521,7 +521,7 @@ namespace CysaVel.UI
         public GameObject GetLayerRoot(UILayerEnum layer)
         {
             // Out-of-range layers give null; SetLayerVisible has no such check.
-            if ((int)layer >= 0 && (int)layer < 6)
+            if ((int)layer >= 0 && (int)layer < (int)UILayerEnum.COUNT)
             {
                 return m_layerUIRoot[(int)layer];
             }
