@@ -26,8 +26,7 @@ namespace CysaVel.UI
             get
             {
                 // Rows needed for the list, rounded up: 11 items in 5 columns give 3 rows.
-                int amount = Mathf.CeilToInt(m_talismanList.Count * 1.0f / m_colume);
-                return amount;
+                return Mathf.CeilToInt(m_talismanList.Count * 1.0f / m_colume);
             }
         }
 
