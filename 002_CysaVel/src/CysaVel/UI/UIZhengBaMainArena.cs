@@ -250,7 +250,7 @@ namespace CysaVel.UI
 		{
 			// Type 0 is before any round: when the first fight starts, jump to the log page.
 			// ShowTime instead waits for the current window to end to refresh the buttons.
-			if( (int)ChampionsManager.Instance.ChampionsInfo.ChampionsFightType == 0 )
+			if( ChampionsManager.Instance.ChampionsInfo.ChampionsFightType == ChampionsFightType.NoStart )
 			{
 				int satrtTime;
 				// The gap is in the ServerTimerTool units, and the cast to int truncates; a start

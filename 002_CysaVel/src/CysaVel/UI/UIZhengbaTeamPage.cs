@@ -166,7 +166,7 @@ namespace CysaVel.UI
         {
             // Uses ChampionsInfo's fight type, not the lineup's BattleStage, to decide whether to
             // request the lineup.
-            if ((int)ChampionsManager.Instance.ChampionsInfo.ChampionsFightType == 0)
+            if (ChampionsManager.Instance.ChampionsInfo.ChampionsFightType == Battle.ChampionsFightType.NoStart)
             {
                 int zhenRongType = (int)UIZhengbaDragChangeTeamPage.PageShowType.Normal;
                 ChampionsManager.Instance.RequestChampionsZhenRong(UserManager.Instance.CurPlayer.Uid, zhenRongType, (int)UIZhengbaDragChangeTeamPage.PageShowType.Normal, OnRequestChampionsZhenRongBack, null);   
