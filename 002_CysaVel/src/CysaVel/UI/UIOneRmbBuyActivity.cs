@@ -85,7 +85,7 @@ namespace CysaVel.UI
             UITools.AddChild(broadCast, m_broadCastRoot.gameObject);
 
             // Lines are left-aligned 15 units inside the root's left edge.
-            broadCast.transform.localPosition = new Vector3((float) (- m_broadCastRoot.width/2 + 15), (float) nextPosY,
+            broadCast.transform.localPosition = new Vector3(- m_broadCastRoot.width/2 + 15, nextPosY,
                 0f);
         }
 

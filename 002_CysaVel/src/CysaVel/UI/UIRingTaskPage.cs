@@ -59,7 +59,7 @@ namespace CysaVel.UI
                     itemExtra = 1f;
                 }
 
-                ItemIcon itemIcon = IconFact.CreateItemIcon(item.ClassId, (int)item.ObjId, null);
+                ItemIcon itemIcon = IconFact.CreateItemIcon(item.ClassId, item.ObjId, null);
                 // Casting to int truncates the scaled amount, so 55 × 1.2 = 66.0 gives 66, but 7 ×
                 // 1.3 = 9.1 gives 9.
                 itemIcon.SetRewardItemNum((int)(item.Num * itemExtra));

@@ -144,7 +144,7 @@ namespace CysaVel.UI
             {
                 // With 120 px rows and 6 rows: length 722, half 361, so a row is recycled once it
                 // passes 361 px beyond the centre.
-                int length = (int)m_itemHeight * m_rows.Count + 2;
+                int length = m_itemHeight * m_rows.Count + 2;
                 int haflength = Mathf.CeilToInt(length * .5f);
                 if (Scroll.movement == UIScrollView.Movement.Vertical)
                 {

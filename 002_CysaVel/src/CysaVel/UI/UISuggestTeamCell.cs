@@ -65,7 +65,7 @@ namespace CysaVel.UI
         //等待接口变化
         private void UpdateJoinWait(string str)
         {
-            int waitTime = (int)ConfigManager.Instance.DictConfigValueToInt(DictCommonConfigEnum.TeamAgreeJoinRequestWaitTime);
+            int waitTime = ConfigManager.Instance.DictConfigValueToInt(DictCommonConfigEnum.TeamAgreeJoinRequestWaitTime);
             // Example: a wait of 30 with 12000 ms elapsed shows "(18s)"; elapsed milliseconds are
             // turned into whole seconds before subtracting.
             m_wordOnBtn.text = string.Format("({0}s)", waitTime - (int)(ServerTimerTool.ServerUtcNow - m_requestTime) / 1000);

@@ -288,7 +288,7 @@ namespace CysaVel.UI
                         }
                         break;
                     case 2:
-                        int waitTime = (int)ConfigManager.Instance.DictConfigValueToInt(DictCommonConfigEnum.TeamAnswerLeaderWaitTime);
+                        int waitTime = ConfigManager.Instance.DictConfigValueToInt(DictCommonConfigEnum.TeamAnswerLeaderWaitTime);
                         // Example: a wait of 20 with 5000 ms since the last confirm leaves 15
                         // seconds.
                         m_leftTime = waitTime - (int)((ServerTimerTool.ServerUtcNow - TeamManager.Instance.LastConfirmTime) / 1000L);

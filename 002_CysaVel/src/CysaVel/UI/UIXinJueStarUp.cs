@@ -221,7 +221,7 @@ namespace CysaVel.UI
                             icon.SetSize(70, 70);
                             if (needItem[i].ClassId == (int)DictClassEnum.Goods)
                             {
-                                string color = UICommon.GetGoodsQuaColor((int)Goods.GetGoodsModel((needItem[i].ObjId)).goodsQualityId);
+                                string color = UICommon.GetGoodsQuaColor(Goods.GetGoodsModel((needItem[i].ObjId)).goodsQualityId);
                                 icon.SetRewardItemNameColorWithQuality(color, Goods.GetGoodsModel((needItem[i].ObjId)).goodsName);
                                 icon.SetCostNum(needItem[i].Num);
                                 icon.SetAddIcon(false);

@@ -138,7 +138,7 @@ namespace CysaVel.UI
                 List<Item> items = m_xinJue.GetStarUpNeedItem(m_xinJue.StarLv + 1);
                 foreach (Item item in items)
                 {
-                    if (item.ClassId == (int)DictClassEnum.Player && item.ObjId == (int)PlayerEconomy.EconomyidToPropid(EconomyEnum.Gold))
+                    if (item.ClassId == (int)DictClassEnum.Player && item.ObjId == PlayerEconomy.EconomyidToPropid(EconomyEnum.Gold))
                     {
                         return item.Num;
                     }
