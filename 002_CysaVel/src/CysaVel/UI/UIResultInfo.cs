@@ -370,7 +370,7 @@ namespace CysaVel.UI
             // instead.
             foreach (Reward reward in rewards)
             {
-                if (reward.ClassId == 0)
+                if (reward.ClassId == (int)DictClassEnum.Player)
                 {
                     NorGetEcomCell ecomCell = UICommon.CreatEcomCell(reward);
                     UITools.AddChildSafe(ecomCell.gameObject, m_EcomGrid.gameObject);
@@ -393,7 +393,7 @@ namespace CysaVel.UI
             m_GoodsGrid.gameObject.SetActive(true);
             foreach (Reward rd in rewards)
             {
-                if (rd.ClassId == 2)
+                if (rd.ClassId == (int)DictClassEnum.Goods)
                 {
                     ItemIcon ic = IconFact.CreateItemIcon(rd, true);
                     UITools.AddChildSafe(ic.gameObject, m_GoodsGrid.gameObject);
@@ -463,13 +463,13 @@ namespace CysaVel.UI
             m_GoodsGrid.gameObject.SetActive(true);
             foreach (Reward reward in rewards)
             {
-                if (reward.ClassId == 0)
+                if (reward.ClassId == (int)DictClassEnum.Player)
                 {
                     NorGetEcomCell ecomCell = UICommon.CreatEcomCell(reward);
                     UITools.AddChildSafe(ecomCell.gameObject, m_EcomGrid.gameObject);
                 }
 
-                if (reward.ClassId == 2)
+                if (reward.ClassId == (int)DictClassEnum.Goods)
                 {
                     ItemIcon ic = IconFact.CreateItemIcon(reward, true);
                     UITools.AddChildSafe(ic.gameObject, m_GoodsGrid.gameObject);

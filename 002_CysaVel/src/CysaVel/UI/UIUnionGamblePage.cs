@@ -207,7 +207,7 @@ namespace CysaVel.UI
                 // classId 0 is currency and fills the fixed icon slots; extra entries beyond the
                 // slots, or with a zero amount, are dropped. classId 2 is an item added to the
                 // grid. Any other class is ignored.
-                if (i.classId == 0) //奖励的是虚拟货币
+                if (i.classId == (int)DictClassEnum.Player) //奖励的是虚拟货币
                 {
                     if (index < m_rewardIcons.Count && i.number > 0)
                     {
@@ -219,7 +219,7 @@ namespace CysaVel.UI
                         index++;
                     }
                 }
-                else if (i.classId == 2) //奖励的是道具
+                else if (i.classId == (int)DictClassEnum.Goods) //奖励的是道具
                 {
                     GameObject go = UITools.CreatObj(m_rGoodsPref);
                     UITools.AddChild(go, this.m_rGoodsGrid.gameObject);

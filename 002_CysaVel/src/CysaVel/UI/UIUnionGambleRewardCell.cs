@@ -45,7 +45,7 @@ namespace CysaVel.UI
                 if (i < rewards.Count)
                 {
                     //货币
-                    if (rewards[i].ClassId == 0)
+                    if (rewards[i].ClassId == (int)DictClassEnum.Player)
                     {
                         // The icon is turned off for items but is never turned back on here, so
                         // each cell relies on being freshly instantiated.
@@ -55,7 +55,7 @@ namespace CysaVel.UI
                         icon.localScale = new Vector3(0.7f, 0.7f, 0.7f);
                     }
                     //道具
-                    else if (rewards[i].ClassId == 2)
+                    else if (rewards[i].ClassId == (int)DictClassEnum.Goods)
                     {
                         m_rewardList[i].transform.FindChild("Icon").gameObject.SetActive(false);
                         GoodsIcon icon = IconFact.CreateGoodsIcon(rewards[i].ObjId, null);

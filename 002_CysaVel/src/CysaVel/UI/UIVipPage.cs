@@ -271,7 +271,7 @@ namespace CysaVel.UI
                 _item.SetShowGoodsTip();
 
                 //如果显示的是武将，需要显示怀旧服特殊的星星
-                if (rewards[i].ClassId == 1)
+                if (rewards[i].ClassId == (int)DictClassEnum.Hero)
                 {
                     int vipGiftId = VipManager.Instance.GetVipGiftId( m_tmp_vip_lv);
                     

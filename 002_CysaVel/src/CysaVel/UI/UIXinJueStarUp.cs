@@ -205,7 +205,7 @@ namespace CysaVel.UI
                 List<Item> needItem = xinjue.GetStarUpNeedItem(xinjue.StarLv + 1);
                 for (int i = 0; i < needItem.Count; i++)
                 {
-                    if (needItem[i].ClassId != 0)
+                    if (needItem[i].ClassId != (int)DictClassEnum.Player)
                     {
                         // Item costs whose goods model is missing are skipped, because the name
                         // and quality lookups below would fail on null.
