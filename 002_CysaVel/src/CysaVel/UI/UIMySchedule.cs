@@ -622,7 +622,7 @@ namespace CysaVel.UI
                 m_fightType = info.fightType;
                 // Fight type values above 7 are treated as the knockout game and below that as the
                 // points game. This choice drives the game name and player count labels.
-                m_isOutGame = (int)info.fightType > 7;
+                m_isOutGame = info.fightType > ChampionsFightType.JiFenSaiSeven;
                 m_fightTime = info.fightTime;
                 m_enemyName = info.enemyPlayerInfo == null ? string.Empty : info.enemyPlayerInfo.nickName;
             }

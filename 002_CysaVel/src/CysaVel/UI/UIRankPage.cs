@@ -967,7 +967,7 @@ namespace CysaVel.UI
 			// Type 7 is ShowType.UNION, the only category whose rows come from
 			// RankManager.UnionRankInfo instead of RankInfo. Renumbering ShowType would send the
 			// guild list down the player branch.
-			if (type != 7)
+			if (type != (int)ShowType.UNION)
 			{
 				if (RankManager.Instance.MyRank > 0)
 				{

@@ -340,7 +340,7 @@ namespace CysaVel.UI
 
                 // Below type 8 another score round follows, so its title is added before its
                 // reports arrive.
-                if ((int)this.m_fightType < 8 )
+                if (this.m_fightType < ChampionsFightType.BaQiangSai )
                 {
                     InitLogTitle();
                 }
