@@ -51,7 +51,7 @@ namespace CysaVel.UI
                     {
                         idx = TeamManager.Instance.TeamPurpose;
                         // Module 40007 is gated by the QieCuo manager instead of module unlock.
-                        if (DictDataManager.Instance.dictTeamPurpose.Dict[idx].moduleId == 40007)
+                        if (DictDataManager.Instance.dictTeamPurpose.Dict[idx].moduleId == (int)DictModuleEnum.QIECUO)
                         {
                             isUnlock = QieCuoDataManager.Instance.IsOpenQieCuo;
                         }
@@ -121,15 +121,15 @@ namespace CysaVel.UI
                         foreach (KeyValuePair<int, DictTeamPurpose.Model> kvp in DictDataManager.Instance.dictTeamPurpose.Dict)
                         {
                             //未加入公会，剔除公会战、公会关卡、内讧组队
-                            if(myUnionId == 0 && (kvp.Value.moduleId == 213 || kvp.Value.moduleId == 214 || kvp.Value.moduleId == 215))
+                            if(myUnionId == 0 && (kvp.Value.moduleId == (int)DictModuleEnum.Defend_Task || kvp.Value.moduleId == (int)DictModuleEnum.Challenge_Tian || kvp.Value.moduleId == (int)DictModuleEnum.Challenge_Di))
                                 continue;
                             // Module 40005 is listed only while its on/off switch is on.
-                            if (kvp.Value.moduleId == 40005 && !ModuleManager.Instance.IsModuleOnOrOff(DictOnoffEnum.TreasureInTeam))
+                            if (kvp.Value.moduleId == (int)DictModuleEnum.DRAGON_TREASURE && !ModuleManager.Instance.IsModuleOnOrOff(DictOnoffEnum.TreasureInTeam))
                                 continue;
 
                             bool using_isUnlock = false;
 
-                            if (kvp.Value.moduleId == 40007)
+                            if (kvp.Value.moduleId == (int)DictModuleEnum.QIECUO)
                             {
                                 using_isUnlock = QieCuoDataManager.Instance.IsOpenQieCuo;
                             }
