@@ -33,8 +33,8 @@ public class UINetConnectingTip : MonoBehaviour
 
 	public void InitEffect()
 	{
-		GameObject tmp = UITools.CreatEffect("loding_tj", 0);
-		UITools.AddChildSafe(tmp, m_Effect);
+		GameObject loadingEffect = UITools.CreatEffect("loding_tj", 0);
+		UITools.AddChildSafe(loadingEffect, m_Effect);
 	}
 
 	public void Release()

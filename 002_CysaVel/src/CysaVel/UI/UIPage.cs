@@ -474,7 +474,7 @@ namespace CysaVel.UI
         {
             // Registration happens only after the async load returns; until then GetUICtrlByKay
             // returns null for this resource.
-            Void_Object a = delegate (object obj) 
+            Void_Object onLoaded = delegate (object obj) 
             {
                 GameObject go = obj as GameObject;
                 UITools.AddChild(go, parentGo);
@@ -491,7 +491,7 @@ namespace CysaVel.UI
                 }
             };
 
-            UITools.CreateObjAsync(res, a);
+            UITools.CreateObjAsync(res, onLoaded);
         }
 
         public UIBaseCtrl GetUICtrlByKay(string name)

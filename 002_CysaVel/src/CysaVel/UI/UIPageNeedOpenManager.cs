@@ -491,9 +491,9 @@ public class UIPageNeedOpenManager {
                         strcolored += model.title;
                     }
 
-                    string temp = LanguageManager.Instance.GetText("module", "taskLimit");
+                    string taskLimitFormat = LanguageManager.Instance.GetText("module", "taskLimit");
 
-                    msgstr += string.Format(temp, strcolored);
+                    msgstr += string.Format(taskLimitFormat, strcolored);
 
                     BoxManager.intance.CreatPopMsgBox(msgstr);
                     return false;

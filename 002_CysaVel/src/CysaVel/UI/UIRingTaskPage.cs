@@ -121,8 +121,8 @@ namespace CysaVel.UI
             // throw.
             int id = int.Parse(obj.name);
             List<Reward> rewardList = RingTaskManager.Instance.GetSectionRewardList(id);
-            UIPage tmp = UIPageManager.Instance.OpenPage(@"Activity/MonthSign/SignCommonPop", string.Empty, true);
-            (tmp.GetComponent<SignCommonPop>()).InitRingTaskRewardPage(rewardList);
+            UIPage popPage = UIPageManager.Instance.OpenPage(@"Activity/MonthSign/SignCommonPop", string.Empty, true);
+            (popPage.GetComponent<SignCommonPop>()).InitRingTaskRewardPage(rewardList);
         }
     }
 }

@@ -70,20 +70,20 @@ namespace CysaVel.UI
           
             for (int i = 0; i < rowlist.Count; i++)
             {
-                IScrollViewLoopRow v = rowlist[i];
+                IScrollViewLoopRow row = rowlist[i];
 
-                if (v == null)
+                if (row == null)
                 {
                     LogFact.Inst().LogError("Can't get the component \"IScrollViewLoopRow\" from the obj: " + i);
                 }
                 else
                 {
-                    v.RefreshRow(i + startIndex);
-                    v.LocalPosition = pos;
+                    row.RefreshRow(i + startIndex);
+                    row.LocalPosition = pos;
                 }
                 // Null rows are still added so positions keep their spacing, but CheckRows later
                 // reads Index from the end rows and would throw if those are null.
-                m_rows.Add(v);
+                m_rows.Add(row);
 
                 if (Scroll.movement == UIScrollView.Movement.Vertical)
                 {

@@ -14,9 +14,9 @@ namespace CysaVel.UI
         public void Init(TalismanAttrValueInfo att, float change, bool isReduce)
         {
             m_targetAttNameLb.text = att.name;
-            float f = att.value * change;
-            int temp = (int)f;
-            m_targetAttValueLb.text = temp.ToString();
+            float targetValue = att.value * change;
+            int shownValue = (int)targetValue;
+            m_targetAttValueLb.text = shownValue.ToString();
             if (!isReduce)
             {
                 m_arrow.transform.localRotation = new Quaternion(0, 0, 90, 0);

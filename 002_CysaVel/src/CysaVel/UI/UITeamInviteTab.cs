@@ -27,9 +27,9 @@ namespace CysaVel.UI
         {
             // The callback hands over the cell's GameObject; it is detached from the grid before
             // Destroy so Reposition skips it.
-            GameObject tmp = obj as GameObject;
-            m_grid.RemoveChild(tmp.transform);
-            Destroy(tmp);
+            GameObject cellObj = obj as GameObject;
+            m_grid.RemoveChild(cellObj.transform);
+            Destroy(cellObj);
             m_grid.Reposition();
         }
 

@@ -80,8 +80,8 @@ namespace CysaVel.UI
                                 obj.SetActive(true);
                                 obj.name = id.ToString();
                                 obj.GetComponent<UILabel>().text = DictDataManager.Instance.dictModule.GetModel(kvp.Value.moduleId).name;
-                                UIDragScrollView tmp = obj.AddComponent<UIDragScrollView>();
-                                tmp.scrollView = m_scrollView;
+                                UIDragScrollView dragScrollView = obj.AddComponent<UIDragScrollView>();
+                                dragScrollView.scrollView = m_scrollView;
                                 m_grid.AddChild(obj.transform);
                                 obj.transform.localScale = Vector3.one;
                                 obj.transform.localPosition = new Vector3(obj.transform.localPosition.x, obj.transform.localPosition.y, 0);
@@ -147,8 +147,8 @@ namespace CysaVel.UI
                                 obj.SetActive(true);
                                 obj.name = id.ToString();
                                 obj.GetComponent<UILabel>().text = DictDataManager.Instance.dictModule.GetModel(kvp.Value.moduleId).name;
-                                UIDragScrollView tmp = obj.AddComponent<UIDragScrollView>();
-                                tmp.scrollView = m_scrollView;
+                                UIDragScrollView dragScrollView = obj.AddComponent<UIDragScrollView>();
+                                dragScrollView.scrollView = m_scrollView;
                                 m_grid.AddChild(obj.transform);
                                 obj.transform.localScale = Vector3.one;
                                 obj.transform.localPosition = new Vector3(obj.transform.localPosition.x, obj.transform.localPosition.y, 0);

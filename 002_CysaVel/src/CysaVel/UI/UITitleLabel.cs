@@ -9,7 +9,7 @@ namespace CysaVel.UI
 
         public void Init(int attrType, string valueType, double attrValue)
         {
-            string a = string.Empty;
+            string labelText = string.Empty;
             Attribute valueText = new Attribute(AttributeEnum.Hp);
             switch(attrType)
             {
@@ -76,19 +76,19 @@ namespace CysaVel.UI
                 default:
                     break;
             }
-            a = valueText.Text;
+            labelText = valueText.Text;
             switch(valueType)
             {
                 case "p":
-                    a = a + "+" + (int)attrValue + "%";
+                    labelText = labelText + "+" + (int)attrValue + "%";
                     break;
                 case "a":
-                    a = a + "+" + (int)attrValue;
+                    labelText = labelText + "+" + (int)attrValue;
                     break;
                 default:
                     break;
             }
-            m_label.text = a;
+            m_label.text = labelText;
         }
         public void InitNull()
         {

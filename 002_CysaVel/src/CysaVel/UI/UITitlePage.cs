@@ -115,7 +115,7 @@ namespace CysaVel.UI
 
             keyList.Sort((int a, int b) => { if (a >= b) { return 1; } else { return -1; } });
 
-            int n = 0;
+            int tabIndex = 0;
             // Always builds four tabs so that a tab's position in m_objList equals its titleType.
             // Categories with no titles get an empty tab, and titleType values of 4 or more are
             // never shown.
@@ -128,13 +128,13 @@ namespace CysaVel.UI
                     //左侧页签
                     if (obj != null)
                     {
-                        obj.name = n.ToString();
+                        obj.name = tabIndex.ToString();
                         obj.SetActive(true);
                         //子窗口
                         obj.GetComponent<UILeftTab>().m_openTab = new UILeftTab.OpenTab(ClickTab);
                         obj.GetComponent<UILeftTab>().m_showRight = new UILeftTab.ShowRight(ShowRight);
                         obj.GetComponent<UILeftTab>().SetParentScroll(m_leftScroll);
-                        obj.GetComponent<UILeftTab>().Init(n, listTab);
+                        obj.GetComponent<UILeftTab>().Init(tabIndex, listTab);
                         UITools.AddChildSafe(obj.gameObject, m_leftTable.gameObject);
                         m_objList.Add(obj);
                     }
@@ -143,18 +143,18 @@ namespace CysaVel.UI
                 {
                     if (obj != null)
                     {
-                        obj.name = n.ToString();
+                        obj.name = tabIndex.ToString();
                         obj.SetActive(true);
                         //子窗口
                         obj.GetComponent<UILeftTab>().m_openTab = new UILeftTab.OpenTab(ClickTab);
                         obj.GetComponent<UILeftTab>().m_showRight = new UILeftTab.ShowRight(ShowRight);
                         obj.GetComponent<UILeftTab>().SetParentScroll(m_leftScroll);
-                        obj.GetComponent<UILeftTab>().Init(n, null);
+                        obj.GetComponent<UILeftTab>().Init(tabIndex, null);
                         UITools.AddChildSafe(obj.gameObject, m_leftTable.gameObject);
                         m_objList.Add(obj);
                     }
                 }
-                n++;
+                tabIndex++;
 
             }
             // Waits about one frame before laying out, so the NGUI table sees the new children.
@@ -571,11 +571,11 @@ namespace CysaVel.UI
                 // "p" values are fractions. For example, 0.05 shows as +5% and 0.055 as +5.5%. "a"
                 // values are truncated, so 12.9 shows as +12.
                 case "p":   //百分比                      
-                    double pp = (attrValue * 100);
-                    if (MathsTools.IsInt(pp))
+                    double percentValue = (attrValue * 100);
+                    if (MathsTools.IsInt(percentValue))
                     {
-                        int dd = (int)pp;
-                        str = str + string.Format("  +{0}", dd) + "%";
+                        int wholePercent = (int)percentValue;
+                        str = str + string.Format("  +{0}", wholePercent) + "%";
                     }
                     else
                     {
