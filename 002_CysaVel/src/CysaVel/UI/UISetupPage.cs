@@ -132,7 +132,7 @@ namespace CysaVel.UI
 	        UIEventListener.Get(this.m_friendToggle.gameObject).onClick = new UIEventListener.VoidDelegate(this.OnFriendToggleChange);
 	        this.m_othersTitleToggle.Set(BaseSetDataManager.Instance.IsShowOtherTitle);
 	        UIEventListener.Get(this.m_othersTitleToggle.gameObject).onClick = new UIEventListener.VoidDelegate(this.OnTitleToggleChange);
-	        this.m_teamAutoToggle.Set(TeamManager.Instance.TrustMode == 1);
+	        this.m_teamAutoToggle.Set(TeamManager.Instance.TrustMode == (int)TeamEnum.TRUST_MODE.Agree);
 	        UIEventListener.Get(this.m_teamAutoToggle.gameObject).onClick = new UIEventListener.VoidDelegate(this.OnTeamAutoModeChange);
             this.m_countryBattleSmoothToggle.Set(BaseSetDataManager.Instance.IsGuoZhanFluencyMode);
             UIEventListener.Get(this.m_countryBattleSmoothToggle.gameObject).onClick = new UIEventListener.VoidDelegate(this.OnCountryBattleSmoothMode);
@@ -369,11 +369,11 @@ namespace CysaVel.UI
         {
             if(this.m_teamAutoToggle.value)
             {
-                TeamManager.Instance.OnTeamAutoStateChange(1);
+                TeamManager.Instance.OnTeamAutoStateChange((int)TeamEnum.TRUST_MODE.Agree);
             }
             else
             {
-                TeamManager.Instance.OnTeamAutoStateChange(0);
+                TeamManager.Instance.OnTeamAutoStateChange((int)TeamEnum.TRUST_MODE.DisagreeState);
             }
         }
         /// <summary>

@@ -103,7 +103,7 @@ namespace CysaVel.UI
             }
             // A TrustMode value of 1 always shows the member as confirmed, whatever state was
             // passed in.
-            if (m_info.TrustMode == 1)
+            if (m_info.TrustMode == (int)TeamEnum.TRUST_MODE.Agree)
             {
                 m_playerState.text = "[00ff00]" + LanguageManager.Instance.GetText("team", "confirmed") + "[-]";
                 return;

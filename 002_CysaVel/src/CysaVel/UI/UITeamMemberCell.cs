@@ -267,7 +267,7 @@ namespace CysaVel.UI
                 return;
             }
             //需要确认
-            if(m_info.TrustMode == 1)
+            if(m_info.TrustMode == (int)TeamEnum.TRUST_MODE.Agree)
             {
                 if (TeamManager.Instance.TeamPurpose != 3)
                 {
