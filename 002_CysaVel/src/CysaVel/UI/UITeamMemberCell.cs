@@ -202,8 +202,8 @@ namespace CysaVel.UI
             }
 
             //内讧组队的时候玩家和队员非同一个公会 非同一个公会的队员 不能进去战斗
-            if (TeamManager.Instance.TeamPurpose == 6
-                || TeamManager.Instance.TeamPurpose == 7 || TeamManager.Instance.TeamPurpose == 8)
+            if (TeamManager.Instance.TeamPurpose == (int)DictTeamPurposeEnum.Defend_Task
+                || TeamManager.Instance.TeamPurpose == (int)DictTeamPurposeEnum.Challenge_Tian || TeamManager.Instance.TeamPurpose == (int)DictTeamPurposeEnum.Challenge_Di)
             {
                 // A zero unionId skips the check; only a member from a different union sets the
                 // team-wide flag to false, and this code never sets it back to true.
@@ -269,7 +269,7 @@ namespace CysaVel.UI
             //需要确认
             if(m_info.TrustMode == (int)TeamEnum.TRUST_MODE.Agree)
             {
-                if (TeamManager.Instance.TeamPurpose != 3)
+                if (TeamManager.Instance.TeamPurpose != (int)DictTeamPurposeEnum.Team_Copy)
                 {
                     m_playerStateRoot.SetActive(true);
                     m_playerState.text = "[00ff00]" + LanguageManager.Instance.GetText("team", "confirmed") + "[-]";

@@ -66,11 +66,11 @@ namespace CysaVel.UI
                     // otherwise the label stays empty.
                     if(forDragonTreasure)
                     {
-                        idx = 9;
+                        idx = (int)DictTeamPurposeEnum.Dragon_Treasure;
                         //龙岛宝藏只有单个可选项
                         foreach (KeyValuePair<int, DictTeamPurpose.Model> kvp in DictDataManager.Instance.dictTeamPurpose.Dict)
                         {
-                            if (kvp.Value.id == 9 && ModuleManager.Instance.IsUnlock((DictModuleEnum)kvp.Value.moduleId))
+                            if (kvp.Value.id == (int)DictTeamPurposeEnum.Dragon_Treasure && ModuleManager.Instance.IsUnlock((DictModuleEnum)kvp.Value.moduleId))
                             {
                                 int id = kvp.Value.id;
                                 GameObject obj = UITools.CreatObj(m_chosePref);
