@@ -54,7 +54,7 @@ namespace CysaVel.UI
                 m_playerHpValue.text = LanguageManager.Instance.GetText("team", "notInSameLine");
             }
 
-            UpdateState(-1);
+            UpdateState((int)TeamConfirmAnswerType.None);
             UpdateFollowState();
 
             m_jiashaIcon.gameObject.SetActive(info.IsHaveKey);
@@ -111,20 +111,20 @@ namespace CysaVel.UI
 
             switch (state)
             {
-                case 0:
+                case (int)TeamConfirmAnswerType.Reject:
                     m_playerState.text = "[ff0000]" + LanguageManager.Instance.GetText("team", "refused") + "[-]";
                     break;
-                case 1:
+                case (int)TeamConfirmAnswerType.Agree:
                     m_playerState.text = "[00ff00]" + LanguageManager.Instance.GetText("team", "confirmed") + "[-]";
                     break;
-                case 2:
+                case (int)TeamConfirmAnswerType.Wait:
                     // State 2 starts a countdown, in seconds, for the reply to the leader. The
                     // wait length comes from the TeamAnswerLeaderWaitTime setting.
                     m_leftTime = ConfigManager.Instance.DictConfigValueToInt(DictCommonConfigEnum.TeamAnswerLeaderWaitTime);
                     m_timeId = TimerFactory.GetInstance().CreateAndStart(1000, UpdateTimer, true, false, true);
                     m_playerState.text = m_leftTime + "s";
                     break;
-                case -1:
+                case (int)TeamConfirmAnswerType.None:
                     m_playerState.text = string.Empty;
                     break;
                 default:
@@ -140,7 +140,7 @@ namespace CysaVel.UI
                 return;
             }
 
-            if (m_info.FollowStatus == 1)
+            if (m_info.FollowStatus == (int)TeamEnum.TEAMM_FOLLOW_STATUS.START)
             {
                 // A follower with MaxHp 0 is shown as being sent, not as following.
                 if (m_info.MaxHp == 0)

@@ -132,7 +132,7 @@ namespace CysaVel.UI
             m_followStateRoot.SetActive(false);
             // A follower with MaxHp 0 is shown as in transit; the leader never shows a follow
             // state.
-            if(info.FollowStatus == 1 && !info.IsLeader)
+            if(info.FollowStatus == (int)TeamEnum.TEAMM_FOLLOW_STATUS.START && !info.IsLeader)
             {
                 m_followStateRoot.SetActive(true);
                 if(info.MaxHp == 0)
@@ -166,19 +166,19 @@ namespace CysaVel.UI
                 string optionStr = LanguageManager.Instance.GetText("team", "teamRewardBonus");
                 switch (TeamManager.Instance.TeamPurpose)
                 {
-                    case 1:
+                    case (int)DictTeamPurposeEnum.Convoy:
                         configType = (int)DictCommonConfigEnum.TeamConvoyTaskRewardAddition;
                         break;
-                    case 2:
+                    case (int)DictTeamPurposeEnum.Destroy_The_Enemy:
                         configType = (int)DictCommonConfigEnum.TeamDamageTaskRewardAddition;
                         break;
-                    case 6:
-                    case 7:
-                    case 8:
+                    case (int)DictTeamPurposeEnum.Defend_Task:
+                    case (int)DictTeamPurposeEnum.Challenge_Tian:
+                    case (int)DictTeamPurposeEnum.Challenge_Di:
                         optionStr = LanguageManager.Instance.GetText("team", "unionTeamRewardBonus");
                         configType = (int)DictCommonConfigEnum.TeamUnionCopyRewardAddition;
                         break;
-                    case 5:
+                    case (int)DictTeamPurposeEnum.Ring_Task:
                         optionStr = LanguageManager.Instance.GetText("team", "teamTaskCoinBonus");
                         configType = (int)DictCommonConfigEnum.TeamCirculationTaskRewardAddition;
                         break;
@@ -280,14 +280,14 @@ namespace CysaVel.UI
                 m_playerStateRoot.SetActive(true);
                 switch (state)
                 {
-                    case 1:
+                    case (int)TeamConfirmAnswerType.Agree:
                         m_playerState.text = "[00ff00]" + LanguageManager.Instance.GetText("team", "confirmed2") + "[-]";
                         if (TeamManager.Instance.LastConfirmType == 0 && m_info.MaxHp <= 0)
                         {
                             m_playerState.text = LanguageManager.Instance.GetText("team", "inSending");
                         }
                         break;
-                    case 2:
+                    case (int)TeamConfirmAnswerType.Wait:
                         int waitTime = ConfigManager.Instance.DictConfigValueToInt(DictCommonConfigEnum.TeamAnswerLeaderWaitTime);
                         // Example: a wait of 20 with 5000 ms since the last confirm leaves 15
                         // seconds.
@@ -299,10 +299,10 @@ namespace CysaVel.UI
                             m_playerState.text = m_leftTime + "s";
                         }
                         break;
-                    case 0:
+                    case (int)TeamConfirmAnswerType.Reject:
                         m_playerState.text = LanguageManager.Instance.GetText("team", "refused");
                         break;
-                    case -1:
+                    case (int)TeamConfirmAnswerType.None:
                         m_playerStateRoot.SetActive(false);
                         m_playerState.text = string.Empty;
                         break;
@@ -314,7 +314,7 @@ namespace CysaVel.UI
         {
             // Ticks are ignored once the state changes, so a late tick cannot overwrite the new
             // text.
-            if(m_info.AnswerStatus != 2)
+            if(m_info.AnswerStatus != (int)TeamConfirmAnswerType.Wait)
             {
                 return;
             }

@@ -301,7 +301,7 @@ namespace CysaVel.UI
                 foreach (var tItem in m_memberList)
                 {
                     // Every member's answer state is set to -1 before the gather request is sent.
-                    tItem.Value.UpdateState(-1);
+                    tItem.Value.UpdateState((int)TeamConfirmAnswerType.None);
                 }
 
                 TeamManager.Instance.SendTeamConfirm(TeamConfirmType.Gather, 0);
