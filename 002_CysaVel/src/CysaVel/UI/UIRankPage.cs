@@ -1059,57 +1059,57 @@ namespace CysaVel.UI
 			}
 			switch (type)
 			{
-				case 0:
+				case (int)ShowType.TEAMLEVEL:
 					{
 						cell.InitTeamLevelRankInfo(infos[i]);
 						break;
 					}
-				case 1:
+				case (int)ShowType.FIGHTPOWERW:
 					{
 						cell.InitFightPowerRankInfo(infos[i]);
 						break;
 					}
-				case 2:
+				case (int)ShowType.GETSTAR:
 					{
 						cell.InitStarRankInfo(infos[i]);
 						break;
 					}
-				case 3:
+				case (int)ShowType.ARENA:
 					{
 						cell.InitArenaRankInfo(infos[i]);
 						break;
 					}
-				case 4:
+				case (int)ShowType.BREAKTHROUGH:
 					{
 						cell.InitBreakThroughRankInfo(infos[i]);
 						break;
 					}
-				case 5:
+				case (int)ShowType.HEROGATHER:
 					{
 						cell.InitHeroGatherRankInfo(infos[i]);
 						break;
 					}
-				case 6:
+				case (int)ShowType.YEWAIKILL:
 					{
 						cell.InitYeWaiShaDiRankInfo(infos[i]);
 						break;
 					}
-				case 8:
+				case (int)ShowType.COUNTRYBATTLEKILL:
 					{
 						cell.InitCountryBattleKillsRankInfo(infos[i], (int)m_countryType);
 						break;
 					}
-				case 9:
+				case (int)ShowType.COUNTYBATTLECONKILL:
 					{
 						cell.InitCountryBattleKillConRankInfo(infos[i]);
 						break;
 					}
-				case 10:
+				case (int)ShowType.UNIONLUCK:
 					{
 						cell.InitUnionLuckRankInfo(infos[i]);
 						break;
 					}
-                case 11:
+                case (int)ShowType.ZHENGBA:
                     {
                         cell.InitZhengBaRankInfo(infos[i]);
                         break;
