@@ -901,7 +901,7 @@ namespace CysaVel.UI
                 // the stack hides it; otherwise the scene camera and root are shown.
                 if (page.IsOpen() && page.gameObject.activeSelf == true)
                 {
-                    if ((page as UIPage).HideSceneType == UIPage.HideSceneEnum.Hide)
+                    if (page.HideSceneType == UIPage.HideSceneEnum.Hide)
                     {
                         isOpenCamera = true;
                         break;

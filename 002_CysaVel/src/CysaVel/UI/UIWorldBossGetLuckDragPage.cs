@@ -97,7 +97,7 @@ namespace CysaVel.UI
             }
             else
             {
-                float value = (float)m_LotteryTime/maxLotteryTime;
+                float value = m_LotteryTime/maxLotteryTime;
                 m_TimeSlider.value = value;
                 m_LeftTimeLb.text = ((int)m_LotteryTime).ToString();
             }
