@@ -108,7 +108,7 @@ namespace CysaVel.UI
                 UIPageManager.Instance.ClosePagesRetainBottom();
                 // Players not in a team are sent to the team page with purpose 5 after the other
                 // pages are closed.
-                UIPageManager.Instance.OpenPage("Team/UITeamPage", @"purpose=" + 5.ToString(), true);
+                UIPageManager.Instance.OpenPage("Team/UITeamPage", @"purpose=" + (int)DictTeamPurposeEnum.Ring_Task, true);
             }
         }
 

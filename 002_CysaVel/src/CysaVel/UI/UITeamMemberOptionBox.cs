@@ -67,7 +67,7 @@ namespace CysaVel.UI
             // Closed before opening chat so the chat page is not stacked under this box.
             Close();
             ChatManager.Instance.ChangePrivateObj(m_playerId, m_playerName);
-            UIPageManager.Instance.OpenPage("Chat/UIChatPage", "tab=5", true);
+            UIPageManager.Instance.OpenPage("Chat/UIChatPage", "tab=" + (int)ChatType.ChatPrivate, true);
         }
 
         public void OnCheckDetail()
