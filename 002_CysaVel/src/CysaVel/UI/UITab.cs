@@ -105,7 +105,7 @@ namespace CysaVel.UI
         private int InitChangeTab(int index)//初始化选中一个开放的功能
         {
             
-            List<int> list = new List<int>();
+            List<int> tabPositions = new List<int>();
             List<int> indexList = new List<int>();
             if (m_initAutoSelectOpen)
             {
@@ -113,7 +113,7 @@ namespace CysaVel.UI
                 {
                     if (m_tabs[i].index == index)
                     {
-                        list.Add(i);
+                        tabPositions.Add(i);
                         indexList.Add(m_tabs[i].index);
                     }                  
                 }
@@ -121,7 +121,7 @@ namespace CysaVel.UI
                 {
                     if (m_tabs[i].index != index)
                     {
-                        list.Add(i);
+                        tabPositions.Add(i);
                         indexList.Add(m_tabs[i].index);
                     }
                 }
@@ -133,7 +133,7 @@ namespace CysaVel.UI
                 if (suc)
                 {
                     m_curIndex = indexList[i];
-                    m_tabs[list[i]].toggle.value = true;
+                    m_tabs[tabPositions[i]].toggle.value = true;
                     SelectIndex(indexList[i]);
                     break;
                 }

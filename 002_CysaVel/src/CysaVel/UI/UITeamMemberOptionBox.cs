@@ -77,11 +77,11 @@ namespace CysaVel.UI
 
         public void OnAddFriend()
         {
-            List<FriendApplyInfo> list = new List<FriendApplyInfo>();
+            List<FriendApplyInfo> applyList = new List<FriendApplyInfo>();
             FriendApplyInfo info = new FriendApplyInfo();
             info.playerId = m_playerId;
             info.sendContent = string.Empty;
-            list.Add(info);
+            applyList.Add(info);
             // A friend request with empty text; the success popup appears only when the error code
             // is NoError.
             FriendsManager.Instance().OnSendApply(list, OnAddFriendCallback, null);
