@@ -84,7 +84,7 @@ namespace CysaVel.UI
             applyList.Add(info);
             // A friend request with empty text; the success popup appears only when the error code
             // is NoError.
-            FriendsManager.Instance().OnSendApply(list, OnAddFriendCallback, null);
+            FriendsManager.Instance().OnSendApply(applyList, OnAddFriendCallback, null);
         }
 
         private void OnAddFriendCallback(int errorCode, object extraObj, object customObj)
