@@ -170,7 +170,7 @@ namespace CysaVel.UI
                     m_optionName.text = LanguageManager.Instance.GetText("team", "teamlevelLMT");
                     // The default level limit is module 317's required player level; a team uses
                     // its own limit instead.
-                    int limitLevel = DictDataManager.Instance.dictModule.GetModel(317).needPlayerLevel;
+                    int limitLevel = DictDataManager.Instance.dictModule.GetModel((int)DictModuleEnum.TEAM).needPlayerLevel;
                     m_curChosedValue = limitLevel;
                     if (TeamManager.Instance.IsInTeam)
                     {
