@@ -653,7 +653,7 @@ namespace CysaVel.UI
 
             // Sends the request for the player shown by the last Init call. The reply goes to
             // ReceiveGetPlayerDetailInfoMessage, which opens the profile page.
-            NetManager.Instance.SendHttp(30010, sendMessage, ReceiveGetPlayerDetailInfoMessage,null,true,true,2);
+            NetManager.Instance.SendHttp(OpDefine.CSGetPlayerDetailInfoMessage, sendMessage, ReceiveGetPlayerDetailInfoMessage,null,true,true,2);
         }
 
         /// <summary>
@@ -667,7 +667,7 @@ namespace CysaVel.UI
                 return;
             }
 
-            CysaVel.PB.SCGetPlayerDetailInfoMessage message = (CysaVel.PB.SCGetPlayerDetailInfoMessage)receiveData.GetPacketBody(30011);
+            CysaVel.PB.SCGetPlayerDetailInfoMessage message = (CysaVel.PB.SCGetPlayerDetailInfoMessage)receiveData.GetPacketBody(OpDefine.SCGetPlayerDetailInfoMessage);
             // The page is opened only after a successful reply, so a failed request opens nothing
             // and shows nothing.
             UIPlayerInfoPage playerInfo = UIPageManager.Instance.OpenPage("PlayerInfo/UIPlayerInfoPage", string.Empty, true) as UIPlayerInfoPage;

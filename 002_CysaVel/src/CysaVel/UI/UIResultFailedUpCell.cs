@@ -67,8 +67,8 @@ namespace CysaVel.UI
 		{
 			if (this.m_resultType == UIResultPageType.MULTIFUBEN)
 			{
-				CSLeaveTeam obj = new CSLeaveTeam();
-				MainSocketController.Instance.Send(51109, obj, -1, null, false, false);
+				CSLeaveTeam msg = new CSLeaveTeam();
+				MainSocketController.Instance.Send(OpDefine.CSLeaveTeam, msg, -1, null, false, false);
 				TeamFubenManager.Inst.goToOtherPage = true;
 				SceneManager.Instance.RequestLeaveTeamFuben(true);
 			}

@@ -99,7 +99,7 @@ namespace CysaVel.UI
         {
             CSGetPlayerDetailInfoMessage msg = new CSGetPlayerDetailInfoMessage();
             msg.playerId = m_playerId;
-            NetManager.Instance.SendHttp(30010, msg, ReceiveGetPlayerDetailInfoMessage, null, true, true, 2);
+            NetManager.Instance.SendHttp(OpDefine.CSGetPlayerDetailInfoMessage, msg, ReceiveGetPlayerDetailInfoMessage, null, true, true, 2);
         }
 
         private void ReceiveGetPlayerDetailInfoMessage(ReceivedPacket receiveData, bool bSuccess)
@@ -109,7 +109,7 @@ namespace CysaVel.UI
                 return;
             }
             // Reply packet id 30011 pairs with request 30010.
-            SCGetPlayerDetailInfoMessage msg = (SCGetPlayerDetailInfoMessage)receiveData.GetPacketBody(30011);
+            SCGetPlayerDetailInfoMessage msg = (SCGetPlayerDetailInfoMessage)receiveData.GetPacketBody(OpDefine.SCGetPlayerDetailInfoMessage);
             UIPlayerInfoPage page = UIPageManager.Instance.OpenPage("PlayerInfo/UIPlayerInfoPage", string.Empty, true) as UIPlayerInfoPage;
             page.FreshData(msg);
 
