@@ -42,7 +42,7 @@ public class UINetDataErrorTip : MonoBehaviour
 				m_IsErrorCode = true;
 				if (data != null)
 				{
-					ErrorMessage kMsg = (ErrorMessage)data.GetPacket(10001).kBody;
+					ErrorMessage kMsg = (ErrorMessage)data.GetPacket(OpDefine.ErrorMessage).kBody;
 					m_ErrorCode = kMsg.code;
 					m_ErrorMsg = string.Empty;
 				}
@@ -57,7 +57,7 @@ public class UINetDataErrorTip : MonoBehaviour
 				m_IsErrorCode = false;
 				if (data != null)
 				{
-					ErrorMessage kMsg = (ErrorMessage)data.GetPacket(10001).kBody;
+					ErrorMessage kMsg = (ErrorMessage)data.GetPacket(OpDefine.ErrorMessage).kBody;
 					m_ErrorCode = kMsg.code;
 					m_ErrorMsg = kMsg.msg;
 				}
