@@ -262,10 +262,10 @@ namespace CysaVel.UI
                     TeamManager.Instance.AgreeInviteRequest(m_teamId);
                     break;
                 case TeamMsgBoxType.Gather:
-                    TeamManager.Instance.AnswerTeamConfirmRequest(0);
+                    TeamManager.Instance.AnswerTeamConfirmRequest((int)TeamConfirmAnswerType.Reject);
                     break;
                 case TeamMsgBoxType.TeamCopy:
-                    TeamManager.Instance.AnswerTeamConfirmRequest(1);
+                    TeamManager.Instance.AnswerTeamConfirmRequest((int)TeamConfirmAnswerType.Agree);
                     break;
                 case TeamMsgBoxType.SelfTask:
                     if (m_taskId == (int)DictTeamPurposeEnum.Convoy)
@@ -286,7 +286,7 @@ namespace CysaVel.UI
                 case TeamMsgBoxType.SelfTeamCopy:
                     break;
                 case TeamMsgBoxType.Task:
-                    TeamManager.Instance.AnswerTeamConfirmRequest(0);
+                    TeamManager.Instance.AnswerTeamConfirmRequest((int)TeamConfirmAnswerType.Reject);
                     break;
                 // Boss info is fetched first if it is missing, and the entry then happens in the
                 // callback. It returns without Close, so the box stays open.
@@ -301,7 +301,7 @@ namespace CysaVel.UI
                     }
                     return;
                 case TeamMsgBoxType.UnionCopy:
-                    TeamManager.Instance.AnswerTeamConfirmRequest(1);
+                    TeamManager.Instance.AnswerTeamConfirmRequest((int)TeamConfirmAnswerType.Agree);
                     break;
             }
             Close();
@@ -335,11 +335,11 @@ namespace CysaVel.UI
                     }
                     else
                     {
-                        TeamManager.Instance.AnswerTeamConfirmRequest(1);
+                        TeamManager.Instance.AnswerTeamConfirmRequest((int)TeamConfirmAnswerType.Agree);
                     }
                     break;
                 case TeamMsgBoxType.TeamCopy:
-                    TeamManager.Instance.AnswerTeamConfirmRequest(0);
+                    TeamManager.Instance.AnswerTeamConfirmRequest((int)TeamConfirmAnswerType.Reject);
                     break;
                 case TeamMsgBoxType.SelfTask:
                     if (m_taskId == (int)DictTeamPurposeEnum.Convoy)
@@ -363,13 +363,13 @@ namespace CysaVel.UI
                     }
                     break;
                 case TeamMsgBoxType.Task:
-                    TeamManager.Instance.AnswerTeamConfirmRequest(1);
+                    TeamManager.Instance.AnswerTeamConfirmRequest((int)TeamConfirmAnswerType.Agree);
                     break;
                 case TeamMsgBoxType.SelfYewaiBoss:
                     UIPageManager.Instance.OpenPage("Team/UITeamPage", "purpose=" + (int)DictTeamPurposeEnum.MMO_Battle + "&bossId=" + m_bossId, true);
                     break;
                 case TeamMsgBoxType.UnionCopy:
-                    TeamManager.Instance.AnswerTeamConfirmRequest(0);
+                    TeamManager.Instance.AnswerTeamConfirmRequest((int)TeamConfirmAnswerType.Reject);
                     break;
             }
             Close();
