@@ -539,7 +539,7 @@ namespace CysaVel.UI
             {
                 // On failure the fight type is set to 11 and the review request is retried every
                 // interval until it succeeds.
-                ChampionsManager.Instance.ChampionsInfo.SetChampionsFightType(11);
+                ChampionsManager.Instance.ChampionsInfo.SetChampionsFightType((int)Battle.ChampionsFightType.END);
                 m_timerID = TimerFactory.GetInstance().CreateAndStart(RequestInterval, (s) =>
                 {
                     JumpToPlayback();

@@ -166,7 +166,7 @@ namespace CysaVel.UI {
 
         public void OnClickRank() {
             if (ModuleManager.Instance.IsUnlockAttention(DictModuleEnum.RANK)) {
-                UIPageNeedOpenManager.OpenRankPage(11);
+                UIPageNeedOpenManager.OpenRankPage((int)UIRankPage.ShowType.ZHENGBA);
             }
         }
 
