@@ -237,13 +237,13 @@ namespace CysaVel.UI
                         long unionId = TeamManager.Instance.GetMyUnionId();
                         if (unionId == 0)
                         {
-                            List<int> range1 = TeamManager.Instance.GetLevelLimitList(1);
-                            if (range1.Count > 0)
+                            List<int> levelRange = TeamManager.Instance.GetLevelLimitList((int)DictTeamPurposeEnum.Convoy);
+                            if (levelRange.Count > 0)
                             {
-                                m_levelMenu.SetCurLevel(range1[0]);
+                                m_levelMenu.SetCurLevel(levelRange[0]);
                             }
-                            TeamManager.Instance.OnPurposeOrLevelChange(1, m_levelMenu.GetCurValue());
-                            m_curPurpose = 1;
+                            TeamManager.Instance.OnPurposeOrLevelChange((int)DictTeamPurposeEnum.Convoy, m_levelMenu.GetCurValue());
+                            m_curPurpose = (int)DictTeamPurposeEnum.Convoy;
                             m_purposeMenu.SetPurposeType(m_curPurpose);
                         }
                         break;
