@@ -323,8 +323,7 @@ namespace CysaVel.UI
                 m_bgRt = new RenderTexture(1136, 640, 24);//主背景摄像机渲染
                 m_bgRt.antiAliasing = 1;
             }
-            RenderTexture current = m_bgRt;
-            m_bgCam.targetTexture = current;
+            m_bgCam.targetTexture = m_bgRt;
             m_texure.mainTexture = m_bgCam.targetTexture;
         }
 
