@@ -129,8 +129,8 @@ namespace CysaVel.UI
             UIPage window = UIPageManager.Instance.OpenPage("Talisman/UITalismanResetTargetAttPage", string.Empty, true);
             if (window != null)
             {
-                UITalismanResetTargetAttPage _ASS = window.GetComponent<UITalismanResetTargetAttPage>();
-                _ASS.Init( talismanId, isAutoRuby);
+                UITalismanResetTargetAttPage resetPage = window.GetComponent<UITalismanResetTargetAttPage>();
+                resetPage.Init( talismanId, isAutoRuby);
             }
             return window;
         }

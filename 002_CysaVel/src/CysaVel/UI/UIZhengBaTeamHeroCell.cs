@@ -103,8 +103,8 @@ namespace CysaVel.UI
             GameObject heroIcon = UITools.CreatObj("UI/Pages/ZhengBa/BattleTeam/UIZhengBaTeamHeroCell");
             if (heroIcon != null)
             {
-                UIZhengBaTeamHeroCell OJ = heroIcon.GetComponent<UIZhengBaTeamHeroCell>();
-                OJ.Init(null, false,false);
+                UIZhengBaTeamHeroCell cell = heroIcon.GetComponent<UIZhengBaTeamHeroCell>();
+                cell.Init(null, false,false);
             }
             return heroIcon;
         }
