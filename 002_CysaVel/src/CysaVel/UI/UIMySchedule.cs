@@ -539,7 +539,7 @@ namespace CysaVel.UI
             {
                 // On failure the fight type is set to 11 and the review request is retried every
                 // interval until it succeeds.
-                ChampionsManager.Instance.ChampionsInfo.SetChampionsFightType(11);
+                ChampionsManager.Instance.ChampionsInfo.SetChampionsFightType((int)Battle.ChampionsFightType.END);
                 m_timerID = TimerFactory.GetInstance().CreateAndStart(RequestInterval, (s) =>
                 {
                     JumpToPlayback();
@@ -622,7 +622,7 @@ namespace CysaVel.UI
                 m_fightType = info.fightType;
                 // Fight type values above 7 are treated as the knockout game and below that as the
                 // points game. This choice drives the game name and player count labels.
-                m_isOutGame = (int)info.fightType > 7;
+                m_isOutGame = info.fightType > ChampionsFightType.JiFenSaiSeven;
                 m_fightTime = info.fightTime;
                 m_enemyName = info.enemyPlayerInfo == null ? string.Empty : info.enemyPlayerInfo.nickName;
             }

@@ -59,7 +59,7 @@ namespace CysaVel.UI
                     itemExtra = 1f;
                 }
 
-                ItemIcon itemIcon = IconFact.CreateItemIcon(item.ClassId, (int)item.ObjId, null);
+                ItemIcon itemIcon = IconFact.CreateItemIcon(item.ClassId, item.ObjId, null);
                 // Casting to int truncates the scaled amount, so 55 × 1.2 = 66.0 gives 66, but 7 ×
                 // 1.3 = 9.1 gives 9.
                 itemIcon.SetRewardItemNum((int)(item.Num * itemExtra));
@@ -108,7 +108,7 @@ namespace CysaVel.UI
                 UIPageManager.Instance.ClosePagesRetainBottom();
                 // Players not in a team are sent to the team page with purpose 5 after the other
                 // pages are closed.
-                UIPageManager.Instance.OpenPage("Team/UITeamPage", @"purpose=" + 5.ToString(), true);
+                UIPageManager.Instance.OpenPage("Team/UITeamPage", @"purpose=" + (int)DictTeamPurposeEnum.Ring_Task, true);
             }
         }
 
@@ -121,8 +121,8 @@ namespace CysaVel.UI
             // throw.
             int id = int.Parse(obj.name);
             List<Reward> rewardList = RingTaskManager.Instance.GetSectionRewardList(id);
-            UIPage tmp = UIPageManager.Instance.OpenPage(@"Activity/MonthSign/SignCommonPop", string.Empty, true);
-            (tmp.GetComponent<SignCommonPop>()).InitRingTaskRewardPage(rewardList);
+            UIPage popPage = UIPageManager.Instance.OpenPage(@"Activity/MonthSign/SignCommonPop", string.Empty, true);
+            (popPage.GetComponent<SignCommonPop>()).InitRingTaskRewardPage(rewardList);
         }
     }
 }

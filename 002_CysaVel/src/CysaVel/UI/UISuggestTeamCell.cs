@@ -27,10 +27,10 @@ namespace CysaVel.UI
             m_info = info;
             // Keys map by position onto m_fixedLabel, so the label list must hold at most three
             // entries in this order.
-            string[] array = new string[]{ "teamPurpose", "teamlevelLMT", "waitJoin" };
+            string[] labelKeys = new string[]{ "teamPurpose", "teamlevelLMT", "waitJoin" };
             for(int i = 0; i < m_fixedLabel.Count; ++i)
             {
-                m_fixedLabel[i].text = LanguageManager.Instance.GetText("team", array[i]);
+                m_fixedLabel[i].text = LanguageManager.Instance.GetText("team", labelKeys[i]);
             }
             // Example: CurNum 3 and MaxNum 5 append "3/5" after the population text.
             m_teamPopulation.text = LanguageManager.Instance.GetText("team", "population") + info.CurrentNum.ToString() + "/" + info.MaxNum.ToString();
@@ -65,7 +65,7 @@ namespace CysaVel.UI
         //等待接口变化
         private void UpdateJoinWait(string str)
         {
-            int waitTime = (int)ConfigManager.Instance.DictConfigValueToInt(DictCommonConfigEnum.TeamAgreeJoinRequestWaitTime);
+            int waitTime = ConfigManager.Instance.DictConfigValueToInt(DictCommonConfigEnum.TeamAgreeJoinRequestWaitTime);
             // Example: a wait of 30 with 12000 ms elapsed shows "(18s)"; elapsed milliseconds are
             // turned into whole seconds before subtracting.
             m_wordOnBtn.text = string.Format("({0}s)", waitTime - (int)(ServerTimerTool.ServerUtcNow - m_requestTime) / 1000);

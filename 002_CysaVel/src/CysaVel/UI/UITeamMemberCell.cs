@@ -132,7 +132,7 @@ namespace CysaVel.UI
             m_followStateRoot.SetActive(false);
             // A follower with MaxHp 0 is shown as in transit; the leader never shows a follow
             // state.
-            if(info.FollowStatus == 1 && !info.IsLeader)
+            if(info.FollowStatus == (int)TeamEnum.TEAMM_FOLLOW_STATUS.START && !info.IsLeader)
             {
                 m_followStateRoot.SetActive(true);
                 if(info.MaxHp == 0)
@@ -166,19 +166,19 @@ namespace CysaVel.UI
                 string optionStr = LanguageManager.Instance.GetText("team", "teamRewardBonus");
                 switch (TeamManager.Instance.TeamPurpose)
                 {
-                    case 1:
+                    case (int)DictTeamPurposeEnum.Convoy:
                         configType = (int)DictCommonConfigEnum.TeamConvoyTaskRewardAddition;
                         break;
-                    case 2:
+                    case (int)DictTeamPurposeEnum.Destroy_The_Enemy:
                         configType = (int)DictCommonConfigEnum.TeamDamageTaskRewardAddition;
                         break;
-                    case 6:
-                    case 7:
-                    case 8:
+                    case (int)DictTeamPurposeEnum.Defend_Task:
+                    case (int)DictTeamPurposeEnum.Challenge_Tian:
+                    case (int)DictTeamPurposeEnum.Challenge_Di:
                         optionStr = LanguageManager.Instance.GetText("team", "unionTeamRewardBonus");
                         configType = (int)DictCommonConfigEnum.TeamUnionCopyRewardAddition;
                         break;
-                    case 5:
+                    case (int)DictTeamPurposeEnum.Ring_Task:
                         optionStr = LanguageManager.Instance.GetText("team", "teamTaskCoinBonus");
                         configType = (int)DictCommonConfigEnum.TeamCirculationTaskRewardAddition;
                         break;
@@ -202,8 +202,8 @@ namespace CysaVel.UI
             }
 
             //内讧组队的时候玩家和队员非同一个公会 非同一个公会的队员 不能进去战斗
-            if (TeamManager.Instance.TeamPurpose == 6
-                || TeamManager.Instance.TeamPurpose == 7 || TeamManager.Instance.TeamPurpose == 8)
+            if (TeamManager.Instance.TeamPurpose == (int)DictTeamPurposeEnum.Defend_Task
+                || TeamManager.Instance.TeamPurpose == (int)DictTeamPurposeEnum.Challenge_Tian || TeamManager.Instance.TeamPurpose == (int)DictTeamPurposeEnum.Challenge_Di)
             {
                 // A zero unionId skips the check; only a member from a different union sets the
                 // team-wide flag to false, and this code never sets it back to true.
@@ -267,9 +267,9 @@ namespace CysaVel.UI
                 return;
             }
             //需要确认
-            if(m_info.TrustMode == 1)
+            if(m_info.TrustMode == (int)TeamEnum.TRUST_MODE.Agree)
             {
-                if (TeamManager.Instance.TeamPurpose != 3)
+                if (TeamManager.Instance.TeamPurpose != (int)DictTeamPurposeEnum.Team_Copy)
                 {
                     m_playerStateRoot.SetActive(true);
                     m_playerState.text = "[00ff00]" + LanguageManager.Instance.GetText("team", "confirmed") + "[-]";
@@ -280,15 +280,15 @@ namespace CysaVel.UI
                 m_playerStateRoot.SetActive(true);
                 switch (state)
                 {
-                    case 1:
+                    case (int)TeamConfirmAnswerType.Agree:
                         m_playerState.text = "[00ff00]" + LanguageManager.Instance.GetText("team", "confirmed2") + "[-]";
                         if (TeamManager.Instance.LastConfirmType == 0 && m_info.MaxHp <= 0)
                         {
                             m_playerState.text = LanguageManager.Instance.GetText("team", "inSending");
                         }
                         break;
-                    case 2:
-                        int waitTime = (int)ConfigManager.Instance.DictConfigValueToInt(DictCommonConfigEnum.TeamAnswerLeaderWaitTime);
+                    case (int)TeamConfirmAnswerType.Wait:
+                        int waitTime = ConfigManager.Instance.DictConfigValueToInt(DictCommonConfigEnum.TeamAnswerLeaderWaitTime);
                         // Example: a wait of 20 with 5000 ms since the last confirm leaves 15
                         // seconds.
                         m_leftTime = waitTime - (int)((ServerTimerTool.ServerUtcNow - TeamManager.Instance.LastConfirmTime) / 1000L);
@@ -299,10 +299,10 @@ namespace CysaVel.UI
                             m_playerState.text = m_leftTime + "s";
                         }
                         break;
-                    case 0:
+                    case (int)TeamConfirmAnswerType.Reject:
                         m_playerState.text = LanguageManager.Instance.GetText("team", "refused");
                         break;
-                    case -1:
+                    case (int)TeamConfirmAnswerType.None:
                         m_playerStateRoot.SetActive(false);
                         m_playerState.text = string.Empty;
                         break;
@@ -314,7 +314,7 @@ namespace CysaVel.UI
         {
             // Ticks are ignored once the state changes, so a late tick cannot overwrite the new
             // text.
-            if(m_info.AnswerStatus != 2)
+            if(m_info.AnswerStatus != (int)TeamConfirmAnswerType.Wait)
             {
                 return;
             }

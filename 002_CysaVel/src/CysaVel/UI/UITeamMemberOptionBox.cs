@@ -29,10 +29,10 @@ namespace CysaVel.UI
         {
             // Keys map by position onto m_fixedLabel, so the label list must hold at most five
             // entries.
-            string[] array = new string[] { "tishengLeader", "tichuTeam", "sendmsg", "checkDetail", "addFriend"};
+            string[] labelKeys = new string[] { "tishengLeader", "tichuTeam", "sendmsg", "checkDetail", "addFriend"};
             for(int i = 0; i < m_fixedLabel.Count; ++i)
             {
-                m_fixedLabel[i].text = LanguageManager.Instance.GetText("team", array[i]);
+                m_fixedLabel[i].text = LanguageManager.Instance.GetText("team", labelKeys[i]);
             }
         }
 
@@ -67,7 +67,7 @@ namespace CysaVel.UI
             // Closed before opening chat so the chat page is not stacked under this box.
             Close();
             ChatManager.Instance.ChangePrivateObj(m_playerId, m_playerName);
-            UIPageManager.Instance.OpenPage("Chat/UIChatPage", "tab=5", true);
+            UIPageManager.Instance.OpenPage("Chat/UIChatPage", "tab=" + (int)ChatType.ChatPrivate, true);
         }
 
         public void OnCheckDetail()
@@ -77,14 +77,14 @@ namespace CysaVel.UI
 
         public void OnAddFriend()
         {
-            List<FriendApplyInfo> list = new List<FriendApplyInfo>();
+            List<FriendApplyInfo> applyList = new List<FriendApplyInfo>();
             FriendApplyInfo info = new FriendApplyInfo();
             info.playerId = m_playerId;
             info.sendContent = string.Empty;
-            list.Add(info);
+            applyList.Add(info);
             // A friend request with empty text; the success popup appears only when the error code
             // is NoError.
-            FriendsManager.Instance().OnSendApply(list, OnAddFriendCallback, null);
+            FriendsManager.Instance().OnSendApply(applyList, OnAddFriendCallback, null);
         }
 
         private void OnAddFriendCallback(int errorCode, object extraObj, object customObj)
@@ -99,7 +99,7 @@ namespace CysaVel.UI
         {
             CSGetPlayerDetailInfoMessage msg = new CSGetPlayerDetailInfoMessage();
             msg.playerId = m_playerId;
-            NetManager.Instance.SendHttp(30010, msg, ReceiveGetPlayerDetailInfoMessage, null, true, true, 2);
+            NetManager.Instance.SendHttp(OpDefine.CSGetPlayerDetailInfoMessage, msg, ReceiveGetPlayerDetailInfoMessage, null, true, true, 2);
         }
 
         private void ReceiveGetPlayerDetailInfoMessage(ReceivedPacket receiveData, bool bSuccess)
@@ -109,7 +109,7 @@ namespace CysaVel.UI
                 return;
             }
             // Reply packet id 30011 pairs with request 30010.
-            SCGetPlayerDetailInfoMessage msg = (SCGetPlayerDetailInfoMessage)receiveData.GetPacketBody(30011);
+            SCGetPlayerDetailInfoMessage msg = (SCGetPlayerDetailInfoMessage)receiveData.GetPacketBody(OpDefine.SCGetPlayerDetailInfoMessage);
             UIPlayerInfoPage page = UIPageManager.Instance.OpenPage("PlayerInfo/UIPlayerInfoPage", string.Empty, true) as UIPlayerInfoPage;
             page.FreshData(msg);
 

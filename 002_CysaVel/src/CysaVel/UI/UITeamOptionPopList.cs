@@ -51,7 +51,7 @@ namespace CysaVel.UI
                     {
                         idx = TeamManager.Instance.TeamPurpose;
                         // Module 40007 is gated by the QieCuo manager instead of module unlock.
-                        if (DictDataManager.Instance.dictTeamPurpose.Dict[idx].moduleId == 40007)
+                        if (DictDataManager.Instance.dictTeamPurpose.Dict[idx].moduleId == (int)DictModuleEnum.QIECUO)
                         {
                             isUnlock = QieCuoDataManager.Instance.IsOpenQieCuo;
                         }
@@ -66,11 +66,11 @@ namespace CysaVel.UI
                     // otherwise the label stays empty.
                     if(forDragonTreasure)
                     {
-                        idx = 9;
+                        idx = (int)DictTeamPurposeEnum.Dragon_Treasure;
                         //龙岛宝藏只有单个可选项
                         foreach (KeyValuePair<int, DictTeamPurpose.Model> kvp in DictDataManager.Instance.dictTeamPurpose.Dict)
                         {
-                            if (kvp.Value.id == 9 && ModuleManager.Instance.IsUnlock((DictModuleEnum)kvp.Value.moduleId))
+                            if (kvp.Value.id == (int)DictTeamPurposeEnum.Dragon_Treasure && ModuleManager.Instance.IsUnlock((DictModuleEnum)kvp.Value.moduleId))
                             {
                                 int id = kvp.Value.id;
                                 GameObject obj = UITools.CreatObj(m_chosePref);
@@ -80,8 +80,8 @@ namespace CysaVel.UI
                                 obj.SetActive(true);
                                 obj.name = id.ToString();
                                 obj.GetComponent<UILabel>().text = DictDataManager.Instance.dictModule.GetModel(kvp.Value.moduleId).name;
-                                UIDragScrollView tmp = obj.AddComponent<UIDragScrollView>();
-                                tmp.scrollView = m_scrollView;
+                                UIDragScrollView dragScrollView = obj.AddComponent<UIDragScrollView>();
+                                dragScrollView.scrollView = m_scrollView;
                                 m_grid.AddChild(obj.transform);
                                 obj.transform.localScale = Vector3.one;
                                 obj.transform.localPosition = new Vector3(obj.transform.localPosition.x, obj.transform.localPosition.y, 0);
@@ -121,15 +121,15 @@ namespace CysaVel.UI
                         foreach (KeyValuePair<int, DictTeamPurpose.Model> kvp in DictDataManager.Instance.dictTeamPurpose.Dict)
                         {
                             //未加入公会，剔除公会战、公会关卡、内讧组队
-                            if(myUnionId == 0 && (kvp.Value.moduleId == 213 || kvp.Value.moduleId == 214 || kvp.Value.moduleId == 215))
+                            if(myUnionId == 0 && (kvp.Value.moduleId == (int)DictModuleEnum.Defend_Task || kvp.Value.moduleId == (int)DictModuleEnum.Challenge_Tian || kvp.Value.moduleId == (int)DictModuleEnum.Challenge_Di))
                                 continue;
                             // Module 40005 is listed only while its on/off switch is on.
-                            if (kvp.Value.moduleId == 40005 && !ModuleManager.Instance.IsModuleOnOrOff(DictOnoffEnum.TreasureInTeam))
+                            if (kvp.Value.moduleId == (int)DictModuleEnum.DRAGON_TREASURE && !ModuleManager.Instance.IsModuleOnOrOff(DictOnoffEnum.TreasureInTeam))
                                 continue;
 
                             bool using_isUnlock = false;
 
-                            if (kvp.Value.moduleId == 40007)
+                            if (kvp.Value.moduleId == (int)DictModuleEnum.QIECUO)
                             {
                                 using_isUnlock = QieCuoDataManager.Instance.IsOpenQieCuo;
                             }
@@ -147,8 +147,8 @@ namespace CysaVel.UI
                                 obj.SetActive(true);
                                 obj.name = id.ToString();
                                 obj.GetComponent<UILabel>().text = DictDataManager.Instance.dictModule.GetModel(kvp.Value.moduleId).name;
-                                UIDragScrollView tmp = obj.AddComponent<UIDragScrollView>();
-                                tmp.scrollView = m_scrollView;
+                                UIDragScrollView dragScrollView = obj.AddComponent<UIDragScrollView>();
+                                dragScrollView.scrollView = m_scrollView;
                                 m_grid.AddChild(obj.transform);
                                 obj.transform.localScale = Vector3.one;
                                 obj.transform.localPosition = new Vector3(obj.transform.localPosition.x, obj.transform.localPosition.y, 0);
@@ -170,7 +170,7 @@ namespace CysaVel.UI
                     m_optionName.text = LanguageManager.Instance.GetText("team", "teamlevelLMT");
                     // The default level limit is module 317's required player level; a team uses
                     // its own limit instead.
-                    int limitLevel = DictDataManager.Instance.dictModule.GetModel(317).needPlayerLevel;
+                    int limitLevel = DictDataManager.Instance.dictModule.GetModel((int)DictModuleEnum.TEAM).needPlayerLevel;
                     m_curChosedValue = limitLevel;
                     if (TeamManager.Instance.IsInTeam)
                     {

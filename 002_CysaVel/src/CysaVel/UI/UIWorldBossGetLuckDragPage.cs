@@ -90,15 +90,14 @@ namespace CysaVel.UI
             {
                 m_IsGo = false;
                 m_leavebtn.gameObject.SetActive(true);
-                float value1 = 0;
-                m_TimeSlider.value = value1;
+                m_TimeSlider.value = 0;
                 m_LeftTimeLb.text = LanguageManager.Instance.GetText("worldboss","overtime");
                 
                 GetGray();
             }
             else
             {
-                float value = (float)m_LotteryTime/maxLotteryTime;
+                float value = m_LotteryTime/maxLotteryTime;
                 m_TimeSlider.value = value;
                 m_LeftTimeLb.text = ((int)m_LotteryTime).ToString();
             }

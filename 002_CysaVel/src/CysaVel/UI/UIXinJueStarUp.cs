@@ -205,7 +205,7 @@ namespace CysaVel.UI
                 List<Item> needItem = xinjue.GetStarUpNeedItem(xinjue.StarLv + 1);
                 for (int i = 0; i < needItem.Count; i++)
                 {
-                    if (needItem[i].ClassId != 0)
+                    if (needItem[i].ClassId != (int)DictClassEnum.Player)
                     {
                         // Item costs whose goods model is missing are skipped, because the name
                         // and quality lookups below would fail on null.
@@ -221,7 +221,7 @@ namespace CysaVel.UI
                             icon.SetSize(70, 70);
                             if (needItem[i].ClassId == (int)DictClassEnum.Goods)
                             {
-                                string color = UICommon.GetGoodsQuaColor((int)Goods.GetGoodsModel((needItem[i].ObjId)).goodsQualityId);
+                                string color = UICommon.GetGoodsQuaColor(Goods.GetGoodsModel((needItem[i].ObjId)).goodsQualityId);
                                 icon.SetRewardItemNameColorWithQuality(color, Goods.GetGoodsModel((needItem[i].ObjId)).goodsName);
                                 icon.SetCostNum(needItem[i].Num);
                                 icon.SetAddIcon(false);
