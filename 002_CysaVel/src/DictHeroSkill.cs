@@ -268,7 +268,7 @@ public class DictHeroSkill
     /// </summary>
     public Dictionary<int, int> GetLinkSkill(int skillId)
     {
-        if (GetModel(skillId).kind == 4)
+        if (GetModel(skillId).kind == (int)CysaVel.SkillKindEnum.PassiveSkill)
         {
             return null;
         }
@@ -285,7 +285,7 @@ public class DictHeroSkill
         Dictionary<int, int> data = new Dictionary<int, int>();
         foreach (var item in Dict.Values)
         {
-            if (item.kind == 4)
+            if (item.kind == (int)CysaVel.SkillKindEnum.PassiveSkill)
             {
                 continue;
             }

@@ -304,7 +304,7 @@ namespace CysaVel.UI
             {
                 // Locked: it reads the required player level from the module table, using the same
                 // id as this case.
-                int lv = DictDataManager.Instance.dictModule.GetModel(202).needPlayerLevel;
+                int lv = DictDataManager.Instance.dictModule.GetModel((int)DictModuleEnum.ARENA).needPlayerLevel;
                 RefreshMethodStageLevelLimit(lv);
             }
         }
@@ -346,7 +346,7 @@ namespace CysaVel.UI
             }
             else
             {
-                int lv = DictDataManager.Instance.dictModule.GetModel(203).needPlayerLevel;
+                int lv = DictDataManager.Instance.dictModule.GetModel((int)DictModuleEnum.Destroy_The_Enemy).needPlayerLevel;
                 RefreshMethodStageLevelLimit(lv);
             }
         }

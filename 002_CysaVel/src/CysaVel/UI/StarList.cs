@@ -75,22 +75,22 @@ namespace CysaVel.UI
             // Shows the first allStar stars and hides the rest. The first starLv of those are lit.
             int curNum = m_allStar;
             int hollowNum = starLv;
-            foreach (var VARIABLE in stars)
+            foreach (var star in stars)
             {
                 if (curNum > 0)
                 {
-                    VARIABLE.gameObject.SetActive(true);
+                    star.gameObject.SetActive(true);
                     curNum--;
                     if (hollowNum > 0)
                     {
-                        VARIABLE.spriteName = "pu_img_xx_8";
+                        star.spriteName = "pu_img_xx_8";
                         hollowNum--;
                     }
                     else
-                        VARIABLE.spriteName = "pu_img_xx_9";
+                        star.spriteName = "pu_img_xx_9";
                     continue;
                 }
-                VARIABLE.gameObject.SetActive(false);
+                star.gameObject.SetActive(false);
             }
         }
 
@@ -99,15 +99,15 @@ namespace CysaVel.UI
         private void ShowEquipStar(int starLv)
         {
             int curLv = starLv;
-            foreach (UISprite VARIABLE in stars)
+            foreach (UISprite star in stars)
             {
                 if (curLv > 0)
                 {
-                    VARIABLE.spriteName = "pu_img_xx_8";
+                    star.spriteName = "pu_img_xx_8";
                     curLv--;
                     continue;
                 }
-                VARIABLE.spriteName = "pu_img_xx_9";
+                star.spriteName = "pu_img_xx_9";
             }
         }
 
@@ -118,15 +118,15 @@ namespace CysaVel.UI
             // Hero stars light a count taken from UICommon, and all lit stars use one sprite
             // chosen for that star level.
             int curLv = UICommon.GetHeroCurStar(starLv);
-            foreach (UISprite VARIABLE in stars)
+            foreach (UISprite star in stars)
             {
                 if (curLv > 0)
                 {
-                    VARIABLE.spriteName = UICommon.GetHeroStarSpritName(starLv);
+                    star.spriteName = UICommon.GetHeroStarSpritName(starLv);
                     curLv--;
                     continue;
                 }
-                VARIABLE.spriteName = "pu_img_xx_9";
+                star.spriteName = "pu_img_xx_9";
             }
         }
 
@@ -135,7 +135,7 @@ namespace CysaVel.UI
         private void ShowHeroStarAndPlayAni(int starLv)
         {
             int curLv = UICommon.GetHeroCurStar(starLv);
-            foreach (UISprite VARIABLE in stars)
+            foreach (UISprite star in stars)
             {
                 if (curLv > 0)
                 {
@@ -143,31 +143,31 @@ namespace CysaVel.UI
                     if (curLv == 1)
                     {
                         GameObject obj = GetEffect(starLv);
-                        UITools.AddChild(obj, VARIABLE.gameObject);
+                        UITools.AddChild(obj, star.gameObject);
                         //图片所在得位置
                         obj.transform.localPosition = Vector3.zero;
                         obj.gameObject.SetActive(true);
                     }
-                    VARIABLE.spriteName = UICommon.GetHeroStarSpritName(starLv);
+                    star.spriteName = UICommon.GetHeroStarSpritName(starLv);
                     curLv--;
                     continue;
                 }
-                VARIABLE.spriteName = "pu_img_xx_9";
+                star.spriteName = "pu_img_xx_9";
             }
         }
 
         private void ShowHeroXinJueStar(int starLv)
         {
             int curLv = starLv;
-            foreach (UISprite VARIABLE in stars)
+            foreach (UISprite star in stars)
             {
                 if (curLv > 0)
                 {
-                    VARIABLE.spriteName = "pu_img_xx_8";
+                    star.spriteName = "pu_img_xx_8";
                     curLv--;
                     continue;
                 }
-                VARIABLE.spriteName = "pu_img_xx_9";
+                star.spriteName = "pu_img_xx_9";
             }
         }
 
@@ -214,9 +214,9 @@ namespace CysaVel.UI
 
         public void SetStarScale(float scale)
         {
-            foreach (var VARIABLE in stars)
+            foreach (var star in stars)
             {
-                VARIABLE.gameObject.transform.localScale = Vector3.one*scale;    
+                star.gameObject.transform.localScale = Vector3.one*scale;    
             }
         }
 
