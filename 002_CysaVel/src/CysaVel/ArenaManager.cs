@@ -316,7 +316,7 @@ namespace CysaVel
             }
 
             NetManager.Instance.SendHttp(
-                (int)OpDefine.CSInitArenaTeam,
+                OpDefine.CSInitArenaTeam,
                 msg,
                 OnSendHttpInitArenaTeam,
                 custom,
@@ -332,7 +332,7 @@ namespace CysaVel
             NetCustom custom = (NetCustom)receiveData.userCustomData;
             if (bSuccess)
             {
-                SCInitArenaTeam msg = (SCInitArenaTeam)receiveData.GetPacketBody((int)OpDefine.SCInitArenaTeam);
+                SCInitArenaTeam msg = (SCInitArenaTeam)receiveData.GetPacketBody(OpDefine.SCInitArenaTeam);
 
                 // The player's arena team is replaced with the team the server confirmed, not the
                 // one that was requested.
@@ -356,7 +356,7 @@ namespace CysaVel
             CSEnterArena msg = new CSEnterArena();
 
             NetManager.Instance.SendHttp(
-                (int)OpDefine.CSEnterArena,
+                OpDefine.CSEnterArena,
                 msg,
                 OnSendHttpGetEnterArenaInfo,
                 custom,
@@ -370,7 +370,7 @@ namespace CysaVel
             NetCustom custom = (NetCustom)receiveData.userCustomData;
             if (bSuccess)
             {
-                SCEnterArena msg = (SCEnterArena)receiveData.GetPacketBody((int)OpDefine.SCEnterArena);
+                SCEnterArena msg = (SCEnterArena)receiveData.GetPacketBody(OpDefine.SCEnterArena);
 
                 m_arenaInfo = new ArenaInfo();
                 m_arenaInfo.InitData(msg);
@@ -400,7 +400,7 @@ namespace CysaVel
             CSChangeArenaEnemy msg = new CSChangeArenaEnemy();
 
             NetManager.Instance.SendHttp(
-                (int)OpDefine.CSChangeArenaEnemy,
+                OpDefine.CSChangeArenaEnemy,
                 msg,
                 OnSendHttpRefreshPlayers,
                 custom,
@@ -414,7 +414,7 @@ namespace CysaVel
             NetCustom custom = (NetCustom)receiveData.userCustomData;
             if (bSuccess)
             {
-                SCChangeArenaEnemy msg = (SCChangeArenaEnemy)receiveData.GetPacketBody((int)OpDefine.SCChangeArenaEnemy);
+                SCChangeArenaEnemy msg = (SCChangeArenaEnemy)receiveData.GetPacketBody(OpDefine.SCChangeArenaEnemy);
 
                 // 更新数据
                 CurArenaInfo.UpdatePlayers(msg.playerInfos);
@@ -441,7 +441,7 @@ namespace CysaVel
             msg.useArenaCardGoods = useGoods;
 
             NetManager.Instance.SendHttp(
-                (int)OpDefine.CSBuyArenaAttackNum,
+                OpDefine.CSBuyArenaAttackNum,
                 msg,
                 OnSendHttpBuyAttackNum,
                 custom,
@@ -455,7 +455,7 @@ namespace CysaVel
             NetCustom custom = (NetCustom)receiveData.userCustomData;
             if (bSuccess)
             {
-                SCBuyArenaAttackNum msg = (SCBuyArenaAttackNum)receiveData.GetPacketBody((int)OpDefine.SCBuyArenaAttackNum);
+                SCBuyArenaAttackNum msg = (SCBuyArenaAttackNum)receiveData.GetPacketBody(OpDefine.SCBuyArenaAttackNum);
 
                 // 更新数据
                 CurArenaInfo.UpdateAttackNum(msg.leftAttackNum, msg.buyAttackNumCount);
@@ -478,7 +478,7 @@ namespace CysaVel
             CSResetArenaAttackCd msg = new CSResetArenaAttackCd();
 
             NetManager.Instance.SendHttp(
-                (int)OpDefine.CSResetArenaAttackCd,
+                OpDefine.CSResetArenaAttackCd,
                 msg,
                 OnSendHttpResetAttackCD,
                 custom,
@@ -492,7 +492,7 @@ namespace CysaVel
             NetCustom custom = (NetCustom)receiveData.userCustomData;
             if (bSuccess)
             {
-                SCResetArenaAttackCd msg = (SCResetArenaAttackCd)receiveData.GetPacketBody((int)OpDefine.SCResetArenaAttackCd);
+                SCResetArenaAttackCd msg = (SCResetArenaAttackCd)receiveData.GetPacketBody(OpDefine.SCResetArenaAttackCd);
 
                 // 更新数据
                 CurArenaInfo.UpdateResetAttackCD(msg.resetCdCount);
@@ -516,7 +516,7 @@ namespace CysaVel
             msg.slogan = slogan;
 
             NetManager.Instance.SendHttp(
-                (int)OpDefine.CSWriteArenaSlogan,
+                OpDefine.CSWriteArenaSlogan,
                 msg,
                 OnSendHttpWriteSlogan,
                 custom,
@@ -530,7 +530,7 @@ namespace CysaVel
             NetCustom custom = (NetCustom)receiveData.userCustomData;
             if (bSuccess)
             {
-                SCWriteArenaSlogan msg = (SCWriteArenaSlogan)receiveData.GetPacketBody((int)OpDefine.SCWriteArenaSlogan);
+                SCWriteArenaSlogan msg = (SCWriteArenaSlogan)receiveData.GetPacketBody(OpDefine.SCWriteArenaSlogan);
 
                 // 更新数据
                 CurArenaInfo.UpdateSlogan(msg.slogan);
@@ -554,7 +554,7 @@ namespace CysaVel
             msg.playerId = playerId;
 
             NetManager.Instance.SendHttp(
-                (int)OpDefine.CSArenaWorshipPlayer,
+                OpDefine.CSArenaWorshipPlayer,
                 msg,
                 OnSendHttpWorship,
                 custom,
@@ -568,7 +568,7 @@ namespace CysaVel
             NetCustom custom = (NetCustom)receiveData.userCustomData;
             if (bSuccess)
             {
-                SCArenaWorshipPlayer msg = (SCArenaWorshipPlayer)receiveData.GetPacketBody((int)OpDefine.SCArenaWorshipPlayer);
+                SCArenaWorshipPlayer msg = (SCArenaWorshipPlayer)receiveData.GetPacketBody(OpDefine.SCArenaWorshipPlayer);
                 // SCArenaWorshipPlayer does not carry the target id. It is read back from the
                 // request body kept on the packet, which is the playerId sent by SendHttpWorship.
                 CSArenaWorshipPlayer content = (CSArenaWorshipPlayer)receiveData.sendPackt.kBody;
@@ -597,7 +597,7 @@ namespace CysaVel
             CSArenaWorshipOneKey msg = new CSArenaWorshipOneKey();
 
             NetManager.Instance.SendHttp(
-                (int)OpDefine.CSArenaWorshipOneKey,
+                OpDefine.CSArenaWorshipOneKey,
                 msg,
                 OnSendHttpWorshipOneKey,
                 custom,
@@ -611,7 +611,7 @@ namespace CysaVel
             NetCustom custom = (NetCustom)receiveData.userCustomData;
             if (bSuccess)
             {
-                SCArenaWorshipOneKey msg = (SCArenaWorshipOneKey)receiveData.GetPacketBody((int)OpDefine.SCArenaWorshipOneKey);
+                SCArenaWorshipOneKey msg = (SCArenaWorshipOneKey)receiveData.GetPacketBody(OpDefine.SCArenaWorshipOneKey);
                 // One-key worship can change the player's rank and opponent list as well as the
                 // worship list. All three are refreshed before the callback.
                 CurArenaInfo.UpdateCurRank(msg.rankNum);
@@ -636,7 +636,7 @@ namespace CysaVel
             CSGetArenaBattleLogs msg = new CSGetArenaBattleLogs();
 
             NetManager.Instance.SendHttp(
-                (int)OpDefine.CSGetArenaBattleLogs,
+                OpDefine.CSGetArenaBattleLogs,
                 msg,
                 OnSendHttpGetBattleLogs,
                 custom,
@@ -650,7 +650,7 @@ namespace CysaVel
             NetCustom custom = (NetCustom)receiveData.userCustomData;
             if (bSuccess)
             {
-                SCGetArenaBattleLogs msg = (SCGetArenaBattleLogs)receiveData.GetPacketBody((int)OpDefine.SCGetArenaBattleLogs);
+                SCGetArenaBattleLogs msg = (SCGetArenaBattleLogs)receiveData.GetPacketBody(OpDefine.SCGetArenaBattleLogs);
 
                 // 更新数据
                 List<ArenaBattleLog> logList = new List<ArenaBattleLog>();
@@ -681,7 +681,7 @@ namespace CysaVel
             CSGetArenaTopRankRewardsInfo msg = new CSGetArenaTopRankRewardsInfo();
 
             NetManager.Instance.SendHttp(
-                (int)OpDefine.CSGetArenaTopRankRewardsInfo,
+                OpDefine.CSGetArenaTopRankRewardsInfo,
                 msg,
                 OnSendHttpGetArenaTopRankRewarsInfo,
                 custom,
@@ -695,7 +695,7 @@ namespace CysaVel
             NetCustom custom = (NetCustom)receiveData.userCustomData;
             if (bSuccess)
             {
-                SCGetArenaTopRankRewardsInfo msg = (SCGetArenaTopRankRewardsInfo)receiveData.GetPacketBody((int)OpDefine.SCGetArenaTopRankRewardsInfo);
+                SCGetArenaTopRankRewardsInfo msg = (SCGetArenaTopRankRewardsInfo)receiveData.GetPacketBody(OpDefine.SCGetArenaTopRankRewardsInfo);
 
                 // A new ArenaRankRewardInfo replaces the old one on every fetch. References held
                 // by callers go stale.
@@ -728,7 +728,7 @@ namespace CysaVel
             CSGetArenaPointRewardsInfo msg = new CSGetArenaPointRewardsInfo();
 
             NetManager.Instance.SendHttp(
-                (int)OpDefine.CSGetArenaPointRewardsInfo,
+                OpDefine.CSGetArenaPointRewardsInfo,
                 msg,
                 OnSendHttpGetArenaPointRewarsInfo,
                 custom,
@@ -742,7 +742,7 @@ namespace CysaVel
             NetCustom custom = (NetCustom)receiveData.userCustomData;
             if (bSuccess)
             {
-                SCGetArenaPointRewardsInfo msg = (SCGetArenaPointRewardsInfo)receiveData.GetPacketBody((int)OpDefine.SCGetArenaPointRewardsInfo);
+                SCGetArenaPointRewardsInfo msg = (SCGetArenaPointRewardsInfo)receiveData.GetPacketBody(OpDefine.SCGetArenaPointRewardsInfo);
 
                 // Each fetch replaces the point reward info object, so earlier references no
                 // longer update.
@@ -777,7 +777,7 @@ namespace CysaVel
             msg.rewardId = rewardId;
 
             NetManager.Instance.SendHttp(
-                (int)OpDefine.CSReceiveArenaTopRankReward,
+                OpDefine.CSReceiveArenaTopRankReward,
                 msg,
                 OnSendHttpRecevieArenaTopRankReward,
                 custom,
@@ -791,7 +791,7 @@ namespace CysaVel
             NetCustom custom = (NetCustom)receiveData.userCustomData;
             if (bSuccess)
             {
-                SCReceiveArenaTopRankReward msg = (SCReceiveArenaTopRankReward)receiveData.GetPacketBody((int)OpDefine.SCReceiveArenaTopRankReward);
+                SCReceiveArenaTopRankReward msg = (SCReceiveArenaTopRankReward)receiveData.GetPacketBody(OpDefine.SCReceiveArenaTopRankReward);
 
                 // RankRewardInfo must have been loaded by GetArenaTopRankRewardsInfo before
                 // claiming. Only the received list is updated here, and the badge is recomputed
@@ -831,7 +831,7 @@ namespace CysaVel
             }
 
             NetManager.Instance.SendHttp(
-                (int)OpDefine.CSReceiveArenaPointReward,
+                OpDefine.CSReceiveArenaPointReward,
                 msg,
                 OnSendHttpRecevieArenaPointReward,
                 custom,
@@ -845,7 +845,7 @@ namespace CysaVel
             NetCustom custom = (NetCustom)receiveData.userCustomData;
             if (bSuccess)
             {
-                SCReceiveArenaPointReward msg = (SCReceiveArenaPointReward)receiveData.GetPacketBody((int)OpDefine.SCReceiveArenaPointReward);
+                SCReceiveArenaPointReward msg = (SCReceiveArenaPointReward)receiveData.GetPacketBody(OpDefine.SCReceiveArenaPointReward);
 
                 // PointRewardInfo must already be loaded by GetArenaPointRewardsInfo. The claimed
                 // list is merged and the badge recomputed.
@@ -895,7 +895,7 @@ namespace CysaVel
             }
 
             NetManager.Instance.SendHttp(
-                (int)OpDefine.CSArenaChangeTeam,
+                OpDefine.CSArenaChangeTeam,
                 msg,
                 OnSendHttpRequestChangeArenaTeam,
                 custom,
@@ -909,7 +909,7 @@ namespace CysaVel
             NetCustom custom = (NetCustom)receiveData.userCustomData;
             if (bSuccess)
             {
-                SCArenaChangeTeam msg = (SCArenaChangeTeam)receiveData.GetPacketBody((int)OpDefine.SCArenaChangeTeam);
+                SCArenaChangeTeam msg = (SCArenaChangeTeam)receiveData.GetPacketBody(OpDefine.SCArenaChangeTeam);
 
                 // As on init, the locally stored team follows the server's reply.
                 UserManager.Instance.CurPlayer.UpdateArenaTeam(msg.myTeam);
@@ -952,7 +952,7 @@ namespace CysaVel
             msg.version = string.Empty;
 
             NetManager.Instance.SendHttp(
-                (int)OpDefine.CSArenaAttack,
+                OpDefine.CSArenaAttack,
                 msg,
                 OnSendRequestEnterPvpBattleCallBack,
                 custom,
@@ -966,7 +966,7 @@ namespace CysaVel
             NetCustom custom = (NetCustom)receiveData.userCustomData;
             if (bSuccess)
             {
-                SCArenaAttack msg = (SCArenaAttack)receiveData.GetPacketBody((int)OpDefine.SCArenaAttack);
+                SCArenaAttack msg = (SCArenaAttack)receiveData.GetPacketBody(OpDefine.SCArenaAttack);
 
                 // 外部请求回调
                 if (custom.customDelegate != null)
@@ -1002,7 +1002,7 @@ namespace CysaVel
             CSArenaRecordPlay msg = new CSArenaRecordPlay();
             msg.battleId = battleid;
             NetManager.Instance.SendHttp(
-                (int)OpDefine.CSArenaRecordPlay,
+                OpDefine.CSArenaRecordPlay,
                 msg,
                 OnSendRequestRecordBattleCallBack,
                 custom,
@@ -1016,7 +1016,7 @@ namespace CysaVel
             NetCustom custom = (NetCustom)receiveData.userCustomData;
             if (bSuccess)
             {
-                SCArenaRecordPlay msg = (SCArenaRecordPlay)receiveData.GetPacketBody((int)OpDefine.SCArenaRecordPlay);
+                SCArenaRecordPlay msg = (SCArenaRecordPlay)receiveData.GetPacketBody(OpDefine.SCArenaRecordPlay);
 
                 // 记录战斗服务器数据                                                                
                 ArenaBattleInfo battleInfo = new ArenaBattleInfo(ArenaBattleInfoEnum.ARENA);
@@ -1061,7 +1061,7 @@ namespace CysaVel
             msg.version = string.Empty;
 
             NetManager.Instance.SendHttp(
-                (int)OpDefine.CSArenaAttack,
+                OpDefine.CSArenaAttack,
                 msg,
                 OnSendRequestEnterPvpBattleCallBackCalculate,
                 custom,
@@ -1075,7 +1075,7 @@ namespace CysaVel
             NetCustom custom = (NetCustom)receiveData.userCustomData;
             if (bSuccess)
             {
-                SCArenaAttack msg = (SCArenaAttack)receiveData.GetPacketBody((int)OpDefine.SCArenaAttack);
+                SCArenaAttack msg = (SCArenaAttack)receiveData.GetPacketBody(OpDefine.SCArenaAttack);
 
                 // 外部请求回调
                 if (custom.customDelegate != null)
@@ -1141,7 +1141,7 @@ namespace CysaVel
             }
 
             NetManager.Instance.SendHttp(
-                (int)OpDefine.CSArenaResult,
+                OpDefine.CSArenaResult,
                 msg,
                 OnSendRequestEndArenaBattle,
                 custom,
@@ -1155,7 +1155,7 @@ namespace CysaVel
             NetCustom custom = (NetCustom)receiveData.userCustomData;
             if (bSuccess)
             {
-                SCArenaResult msg = (SCArenaResult)receiveData.GetPacketBody((int)OpDefine.SCArenaResult);
+                SCArenaResult msg = (SCArenaResult)receiveData.GetPacketBody(OpDefine.SCArenaResult);
 
                 OldRankNum = msg.beforeRank;
                 CurRankNum = msg.afterRank;
@@ -1210,7 +1210,7 @@ namespace CysaVel
             NetCustom customCallBack = new NetCustom();
             customCallBack.customDelegate = callBack;
             customCallBack.customObj = null;
-            NetManager.Instance.SendHttp((int)OpDefine.CSArenaSweep, msg, OnSendArenaSweepInfo, customCallBack, true, true, (int)NetProcType.CHECK_TIMEOUT);
+            NetManager.Instance.SendHttp(OpDefine.CSArenaSweep, msg, OnSendArenaSweepInfo, customCallBack, true, true, (int)NetProcType.CHECK_TIMEOUT);
         }
 
         void OnSendArenaSweepInfo(ReceivedPacket receiveData, bool bSuccess)
@@ -1218,7 +1218,7 @@ namespace CysaVel
             NetCustom custom = (NetCustom)receiveData.userCustomData;
             if (bSuccess)
             {
-                SCArenaSweep sCArenaSweep = (SCArenaSweep)receiveData.GetPacketBody((int)OpDefine.SCArenaSweep);
+                SCArenaSweep sCArenaSweep = (SCArenaSweep)receiveData.GetPacketBody(OpDefine.SCArenaSweep);
 
                 // A sweep response carries only the attacks left. The current daily purchase count
                 // is passed through unchanged, so UpdateAttackNum keeps its value.

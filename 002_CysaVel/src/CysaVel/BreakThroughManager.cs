@@ -298,7 +298,7 @@ namespace CysaVel
             }
             // All requests use the same NetManager flags and trailing 2, kept consistent across
             // this class.
-            NetManager.Instance.SendHttp((int)OpDefine.CSBreakThroughChangeTeam, msg, new HttpHandler(OnSendHttpChangeTeam), custom, true, true, 2);
+            NetManager.Instance.SendHttp(OpDefine.CSBreakThroughChangeTeam, msg, new HttpHandler(OnSendHttpChangeTeam), custom, true, true, 2);
         }
 
         void OnSendHttpChangeTeam(ReceivedPacket receiveData, bool bSuccess)
@@ -308,7 +308,7 @@ namespace CysaVel
             {
                 // The local team is rebuilt from the server's echo, not from the requested
                 // dictionary. A duplicate roleType in the reply would make Add throw.
-                SCBreakThroughChangeTeam msg = (SCBreakThroughChangeTeam)receiveData.GetPacketBody((int)OpDefine.SCBreakThroughChangeTeam);
+                SCBreakThroughChangeTeam msg = (SCBreakThroughChangeTeam)receiveData.GetPacketBody(OpDefine.SCBreakThroughChangeTeam);
                 Dictionary<int, int> changeTeam = new Dictionary<int, int>();
                 foreach (BattleHero hero in msg.myTeam)
                 {
@@ -329,7 +329,7 @@ namespace CysaVel
         void SendHttpGetInitState(NetCustom custom)
         {
             CSBreakThroughGetState msg = new CSBreakThroughGetState();
-            NetManager.Instance.SendHttp((int)OpDefine.CSBreakThroughGetState, msg, new HttpHandler(OnSendHttpGetInitState), custom, true, true, 2);
+            NetManager.Instance.SendHttp(OpDefine.CSBreakThroughGetState, msg, new HttpHandler(OnSendHttpGetInitState), custom, true, true, 2);
         }
 
         void OnSendHttpGetInitState(ReceivedPacket receiveData, bool bSuccess)
@@ -337,7 +337,7 @@ namespace CysaVel
             NetCustom custom = (NetCustom)receiveData.userCustomData;
             if (bSuccess)
             {
-                SCBreakThroughGetState msg = (SCBreakThroughGetState)receiveData.GetPacketBody((int)OpDefine.SCBreakThroughGetState);
+                SCBreakThroughGetState msg = (SCBreakThroughGetState)receiveData.GetPacketBody(OpDefine.SCBreakThroughGetState);
                 // A fresh state reply replaces all stage info. The badge is reset to Unkown so
                 // GetTipRedPointRewardState recomputes it from the new info.
                 m_info = new BreakThroughInfo();
@@ -361,7 +361,7 @@ namespace CysaVel
         void SendHttpGetPlayerEnemyLevel(NetCustom custom)
         {
             CSBreakThroughGetPlayerEnemyLevel msg = new CSBreakThroughGetPlayerEnemyLevel();
-            NetManager.Instance.SendHttp((int)OpDefine.CSBreakThroughGetPlayerEnemyLevel, msg, new HttpHandler(OnSendHttpGetPlayerEnemyLevel), custom, true, true, 2);
+            NetManager.Instance.SendHttp(OpDefine.CSBreakThroughGetPlayerEnemyLevel, msg, new HttpHandler(OnSendHttpGetPlayerEnemyLevel), custom, true, true, 2);
         }
 
         void OnSendHttpGetPlayerEnemyLevel(ReceivedPacket receiveData, bool bSuccess)
@@ -369,7 +369,7 @@ namespace CysaVel
             NetCustom custom = (NetCustom)receiveData.userCustomData;
             if (bSuccess)
             {
-                SCBreakThroughGetPlayerEnemyLevel msg = (SCBreakThroughGetPlayerEnemyLevel)receiveData.GetPacketBody((int)OpDefine.SCBreakThroughGetPlayerEnemyLevel);
+                SCBreakThroughGetPlayerEnemyLevel msg = (SCBreakThroughGetPlayerEnemyLevel)receiveData.GetPacketBody(OpDefine.SCBreakThroughGetPlayerEnemyLevel);
                 // All stage and sweep handlers skip the update when the initial state has not been
                 // loaded yet, but still report success to the caller.
                 if (CurInfo != null)
@@ -391,7 +391,7 @@ namespace CysaVel
         void SendHttpGetMonsterLevel(NetCustom custom)
         {
             CSBreakThroughGetMonsterLevel msg = new CSBreakThroughGetMonsterLevel();
-            NetManager.Instance.SendHttp((int)OpDefine.CSBreakThroughGetMonsterLevel, msg, new HttpHandler(OnSendHttpGetMonsterLevel), custom, true, true, 2);
+            NetManager.Instance.SendHttp(OpDefine.CSBreakThroughGetMonsterLevel, msg, new HttpHandler(OnSendHttpGetMonsterLevel), custom, true, true, 2);
         }
 
         void OnSendHttpGetMonsterLevel(ReceivedPacket receiveData, bool bSuccess)
@@ -399,7 +399,7 @@ namespace CysaVel
             NetCustom custom = (NetCustom)receiveData.userCustomData;
             if (bSuccess)
             {
-                SCBreakThroughGetMonsterLevel msg = (SCBreakThroughGetMonsterLevel)receiveData.GetPacketBody((int)OpDefine.SCBreakThroughGetMonsterLevel);
+                SCBreakThroughGetMonsterLevel msg = (SCBreakThroughGetMonsterLevel)receiveData.GetPacketBody(OpDefine.SCBreakThroughGetMonsterLevel);
                 if (CurInfo != null)
                 {
                     CurInfo.InitLevelInfo_Monster(msg);
@@ -418,7 +418,7 @@ namespace CysaVel
         void SendHttpGetBuffLevel(NetCustom custom)
         {
             CSBreakThroughGetBuffLevel msg = new CSBreakThroughGetBuffLevel();
-            NetManager.Instance.SendHttp((int)OpDefine.CSBreakThroughGetBuffLevel, msg, new HttpHandler(OnSendHttpGetBuffLevel), custom, true, true, 2);
+            NetManager.Instance.SendHttp(OpDefine.CSBreakThroughGetBuffLevel, msg, new HttpHandler(OnSendHttpGetBuffLevel), custom, true, true, 2);
         }
 
         void OnSendHttpGetBuffLevel(ReceivedPacket receiveData, bool bSuccess)
@@ -426,7 +426,7 @@ namespace CysaVel
             NetCustom custom = (NetCustom)receiveData.userCustomData;
             if (bSuccess)
             {
-                SCBreakThroughGetBuffLevel msg = (SCBreakThroughGetBuffLevel)receiveData.GetPacketBody((int)OpDefine.SCBreakThroughGetBuffLevel);
+                SCBreakThroughGetBuffLevel msg = (SCBreakThroughGetBuffLevel)receiveData.GetPacketBody(OpDefine.SCBreakThroughGetBuffLevel);
                 if (CurInfo != null)
                 {
                     CurInfo.InitLevelInfo_Buff(msg);
@@ -445,7 +445,7 @@ namespace CysaVel
         void SendHttpGetRewardLevel(NetCustom custom)
         {
             CSBreakThroughGetRewardLevel msg = new CSBreakThroughGetRewardLevel();
-            NetManager.Instance.SendHttp((int)OpDefine.CSBreakThroughGetRewardLevel, msg, new HttpHandler(OnSendHttpGetRewardLevel), custom, true, true, 2);
+            NetManager.Instance.SendHttp(OpDefine.CSBreakThroughGetRewardLevel, msg, new HttpHandler(OnSendHttpGetRewardLevel), custom, true, true, 2);
         }
 
         void OnSendHttpGetRewardLevel(ReceivedPacket receiveData, bool bSuccess)
@@ -453,7 +453,7 @@ namespace CysaVel
             NetCustom custom = (NetCustom)receiveData.userCustomData;
             if (bSuccess)
             {
-                SCBreakThroughGetRewardLevel msg = (SCBreakThroughGetRewardLevel)receiveData.GetPacketBody((int)OpDefine.SCBreakThroughGetRewardLevel);
+                SCBreakThroughGetRewardLevel msg = (SCBreakThroughGetRewardLevel)receiveData.GetPacketBody(OpDefine.SCBreakThroughGetRewardLevel);
                 if (CurInfo != null)
                 {
                     CurInfo.InitLevelInfo_Reward(msg);
@@ -476,7 +476,7 @@ namespace CysaVel
             msg.buyBuffIndex = buffIndex;
             msg.level = level;
             msg.selectHeroId = selectHeroId;
-            NetManager.Instance.SendHttp((int)OpDefine.CSBreakThroughBuyBuff, msg, new HttpHandler(OnSendHttpBuyBuff), custom, true, true, 2);
+            NetManager.Instance.SendHttp(OpDefine.CSBreakThroughBuyBuff, msg, new HttpHandler(OnSendHttpBuyBuff), custom, true, true, 2);
         }
 
         void OnSendHttpBuyBuff(ReceivedPacket receiveData, bool bSuccess)
@@ -484,7 +484,7 @@ namespace CysaVel
             NetCustom custom = (NetCustom)receiveData.userCustomData;
             if (bSuccess)
             {
-                SCBreakThroughBuyBuff msg = (SCBreakThroughBuyBuff)receiveData.GetPacketBody((int)OpDefine.SCBreakThroughBuyBuff);
+                SCBreakThroughBuyBuff msg = (SCBreakThroughBuyBuff)receiveData.GetPacketBody(OpDefine.SCBreakThroughBuyBuff);
                 if (CurInfo != null)
                 {
                     // In the Swap state the stage comes from the sent request, because quick-clear
@@ -518,7 +518,7 @@ namespace CysaVel
                 msg.levels.Add(levels[i]);
             }
             msg.count = count;
-            NetManager.Instance.SendHttp((int)OpDefine.CSBreakThroughOpenExtraReward, msg, new HttpHandler(OnSendHttpOpenExtraReward), custom, true, true, 2);
+            NetManager.Instance.SendHttp(OpDefine.CSBreakThroughOpenExtraReward, msg, new HttpHandler(OnSendHttpOpenExtraReward), custom, true, true, 2);
         }
 
         void OnSendHttpOpenExtraReward(ReceivedPacket receiveData, bool bSuccess)
@@ -526,7 +526,7 @@ namespace CysaVel
             NetCustom custom = (NetCustom)receiveData.userCustomData;
             if (bSuccess)
             {
-                SCBreakThroughOpenExtraReward msg = (SCBreakThroughOpenExtraReward)receiveData.GetPacketBody((int)OpDefine.SCBreakThroughOpenExtraReward);
+                SCBreakThroughOpenExtraReward msg = (SCBreakThroughOpenExtraReward)receiveData.GetPacketBody(OpDefine.SCBreakThroughOpenExtraReward);
                 // The count applied locally is taken from the sent request, not from the reply.
                 CSBreakThroughOpenExtraReward req = (CSBreakThroughOpenExtraReward)receiveData.sendPackt.kBody;
                 if (CurInfo != null)
@@ -555,7 +555,7 @@ namespace CysaVel
         void SendHttpEnterNextLevel(NetCustom custom)
         {
             CSBreakThroughEndCurLevel msg = new CSBreakThroughEndCurLevel();
-            NetManager.Instance.SendHttp((int)OpDefine.CSBreakThroughEndCurLevel, msg, new HttpHandler(OnSendHttpEnterNextLevel), custom, true, true, 2);
+            NetManager.Instance.SendHttp(OpDefine.CSBreakThroughEndCurLevel, msg, new HttpHandler(OnSendHttpEnterNextLevel), custom, true, true, 2);
         }
 
         void OnSendHttpEnterNextLevel(ReceivedPacket receiveData, bool bSuccess)
@@ -563,7 +563,7 @@ namespace CysaVel
             NetCustom custom = (NetCustom)receiveData.userCustomData;
             if (bSuccess)
             {
-                SCBreakThroughEndCurLevel msg = (SCBreakThroughEndCurLevel)receiveData.GetPacketBody((int)OpDefine.SCBreakThroughEndCurLevel);
+                SCBreakThroughEndCurLevel msg = (SCBreakThroughEndCurLevel)receiveData.GetPacketBody(OpDefine.SCBreakThroughEndCurLevel);
                 if (CurInfo != null)
                 {
                     CurInfo.UpdateEnterNextLevel(msg);
@@ -582,7 +582,7 @@ namespace CysaVel
         void SendHttpGetPointRewardInfo(NetCustom custom)
         {
             CSBreakThroughGetPointRewardsInfo msg = new CSBreakThroughGetPointRewardsInfo();
-            NetManager.Instance.SendHttp((int)OpDefine.CSBreakThroughGetPointRewardsInfo, msg, new HttpHandler(OnSendHttpGetPointRewardInfo), custom, true, true, 2);
+            NetManager.Instance.SendHttp(OpDefine.CSBreakThroughGetPointRewardsInfo, msg, new HttpHandler(OnSendHttpGetPointRewardInfo), custom, true, true, 2);
         }
 
         void OnSendHttpGetPointRewardInfo(ReceivedPacket receiveData, bool bSuccess)
@@ -590,7 +590,7 @@ namespace CysaVel
             NetCustom custom = (NetCustom)receiveData.userCustomData;
             if (bSuccess)
             {
-                SCBreakThroughGetPointRewardsInfo msg = (SCBreakThroughGetPointRewardsInfo)receiveData.GetPacketBody((int)OpDefine.SCBreakThroughGetPointRewardsInfo);
+                SCBreakThroughGetPointRewardsInfo msg = (SCBreakThroughGetPointRewardsInfo)receiveData.GetPacketBody(OpDefine.SCBreakThroughGetPointRewardsInfo);
                 if (CurInfo != null)
                 {
                     CurInfo.InitPointRewardInfo(msg);
@@ -631,7 +631,7 @@ namespace CysaVel
             {
                 msg.rewardIds.Add(rewardIds[i]);
             }
-            NetManager.Instance.SendHttp((int)OpDefine.CSBreakThroughReceivePointReward, msg, new HttpHandler(OnSendHttpReceivePointReward), custom, true, true, 2);
+            NetManager.Instance.SendHttp(OpDefine.CSBreakThroughReceivePointReward, msg, new HttpHandler(OnSendHttpReceivePointReward), custom, true, true, 2);
         }
 
         void OnSendHttpReceivePointReward(ReceivedPacket receiveData, bool bSuccess)
@@ -639,7 +639,7 @@ namespace CysaVel
             NetCustom custom = (NetCustom)receiveData.userCustomData;
             if (bSuccess)
             {
-                SCBreakThroughReceivePointReward msg = (SCBreakThroughReceivePointReward)receiveData.GetPacketBody((int)OpDefine.SCBreakThroughReceivePointReward);
+                SCBreakThroughReceivePointReward msg = (SCBreakThroughReceivePointReward)receiveData.GetPacketBody(OpDefine.SCBreakThroughReceivePointReward);
                 if (CurInfo != null)
                 {
                     CurInfo.UpdatePointRewardInfo(msg);
@@ -668,7 +668,7 @@ namespace CysaVel
         void SendHttpSweep(NetCustom custom)
         {
             CSBreakThroughSweep msg = new CSBreakThroughSweep();
-            NetManager.Instance.SendHttp((int)OpDefine.CSBreakThroughSweep, msg, new HttpHandler(OnSendHttpSweep), custom, true, true, 2);
+            NetManager.Instance.SendHttp(OpDefine.CSBreakThroughSweep, msg, new HttpHandler(OnSendHttpSweep), custom, true, true, 2);
         }
 
         void OnSendHttpSweep(ReceivedPacket receiveData, bool bSuccess)
@@ -676,7 +676,7 @@ namespace CysaVel
             NetCustom custom = (NetCustom)receiveData.userCustomData;
             if (bSuccess)
             {
-                SCBreakThroughSweep msg = (SCBreakThroughSweep)receiveData.GetPacketBody((int)OpDefine.SCBreakThroughSweep);
+                SCBreakThroughSweep msg = (SCBreakThroughSweep)receiveData.GetPacketBody(OpDefine.SCBreakThroughSweep);
                 if (CurInfo != null)
                 {
                     CurInfo.InitSweepInfo(msg);
@@ -695,7 +695,7 @@ namespace CysaVel
         void SendHttpGetSweepState(NetCustom custom)
         {
             CSBreakThroughSweepState msg = new CSBreakThroughSweepState();
-            NetManager.Instance.SendHttp((int)OpDefine.CSBreakThroughSweepState, msg, new HttpHandler(OnSendHttpGetSweepState), custom, true, true, 2);
+            NetManager.Instance.SendHttp(OpDefine.CSBreakThroughSweepState, msg, new HttpHandler(OnSendHttpGetSweepState), custom, true, true, 2);
         }
 
         void OnSendHttpGetSweepState(ReceivedPacket receiveData, bool bSuccess)
@@ -703,7 +703,7 @@ namespace CysaVel
             NetCustom custom = (NetCustom)receiveData.userCustomData;
             if (bSuccess)
             {
-                SCBreakThroughSweepState msg = (SCBreakThroughSweepState)receiveData.GetPacketBody((int)OpDefine.SCBreakThroughSweepState);
+                SCBreakThroughSweepState msg = (SCBreakThroughSweepState)receiveData.GetPacketBody(OpDefine.SCBreakThroughSweepState);
                 if (CurInfo != null)
                 {
                     CurInfo.InitSweepState(msg);
@@ -722,7 +722,7 @@ namespace CysaVel
         void SendHttpNextSweepStep(NetCustom custom)
         {
             CSBreakThroughSweepNextStep msg = new CSBreakThroughSweepNextStep();
-            NetManager.Instance.SendHttp((int)OpDefine.CSBreakThroughSweepNextStep, msg, new HttpHandler(OnSendHttpNextSweepStep), custom, true, true, 2);
+            NetManager.Instance.SendHttp(OpDefine.CSBreakThroughSweepNextStep, msg, new HttpHandler(OnSendHttpNextSweepStep), custom, true, true, 2);
         }
 
         void OnSendHttpNextSweepStep(ReceivedPacket receiveData, bool bSuccess)
@@ -730,7 +730,7 @@ namespace CysaVel
             NetCustom custom = (NetCustom)receiveData.userCustomData;
             if (bSuccess)
             {
-                SCBreakThroughSweepNextStep msg = (SCBreakThroughSweepNextStep)receiveData.GetPacketBody((int)OpDefine.SCBreakThroughSweepNextStep);
+                SCBreakThroughSweepNextStep msg = (SCBreakThroughSweepNextStep)receiveData.GetPacketBody(OpDefine.SCBreakThroughSweepNextStep);
                 if (CurInfo != null)
                 {
                     CurInfo.UpdateSweepNextStep(msg);
@@ -754,7 +754,7 @@ namespace CysaVel
             {
                 msg.myTeam.Add(hero);
             }
-            NetManager.Instance.SendHttp((int)OpDefine.CSBreakThroughBreakPlayerEnemyLevel, msg, new HttpHandler(OnSendHttpRequestEnterPlayerEnemyBattle), custom, true, true, 2);
+            NetManager.Instance.SendHttp(OpDefine.CSBreakThroughBreakPlayerEnemyLevel, msg, new HttpHandler(OnSendHttpRequestEnterPlayerEnemyBattle), custom, true, true, 2);
         }
 
         void OnSendHttpRequestEnterPlayerEnemyBattle(ReceivedPacket receiveData, bool bSuccess)
@@ -762,7 +762,7 @@ namespace CysaVel
             NetCustom custom = (NetCustom)receiveData.userCustomData;
             if (bSuccess)
             {
-                SCBreakThroughBreakPlayerEnemyLevel msg = (SCBreakThroughBreakPlayerEnemyLevel)receiveData.GetPacketBody((int)OpDefine.SCBreakThroughBreakPlayerEnemyLevel);
+                SCBreakThroughBreakPlayerEnemyLevel msg = (SCBreakThroughBreakPlayerEnemyLevel)receiveData.GetPacketBody(OpDefine.SCBreakThroughBreakPlayerEnemyLevel);
                 // m_battleInfo was created when the request was sent. The reply fills it before
                 // the scene change so the battle scene finds its seed and enemies already set.
                 m_battleInfo.RandSeed = msg.randomSeed;
@@ -892,7 +892,7 @@ namespace CysaVel
                 var bcData = (BreakThroughBattleCheckData)SceneManager.Instance.m_battleEngine.battleTypeInterface.GetCheckBattleData();
                 msg.checkData = bcData;
             }
-            NetManager.Instance.SendHttp((int)OpDefine.CSBreakThroughBreakPlayerEnemyLevelResult, msg, new HttpHandler(OnSendHttpRequestEndPlayerEnemyBattle), custom, true, true, 2);
+            NetManager.Instance.SendHttp(OpDefine.CSBreakThroughBreakPlayerEnemyLevelResult, msg, new HttpHandler(OnSendHttpRequestEndPlayerEnemyBattle), custom, true, true, 2);
         }
 
         void OnSendHttpRequestEndPlayerEnemyBattle(ReceivedPacket receiveData, bool bSuccess)
@@ -900,7 +900,7 @@ namespace CysaVel
             NetCustom custom = (NetCustom)receiveData.userCustomData;
             if (bSuccess)
             {
-                SCBreakThroughBreakPlayerEnemyLevelResult msg = (SCBreakThroughBreakPlayerEnemyLevelResult)receiveData.GetPacketBody((int)OpDefine.SCBreakThroughBreakPlayerEnemyLevelResult);
+                SCBreakThroughBreakPlayerEnemyLevelResult msg = (SCBreakThroughBreakPlayerEnemyLevelResult)receiveData.GetPacketBody(OpDefine.SCBreakThroughBreakPlayerEnemyLevelResult);
                 // The server's result and star overwrite local ones, and the view is told to show
                 // them.
                 BattleInfo.IsWin = msg.isWin;
@@ -926,7 +926,7 @@ namespace CysaVel
             {
                 msg.myTeam.Add(hero);
             }
-            NetManager.Instance.SendHttp((int)OpDefine.CSBreakThroughBreakMonsterLevel, msg, new HttpHandler(OnSendHttpRequestEnterMonsterBattle), custom, true, true, 2);
+            NetManager.Instance.SendHttp(OpDefine.CSBreakThroughBreakMonsterLevel, msg, new HttpHandler(OnSendHttpRequestEnterMonsterBattle), custom, true, true, 2);
         }
 
         void OnSendHttpRequestEnterMonsterBattle(ReceivedPacket receiveData, bool bSuccess)
@@ -934,7 +934,7 @@ namespace CysaVel
             NetCustom custom = (NetCustom)receiveData.userCustomData;
             if (bSuccess)
             {
-                SCBreakThroughBreakMonsterLevel msg = (SCBreakThroughBreakMonsterLevel)receiveData.GetPacketBody((int)OpDefine.SCBreakThroughBreakMonsterLevel);
+                SCBreakThroughBreakMonsterLevel msg = (SCBreakThroughBreakMonsterLevel)receiveData.GetPacketBody(OpDefine.SCBreakThroughBreakMonsterLevel);
                 // Same order as the player-enemy reply: fill m_battleInfo before leaving the
                 // scene.
                 m_battleInfo.RandSeed = msg.randomSeed;
@@ -1049,7 +1049,7 @@ namespace CysaVel
                 var bcData = (BreakThroughBattleCheckData)SceneManager.Instance.m_battleEngine.battleTypeInterface.GetCheckBattleData();
                 msg.checkData = bcData;
             }
-            NetManager.Instance.SendHttp((int)OpDefine.CSBreakThroughBreakMonsterLevelResult, msg, new HttpHandler(OnSendHttpRequestEndMonsterBattle), custom, true, true, 2);
+            NetManager.Instance.SendHttp(OpDefine.CSBreakThroughBreakMonsterLevelResult, msg, new HttpHandler(OnSendHttpRequestEndMonsterBattle), custom, true, true, 2);
         }
 
         void OnSendHttpRequestEndMonsterBattle(ReceivedPacket receiveData, bool bSuccess)
@@ -1057,7 +1057,7 @@ namespace CysaVel
             NetCustom custom = (NetCustom)receiveData.userCustomData;
             if (bSuccess)
             {
-                SCBreakThroughBreakMonsterLevelResult msg = (SCBreakThroughBreakMonsterLevelResult)receiveData.GetPacketBody((int)OpDefine.SCBreakThroughBreakMonsterLevelResult);
+                SCBreakThroughBreakMonsterLevelResult msg = (SCBreakThroughBreakMonsterLevelResult)receiveData.GetPacketBody(OpDefine.SCBreakThroughBreakMonsterLevelResult);
                 // Reaches the same object as BattleInfo through the singleton. If Release ran
                 // during the battle, a new empty instance would be created here.
                 Instance.BattleInfo.IsWin = msg.isWin;

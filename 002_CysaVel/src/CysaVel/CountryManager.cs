@@ -362,14 +362,14 @@ namespace CysaVel
             CSGetCountryWarResultRank req = new CSGetCountryWarResultRank();
             // The custom data is keyed by the response type. Only one pending request of this type
             // can be tracked, and a second send before the reply replaces the first entry.
-            SocketNetCustomDic.Instance.AddData((int)OpDefine.SCGetCountryWarResultRank, custom);
-            MainSocketController.Instance.Send((ushort)OpDefine.CSGetCountryWarResultRank, req, (int)OpDefine.SCGetCountryWarResultRank, OnSendGetWarRankReuslt, true, false);
+            SocketNetCustomDic.Instance.AddData(OpDefine.SCGetCountryWarResultRank, custom);
+            MainSocketController.Instance.Send(OpDefine.CSGetCountryWarResultRank, req, OpDefine.SCGetCountryWarResultRank, OnSendGetWarRankReuslt, true, false);
         }
         private uint OnSendGetWarRankReuslt(object ipacket, bool success)
         {
             // The entry is removed before the success check, so a failed reply still clears it. On
             // failure the callback is never invoked and no error handling runs.
-            NetCustom custom = SocketNetCustomDic.Instance.GetDataAndRemove((int)OpDefine.SCGetCountryWarResultRank);
+            NetCustom custom = SocketNetCustomDic.Instance.GetDataAndRemove(OpDefine.SCGetCountryWarResultRank);
             if (success)
             {
                 var result = (SCGetCountryWarResultRank)ipacket;
@@ -406,7 +406,7 @@ namespace CysaVel
             CSChooseCountry req = new CSChooseCountry();
             req.country = (int)countryType;
 
-            NetManager.Instance.SendHttp((int)OpDefine.CSChooseCountry, req, OnSendHttpChooseCountry, netCustom);
+            NetManager.Instance.SendHttp(OpDefine.CSChooseCountry, req, OnSendHttpChooseCountry, netCustom);
         }
         /// <summary>
         /// 选择国家返回
@@ -419,7 +419,7 @@ namespace CysaVel
             NetCustom custom = (NetCustom)receiveData.userCustomData;
             if (bSuccess)
             {
-                var result = (SCChooseCountry)receiveData.GetPacketBody((int)OpDefine.SCChooseCountry);
+                var result = (SCChooseCountry)receiveData.GetPacketBody(OpDefine.SCChooseCountry);
                 // The old nation must be captured before UpdateCountryInfo overwrites CountryType.
                 // Player data needs both the old and the new nation to move membership.
                 DictCountryEnum oldCountry = CurCountryInfo.CountryType;
@@ -447,7 +447,7 @@ namespace CysaVel
         {
             CSChooseCountryBySystem req = new CSChooseCountryBySystem();
 
-            NetManager.Instance.SendHttp((int)OpDefine.CSChooseCountryBySystem, req, OnSendHttpChooseCountryBySystem, netCustom);
+            NetManager.Instance.SendHttp(OpDefine.CSChooseCountryBySystem, req, OnSendHttpChooseCountryBySystem, netCustom);
         }
 
         /// <summary>
@@ -460,7 +460,7 @@ namespace CysaVel
             NetCustom custom = (NetCustom)receiveData.userCustomData;
             if (bSuccess)
             {
-                var result = (SCChooseCountryBySystem)receiveData.GetPacketBody((int)OpDefine.SCChooseCountryBySystem);
+                var result = (SCChooseCountryBySystem)receiveData.GetPacketBody(OpDefine.SCChooseCountryBySystem);
                 // The old nation is read before the update, for the same reason as in the manual
                 // choose path.
                 DictCountryEnum oldCountry = CurCountryInfo.CountryType;
@@ -486,7 +486,7 @@ namespace CysaVel
         {
             CSMyCountryState req = new CSMyCountryState();
 
-            NetManager.Instance.SendHttp((int)OpDefine.CSMyCountryState, req, OnSendHttpGetCountryInfo, netCustom);
+            NetManager.Instance.SendHttp(OpDefine.CSMyCountryState, req, OnSendHttpGetCountryInfo, netCustom);
         }
         /// <summary>
         /// 收到请求回复：国家信息
@@ -498,7 +498,7 @@ namespace CysaVel
             NetCustom custom = (NetCustom)receiveData.userCustomData;
             if (bSuccess)
             {
-                var result = (SCMyCountryState)receiveData.GetPacketBody((int)OpDefine.SCMyCountryState);
+                var result = (SCMyCountryState)receiveData.GetPacketBody(OpDefine.SCMyCountryState);
                 UpdateCountryInfo(result.myCountryState);
                 // The buff info comes inside the same state message. It is applied after
                 // UpdateCountryInfo so that MyCountrySkill reflects this response.
@@ -526,7 +526,7 @@ namespace CysaVel
         {
             CSGetKingCadidateInfo req = new CSGetKingCadidateInfo();
 
-            NetManager.Instance.SendHttp((int)OpDefine.CSGetKingCadidateInfo, req, OnSendHttpGetKingCadidateInfo, custom);
+            NetManager.Instance.SendHttp(OpDefine.CSGetKingCadidateInfo, req, OnSendHttpGetKingCadidateInfo, custom);
         }
         /// <summary>
         /// 收到请求回复：候选人列表
@@ -538,7 +538,7 @@ namespace CysaVel
             NetCustom custom = (NetCustom)receiveData.userCustomData;
             if (bSuccess)
             {
-                var recv = (SCGetKingCadidateInfo)receiveData.GetPacketBody((int)OpDefine.SCGetKingCadidateInfo);
+                var recv = (SCGetKingCadidateInfo)receiveData.GetPacketBody(OpDefine.SCGetKingCadidateInfo);
 
                 List<CountryKingCadidate> kingCadidate = GenerateKingCadidates(recv.cadidate);
 
@@ -576,7 +576,7 @@ namespace CysaVel
         {
             CSCandidateApply req = new CSCandidateApply();
 
-            NetManager.Instance.SendHttp((int)OpDefine.CSCandidateApply, req, OnSendHttpCandidateApply, custom);
+            NetManager.Instance.SendHttp(OpDefine.CSCandidateApply, req, OnSendHttpCandidateApply, custom);
         }
         /// <summary>
         /// 收到请求回复：候选人申请
@@ -588,7 +588,7 @@ namespace CysaVel
             NetCustom custom = (NetCustom)receiveData.userCustomData;
             if (bSuccess)
             {
-                var result = (SCCandidateApply)receiveData.GetPacketBody((int)OpDefine.SCCandidateApply);
+                var result = (SCCandidateApply)receiveData.GetPacketBody(OpDefine.SCCandidateApply);
 
                 List<CountryKingCadidate> kingCadidate = GenerateKingCadidates(result.cadidate);
 
@@ -617,7 +617,7 @@ namespace CysaVel
             CSVoteKing req = new CSVoteKing();
             req.playerId = userId;
 
-            NetManager.Instance.SendHttp((int)OpDefine.CSVoteKing, req, OnSendHttpVoteKing, custom);
+            NetManager.Instance.SendHttp(OpDefine.CSVoteKing, req, OnSendHttpVoteKing, custom);
         }
         /// <summary>
         /// 收到请求回复：投票
@@ -629,7 +629,7 @@ namespace CysaVel
             NetCustom custom = (NetCustom)receiveData.userCustomData;
             if (bSuccess)
             {
-                var result = (SCVoteKing)receiveData.GetPacketBody((int)OpDefine.SCVoteKing);
+                var result = (SCVoteKing)receiveData.GetPacketBody(OpDefine.SCVoteKing);
 
                 List<CountryKingCadidate> kingCadidate = GenerateKingCadidates(result.cadidate);
 
@@ -669,7 +669,7 @@ namespace CysaVel
         {
             CSGetCanAppointOfficials req = new CSGetCanAppointOfficials();
 
-            NetManager.Instance.SendHttp((int)OpDefine.CSGetCanAppointOfficials, req, OnSendHttpGetCanAppointOfficials, netCustom);
+            NetManager.Instance.SendHttp(OpDefine.CSGetCanAppointOfficials, req, OnSendHttpGetCanAppointOfficials, netCustom);
         }
         /// <summary>
         /// 收到请求回复：可任命列表
@@ -681,7 +681,7 @@ namespace CysaVel
             NetCustom custom = (NetCustom)receiveData.userCustomData;
             if (bSuccess)
             {
-                var result = (SCGetCanAppointOfficials)receiveData.GetPacketBody((int)OpDefine.SCGetCanAppointOfficials);
+                var result = (SCGetCanAppointOfficials)receiveData.GetPacketBody(OpDefine.SCGetCanAppointOfficials);
 
                 List<PreviewPlayerSimple> userList = GenerateUserList(result.userList);
                 if (custom.customDelegate != null)
@@ -707,7 +707,7 @@ namespace CysaVel
             req.playerId = userId;
             req.officialTitle = (int)officialTitle;
 
-            NetManager.Instance.SendHttp((int)OpDefine.CSAppointOrDismissOfficials, req, OnSendHttpAppointOrDismissOfficials, custom);
+            NetManager.Instance.SendHttp(OpDefine.CSAppointOrDismissOfficials, req, OnSendHttpAppointOrDismissOfficials, custom);
         }
         /// <summary>
         /// 收到请求回复：任命/罢免官员
@@ -719,7 +719,7 @@ namespace CysaVel
             NetCustom custom = (NetCustom)receiveData.userCustomData;
             if (bSuccess)
             {
-                var result = (SCAppointOrDismissOfficials)receiveData.GetPacketBody((int)OpDefine.SCAppointOrDismissOfficials);
+                var result = (SCAppointOrDismissOfficials)receiveData.GetPacketBody(OpDefine.SCAppointOrDismissOfficials);
 
                 // The reply carries the full nation state, so appointments are refreshed from it.
                 // The callback receives null data.
@@ -745,7 +745,7 @@ namespace CysaVel
             CSWriteHuangbang req = new CSWriteHuangbang();
             req.huangbang = huangBang;
 
-            NetManager.Instance.SendHttp((int)OpDefine.CSWriteHuangbang, req, OnSendHttpWriteHuangBang, custom);
+            NetManager.Instance.SendHttp(OpDefine.CSWriteHuangbang, req, OnSendHttpWriteHuangBang, custom);
         }
         /// <summary>
         /// 收到请求回复：编写皇榜
@@ -757,7 +757,7 @@ namespace CysaVel
             NetCustom custom = (NetCustom)receiveData.userCustomData;
             if (bSuccess)
             {
-                var result = (SCWriteHuangbang)receiveData.GetPacketBody((int)OpDefine.SCWriteHuangbang);
+                var result = (SCWriteHuangbang)receiveData.GetPacketBody(OpDefine.SCWriteHuangbang);
 
                 // The stored notice is the text the server echoes back, which may differ from the
                 // text that was sent.
@@ -784,7 +784,7 @@ namespace CysaVel
             CSWriteGuanbang req = new CSWriteGuanbang();
             req.guanbang = guanBang;
 
-            NetManager.Instance.SendHttp((int)OpDefine.CSWriteGuanbang, req, OnSendHttpWriteGuanBang, custom);
+            NetManager.Instance.SendHttp(OpDefine.CSWriteGuanbang, req, OnSendHttpWriteGuanBang, custom);
         }
         /// <summary>
         /// 收到请求回复：编写官榜
@@ -796,7 +796,7 @@ namespace CysaVel
             NetCustom custom = (NetCustom)receiveData.userCustomData;
             if (bSuccess)
             {
-                var result = (SCWriteGuanbang)receiveData.GetPacketBody((int)OpDefine.SCWriteGuanbang);
+                var result = (SCWriteGuanbang)receiveData.GetPacketBody(OpDefine.SCWriteGuanbang);
 
                 // The official notice is stored as the server returns it, the same way as the
                 // royal notice.
@@ -821,7 +821,7 @@ namespace CysaVel
         {
             CSGetCountryHistory req = new CSGetCountryHistory();
 
-            NetManager.Instance.SendHttp((int)OpDefine.CSGetCountryHistory, req, OnSendHttpGetCountryHistoryLog, custom);
+            NetManager.Instance.SendHttp(OpDefine.CSGetCountryHistory, req, OnSendHttpGetCountryHistoryLog, custom);
         }
         /// <summary>
         /// 收到请求回复：获取国家历史
@@ -833,7 +833,7 @@ namespace CysaVel
             NetCustom custom = (NetCustom)receiveData.userCustomData;
             if (bSuccess)
             {
-                var recv = (SCGetCountryHistory)receiveData.GetPacketBody((int)OpDefine.SCGetCountryHistory);
+                var recv = (SCGetCountryHistory)receiveData.GetPacketBody(OpDefine.SCGetCountryHistory);
 
                 List<CountryHistoryLog> infos = GenerateCountryHistoryLogs(recv.history);
 
@@ -855,7 +855,7 @@ namespace CysaVel
             // The time is sent as the buff start time. The reply replaces the local HuangEn buff
             // info.
             req.huangenBuffBeginTime = time;
-            NetManager.Instance.SendHttp((int)OpDefine.CSHuangEnHaoDang, req, OnSendHttpOpenHuangEn, custom);
+            NetManager.Instance.SendHttp(OpDefine.CSHuangEnHaoDang, req, OnSendHttpOpenHuangEn, custom);
         }
         /// <summary>
         /// 收到请求回复：打开荒恩
@@ -867,7 +867,7 @@ namespace CysaVel
             NetCustom custom = (NetCustom)receiveData.userCustomData;
             if (bSuccess)
             {
-                var result = (SCHuangEnHaoDang)receiveData.GetPacketBody((int)OpDefine.SCHuangEnHaoDang);
+                var result = (SCHuangEnHaoDang)receiveData.GetPacketBody(OpDefine.SCHuangEnHaoDang);
 
                 UpdateCountryHuangEnSkillInfo(result.huangEnHaoDangInfo);
                 if (custom.customDelegate != null)
@@ -892,7 +892,7 @@ namespace CysaVel
             // The time is sent as the TunLiang buff start time. The reply replaces the local buff
             // info.
             req.tunliangBuffBeginTime = time;
-            NetManager.Instance.SendHttp((int)OpDefine.CSBeiZhanTunLiang, req, OnSendHttpOpenTunLiang, custom);
+            NetManager.Instance.SendHttp(OpDefine.CSBeiZhanTunLiang, req, OnSendHttpOpenTunLiang, custom);
         }
         /// <summary>
         /// 收到请求回复：打开屯粮
@@ -904,7 +904,7 @@ namespace CysaVel
             NetCustom custom = (NetCustom)receiveData.userCustomData;
             if (bSuccess)
             {
-                var result = (SCBeiZhanTunLiang)receiveData.GetPacketBody((int)OpDefine.SCBeiZhanTunLiang);
+                var result = (SCBeiZhanTunLiang)receiveData.GetPacketBody(OpDefine.SCBeiZhanTunLiang);
 
                 UpdateCountryTunLiangSkillInfo(result.beiZhanTunLiangInfo);
                 if (custom.customDelegate != null)
@@ -928,7 +928,7 @@ namespace CysaVel
             CSSearchCountryCadidatePlayer req = new CSSearchCountryCadidatePlayer();
             req.playerName = nickName;
 
-            NetManager.Instance.SendHttp((int)OpDefine.CSSearchCountryCadidatePlayer, req, OnSendHttpSearchCountryCandidatePlayer, custom);
+            NetManager.Instance.SendHttp(OpDefine.CSSearchCountryCadidatePlayer, req, OnSendHttpSearchCountryCandidatePlayer, custom);
         }
 
         /// <summary>
@@ -941,7 +941,7 @@ namespace CysaVel
             NetCustom custom = (NetCustom)receiveData.userCustomData;
             if (bSuccess)
             {
-                var recv = (SCSearchCountryCadidatePlayer)receiveData.GetPacketBody((int)OpDefine.SCSearchCountryCadidatePlayer);
+                var recv = (SCSearchCountryCadidatePlayer)receiveData.GetPacketBody(OpDefine.SCSearchCountryCadidatePlayer);
 
                 if (recv.cadidate != null)
                 {
@@ -978,7 +978,7 @@ namespace CysaVel
             CSGetMigrateCost req = new CSGetMigrateCost();
             req.toCountry = (int)countryType;
 
-            NetManager.Instance.SendHttp((int)OpDefine.CSGetMigrateCost, req, OnSendHttpGetMigrateCost, custom);
+            NetManager.Instance.SendHttp(OpDefine.CSGetMigrateCost, req, OnSendHttpGetMigrateCost, custom);
         }
         /// <summary>
         /// 获取迁国消息
@@ -990,7 +990,7 @@ namespace CysaVel
             NetCustom custom = (NetCustom)receiveData.userCustomData;
             if (bSuccess)
             {
-                var recv = (SCGetMigrateCost)receiveData.GetPacketBody((int)OpDefine.SCGetMigrateCost);
+                var recv = (SCGetMigrateCost)receiveData.GetPacketBody(OpDefine.SCGetMigrateCost);
                 List<List<Reward>> rewards = new List<List<Reward>>();
 
                 // The callback fires only when both lists are present. The data is a two-item
@@ -1036,7 +1036,7 @@ namespace CysaVel
             CSMigrateCountry req = new CSMigrateCountry();
             req.toCountry = chooseType;
 
-            NetManager.Instance.SendHttp((int)OpDefine.CSMigrateCountry, req, OnSendHttpMigrateCountry, custom);
+            NetManager.Instance.SendHttp(OpDefine.CSMigrateCountry, req, OnSendHttpMigrateCountry, custom);
         }
 
         /// <summary>
@@ -1051,7 +1051,7 @@ namespace CysaVel
             {
                 // The reply body is read but not applied. Local nation state is not refreshed
                 // here, so callers need to request nation info again to see the new nation.
-                var recv = (SCMigrateCountry)receiveData.GetPacketBody((int)OpDefine.SCMigrateCountry);
+                var recv = (SCMigrateCountry)receiveData.GetPacketBody(OpDefine.SCMigrateCountry);
                 if (custom.customDelegate != null)
                 {
                     (custom.customDelegate as LogicDelegate)(LogicCommon.SUCCESS_CODE, null, custom.customObj);

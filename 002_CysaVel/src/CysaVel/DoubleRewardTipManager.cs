@@ -56,13 +56,13 @@ namespace CysaVel
             NetCustom customObj = new NetCustom();
             customObj.customDelegate = callBack;
             customObj.customObj = customData;
-            NetManager.Instance.SendHttp((int)OpDefine.CSGetAllDoubleActivityList, csGetAllDoubleActivityList, DoubleRewardResp, customObj);
+            NetManager.Instance.SendHttp(OpDefine.CSGetAllDoubleActivityList, csGetAllDoubleActivityList, DoubleRewardResp, customObj);
         }
         //返回双倍活动结果
         private void DoubleRewardResp(ReceivedPacket receiveData, bool bSuccess)
         {
             NetCustom customObj = (NetCustom)receiveData.userCustomData;
-            SCGetAllDoubleActivityList doubleReward = (SCGetAllDoubleActivityList)receiveData.GetPacketBody((int)OpDefine.SCGetAllDoubleActivityList);
+            SCGetAllDoubleActivityList doubleReward = (SCGetAllDoubleActivityList)receiveData.GetPacketBody(OpDefine.SCGetAllDoubleActivityList);
             // The list is stored before bSuccess is checked, so a failed response still overwrites
             // it with whatever the packet body holds.
             DoubleActivityList = doubleReward.itemList;

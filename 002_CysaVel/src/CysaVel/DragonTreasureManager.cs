@@ -364,7 +364,7 @@ namespace CysaVel
             // layer has an entry to match against the reply.
             SocketNetCustomDic.Instance.AddData(OpDefine.CSGetDragonTreasureInfo, netCustom);
 
-            MainSocketController.Instance.Send(OpDefine.CSGetDragonTreasureInfo, sendData, (int)OpDefine.SCGetDragonTreasureInfo, excuteEnent, true, false);
+            MainSocketController.Instance.Send(OpDefine.CSGetDragonTreasureInfo, sendData, OpDefine.SCGetDragonTreasureInfo, excuteEnent, true, false);
         }
 
         // 收到活动信息返回
@@ -386,7 +386,7 @@ namespace CysaVel
             NetCustom netCustom = new NetCustom();
             SocketNetCustomDic.Instance.AddData(OpDefine.CSDragonTreasureSign, netCustom);
 
-            MainSocketController.Instance.Send(OpDefine.CSDragonTreasureSign, msg, (int)OpDefine.SCDragonTreasureSign, excuteEnent, true, false);
+            MainSocketController.Instance.Send(OpDefine.CSDragonTreasureSign, msg, OpDefine.SCDragonTreasureSign, excuteEnent, true, false);
         }
 
         // 发协议取消报名
@@ -397,7 +397,7 @@ namespace CysaVel
             NetCustom netCustom = new NetCustom();
             SocketNetCustomDic.Instance.AddData(OpDefine.CSDragonTreasureCancleSign, netCustom);
 
-            MainSocketController.Instance.Send(OpDefine.CSDragonTreasureCancleSign, msg, (int)OpDefine.SCDragonTreasureCancleSign, excuteEnent, true, false);
+            MainSocketController.Instance.Send(OpDefine.CSDragonTreasureCancleSign, msg, OpDefine.SCDragonTreasureCancleSign, excuteEnent, true, false);
         }
         #endregion
 
@@ -442,7 +442,7 @@ namespace CysaVel
             NetCustom netCustom = new NetCustom();
             SocketNetCustomDic.Instance.AddData(OpDefine.CSGetDragonTreasureCurLayerInfo, netCustom);
 
-            MainSocketController.Instance.Send(OpDefine.CSGetDragonTreasureCurLayerInfo, sendData, (int)OpDefine.SCGetDragonTreasureCurLayerInfo, excuteEnent, true, false);
+            MainSocketController.Instance.Send(OpDefine.CSGetDragonTreasureCurLayerInfo, sendData, OpDefine.SCGetDragonTreasureCurLayerInfo, excuteEnent, true, false);
         }
 
         // 收到层信息返回
@@ -619,7 +619,7 @@ namespace CysaVel
                 msg.hero.Add(member);
             }
 
-            MainSocketController.Instance.Send(OpDefine.CSDragonTreasureHeroChange, msg, (int)OpDefine.SCDragonTreasureHeroChange, excuteEnent, true, false);
+            MainSocketController.Instance.Send(OpDefine.CSDragonTreasureHeroChange, msg, OpDefine.SCDragonTreasureHeroChange, excuteEnent, true, false);
         }
         #endregion
 

@@ -496,7 +496,7 @@ namespace CysaVel
                     packetSend.usedItems.Add(item.ToSelectedItem());
                 }
             }
-            NetManager.Instance.SendHttp((int)OpDefine.CSEquipLevelUp, packetSend,
+            NetManager.Instance.SendHttp(OpDefine.CSEquipLevelUp, packetSend,
                 OnSendHttpLevelUp, customData);
         }
         private void OnSendHttpLevelUp(ReceivedPacket receiveData, bool bSuccess)
@@ -504,7 +504,7 @@ namespace CysaVel
             NetCustom netCustom = (NetCustom)receiveData.userCustomData;
             if (bSuccess)
             {
-                var packetReceive = (SCEquipLevelUp)receiveData.GetPacketBody((int)OpDefine.SCEquipLevelUp);
+                var packetReceive = (SCEquipLevelUp)receiveData.GetPacketBody(OpDefine.SCEquipLevelUp);
                 // Applies the server's equip state first so that RefreshOthers and the callback
                 // both see the updated equip.
                 Equip equip = UpdateHeroEquip(packetReceive.heroEquip);
@@ -525,7 +525,7 @@ namespace CysaVel
             CSEquipBatchLevelUp packetSend = new CSEquipBatchLevelUp();
             packetSend.heroId = equip.HeroId;
             packetSend.partId = equip.GetPartId();
-            NetManager.Instance.SendHttp((int)OpDefine.CSEquipBatchLevelUp, packetSend,
+            NetManager.Instance.SendHttp(OpDefine.CSEquipBatchLevelUp, packetSend,
                 OnSendHttpOneKeyLevelUp, customData);
         }
         private void OnSendHttpOneKeyLevelUp(ReceivedPacket receiveData, bool bSuccess)
@@ -533,7 +533,7 @@ namespace CysaVel
             NetCustom netCustom = (NetCustom)receiveData.userCustomData;
             if (bSuccess)
             {
-                var packetReceive = (SCEquipBatchLevelUp)receiveData.GetPacketBody((int)OpDefine.SCEquipBatchLevelUp);
+                var packetReceive = (SCEquipBatchLevelUp)receiveData.GetPacketBody(OpDefine.SCEquipBatchLevelUp);
                 Equip equip = UpdateHeroEquip(packetReceive.heroEquip);
                 RefreshOthers(equip);
                 if (netCustom.customDelegate != null)
@@ -553,7 +553,7 @@ namespace CysaVel
             CSEquipBreak packetSend = new CSEquipBreak();
             packetSend.heroId = equip.HeroId;
             packetSend.partId = equip.GetPartId();
-            NetManager.Instance.SendHttp((int)OpDefine.CSEquipBreak, packetSend,
+            NetManager.Instance.SendHttp(OpDefine.CSEquipBreak, packetSend,
                 OnSendHttpQualityUp, customData);
         }
         private void OnSendHttpQualityUp(ReceivedPacket receiveData, bool bSuccess)
@@ -561,7 +561,7 @@ namespace CysaVel
             NetCustom netCustom = (NetCustom)receiveData.userCustomData;
             if (bSuccess)
             {
-                var packetReceive = (SCEquipBreak)receiveData.GetPacketBody((int)OpDefine.SCEquipBreak);
+                var packetReceive = (SCEquipBreak)receiveData.GetPacketBody(OpDefine.SCEquipBreak);
                 Equip equip = UpdateHeroEquip(packetReceive.heroEquip);
                 RefreshOthers(equip);
                 if (netCustom.customDelegate != null)
@@ -580,7 +580,7 @@ namespace CysaVel
             CSEquipStarUp packetSend = new CSEquipStarUp();
             packetSend.heroId = equip.HeroId;
             packetSend.partId = equip.GetPartId();
-            NetManager.Instance.SendHttp((int)OpDefine.CSEquipStarUp, packetSend,
+            NetManager.Instance.SendHttp(OpDefine.CSEquipStarUp, packetSend,
                 OnSendHttpStarUp, customData);
         }
         private void OnSendHttpStarUp(ReceivedPacket receiveData, bool bSuccess)
@@ -588,7 +588,7 @@ namespace CysaVel
             NetCustom netCustom = (NetCustom)receiveData.userCustomData;
             if (bSuccess)
             {
-                var packetReceive = (SCEquipStarUp)receiveData.GetPacketBody((int)OpDefine.SCEquipStarUp);
+                var packetReceive = (SCEquipStarUp)receiveData.GetPacketBody(OpDefine.SCEquipStarUp);
                 // The old Id must be read before UpdateHeroEquip, which overwrites the same Equip
                 // object in place. A star change can change the equip Id.
                 int oldEquipId = GetEquipForPartId(packetReceive.heroEquip.heroId,packetReceive.heroEquip.partId).Id;
@@ -622,7 +622,7 @@ namespace CysaVel
             CSEquipStarDown packetSend = new CSEquipStarDown();
             packetSend.heroId = equip.HeroId;
             packetSend.partId = equip.GetPartId();
-            NetManager.Instance.SendHttp((int)OpDefine.CSEquipStarDown, packetSend,
+            NetManager.Instance.SendHttp(OpDefine.CSEquipStarDown, packetSend,
                 OnSendHttpStarDown, customData);
         }
         private void OnSendHttpStarDown(ReceivedPacket receiveData, bool bSuccess)
@@ -630,7 +630,7 @@ namespace CysaVel
             NetCustom netCustom = (NetCustom)receiveData.userCustomData;
             if (bSuccess)
             {
-                var packetReceive = (SCEquipStarDown)receiveData.GetPacketBody((int)OpDefine.SCEquipStarDown);
+                var packetReceive = (SCEquipStarDown)receiveData.GetPacketBody(OpDefine.SCEquipStarDown);
                 // Same ordering rule as star-up: capture the Id before the update overwrites it.
                 int oldEquipId = GetEquipForPartId(packetReceive.heroEquip.heroId, packetReceive.heroEquip.partId).Id;
                 Equip newEquip = UpdateHeroEquip(packetReceive.heroEquip);
@@ -663,7 +663,7 @@ namespace CysaVel
             {
                 return;
             }
-            var packetReceive = (ErrorMessage)receiveData.GetPacketBody((int)OpDefine.ErrorMessage);
+            var packetReceive = (ErrorMessage)receiveData.GetPacketBody(OpDefine.ErrorMessage);
             if (packetReceive != null)
             {
                 ((EquipDelegate)netCustom.customDelegate)(packetReceive.code, null, null, netCustom.customObj);

@@ -292,7 +292,7 @@ namespace CysaVel
             req.heroId = this.HeroId;
             req.beEquipedHeroId = heroId;
             // Every request in this region passes the same trailing send options to SendHttp.
-            NetManager.Instance.SendHttp((int)OpDefine.CSEquipHeroHelpFight, req, OnEquipHelpHeroCallback, netCustom, true, true, 2);
+            NetManager.Instance.SendHttp(OpDefine.CSEquipHeroHelpFight, req, OnEquipHelpHeroCallback, netCustom, true, true, 2);
         }
 
         void OnEquipHelpHeroCallback(ReceivedPacket receiveData, bool bSuccess)
@@ -308,7 +308,7 @@ namespace CysaVel
             }
             
 
-            SCEquipHeroHelpFight ack = (SCEquipHeroHelpFight)receiveData.GetPacketBody((int)OpDefine.SCEquipHeroHelpFight);
+            SCEquipHeroHelpFight ack = (SCEquipHeroHelpFight)receiveData.GetPacketBody(OpDefine.SCEquipHeroHelpFight);
 
 
             // A reply for another hero is logged and dropped without touching state or calling
@@ -360,7 +360,7 @@ namespace CysaVel
 
             CSUnEquipHeroHelpFight req = new CSUnEquipHeroHelpFight();
             req.heroId = this.HeroId;
-            NetManager.Instance.SendHttp((int)OpDefine.CSUnEquipHeroHelpFight, req, OnUnEquipHelpHeroCallback, netCustom, true, true, 2);
+            NetManager.Instance.SendHttp(OpDefine.CSUnEquipHeroHelpFight, req, OnUnEquipHelpHeroCallback, netCustom, true, true, 2);
         }
 
         void OnUnEquipHelpHeroCallback(ReceivedPacket receiveData, bool bSuccess)
@@ -371,7 +371,7 @@ namespace CysaVel
                 LogicCommon.HandleNetError(receiveData,netCustom);
                 return;
             }
-            SCUnEquipHeroHelpFight ack = (SCUnEquipHeroHelpFight)receiveData.GetPacketBody((int)OpDefine.SCUnEquipHeroHelpFight);
+            SCUnEquipHeroHelpFight ack = (SCUnEquipHeroHelpFight)receiveData.GetPacketBody(OpDefine.SCUnEquipHeroHelpFight);
 
             if (ack.hero.heroId != HeroId)
             {
@@ -450,7 +450,7 @@ namespace CysaVel
 
             CSLevelupHeroHelpFight req = new CSLevelupHeroHelpFight();
             req.heroId = this.HeroId;
-            NetManager.Instance.SendHttp((int)OpDefine.CSLevelupHeroHelpFight, req, OnLevelUpCallback, netCustom, true, true, 2);
+            NetManager.Instance.SendHttp(OpDefine.CSLevelupHeroHelpFight, req, OnLevelUpCallback, netCustom, true, true, 2);
         }
 
         void OnLevelUpCallback(ReceivedPacket receiveData, bool bSuccess)
@@ -461,7 +461,7 @@ namespace CysaVel
                 LogicCommon.HandleNetError(receiveData,netCustom);
                 return;
             }
-            SCLevelupHeroHelpFight ack = (SCLevelupHeroHelpFight)receiveData.GetPacketBody((int)OpDefine.SCLevelupHeroHelpFight);
+            SCLevelupHeroHelpFight ack = (SCLevelupHeroHelpFight)receiveData.GetPacketBody(OpDefine.SCLevelupHeroHelpFight);
 
             if (ack.heroId != HeroId)
             {
@@ -503,7 +503,7 @@ namespace CysaVel
             CSXilianHeroHelpFightStar req = new CSXilianHeroHelpFightStar();
             req.heroId = this.HeroId;
             req.level = level;
-            NetManager.Instance.SendHttp((int)OpDefine.CSXilianHeroHelpFightStar, req, OnStarChangeCallback, netCustom, true, true, 2);
+            NetManager.Instance.SendHttp(OpDefine.CSXilianHeroHelpFightStar, req, OnStarChangeCallback, netCustom, true, true, 2);
 
         }
 
@@ -515,7 +515,7 @@ namespace CysaVel
                 LogicCommon.HandleNetError(receiveData,netCustom);
                 return;
             }
-            SCXilianHeroHelpFightStar ack = (SCXilianHeroHelpFightStar)receiveData.GetPacketBody((int)OpDefine.SCXilianHeroHelpFightStar);
+            SCXilianHeroHelpFightStar ack = (SCXilianHeroHelpFightStar)receiveData.GetPacketBody(OpDefine.SCXilianHeroHelpFightStar);
 
             if (ack.heroId != HeroId)
             {
@@ -555,7 +555,7 @@ namespace CysaVel
             CSGetHeroHelpFightResetReturnInfo req = new CSGetHeroHelpFightResetReturnInfo();
             req.heroId = HeroId;
 
-            NetManager.Instance.SendHttp((int)OpDefine.CSGetHeroHelpFightResetReturnInfo, req, OnGetResetRewardInfoCallback, netCustom, true, true, 2);
+            NetManager.Instance.SendHttp(OpDefine.CSGetHeroHelpFightResetReturnInfo, req, OnGetResetRewardInfoCallback, netCustom, true, true, 2);
         }
 
         void OnGetResetRewardInfoCallback(ReceivedPacket receiveData, bool bSuccess)
@@ -569,7 +569,7 @@ namespace CysaVel
             }
             
 
-            SCGetHeroHelpFightResetReturnInfo ack = (SCGetHeroHelpFightResetReturnInfo)receiveData.GetPacketBody((int)OpDefine.SCGetHeroHelpFightResetReturnInfo);
+            SCGetHeroHelpFightResetReturnInfo ack = (SCGetHeroHelpFightResetReturnInfo)receiveData.GetPacketBody(OpDefine.SCGetHeroHelpFightResetReturnInfo);
 
             List<Reward> reward = new List<Reward>();
             for (int i = 0; i < ack.getItems.Count; i++)
@@ -598,7 +598,7 @@ namespace CysaVel
             CSResetHeroHelpFight req = new CSResetHeroHelpFight();
             req.heroId = HeroId;
 
-            NetManager.Instance.SendHttp((int)OpDefine.CSResetHeroHelpFight, req, OnResetHelpFightCallback, netCustom, true, true, 2);
+            NetManager.Instance.SendHttp(OpDefine.CSResetHeroHelpFight, req, OnResetHelpFightCallback, netCustom, true, true, 2);
         }
 
         void OnResetHelpFightCallback(ReceivedPacket receiveData, bool bSuccess)
@@ -609,7 +609,7 @@ namespace CysaVel
                 LogicCommon.HandleNetError(receiveData,netCustom);
                 return;
             }
-            SCResetHeroHelpFight ack = (SCResetHeroHelpFight)receiveData.GetPacketBody((int)OpDefine.SCResetHeroHelpFight);
+            SCResetHeroHelpFight ack = (SCResetHeroHelpFight)receiveData.GetPacketBody(OpDefine.SCResetHeroHelpFight);
 
             if (ack.hero.heroId != HeroId)
             {
@@ -686,7 +686,7 @@ namespace CysaVel
             CSGetHeroHelpFightIdList req = new CSGetHeroHelpFightIdList();
             req.heroId = this.HeroId;
             
-            NetManager.Instance.SendHttp((int)OpDefine.CSGetHeroHelpFightIdList, req, OnGetHeroHelpFightListCallback, netCustom, true, true, 2);
+            NetManager.Instance.SendHttp(OpDefine.CSGetHeroHelpFightIdList, req, OnGetHeroHelpFightListCallback, netCustom, true, true, 2);
         }
 
         void OnGetHeroHelpFightListCallback(ReceivedPacket receiveData, bool bSuccess)
@@ -697,7 +697,7 @@ namespace CysaVel
                 LogicCommon.HandleNetError(receiveData,netCustom);
                 return;
             }
-            SCGetHeroHelpFightIdList ack = (SCGetHeroHelpFightIdList)receiveData.GetPacketBody((int)OpDefine.SCGetHeroHelpFightIdList);
+            SCGetHeroHelpFightIdList ack = (SCGetHeroHelpFightIdList)receiveData.GetPacketBody(OpDefine.SCGetHeroHelpFightIdList);
             
             if (netCustom.customDelegate != null)
             {

@@ -159,7 +159,7 @@ namespace CysaVel
             netCustom.customDelegate = callBack;
             netCustom.customObj = null;
             CSGetFightCapacityActivityInfo msg = new CSGetFightCapacityActivityInfo();
-            NetManager.Instance.SendHttp((int)OpDefine.CSGetFightCapacityActivityInfo, msg,
+            NetManager.Instance.SendHttp(OpDefine.CSGetFightCapacityActivityInfo, msg,
                OnGetFpuActivityInfo, netCustom);
         }
         private void OnGetFpuActivityInfo(ReceivedPacket receiveData, bool bSuccess)
@@ -167,7 +167,7 @@ namespace CysaVel
             NetCustom netCustom = (NetCustom)receiveData.userCustomData;
             if (bSuccess)
             {
-                SCGetFightCapacityActivityInfo packetReceive = (SCGetFightCapacityActivityInfo)receiveData.GetPacketBody((int)OpDefine.SCGetFightCapacityActivityInfo);
+                SCGetFightCapacityActivityInfo packetReceive = (SCGetFightCapacityActivityInfo)receiveData.GetPacketBody(OpDefine.SCGetFightCapacityActivityInfo);
                 m_myRank = packetReceive.myRank;
                 m_heroStar = packetReceive.heroStar;
                 // Both lists are rebuilt from scratch on every successful response. A failed

@@ -80,7 +80,7 @@ namespace CysaVel
             CSOpenFriendPage package = new CSOpenFriendPage();
             // The two true flags and NET_LOADING_SHOW_ALL are passed unchanged by every request in
             // this class; keep them in step if one changes.
-            NetManager.Instance.SendHttp((ushort)OpDefine.CSOpenFriendPage, package, ReceiveHttpFirstOpen, custom, true, true, (int)NetLoadingType.NET_LOADING_SHOW_ALL);
+            NetManager.Instance.SendHttp(OpDefine.CSOpenFriendPage, package, ReceiveHttpFirstOpen, custom, true, true, (int)NetLoadingType.NET_LOADING_SHOW_ALL);
         }
 
         /// <summary>
@@ -93,7 +93,7 @@ namespace CysaVel
             NetCustom custom = receiveData.userCustomData as NetCustom;
             if (bSuccess)
             {
-                SCOpenFriendPage res = (SCOpenFriendPage)receiveData.GetPacketBody((ushort)OpDefine.SCOpenFriendPage);
+                SCOpenFriendPage res = (SCOpenFriendPage)receiveData.GetPacketBody(OpDefine.SCOpenFriendPage);
                 // The callback receives its own list copy, so callers editing it do not alter the
                 // cached m_friendsList.
                 FriendsListInfo friendsInfo = new FriendsListInfo();
@@ -134,7 +134,7 @@ namespace CysaVel
         {
             CSGivePower package = new CSGivePower();
             package.playerFriendId.AddRange(friendsIdList);
-            NetManager.Instance.SendHttp((ushort)OpDefine.CSGivePower, package, ReceiveHttpGivePower, custom, true, true, (int)NetLoadingType.NET_LOADING_SHOW_ALL);
+            NetManager.Instance.SendHttp(OpDefine.CSGivePower, package, ReceiveHttpGivePower, custom, true, true, (int)NetLoadingType.NET_LOADING_SHOW_ALL);
         }
 
         /// <summary>
@@ -145,7 +145,7 @@ namespace CysaVel
             NetCustom custom = receiveData.userCustomData as NetCustom;
             if (bSuccess)
             {
-                SCGivePower res = (SCGivePower)receiveData.GetPacketBody((ushort)OpDefine.SCGivePower);
+                SCGivePower res = (SCGivePower)receiveData.GetPacketBody(OpDefine.SCGivePower);
                 if (null != custom.customDelegate)
                 {
                     ((LogicDelegate)custom.customDelegate)(LogicCommon.SUCCESS_CODE, res, custom.customObj);
@@ -175,7 +175,7 @@ namespace CysaVel
         {
             CSReceivePower package = new CSReceivePower();
             package.playerFriendId.AddRange(friendsIdList);
-            NetManager.Instance.SendHttp((ushort)OpDefine.CSReceivePower, package, ReceiveHttpReceivePower, custom, true, true, (int)NetLoadingType.NET_LOADING_SHOW_ALL);
+            NetManager.Instance.SendHttp(OpDefine.CSReceivePower, package, ReceiveHttpReceivePower, custom, true, true, (int)NetLoadingType.NET_LOADING_SHOW_ALL);
         }
 
         /// <summary>
@@ -186,7 +186,7 @@ namespace CysaVel
             NetCustom custom = receiveData.userCustomData as NetCustom;
             if (bSuccess)
             {
-                SCReceivePower res = (SCReceivePower)receiveData.GetPacketBody((ushort)OpDefine.SCReceivePower);
+                SCReceivePower res = (SCReceivePower)receiveData.GetPacketBody(OpDefine.SCReceivePower);
                 if (null != custom.customDelegate)
                 {
                     ((LogicDelegate)custom.customDelegate)(LogicCommon.SUCCESS_CODE, res, custom.customObj);
@@ -216,7 +216,7 @@ namespace CysaVel
         {
             CSDeleteFriend package = new CSDeleteFriend();
             package.playerFriendId = friendsId;
-            NetManager.Instance.SendHttp((ushort)OpDefine.CSDeleteFriend, package, ReceiveHttpDeleteFriend, custom, true, true, (int)NetLoadingType.NET_LOADING_SHOW_ALL);
+            NetManager.Instance.SendHttp(OpDefine.CSDeleteFriend, package, ReceiveHttpDeleteFriend, custom, true, true, (int)NetLoadingType.NET_LOADING_SHOW_ALL);
         }
 
         /// <summary>
@@ -227,7 +227,7 @@ namespace CysaVel
             NetCustom custom = receiveData.userCustomData as NetCustom;
             if (bSuccess)
             {
-                SCDeleteFriend res = (SCDeleteFriend)receiveData.GetPacketBody((ushort)OpDefine.SCDeleteFriend);
+                SCDeleteFriend res = (SCDeleteFriend)receiveData.GetPacketBody(OpDefine.SCDeleteFriend);
                 if (null != custom.customDelegate)
                 {
                     ((LogicDelegate)custom.customDelegate)(LogicCommon.SUCCESS_CODE, res, custom.customObj);
@@ -256,7 +256,7 @@ namespace CysaVel
         public void SendHttpApplyOpen(NetCustom custom)
         {
             CSOpenApplyPage package = new CSOpenApplyPage();
-            NetManager.Instance.SendHttp((ushort)OpDefine.CSOpenApplyPage, package, ReceiveHttpApplyOpen, custom, true, true, (int)NetLoadingType.NET_LOADING_SHOW_ALL);
+            NetManager.Instance.SendHttp(OpDefine.CSOpenApplyPage, package, ReceiveHttpApplyOpen, custom, true, true, (int)NetLoadingType.NET_LOADING_SHOW_ALL);
         }
 
         /// <summary>
@@ -267,7 +267,7 @@ namespace CysaVel
             NetCustom custom = receiveData.userCustomData as NetCustom;
             if (bSuccess)
             {
-                SCOpenApplyPage res = (SCOpenApplyPage)receiveData.GetPacketBody((ushort)OpDefine.SCOpenApplyPage);
+                SCOpenApplyPage res = (SCOpenApplyPage)receiveData.GetPacketBody(OpDefine.SCOpenApplyPage);
                 FriendsApplyList friendsInfo = new FriendsApplyList();
                 // The callback's list is the reply object's own list, not a copy.
                 friendsInfo.m_applyList = res.applys;
@@ -300,7 +300,7 @@ namespace CysaVel
         {
             CSApplyFriendApproval package = new CSApplyFriendApproval();
             package.friendApprovalInfos.AddRange(m_applyList);
-            NetManager.Instance.SendHttp((ushort)OpDefine.CSApplyFriendApproval, package, ReceiveHttpApplyFriends, custom, true, true, (int)NetLoadingType.NET_LOADING_SHOW_ALL);
+            NetManager.Instance.SendHttp(OpDefine.CSApplyFriendApproval, package, ReceiveHttpApplyFriends, custom, true, true, (int)NetLoadingType.NET_LOADING_SHOW_ALL);
         }
 
         /// <summary>
@@ -311,7 +311,7 @@ namespace CysaVel
             NetCustom custom = receiveData.userCustomData as NetCustom;
             if (bSuccess)
             {
-                SCApplyFriendApproval res = (SCApplyFriendApproval)receiveData.GetPacketBody((ushort)OpDefine.SCApplyFriendApproval);
+                SCApplyFriendApproval res = (SCApplyFriendApproval)receiveData.GetPacketBody(OpDefine.SCApplyFriendApproval);
                 if (null != custom.customDelegate)
                 {
                     ((LogicDelegate)custom.customDelegate)(LogicCommon.SUCCESS_CODE, res, custom.customObj);
@@ -340,7 +340,7 @@ namespace CysaVel
         public void SendHttpSearchOpen(NetCustom custom)
         {
             CSOpenSearchFriendPage package = new CSOpenSearchFriendPage();
-            NetManager.Instance.SendHttp((ushort)OpDefine.CSOpenSearchFriendPage, package, ReceiveHttpSearchOpen, custom, true, true, (int)NetLoadingType.NET_LOADING_SHOW_ALL);
+            NetManager.Instance.SendHttp(OpDefine.CSOpenSearchFriendPage, package, ReceiveHttpSearchOpen, custom, true, true, (int)NetLoadingType.NET_LOADING_SHOW_ALL);
         }
 
         /// <summary>
@@ -351,7 +351,7 @@ namespace CysaVel
             NetCustom custom = receiveData.userCustomData as NetCustom;
             if (bSuccess)
             {
-                SCOpenSearchFriendPage res = (SCOpenSearchFriendPage)receiveData.GetPacketBody((ushort)OpDefine.SCOpenSearchFriendPage);
+                SCOpenSearchFriendPage res = (SCOpenSearchFriendPage)receiveData.GetPacketBody(OpDefine.SCOpenSearchFriendPage);
                 FriendsSearchList friendsInfo = new FriendsSearchList();
                 // The page-open reply fills the list from recommendations, while the search reply
                 // below uses res.player and the change-batch reply uses res.recommends; all three
@@ -386,7 +386,7 @@ namespace CysaVel
         {
             CSSearchFriend package = new CSSearchFriend();
             package.searchKey = searchKey;
-            NetManager.Instance.SendHttp((ushort)OpDefine.CSSearchFriend, package, ReceiveHttpSearchClick, custom, true, true, (int)NetLoadingType.NET_LOADING_SHOW_ALL);
+            NetManager.Instance.SendHttp(OpDefine.CSSearchFriend, package, ReceiveHttpSearchClick, custom, true, true, (int)NetLoadingType.NET_LOADING_SHOW_ALL);
         }
 
         /// <summary>
@@ -397,7 +397,7 @@ namespace CysaVel
             NetCustom custom = receiveData.userCustomData as NetCustom;
             if (bSuccess)
             {
-                SCSearchFriend res = (SCSearchFriend)receiveData.GetPacketBody((ushort)OpDefine.SCSearchFriend);
+                SCSearchFriend res = (SCSearchFriend)receiveData.GetPacketBody(OpDefine.SCSearchFriend);
                 FriendsSearchList friendsInfo = new FriendsSearchList();
                 friendsInfo.m_SearchList = res.player;
                 if (null != custom.customDelegate)
@@ -430,7 +430,7 @@ namespace CysaVel
         {
             CSSendApply package = new CSSendApply();
             package.applyPlayers.AddRange(applyList);
-            NetManager.Instance.SendHttp((ushort)OpDefine.CSSendApply, package, ReceiveHttpApplyClick, custom, true, true, (int)NetLoadingType.NET_LOADING_SHOW_ALL);
+            NetManager.Instance.SendHttp(OpDefine.CSSendApply, package, ReceiveHttpApplyClick, custom, true, true, (int)NetLoadingType.NET_LOADING_SHOW_ALL);
         }
 
         /// <summary>
@@ -441,7 +441,7 @@ namespace CysaVel
             NetCustom custom = receiveData.userCustomData as NetCustom;
             if (bSuccess)
             {
-                SCSendApply res = (SCSendApply)receiveData.GetPacketBody((ushort)OpDefine.SCSendApply);
+                SCSendApply res = (SCSendApply)receiveData.GetPacketBody(OpDefine.SCSendApply);
                 if (null != custom.customDelegate)
                 {
                     ((LogicDelegate)custom.customDelegate)(LogicCommon.SUCCESS_CODE, res, custom.customObj);
@@ -471,7 +471,7 @@ namespace CysaVel
         {
             CSChangeOtherPlayers package = new CSChangeOtherPlayers();
             package.beforePlayerIds.AddRange(changeAllList);
-            NetManager.Instance.SendHttp((ushort)OpDefine.CSChangeOtherPlayers, package, ReceiveHttpChangeAll, custom, true, true, (int)NetLoadingType.NET_LOADING_SHOW_ALL);
+            NetManager.Instance.SendHttp(OpDefine.CSChangeOtherPlayers, package, ReceiveHttpChangeAll, custom, true, true, (int)NetLoadingType.NET_LOADING_SHOW_ALL);
         }
 
         /// <summary>
@@ -482,7 +482,7 @@ namespace CysaVel
             NetCustom custom = receiveData.userCustomData as NetCustom;
             if (bSuccess)
             {
-                SCChangeOtherPlayers res = (SCChangeOtherPlayers)receiveData.GetPacketBody((ushort)OpDefine.SCChangeOtherPlayers);
+                SCChangeOtherPlayers res = (SCChangeOtherPlayers)receiveData.GetPacketBody(OpDefine.SCChangeOtherPlayers);
                 FriendsSearchList friendsInfo = new FriendsSearchList();
                 friendsInfo.m_SearchList = res.recommends;
                 if (null != custom.customDelegate)
@@ -513,7 +513,7 @@ namespace CysaVel
         public void SendHttpEnemyOpen(NetCustom custom)
         {
             CSOpenFeudPage package = new CSOpenFeudPage();
-            NetManager.Instance.SendHttp((ushort)OpDefine.CSOpenFeudPage, package, ReceiveHttpEnemyOpen, custom, true, true, (int)NetLoadingType.NET_LOADING_SHOW_ALL);
+            NetManager.Instance.SendHttp(OpDefine.CSOpenFeudPage, package, ReceiveHttpEnemyOpen, custom, true, true, (int)NetLoadingType.NET_LOADING_SHOW_ALL);
         }
 
         /// <summary>
@@ -524,7 +524,7 @@ namespace CysaVel
             NetCustom custom = receiveData.userCustomData as NetCustom;
             if (bSuccess)
             {
-                SCOpenFeudPage res = (SCOpenFeudPage)receiveData.GetPacketBody((ushort)OpDefine.SCOpenFeudPage);
+                SCOpenFeudPage res = (SCOpenFeudPage)receiveData.GetPacketBody(OpDefine.SCOpenFeudPage);
                 EnemyList enemyList = new EnemyList();
                 // The reply's list is handed over directly; m_maxNum carries the server's capacity
                 // for this list.
@@ -558,7 +558,7 @@ namespace CysaVel
         public void SendHttpRemoveAllEnemy(NetCustom custom)
         {
             CSClearFeuds package = new CSClearFeuds();
-            NetManager.Instance.SendHttp((ushort)OpDefine.CSClearFeuds, package, ReceiveHttpRemoveAllEnemy, custom, true, true, (int)NetLoadingType.NET_LOADING_SHOW_ALL);
+            NetManager.Instance.SendHttp(OpDefine.CSClearFeuds, package, ReceiveHttpRemoveAllEnemy, custom, true, true, (int)NetLoadingType.NET_LOADING_SHOW_ALL);
         }
 
         /// <summary>
@@ -569,7 +569,7 @@ namespace CysaVel
             NetCustom custom = receiveData.userCustomData as NetCustom;
             if (bSuccess)
             {
-                SCClearFeuds res = (SCClearFeuds)receiveData.GetPacketBody((ushort)OpDefine.SCClearFeuds);
+                SCClearFeuds res = (SCClearFeuds)receiveData.GetPacketBody(OpDefine.SCClearFeuds);
                 if (null != custom.customDelegate)
                 {
                     ((LogicDelegate)custom.customDelegate)(LogicCommon.SUCCESS_CODE, res, custom.customObj);
@@ -599,7 +599,7 @@ namespace CysaVel
         {
             CSDeleteFeud package = new CSDeleteFeud();
             package.feudId = enemyId;
-            NetManager.Instance.SendHttp((ushort)OpDefine.CSDeleteFeud, package, ReceiveHttpRemoveOneEnemy, custom, true, true, (int)NetLoadingType.NET_LOADING_SHOW_ALL);
+            NetManager.Instance.SendHttp(OpDefine.CSDeleteFeud, package, ReceiveHttpRemoveOneEnemy, custom, true, true, (int)NetLoadingType.NET_LOADING_SHOW_ALL);
         }
 
         /// <summary>
@@ -610,7 +610,7 @@ namespace CysaVel
             NetCustom custom = receiveData.userCustomData as NetCustom;
             if (bSuccess)
             {
-                SCDeleteFeud res = (SCDeleteFeud)receiveData.GetPacketBody((ushort)OpDefine.SCDeleteFeud);
+                SCDeleteFeud res = (SCDeleteFeud)receiveData.GetPacketBody(OpDefine.SCDeleteFeud);
                 if (null != custom.customDelegate)
                 {
                     ((LogicDelegate)custom.customDelegate)(LogicCommon.SUCCESS_CODE, res, custom.customObj);
@@ -658,7 +658,7 @@ namespace CysaVel
         public void SendHttpBadOpen(NetCustom custom)
         {
             CSOpenBlackListPage package = new CSOpenBlackListPage();
-            NetManager.Instance.SendHttp((ushort)OpDefine.CSOpenBlackListPage, package, ReceiveHttpBadOpen, custom, true, true, (int)NetLoadingType.NET_LOADING_SHOW_ALL);
+            NetManager.Instance.SendHttp(OpDefine.CSOpenBlackListPage, package, ReceiveHttpBadOpen, custom, true, true, (int)NetLoadingType.NET_LOADING_SHOW_ALL);
         }
 
         /// <summary>
@@ -669,7 +669,7 @@ namespace CysaVel
             NetCustom custom = receiveData.userCustomData as NetCustom;
             if (bSuccess)
             {
-                SCOpenBlackListPage res = (SCOpenBlackListPage)receiveData.GetPacketBody((ushort)OpDefine.SCOpenBlackListPage);
+                SCOpenBlackListPage res = (SCOpenBlackListPage)receiveData.GetPacketBody(OpDefine.SCOpenBlackListPage);
                 BadListInfo badList = new BadListInfo();
                 // As with the enemy list, the reply's list is passed straight to the callback
                 // together with its capacity.
@@ -720,7 +720,7 @@ namespace CysaVel
         public void SendHttpCleanBadList(NetCustom custom)
         {
             CSClearBlackLists package = new CSClearBlackLists();
-            NetManager.Instance.SendHttp((ushort)OpDefine.CSClearBlackLists, package, ReceiveHttpCleanBadList, custom, true, true, (int)NetLoadingType.NET_LOADING_SHOW_ALL);
+            NetManager.Instance.SendHttp(OpDefine.CSClearBlackLists, package, ReceiveHttpCleanBadList, custom, true, true, (int)NetLoadingType.NET_LOADING_SHOW_ALL);
         }
 
         /// <summary>
@@ -731,7 +731,7 @@ namespace CysaVel
             NetCustom custom = receiveData.userCustomData as NetCustom;
             if (bSuccess)
             {
-                SCClearBlackLists res = (SCClearBlackLists)receiveData.GetPacketBody((ushort)OpDefine.SCClearBlackLists);
+                SCClearBlackLists res = (SCClearBlackLists)receiveData.GetPacketBody(OpDefine.SCClearBlackLists);
                 // Only the local mirror is emptied; the list handed to the last open page is left
                 // as it was.
                 if (m_blackPlayerIds != null)
@@ -767,7 +767,7 @@ namespace CysaVel
         {
             CSDeleteBlackList package = new CSDeleteBlackList();
             package.blackListId = badId;
-            NetManager.Instance.SendHttp((ushort)OpDefine.CSDeleteBlackList, package, ReceiveHttpDeleteOne, custom, true, true, (int)NetLoadingType.NET_LOADING_SHOW_ALL);
+            NetManager.Instance.SendHttp(OpDefine.CSDeleteBlackList, package, ReceiveHttpDeleteOne, custom, true, true, (int)NetLoadingType.NET_LOADING_SHOW_ALL);
         }
 
         /// <summary>
@@ -778,7 +778,7 @@ namespace CysaVel
             NetCustom custom = receiveData.userCustomData as NetCustom;
             if (bSuccess)
             {
-                SCDeleteBlackList res = (SCDeleteBlackList)receiveData.GetPacketBody((ushort)OpDefine.SCDeleteBlackList);
+                SCDeleteBlackList res = (SCDeleteBlackList)receiveData.GetPacketBody(OpDefine.SCDeleteBlackList);
                 // The customData passed to DeleteOneBadListPage must be the boxed long player id;
                 // the local set is keyed by that value, not by the badId sent in the request.
                 long playerId = (long)custom.customObj;
@@ -817,7 +817,7 @@ namespace CysaVel
         {
             CSAddBlacklist package = new CSAddBlacklist();
             package.playerId = badId;
-            NetManager.Instance.SendHttp((ushort)OpDefine.CSAddBlacklist, package, ReceiveHttpAddOne, custom, true, true, (int)NetLoadingType.NET_LOADING_SHOW_ALL);
+            NetManager.Instance.SendHttp(OpDefine.CSAddBlacklist, package, ReceiveHttpAddOne, custom, true, true, (int)NetLoadingType.NET_LOADING_SHOW_ALL);
         }
 
         /// <summary>
@@ -828,7 +828,7 @@ namespace CysaVel
             NetCustom custom = receiveData.userCustomData as NetCustom;
             if (bSuccess)
             {
-                SCAddBlacklist res = (SCAddBlacklist)receiveData.GetPacketBody((ushort)OpDefine.SCAddBlacklist);
+                SCAddBlacklist res = (SCAddBlacklist)receiveData.GetPacketBody(OpDefine.SCAddBlacklist);
                 // The id is recorded only when the black list page has been opened at least once;
                 // before that the dictionary is null and the add is skipped, so IsInBlackList
                 // keeps returning false for it.
@@ -870,7 +870,7 @@ namespace CysaVel
         public void SendHttpGetPower(NetCustom custom)
         {
             CSOpenReceivePowerPage package = new CSOpenReceivePowerPage();
-            NetManager.Instance.SendHttp((ushort)OpDefine.CSOpenReceivePowerPage, package, ReceiveHttpGetPower, custom, true, true, (int)NetLoadingType.NET_LOADING_SHOW_ALL);
+            NetManager.Instance.SendHttp(OpDefine.CSOpenReceivePowerPage, package, ReceiveHttpGetPower, custom, true, true, (int)NetLoadingType.NET_LOADING_SHOW_ALL);
         }
 
         /// <summary>
@@ -881,7 +881,7 @@ namespace CysaVel
             NetCustom custom = receiveData.userCustomData as NetCustom;
             if (bSuccess)
             {
-                SCOpenReceivePowerPage res = (SCOpenReceivePowerPage)receiveData.GetPacketBody((ushort)OpDefine.SCOpenReceivePowerPage);
+                SCOpenReceivePowerPage res = (SCOpenReceivePowerPage)receiveData.GetPacketBody(OpDefine.SCOpenReceivePowerPage);
                 GetPowerInfo powerList = new GetPowerInfo();
                 // m_curNum and m_maxNum are this period's receive count and limit, and m_onceNum
                 // is the stamina per gift; for example 3 of 10 with a unit of 5 leaves 7 receives
@@ -929,7 +929,7 @@ namespace CysaVel
         {
             CSOpenOnlineFriendPage package = new CSOpenOnlineFriendPage();
             package.isForQiecuo = (isQiecuo == true ? 1 : 0);
-            NetManager.Instance.SendHttp((ushort)OpDefine.CSOpenOnlineFriendPage, package, ReceiveOnlineFriendList, custom, true, true, (int)NetLoadingType.NET_LOADING_SHOW_ALL);
+            NetManager.Instance.SendHttp(OpDefine.CSOpenOnlineFriendPage, package, ReceiveOnlineFriendList, custom, true, true, (int)NetLoadingType.NET_LOADING_SHOW_ALL);
         }
         /// <summary>
         /// 在线好友列表返回
@@ -941,7 +941,7 @@ namespace CysaVel
             {
                 // The raw reply object is given to the callback without wrapping, unlike the
                 // page-open replies above.
-                SCOpenOnlineFriendPage res = (SCOpenOnlineFriendPage)receiveData.GetPacketBody((ushort)OpDefine.SCOpenOnlineFriendPage);
+                SCOpenOnlineFriendPage res = (SCOpenOnlineFriendPage)receiveData.GetPacketBody(OpDefine.SCOpenOnlineFriendPage);
 
                 if (null != custom.customDelegate)
                 {

@@ -615,7 +615,7 @@ namespace CysaVel
                 hero.heroId = kv.Value;
                 reqBody.pveTeam.Add(hero);
             }
-            NetManager.Instance.SendHttp((int)OpDefine.CSChangePveTeam, reqBody,
+            NetManager.Instance.SendHttp(OpDefine.CSChangePveTeam, reqBody,
                 new HttpHandler(OnSendHttpChangeFubenTeam), customData, true, true);
         }
 
@@ -624,7 +624,7 @@ namespace CysaVel
             NetCustom customData = (NetCustom)receiveData.userCustomData;
             if (bSuccess)
             {
-                PB.SCChangePveTeam kResult = (PB.SCChangePveTeam)receiveData.GetPacketBody((int)OpDefine.SCChangePveTeam);
+                PB.SCChangePveTeam kResult = (PB.SCChangePveTeam)receiveData.GetPacketBody(OpDefine.SCChangePveTeam);
                 UserManager.Instance.CurPlayer.UpdateFubenTeam(kResult.pveTeam);
 
                 if (customData.customDelegate != null)
@@ -642,7 +642,7 @@ namespace CysaVel
         {
             CysaVel.PB.CSBeginFubenBattle reqBody = new CysaVel.PB.CSBeginFubenBattle();
             reqBody.fubenId = m_curFubenBattleInfo.CopyId;
-            NetManager.Instance.SendHttp((int)OpDefine.CSBeginFubenBattle, reqBody,
+            NetManager.Instance.SendHttp(OpDefine.CSBeginFubenBattle, reqBody,
                 new HttpHandler(OnSendHttpBeginFubenBattle), custom, true, true);
         }
 
@@ -651,7 +651,7 @@ namespace CysaVel
             NetCustom customData = (NetCustom)receiveData.userCustomData;
             if (bSuccess)
             {
-                PB.SCBeginFubenBattle kResult = (PB.SCBeginFubenBattle)receiveData.GetPacketBody((int)OpDefine.SCBeginFubenBattle);
+                PB.SCBeginFubenBattle kResult = (PB.SCBeginFubenBattle)receiveData.GetPacketBody(OpDefine.SCBeginFubenBattle);
                 // The seeds from the server must be stored before entering battle, since the end
                 // request sends Seed back.
                 m_curFubenBattleInfo.BattleSeed = kResult.battleRandomSeed;
@@ -715,7 +715,7 @@ namespace CysaVel
             {
                 reqBody.checkData = (PB.FubenBattleCheckData)SceneManager.Instance.m_battleEngine.battleTypeInterface.GetCheckBattleData();
             }
-            NetManager.Instance.SendHttp((int)OpDefine.CSEndFubenBattle, reqBody,
+            NetManager.Instance.SendHttp(OpDefine.CSEndFubenBattle, reqBody,
                 new HttpHandler(OnSendHttpEndFubenBattle), custom, true, true);
         }
 
@@ -724,7 +724,7 @@ namespace CysaVel
             NetCustom customData = (NetCustom)receiveData.userCustomData;
             if (bSuccess)
             {
-                PB.SCEndFubenBattle kResult = (PB.SCEndFubenBattle)receiveData.GetPacketBody((int)OpDefine.SCEndFubenBattle);
+                PB.SCEndFubenBattle kResult = (PB.SCEndFubenBattle)receiveData.GetPacketBody(OpDefine.SCEndFubenBattle);
 
                 m_curFubenBattleInfo.IsWin = kResult.isWin;
                 int preStar = 0;
@@ -777,7 +777,7 @@ namespace CysaVel
         {
             CysaVel.PB.CSGetChapterBoxReward reqBody = new CysaVel.PB.CSGetChapterBoxReward();
             reqBody.chapterBoxId = rewardBoxId;
-            NetManager.Instance.SendHttp((int)OpDefine.CSGetChapterBoxReward, reqBody,
+            NetManager.Instance.SendHttp(OpDefine.CSGetChapterBoxReward, reqBody,
                 new HttpHandler(OnSendHttpRecieveRewardBox), custom, true, true);
         }
 
@@ -786,7 +786,7 @@ namespace CysaVel
             NetCustom customData = (NetCustom)receiveData.userCustomData;
             if (bSuccess)
             {
-                PB.SCGetChapterBoxReward kResult = (PB.SCGetChapterBoxReward)receiveData.GetPacketBody((int)OpDefine.SCGetChapterBoxReward);
+                PB.SCGetChapterBoxReward kResult = (PB.SCGetChapterBoxReward)receiveData.GetPacketBody(OpDefine.SCGetChapterBoxReward);
                 List<Reward> rewards = UserManager.Instance.SyncSingleObject(kResult.displayGotItem);
                 // The box id comes from the sent request, because the reply does not carry it.
                 int boxId = ((PB.CSGetChapterBoxReward)receiveData.sendPackt.kBody).chapterBoxId;
@@ -815,7 +815,7 @@ namespace CysaVel
         {
             PB.CSResetEliteFubenTimes reqBody = new PB.CSResetEliteFubenTimes();
             reqBody.fubenId = copyId;
-            NetManager.Instance.SendHttp((int)OpDefine.CSResetEliteFubenTimes, reqBody,
+            NetManager.Instance.SendHttp(OpDefine.CSResetEliteFubenTimes, reqBody,
                 new HttpHandler(OnSendHttpResetCopyCount), custom, true, true);
         }
 
@@ -824,7 +824,7 @@ namespace CysaVel
             NetCustom customData = (NetCustom)receiveData.userCustomData;
             if (bSuccess)
             {
-                PB.SCResetEliteFubenTimes kResult = (PB.SCResetEliteFubenTimes)receiveData.GetPacketBody((int)OpDefine.SCResetEliteFubenTimes);
+                PB.SCResetEliteFubenTimes kResult = (PB.SCResetEliteFubenTimes)receiveData.GetPacketBody(OpDefine.SCResetEliteFubenTimes);
                 FubenCopy copy = GetFubenCopy(kResult.fubenInfo.fubenId);
                 if (copy != null)
                 {
@@ -847,7 +847,7 @@ namespace CysaVel
             PB.CSJumpFuben reqBody = new PB.CSJumpFuben();
             reqBody.fubenId = copyId;
             reqBody.battleNum = num;
-            NetManager.Instance.SendHttp((int)OpDefine.CSJumpFuben, reqBody,
+            NetManager.Instance.SendHttp(OpDefine.CSJumpFuben, reqBody,
                 new HttpHandler(OnSendHttpJumpCopy), custom, true, true);
         }
 
@@ -856,7 +856,7 @@ namespace CysaVel
             NetCustom customData = (NetCustom)receiveData.userCustomData;
             if (bSuccess)
             {
-                PB.SCJumpFuben kResult = (PB.SCJumpFuben)receiveData.GetPacketBody((int)OpDefine.SCJumpFuben);
+                PB.SCJumpFuben kResult = (PB.SCJumpFuben)receiveData.GetPacketBody(OpDefine.SCJumpFuben);
 
                 List<FubenJumpInfo> jumpInfo = new List<FubenJumpInfo>();
                 foreach (PB.JumpFubenResult result in kResult.jumpResult)
@@ -888,7 +888,7 @@ namespace CysaVel
         {
             CysaVel.PB.CSRefreshFubenInfo reqBody = new CysaVel.PB.CSRefreshFubenInfo();
             reqBody.chapterId = chapterId;
-            NetManager.Instance.SendHttp((int)OpDefine.CSRefreshFubenInfo, reqBody,
+            NetManager.Instance.SendHttp(OpDefine.CSRefreshFubenInfo, reqBody,
                 new HttpHandler(ReciveHttpFubenCurInfo), custom, true, true);
 
         }
@@ -898,7 +898,7 @@ namespace CysaVel
             NetCustom customData = (NetCustom)receiveData.userCustomData;
             if (bSuccess)
             {
-                PB.SCRefreshFubenInfo kResult = (PB.SCRefreshFubenInfo)receiveData.GetPacketBody((int)OpDefine.SCRefreshFubenInfo);
+                PB.SCRefreshFubenInfo kResult = (PB.SCRefreshFubenInfo)receiveData.GetPacketBody(OpDefine.SCRefreshFubenInfo);
                 m_leftNum = kResult.teamRewardLeftNum;
                 m_totalNum = kResult.teamRewardTotalNum;
 
@@ -929,7 +929,7 @@ namespace CysaVel
             NetCustom custom = new NetCustom();
             custom.customDelegate = callBack;
             custom.customObj = customData;
-            NetManager.Instance.SendHttp((int)OpDefine.CSTeamFubenTimesInfo, reqBody,
+            NetManager.Instance.SendHttp(OpDefine.CSTeamFubenTimesInfo, reqBody,
                 new HttpHandler(TeamFubenInfoResp), custom, true, true);
         }
 

@@ -62,7 +62,7 @@ namespace CysaVel
         {
             CSGetTredemptionInfoMsg req = new CSGetTredemptionInfoMsg();
 
-            NetManager.Instance.SendHttp((int)OpDefine.CSGetTredemptionInfoMsg,
+            NetManager.Instance.SendHttp(OpDefine.CSGetTredemptionInfoMsg,
                                          req,
                                          new HttpHandler(ReceiveHttpOpenPage),
                                          custom,
@@ -81,7 +81,7 @@ namespace CysaVel
 
             if (bSuccess)
             {
-                SCGetTredemptionInfoMsg body = (SCGetTredemptionInfoMsg)receiveData.GetPacketBody((int)OpDefine.SCGetTredemptionInfoMsg);
+                SCGetTredemptionInfoMsg body = (SCGetTredemptionInfoMsg)receiveData.GetPacketBody(OpDefine.SCGetTredemptionInfoMsg);
                 
                 GetBackListInfo info = new GetBackListInfo();
                 info.m_listInfo = body.redemptionInfo;
@@ -122,7 +122,7 @@ namespace CysaVel
             req.type = info.type;
             req.tredemptionType = info.taskId;
 
-			NetManager.Instance.SendHttp((int)OpDefine.CSTredemption,
+			NetManager.Instance.SendHttp(OpDefine.CSTredemption,
 			                             req,
 			                             new HttpHandler(ReceiveHttpGetBack),
 			                             custom,
@@ -139,7 +139,7 @@ namespace CysaVel
             NetCustom custom = (NetCustom)receiveData.userCustomData;
             if (bSuccess)
             {
-                SCTredemption body = (SCTredemption)receiveData.GetPacketBody((int)OpDefine.SCTredemption);
+                SCTredemption body = (SCTredemption)receiveData.GetPacketBody(OpDefine.SCTredemption);
 
                 if (custom.customDelegate != null)
                 {
@@ -176,7 +176,7 @@ namespace CysaVel
 
             req.type = type;
 
-			NetManager.Instance.SendHttp((int)OpDefine.CSTredemptionTotal,
+			NetManager.Instance.SendHttp(OpDefine.CSTredemptionTotal,
 			                             req,
 			                             new HttpHandler(ReceiveHttpOneKey),
 			                             custom,
@@ -191,7 +191,7 @@ namespace CysaVel
 
             if (bSuccess)
             {
-                SCTredemptionTotal body = (SCTredemptionTotal)receiveData.GetPacketBody((int)OpDefine.SCTredemptionTotal);
+                SCTredemptionTotal body = (SCTredemptionTotal)receiveData.GetPacketBody(OpDefine.SCTredemptionTotal);
 
                 OneKeyListInfo info = new OneKeyListInfo();
                 // cost is the server's total price for the batch, shown in the confirm popup.

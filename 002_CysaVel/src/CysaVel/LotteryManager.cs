@@ -139,7 +139,7 @@ namespace CysaVel
         void SendHttpLotteryData(NetCustom customData)
         {
             CSChouKaQuery sPacket = new CSChouKaQuery();
-            NetManager.Instance.SendHttp((int)OpDefine.CSChouKaQuery, sPacket, OnSendHttpLotteryData, customData);
+            NetManager.Instance.SendHttp(OpDefine.CSChouKaQuery, sPacket, OnSendHttpLotteryData, customData);
         }
 
         void OnSendHttpLotteryData(ReceivedPacket receiveData, bool bSuccess)
@@ -147,7 +147,7 @@ namespace CysaVel
             NetCustom cd = (NetCustom)receiveData.userCustomData;
             if (bSuccess)
             {
-                SCChouKaQuery scdata = (SCChouKaQuery)receiveData.GetPacketBody((int)OpDefine.SCChouKaQuery);
+                SCChouKaQuery scdata = (SCChouKaQuery)receiveData.GetPacketBody(OpDefine.SCChouKaQuery);
                 // A new object is created here; every draw reply updates this same object in
                 // place.
                 m_lotteryData = new LotteryData();
@@ -169,7 +169,7 @@ namespace CysaVel
         {
             CSGoldOneTime sPacket = new CSGoldOneTime();
             sPacket.chouKaType = isfree ? CSGoldOneTime.GoldChouKaType.FREE : CSGoldOneTime.GoldChouKaType.GOLD;
-            NetManager.Instance.SendHttp((int)OpDefine.CSGoldOneTime, sPacket, OnSendHttpOneMoneyLottery, customData);
+            NetManager.Instance.SendHttp(OpDefine.CSGoldOneTime, sPacket, OnSendHttpOneMoneyLottery, customData);
         }
 
         void OnSendHttpOneMoneyLottery(ReceivedPacket receiveData, bool bSuccess)
@@ -177,7 +177,7 @@ namespace CysaVel
             NetCustom cd = (NetCustom)receiveData.userCustomData;
             if (bSuccess)
             {
-                SCGoldOneTime scdata = (SCGoldOneTime)receiveData.GetPacketBody((int)OpDefine.SCGoldOneTime);
+                SCGoldOneTime scdata = (SCGoldOneTime)receiveData.GetPacketBody(OpDefine.SCGoldOneTime);
                 // Precondition: RequestLotteryData must have succeeded first, because all draw
                 // replies update m_lotteryData and would throw while it is null.
                 m_lotteryData.InitData(scdata.lotteryData);
@@ -195,7 +195,7 @@ namespace CysaVel
         void SendHttpTenMoneyLottery(NetCustom customData)
         {
             CSGoldTenTime sPacket = new CSGoldTenTime();
-            NetManager.Instance.SendHttp((int)OpDefine.CSGoldTenTime, sPacket, OnSendHttpTenMoneyLottery, customData);
+            NetManager.Instance.SendHttp(OpDefine.CSGoldTenTime, sPacket, OnSendHttpTenMoneyLottery, customData);
         }
 
         void OnSendHttpTenMoneyLottery(ReceivedPacket receiveData, bool bSuccess)
@@ -203,7 +203,7 @@ namespace CysaVel
             NetCustom cd = (NetCustom)receiveData.userCustomData;
             if (bSuccess)
             {
-                SCGoldTenTime scdata = (SCGoldTenTime)receiveData.GetPacketBody((int)OpDefine.SCGoldTenTime);
+                SCGoldTenTime scdata = (SCGoldTenTime)receiveData.GetPacketBody(OpDefine.SCGoldTenTime);
                 m_lotteryData.InitData(scdata.lotteryData);
                 List<Reward> rds = GetTenShowReward(scdata.singleObjectList);
                 if (cd.customDelegate != null)
@@ -220,7 +220,7 @@ namespace CysaVel
         {
             CSRubyOneTime sPacket = new CSRubyOneTime();
             sPacket.chouKaType = (CSRubyOneTime.RubyChouKaType)lotteryType;
-            NetManager.Instance.SendHttp((int)OpDefine.CSRubyOneTime, sPacket, OnSendHttpOneRubyLottery, customData);
+            NetManager.Instance.SendHttp(OpDefine.CSRubyOneTime, sPacket, OnSendHttpOneRubyLottery, customData);
         }
 
         void OnSendHttpOneRubyLottery(ReceivedPacket receiveData, bool bSuccess)
@@ -228,7 +228,7 @@ namespace CysaVel
             NetCustom cd = (NetCustom)receiveData.userCustomData;
             if (bSuccess)
             {
-                SCRubyOneTime scdata = (SCRubyOneTime)receiveData.GetPacketBody((int)OpDefine.SCRubyOneTime);
+                SCRubyOneTime scdata = (SCRubyOneTime)receiveData.GetPacketBody(OpDefine.SCRubyOneTime);
                 m_lotteryData.InitData(scdata.lotteryData);
                 Reward rd = GetOneShowReward(scdata.singleObject);
                 if (cd.customDelegate != null)
@@ -244,7 +244,7 @@ namespace CysaVel
         void SendHttpTenRubyLottery(NetCustom customData)
         {
             CSRubyTenTime sPacket = new CSRubyTenTime();
-            NetManager.Instance.SendHttp((int)OpDefine.CSRubyTenTime, sPacket, OnSendHttpTenRubyLottery, customData);
+            NetManager.Instance.SendHttp(OpDefine.CSRubyTenTime, sPacket, OnSendHttpTenRubyLottery, customData);
         }
 
         void OnSendHttpTenRubyLottery(ReceivedPacket receiveData, bool bSuccess)
@@ -252,7 +252,7 @@ namespace CysaVel
             NetCustom cd = (NetCustom)receiveData.userCustomData;
             if (bSuccess)
             {
-                SCRubyTenTime scdata = (SCRubyTenTime)receiveData.GetPacketBody((int)OpDefine.SCRubyTenTime);
+                SCRubyTenTime scdata = (SCRubyTenTime)receiveData.GetPacketBody(OpDefine.SCRubyTenTime);
                 m_lotteryData.InitData(scdata.lotteryData);
                 List<Reward> rds = GetTenShowReward(scdata.singleObjectList);
                 if (cd.customDelegate != null)

@@ -161,7 +161,7 @@ namespace CysaVel {
 		{
 			CSGetPaymentInfo data = new CSGetPaymentInfo();
 			data.platformId = PlatformSDK.Instance.PlatformId;
-			NetManager.Instance.SendHttp((int)OpDefine.CSGetPaymentInfo, data, OnSendHttpGetPaymentInfo,custom);
+			NetManager.Instance.SendHttp(OpDefine.CSGetPaymentInfo, data, OnSendHttpGetPaymentInfo,custom);
 		}
 
 		private void OnSendHttpGetPaymentInfo(ReceivedPacket receiveData, bool bSuccess)
@@ -169,7 +169,7 @@ namespace CysaVel {
 			NetCustom custom = receiveData.userCustomData as NetCustom;
 			if (bSuccess)
 			{
-				SCGetPaymentInfo msg = (SCGetPaymentInfo)receiveData.GetPacketBody((int)OpDefine.SCGetPaymentInfo);
+				SCGetPaymentInfo msg = (SCGetPaymentInfo)receiveData.GetPacketBody(OpDefine.SCGetPaymentInfo);
 				// Both info objects are rebuilt from the same response, so CurPaymenInfo and
 				// CurThirdPayInfo always describe the same fetch.
 				m_paymentInfo = new PaymentInfo();
@@ -200,7 +200,7 @@ namespace CysaVel {
 			data.platformId = PlatformSDK.Instance.PlatformId;
 			data.deviceInfo = DeviceInfo.GenerateDeviceInfo();
 			data.pushPayRewardId = pushPayRewardId;
-			NetManager.Instance.SendHttp((int)OpDefine.CSGenerateOrder, data, OnSendHttpGenerateOrder, paymentId);
+			NetManager.Instance.SendHttp(OpDefine.CSGenerateOrder, data, OnSendHttpGenerateOrder, paymentId);
 		}
 		
 		private void OnSendHttpGenerateOrder(ReceivedPacket receiveData, bool bSuccess)
@@ -212,7 +212,7 @@ namespace CysaVel {
 			// reported to the caller either.
 			if (bSuccess)
 			{
-				SCGenerateOrder msg = (SCGenerateOrder)receiveData.GetPacketBody((int)OpDefine.SCGenerateOrder);
+				SCGenerateOrder msg = (SCGenerateOrder)receiveData.GetPacketBody(OpDefine.SCGenerateOrder);
 				string order = msg.orderId;
 				string payNoticeUrl = msg.payNoticeUrl;
 				AddOrder(order, paymentId, payNoticeUrl);
@@ -226,7 +226,7 @@ namespace CysaVel {
 			data.platformId = PlatformSDK.Instance.PlatformId;
 			data.deviceInfo = DeviceInfo.GenerateDeviceInfo();
 			data.pushPayRewardId = pushPayRewardId;
-			NetManager.Instance.SendHttp((int)OpDefine.CSGenerateOrderEditor, data, OnSendHttpGenerateOrderEditor, paymentId);
+			NetManager.Instance.SendHttp(OpDefine.CSGenerateOrderEditor, data, OnSendHttpGenerateOrderEditor, paymentId);
 		}
 		
 		private void OnSendHttpGenerateOrderEditor(ReceivedPacket receiveData, bool bSuccess)
@@ -234,7 +234,7 @@ namespace CysaVel {
 			string paymentId = receiveData.userCustomData as string;
 			if (bSuccess)
 			{
-				SCGenerateOrderEditor msg = (SCGenerateOrderEditor)receiveData.GetPacketBody((int)OpDefine.SCGenerateOrderEditor);
+				SCGenerateOrderEditor msg = (SCGenerateOrderEditor)receiveData.GetPacketBody(OpDefine.SCGenerateOrderEditor);
 				string order = msg.orderId;
 				string payNoticeUrl = msg.payNoticeUrl;
 				AddOrder(order, paymentId, payNoticeUrl);
@@ -249,7 +249,7 @@ namespace CysaVel {
 			data.payInfo = orderInfo.ToPBSuperSDKPayInfo();
 			// Sent with both trailing flags false, presumably so background polling does not
 			// disturb the UI. The flags' exact meaning is defined by NetManager.
-			NetManager.Instance.SendHttp((int)OpDefine.CSCheckOrder, data, OnSendHttpCheckOrder, orderInfo,false,false);
+			NetManager.Instance.SendHttp(OpDefine.CSCheckOrder, data, OnSendHttpCheckOrder, orderInfo,false,false);
 		}
 		
 		private void OnSendHttpCheckOrder(ReceivedPacket receiveData, bool bSuccess)
@@ -261,7 +261,7 @@ namespace CysaVel {
 			// A failed HTTP check schedules the next poll on the same delay schedule.
 			if (bSuccess)
 			{
-				SCCheckOrder msg = (SCCheckOrder)receiveData.GetPacketBody((int)OpDefine.SCCheckOrder);
+				SCCheckOrder msg = (SCCheckOrder)receiveData.GetPacketBody(OpDefine.SCCheckOrder);
 				string payStatus = msg.payStatus;
 				// Any status other than success or blacklist, including pending, means poll again
 				// on the next delay step.
@@ -290,7 +290,7 @@ namespace CysaVel {
 			CSCheckOrderEditor data = new CSCheckOrderEditor();
 			data.orderId = orderInfo.OrderId;
 			data.payInfo = orderInfo.ToPBSuperSDKPayInfo();
-			NetManager.Instance.SendHttp((int)OpDefine.CSCheckOrderEditor, data, OnSendHttpCheckOrderEditor, orderInfo,false,false);
+			NetManager.Instance.SendHttp(OpDefine.CSCheckOrderEditor, data, OnSendHttpCheckOrderEditor, orderInfo,false,false);
 		}
 		
 		private void OnSendHttpCheckOrderEditor(ReceivedPacket receiveData, bool bSuccess)
@@ -299,7 +299,7 @@ namespace CysaVel {
 			orderInfo.AddCheckCount();
 			if (bSuccess)
 			{
-				SCCheckOrderEditor msg = (SCCheckOrderEditor)receiveData.GetPacketBody((int)OpDefine.SCCheckOrderEditor);
+				SCCheckOrderEditor msg = (SCCheckOrderEditor)receiveData.GetPacketBody(OpDefine.SCCheckOrderEditor);
 				string payStatus = msg.payStatus;
 				// This path accepts any status that starts with the success token, unlike the
 				// exact match in the non-editor path.
@@ -325,7 +325,7 @@ namespace CysaVel {
 		public void SendMsgRefreshPlayerMoney()
 		{
 			CSRefreshEconomy msg = new CSRefreshEconomy();
-			MainSocketController.Instance.Send((int)OpDefine.CSRefreshEconomy,msg, -1, null, false, false);
+			MainSocketController.Instance.Send(OpDefine.CSRefreshEconomy, msg, -1, null, false, false);
 		}
 
 		/// <summary>
@@ -761,7 +761,7 @@ namespace CysaVel {
 		{
 			CSGetPaymentWindowInfo data = new CSGetPaymentWindowInfo();
 			data.channelId = PlatformSDK.Instance.PlatformId;
-			NetManager.Instance.SendHttp((int)OpDefine.CSGetPaymentWindowInfo, data, OnSendHttpGetGiftPaymentInfo,custom);
+			NetManager.Instance.SendHttp(OpDefine.CSGetPaymentWindowInfo, data, OnSendHttpGetGiftPaymentInfo,custom);
 		}
 
 		/// <summary>
@@ -774,7 +774,7 @@ namespace CysaVel {
 			NetCustom custom = receiveData.userCustomData as NetCustom;
 			if (bSuccess)
 			{
-				SCGetPaymentWindowInfo msg = (SCGetPaymentWindowInfo)receiveData.GetPacketBody((int)OpDefine.SCGetPaymentWindowInfo);
+				SCGetPaymentWindowInfo msg = (SCGetPaymentWindowInfo)receiveData.GetPacketBody(OpDefine.SCGetPaymentWindowInfo);
 				if (custom.customDelegate != null)
 				{
 					(custom.customDelegate as LogicDelegate)(0, msg, custom.customObj);
@@ -804,7 +804,7 @@ namespace CysaVel {
 			data.@checked = check;
 			// Logged at error level.
 			LogFact.Inst().LogError("giftType: " + giftType + ", " + check);
-			NetManager.Instance.SendHttp((int)OpDefine.CSPaymentWindowCheckBox, data, OnSetTodayNotShowCallback, customNetData);
+			NetManager.Instance.SendHttp(OpDefine.CSPaymentWindowCheckBox, data, OnSetTodayNotShowCallback, customNetData);
 		}
 
 		/// <summary>
