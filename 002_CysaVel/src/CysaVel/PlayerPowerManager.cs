@@ -100,7 +100,7 @@ namespace CysaVel
         public void SendHttpBuyPower(NetCustom custom)
         {
             CysaVel.PB.CSBuyPower req = new CysaVel.PB.CSBuyPower();
-            NetManager.Instance.SendHttp((int)PB.OpDefine.CSBuyPower, req, OnSendHttpBuyPower, custom);
+            NetManager.Instance.SendHttp(PB.OpDefine.CSBuyPower, req, OnSendHttpBuyPower, custom);
         }
         /// <summary>
         /// On failure the error handler receives the NetCustom, so the caller's callback is not
@@ -111,7 +111,7 @@ namespace CysaVel
             NetCustom custom = (NetCustom)receiveData.userCustomData;
             if (bSuccess)
             {
-                CysaVel.PB.SCBuyPower rsp = (CysaVel.PB.SCBuyPower)receiveData.GetPacketBody((int)PB.OpDefine.SCBuyPower);
+                CysaVel.PB.SCBuyPower rsp = (CysaVel.PB.SCBuyPower)receiveData.GetPacketBody(PB.OpDefine.SCBuyPower);
                 if (custom.customDelegate != null)
                 {
                     ((LogicDelegate)custom.customDelegate)(0, null, custom.customObj);
@@ -125,7 +125,7 @@ namespace CysaVel
         public void SendHttpCurBuyPowerTimes(NetCustom custom)
         {
             CysaVel.PB.CSGetBuyPowerInfo req = new CysaVel.PB.CSGetBuyPowerInfo();
-            NetManager.Instance.SendHttp((int)PB.OpDefine.CSGetBuyPowerInfo, req, ReciveHttpCurBuyPowerTimes, custom);
+            NetManager.Instance.SendHttp(PB.OpDefine.CSGetBuyPowerInfo, req, ReciveHttpCurBuyPowerTimes, custom);
         }
         /// <summary>
         /// Stores the server's purchase count for the day before invoking the callback, so the
@@ -136,7 +136,7 @@ namespace CysaVel
             NetCustom custom = (NetCustom)receiveData.userCustomData;
             if (bSuccess)
             {
-                CysaVel.PB.SCGetBuyPowerInfo rsp = (CysaVel.PB.SCGetBuyPowerInfo)receiveData.GetPacketBody((int)PB.OpDefine.SCGetBuyPowerInfo);
+                CysaVel.PB.SCGetBuyPowerInfo rsp = (CysaVel.PB.SCGetBuyPowerInfo)receiveData.GetPacketBody(PB.OpDefine.SCGetBuyPowerInfo);
                 CurPlayerPower.BuyDayCount = rsp.buyTimes;
                 if (custom.customDelegate != null)
                 {

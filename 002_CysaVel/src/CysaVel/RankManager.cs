@@ -275,7 +275,7 @@ namespace CysaVel
             send.countryType = (int)type;
             // Every rank request uses the same SendHttp flags and the trailing 2; the NetCustom
             // travels with the request and comes back as userCustomData.
-            NetManager.Instance.SendHttp((int)OpDefine.CSGetTeamPowerRankInfo, send, OnSendHttpGetTeamRankInfo, netCustom, true, true, 2);
+            NetManager.Instance.SendHttp(OpDefine.CSGetTeamPowerRankInfo, send, OnSendHttpGetTeamRankInfo, netCustom, true, true, 2);
         }
 
         void OnSendHttpGetTeamRankInfo(ReceivedPacket receiveData, bool bSuccess)
@@ -285,7 +285,7 @@ namespace CysaVel
             NetCustom netCustom = (NetCustom)receiveData.userCustomData;
             if (bSuccess == true)
             {
-                SCGetTeamPowerRankInfo receive = (SCGetTeamPowerRankInfo)receiveData.GetPacketBody((int)OpDefine.SCGetTeamPowerRankInfo);
+                SCGetTeamPowerRankInfo receive = (SCGetTeamPowerRankInfo)receiveData.GetPacketBody(OpDefine.SCGetTeamPowerRankInfo);
 
                 // The cache is rebuilt before myRank is updated, and both happen before the
                 // callback, so the callback sees consistent cached state.
@@ -309,7 +309,7 @@ namespace CysaVel
         {
             CSGetLevelRankInfo send = new CSGetLevelRankInfo();
             send.countryType = (int)type;
-            NetManager.Instance.SendHttp((int)OpDefine.CSGetLevelRankInfo, send, OnSendHttpGetTeamLevelRankInfo, netCustom, true, true, 2);
+            NetManager.Instance.SendHttp(OpDefine.CSGetLevelRankInfo, send, OnSendHttpGetTeamLevelRankInfo, netCustom, true, true, 2);
         }
 
         void OnSendHttpGetTeamLevelRankInfo(ReceivedPacket receiveData, bool bSuccess)
@@ -317,7 +317,7 @@ namespace CysaVel
             NetCustom netCustom = (NetCustom)receiveData.userCustomData;
             if (bSuccess == true)
             {
-                SCGetLevelRankInfo receive = (SCGetLevelRankInfo)receiveData.GetPacketBody((int)OpDefine.SCGetLevelRankInfo);
+                SCGetLevelRankInfo receive = (SCGetLevelRankInfo)receiveData.GetPacketBody(OpDefine.SCGetLevelRankInfo);
 
                 List<PlayerRankInfo> rankInfos = GeneratePlayerRankInfos(receive.rankInfo);
                 UpdateMyRank(receive.myRank);
@@ -338,7 +338,7 @@ namespace CysaVel
         {
             CSGetEliteFubenRankInfo send = new CSGetEliteFubenRankInfo();
             send.countryType = (int)type;
-            NetManager.Instance.SendHttp((int)OpDefine.CSGetEliteFubenRankInfo, send, OnSendHttpGetEliteFubenRankInfo, netCustom, true, true, 2);
+            NetManager.Instance.SendHttp(OpDefine.CSGetEliteFubenRankInfo, send, OnSendHttpGetEliteFubenRankInfo, netCustom, true, true, 2);
         }
 
         void OnSendHttpGetEliteFubenRankInfo(ReceivedPacket receiveData, bool bSuccess)
@@ -346,7 +346,7 @@ namespace CysaVel
             NetCustom netCustom = (NetCustom)receiveData.userCustomData;
             if (bSuccess == true)
             {
-                SCGetEliteFubenRankInfo receive = (SCGetEliteFubenRankInfo)receiveData.GetPacketBody((int)OpDefine.SCGetEliteFubenRankInfo);
+                SCGetEliteFubenRankInfo receive = (SCGetEliteFubenRankInfo)receiveData.GetPacketBody(OpDefine.SCGetEliteFubenRankInfo);
 
                 List<PlayerRankInfo> rankInfos = GeneratePlayerRankInfos(receive.rankInfo);
                 UpdateMyRank(receive.myRank);
@@ -366,7 +366,7 @@ namespace CysaVel
         {
             CSGetHeroRankInfo send = new CSGetHeroRankInfo();
             send.countryType = (int)type;
-            NetManager.Instance.SendHttp((int)OpDefine.CSGetHeroRankInfo, send, OnSendHttpGetHeroRankInfo, netCustom, true, true, 2);
+            NetManager.Instance.SendHttp(OpDefine.CSGetHeroRankInfo, send, OnSendHttpGetHeroRankInfo, netCustom, true, true, 2);
         }
 
 
@@ -375,7 +375,7 @@ namespace CysaVel
             NetCustom netCustom = (NetCustom)receiveData.userCustomData;
             if (bSuccess == true)
             {
-                SCGetHeroRankInfo receive = (SCGetHeroRankInfo)receiveData.GetPacketBody((int)OpDefine.SCGetHeroRankInfo);
+                SCGetHeroRankInfo receive = (SCGetHeroRankInfo)receiveData.GetPacketBody(OpDefine.SCGetHeroRankInfo);
 
                 List<PlayerRankInfo> rankInfos = GeneratePlayerRankInfos(receive.rankInfo);
                 UpdateMyRank(receive.myRank);
@@ -394,7 +394,7 @@ namespace CysaVel
         {
             CSGetForeignerHeadsRankInfo send = new CSGetForeignerHeadsRankInfo();
             send.countryType = (int)type;
-            NetManager.Instance.SendHttp((int)OpDefine.CSGetForeignerHeadsRankInfo, send, OnSendHttpGetForeignerHeadsRankInfo, netCustom, true, true, 2);
+            NetManager.Instance.SendHttp(OpDefine.CSGetForeignerHeadsRankInfo, send, OnSendHttpGetForeignerHeadsRankInfo, netCustom, true, true, 2);
         }
 
 
@@ -403,7 +403,7 @@ namespace CysaVel
             NetCustom netCustom = (NetCustom)receiveData.userCustomData;
             if (bSuccess == true)
             {
-                SCGetForeignerHeadsRankInfo receive = (SCGetForeignerHeadsRankInfo)receiveData.GetPacketBody((int)OpDefine.SCGetForeignerHeadsRankInfo);
+                SCGetForeignerHeadsRankInfo receive = (SCGetForeignerHeadsRankInfo)receiveData.GetPacketBody(OpDefine.SCGetForeignerHeadsRankInfo);
 
                 List<PlayerRankInfo> rankInfos = GeneratePlayerRankInfos(receive.rankInfo);
                 UpdateMyRank(receive.myRank);
@@ -423,7 +423,7 @@ namespace CysaVel
         {
             CSGetWarHeadsRankInfo send = new CSGetWarHeadsRankInfo();
             send.countryType = (int)type;
-            NetManager.Instance.SendHttp((int)OpDefine.CSGetWarHeadsRankInfo, send, OnSendHttpGetCountryBattleKillRankInfo, netCustom, true, true, 2);
+            NetManager.Instance.SendHttp(OpDefine.CSGetWarHeadsRankInfo, send, OnSendHttpGetCountryBattleKillRankInfo, netCustom, true, true, 2);
         }
 
 
@@ -432,7 +432,7 @@ namespace CysaVel
             NetCustom netCustom = (NetCustom)receiveData.userCustomData;
             if (bSuccess == true)
             {
-                SCGetWarHeadsRankInfo receive = (SCGetWarHeadsRankInfo)receiveData.GetPacketBody((int)OpDefine.SCGetWarHeadsRankInfo);
+                SCGetWarHeadsRankInfo receive = (SCGetWarHeadsRankInfo)receiveData.GetPacketBody(OpDefine.SCGetWarHeadsRankInfo);
 
                 List<PlayerRankInfo> rankInfos = GeneratePlayerRankInfos(receive.rankInfo);
                 UpdateMyRank(receive.myRank);
@@ -453,7 +453,7 @@ namespace CysaVel
             send.countryType = (int)type;
             // This overload takes the reply, not the request; C# picks it by the delegate's
             // signature.
-            NetManager.Instance.SendHttp((int)OpDefine.CSGetContinuousKillingRankInfo, send, SendHttpGetContinuousKillingRankInfo, netCustom, true, true, 2);
+            NetManager.Instance.SendHttp(OpDefine.CSGetContinuousKillingRankInfo, send, SendHttpGetContinuousKillingRankInfo, netCustom, true, true, 2);
         }
 
 
@@ -462,7 +462,7 @@ namespace CysaVel
             NetCustom netCustom = (NetCustom)receiveData.userCustomData;
             if (bSuccess == true)
             {
-                SCGetContinuousKillingRankInfo receive = (SCGetContinuousKillingRankInfo)receiveData.GetPacketBody((int)OpDefine.SCGetContinuousKillingRankInfo);
+                SCGetContinuousKillingRankInfo receive = (SCGetContinuousKillingRankInfo)receiveData.GetPacketBody(OpDefine.SCGetContinuousKillingRankInfo);
 
                 List<PlayerRankInfo> rankInfos = GeneratePlayerRankInfos(receive.rankInfo);
                 UpdateMyRank(receive.myRank);
@@ -481,7 +481,7 @@ namespace CysaVel
         {
             CSGetArenaRankInfo send = new CSGetArenaRankInfo();
             send.countryType = (int)type;
-            NetManager.Instance.SendHttp((int)OpDefine.CSGetArenaRankInfo, send, OnSendHttpGetArenaRankInfo, netCustom, true, true, 2);
+            NetManager.Instance.SendHttp(OpDefine.CSGetArenaRankInfo, send, OnSendHttpGetArenaRankInfo, netCustom, true, true, 2);
         }
 
 
@@ -490,7 +490,7 @@ namespace CysaVel
             NetCustom netCustom = (NetCustom)receiveData.userCustomData;
             if (bSuccess == true)
             {
-                SCGetArenaRankInfo receive = (SCGetArenaRankInfo)receiveData.GetPacketBody((int)OpDefine.SCGetArenaRankInfo);
+                SCGetArenaRankInfo receive = (SCGetArenaRankInfo)receiveData.GetPacketBody(OpDefine.SCGetArenaRankInfo);
 
                 List<PlayerRankInfo> rankInfos = GeneratePlayerRankInfos(receive.rankInfo);
                 UpdateMyRank(receive.myRank);
@@ -509,7 +509,7 @@ namespace CysaVel
         {
             CSGetBreakThroughRankInfo send = new CSGetBreakThroughRankInfo();
             send.countryType = (int)type;
-            NetManager.Instance.SendHttp((int)OpDefine.CSGetBreakThroughRankInfo, send, OnSendHttpGetBreakThroughRankInfo, netCustom, true, true, 2);
+            NetManager.Instance.SendHttp(OpDefine.CSGetBreakThroughRankInfo, send, OnSendHttpGetBreakThroughRankInfo, netCustom, true, true, 2);
         }
 
 
@@ -518,7 +518,7 @@ namespace CysaVel
             NetCustom netCustom = (NetCustom)receiveData.userCustomData;
             if (bSuccess == true)
             {
-                SCGetBreakThroughRankInfo receive = (SCGetBreakThroughRankInfo)receiveData.GetPacketBody((int)OpDefine.SCGetBreakThroughRankInfo);
+                SCGetBreakThroughRankInfo receive = (SCGetBreakThroughRankInfo)receiveData.GetPacketBody(OpDefine.SCGetBreakThroughRankInfo);
 
                 List<PlayerRankInfo> rankInfos = GeneratePlayerRankInfos(receive.rankInfo);
                 UpdateMyRank(receive.myRank);
@@ -537,7 +537,7 @@ namespace CysaVel
         {
             CSGetUnionRankInfo send = new CSGetUnionRankInfo();
             send.countryType = (int)type;
-            NetManager.Instance.SendHttp((int)OpDefine.CSGetUnionRankInfo, send, OnSendHttpGetUnionRankInfo, custom, true, true, 2);
+            NetManager.Instance.SendHttp(OpDefine.CSGetUnionRankInfo, send, OnSendHttpGetUnionRankInfo, custom, true, true, 2);
         }
 
         void OnSendHttpGetUnionRankInfo(ReceivedPacket receiveData, bool bSuccess)
@@ -545,7 +545,7 @@ namespace CysaVel
             NetCustom netCustom = (NetCustom)receiveData.userCustomData;
             if (bSuccess == true)
             {
-                SCGetUnionRankInfo receive = (SCGetUnionRankInfo)receiveData.GetPacketBody((int)OpDefine.SCGetUnionRankInfo);
+                SCGetUnionRankInfo receive = (SCGetUnionRankInfo)receiveData.GetPacketBody(OpDefine.SCGetUnionRankInfo);
                 // Guild board: fills the union cache, but the guild's rank still goes into the
                 // shared MyRank.
                 List<UnionRankInfo> rankInfos = GeneratePlayerUnionRankInfos(receive.rankInfo);
@@ -566,7 +566,7 @@ namespace CysaVel
         {
             CSGetUnionGambleRank send = new CSGetUnionGambleRank();
             send.type = type;
-            NetManager.Instance.SendHttp((int)OpDefine.CSGetUnionGambleRank, send, OnSendHttpGetUnionLuckRankInfo, custom, true, true, 2);
+            NetManager.Instance.SendHttp(OpDefine.CSGetUnionGambleRank, send, OnSendHttpGetUnionLuckRankInfo, custom, true, true, 2);
         }
 
         void OnSendHttpGetUnionLuckRankInfo(ReceivedPacket receiveData, bool bSuccess)
@@ -574,7 +574,7 @@ namespace CysaVel
             NetCustom netCustom = (NetCustom)receiveData.userCustomData;
             if (bSuccess == true)
             {
-                SCGetUnionGambleRank receive = (SCGetUnionGambleRank)receiveData.GetPacketBody((int)OpDefine.SCGetUnionGambleRank);
+                SCGetUnionGambleRank receive = (SCGetUnionGambleRank)receiveData.GetPacketBody(OpDefine.SCGetUnionGambleRank);
                 // The guild gamble reply uses rankList, not rankInfo.
                 List<PlayerRankInfo> rankInfos = GeneratePlayerRankInfos(receive.rankList);
 
@@ -597,7 +597,7 @@ namespace CysaVel
         {
             CSGetChampionRankInfo send = new CSGetChampionRankInfo();
             send.countryType = (int)type;
-            NetManager.Instance.SendHttp((int)OpDefine.CSGetChampionRankInfo, send, OnSendHttpGetZhengBaRankInfo, custom, true, true, 2);
+            NetManager.Instance.SendHttp(OpDefine.CSGetChampionRankInfo, send, OnSendHttpGetZhengBaRankInfo, custom, true, true, 2);
         }
 
         void OnSendHttpGetZhengBaRankInfo(ReceivedPacket receiveData, bool bSuccess)
@@ -607,7 +607,7 @@ namespace CysaVel
             {
                 // Requested with the champion messages; the result is handled like any other
                 // player board.
-                SCGetChampionRankInfo receive = (SCGetChampionRankInfo)receiveData.GetPacketBody((int)OpDefine.SCGetChampionRankInfo);
+                SCGetChampionRankInfo receive = (SCGetChampionRankInfo)receiveData.GetPacketBody(OpDefine.SCGetChampionRankInfo);
                 List<PlayerRankInfo> rankInfos = GeneratePlayerRankInfos(receive.rankInfo);
                 UpdateMyRank(receive.myRank);
                 if (netCustom.customDelegate != null)

@@ -308,7 +308,7 @@ namespace CysaVel
         public void SendHttpLevelUp(NetCustom custom)
         {
             CSRideLevelUp pack = new CSRideLevelUp();
-            NetManager.Instance.SendHttp((int)OpDefine.CSRideLevelUp, pack, OnSendHttpLevelUp, custom);
+            NetManager.Instance.SendHttp(OpDefine.CSRideLevelUp, pack, OnSendHttpLevelUp, custom);
         }
         /// <summary>
         /// The callback runs only on success and receives the updated mount; failures go to the
@@ -320,7 +320,7 @@ namespace CysaVel
 
             if (bSuccess)
             {
-                SCRideLevelUp item = (SCRideLevelUp)receiveData.GetPacketBody((int)OpDefine.SCRideLevelUp);
+                SCRideLevelUp item = (SCRideLevelUp)receiveData.GetPacketBody(OpDefine.SCRideLevelUp);
                 // Local data is updated before the appearance refresh and the callback, so both
                 // see the new level.
                 CurPlayerRide.UpdateData(item.rideInfo);
@@ -342,7 +342,7 @@ namespace CysaVel
         public void SendHttpQualityUp(NetCustom custom)
         {
             CSRideQualityUp pack = new CSRideQualityUp();
-            NetManager.Instance.SendHttp((int)OpDefine.CSRideQualityUp, pack, OnSendHttpQualityUp, custom);
+            NetManager.Instance.SendHttp(OpDefine.CSRideQualityUp, pack, OnSendHttpQualityUp, custom);
         }
         public void OnSendHttpQualityUp(ReceivedPacket receiveData, bool bSuccess)
         {
@@ -350,7 +350,7 @@ namespace CysaVel
 
             if (bSuccess)
             {
-                SCRideQualityUp item = (SCRideQualityUp)receiveData.GetPacketBody((int)OpDefine.SCRideQualityUp);
+                SCRideQualityUp item = (SCRideQualityUp)receiveData.GetPacketBody(OpDefine.SCRideQualityUp);
                 CurPlayerRide.UpdateData(item.rideInfo);
 
                 // Quality events go out before the callback, so scene listeners are updated before
@@ -373,7 +373,7 @@ namespace CysaVel
         {
             CSRideSkillLevelUp pack = new CSRideSkillLevelUp();
             pack.skillId = skillId;
-            NetManager.Instance.SendHttp((int)OpDefine.CSRideSkillLevelUp, pack, OnSendHttpSkillLevel, custom);
+            NetManager.Instance.SendHttp(OpDefine.CSRideSkillLevelUp, pack, OnSendHttpSkillLevel, custom);
         }
         private void OnSendHttpSkillLevel(ReceivedPacket receiveData, bool bSuccess)
         {
@@ -381,7 +381,7 @@ namespace CysaVel
 
             if (bSuccess)
             {
-                SCRideSkillLevelUp item = (SCRideSkillLevelUp)receiveData.GetPacketBody((int)OpDefine.SCRideSkillLevelUp);
+                SCRideSkillLevelUp item = (SCRideSkillLevelUp)receiveData.GetPacketBody(OpDefine.SCRideSkillLevelUp);
                 // The callback gets the single updated skill, not the mount, unlike the other
                 // handlers.
                 RideSkill skill = CurPlayerRide.UpdateSkill(item.rideSkillInfo, item.rideSkillPointNum);
@@ -400,7 +400,7 @@ namespace CysaVel
         private void SendHttpSkillsReset(NetCustom custom)
         {
             CSRideSkillsReset pack = new CSRideSkillsReset();
-            NetManager.Instance.SendHttp((int)OpDefine.CSRideSkillsReset, pack, OnSendHttpSkillsReset, custom);
+            NetManager.Instance.SendHttp(OpDefine.CSRideSkillsReset, pack, OnSendHttpSkillsReset, custom);
         }
         private void OnSendHttpSkillsReset(ReceivedPacket receiveData, bool bSuccess)
         {
@@ -408,7 +408,7 @@ namespace CysaVel
 
             if (bSuccess)
             {
-                SCRideSkillsReset item = (SCRideSkillsReset)receiveData.GetPacketBody((int)OpDefine.SCRideSkillsReset);
+                SCRideSkillsReset item = (SCRideSkillsReset)receiveData.GetPacketBody(OpDefine.SCRideSkillsReset);
                 // The server sends back the refunded skill point total, which becomes the mount's
                 // new point count.
                 CurPlayerRide.ResetSkills(item.rideSkillPointNum);
@@ -427,7 +427,7 @@ namespace CysaVel
         {
             CSRideUseCustume pack = new CSRideUseCustume();
             pack.custumeId = custumeId;
-            NetManager.Instance.SendHttp((int)OpDefine.CSRideUseCustume, pack, OnSendHttpUseCustume, custom);
+            NetManager.Instance.SendHttp(OpDefine.CSRideUseCustume, pack, OnSendHttpUseCustume, custom);
         }
         private void OnSendHttpUseCustume(ReceivedPacket receiveData, bool bSuccess)
         {
@@ -435,7 +435,7 @@ namespace CysaVel
 
             if (bSuccess)
             {
-                SCRideUseCustume item = (SCRideUseCustume)receiveData.GetPacketBody((int)OpDefine.SCRideUseCustume);
+                SCRideUseCustume item = (SCRideUseCustume)receiveData.GetPacketBody(OpDefine.SCRideUseCustume);
 
                 int oldResId = CurPlayerRide.SelfResId;
                 // Only the custume id changes locally; scene listeners learn of it through
@@ -457,7 +457,7 @@ namespace CysaVel
         {
             CSRideChangeUseCustumeShowState pack = new CSRideChangeUseCustumeShowState();
             pack.useCustumeShow = bShow;
-            NetManager.Instance.SendHttp((int)OpDefine.CSRideChangeUseCustumeShowState, pack, OnSendHttpChangeCustumeShowState, custom);
+            NetManager.Instance.SendHttp(OpDefine.CSRideChangeUseCustumeShowState, pack, OnSendHttpChangeCustumeShowState, custom);
         }
         private void OnSendHttpChangeCustumeShowState(ReceivedPacket receiveData, bool bSuccess)
         {
@@ -465,7 +465,7 @@ namespace CysaVel
 
             if (bSuccess)
             {
-                SCRideChangeUseCustumeShowState item = (SCRideChangeUseCustumeShowState)receiveData.GetPacketBody((int)OpDefine.SCRideChangeUseCustumeShowState);
+                SCRideChangeUseCustumeShowState item = (SCRideChangeUseCustumeShowState)receiveData.GetPacketBody(OpDefine.SCRideChangeUseCustumeShowState);
                 CurPlayerRide.ChangeCustumeShowState(item.useCustumeShow);
                 SendIsShowCustom();
 
@@ -484,7 +484,7 @@ namespace CysaVel
             pack.useState = bUseRide;
             // The response handler is an overload with the same name, chosen by its packet
             // signature.
-            NetManager.Instance.SendHttp((int)OpDefine.CSRideUseState, pack, SendHttpChangeUseRideState, custom);
+            NetManager.Instance.SendHttp(OpDefine.CSRideUseState, pack, SendHttpChangeUseRideState, custom);
         }
 
         private void SendHttpChangeUseRideState(ReceivedPacket receiveData, bool bSuccess)
@@ -493,7 +493,7 @@ namespace CysaVel
 
             if (bSuccess)
             {
-                SCRideUseState item = (SCRideUseState)receiveData.GetPacketBody((int)OpDefine.SCRideUseState);
+                SCRideUseState item = (SCRideUseState)receiveData.GetPacketBody(OpDefine.SCRideUseState);
                 CurPlayerRide.ChangeUseRideState(item.useState);
                 //刷新小人外观
                 SendUseRide();
@@ -513,7 +513,7 @@ namespace CysaVel
             CSSummonRideCustume pack = new CSSummonRideCustume();
             pack.custumeId = custumeId;
             pack.useGoodsId = goodsId;
-            NetManager.Instance.SendHttp((int)OpDefine.CSSummonRideCustume, pack, OnSendHttpSummonRideCustume, custom);
+            NetManager.Instance.SendHttp(OpDefine.CSSummonRideCustume, pack, OnSendHttpSummonRideCustume, custom);
         }
         private void OnSendHttpSummonRideCustume(ReceivedPacket receiveData, bool bSuccess)
         {

@@ -215,7 +215,7 @@ namespace CysaVel
         public void SendGetRingTaskInfo()
         {
             var pack = new CSCirculationTaskInfo();
-            MainSocketController.Instance.Send((int)OpDefine.CSCirculationTaskInfo, pack);
+            MainSocketController.Instance.Send(OpDefine.CSCirculationTaskInfo, pack);
         }
 
         //收到环任务数据
@@ -241,14 +241,14 @@ namespace CysaVel
                 }
             }
             var pack = new CSStartCirculationTeamCopy();
-            MainSocketController.Instance.Send((int)OpDefine.CSStartCirculationTeamCopy, pack);
+            MainSocketController.Instance.Send(OpDefine.CSStartCirculationTeamCopy, pack);
         }
 
         //接受环任务
         public void AcceptRingTask()
         {
             var pack = new CSAcceptCirculationTask();
-            MainSocketController.Instance.Send((int)OpDefine.CSAcceptCirculationTask, pack);
+            MainSocketController.Instance.Send(OpDefine.CSAcceptCirculationTask, pack);
         }
 
     }

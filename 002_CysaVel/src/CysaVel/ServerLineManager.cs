@@ -73,7 +73,7 @@ namespace CysaVel
             CSQueryLinesInfo cs = new CSQueryLinesInfo();
             // Sent without a handler here, so this class does not process the reply to the line
             // query.
-            MainSocketController.Instance.Send((int)OpDefine.CSQueryLinesInfo, cs, (int)OpDefine.SCQueryLinesInfo, null, false, false);
+            MainSocketController.Instance.Send(OpDefine.CSQueryLinesInfo, cs, OpDefine.SCQueryLinesInfo, null, false, false);
         }
 
         /// <summary>
@@ -90,7 +90,7 @@ namespace CysaVel
             CSChangeLine cs = new CSChangeLine();
             cs.lineNum = lineCount;
             cs.sceneType = SceneManager.Instance.m_roomData.sceneID;
-            MainSocketController.Instance.Send((int)OpDefine.CSChangeLine, cs, (int)OpDefine.SCChangeLine, new PacketHandler(ReceiveChangeLine), true, false);
+            MainSocketController.Instance.Send(OpDefine.CSChangeLine, cs, OpDefine.SCChangeLine, new PacketHandler(ReceiveChangeLine), true, false);
         }
 
         public uint ReceiveChangeLine(object ipacket, bool success)

@@ -89,7 +89,7 @@ namespace CysaVel
         public void SendHttpOpenPage(NetCustom custom)
         {
             CSGetSevenTargetInfo reqInfos = new CSGetSevenTargetInfo();
-            NetManager.Instance.SendHttp((int)OpDefine.CSGetSevenTargetInfo, reqInfos, ReceiveHttpOpenPage, custom);
+            NetManager.Instance.SendHttp(OpDefine.CSGetSevenTargetInfo, reqInfos, ReceiveHttpOpenPage, custom);
         }
 
         /// <summary>
@@ -102,7 +102,7 @@ namespace CysaVel
             NetCustom custom = (NetCustom)receiveData.userCustomData;
             if (bSuccess)
             {
-                SCGetSevenTargetInfo rankInfo = (SCGetSevenTargetInfo)receiveData.GetPacketBody((int)OpDefine.SCGetSevenTargetInfo);
+                SCGetSevenTargetInfo rankInfo = (SCGetSevenTargetInfo)receiveData.GetPacketBody(OpDefine.SCGetSevenTargetInfo);
                 SevenDayBaseInfo info = new SevenDayBaseInfo();
                 // The reply lists are copied into new lists so that the page can add and remove
                 // ids without touching the packet.
@@ -138,7 +138,7 @@ namespace CysaVel
         {
             CSClaimReward reqInfos = new CSClaimReward();
             reqInfos.id = cellId;
-            NetManager.Instance.SendHttp((int)OpDefine.CSClaimReward, reqInfos, ReceiveHttpGetReward, custom);
+            NetManager.Instance.SendHttp(OpDefine.CSClaimReward, reqInfos, ReceiveHttpGetReward, custom);
         }
 
         /// <summary>
@@ -150,7 +150,7 @@ namespace CysaVel
             NetCustom custom = (NetCustom)receiveData.userCustomData;
             if (bSuccess)
             {
-                SCClaimReward rankInfo = (SCClaimReward)receiveData.GetPacketBody((int)OpDefine.SCClaimReward);
+                SCClaimReward rankInfo = (SCClaimReward)receiveData.GetPacketBody(OpDefine.SCClaimReward);
                 List<SingleObject> getGoodsObj = new List<SingleObject>();
                 getGoodsObj.AddRange(rankInfo.items);
                 if (custom.customDelegate != null)

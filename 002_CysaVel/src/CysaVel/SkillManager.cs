@@ -525,7 +525,7 @@ namespace CysaVel
             kPacket.skillId = skillId;
             kPacket.levelCount = levelUpCount;
 
-            NetManager.Instance.SendHttp((int)OpDefine.CSHeroSkillUpLevel,
+            NetManager.Instance.SendHttp(OpDefine.CSHeroSkillUpLevel,
                 kPacket, OnSendHttpLevelUp, customData);
         }
 
@@ -540,7 +540,7 @@ namespace CysaVel
             NetCustom kNetCustom = (NetCustom)(receiveData.userCustomData);
             if (bSuccess)
             {
-                SCHeroSkillUpLevel kPacket = (SCHeroSkillUpLevel)(receiveData.GetPacketBody((int)OpDefine.SCHeroSkillUpLevel));
+                SCHeroSkillUpLevel kPacket = (SCHeroSkillUpLevel)(receiveData.GetPacketBody(OpDefine.SCHeroSkillUpLevel));
 
                 // 更新技能点, 技能
                 SkillPointManager.Instance.CurPlayerSkillPoint.UpdateData(kPacket.skillPoint);
@@ -589,7 +589,7 @@ namespace CysaVel
                 instPos.skillId = pos.Value;
                 kPacket.instHeroSkillPos.Add(instPos);
             }
-            NetManager.Instance.SendHttp((int)OpDefine.CSChangeHeroSkillPos,
+            NetManager.Instance.SendHttp(OpDefine.CSChangeHeroSkillPos,
                 kPacket, OnSendHttpChangeHeroSkillPos, customData);
         }
 
@@ -603,7 +603,7 @@ namespace CysaVel
             NetCustom kNetCustom = (NetCustom)(receiveData.userCustomData);
             if (bSuccess)
             {
-                SCChangeHeroSkillPos kPacket = (SCChangeHeroSkillPos)(receiveData.GetPacketBody((int)OpDefine.SCChangeHeroSkillPos));
+                SCChangeHeroSkillPos kPacket = (SCChangeHeroSkillPos)(receiveData.GetPacketBody(OpDefine.SCChangeHeroSkillPos));
 
                 CSChangeHeroSkillPos kPacket1 = (CSChangeHeroSkillPos)receiveData.sendPackt.kBody;
                 int heroId = kPacket1.heroId;

@@ -568,7 +568,7 @@ namespace CysaVel
             msg.limitLevel = levellimit;
             msg.purpose = purpose;
             msg.isAutoJoin = false;
-            MainSocketController.Instance.Send((int)OpDefine.CSCreateSceneTeam, msg, -1, null, false);
+            MainSocketController.Instance.Send(OpDefine.CSCreateSceneTeam, msg, -1, null, false);
 
             if (m_playerOptionCallback != null)
             {
@@ -582,7 +582,7 @@ namespace CysaVel
             msg.purpose = purpose;
             msg.limitLevel = levellimit;
             msg.isAutoJoin = isAutoJoin;
-            MainSocketController.Instance.Send((int)OpDefine.CSFindSceneTeam, msg, -1, null, false);
+            MainSocketController.Instance.Send(OpDefine.CSFindSceneTeam, msg, -1, null, false);
         }
 
         public void OnFindTeamRecv(SCFindSceneTeam msg)
@@ -612,7 +612,7 @@ namespace CysaVel
             }
             CSApplySceneTeam msg = new CSApplySceneTeam();
             msg.teamId = teamid;
-            MainSocketController.Instance.Send((int)OpDefine.CSApplySceneTeam, msg, -1, null, false);
+            MainSocketController.Instance.Send(OpDefine.CSApplySceneTeam, msg, -1, null, false);
             BoxManager.intance.CreatPopMsgBox(LanguageManager.Instance.GetText("team", "requestSended"));
             if (m_playerOptionCallback != null)
             {
@@ -633,7 +633,7 @@ namespace CysaVel
         {
             CSAgreeApplySceneTeam msg = new CSAgreeApplySceneTeam();
             msg.playerId = playerid;
-            MainSocketController.Instance.Send((int)OpDefine.CSAgreeApplySceneTeam, msg, -1, null, false);
+            MainSocketController.Instance.Send(OpDefine.CSAgreeApplySceneTeam, msg, -1, null, false);
 
             if (m_playerOptionCallback != null)
             {
@@ -645,7 +645,7 @@ namespace CysaVel
         {
             CSRejectApplySceneTeam msg = new CSRejectApplySceneTeam();
             msg.playerId = playerid;
-            MainSocketController.Instance.Send((int)OpDefine.CSRejectApplySceneTeam, msg, -1, null, false);
+            MainSocketController.Instance.Send(OpDefine.CSRejectApplySceneTeam, msg, -1, null, false);
         }
 
         public void InviteTeam(long playerid)
@@ -658,7 +658,7 @@ namespace CysaVel
             }
             CSInviteSceneTeam msg = new CSInviteSceneTeam();
             msg.playerId = playerid;
-            MainSocketController.Instance.Send((int)OpDefine.CSInviteSceneTeam, msg, -1, null, false);
+            MainSocketController.Instance.Send(OpDefine.CSInviteSceneTeam, msg, -1, null, false);
             BoxManager.intance.CreatPopMsgBox(LanguageManager.Instance.GetText("team", "inviteSended"));
             if (m_playerOptionCallback != null)
             {
@@ -700,7 +700,7 @@ namespace CysaVel
         {
             CSAgreeInviteSceneTeam msg = new CSAgreeInviteSceneTeam();
             msg.teamId = teamid;
-            MainSocketController.Instance.Send((int)OpDefine.CSAgreeInviteSceneTeam, msg, -1, null, false);
+            MainSocketController.Instance.Send(OpDefine.CSAgreeInviteSceneTeam, msg, -1, null, false);
 
             if (m_playerOptionCallback != null)
             {
@@ -712,7 +712,7 @@ namespace CysaVel
         {
             CSRejectInviteSceneTeam msg = new CSRejectInviteSceneTeam();
             msg.teamId = teamid;
-            MainSocketController.Instance.Send((int)OpDefine.CSRejectInviteSceneTeam, msg, -1, null, false);
+            MainSocketController.Instance.Send(OpDefine.CSRejectInviteSceneTeam, msg, -1, null, false);
 
             // The loop breaks right after Remove, so changing the list during foreach never
             // reaches the next iteration.
@@ -732,21 +732,21 @@ namespace CysaVel
             CSSceneTeamChat msg = new CSSceneTeamChat();
             msg.purpose = purpose;
             msg.isInviteQie = isInvitQiecuo;
-            MainSocketController.Instance.Send((int)OpDefine.CSSceneTeamChat, msg, -1, null, false);
+            MainSocketController.Instance.Send(OpDefine.CSSceneTeamChat, msg, -1, null, false);
         }
 
         public void KickOutTeamMember(long playerid)
         {
             CSRemoveSceneTeamMember msg = new CSRemoveSceneTeamMember();
             msg.playerId = playerid;
-            MainSocketController.Instance.Send((int)OpDefine.CSRemoveSceneTeamMember, msg, -1, null, false);
+            MainSocketController.Instance.Send(OpDefine.CSRemoveSceneTeamMember, msg, -1, null, false);
         }
 
         public void ChangeTeamLeader(long playerid)
         {
             CSChangeSceneTeamLeader msg = new CSChangeSceneTeamLeader();
             msg.playerId = playerid;
-            MainSocketController.Instance.Send((int)OpDefine.CSChangeSceneTeamLeader, msg, -1, null, false);
+            MainSocketController.Instance.Send(OpDefine.CSChangeSceneTeamLeader, msg, -1, null, false);
         }
 
         /// <summary>
@@ -860,7 +860,7 @@ namespace CysaVel
             // Members go to Wait, and the leader to Agree, before the request is sent. A status
             // reply then always finds the list already reset.
             ResetMemberAnswerStatus(TeamConfirmAnswerType.Wait);
-            MainSocketController.Instance.Send((int)OpDefine.CSTeamConfirm, msg, -1, null, false);
+            MainSocketController.Instance.Send(OpDefine.CSTeamConfirm, msg, -1, null, false);
         }
 
         public void RecvTeamConfirmStatus(SCTeamConfirmStatus msg)
@@ -935,7 +935,7 @@ namespace CysaVel
 
             CSTeamConfirmRequest msg = new CSTeamConfirmRequest();
             msg.isAgree = state == (int)TeamConfirmAnswerType.Agree;
-            MainSocketController.Instance.Send((int)OpDefine.CSTeamConfirmRequest, msg, -1, null, false);
+            MainSocketController.Instance.Send(OpDefine.CSTeamConfirmRequest, msg, -1, null, false);
         }
 
         public void QuitTeam(string teamid)
@@ -945,7 +945,7 @@ namespace CysaVel
 
             CSQuitSceneTeam msg = new CSQuitSceneTeam();
             msg.teamId = teamid;
-            MainSocketController.Instance.Send((int)OpDefine.CSQuitSceneTeam, msg, -1, null, false);
+            MainSocketController.Instance.Send(OpDefine.CSQuitSceneTeam, msg, -1, null, false);
         }
 
         public void OnRecvQuitTeam(SCQuitSceneTeam msg)
@@ -975,13 +975,13 @@ namespace CysaVel
         public void SendGetTeam()
         {
             CSGetSceneTeam msg = new CSGetSceneTeam();
-            MainSocketController.Instance.Send((int)OpDefine.CSGetSceneTeam, msg, -1, null, false);
+            MainSocketController.Instance.Send(OpDefine.CSGetSceneTeam, msg, -1, null, false);
         }
 
         public void SendGetTeamChange()
         {
             CSGetTeamChage msg = new CSGetTeamChage();
-            MainSocketController.Instance.Send((int)OpDefine.CSGetTeamChage, msg, -1, null, false);
+            MainSocketController.Instance.Send(OpDefine.CSGetTeamChage, msg, -1, null, false);
         }
 
         /// <summary>
@@ -994,7 +994,7 @@ namespace CysaVel
                 return;
 
             CSDragonTreasureTeamChange msg = new CSDragonTreasureTeamChange();
-            MainSocketController.Instance.Send((int)OpDefine.CSDragonTreasureTeamChange, msg, -1, null, false);
+            MainSocketController.Instance.Send(OpDefine.CSDragonTreasureTeamChange, msg, -1, null, false);
         }
 
         public void RecvTeamMemberHp(SCSyncTeamMemberHp msg)
@@ -1079,7 +1079,7 @@ namespace CysaVel
             CSTeamMemberLevelChange msg = new CSTeamMemberLevelChange();
             msg.newLevel = UserManager.Instance.CurPlayerLevel;
             msg.newVipLevel = UserManager.Instance.CurPlayer.VipLevel;
-            MainSocketController.Instance.Send((int)OpDefine.CSTeamMemberLevelChange, msg, -1, null, false);
+            MainSocketController.Instance.Send(OpDefine.CSTeamMemberLevelChange, msg, -1, null, false);
         }
 
         public void OnPurposeOrLevelChange(int purpose, int limitlevel)
@@ -1087,7 +1087,7 @@ namespace CysaVel
             CSTeamPurposeOrLevelChange msg = new CSTeamPurposeOrLevelChange();
             msg.purpose = purpose;
             msg.limitLevel = limitlevel;
-            MainSocketController.Instance.Send((int)OpDefine.CSTeamPurposeOrLevelChange, msg, -1, null, false);
+            MainSocketController.Instance.Send(OpDefine.CSTeamPurposeOrLevelChange, msg, -1, null, false);
         }
 
         /// <summary>
@@ -1098,7 +1098,7 @@ namespace CysaVel
         {
             CSTeamTrustModeChange msg = new CSTeamTrustModeChange();
             msg.trust = auto;
-            MainSocketController.Instance.Send((int)OpDefine.CSTeamTrustModeChange, msg, -1, null, false);
+            MainSocketController.Instance.Send(OpDefine.CSTeamTrustModeChange, msg, -1, null, false);
             m_trustMode = auto;
         }
 
@@ -1115,19 +1115,19 @@ namespace CysaVel
             m_lastStopFollowTime = ServerTimerTool.ServerUtcNow;
 
             CSTeamMemberStopFollow msg = new CSTeamMemberStopFollow();
-            MainSocketController.Instance.Send((int)OpDefine.CSTeamMemberStopFollow, msg, -1, null, false);
+            MainSocketController.Instance.Send(OpDefine.CSTeamMemberStopFollow, msg, -1, null, false);
         }
 
         public void SendLeaderStopMemberFollow()
         {
             CSTeamLeaderStopFollow msg = new CSTeamLeaderStopFollow();
-            MainSocketController.Instance.Send((int)OpDefine.CSTeamLeaderStopFollow, msg, -1, null, false);
+            MainSocketController.Instance.Send(OpDefine.CSTeamLeaderStopFollow, msg, -1, null, false);
         }
             
         public void SendGetRequestList()
         {
             CSTeamGetRequestList msg = new CSTeamGetRequestList();
-            MainSocketController.Instance.Send((int)OpDefine.CSTeamGetRequestList, msg, -1, null, false);
+            MainSocketController.Instance.Send(OpDefine.CSTeamGetRequestList, msg, -1, null, false);
         }
 
         public void RecvRequestList(SCTeamGetRequestList msg)
@@ -1150,7 +1150,7 @@ namespace CysaVel
         {
             // The local list is cleared right away, without waiting for the server.
             CSTeamClearRequestList msg = new CSTeamClearRequestList();
-            MainSocketController.Instance.Send((int)OpDefine.CSTeamClearRequestList, msg, -1, null, false);
+            MainSocketController.Instance.Send(OpDefine.CSTeamClearRequestList, msg, -1, null, false);
             m_requestPlayerList.Clear();
         }
 
@@ -1159,7 +1159,7 @@ namespace CysaVel
         {
             CSTeamInvitePlayerNearby msg = new CSTeamInvitePlayerNearby();
             msg.nearbyType = type;
-            MainSocketController.Instance.Send((int)OpDefine.CSTeamInvitePlayerNearby, msg, -1, null, false);
+            MainSocketController.Instance.Send(OpDefine.CSTeamInvitePlayerNearby, msg, -1, null, false);
         }
 
         public void RecvPlayerNearbyList(SCTeamInvitePlayerNearby msg)
@@ -1333,7 +1333,7 @@ namespace CysaVel
             }
             CSSceneTeamMmberFollow msg = new CSSceneTeamMmberFollow();
             msg.teamId = TeamId;
-            MainSocketController.Instance.Send((int)OpDefine.CSSceneTeamMmberFollow, msg, -1, null, false);
+            MainSocketController.Instance.Send(OpDefine.CSSceneTeamMmberFollow, msg, -1, null, false);
             m_isFollowLoading = true;
             m_lastFollowTime = ServerTimerTool.ServerUtcNow;
 

@@ -1179,7 +1179,7 @@ namespace CysaVel
             // still holds back the next timed request for another full interval.
             m_preCheckTime = ServerTimerTool.ServerUtcNow;
             CSRedHintUpdate tmpSend = new CSRedHintUpdate();
-            NetManager.Instance.SendHttp((int)OpDefine.CSRedHintUpdate, tmpSend, OnSendHttpTipRedUpdate);
+            NetManager.Instance.SendHttp(OpDefine.CSRedHintUpdate, tmpSend, OnSendHttpTipRedUpdate);
         }
 
         /// <summary>
@@ -1190,7 +1190,7 @@ namespace CysaVel
         {
             if (bSuccess)
             {
-                SCRedHintUpdate val = (SCRedHintUpdate)receiveData.GetPacketBody((int)OpDefine.SCRedHintUpdate);
+                SCRedHintUpdate val = (SCRedHintUpdate)receiveData.GetPacketBody(OpDefine.SCRedHintUpdate);
                 ReceviedTipRedUpdateMsg(val);
             }
         }
@@ -1344,7 +1344,7 @@ namespace CysaVel
         {
             CSRedHaveRead tmpSend = new CSRedHaveRead();
             tmpSend.type = type;
-            NetManager.Instance.SendHttp((int)OpDefine.CSRedHaveRead, tmpSend, OnSendHttpReadRedType, type);
+            NetManager.Instance.SendHttp(OpDefine.CSRedHaveRead, tmpSend, OnSendHttpReadRedType, type);
         }
 
         private void OnSendHttpReadRedType(ReceivedPacket receiveData, bool bSuccess)
@@ -1354,7 +1354,7 @@ namespace CysaVel
             CSRedHaveRead.Type targetReadType = (CSRedHaveRead.Type)((int)receiveData.userCustomData);
             if (bSuccess)
             {
-                SCRedHaveRead val = (SCRedHaveRead)receiveData.GetPacketBody((int)OpDefine.SCRedHaveRead);
+                SCRedHaveRead val = (SCRedHaveRead)receiveData.GetPacketBody(OpDefine.SCRedHaveRead);
                 // The read reply's redType is cast to the update message's RedType and mapped by
                 // the same rules, so both messages must use the same numbering.
                 TipRedState state = ToTipRedType((SCRedHintUpdate.RedType)val.redType);

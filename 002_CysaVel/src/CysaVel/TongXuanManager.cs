@@ -245,7 +245,7 @@ namespace CysaVel
             msg.heroId = heroId;
 
             // 发送数据包
-            NetManager.Instance.SendHttp((int)OpDefine.CSTongxuanMainInfo, msg, OnSendHttpTongxuanMain, custom);
+            NetManager.Instance.SendHttp(OpDefine.CSTongxuanMainInfo, msg, OnSendHttpTongxuanMain, custom);
         }
 
         private void OnSendHttpTongxuanMain(ReceivedPacket receiveData, bool bSuccess)
@@ -254,7 +254,7 @@ namespace CysaVel
             NetCustom custom = (NetCustom) receiveData.userCustomData;
             if (bSuccess)
             {
-                SCTongxuanMainInfo msg = (SCTongxuanMainInfo) receiveData.GetPacketBody((int)OpDefine.SCTongxuanMainInfo);
+                SCTongxuanMainInfo msg = (SCTongxuanMainInfo) receiveData.GetPacketBody(OpDefine.SCTongxuanMainInfo);
                 // The first reply creates the info; later replies update it in place, so
                 // references handed to callbacks stay valid.
                 if (m_tongXuanInfo == null)
@@ -286,7 +286,7 @@ namespace CysaVel
             msg.tongxuanId = tongxuanId;
 
             // 发送数据包
-            NetManager.Instance.SendHttp((int)OpDefine.CSTongxuanUpLevel, msg, OnSendHttpTongxuanLevelUp, custom);
+            NetManager.Instance.SendHttp(OpDefine.CSTongxuanUpLevel, msg, OnSendHttpTongxuanLevelUp, custom);
         }
 
         private void OnSendHttpTongxuanLevelUp(ReceivedPacket receiveData, bool bSuccess)
@@ -295,7 +295,7 @@ namespace CysaVel
             NetCustom custom = (NetCustom) receiveData.userCustomData;
             if (bSuccess)
             {
-                SCTongxuanUpLevel msg = (SCTongxuanUpLevel) receiveData.GetPacketBody((int)OpDefine.SCTongxuanUpLevel);
+                SCTongxuanUpLevel msg = (SCTongxuanUpLevel) receiveData.GetPacketBody(OpDefine.SCTongxuanUpLevel);
 
                 // The reply carries the hero and track id, so the cached track is found from the
                 // reply, not from the request arguments.
@@ -329,7 +329,7 @@ namespace CysaVel
             msg.heroId = heroId;
 
             // 发送数据包
-            NetManager.Instance.SendHttp((int)OpDefine.CSTongxuanReset, msg, OnSendHttpTongxuanReset, custom);
+            NetManager.Instance.SendHttp(OpDefine.CSTongxuanReset, msg, OnSendHttpTongxuanReset, custom);
         }
 
         private void OnSendHttpTongxuanReset(ReceivedPacket receiveData, bool bSuccess)
@@ -338,7 +338,7 @@ namespace CysaVel
             NetCustom custom = (NetCustom) receiveData.userCustomData;
             if (bSuccess)
             {
-                SCTongxuanReset msg = (SCTongxuanReset) receiveData.GetPacketBody((int)OpDefine.SCTongxuanReset);
+                SCTongxuanReset msg = (SCTongxuanReset) receiveData.GetPacketBody(OpDefine.SCTongxuanReset);
 
                 // The reset reply does not name the hero; it is read back from customObj, so
                 // TongXuanReset callers must pass the hero id, boxed as int, as customData.

@@ -177,7 +177,7 @@ namespace CysaVel
         public void SendHttpGetTruckInfo(NetCustom custom)
         {
             CSConvoyTimesCdInfo msg = new CSConvoyTimesCdInfo();
-            NetManager.Instance.SendHttp((int) OpDefine.CSConvoyTimesCdInfo, msg, OnSendHttpGetTruckInfo,
+            NetManager.Instance.SendHttp(OpDefine.CSConvoyTimesCdInfo, msg, OnSendHttpGetTruckInfo,
                 custom);
         }
 
@@ -187,7 +187,7 @@ namespace CysaVel
             NetCustom custom = (NetCustom) receiveData.userCustomData;
             if (bSuccess)
             {
-                SCConvoyTimesCdInfo msg = (SCConvoyTimesCdInfo) receiveData.GetPacketBody((int) OpDefine.SCConvoyTimesCdInfo);
+                SCConvoyTimesCdInfo msg = (SCConvoyTimesCdInfo) receiveData.GetPacketBody(OpDefine.SCConvoyTimesCdInfo);
                 // Each reply replaces the whole info object, so older references keep the previous
                 // values.
                 m_truckInfo = new TruckInfo();
@@ -275,7 +275,7 @@ namespace CysaVel
         public void SendGenerateTruck()
         {
             var cs = new CSGenerateTruck();
-            MainSocketController.Instance.Send((int)OpDefine.CSGenerateTruck, cs);
+            MainSocketController.Instance.Send(OpDefine.CSGenerateTruck, cs);
         }
         
     }

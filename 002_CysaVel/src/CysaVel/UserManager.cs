@@ -500,15 +500,15 @@ namespace CysaVel
             CysaVel.PB.CSChangeCaptainHeroId req = new CysaVel.PB.CSChangeCaptainHeroId();
             // The NetCustom is stored under the response code, so only one pending request per
             // code can be matched; a second send before the reply would clash.
-            SocketNetCustomDic.Instance.AddData((ushort)PB.OpDefine.SCChangeCaptainHeroId, custom);
-            MainSocketController.Instance.Send((int)PB.OpDefine.CSChangeCaptainHeroId, req,
-                        (int)PB.OpDefine.SCChangeCaptainHeroId, OnSendSocketChangeMMOCaptainId);
+            SocketNetCustomDic.Instance.AddData(OpDefine.SCChangeCaptainHeroId, custom);
+            MainSocketController.Instance.Send(OpDefine.CSChangeCaptainHeroId, req,
+                        OpDefine.SCChangeCaptainHeroId, OnSendSocketChangeMMOCaptainId);
         }
 
         private uint OnSendSocketChangeMMOCaptainId(object ipacket, bool success)
         {
             // Removes the stored entry so the next request under this code starts clean.
-            NetCustom custom = SocketNetCustomDic.Instance.GetDataAndRemove((ushort)PB.OpDefine.SCChangeCaptainHeroId);
+            NetCustom custom = SocketNetCustomDic.Instance.GetDataAndRemove(OpDefine.SCChangeCaptainHeroId);
             if (success)
             {
                 if (custom.customDelegate != null)

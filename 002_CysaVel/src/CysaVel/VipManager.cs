@@ -556,7 +556,7 @@ namespace CysaVel
         {
             CSBuyVipGift msg = new CSBuyVipGift();
             msg.vipGiftId = vipGiftId;
-            NetManager.Instance.SendHttp((int)OpDefine.CSBuyVipGift, msg,
+            NetManager.Instance.SendHttp(OpDefine.CSBuyVipGift, msg,
                 new HttpHandler(this.OnSendHttpBuyVipGift),
                 netCustom, true, true, 2);
         }
@@ -565,7 +565,7 @@ namespace CysaVel
             NetCustom netCustom = (NetCustom)receiveData.userCustomData;
             if (bSuccess)
             {
-                SCBuyVipGift recvMsg = (SCBuyVipGift)receiveData.GetPacketBody((int)OpDefine.SCBuyVipGift);
+                SCBuyVipGift recvMsg = (SCBuyVipGift)receiveData.GetPacketBody(OpDefine.SCBuyVipGift);
                 //状态更新
                 this.UpdateHaveBuyVipGiftIds(recvMsg.haveBuyVipGiftIds);
                 // Items granted by the purchase are applied before either callback fires.
