@@ -103,7 +103,7 @@ namespace CysaVel
 		    DictCountryTitleEnum title = UserManager.Instance.CurPlayer.MyCountryInfo.CountryTitle;
 		    // Title 0 means there is no title, so m_skillCD keeps its previous value, which starts
 		    // at 120. For a titled player, a missing officer skill also leaves it unchanged.
-		    if (title != (DictCountryTitleEnum) 0)
+		    if (title != DictCountryTitleEnum.NONE)
 		    {
                 DictCountryTitle.Model tmodel = DictDataManager.Instance.dictCountryTitle.GetModel((int)title);
                 DictOfficialsSkill.Model model = DictDataManager.Instance.dictOfficialsSkill.GetModel(tmodel.countryWarAddSkillId);
