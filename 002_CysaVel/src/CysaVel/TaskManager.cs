@@ -695,7 +695,7 @@ namespace CysaVel
             
             // The target is only submitted while the task is ACCEPTABLE or DOING; other states are
             // ignored quietly.
-            if ((int)info.state == (int)TaskInfo.TaskState.ACCEPTABLE || info.state == TaskInfo.TaskState.DOING)
+            if (info.state == TaskInfo.TaskState.ACCEPTABLE || info.state == TaskInfo.TaskState.DOING)
             {
                 SendCtrlItem ctrlItem = new SendCtrlItem();
                 ctrlItem.type = LongConnSendCtrlEnum.CompTarget;
