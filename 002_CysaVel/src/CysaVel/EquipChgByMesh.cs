@@ -402,7 +402,7 @@ namespace CysaVel
 				{
 					if (equip.Model.resId != 0)
 					{
-						this.BatchChangeEquip(go, (int)equip.Model.partUnitId, equip.Model.resId, (EEquipType)equip.Model.equipType, 1f, showWeaponEffect);
+						this.BatchChangeEquip(go, equip.Model.partUnitId, equip.Model.resId, (EEquipType)equip.Model.equipType, 1f, showWeaponEffect);
 						if (!flag)
 						{
 							flag = true;
@@ -412,7 +412,7 @@ namespace CysaVel
 			}
 			if (hero.Talisman != null && hero.Talisman.SkinId != 0)
 			{
-				this.BatchChangeEquip(go, (int)hero.Talisman.talismanId, hero.Talisman.SkinId, EEquipType.eBKWeapon, (float)hero.Model.talismanScale, showWeaponEffect);
+				this.BatchChangeEquip(go, (int)hero.Talisman.talismanId, hero.Talisman.SkinId, EEquipType.eBKWeapon, hero.Model.talismanScale, showWeaponEffect);
 				if (!flag)
 				{
 					flag = true;
@@ -468,7 +468,7 @@ namespace CysaVel
 				{
 					if (equip.Model.resId != 0)
 					{
-						this.BatchChangeEquip(gameObjectDirect, (int)equip.Model.partUnitId, equip.Model.resId, (EEquipType)equip.Model.equipType, 1f, true);
+						this.BatchChangeEquip(gameObjectDirect, equip.Model.partUnitId, equip.Model.resId, (EEquipType)equip.Model.equipType, 1f, true);
 					}
 				}
 			}

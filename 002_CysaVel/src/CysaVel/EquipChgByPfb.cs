@@ -237,7 +237,7 @@ namespace CysaVel
 				{
 					if (equip.Model.resId != 0)
 					{
-						this.BatchChangeEquip(gameObject, (int)equip.Model.partUnitId, equip.Model.resId, (EEquipType)equip.Model.equipType, 1f, showWeaponEffect);
+						this.BatchChangeEquip(gameObject, equip.Model.partUnitId, equip.Model.resId, (EEquipType)equip.Model.equipType, 1f, showWeaponEffect);
 						if (!flag)
 						{
 							flag = true;
@@ -247,7 +247,7 @@ namespace CysaVel
 			}
 			if (hero.Talisman != null && hero.Talisman.SkinId != 0)
 			{
-				this.BatchChangeEquip(gameObject, (int)hero.Talisman.talismanId, hero.Talisman.SkinId, EEquipType.eBKWeapon, (float)hero.Model.talismanScale, showWeaponEffect);
+				this.BatchChangeEquip(gameObject, (int)hero.Talisman.talismanId, hero.Talisman.SkinId, EEquipType.eBKWeapon, hero.Model.talismanScale, showWeaponEffect);
 				if (!flag)
 				{
 					flag = true;
@@ -287,7 +287,7 @@ namespace CysaVel
 				{
 					if (equip.Model.resId != 0)
 					{
-						this.BatchChangeEquip(gameObjectDirect, (int)equip.Model.partUnitId, equip.Model.resId, (EEquipType)equip.Model.equipType, 1f, true);
+						this.BatchChangeEquip(gameObjectDirect, equip.Model.partUnitId, equip.Model.resId, (EEquipType)equip.Model.equipType, 1f, true);
 					}
 				}
 			}

@@ -200,7 +200,7 @@ namespace CysaVel
             GameObject targetEquipGo = null;
             if (null != currParentGo)
             {
-                targetEquipGo = Object.Instantiate(targetPrefab) as GameObject;
+                targetEquipGo = Object.Instantiate(targetPrefab);
                 // The loader entry is released as soon as the instance exists, so equipData.prefab
                 // must not be instantiated again after this call.
                 AssetLoaderManager.Instance.prefabLoader.Unload(equipData.path_prefab);
@@ -577,7 +577,7 @@ namespace CysaVel
                 return;
            
             WeaponEffect comp_weaponEffect = null;           
-            GameObject go_effect = Object.Instantiate(equipData.effect) as GameObject;
+            GameObject go_effect = Object.Instantiate(equipData.effect);
             // The effect asset is released right after it is instantiated, just as the prefab is.
             AssetLoaderManager.Instance.prefabLoader.Unload(equipData.path_effect);
             if (null == go_effect)

@@ -157,7 +157,7 @@ namespace CysaVel
             GameObject targetEquipGo = null;
             if (null != currParentGo)
             {
-                 targetEquipGo = UnityEngine.Object.Instantiate(targetPrefab) as GameObject;
+                 targetEquipGo = UnityEngine.Object.Instantiate(targetPrefab);
                 // The loader entry is released right after instantiation, so the prefab asset must
                 // not be used again after this call.
                 AssetLoaderManager.Instance.prefabLoader.Unload(equipData.path_prefab);
@@ -215,7 +215,7 @@ namespace CysaVel
                 return;
             
             WeaponEffect comp_weaponEffect = null;    
-            GameObject go_effect = UnityEngine.Object.Instantiate(equipData.effect) as GameObject;
+            GameObject go_effect = UnityEngine.Object.Instantiate(equipData.effect);
             AssetLoaderManager.Instance.prefabLoader.Unload(equipData.path_effect);
             if (null == go_effect)
             {

@@ -42,9 +42,9 @@ namespace CysaVel
                 UIAtlas normalAtlas = graySprite.NormalAtlas;
                 // The atlas is cloned, then its material is cloned before the shader is changed,
                 // so the normal atlas and its shared material stay untouched.
-                UIAtlas graayAtlas = (UIAtlas)UIAtlas.Instantiate(normalAtlas);
+                UIAtlas graayAtlas = UIAtlas.Instantiate(normalAtlas);
                 graayAtlas.name = graySpriteName;
-                graayAtlas.spriteMaterial = (Material)Material.Instantiate(graayAtlas.spriteMaterial);
+                graayAtlas.spriteMaterial = Material.Instantiate(graayAtlas.spriteMaterial);
                 graayAtlas.spriteMaterial.shader = GetGrayShader();
                 atlasCell.GrayAtlas = graayAtlas;
 

@@ -127,7 +127,7 @@ namespace CysaVel
         {
             string path = "CameraDemo/TransitionCamera";
             GameObject tc = UnityEngine.Resources.Load(path) as GameObject;
-            GameObject camera = UnityEngine.GameObject.Instantiate(tc) as GameObject;
+            GameObject camera = UnityEngine.GameObject.Instantiate(tc);
             TransitionCamera transitionCamera = camera.GetComponent<TransitionCamera>();
             return transitionCamera;
         }
@@ -193,7 +193,7 @@ namespace CysaVel
             if (sceneCamera == null)
             {
                 GameObject commomCamera = UnityEngine.Resources.Load(sceneCameraPath) as GameObject;
-                sceneCamera = (UnityEngine.GameObject.Instantiate(commomCamera) as GameObject).GetComponent<SceneCamera>();
+                sceneCamera = UnityEngine.GameObject.Instantiate(commomCamera).GetComponent<SceneCamera>();
                 UnityEngine.GameObject.DontDestroyOnLoad(sceneCamera.gameObject);
 
 
@@ -211,7 +211,7 @@ namespace CysaVel
             if (pluginCamera == null)
             {
                 GameObject ppCamera = UnityEngine.Resources.Load(trackCameraPath) as GameObject;
-                pluginCamera = (UnityEngine.GameObject.Instantiate(ppCamera) as GameObject).GetComponent<TrackCamera>();
+                pluginCamera = UnityEngine.GameObject.Instantiate(ppCamera).GetComponent<TrackCamera>();
                 UnityEngine.GameObject.DontDestroyOnLoad(pluginCamera.gameObject);
 
                 pluginCamera.SetTrackBattleCameraActive(false);

@@ -227,7 +227,7 @@ namespace CysaVel
         #region 存在属性内容初始化
         private void EmptyAttrInit()
         {
-            GameObject go = Instantiate(emptyClone) as GameObject;
+            GameObject go = Instantiate(emptyClone);
             UITools.AddChild(go, emptyGrid.gameObject);
             go.SetActive(true);
         }
@@ -244,7 +244,7 @@ namespace CysaVel
             // empty.
             for (int i = 0; i < list.Count; i += 2)
             {
-                GameObject temp = Instantiate(basicClone) as GameObject;
+                GameObject temp = Instantiate(basicClone);
                 UITools.AddChild(temp, basicGrid.gameObject);
                 temp.SetActive(true);
                 HeroAtrCell tempCell = temp.GetComponent<HeroAtrCell>();
@@ -276,7 +276,7 @@ namespace CysaVel
             }
             foreach (var item in list)
             {
-                GameObject temp = Instantiate(clone) as GameObject;
+                GameObject temp = Instantiate(clone);
                 UITools.AddChild(temp, grid.gameObject);
                 temp.SetActive(true);
                 TalismanAtrCell tempCell = temp.GetComponent<TalismanAtrCell>();
@@ -309,7 +309,7 @@ namespace CysaVel
             }
             foreach (var item in list)
             {
-                GameObject temp = Instantiate(clone) as GameObject;
+                GameObject temp = Instantiate(clone);
                 UITools.AddChild(temp, table.gameObject);
                 temp.SetActive(true);
                 TalismanAtrCell tempCell = temp.GetComponent<TalismanAtrCell>();

@@ -123,7 +123,7 @@ namespace CysaVel
                 // RemoveBuff never finds them.
                 if (buffModel.buffIconName != string.Empty)
                 {
-                    GameObject buffObj = (GameObject)GameObject.Instantiate(m_buff);
+                    GameObject buffObj = GameObject.Instantiate(m_buff);
                     buffObj.transform.parent = m_grid.transform;
                     buffObj.SetActive(true);
                     buffObj.transform.localPosition = Vector3.zero;
@@ -250,7 +250,7 @@ namespace CysaVel
                             {
                                 flag = false;
                                 longBuffId.Add(buffId);
-                                GameObject longBuff = (GameObject)GameObject.Instantiate(m_buff);
+                                GameObject longBuff = GameObject.Instantiate(m_buff);
                                 UITools.AddChildSafe(longBuff.gameObject, m_grid.gameObject);
                                 longBuff.SetActive(true);
                                 BuffPic bp = longBuff.GetComponent<BuffPic>();
@@ -292,7 +292,7 @@ namespace CysaVel
                 {
                     foreach (var temp in buffList)
                     {
-                        GameObject longBuff = (GameObject)GameObject.Instantiate(m_buff);
+                        GameObject longBuff = GameObject.Instantiate(m_buff);
                         UITools.AddChildSafe(longBuff.gameObject, m_grid.gameObject);
                         longBuff.SetActive(true);
                         BuffPic bp = longBuff.GetComponent<BuffPic>();
@@ -306,7 +306,7 @@ namespace CysaVel
                 {
                     foreach (var temp in BuffManager.Instance().GetCopyLongBuffId())
                     {
-                        GameObject longBuff = (GameObject)GameObject.Instantiate(m_buff);
+                        GameObject longBuff = GameObject.Instantiate(m_buff);
                         UITools.AddChildSafe(longBuff.gameObject, m_grid.gameObject);
                         longBuff.SetActive(true);
                         BuffPic bp = longBuff.GetComponent<BuffPic>();

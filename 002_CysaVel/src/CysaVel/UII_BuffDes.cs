@@ -91,7 +91,7 @@ namespace CysaVel
 			m_bg.GetComponent<UIWidget> ().height = m_baseHeight * m_listCount;
 
 			for (int i=0; i<m_listCount; i++) {
-				GameObject node = GameObject.Instantiate (m_obj) as GameObject;
+				GameObject node = GameObject.Instantiate (m_obj);
 				node.SetActive (true);
 				node.transform.parent = m_bg.transform;
 				node.transform.localScale = Vector3.one;

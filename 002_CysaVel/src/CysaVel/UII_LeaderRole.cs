@@ -210,7 +210,7 @@ namespace CysaVel
                                 // two paths never both fill the grid.
                                 flag = false;
                                 longBuffId.Add(buffId);
-                                GameObject buff = GameObject.Instantiate(m_buff) as GameObject;
+                                GameObject buff = GameObject.Instantiate(m_buff);
                                 UITools.AddChildSafe(buff.gameObject, m_grid.gameObject);
                                 buff.SetActive(true);
                                 BuffPic pic = buff.GetComponent<BuffPic>();
@@ -253,7 +253,7 @@ namespace CysaVel
                 {
                     foreach (int id in buffList)
                     {
-                        GameObject buff = GameObject.Instantiate(m_buff) as GameObject;
+                        GameObject buff = GameObject.Instantiate(m_buff);
                         UITools.AddChildSafe(buff.gameObject, m_grid.gameObject);
                         buff.SetActive(true);
                         BuffPic pic = buff.GetComponent<BuffPic>();
@@ -269,7 +269,7 @@ namespace CysaVel
                     {
                         foreach (int id in BuffManager.Instance().GetCopyLongBuffId())
                         {
-                            GameObject buff = GameObject.Instantiate(m_buff) as GameObject;
+                            GameObject buff = GameObject.Instantiate(m_buff);
                             UITools.AddChildSafe(buff.gameObject, m_grid.gameObject);
                             buff.SetActive(true);
                             BuffPic pic = buff.GetComponent<BuffPic>();

@@ -102,7 +102,7 @@ namespace CysaVel
 			TweenPosition tPos = this.gameObject.GetComponent<TweenPosition>();
 			if (null == tPos)
 			{
-				tPos = this.gameObject.AddComponent<TweenPosition>() as TweenPosition;
+				tPos = this.gameObject.AddComponent<TweenPosition>();
 			}
 			
 			tPos.duration = 0.3f;

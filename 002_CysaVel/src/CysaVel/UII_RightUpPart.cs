@@ -500,7 +500,7 @@ namespace CysaVel
 			tPos = m_main.GetComponent<TweenPosition>();
 			if (null == tPos)
 			{
-				tPos = m_main.AddComponent<TweenPosition>() as TweenPosition;
+				tPos = m_main.AddComponent<TweenPosition>();
 			}
 			tPos.from = Vector3.zero + m_origPos;
 			tPos.to = new Vector3(0, 290, 0) + m_origPos;
@@ -513,7 +513,7 @@ namespace CysaVel
 			tRot = m_triangBtn.GetComponent<TweenRotation>();
 			if (null == tRot)
 			{
-				tRot = m_triangBtn.AddComponent<TweenRotation>() as TweenRotation;
+				tRot = m_triangBtn.AddComponent<TweenRotation>();
 			}
 			tRot.from = Vector3.zero + m_origRot;
 			tRot.to = new Vector3(0, 0, 180) + m_origRot;

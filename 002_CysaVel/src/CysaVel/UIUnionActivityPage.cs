@@ -14,7 +14,7 @@ namespace CysaVel {
         /// </summary>
         public void Init(List<UnionManager.UnionActivityInfo> info) {
             foreach (UnionManager.UnionActivityInfo unionInfo in info) {
-                GameObject obj = Instantiate(m_contentObj) as GameObject;
+                GameObject obj = Instantiate(m_contentObj);
                 UITools.AddChildSafe(obj.gameObject, m_grid.gameObject);
                 obj.SetActive(true);
                 UIUnionActivityCell cell = obj.GetComponent<UIUnionActivityCell>();

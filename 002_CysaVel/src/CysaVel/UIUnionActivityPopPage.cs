@@ -57,7 +57,7 @@ namespace CysaVel
             foreach (UnionManager.UnionOneActivityInfo data in info)
             {
                 
-                    GameObject content = GameObject.Instantiate(m_contentObj) as GameObject;
+                    GameObject content = GameObject.Instantiate(m_contentObj);
                     content.SetActive(true);
                     UITools.AddChildSafe(content.gameObject, m_grid.gameObject);
                     content.GetComponent<UIUnionActivityPopCell>().m_updatePage = new UIUnionActivityPopCell.UpDatePage(RefreshBtn);

@@ -65,7 +65,7 @@ namespace CysaVel
                 // Entries with item id 0 or less are skipped.
                 if (datainfo.itemId > 0)
                 {
-                    GameObject cell = GameObject.Instantiate(this.m_cellObj) as GameObject;
+                    GameObject cell = GameObject.Instantiate(this.m_cellObj);
                     if (cell != null)
                     {
                         UITools.AddChildSafe(cell.gameObject, m_grid.gameObject);

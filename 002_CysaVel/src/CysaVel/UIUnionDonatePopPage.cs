@@ -257,7 +257,7 @@ namespace CysaVel
 
                 // A copy of the template label, parented to m_point and destroyed after 0.5 s, so
                 // repeated donations each show their own "+exp" text.
-                UILabel upLab = GameObject.Instantiate(m_upLab) as UILabel;
+                UILabel upLab = GameObject.Instantiate(m_upLab);
                 if (m_clickFlag == 1)                        //点击的右侧 砖石
                 {
                     upLab.text = "+" + m_rightExp.ToString();
