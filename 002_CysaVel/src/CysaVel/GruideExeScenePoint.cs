@@ -20,7 +20,7 @@ namespace CysaVel
 				// Scene points are keyed by the scene's resource id, not by the scene id itself.
 				string senceResId = DictDataManager.Instance.dictScene.GetModel (sceneId).sence_res_id;
 				DictScenePointManager.Model modelData = DictScenePointManager.Instance.GetModel (senceResId, scene_pointId);
-				Vector3 targetPos = new Vector3 ((float)modelData.positionx, (float)modelData.PositionY, (float)modelData.positionz);
+				Vector3 targetPos = new Vector3 (modelData.positionx, modelData.PositionY, modelData.positionz);
                 Vector3 heroPos = SceneManager.Instance.m_battleView.PlayerObjCtrl.transform.position;
                 // The test is strict, so standing exactly at "distance" does not count.
                 if (Vector3.Distance(heroPos, targetPos) < distance)

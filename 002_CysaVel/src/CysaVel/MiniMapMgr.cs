@@ -151,11 +151,11 @@ namespace CysaVel
             DictScenePointManager.Model modelLeftDown = DictScenePointManager.Instance.GetModel(sceneName, 9001);
             if (modelLeftDown != null)
             {
-                Vector3 vtLeftDown = new Vector3((float)modelLeftDown.positionx, (float)modelLeftDown.PositionY, (float)modelLeftDown.positionz);
+                Vector3 vtLeftDown = new Vector3(modelLeftDown.positionx, modelLeftDown.PositionY, modelLeftDown.positionz);
 
                 DictScenePointManager.Model modelRightUp = DictScenePointManager.Instance.GetModel(sceneName, 9002);
 
-                Vector3 vtRightUp = new Vector3((float)modelRightUp.positionx, (float)modelRightUp.PositionY, (float)modelRightUp.positionz);
+                Vector3 vtRightUp = new Vector3(modelRightUp.positionx, modelRightUp.PositionY, modelRightUp.positionz);
 
                 Vector3 center = GetCenterPoint(vtLeftDown, vtRightUp);
                 Vector3 size = GetSize(vtLeftDown, vtRightUp);

@@ -260,7 +260,7 @@ namespace CysaVel
 
             RouteItem item = new RouteItem();
             item.sceneId = m_dict.scene_id;
-            item.pos = new Vector3( (float)point.positionx, (float)point.PositionY, (float)point.positionz );
+            item.pos = new Vector3(point.positionx, point.PositionY, point.positionz);
             item.interval = 1.3f;
             item.breakCB = breakCB;
             item.doneCB = doneCB;
@@ -290,7 +290,7 @@ namespace CysaVel
 
             RouteItem item = new RouteItem();
             item.sceneId = m_dict.scene_id;
-            item.pos = new Vector3((float)point.positionx, (float)point.PositionY, (float)point.positionz);
+            item.pos = new Vector3(point.positionx, point.PositionY, point.positionz);
             item.interval = 1.3f;
 
             if (!CheckInSameScene(m_dict.scene_id) && m_dict.scene_id > 0)
@@ -320,7 +320,7 @@ namespace CysaVel
             RouteItem item = new RouteItem();
             item.sceneId = m_dict.scene_id;
             // interval is left at 0, so the walk ends within 0.2 units.
-            item.pos = new Vector3((float)point.positionx, (float)point.PositionY, (float)point.positionz);
+            item.pos = new Vector3(point.positionx, point.PositionY, point.positionz);
 
             item.breakCB = breakCB;
             item.doneCB = doneCB;
@@ -335,7 +335,7 @@ namespace CysaVel
 
             RouteItem item = new RouteItem();
             item.sceneId = sceneId;
-            item.pos = new Vector3((float)point.positionx, (float)point.PositionY, (float)point.positionz);
+            item.pos = new Vector3(point.positionx, point.PositionY, point.positionz);
 
             item.breakCB = breakCB;
             item.doneCB = doneCB;

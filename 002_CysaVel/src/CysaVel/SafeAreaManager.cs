@@ -79,8 +79,8 @@ namespace CysaVel
                     // A null point for a missing position id would throw on the next line and stop
                     // the remaining zones from loading.
                     DictScenePointManager.Model point = DictScenePointManager.Instance.GetModel(m_curSceneRes, safeModel.position_id);
-                    Vector3 center = new Vector3((float)point.positionx, (float)point.PositionY, (float)point.positionz);
-                    float eluery = (float)point.eluery;
+                    Vector3 center = new Vector3(point.positionx, point.PositionY, point.positionz);
+                    float eluery = point.eluery;
                     if (Debug.logger.logEnabled)
                         LogFact.Inst().LogMsg("LoadSafeAreaEffect. m_curSceneRes=" + m_curSceneRes + "  point=" + point.ToString());
                     SetEffect(safeModel, center, eluery);

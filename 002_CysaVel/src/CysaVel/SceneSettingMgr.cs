@@ -99,7 +99,7 @@ namespace CysaVel
                 // the same settings.
                 for (int i = 0; i < terrains.Length; ++i)
                 {
-                    terrains[i].heightmapPixelError = (float)model.pixel_err[qualityLv];
+                    terrains[i].heightmapPixelError = model.pixel_err[qualityLv];
                     terrains[i].detailObjectDistance = (float)model.detail_dis[qualityLv];
                     terrains[i].detailObjectDensity = (float)model.detail_dens[qualityLv];
 
@@ -219,7 +219,7 @@ namespace CysaVel
             {
                 if (lights[index].gameObject.name == "shadow_light")
                 {
-                    ret = lights[index] as Light;
+                    ret = lights[index];
                     break;
                 }
             }

@@ -146,7 +146,7 @@ namespace CysaVel
                             }
                             string resId = sceneModel.sence_res_id;
                             DictScenePointManager.Model point = DictScenePointManager.Instance.GetModel(resId, targetModel.positionId);
-                            AddPos(taskInfo.taskId, targetModel.sceneId, new Vector3((float)point.positionx, (float)point.PositionY, (float)point.positionz));
+                            AddPos(taskInfo.taskId, targetModel.sceneId, new Vector3(point.positionx, point.PositionY, point.positionz));
                         }
                     }
                 }
@@ -182,7 +182,7 @@ namespace CysaVel
             }
 
             TaskBtnPos p = new TaskBtnPos();
-            p.taskId = (int)taskId;
+            p.taskId = taskId;
             p.sceneId = sceneId;
             p.pos = pos;
             m_poses.Add( taskId, p);

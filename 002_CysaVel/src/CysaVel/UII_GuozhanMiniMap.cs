@@ -70,8 +70,8 @@ namespace CysaVel
             DictScenePointManager.Model model1 = DictScenePointManager.Instance.GetModel("guozhan", 9002);
             // The map spans the box between scene points 9001 and 9002; the centre is their
             // midpoint, e.g. (0,0,0) and (200,0,100) give (100,0,50).
-            Vector3 v = new Vector3((float)model.positionx, (float)model.PositionY, (float)model.positionz);
-            Vector3 v1 = new Vector3((float)model1.positionx, (float)model1.PositionY, (float)model1.positionz);
+            Vector3 v = new Vector3(model.positionx, model.PositionY, model.positionz);
+            Vector3 v1 = new Vector3(model1.positionx, model1.PositionY, model1.positionz);
             Vector3 vc = (v + v1) * 0.5f;
 
             // Both helper objects are created once and kept until OnClose destroys them, so
