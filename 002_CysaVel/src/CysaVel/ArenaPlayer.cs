@@ -98,11 +98,11 @@ namespace CysaVel
             m_name = arenaPlayerInfo.arenaSimpleInfo.nickName;
             // These casts truncate whatever the message holds to int; values outside int range
             // wrap.
-            m_level = (int)arenaPlayerInfo.arenaSimpleInfo.level;
-            m_captainHeroId = (int)arenaPlayerInfo.arenaSimpleInfo.captainHeroId;
-            m_fight_power = (int)arenaPlayerInfo.arenaSimpleInfo.fightPower;
+            m_level = arenaPlayerInfo.arenaSimpleInfo.level;
+            m_captainHeroId = arenaPlayerInfo.arenaSimpleInfo.captainHeroId;
+            m_fight_power = arenaPlayerInfo.arenaSimpleInfo.fightPower;
             m_union_name = arenaPlayerInfo.arenaSimpleInfo.unionName;
-            m_areanRank = (int)arenaPlayerInfo.arenaSimpleInfo.areanRank;
+            m_areanRank = arenaPlayerInfo.arenaSimpleInfo.areanRank;
 
             m_hero_dict = HeroManager.Instance.GenerateHeros(arenaPlayerInfo.arenaSimpleInfo.heros, arenaPlayerInfo.arenaSimpleInfo.heroExc);
             m_slogan = arenaPlayerInfo.slogan;

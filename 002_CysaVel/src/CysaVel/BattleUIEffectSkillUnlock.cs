@@ -44,7 +44,7 @@ namespace CysaVel
 		{
 			// Only the home page and the exp battle page are handled. On any other page emHandler
 			// and skillBtns stay null and the overlay is simply hidden.
-			UIPage page = UIPageManager.Instance.CurPage as UIPage;
+			UIPage page = UIPageManager.Instance.CurPage;
 			UIHandler emHandler = null;
 			GameObject skillBtns = null;
 			if(page as UIHomePage != null)

@@ -233,7 +233,7 @@ namespace CysaVel
                 {
                     // The table stores the bone as an int. A missing hang point falls back to the
                     // actor root.
-                    Transform t = targetActor.actorModel.GetMonoTrans((Battle.HangPointType)trackData.boneType) as Transform;
+                    Transform t = targetActor.actorModel.GetMonoTrans((Battle.HangPointType)trackData.boneType);
                     if (t != null)
                     {
                         camPath.SetCameraPathOrientationTarget(t);
@@ -396,7 +396,7 @@ namespace CysaVel
             {
                 if (data.m_targetActor != null)
                 {
-                    Transform t = data.m_targetActor.actorModel.GetMonoTrans((Battle.HangPointType)data.m_model.boneType) as Transform;
+                    Transform t = data.m_targetActor.actorModel.GetMonoTrans((Battle.HangPointType)data.m_model.boneType);
                     if (t != null)
                     {
                         camPath.SetCameraPathOrientationTarget(t);
@@ -421,7 +421,7 @@ namespace CysaVel
                 if (_targetActor != null)
                 {
                     _camPath.Align2Target(_targetActor.transform);
-                    Transform t = _targetActor.actorModel.GetMonoTrans((Battle.HangPointType)_camTrackModel.boneType) as Transform;
+                    Transform t = _targetActor.actorModel.GetMonoTrans((Battle.HangPointType)_camTrackModel.boneType);
                     if (t != null)
                     {
                         _camPath.SetCameraPathOrientationTarget(t);
@@ -451,7 +451,7 @@ namespace CysaVel
                     playerPathFollow = followCam.GetComponent<CPEPlayerPathFollow>();
                     SetPlayerPathFollowEnabled(false);
                 }
-                Transform t = SceneManager.Instance.m_battleView.cameraTargetActor.actorModel.GetMonoTrans((Battle.HangPointType)trackData.boneType) as Transform;
+                Transform t = SceneManager.Instance.m_battleView.cameraTargetActor.actorModel.GetMonoTrans((Battle.HangPointType)trackData.boneType);
                 if (t == null)
                 {
                     t = SceneManager.Instance.m_battleView.cameraTargetActor.transform;

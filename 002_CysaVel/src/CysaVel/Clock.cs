@@ -94,7 +94,7 @@ namespace CysaVel
         {
             // With cshapeTimeScale 2 and Time.timeScale 0.5 this gives 4. With timeScale 0 the
             // float division gives infinity rather than throwing.
-            float balance = (float)cshapeTimeScale / Time.timeScale;
+            float balance = cshapeTimeScale / Time.timeScale;
             return balance;
         }
 
@@ -118,7 +118,7 @@ namespace CysaVel
         {
             get
             {
-                return (float)SysDeltaTime / 1000.0f;
+                return SysDeltaTime / 1000.0f;
             }
         }
 

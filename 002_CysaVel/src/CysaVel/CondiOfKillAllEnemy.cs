@@ -43,8 +43,8 @@ namespace CysaVel
         public override CondiOut GetCondiOut()
         {
             CondiOut condiOut = base.GetCondiOut();
-            (condiOut as CondiOut).satisfy = (param as Param).curDieEnemy >= (param as Param).totalEnemy;
-            condiOut.desc = GetTxtColor((condiOut as CondiOut).satisfy) + GetDesc();
+            condiOut.satisfy = (param as Param).curDieEnemy >= (param as Param).totalEnemy;
+            condiOut.desc = GetTxtColor(condiOut.satisfy) + GetDesc();
             condiOut.desc += LanguageManager.Instance.GetText_Symbol(":");
             condiOut.desc += (param as Param).curDieEnemy.ToString() + "/" + (param as Param).totalEnemy.ToString();
             return condiOut;

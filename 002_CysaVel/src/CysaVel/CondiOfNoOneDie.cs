@@ -30,8 +30,8 @@ namespace CysaVel
         public override CondiOut GetCondiOut()
         {
             CondiOut condiOut = base.GetCondiOut();
-            (condiOut as CondiOut).satisfy = (param as Param).dieMemberNum <= 0;
-            condiOut.desc = GetTxtColor((condiOut as CondiOut).satisfy) + GetDesc();
+            condiOut.satisfy = (param as Param).dieMemberNum <= 0;
+            condiOut.desc = GetTxtColor(condiOut.satisfy) + GetDesc();
             return condiOut;
         }
 

@@ -63,7 +63,7 @@ namespace CysaVel
                     // Only while open and before the open time, so the formatter never gets a
                     // negative second count.
                     int time = (int)((m_HuangEnOpenTime - ServerTimerTool.ServerUtcNow)/1000);
-                    return UICommon.DivisionTimeDescFormat((int)time);
+                    return UICommon.DivisionTimeDescFormat(time);
                 }
 
                 return string.Empty;
@@ -77,7 +77,7 @@ namespace CysaVel
                 if (m_isOpenTunLiang && m_TunLiangOpenTime > ServerTimerTool.ServerUtcNow)
                 {
                     int time = (int)((m_TunLiangOpenTime - ServerTimerTool.ServerUtcNow) / 1000);
-                    return UICommon.DivisionTimeDescFormat((int)time);
+                    return UICommon.DivisionTimeDescFormat(time);
                 }
 
                 return string.Empty;
@@ -94,7 +94,7 @@ namespace CysaVel
                     // Milliseconds to seconds; a gap of 90500 ms gives 90 seconds, because integer
                     // division truncates.
                     int time = (int)((m_huangEnEndTime - ServerTimerTool.ServerUtcNow)/1000);
-                    return UICommon.DivisionTimeDescFormat((int)time);
+                    return UICommon.DivisionTimeDescFormat(time);
                 }
                 
                 return string.Empty;
@@ -108,7 +108,7 @@ namespace CysaVel
                 if (m_tunLiangEndTime > ServerTimerTool.ServerUtcNow)
                 {
                     int time = (int)((m_tunLiangEndTime - ServerTimerTool.ServerUtcNow) / 1000);
-                    return UICommon.DivisionTimeDescFormat((int)time);
+                    return UICommon.DivisionTimeDescFormat(time);
                 }
 
                 return string.Empty;

@@ -224,7 +224,7 @@ namespace CysaVel
                 Vector3 _npcPos = ViewTools.GetPointVet(m_damageModel.npcId);
                 // Arrival is checked again by position, as the route callback alone is not relied
                 // on.
-                bool isArrive = ViewTools.IsGotoTargetPoint(((ViewActor)SceneManager.Instance.m_battleView.PlayerObjCtrl).gameObject.transform.position,_npcPos);
+                bool isArrive = ViewTools.IsGotoTargetPoint(SceneManager.Instance.m_battleView.PlayerObjCtrl.gameObject.transform.position,_npcPos);
                 if (isArrive)
                 {
                     if (TeamManager.Instance.IsInTeam)

@@ -643,7 +643,7 @@ namespace CysaVel
 
                 if (v.heroQualityLimit == toQuality)
                 {
-                    list.Add((DictChongXue.Model)v);
+                    list.Add(v);
                 }
             }
             return list;

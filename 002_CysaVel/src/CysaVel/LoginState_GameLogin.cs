@@ -79,9 +79,9 @@ namespace CysaVel
 
                 UserManager.Instance.CreateRoleTime = beginGameMsg.createRoleTime;
 
-                ShopManager.Instance.UpdateMysteryShopState((int)beginGameMsg.MysteryShopStatus, (long)beginGameMsg.MysteryShopEndTime);
+                ShopManager.Instance.UpdateMysteryShopState(beginGameMsg.MysteryShopStatus, beginGameMsg.MysteryShopEndTime);
 
-                ShopManager.Instance.UpdateGuildShopState((int)beginGameMsg.guildShopStatus);
+                ShopManager.Instance.UpdateGuildShopState(beginGameMsg.guildShopStatus);
 
                 FpuActivityManager.Instance.SetActivityTime(beginGameMsg.fightRankEndTime, beginGameMsg.fightRankShowEndTime);
                 
@@ -120,7 +120,7 @@ namespace CysaVel
                 ChatManager.Instance.IsHongbaoOpen = beginGameMsg.isHongbaoOpen;
                 // The server sends the move interval in milliseconds and the client keeps seconds,
                 // so 200 becomes 0.2f.
-                Battle.SceneConfigData.serverMoveMsgSpace = (float)beginGameMsg.moveInterval * 0.001f;
+                Battle.SceneConfigData.serverMoveMsgSpace = beginGameMsg.moveInterval * 0.001f;
                 Battle.SceneConfigData.serverMoveAndSkillTimeoutms = beginGameMsg.moveSkillTimeOutms;
                 LimitHeroManager.Instance.UpDateActiveTime(beginGameMsg.limitHeroStartTime, beginGameMsg.limitHeroEndTime);
                 UserManager.Instance.OneRmbBuyEndTime = beginGameMsg.crowdFundingEndTime;
@@ -383,7 +383,7 @@ namespace CysaVel
             {
                 // The body is read using the response code, not the request
                 // code.
-                SCGetStatisticsInfo msg = (SCGetStatisticsInfo)pack.GetPacketBody((int)OpDefine.SCGetStatisticsInfo);
+                SCGetStatisticsInfo msg = (SCGetStatisticsInfo)pack.GetPacketBody(OpDefine.SCGetStatisticsInfo);
                 NetStatFact.Instance.Init(msg);
                 SendEveryTimeConfigInfo();
             }

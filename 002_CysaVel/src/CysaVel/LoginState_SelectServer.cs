@@ -59,7 +59,7 @@ namespace CysaVel
         {
             if (m_serverDict.ContainsKey(globalId))
             {
-                return (Server)m_serverDict[globalId];
+                return m_serverDict[globalId];
             }
 
             return null;

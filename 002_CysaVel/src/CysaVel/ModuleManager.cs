@@ -360,7 +360,7 @@ namespace CysaVel
             custom.customDelegate = callback;
             custom.customObj = customData;
             CSGetModulesOnOffList m = new CSGetModulesOnOffList();
-            NetManager.Instance.SendHttp((int)OpDefine.CSGetModulesOnOffList, m, this.RecvGetModuleOnOffList, custom, true, true);
+            NetManager.Instance.SendHttp(OpDefine.CSGetModulesOnOffList, m, this.RecvGetModuleOnOffList, custom, true, true);
         }
 
         List<ModuleOnOffInfo> m_moduleOnOffList = new List<ModuleOnOffInfo>();
@@ -370,7 +370,7 @@ namespace CysaVel
             NetCustom custom = (NetCustom)receiveData.userCustomData;
             if (bSuccess)
             {
-                SCGetModulesOnOffList msg = (SCGetModulesOnOffList)receiveData.GetPacketBody((int)OpDefine.SCGetModulesOnOffList);
+                SCGetModulesOnOffList msg = (SCGetModulesOnOffList)receiveData.GetPacketBody(OpDefine.SCGetModulesOnOffList);
 
                 m_moduleOnOffList.Clear();
                 for (int i=0; i<msg.modulesOnOffList.Count; i++)
@@ -382,7 +382,7 @@ namespace CysaVel
 
                 if (custom.customDelegate != null)
                 {
-                    ((LogicDelegate)custom.customDelegate)((int)0, null, custom.customObj);
+                    ((LogicDelegate)custom.customDelegate)(0, null, custom.customObj);
                 }
             }
         }

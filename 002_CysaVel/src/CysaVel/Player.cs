@@ -698,7 +698,7 @@ namespace CysaVel
             this.SyncMouthCall(msg.month1Status, msg.month2Status);
             // Only the current recharge total is stored; the previous value is passed in but not
             // used.
-            this.m_economy.SyncRechargeRuby((int)msg.preRechargeRuby, (int)msg.curRechargeRuby);
+            this.m_economy.SyncRechargeRuby(msg.preRechargeRuby, msg.curRechargeRuby);
         }
 
         public void SyncMouthCall(string c1, string c2)

@@ -85,11 +85,11 @@ namespace CysaVel
 
         public DictRideSkillLevelUp.Model GetModel(int skillId,int level)
         {
-            return (DictRideSkillLevelUp.Model)DictDataManager.Instance.dictRideSkillLevelUp.GetModel(skillId,level);
+            return DictDataManager.Instance.dictRideSkillLevelUp.GetModel(skillId, level);
         }
         public int GetMaxLevel(int skillId)
         {
-            return (int)DictDataManager.Instance.dictRideSkillLevelUp.GetMaxLevel(skillId);
+            return DictDataManager.Instance.dictRideSkillLevelUp.GetMaxLevel(skillId);
         }
 
         /// <summary>

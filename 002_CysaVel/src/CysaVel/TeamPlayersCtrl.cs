@@ -47,7 +47,7 @@ namespace CysaVel
                         {
                             // GetPlayerByGuid is dereferenced directly, so an hp export for a guid
                             // unknown to the engine would throw here.
-                            long playerID = (long) SceneManager.Instance.m_battleEngine.GetPlayerByGuid(current.targetGUID).playerID;
+                            long playerID = SceneManager.Instance.m_battleEngine.GetPlayerByGuid(current.targetGUID).playerID;
                             if (this.m_teammates.ContainsKey(playerID) && (this.m_teammates[playerID] < this.uiiComp.teamRoles.Count))
                             {
                                 this.FreshHp(playerID);
@@ -62,7 +62,7 @@ namespace CysaVel
                         PB.MpExportData current2 = enumerator2.Current;
                         if (current2 != null)
                         {
-                            long num2 = (long) SceneManager.Instance.m_battleEngine.GetPlayerByGuid(current2.targetGUID).playerID;
+                            long num2 = SceneManager.Instance.m_battleEngine.GetPlayerByGuid(current2.targetGUID).playerID;
                             if (this.m_teammates.ContainsKey(num2) && (this.m_teammates[num2] < this.uiiComp.teamRoles.Count))
                             {
                                 this.FreshMp(num2);

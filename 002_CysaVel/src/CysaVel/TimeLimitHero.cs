@@ -350,7 +350,7 @@ namespace CysaVel
                     LimitHeroScoreBox sd = m_scoreBox[i];
                     // Matched by score, so chests are identified by their threshold; two chests
                     // with the same score would both be marked.
-                    if ((int)sd.score == score)
+                    if (sd.score == score)
                     {
                         sd.stage = 3;
                     }
@@ -369,7 +369,7 @@ namespace CysaVel
                 for (int i = 0, iMax = m_scoreBox.Count; i < iMax; i++)
                 {
                     LimitHeroScoreBox sd = m_scoreBox[i];
-                    if (sd.stage == 1 && (int)m_score >= sd.score)
+                    if (sd.stage == 1 && m_score >= sd.score)
                     {
                         sd.stage = 2;
                     }
@@ -436,7 +436,7 @@ namespace CysaVel
         void SendLimitHeroAllInfo(NetCustom customData)
         {
             CSGetLimitHeroInfo sPacket = new CSGetLimitHeroInfo();
-            NetManager.Instance.SendHttp((int)OpDefine.CSGetLimitHeroInfo, sPacket, OnSendLimitHeroAllInfo, customData);
+            NetManager.Instance.SendHttp(OpDefine.CSGetLimitHeroInfo, sPacket, OnSendLimitHeroAllInfo, customData);
         }
 
         void OnSendLimitHeroAllInfo(ReceivedPacket receiveData, bool bSuccess)
@@ -444,7 +444,7 @@ namespace CysaVel
             NetCustom cd = (NetCustom)receiveData.userCustomData;
             if (bSuccess)
             {
-                SCGetLimitHeroInfo scdata = (SCGetLimitHeroInfo)receiveData.GetPacketBody((int)OpDefine.SCGetLimitHeroInfo);
+                SCGetLimitHeroInfo scdata = (SCGetLimitHeroInfo)receiveData.GetPacketBody(OpDefine.SCGetLimitHeroInfo);
                 // Rank reward tiers with no reward objects are skipped, and only the first reward
                 // object of each tier is kept.
                 m_rankRewards = new List<LimitHeroRankReward>();
@@ -470,7 +470,7 @@ namespace CysaVel
                 { return UITools.SortFromSmallToBig(r1.startRank, r2.startRank); });
 
                 //积分排行
-                InitRankInfo(scdata.scoreRank, (int)scdata.score, scdata.rank);
+                InitRankInfo(scdata.scoreRank, scdata.score, scdata.rank);
 
                 //英雄列表
                 UpdataSimpleHeroData(scdata.herodata);
@@ -531,7 +531,7 @@ namespace CysaVel
         void SendRefreshRank(NetCustom customData)
         {
             CSRefreshLimitInfo sPacket = new CSRefreshLimitInfo();
-            NetManager.Instance.SendHttp((int)OpDefine.CSRefreshLimitInfo, sPacket, OnSendRefreshRank, customData);
+            NetManager.Instance.SendHttp(OpDefine.CSRefreshLimitInfo, sPacket, OnSendRefreshRank, customData);
         }
 
         void OnSendRefreshRank(ReceivedPacket receiveData, bool bSuccess)
@@ -539,9 +539,9 @@ namespace CysaVel
             NetCustom cd = (NetCustom)receiveData.userCustomData;
             if (bSuccess)
             {
-                SCRefreshLimitInfo scdata = (SCRefreshLimitInfo)receiveData.GetPacketBody((int)OpDefine.SCRefreshLimitInfo);
+                SCRefreshLimitInfo scdata = (SCRefreshLimitInfo)receiveData.GetPacketBody(OpDefine.SCRefreshLimitInfo);
                 //积分排行
-                InitRankInfo(scdata.scoreRank, (int)scdata.score, scdata.rank);
+                InitRankInfo(scdata.scoreRank, scdata.score, scdata.rank);
                 if (cd.customDelegate != null)
                 {
                     ((LogicDelegate)cd.customDelegate)(0, null, cd.customObj);
@@ -561,7 +561,7 @@ namespace CysaVel
             CSLimitHeroLottery sPacket = new CSLimitHeroLottery();
             // times is passed to the server as given; the caller chooses the draw count.
             sPacket.times = times;
-            NetManager.Instance.SendHttp((int)OpDefine.CSLimitHeroLottery, sPacket, OnSendLottery, customData);
+            NetManager.Instance.SendHttp(OpDefine.CSLimitHeroLottery, sPacket, OnSendLottery, customData);
         }
 
         void OnSendLottery(ReceivedPacket receiveData, bool bSuccess)
@@ -569,7 +569,7 @@ namespace CysaVel
             NetCustom cd = (NetCustom)receiveData.userCustomData;
             if (bSuccess)
             {
-                SCLimitHeroLottery scdata = (SCLimitHeroLottery)receiveData.GetPacketBody((int)OpDefine.SCLimitHeroLottery);
+                SCLimitHeroLottery scdata = (SCLimitHeroLottery)receiveData.GetPacketBody(OpDefine.SCLimitHeroLottery);
                 List<Reward> rewards = new List<Reward>();
                 foreach (SingleObject sg in scdata.items)
                 {
@@ -584,7 +584,7 @@ namespace CysaVel
                 }
                 // Order matters: the score must be updated before UpDateAllBoxData, which compares
                 // chest thresholds against m_score.
-                InitRankInfo(scdata.scoreRank, (int)scdata.score, scdata.rank);
+                InitRankInfo(scdata.scoreRank, scdata.score, scdata.rank);
                 UpDateAllBoxData();
                 // The free flag is cleared only when a single item came back while free; a
                 // ten-draw keeps the flag.
@@ -612,7 +612,7 @@ namespace CysaVel
         {
             CSOpenLimitHeroBox sPacket = new CSOpenLimitHeroBox();
             sPacket.score = score;
-            NetManager.Instance.SendHttp((int)OpDefine.CSOpenLimitHeroBox, sPacket, OnSendOpenScoreBox, customData);
+            NetManager.Instance.SendHttp(OpDefine.CSOpenLimitHeroBox, sPacket, OnSendOpenScoreBox, customData);
         }
 
         void OnSendOpenScoreBox(ReceivedPacket receiveData, bool bSuccess)
@@ -620,7 +620,7 @@ namespace CysaVel
             NetCustom cd = (NetCustom)receiveData.userCustomData;
             if (bSuccess)
             {
-                SCOpenLimitHeroBox scdata = (SCOpenLimitHeroBox)receiveData.GetPacketBody((int)OpDefine.SCOpenLimitHeroBox);
+                SCOpenLimitHeroBox scdata = (SCOpenLimitHeroBox)receiveData.GetPacketBody(OpDefine.SCOpenLimitHeroBox);
                 List<Reward> rewards = new List<Reward>();
                 foreach (SingleObject sg in scdata.items)
                 {

@@ -257,7 +257,7 @@ namespace CysaVel
                 int iTempStage = 0;
                 if (m_Iskiiled)                                                                                                                                                  
                 {
-                    iTempStage = (int)WorldBossState.HaveDie;//杀害了
+                    iTempStage = WorldBossState.HaveDie;//杀害了
                 }
                 else
                 {
@@ -449,7 +449,7 @@ namespace CysaVel
         {
             CSWorldBossLottery msg = new CSWorldBossLottery();
             msg.countryType = (int)UserManager.Instance.CurPlayer.MyCountryInfo.CountryType;
-            MainSocketController.Instance.Send((int)OpDefine.CSWorldBossLottery, msg, (int)OpDefine.SCWorldBossLottery);
+            MainSocketController.Instance.Send(OpDefine.CSWorldBossLottery, msg, OpDefine.SCWorldBossLottery);
         }
 
 
@@ -459,7 +459,7 @@ namespace CysaVel
         public void SendIsCanEnterWorldBoss(Ipacket.PacketHandler excuteEnent)
         {
             CSCheckWorldBossEnter msg = new CSCheckWorldBossEnter();
-            MainSocketController.Instance.Send((int)OpDefine.CSCheckWorldBossEnter, msg, (int)OpDefine.SCCheckWorldBossEnter,excuteEnent); ;
+            MainSocketController.Instance.Send(OpDefine.CSCheckWorldBossEnter, msg, OpDefine.SCCheckWorldBossEnter, excuteEnent); ;
         }
 
         uint OnSendIsCanEnterWorldBoss(object ipacket,bool success)
@@ -491,7 +491,7 @@ namespace CysaVel
             CSGetWolrdBossIsKilled msg = new CSGetWolrdBossIsKilled();
             // Sends the player's own country. The country argument is not used.
             msg.countryType = (int)UserManager.Instance.CurPlayer.MyCountryInfo.CountryType;
-            MainSocketController.Instance.Send((int)OpDefine.CSGetWolrdBossIsKilled, msg, (int)OpDefine.SCWorldBossIsKilled);
+            MainSocketController.Instance.Send(OpDefine.CSGetWolrdBossIsKilled, msg, OpDefine.SCWorldBossIsKilled);
         }
 
 
@@ -539,7 +539,7 @@ namespace CysaVel
         {
             m_tipRed_state = TipRedState.Hide;
             // The tip shows only in stages 1 and 2 (preparing or running).
-            if (WorldBossStage != 0 && WorldBossStage != (int)WorldBossState.HaveDie)
+            if (WorldBossStage != 0 && WorldBossStage != WorldBossState.HaveDie)
             {
                 m_tipRed_state = TipRedState.Show;
             }
