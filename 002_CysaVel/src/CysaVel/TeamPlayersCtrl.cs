@@ -38,16 +38,16 @@ namespace CysaVel
             PB.BattleOneCastData data = export.m_data;
             if ((data != null) && (data.attributeDataExports != null))
             {
-                using (List<PB.HpExportData>.Enumerator enumerator = data.attributeDataExports.hpDatas.GetEnumerator())
+                using (List<PB.HpExportData>.Enumerator hpEnumerator = data.attributeDataExports.hpDatas.GetEnumerator())
                 {
-                    while (enumerator.MoveNext())
+                    while (hpEnumerator.MoveNext())
                     {
-                        PB.HpExportData current = enumerator.Current;
-                        if (current != null)
+                        PB.HpExportData hpData = hpEnumerator.Current;
+                        if (hpData != null)
                         {
                             // GetPlayerByGuid is dereferenced directly, so an hp export for a guid
                             // unknown to the engine would throw here.
-                            long playerID = SceneManager.Instance.m_battleEngine.GetPlayerByGuid(current.targetGUID).playerID;
+                            long playerID = SceneManager.Instance.m_battleEngine.GetPlayerByGuid(hpData.targetGUID).playerID;
                             if (this.m_teammates.ContainsKey(playerID) && (this.m_teammates[playerID] < this.uiiComp.teamRoles.Count))
                             {
                                 this.FreshHp(playerID);
@@ -55,17 +55,17 @@ namespace CysaVel
                         }
                     }
                 }
-                using (List<PB.MpExportData>.Enumerator enumerator2 = data.attributeDataExports.mpDatas.GetEnumerator())
+                using (List<PB.MpExportData>.Enumerator mpEnumerator = data.attributeDataExports.mpDatas.GetEnumerator())
                 {
-                    while (enumerator2.MoveNext())
+                    while (mpEnumerator.MoveNext())
                     {
-                        PB.MpExportData current2 = enumerator2.Current;
-                        if (current2 != null)
+                        PB.MpExportData mpData = mpEnumerator.Current;
+                        if (mpData != null)
                         {
-                            long num2 = SceneManager.Instance.m_battleEngine.GetPlayerByGuid(current2.targetGUID).playerID;
-                            if (this.m_teammates.ContainsKey(num2) && (this.m_teammates[num2] < this.uiiComp.teamRoles.Count))
+                            long playerID = SceneManager.Instance.m_battleEngine.GetPlayerByGuid(mpData.targetGUID).playerID;
+                            if (this.m_teammates.ContainsKey(playerID) && (this.m_teammates[playerID] < this.uiiComp.teamRoles.Count))
                             {
-                                this.FreshMp(num2);
+                                this.FreshMp(playerID);
                             }
                         }
                     }
@@ -82,23 +82,23 @@ namespace CysaVel
             // New slots continue from the current count, so teammates already seen keep their
             // indices when another character appears.
             int count = this.m_teammates.Count;
-            using (Dictionary<long, Battle.ViewActor>.ValueCollection.Enumerator enumerator = SceneManager.Instance.m_battleView.Players.Values.GetEnumerator())
+            using (Dictionary<long, Battle.ViewActor>.ValueCollection.Enumerator actorEnumerator = SceneManager.Instance.m_battleView.Players.Values.GetEnumerator())
             {
-                while (enumerator.MoveNext())
+                while (actorEnumerator.MoveNext())
                 {
-                    Battle.ViewActor current = enumerator.Current;
-                    if (current.instHeroData.objType != Battle.Engine.ObjType.PLAYER)
+                    Battle.ViewActor actor = actorEnumerator.Current;
+                    if (actor.instHeroData.objType != Battle.Engine.ObjType.PLAYER)
                     {
                         continue;
                     }
                     // The local player has no panel; only other PLAYER-type actors get a slot.
-                    if (current.instHeroData.player.playerID == UserManager.Instance.CurPlayer.Uid)
+                    if (actor.instHeroData.player.playerID == UserManager.Instance.CurPlayer.Uid)
                     {
                         continue;
                     }
-                    if (!this.m_teammates.ContainsKey(current.instHeroData.player.playerID))
+                    if (!this.m_teammates.ContainsKey(actor.instHeroData.player.playerID))
                     {
-                        this.m_teammates.Add(current.instHeroData.player.playerID, count);
+                        this.m_teammates.Add(actor.instHeroData.player.playerID, count);
                         count++;
                     }
                 }
@@ -116,10 +116,10 @@ namespace CysaVel
                 long playerId = leaveEvent.playerId;
                 if (this.m_teammates.ContainsKey(playerId))
                 {
-                    int num2 = this.m_teammates[playerId];
-                    if (this.uiiComp.teamRoles.Count > num2)
+                    int slot = this.m_teammates[playerId];
+                    if (this.uiiComp.teamRoles.Count > slot)
                     {
-                        UITools.GrayObj(this.uiiComp.teamRoles[num2], true);
+                        UITools.GrayObj(this.uiiComp.teamRoles[slot], true);
                     }
                 }
             }
@@ -129,40 +129,40 @@ namespace CysaVel
         {
             // All panels are hidden first, then only mapped slots are shown again, so unused slots
             // stay hidden.
-            using (List<GameObject>.Enumerator enumerator = this.uiiComp.teamRoles.GetEnumerator())
+            using (List<GameObject>.Enumerator panelEnumerator = this.uiiComp.teamRoles.GetEnumerator())
             {
-                while (enumerator.MoveNext())
+                while (panelEnumerator.MoveNext())
                 {
-                    GameObject current = enumerator.Current;
-                    current.SetActive(false);
+                    GameObject panel = panelEnumerator.Current;
+                    panel.SetActive(false);
                 }
             }
-            using (Dictionary<long, int>.KeyCollection.Enumerator enumerator2 = this.m_teammates.Keys.GetEnumerator())
+            using (Dictionary<long, int>.KeyCollection.Enumerator playerIdEnumerator = this.m_teammates.Keys.GetEnumerator())
             {
-                while (enumerator2.MoveNext())
+                while (playerIdEnumerator.MoveNext())
                 {
-                    long current2 = enumerator2.Current;
-                    int num2 = this.m_teammates[current2];
+                    long playerId = playerIdEnumerator.Current;
+                    int slot = this.m_teammates[playerId];
                     // Slots beyond the panel count are not shown; the loop stops at the first such
                     // key, so any later keys in the enumeration are skipped too.
-                    if (num2 >= this.uiiComp.teamRoles.Count)
+                    if (slot >= this.uiiComp.teamRoles.Count)
                     {
                         break;
                     }
-                    this.uiiComp.teamRoles[num2].SetActive(true);
-                    Battle.Engine.EnginePlayer battleCellByServerPlayerID = SceneManager.Instance.m_battleEngine.GetBattleCellByServerPlayerID(current2);
+                    this.uiiComp.teamRoles[slot].SetActive(true);
+                    Battle.Engine.EnginePlayer battleCellByServerPlayerID = SceneManager.Instance.m_battleEngine.GetBattleCellByServerPlayerID(playerId);
                     if (battleCellByServerPlayerID == null)
                     {
                         // A player missing from the engine keeps an active panel with stale or
                         // empty labels and bars.
                         continue;
                     }
-                    this.uiiComp.levelTxt[num2].text = battleCellByServerPlayerID.mainHero.level.ToString();
-                    this.uiiComp.nameTxt[num2].text = battleCellByServerPlayerID.mainHero.player.playerName;
+                    this.uiiComp.levelTxt[slot].text = battleCellByServerPlayerID.mainHero.level.ToString();
+                    this.uiiComp.nameTxt[slot].text = battleCellByServerPlayerID.mainHero.player.playerName;
                     string heroIcon = CysaVel.UI.UICommon.GetHeroIcon(battleCellByServerPlayerID.mainHero.heroId);
-                    this.uiiComp.headPic[num2].GetComponent<UIIconTexture>().SetTexture(heroIcon, true);
-                    this.FreshHp(current2);
-                    this.FreshMp(current2);
+                    this.uiiComp.headPic[slot].GetComponent<UIIconTexture>().SetTexture(heroIcon, true);
+                    this.FreshHp(playerId);
+                    this.FreshMp(playerId);
                 }
             }
         }
