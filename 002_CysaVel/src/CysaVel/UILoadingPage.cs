@@ -28,18 +28,18 @@ namespace CysaVel
         {
             base.DoOpen();
             BuffManager.Instance().ClearLongBuffId();
-            int num = 0;
+            int bgIndex = 0;
             if ((Main.GetCurLangueTypeIsSame(Main.VersionLangueType._VN) || Main.GetCurLangueTypeIsSame(Main.VersionLangueType._FT)) || Main.GetCurLangueTypeIsSame(Main.VersionLangueType._XM))
             {
                 // Random.Range with ints excludes the upper bound, so these language builds pick
                 // backgrounds 3 to 5 and the others 1 to 5.
-                num = UnityEngine.Random.Range(3, 6);
+                bgIndex = UnityEngine.Random.Range(3, 6);
             }
             else
             {
-                num = UnityEngine.Random.Range(1, 6);
+                bgIndex = UnityEngine.Random.Range(1, 6);
             }
-            this.m_bgTexture.ResourcePath = "Picture/UILoadingBg_" + num.ToString();
+            this.m_bgTexture.ResourcePath = "Picture/UILoadingBg_" + bgIndex.ToString();
             this.m_logo.MakePixelPerfect();
             if (PlatformSDK.Instance.IsSpecialChannelHide())
             {
@@ -99,12 +99,12 @@ namespace CysaVel
             // gives (17.8 - 4.2) / 27.3 = about 0.5.
             if ((this.slider.value * 100f) >= 4.2f)
             {
-                float num = ((this.slider.value * 100f) - 4.2f) / 27.3f;
-                if (num > 1f)
+                float leftFill = ((this.slider.value * 100f) - 4.2f) / 27.3f;
+                if (leftFill > 1f)
                 {
-                    num = 1f;
+                    leftFill = 1f;
                 }
-                this.m_leftPic.GetComponent<UISprite>().fillAmount = num;
+                this.m_leftPic.GetComponent<UISprite>().fillAmount = leftFill;
                 this.m_leftPic.gameObject.SetActive(true);
             }
             // Below 10% the head sprite grows with the bar (0.05 gives half fill); from there on
@@ -121,12 +121,12 @@ namespace CysaVel
             // settles near 0.82 fill, not full.
             if ((this.slider.value * 100f) >= 69.8f)
             {
-                float num2 = ((this.slider.value * 100f) - 69.8f) / 26.899994f;
-                if (num2 > 1f)
+                float rightFill = ((this.slider.value * 100f) - 69.8f) / 26.899994f;
+                if (rightFill > 1f)
                 {
-                    num2 = 1f;
+                    rightFill = 1f;
                 }
-                this.m_rightPic.GetComponent<UISprite>().fillAmount = num2;
+                this.m_rightPic.GetComponent<UISprite>().fillAmount = rightFill;
                 this.m_rightPic.gameObject.SetActive(true);
             }
             this.m_loadingBarHead.transform.localPosition = new Vector3(((this.m_startPos - 100f) + (this.slider.value * this.m_width)), 0f, 0f);

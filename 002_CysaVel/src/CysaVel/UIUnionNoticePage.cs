@@ -35,12 +35,12 @@ namespace CysaVel
 		{
 			if (!this.m_isChange)
 			{
-				string text = this.m_noticeLab.text;
+				string noticeText = this.m_noticeLab.text;
 				// The label is cleared and hidden while editing, so only the input shows the text.
 				this.m_noticeLab.text = string.Empty;
 				this.m_noticeLab.gameObject.SetActive(false);
 				this.m_inputLab.gameObject.SetActive(true);
-				this.m_inputLab.value = text;
+				this.m_inputLab.value = noticeText;
 				this.m_inputLab.isSelected = true;
 				this.m_isChange = true;
 				this.m_okBtnLabel.text = LanguageManager.Instance.GetText("union", "save");
