@@ -360,14 +360,14 @@ namespace CysaVel
 			{
 				return null;
 			}
-			GameObject gameObject = null;
+			GameObject equipGo = null;
 			DictPartUnitRes.Model model = DictDataManager.Instance.dictPartUnitRes.GetModel(equipData.equipResId);
 			// A back-worn item with no table row still gets its prefab applied, but no mesh or
 			// texture change.
 			if (model == null && type == EEquipType.eBKWeapon)
 			{
 				this.view.SetChangeTarget(equipData.heroModel, equipData.type);
-				gameObject = this.view.ChangePrefab(equipData);
+				equipGo = this.view.ChangePrefab(equipData);
 				return null;
 			}
 			// A two-handed weapon is first applied to the left and right hand slots, then to its
@@ -379,11 +379,11 @@ namespace CysaVel
 			}
 			equipData.type = type;
 			this.view.SetChangeTarget(equipData.heroModel, equipData.type);
-			gameObject = this.view.ChangePrefab(equipData);
+			equipGo = this.view.ChangePrefab(equipData);
 			this.view.ChangeMesh(equipData);
 			this.view.ChangeTexture(equipData);
 			this.view.DestroySourceActorModel();
-			return gameObject;
+			return equipGo;
 		}
 
 		public GameObject CreateHeroActor(Hero hero, GameObject parent, bool showWeaponEffect = true, Void_Void func = null)
@@ -395,7 +395,7 @@ namespace CysaVel
 			// Creates the base model first; its default equipment is applied before the hero's own
 			// gear, which then replaces it slot by slot.
 			GameObject go = this.CreateHeroActor(hero.Id, parent);
-			bool flag = false;
+			bool anyQueued = false;
 			if (hero.Equips != null)
 			{
 				foreach (Equip equip in hero.Equips.Values)
@@ -403,9 +403,9 @@ namespace CysaVel
 					if (equip.Model.resId != 0)
 					{
 						this.BatchChangeEquip(go, equip.Model.partUnitId, equip.Model.resId, (EEquipType)equip.Model.equipType, 1f, showWeaponEffect);
-						if (!flag)
+						if (!anyQueued)
 						{
-							flag = true;
+							anyQueued = true;
 						}
 					}
 				}
@@ -413,14 +413,14 @@ namespace CysaVel
 			if (hero.Talisman != null && hero.Talisman.SkinId != 0)
 			{
 				this.BatchChangeEquip(go, (int)hero.Talisman.talismanId, hero.Talisman.SkinId, EEquipType.eBKWeapon, hero.Model.talismanScale, showWeaponEffect);
-				if (!flag)
+				if (!anyQueued)
 				{
-					flag = true;
+					anyQueued = true;
 				}
 			}
 			// StartBatchChange is called only when something was queued, because an empty batch
 			// never runs its callback and func would never fire.
-			if (flag)
+			if (anyQueued)
 			{
 				this.StartBatchChange(false, delegate
 				{
@@ -441,52 +441,52 @@ namespace CysaVel
 
 		public GameObject CreateHeroActor(int heroId, GameObject parent)
 		{
-			GameObject gameObject = this.CreateHeroActor(heroId);
-			if (gameObject != null)
+			GameObject heroGo = this.CreateHeroActor(heroId);
+			if (heroGo != null)
 			{
 				if (parent != null)
 				{
-					gameObject.transform.parent = parent.transform;
+					heroGo.transform.parent = parent.transform;
 				}
 				// Local position, rotation and scale are reset whether or not a parent was given.
-				gameObject.transform.localPosition = Vector3.zero;
-				gameObject.transform.localEulerAngles = Vector3.zero;
-				gameObject.transform.localScale = Vector3.one;
+				heroGo.transform.localPosition = Vector3.zero;
+				heroGo.transform.localEulerAngles = Vector3.zero;
+				heroGo.transform.localScale = Vector3.one;
 			}
-			return gameObject;
+			return heroGo;
 		}
 
 		private GameObject CreateHeroActor(int heroId)
 		{
 			string resoureName = Hero.GetModel(heroId).resoureName;
 			string path = "Models/" + resoureName;
-			GameObject gameObjectDirect = GameObjectPoolManager.Instance.GetGameObjectDirect(path, true);
-			Dictionary<int, Equip> dictionary = EquipManager.Instance.GenerateHeroDefaultEquips(heroId);
-			if (dictionary != null)
+			GameObject heroGo = GameObjectPoolManager.Instance.GetGameObjectDirect(path, true);
+			Dictionary<int, Equip> defaultEquips = EquipManager.Instance.GenerateHeroDefaultEquips(heroId);
+			if (defaultEquips != null)
 			{
-				foreach (Equip equip in dictionary.Values)
+				foreach (Equip equip in defaultEquips.Values)
 				{
 					if (equip.Model.resId != 0)
 					{
-						this.BatchChangeEquip(gameObjectDirect, equip.Model.partUnitId, equip.Model.resId, (EEquipType)equip.Model.equipType, 1f, true);
+						this.BatchChangeEquip(heroGo, equip.Model.partUnitId, equip.Model.resId, (EEquipType)equip.Model.equipType, 1f, true);
 					}
 				}
 			}
 			// Blocking load, so the defaults are on the model before this returns.
 			this.StartBatchChange(false, null);
-			return gameObjectDirect;
+			return heroGo;
 		}
 
 		public void CreateEffectOnHero(GameObject heroModel, string effectName, EBodyEffectModule module, HangPointType boneType, bool showEffect = true)
 		{
 			if (showEffect && null != heroModel)
 			{
-				IMono_Player component = heroModel.GetComponent<IMono_Player>();
-				if (component == null)
+				IMono_Player monoPlayer = heroModel.GetComponent<IMono_Player>();
+				if (monoPlayer == null)
 				{
 					return;
 				}
-				Transform boneTrans = component.GetBoneTrans(boneType);
+				Transform boneTrans = monoPlayer.GetBoneTrans(boneType);
 				if (boneTrans == null)
 				{
 					return;
@@ -495,11 +495,11 @@ namespace CysaVel
 				// keeps at most one body effect per bone; an empty effectName then only clears.
 				if (boneTrans.childCount > 0)
 				{
-					foreach (Transform transform in boneTrans)
+					foreach (Transform child in boneTrans)
 					{
-						if (transform.name.Contains(module.ToString()))
+						if (child.name.Contains(module.ToString()))
 						{
-							Object.Destroy(transform.gameObject);
+							Object.Destroy(child.gameObject);
 							break;
 						}
 					}
@@ -508,17 +508,17 @@ namespace CysaVel
 				{
 					return;
 				}
-				string arg = string.Format("Effect/gongyong_texiao/{0}", effectName);
-				GameObject gameObject = AssetLoaderManager.Instance.prefabLoader.LoadBlock(arg);
-				if (gameObject != null)
+				string effectPath = string.Format("Effect/gongyong_texiao/{0}", effectName);
+				GameObject effectPrefab = AssetLoaderManager.Instance.prefabLoader.LoadBlock(effectPath);
+				if (effectPrefab != null)
 				{
-					GameObject gameObject2 = Object.Instantiate<GameObject>(gameObject);
+					GameObject effectGo = Object.Instantiate<GameObject>(effectPrefab);
 					// The module name prefix is what the removal above matches on.
-					gameObject2.name = module + "_" + effectName;
-					gameObject2.transform.parent = boneTrans;
-					gameObject2.transform.localPosition = Vector3.zero;
-					gameObject2.transform.localRotation = Quaternion.identity;
-					gameObject2.transform.localScale = Vector3.one;
+					effectGo.name = module + "_" + effectName;
+					effectGo.transform.parent = boneTrans;
+					effectGo.transform.localPosition = Vector3.zero;
+					effectGo.transform.localRotation = Quaternion.identity;
+					effectGo.transform.localScale = Vector3.one;
 				}
 			}
 		}

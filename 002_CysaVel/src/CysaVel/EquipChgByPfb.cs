@@ -229,70 +229,70 @@ namespace CysaVel
 			{
 				return null;
 			}
-			bool flag = false;
-			GameObject gameObject = this.CreateHeroActor(hero.Id, parent);
+			bool anyQueued = false;
+			GameObject heroGo = this.CreateHeroActor(hero.Id, parent);
 			if (hero.Equips != null)
 			{
 				foreach (Equip equip in hero.Equips.Values)
 				{
 					if (equip.Model.resId != 0)
 					{
-						this.BatchChangeEquip(gameObject, equip.Model.partUnitId, equip.Model.resId, (EEquipType)equip.Model.equipType, 1f, showWeaponEffect);
-						if (!flag)
+						this.BatchChangeEquip(heroGo, equip.Model.partUnitId, equip.Model.resId, (EEquipType)equip.Model.equipType, 1f, showWeaponEffect);
+						if (!anyQueued)
 						{
-							flag = true;
+							anyQueued = true;
 						}
 					}
 				}
 			}
 			if (hero.Talisman != null && hero.Talisman.SkinId != 0)
 			{
-				this.BatchChangeEquip(gameObject, (int)hero.Talisman.talismanId, hero.Talisman.SkinId, EEquipType.eBKWeapon, hero.Model.talismanScale, showWeaponEffect);
-				if (!flag)
+				this.BatchChangeEquip(heroGo, (int)hero.Talisman.talismanId, hero.Talisman.SkinId, EEquipType.eBKWeapon, hero.Model.talismanScale, showWeaponEffect);
+				if (!anyQueued)
 				{
-					flag = true;
+					anyQueued = true;
 				}
 			}
-			if (flag)
+			if (anyQueued)
 			{
 				// finCb is passed on and invoked once every part has been applied.
 				this.StartBatchChange(false, finCb);
 			}
-			return gameObject;
+			return heroGo;
 		}
 
 		public GameObject CreateHeroActor(int heroId, GameObject parent)
 		{
-			GameObject gameObject = this.CreateHeroActor(heroId);
-			// gameObject is dereferenced without a null check, so a pool miss would throw here.
+			GameObject heroGo = this.CreateHeroActor(heroId);
+			// heroGo is dereferenced without a null check, so a pool miss would throw here.
 			if (parent != null)
 			{
-				gameObject.transform.parent = parent.transform;
+				heroGo.transform.parent = parent.transform;
 			}
-			gameObject.transform.localPosition = Vector3.zero;
-			gameObject.transform.localEulerAngles = Vector3.zero;
-			gameObject.transform.localScale = Vector3.one;
-			return gameObject;
+			heroGo.transform.localPosition = Vector3.zero;
+			heroGo.transform.localEulerAngles = Vector3.zero;
+			heroGo.transform.localScale = Vector3.one;
+			return heroGo;
 		}
 
 		private GameObject CreateHeroActor(int heroId)
 		{
 			string resoureName = Hero.GetModel(heroId).resoureName;
 			string path = "Models/" + resoureName;
-			GameObject gameObjectDirect = GameObjectPoolManager.Instance.GetGameObjectDirect(path, true);
-			Dictionary<int, Equip> dictionary = EquipManager.Instance.GenerateHeroDefaultEquips(heroId);
-			if (dictionary != null)
+			GameObject heroGo = GameObjectPoolManager.Instance.GetGameObjectDirect(path, true);
+			Dictionary<int, Equip> defaultEquips = EquipManager.Instance.GenerateHeroDefaultEquips(heroId);
+			if (defaultEquips != null)
 			{
-				foreach (Equip equip in dictionary.Values)
+				foreach (Equip equip in defaultEquips.Values)
 				{
 					if (equip.Model.resId != 0)
 					{
-						this.BatchChangeEquip(gameObjectDirect, equip.Model.partUnitId, equip.Model.resId, (EEquipType)equip.Model.equipType, 1f, true);
+						this.BatchChangeEquip(heroGo, equip.Model.partUnitId, equip.Model.resId, (EEquipType)equip.Model.equipType, 1f, true);
 					}
 				}
 			}
 			this.StartBatchChange(false, null);
-			return gameObjectDirect;
+			return heroGo;
 		}
 
 		private GameObject ChangeEquip(EquipChgByPfb.EquipData equipData, EEquipType type)
