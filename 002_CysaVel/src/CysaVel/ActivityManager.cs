@@ -401,7 +401,7 @@ namespace CysaVel
             NetCustom custom = new NetCustom();
             custom.customDelegate = callBack;
             custom.customObj      = customData;
-            NetManager.Instance.SendHttp(59001, sendMsg, ActivityListResp, custom);
+            NetManager.Instance.SendHttp(OpDefine.CSActivityList, sendMsg, ActivityListResp, custom);
         }
         /// <summary>
         /// 活动列表返回
@@ -414,7 +414,7 @@ namespace CysaVel
             NetCustom custom = (NetCustom)receiveData.userCustomData;
 			if (bSuccess) 
 			{
-				SCActivityList recvMsg = (SCActivityList)receiveData.GetPacketBody (59002);
+				SCActivityList recvMsg = (SCActivityList)receiveData.GetPacketBody (OpDefine.SCActivityList);
 				ActivityDataClient clientData = new ActivityDataClient();
                 clientData.InitData(recvMsg);
 				// The list is replaced only on success. On failure the previous list and its
@@ -441,7 +441,7 @@ namespace CysaVel
             NetCustom custom = new NetCustom();
             custom.customDelegate = callBack;
             custom.customObj = customData;
-            NetManager.Instance.SendHttp(59007, msg, ChargeOneceResp, custom);
+            NetManager.Instance.SendHttp(OpDefine.CSAskActivityRechargeGift, msg, ChargeOneceResp, custom);
         }
 
         // 充值一次响应
@@ -450,7 +450,7 @@ namespace CysaVel
             NetCustom custom = (NetCustom)receiveData.userCustomData;
             if (bSuccess)
             {
-                SCAskActivityRechargeGift msg = (SCAskActivityRechargeGift)receiveData.GetPacketBody(59008);
+                SCAskActivityRechargeGift msg = (SCAskActivityRechargeGift)receiveData.GetPacketBody(OpDefine.SCAskActivityRechargeGift);
 
                 // The cache is replaced only on success. A failed request keeps the previous
                 // ChargeOnceData.
@@ -478,7 +478,7 @@ namespace CysaVel
             NetCustom custom = new NetCustom();
             custom.customDelegate = callBack;
             custom.customObj = customData;
-            NetManager.Instance.SendHttp(59009, msg, GetChargeOneceResp, custom);
+            NetManager.Instance.SendHttp(OpDefine.CSGetActivityRechargeGiftReward, msg, GetChargeOneceResp, custom);
         }
 
         // 获取充值一次响应
@@ -487,7 +487,7 @@ namespace CysaVel
             NetCustom custom = (NetCustom)receiveData.userCustomData;
             if (bSuccess)
             {
-                SCGetActivityRechargeGiftReward msg = (SCGetActivityRechargeGiftReward)receiveData.GetPacketBody(59010);
+                SCGetActivityRechargeGiftReward msg = (SCGetActivityRechargeGiftReward)receiveData.GetPacketBody(OpDefine.SCGetActivityRechargeGiftReward);
 
                 if (custom.customDelegate != null)
                 {
@@ -509,7 +509,7 @@ namespace CysaVel
             NetCustom custom = new NetCustom();
             custom.customDelegate = callBack;
             custom.customObj = customData;
-            NetManager.Instance.SendHttp(59019, msg, ChargeAllResp, custom);
+            NetManager.Instance.SendHttp(OpDefine.CSAskActivityCumulationRechargeGift, msg, ChargeAllResp, custom);
         }
 
         // 充值累计响应
@@ -518,7 +518,7 @@ namespace CysaVel
             NetCustom custom = (NetCustom)receiveData.userCustomData;
             if (bSuccess)
             {
-                SCAskActivityCumulationRechargeGift msg = (SCAskActivityCumulationRechargeGift)receiveData.GetPacketBody(59020);
+                SCAskActivityCumulationRechargeGift msg = (SCAskActivityCumulationRechargeGift)receiveData.GetPacketBody(OpDefine.SCAskActivityCumulationRechargeGift);
 
                 // The cache is replaced only on success.
                 m_chargeAllData = new ChargeAllData();
@@ -545,7 +545,7 @@ namespace CysaVel
             NetCustom custom = new NetCustom();
             custom.customDelegate = callBack;
             custom.customObj = customData;
-            NetManager.Instance.SendHttp(59021, msg, GetChargeAllResp, custom);
+            NetManager.Instance.SendHttp(OpDefine.CSGetActivityCumulationRechargeGift, msg, GetChargeAllResp, custom);
         }
 
         // 获取充值累计响应
@@ -555,7 +555,7 @@ namespace CysaVel
             if (bSuccess)
             {
                 // This decodes packet id 59022. The body is not used, and the callback gets null.
-                SCGetActivityCumulationRechargeGift msg = (SCGetActivityCumulationRechargeGift)receiveData.GetPacketBody(59022);
+                SCGetActivityCumulationRechargeGift msg = (SCGetActivityCumulationRechargeGift)receiveData.GetPacketBody(OpDefine.SCGetActivityCumulationRechargeGift);
 
                 if (custom.customDelegate != null)
                 {
@@ -577,7 +577,7 @@ namespace CysaVel
             NetCustom custom = new NetCustom();
             custom.customDelegate = callBack;
             custom.customObj = customData;
-            NetManager.Instance.SendHttp(59015, msg, ConsumeResp, custom);
+            NetManager.Instance.SendHttp(OpDefine.CSAskActivityConsumeGift, msg, ConsumeResp, custom);
         }
 
         // 消费响应
@@ -588,7 +588,7 @@ namespace CysaVel
             // m_consumeData keeps its previous data, while the caller only sees HandleNetError.
             if (bSuccess)
             {
-                SCAskActivityConsumeGift msg = (SCAskActivityConsumeGift)receiveData.GetPacketBody(59016);
+                SCAskActivityConsumeGift msg = (SCAskActivityConsumeGift)receiveData.GetPacketBody(OpDefine.SCAskActivityConsumeGift);
 
                 m_consumeData = new ConsumeData();
                 m_consumeData.InitData(msg);
@@ -614,7 +614,7 @@ namespace CysaVel
             NetCustom custom = new NetCustom();
             custom.customDelegate = callBack;
             custom.customObj = customData;
-            NetManager.Instance.SendHttp(59017, msg, GetConsumeResp, custom);
+            NetManager.Instance.SendHttp(OpDefine.CSGetActivityConsumeGiftReward, msg, GetConsumeResp, custom);
         }
 
         // 获取消费响应
@@ -623,7 +623,7 @@ namespace CysaVel
             NetCustom custom = (NetCustom)receiveData.userCustomData;
             if (bSuccess)
             {
-                SCGetActivityConsumeGiftReward msg = (SCGetActivityConsumeGiftReward)receiveData.GetPacketBody(59018);
+                SCGetActivityConsumeGiftReward msg = (SCGetActivityConsumeGiftReward)receiveData.GetPacketBody(OpDefine.SCGetActivityConsumeGiftReward);
 
                 if (custom.customDelegate != null)
                 {
@@ -648,7 +648,7 @@ namespace CysaVel
             NetCustom custom = new NetCustom();
             custom.customDelegate = callBack;
             custom.customObj = customData;
-            NetManager.Instance.SendHttp(59011, msg, LevelGiftResp, custom);
+            NetManager.Instance.SendHttp(OpDefine.CSGetActivityLevelGiftRewardList, msg, LevelGiftResp, custom);
         }
 
         public void LevelGiftResp(ReceivedPacket receiveData, bool bSuccess)
@@ -656,7 +656,7 @@ namespace CysaVel
             NetCustom custom = (NetCustom)receiveData.userCustomData;
             if (bSuccess)
             {
-                SCGetActivityLevelGiftRewardList msg = (SCGetActivityLevelGiftRewardList)receiveData.GetPacketBody(59012);
+                SCGetActivityLevelGiftRewardList msg = (SCGetActivityLevelGiftRewardList)receiveData.GetPacketBody(OpDefine.SCGetActivityLevelGiftRewardList);
 
                 // The cache is replaced only on success, and the callback receives the same
                 // instance that is now cached.
@@ -688,7 +688,7 @@ namespace CysaVel
             NetCustom custom = new NetCustom();
             custom.customDelegate = callBack;
             custom.customObj = customData;
-            NetManager.Instance.SendHttp(59013, msg, GetLevelGiftResp, custom);
+            NetManager.Instance.SendHttp(OpDefine.CSGetActivityLevelGiftReward, msg, GetLevelGiftResp, custom);
         }
 
         public void GetLevelGiftResp(ReceivedPacket receiveData, bool bSuccess)
@@ -696,7 +696,7 @@ namespace CysaVel
             NetCustom custom = (NetCustom)receiveData.userCustomData;
             if (bSuccess)
             {
-                SCGetActivityLevelGiftReward msg = (SCGetActivityLevelGiftReward)receiveData.GetPacketBody(59014);
+                SCGetActivityLevelGiftReward msg = (SCGetActivityLevelGiftReward)receiveData.GetPacketBody(OpDefine.SCGetActivityLevelGiftReward);
 
                 if (custom.customDelegate != null)
                 {
@@ -723,7 +723,7 @@ namespace CysaVel
             NetCustom custom = new NetCustom();
             custom.customDelegate = callBack;
             custom.customObj = customData;
-            NetManager.Instance.SendHttp(58009, msg, ChargeWelfareResp, custom);
+            NetManager.Instance.SendHttp(OpDefine.CSMonthStatus, msg, ChargeWelfareResp, custom);
         }
 
         public void ChargeWelfareResp(ReceivedPacket receiveData, bool bSuccess)
@@ -731,7 +731,7 @@ namespace CysaVel
             NetCustom custom = (NetCustom)receiveData.userCustomData;
             if (bSuccess)
             {
-                SCMonthStatus msg = (SCMonthStatus)receiveData.GetPacketBody(58010);
+                SCMonthStatus msg = (SCMonthStatus)receiveData.GetPacketBody(OpDefine.SCMonthStatus);
 
                 // The cache is replaced only on success.
                 m_chargeWelfareData = new ChargeWelfareData();
@@ -762,7 +762,7 @@ namespace CysaVel
             NetCustom custom = new NetCustom();
             custom.customDelegate = callBack;
             custom.customObj = customData;
-            NetManager.Instance.SendHttp(58011, msg, GetChargeWelfareResp, custom);
+            NetManager.Instance.SendHttp(OpDefine.CSClaimMonth, msg, GetChargeWelfareResp, custom);
         }
 
         public void GetChargeWelfareResp(ReceivedPacket receiveData, bool bSuccess)
@@ -770,7 +770,7 @@ namespace CysaVel
             NetCustom custom = (NetCustom)receiveData.userCustomData;
             if (bSuccess)
             {
-                SCClaimMonth msg = (SCClaimMonth)receiveData.GetPacketBody(58012);
+                SCClaimMonth msg = (SCClaimMonth)receiveData.GetPacketBody(OpDefine.SCClaimMonth);
 
                 // Converts the claimed gain into Reward objects. The callback receives this list,
                 // not the raw message.
@@ -809,7 +809,7 @@ namespace CysaVel
 			CSActivityGrowthPlan msgInfo = new CSActivityGrowthPlan();
 			msgInfo.activityTypeId = type;
 
-			NetManager.Instance.SendHttp(59003, msgInfo, ReceiveHttpGrowPlan, custom);
+			NetManager.Instance.SendHttp(OpDefine.CSActivityGrowthPlan, msgInfo, ReceiveHttpGrowPlan, custom);
 		}
 		/// <summary>
 		/// 成长计划请求返回
@@ -821,7 +821,7 @@ namespace CysaVel
 			NetCustom custom = (NetCustom)receiveData.userCustomData;
 			if (bSuccess == true) 
 			{
-				SCActivityGrowthPlan recvMsg = (SCActivityGrowthPlan)receiveData.GetPacketBody (59004);
+				SCActivityGrowthPlan recvMsg = (SCActivityGrowthPlan)receiveData.GetPacketBody (OpDefine.SCActivityGrowthPlan);
                 GrowPlanInfo info = new GrowPlanInfo();
                 info.m_planInfo.AddRange(recvMsg.activityGrowthPlanInfo);
                 info.totalValue = recvMsg.totalValue;
@@ -870,7 +870,7 @@ namespace CysaVel
 			msgInfo.activityTypeId = type;
 			msgInfo.growthPlanId = id;
 
-			NetManager.Instance.SendHttp(59005, msgInfo, ReceiveHttpGetGrowPlan, custom);
+			NetManager.Instance.SendHttp(OpDefine.CSGetActivityGrowthPlanReward, msgInfo, ReceiveHttpGetGrowPlan, custom);
 		}
 		/// <summary>
 		/// 领取成长计划章节奖励返回
@@ -882,7 +882,7 @@ namespace CysaVel
 			NetCustom custom = (NetCustom)receiveData.userCustomData;
 			if (bSuccess == true) 
 			{
-				SCGetActivityGrowthPlanReward recvMsg = (SCGetActivityGrowthPlanReward)receiveData.GetPacketBody (59006);
+				SCGetActivityGrowthPlanReward recvMsg = (SCGetActivityGrowthPlanReward)receiveData.GetPacketBody (OpDefine.SCGetActivityGrowthPlanReward);
 				GrowPlanRewards info = new GrowPlanRewards();
 				// Claim results are returned to the caller only. m_growPlanData keeps its old
 				// hasReceiveValue.
@@ -921,7 +921,7 @@ namespace CysaVel
 		{
 			CSGetDaySign msgInfo = new CSGetDaySign();
 
-			NetManager.Instance.SendHttp(62001, msgInfo, ReceiveHttpDailySign, custom);
+			NetManager.Instance.SendHttp(OpDefine.CSGetDaySign, msgInfo, ReceiveHttpDailySign, custom);
 		}
 
 		/// <summary>
@@ -934,7 +934,7 @@ namespace CysaVel
 			NetCustom custom = (NetCustom)receiveData.userCustomData;
 			if (bSuccess == true) 
 			{
-				SCGetDaySign recvMsg = (SCGetDaySign)receiveData.GetPacketBody (62002);
+				SCGetDaySign recvMsg = (SCGetDaySign)receiveData.GetPacketBody (OpDefine.SCGetDaySign);
 				// Daily sign data is not cached in a field. Each call returns a fresh object to
 				// the callback only.
 				DailySignInfo info = new DailySignInfo();
@@ -976,7 +976,7 @@ namespace CysaVel
 			CSGetDaySignReward msgInfo = new CSGetDaySignReward();
 			msgInfo.theDay = day;
 
-			NetManager.Instance.SendHttp(62003, msgInfo, ReceiveHttpGetDailySign, custom);
+			NetManager.Instance.SendHttp(OpDefine.CSGetDaySignReward, msgInfo, ReceiveHttpGetDailySign, custom);
 		}
 		/// <summary>
 		/// 领取每日签到奖励返回
@@ -988,7 +988,7 @@ namespace CysaVel
 			NetCustom custom = (NetCustom)receiveData.userCustomData;
 			if (bSuccess == true) 
 			{
-				SCGetDaySignReward recvMsg = (SCGetDaySignReward)receiveData.GetPacketBody (62004);
+				SCGetDaySignReward recvMsg = (SCGetDaySignReward)receiveData.GetPacketBody (OpDefine.SCGetDaySignReward);
 				GetDailySignInfo info = new GetDailySignInfo();
 				info.objList.AddRange(recvMsg.singleObject);
 
@@ -1023,7 +1023,7 @@ namespace CysaVel
 		{
 			CSGetMonthDaySign msgInfo = new CSGetMonthDaySign();
 
-			NetManager.Instance.SendHttp(62005, msgInfo, ReceiveHttpMonthSign, custom);
+			NetManager.Instance.SendHttp(OpDefine.CSGetMonthDaySign, msgInfo, ReceiveHttpMonthSign, custom);
 		}
 		/// <summary>
 		/// 每月签到请求返回
@@ -1035,7 +1035,7 @@ namespace CysaVel
 			NetCustom custom = (NetCustom)receiveData.userCustomData;
 			if (bSuccess == true) 
 			{
-				SCGetMonthDaySign recvMsg = (SCGetMonthDaySign)receiveData.GetPacketBody (62006);
+				SCGetMonthDaySign recvMsg = (SCGetMonthDaySign)receiveData.GetPacketBody (OpDefine.SCGetMonthDaySign);
 				MonthSignInfo info = new MonthSignInfo();
                 info.listInfo.AddRange(recvMsg.info);
 				info.reSignCost = recvMsg.resignNeed;
@@ -1082,7 +1082,7 @@ namespace CysaVel
 			msgInfo.type = type;
 			msgInfo.theDay = day;
 
-			NetManager.Instance.SendHttp(62007, msgInfo, ReceiveHttpGetMonthSign, custom);
+			NetManager.Instance.SendHttp(OpDefine.CSGetMonthDaySignReward, msgInfo, ReceiveHttpGetMonthSign, custom);
 		}
 		/// <summary>
 		/// 领取每月签到奖励返回
@@ -1094,7 +1094,7 @@ namespace CysaVel
 			NetCustom custom = (NetCustom)receiveData.userCustomData;
 			if (bSuccess == true) 
 			{
-				SCGetMonthDaySignReward recvMsg = (SCGetMonthDaySignReward)receiveData.GetPacketBody (62008);
+				SCGetMonthDaySignReward recvMsg = (SCGetMonthDaySignReward)receiveData.GetPacketBody (OpDefine.SCGetMonthDaySignReward);
 				// The result uses the daily-sign reward holder type, GetDailySignInfo, even for
 				// the monthly claim.
 				GetDailySignInfo info = new GetDailySignInfo();
@@ -1131,7 +1131,7 @@ namespace CysaVel
 		{
 			CSResignMonthDaySignReward msgInfo = new CSResignMonthDaySignReward();
 
-			NetManager.Instance.SendHttp(62009, msgInfo, ReceiveHttpReMonthSign, custom);
+			NetManager.Instance.SendHttp(OpDefine.CSResignMonthDaySignReward, msgInfo, ReceiveHttpReMonthSign, custom);
 		}
 		/// <summary>
 		/// 补签请求返回
@@ -1143,7 +1143,7 @@ namespace CysaVel
 			NetCustom custom = (NetCustom)receiveData.userCustomData;
 			if (bSuccess == true) 
 			{
-				SCResignMonthDaySignReward recvMsg = (SCResignMonthDaySignReward)receiveData.GetPacketBody (62010);
+				SCResignMonthDaySignReward recvMsg = (SCResignMonthDaySignReward)receiveData.GetPacketBody (OpDefine.SCResignMonthDaySignReward);
 				
 				ReMonthSignInfo info = new ReMonthSignInfo();
 				info.reSignCost = recvMsg.resignNeed;
@@ -1180,7 +1180,7 @@ namespace CysaVel
 		{
 			CSGetDailyGiftInfo msgInfo = new CSGetDailyGiftInfo();
 
-			NetManager.Instance.SendHttp(64001, msgInfo, ReceiveHttpDailyCharge, custom);
+			NetManager.Instance.SendHttp(OpDefine.CSGetDailyGiftInfo, msgInfo, ReceiveHttpDailyCharge, custom);
 		}
 		/// <summary>
 		/// 发每日充值请求返回
@@ -1192,7 +1192,7 @@ namespace CysaVel
 			NetCustom custom = (NetCustom)receiveData.userCustomData;
 			if (bSuccess == true) 
 			{
-				SCGetDailyGiftInfo recvMsg = (SCGetDailyGiftInfo)receiveData.GetPacketBody (64002);
+				SCGetDailyGiftInfo recvMsg = (SCGetDailyGiftInfo)receiveData.GetPacketBody (OpDefine.SCGetDailyGiftInfo);
 				DailyChargeInfo info = new DailyChargeInfo();
 				info.endTime = recvMsg.endTime;
 				info.needRecharge = recvMsg.needRecharge;
@@ -1240,7 +1240,7 @@ namespace CysaVel
 			CSGetDailyGiftReward msgInfo = new CSGetDailyGiftReward();
 			msgInfo.type = type;
 
-			NetManager.Instance.SendHttp(64003, msgInfo, ReceiveHttpGetDailyCharge, custom);
+			NetManager.Instance.SendHttp(OpDefine.CSGetDailyGiftReward, msgInfo, ReceiveHttpGetDailyCharge, custom);
 		}
 		/// <summary>
 		/// 领取每日充值请求返回
@@ -1252,7 +1252,7 @@ namespace CysaVel
 			NetCustom custom = (NetCustom)receiveData.userCustomData;
 			if (bSuccess == true) 
 			{
-				SCGetDailyGiftReward recvMsg = (SCGetDailyGiftReward)receiveData.GetPacketBody (64004);
+				SCGetDailyGiftReward recvMsg = (SCGetDailyGiftReward)receiveData.GetPacketBody (OpDefine.SCGetDailyGiftReward);
 				// The result uses the month-sign holder type, GetMonthSignInfo, for the daily
 				// charge claim.
 				GetMonthSignInfo info = new GetMonthSignInfo();
@@ -1289,7 +1289,7 @@ namespace CysaVel
 		{
 			CSGetLuckDrawInfo msgInfo = new CSGetLuckDrawInfo();
 
-			NetManager.Instance.SendHttp(64201, msgInfo, ReceiveHttpOpenLuckDraw, custom);
+			NetManager.Instance.SendHttp(OpDefine.CSGetLuckDrawInfo, msgInfo, ReceiveHttpOpenLuckDraw, custom);
 		}
 		/// <summary>
 		/// 限时神将抽卡请求返回
@@ -1301,7 +1301,7 @@ namespace CysaVel
 			NetCustom custom = (NetCustom)receiveData.userCustomData;
 			if (bSuccess == true) 
 			{
-				SCGetLuckDrawInfo recvMsg = (SCGetLuckDrawInfo)receiveData.GetPacketBody (64202);
+				SCGetLuckDrawInfo recvMsg = (SCGetLuckDrawInfo)receiveData.GetPacketBody (OpDefine.SCGetLuckDrawInfo);
 				LuckDrawInfo info = new LuckDrawInfo();
 				info.endTime = recvMsg.endTime;
 				info.myScore = recvMsg.myScore;
@@ -1344,7 +1344,7 @@ namespace CysaVel
 		{
 			CSRefreshRank msgInfo = new CSRefreshRank();
 
-			NetManager.Instance.SendHttp(64203, msgInfo, ReceiveHttpRefreshRank, custom);
+			NetManager.Instance.SendHttp(OpDefine.CSRefreshRank, msgInfo, ReceiveHttpRefreshRank, custom);
 		}
 		/// <summary>
 		/// 限时神将抽卡刷新请求返回
@@ -1356,7 +1356,7 @@ namespace CysaVel
 			NetCustom custom = (NetCustom)receiveData.userCustomData;
 			if (bSuccess == true) 
 			{
-				SCRefreshRank recvMsg = (SCRefreshRank)receiveData.GetPacketBody (64204);
+				SCRefreshRank recvMsg = (SCRefreshRank)receiveData.GetPacketBody (OpDefine.SCRefreshRank);
 				// A new LuckDrawInfo holding only score, rank and ranks is handed to the callback.
 				// m_luckDrawData is not updated, so the cached pool keeps its old rank.
 				LuckDrawInfo info = new LuckDrawInfo();
@@ -1403,7 +1403,7 @@ namespace CysaVel
 			CSLuckDrawLottery msgInfo = new CSLuckDrawLottery();
 			msgInfo.times = times;
 
-			NetManager.Instance.SendHttp(64205, msgInfo, ReceiveHttpGetItems, custom);
+			NetManager.Instance.SendHttp(OpDefine.CSLuckDrawLottery, msgInfo, ReceiveHttpGetItems, custom);
 		}
 		/// <summary>
 		/// 限时神将抽卡请求返回
@@ -1415,7 +1415,7 @@ namespace CysaVel
 			NetCustom custom = (NetCustom)receiveData.userCustomData;
 			if (bSuccess == true) 
 			{
-				SCLuckDrawLottery recvMsg = (SCLuckDrawLottery)receiveData.GetPacketBody (64206);
+				SCLuckDrawLottery recvMsg = (SCLuckDrawLottery)receiveData.GetPacketBody (OpDefine.SCLuckDrawLottery);
 				// The lottery result goes only to the callback. The cached m_luckDrawData still
 				// has the pre-draw score, rank and free flag until OpenLuckDraw is called again.
 				LuckDrawInfo info = new LuckDrawInfo();
@@ -1457,7 +1457,7 @@ namespace CysaVel
 			CSGetRewardByType msgInfo = new CSGetRewardByType();
 			msgInfo.type = type;
 
-			NetManager.Instance.SendHttp(64207, msgInfo, ReceiveHttpRankPointsReward, custom);
+			NetManager.Instance.SendHttp(OpDefine.CSGetRewardByType, msgInfo, ReceiveHttpRankPointsReward, custom);
 		}
 		/// <summary>
 		/// 领取限时神将抽卡积分排行榜奖励请求返回
@@ -1469,7 +1469,7 @@ namespace CysaVel
 			NetCustom custom = (NetCustom)receiveData.userCustomData;
 			if (bSuccess == true) 
 			{
-				SCGetRewardByType recvMsg = (SCGetRewardByType)receiveData.GetPacketBody (64208);
+				SCGetRewardByType recvMsg = (SCGetRewardByType)receiveData.GetPacketBody (OpDefine.SCGetRewardByType);
 				LuckDrawPointsRankReward info = new LuckDrawPointsRankReward();
 				info.ranksList.AddRange(recvMsg.rankItems);
 				info.pointsList.AddRange(recvMsg.scoreItems);
@@ -1507,7 +1507,7 @@ namespace CysaVel
 			CSGetLuckDrawScoreReward msgInfo = new CSGetLuckDrawScoreReward();
 			msgInfo.score = points;
 
-			NetManager.Instance.SendHttp(64209, msgInfo, ReceiveHttpPointsRewards, custom);
+			NetManager.Instance.SendHttp(OpDefine.CSGetLuckDrawScoreReward, msgInfo, ReceiveHttpPointsRewards, custom);
 		}
 		/// <summary>
 		/// 领取限时神将抽卡积分奖励请求返回
@@ -1519,7 +1519,7 @@ namespace CysaVel
 			NetCustom custom = (NetCustom)receiveData.userCustomData;
 			if (bSuccess == true) 
 			{
-				SCGetLuckDrawScoreReward recvMsg = (SCGetLuckDrawScoreReward)receiveData.GetPacketBody (64210);
+				SCGetLuckDrawScoreReward recvMsg = (SCGetLuckDrawScoreReward)receiveData.GetPacketBody (OpDefine.SCGetLuckDrawScoreReward);
 				List<SingleObject> info = new List<SingleObject>();
                 info.AddRange(recvMsg.items);
 				if (custom.customDelegate != null)
@@ -1577,7 +1577,7 @@ namespace CysaVel
             CSAskVipShopItemList msgInfo = new CSAskVipShopItemList();
             msgInfo.shopType = type;
 
-            NetManager.Instance.SendHttp(50727, msgInfo, ReceiveHttpVipShop, custom);
+            NetManager.Instance.SendHttp(OpDefine.CSAskVipShopItemList, msgInfo, ReceiveHttpVipShop, custom);
         }
         /// <summary>
         /// 商店界面请求返回
@@ -1589,7 +1589,7 @@ namespace CysaVel
             NetCustom custom = (NetCustom)receiveData.userCustomData;
             if (bSuccess == true) 
             {
-                SCAskVipShopItemList recvMsg = (SCAskVipShopItemList)receiveData.GetPacketBody (50728);
+                SCAskVipShopItemList recvMsg = (SCAskVipShopItemList)receiveData.GetPacketBody (OpDefine.SCAskVipShopItemList);
 
                 // The server's InstVipShopData object is cached and passed on directly, without a
                 // wrapper.
@@ -1617,7 +1617,7 @@ namespace CysaVel
             NetCustom custom = new NetCustom();
             custom.customDelegate = callBack;
             custom.customObj      = customData;
-            NetManager.Instance.SendHttp(64609, sendMsg, CumulativeLoginResp, custom);
+            NetManager.Instance.SendHttp(OpDefine.CSGetTotalLoginActivityInfo, sendMsg, CumulativeLoginResp, custom);
         }
         /// <summary>
         /// 累计登陆界面返回
@@ -1631,7 +1631,7 @@ namespace CysaVel
             // keeps m_cumulativeLoginData.
             if (bSuccess)
             {
-                SCGetTotalLoginActivityInfo recvMsg = (SCGetTotalLoginActivityInfo)receiveData.GetPacketBody(64610);
+                SCGetTotalLoginActivityInfo recvMsg = (SCGetTotalLoginActivityInfo)receiveData.GetPacketBody(OpDefine.SCGetTotalLoginActivityInfo);
                 m_cumulativeLoginData = new CumulativeLoginData();
                 m_cumulativeLoginData.InitData(recvMsg);
                 if (custom.customDelegate != null)
@@ -1658,7 +1658,7 @@ namespace CysaVel
             NetCustom custom = new NetCustom();
             custom.customDelegate = callBack;
             custom.customObj = customData;
-            NetManager.Instance.SendHttp(64611, sendMsg, BtnCumulativeLoginResp, custom);
+            NetManager.Instance.SendHttp(OpDefine.CSGetTotalLoginActivityReward, sendMsg, BtnCumulativeLoginResp, custom);
         }
         /// <summary>
         /// 累计登陆界面领取返回
@@ -1669,7 +1669,7 @@ namespace CysaVel
         {
             NetCustom custom = (NetCustom)receiveData.userCustomData;
             // The claim response is decoded as SCGetTotalLoginActivityReward from packet id 64612.
-            SCGetTotalLoginActivityReward recvMsg = (SCGetTotalLoginActivityReward)receiveData.GetPacketBody(64612);
+            SCGetTotalLoginActivityReward recvMsg = (SCGetTotalLoginActivityReward)receiveData.GetPacketBody(OpDefine.SCGetTotalLoginActivityReward);
             if (bSuccess)
             {
                 if (custom.customDelegate != null)
@@ -1709,14 +1709,14 @@ namespace CysaVel
             CSGetCrowdFundingActivityInfo msgInfo = new CSGetCrowdFundingActivityInfo();
             // showWait is forwarded to SendHttp. This is the only request here that lets the
             // caller choose it; the others use SendHttp's default.
-            NetManager.Instance.SendHttp(64601, msgInfo, RecvOneRmbBuyInfo, custom, showWait);
+            NetManager.Instance.SendHttp(OpDefine.CSGetCrowdFundingActivityInfo, msgInfo, RecvOneRmbBuyInfo, custom, showWait);
         }
         private void RecvOneRmbBuyInfo(ReceivedPacket receiveData, bool bSuccess)
         {
             var custom = (NetCustom)receiveData.userCustomData;
             if (bSuccess)
             {
-                var msg = (SCGetCrowdFundingActivityInfo)receiveData.GetPacketBody(64602);
+                var msg = (SCGetCrowdFundingActivityInfo)receiveData.GetPacketBody(OpDefine.SCGetCrowdFundingActivityInfo);
                 // The existing instance is reused and re-initialised, so any holder of
                 // OneRmbBuyData sees the refresh. The callback gets null, so readers must go
                 // through OneRmbBuyData.
@@ -1755,14 +1755,14 @@ namespace CysaVel
             var msgInfo = new CSGetCrowdFundingActivityReward();
             msgInfo.index = index;
             msgInfo.type = type;
-            NetManager.Instance.SendHttp(64615, msgInfo, RecvRandGift, custom);
+            NetManager.Instance.SendHttp(OpDefine.CSGetCrowdFundingActivityReward, msgInfo, RecvRandGift, custom);
         }
         private void RecvRandGift(ReceivedPacket receiveData, bool bSuccess)
         {
             var custom = (NetCustom)receiveData.userCustomData;
             if (bSuccess)
             {
-                var msg = (SCGetCrowdFundingActivityReward)receiveData.GetPacketBody(64616);
+                var msg = (SCGetCrowdFundingActivityReward)receiveData.GetPacketBody(OpDefine.SCGetCrowdFundingActivityReward);
                 if (custom.customDelegate != null)
                 {
                     ((LogicDelegate)custom.customDelegate)(0, null, custom.customObj);
@@ -1883,7 +1883,7 @@ namespace CysaVel
             NetCustom custom = new NetCustom();
             custom.customDelegate = callBack;
             custom.customObj = customData;
-            NetManager.Instance.SendHttp(64605, sendMsg, PropsExchangeResp, custom);
+            NetManager.Instance.SendHttp(OpDefine.CSGetExchangeActivityInfo, sendMsg, PropsExchangeResp, custom);
         }
 
         /// <summary>
@@ -1898,7 +1898,7 @@ namespace CysaVel
             // raw message rather than the cached PropsExchangeData.
             if (bSuccess)
             {
-                SCGetExchangeActivityInfo recvMsg = (SCGetExchangeActivityInfo)receiveData.GetPacketBody(64606);
+                SCGetExchangeActivityInfo recvMsg = (SCGetExchangeActivityInfo)receiveData.GetPacketBody(OpDefine.SCGetExchangeActivityInfo);
                 m_propsExchangeData = new PropsExchangeData();
                 m_propsExchangeData.InitData(recvMsg);
                 if (custom.customDelegate != null)
@@ -1926,7 +1926,7 @@ namespace CysaVel
             NetCustom custom = new NetCustom();
             custom.customDelegate = callBack;
             custom.customObj = customData;
-            NetManager.Instance.SendHttp(64607, sendMsg, BtnPropsExchangeResp, custom);
+            NetManager.Instance.SendHttp(OpDefine.CSGetExchangeActivityReward, sendMsg, BtnPropsExchangeResp, custom);
         }
 
         /// <summary>
@@ -1937,7 +1937,7 @@ namespace CysaVel
         private void BtnPropsExchangeResp(ReceivedPacket receiveData, bool bSuccess)
         {
             NetCustom custom = (NetCustom)receiveData.userCustomData;
-            SCGetExchangeActivityReward recvMsg = (SCGetExchangeActivityReward)receiveData.GetPacketBody(64608);
+            SCGetExchangeActivityReward recvMsg = (SCGetExchangeActivityReward)receiveData.GetPacketBody(OpDefine.SCGetExchangeActivityReward);
             if (bSuccess)
             {
                 if (custom.customDelegate != null)
@@ -1963,7 +1963,7 @@ namespace CysaVel
             NetCustom custom = new NetCustom();
             custom.customDelegate = callBack;
             custom.customObj = customData;
-            NetManager.Instance.SendHttp(64901, sendMsg, StatisticalActivitiesResp, custom);
+            NetManager.Instance.SendHttp(OpDefine.CSGetCountActivityInfo, sendMsg, StatisticalActivitiesResp, custom);
         }
 
         /// <summary>
@@ -1978,7 +1978,7 @@ namespace CysaVel
             // raw message, not the StatisticalActivitiesData built from it.
             if (bSuccess)
             {
-                SCGetCountActivityInfo recvMsg = (SCGetCountActivityInfo)receiveData.GetPacketBody(64902);
+                SCGetCountActivityInfo recvMsg = (SCGetCountActivityInfo)receiveData.GetPacketBody(OpDefine.SCGetCountActivityInfo);
                 m_statisticalActivitiesData = new StatisticalActivitiesData();
                 m_statisticalActivitiesData.InitData(recvMsg);
                 if (custom.customDelegate != null)
@@ -2006,7 +2006,7 @@ namespace CysaVel
             NetCustom custom = new NetCustom();
             custom.customDelegate = callBack;
             custom.customObj = customData;
-            NetManager.Instance.SendHttp(64903, sendMsg, BtnStatisticalActivitiesResp, custom);
+            NetManager.Instance.SendHttp(OpDefine.CSGetCountActivityReward, sendMsg, BtnStatisticalActivitiesResp, custom);
         }
 
         /// <summary>
@@ -2017,7 +2017,7 @@ namespace CysaVel
         private void BtnStatisticalActivitiesResp(ReceivedPacket receiveData, bool bSuccess)
         {
             NetCustom custom = (NetCustom)receiveData.userCustomData;
-            SCGetCountActivityReward recvMsg = (SCGetCountActivityReward)receiveData.GetPacketBody(64904);
+            SCGetCountActivityReward recvMsg = (SCGetCountActivityReward)receiveData.GetPacketBody(OpDefine.SCGetCountActivityReward);
             if (bSuccess)
             {
                 if (custom.customDelegate != null)
@@ -2042,7 +2042,7 @@ namespace CysaVel
             var custom = new NetCustom();
             custom.customDelegate = callBack;
             custom.customObj = customData;
-            NetManager.Instance.SendHttp(70101, msgInfo, RecvGetOnHookActivityInfo, custom);
+            NetManager.Instance.SendHttp(OpDefine.CSGetOnHookMessage, msgInfo, RecvGetOnHookActivityInfo, custom);
         }
 
         private void RecvGetOnHookActivityInfo(ReceivedPacket receiveData, bool bSuccess)
@@ -2050,7 +2050,7 @@ namespace CysaVel
             var custom = (NetCustom)receiveData.userCustomData;
             if (bSuccess)
             {
-            var msg = (SCGetOnHookMessage)receiveData.GetPacketBody(70102);
+            var msg = (SCGetOnHookMessage)receiveData.GetPacketBody(OpDefine.SCGetOnHookMessage);
                 // The instance is reused across refreshes, so OnHookInfo keeps the same reference.
                 // The callback receives null, and callers read OnHookInfo.
                 if (this.m_onHookActivityInfo == null)
@@ -2082,7 +2082,7 @@ namespace CysaVel
             NetCustom custom = new NetCustom();
             custom.customDelegate = callBack;
             custom.customObj = customData;
-            NetManager.Instance.SendHttp(70401, sendMsg, WelfareResp, custom);
+            NetManager.Instance.SendHttp(OpDefine.CSGetWelfareActivityInfo, sendMsg, WelfareResp, custom);
         }
 
         /// <summary>
@@ -2097,7 +2097,7 @@ namespace CysaVel
             // raw message, not the WelfareData wrapper.
             if (bSuccess)
             {
-                SCGetWelfareActivityInfo recvMsg = (SCGetWelfareActivityInfo)receiveData.GetPacketBody(70402);
+                SCGetWelfareActivityInfo recvMsg = (SCGetWelfareActivityInfo)receiveData.GetPacketBody(OpDefine.SCGetWelfareActivityInfo);
                 m_welfareData = new WelfareData(recvMsg);
                 if (custom.customDelegate != null)
                 {
@@ -2124,7 +2124,7 @@ namespace CysaVel
             NetCustom custom = new NetCustom();
             custom.customDelegate = callBack;
             custom.customObj = customData;
-            NetManager.Instance.SendHttp(70403, sendMsg, BtnWelfareResp, custom);
+            NetManager.Instance.SendHttp(OpDefine.CSGetWelfareActivityReward, sendMsg, BtnWelfareResp, custom);
         }
 
         /// <summary>
@@ -2135,7 +2135,7 @@ namespace CysaVel
         private void BtnWelfareResp(ReceivedPacket receiveData, bool bSuccess)
         {
             NetCustom custom = (NetCustom)receiveData.userCustomData;
-            SCGetWelfareActivityReward recvMsg = (SCGetWelfareActivityReward)receiveData.GetPacketBody(70404);
+            SCGetWelfareActivityReward recvMsg = (SCGetWelfareActivityReward)receiveData.GetPacketBody(OpDefine.SCGetWelfareActivityReward);
             if (bSuccess)
             {
                 // Only the item list from the reply reaches the callback.
@@ -2159,7 +2159,7 @@ namespace CysaVel
             opgovipget.OppoVipLevel = oppovipLevel;
             // No response handler or callback is passed, so the reply is not processed here. This
             // method is static, so it works without the singleton.
-            NetManager.Instance.SendHttp(70763, opgovipget, null);
+            NetManager.Instance.SendHttp(OpDefine.CSCheckOppoVipReward, opgovipget, null);
         }
 
         // 每日充值数据

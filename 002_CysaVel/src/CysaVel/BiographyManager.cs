@@ -127,7 +127,7 @@ namespace CysaVel
         {
             CSGetBiographyChapterList request = new CSGetBiographyChapterList();
 
-            NetManager.Instance.SendHttp(55903, request,
+            NetManager.Instance.SendHttp(OpDefine.CSGetBiographyChapterList, request,
                 new HttpHandler(OnGetBiographyChapterList), netCustom, true, true);
         }
 
@@ -138,7 +138,7 @@ namespace CysaVel
             if (bSuccess)
             {
                 SCGetBiographyChapterList response =
-                   (SCGetBiographyChapterList)receiveData.GetPacketBody(55904);
+                   (SCGetBiographyChapterList)receiveData.GetPacketBody(OpDefine.SCGetBiographyChapterList);
 
                 foreach (var chapterData in response.chapterList)
                 {
@@ -174,7 +174,7 @@ namespace CysaVel
             CSGetBiographyMissionList request = new CSGetBiographyMissionList();
             request.bioChapterId = chapterId;
 
-            NetManager.Instance.SendHttp(55905, request,
+            NetManager.Instance.SendHttp(OpDefine.CSGetBiographyMissionList, request,
                 new HttpHandler(OnGetBiographyCopyList), netCustom, true, true);
         }
 
@@ -185,7 +185,7 @@ namespace CysaVel
             if (bSuccess)
             {
                 SCGetBiographyMissionList response =
-                   (SCGetBiographyMissionList)receiveData.GetPacketBody(55906);
+                   (SCGetBiographyMissionList)receiveData.GetPacketBody(OpDefine.SCGetBiographyMissionList);
 
                 // The chapter id is read back from the sent request, because the response does not
                 // carry it.
@@ -227,7 +227,7 @@ namespace CysaVel
             request.bioMissionId = 0;
             request.type = 3;
 
-            NetManager.Instance.SendHttp(55909, request,
+            NetManager.Instance.SendHttp(OpDefine.CSClaimBiographyMissionReward, request,
                 new HttpHandler(OnGetChapterReward), customData, true, true);
         }
 
@@ -238,7 +238,7 @@ namespace CysaVel
             if (bSuccess)
             {
                 SCClaimBiographyMissionReward response =
-                   (SCClaimBiographyMissionReward)receiveData.GetPacketBody(55910);
+                   (SCClaimBiographyMissionReward)receiveData.GetPacketBody(OpDefine.SCClaimBiographyMissionReward);
 
                 // Rewards are applied to the player first, then the chapter state is refreshed and
                 // the granted list is passed to the callback.
@@ -273,7 +273,7 @@ namespace CysaVel
             request.bioMissionId = copyId;
             request.type = type;
 
-            NetManager.Instance.SendHttp(55909, request,
+            NetManager.Instance.SendHttp(OpDefine.CSClaimBiographyMissionReward, request,
                 new HttpHandler(OnGetCopyPassReward), customData, true, true);
         }
 
@@ -284,7 +284,7 @@ namespace CysaVel
             if (bSuccess)
             {
                 SCClaimBiographyMissionReward response =
-                   (SCClaimBiographyMissionReward)receiveData.GetPacketBody(55910);
+                   (SCClaimBiographyMissionReward)receiveData.GetPacketBody(OpDefine.SCClaimBiographyMissionReward);
 
                 var rewards = UserManager.Instance.SyncSingleObject(response.singleObject);
 
@@ -342,7 +342,7 @@ namespace CysaVel
             CSBeginBiographiesBattle request = new CSBeginBiographiesBattle();
             request.fubenId = copyId;
 
-            NetManager.Instance.SendHttp(55911, request,
+            NetManager.Instance.SendHttp(OpDefine.CSBeginBiographiesBattle, request,
                 new HttpHandler(OnBegineBiographyBattleRecv), customData, true, true);
         }
 
@@ -353,7 +353,7 @@ namespace CysaVel
             if (bSuccess)
             {
                 SCBeginBiographiesBattle response =
-                   (SCBeginBiographiesBattle)receiveData.GetPacketBody(55912);
+                   (SCBeginBiographiesBattle)receiveData.GetPacketBody(OpDefine.SCBeginBiographiesBattle);
 
                 m_curFubenBattleInfo.BattleSeed = response.battleRandomSeed;
                 m_curFubenBattleInfo.Seed = response.seed;
@@ -418,7 +418,7 @@ namespace CysaVel
                     (FubenBattleCheckData)SceneManager.Instance.m_battleEngine.battleTypeInterface.GetCheckBattleData();
             }
 
-            NetManager.Instance.SendHttp(55913, request,
+            NetManager.Instance.SendHttp(OpDefine.CSEndBiographiesBattle, request,
                 new HttpHandler(OnEndBiographyBattleRecv), customData, true, true);
         }
 
@@ -429,7 +429,7 @@ namespace CysaVel
             if (bSuccess)
             {
                 SCEndBiographiesBattle response =
-                   (SCEndBiographiesBattle)receiveData.GetPacketBody(55914);
+                   (SCEndBiographiesBattle)receiveData.GetPacketBody(OpDefine.SCEndBiographiesBattle);
 
                 // The server result overrides the locally computed win flag.
                 m_curFubenBattleInfo.IsWin = response.isWin;

@@ -23,7 +23,7 @@ namespace CysaVel {
             PB.CSGetChampionRewardInfo csMsg = new PB.CSGetChampionRewardInfo();
             // Request 70033 is answered by packet 70034, which the callback reads; the trailing
             // arguments pass through to SendHttp unchanged.
-            NetManager.Instance.SendHttp(70033, csMsg, OnSendHttpGetChampionRewardInfo, netCustom, true, true, 2);
+            NetManager.Instance.SendHttp(PB.OpDefine.CSGetChampionRewardInfo, csMsg, OnSendHttpGetChampionRewardInfo, netCustom, true, true, 2);
 
         }
         private void OnSendHttpGetChampionRewardInfo(ReceivedPacket receiveData, bool bSuccess) {
@@ -31,7 +31,7 @@ namespace CysaVel {
             // the reply handler.
             NetCustom netCustom = (NetCustom)receiveData.userCustomData;
             if (bSuccess) {
-                PB.SCGetChampionRewardInfo msg = (PB.SCGetChampionRewardInfo)receiveData.GetPacketBody(70034);
+                PB.SCGetChampionRewardInfo msg = (PB.SCGetChampionRewardInfo)receiveData.GetPacketBody(PB.OpDefine.SCGetChampionRewardInfo);
                 // The list is kept before the callback runs, so the callback and later readers see
                 // the same data.
                 rewards = msg.rewards;

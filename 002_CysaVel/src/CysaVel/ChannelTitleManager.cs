@@ -72,15 +72,15 @@ namespace CysaVel
 
             // The custom data must be registered under the reply id before sending, because the
             // reply handler takes it back out by that same id.
-            SocketNetCustomDic.Instance.AddData(64802, custom);
-            MainSocketController.Instance.Send(64801, info, 64802, OnSendSocketGetPlayerTypeInfo);
+            SocketNetCustomDic.Instance.AddData(OpDefine.SCGetPlayerTypeInfo, custom);
+            MainSocketController.Instance.Send(OpDefine.CSGetPlayerTypeInfo, info, OpDefine.SCGetPlayerTypeInfo, OnSendSocketGetPlayerTypeInfo);
         }
 
         private uint OnSendSocketGetPlayerTypeInfo(object ipacket, bool success)
         {
             // Taken out and removed on both success and failure, so each request's custom data is
             // used once.
-            NetCustom custom = SocketNetCustomDic.Instance.GetDataAndRemove(64802);
+            NetCustom custom = SocketNetCustomDic.Instance.GetDataAndRemove(OpDefine.SCGetPlayerTypeInfo);
 
             if (success)
             {

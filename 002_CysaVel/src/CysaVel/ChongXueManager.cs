@@ -249,7 +249,7 @@ namespace CysaVel
                 }
             }  
             // The request code 51301 pairs with the reply body 51302 read in the handler below.
-            NetManager.Instance.SendHttp(51301, csLevelUpXueUseGoods, new HttpHandler(OnSendHttpLevelUpUseGoods), customData
+            NetManager.Instance.SendHttp(OpDefine.CSLevelUpXueUseGoods, csLevelUpXueUseGoods, new HttpHandler(OnSendHttpLevelUpUseGoods), customData
                 ,true,true,2);
         }
 		
@@ -260,7 +260,7 @@ namespace CysaVel
             {
                 // The server reply is applied to the cached point first, so the skill event and
                 // the callback both see the new level.
-                SCLevelUpXueUseGoods msg = (SCLevelUpXueUseGoods)receiveData.GetPacketBody(51302);
+                SCLevelUpXueUseGoods msg = (SCLevelUpXueUseGoods)receiveData.GetPacketBody(OpDefine.SCLevelUpXueUseGoods);
                 ChongXue xue = GetXue(msg.xueInfo.heroId, msg.xueInfo.xueId);
                 if (xue != null) {
                     xue.UpdateData(msg.xueInfo);
@@ -286,7 +286,7 @@ namespace CysaVel
             csLevelUpXueUseRuby.xueId = xueId;
             
             // The request code 51303 pairs with the reply body 51304 read in the handler below.
-            NetManager.Instance.SendHttp(51303, csLevelUpXueUseRuby, new HttpHandler(OnSendHttpLevelUpUseRuby), customData
+            NetManager.Instance.SendHttp(OpDefine.CSLevelUpXueUseRuby, csLevelUpXueUseRuby, new HttpHandler(OnSendHttpLevelUpUseRuby), customData
                 ,true,true,2);
         }
 		
@@ -295,7 +295,7 @@ namespace CysaVel
             NetCustom customData = (NetCustom)(receiveData.userCustomData);
             if (bSuccess)
             {
-                SCLevelUpXueUseRuby msg = (SCLevelUpXueUseRuby)receiveData.GetPacketBody(51304);
+                SCLevelUpXueUseRuby msg = (SCLevelUpXueUseRuby)receiveData.GetPacketBody(OpDefine.SCLevelUpXueUseRuby);
                 ChongXue xue = GetXue(msg.xueInfo.heroId, msg.xueInfo.xueId);
                 if (xue != null) {
                     xue.UpdateData(msg.xueInfo);

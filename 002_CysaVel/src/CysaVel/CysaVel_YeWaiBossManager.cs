@@ -459,14 +459,14 @@ namespace CysaVel
             CSGetYewaiBossInfo send = new CSGetYewaiBossInfo();
             // The callback data is keyed by the reply id, so two requests in flight at once share
             // one slot.
-            SocketNetCustomDic.Instance.AddData(64402, customData);
-            MainSocketController.Instance.Send(64401, send,
-                64402, OnSendGetYewaibossInfo);
+            SocketNetCustomDic.Instance.AddData(OpDefine.SCGetYewaiBossInfo, customData);
+            MainSocketController.Instance.Send(OpDefine.CSGetYewaiBossInfo, send,
+                OpDefine.SCGetYewaiBossInfo, OnSendGetYewaibossInfo);
         }
 
         private uint OnSendGetYewaibossInfo(object ipacket, bool success)
         {
-            NetCustom customData = SocketNetCustomDic.Instance.GetDataAndRemove(64402);
+            NetCustom customData = SocketNetCustomDic.Instance.GetDataAndRemove(OpDefine.SCGetYewaiBossInfo);
             if (success)
             {
                 // The refresh strings and the double-reward list are replaced only on success; a

@@ -182,7 +182,7 @@ namespace CysaVel
         {
             CSDamageTimesCdInfo msg=new CSDamageTimesCdInfo();
             // The request and response ids are paired; the reply body is read with id 55706.
-            NetManager.Instance.SendHttp(55705, msg, OnSendHttpGetDamageInfo, custom);
+            NetManager.Instance.SendHttp(OpDefine.CSDamageTimesCdInfo, msg, OnSendHttpGetDamageInfo, custom);
         }
 
         public void OnSendHttpGetDamageInfo(ReceivedPacket receiveData, bool bSuccess)
@@ -190,7 +190,7 @@ namespace CysaVel
             NetCustom cus = (NetCustom)receiveData.userCustomData;
             if (bSuccess)
             {
-                SCDamageTimesCdInfo msg = (SCDamageTimesCdInfo)receiveData.GetPacketBody(55706);
+                SCDamageTimesCdInfo msg = (SCDamageTimesCdInfo)receiveData.GetPacketBody(OpDefine.SCDamageTimesCdInfo);
                 // Replaced with a new object on each success, so references held from before keep
                 // the old values.
                 damageInfo =new DamageInfo();
@@ -314,7 +314,7 @@ namespace CysaVel
         public void SendGenerateDamage()
         {
             CSGenerateDamage csInfo = new CSGenerateDamage();
-            MainSocketController.Instance.Send(55701, csInfo);
+            MainSocketController.Instance.Send(OpDefine.CSGenerateDamage, csInfo);
         }
 
         /// <summary>
@@ -364,7 +364,7 @@ namespace CysaVel
         public void SendDamageFinish()
         {
             CSDamageFinish finish = new CSDamageFinish();
-            MainSocketController.Instance.Send(55703, finish);
+            MainSocketController.Instance.Send(OpDefine.CSDamageFinish, finish);
         }
 
         /// <summary>

@@ -67,7 +67,7 @@ namespace CysaVel
 		{
 			CSLoginCheck packet = new CSLoginCheck();
 			packet.username = userName;
-			NetManager.Instance.SendHttp(20007, packet, OnSendHttpLoginCheckAccount);
+			NetManager.Instance.SendHttp(OpDefine.CSLoginCheck, packet, OnSendHttpLoginCheckAccount);
 		}
 		
 		/// <summary>
@@ -84,7 +84,7 @@ namespace CysaVel
 					m_loginAccountPage = null;
 				}
 				// Request 20007 is answered with body 20008.
-				SCLoginCheck sclogin = (SCLoginCheck)pack.GetPacketBody(20008);
+				SCLoginCheck sclogin = (SCLoginCheck)pack.GetPacketBody(OpDefine.SCLoginCheck);
 				LoginAccountInfo accountInfo = new LoginAccountInfo();
 				accountInfo.InitData(sclogin.accountInfo);
 				LoginManager.Instance.OnAccountLoginSuc(accountInfo);

@@ -679,7 +679,7 @@ public class GoodsManager
         csData.num = num;
         // The request uses message 70504 and the reply is read as body 70505. These ids must match
         // the server pair.
-        NetManager.Instance.SendHttp(70504, csData, OnSendHttpGetPlayerTitleByGoods, netCustom);
+        NetManager.Instance.SendHttp(OpDefine.CSGetTopTitle, csData, OnSendHttpGetPlayerTitleByGoods, netCustom);
     }
     void OnSendHttpGetPlayerTitleByGoods(ReceivedPacket receiveData, bool bSuccess)
     {
@@ -688,7 +688,7 @@ public class GoodsManager
         NetCustom netCustom = (NetCustom)receiveData.userCustomData;
         if (bSuccess)
         {
-            SCGetTopTitle scData = (SCGetTopTitle)receiveData.GetPacketBody(70505);
+            SCGetTopTitle scData = (SCGetTopTitle)receiveData.GetPacketBody(OpDefine.SCGetTopTitle);
             // The player's title and the title UI are updated before the caller's callback runs,
             // so the callback sees the new state.
             UserManager.Instance.CurPlayer.UpdateOneChengHao(scData.info);
@@ -712,14 +712,14 @@ public class GoodsManager
         csData.boxId = boxid;
         csData.itemNum = itemNum;
         // The reply body id 50512 is paired with request 50511.
-        NetManager.Instance.SendHttp(50511, csData, OnSendHttpGetChoseOneBox, netCustom);
+        NetManager.Instance.SendHttp(OpDefine.CSGetOneMoreBoxReward, csData, OnSendHttpGetChoseOneBox, netCustom);
     }
     void OnSendHttpGetChoseOneBox(ReceivedPacket receiveData, bool bSuccess)
     {
         NetCustom netCustom = (NetCustom)receiveData.userCustomData;
         if(bSuccess)
         {
-            var scData = (SCGetOneMoreBoxReward)receiveData.GetPacketBody(50512);
+            var scData = (SCGetOneMoreBoxReward)receiveData.GetPacketBody(OpDefine.SCGetOneMoreBoxReward);
             // Rewards are built from displayGotItem and handed to the callback. Inventory counts
             // are not changed here.
             List<Reward> rewardList = Reward.GenrateRewardList(scData.displayGotItem);
@@ -748,7 +748,7 @@ public class GoodsManager
         CSSellTalisman csData = new CSSellTalisman();
         csData.talismanId = talismanId;
         // Request 70740 is paired with reply body 70741.
-        NetManager.Instance.SendHttp(70740, csData, OnSendHttpSellTalisman, netCustom);
+        NetManager.Instance.SendHttp(OpDefine.CSSellTalisman, csData, OnSendHttpSellTalisman, netCustom);
     }
 
     void OnSendHttpSellTalisman(ReceivedPacket receiveData, bool bSuccess)
@@ -756,7 +756,7 @@ public class GoodsManager
         NetCustom netCustom = (NetCustom)receiveData.userCustomData;
         if (bSuccess)
         {
-            SCSellTalisman scData = (SCSellTalisman)receiveData.GetPacketBody(70741);
+            SCSellTalisman scData = (SCSellTalisman)receiveData.GetPacketBody(OpDefine.SCSellTalisman);
             // The local talisman entry is removed using the id the server sends back, not the id
             // that was requested.
             TalismanManager.Instance.RemoveTalismanInfo(scData.talismanId);
@@ -790,7 +790,7 @@ public class GoodsManager
         CSDecomposeTalisman csData = new CSDecomposeTalisman();
         csData.talismanId = talismanId;
         // Request 70711 is paired with reply body 70712.
-        NetManager.Instance.SendHttp(70711, csData, OnSendHttpDecomposeTalisman, netCustom);
+        NetManager.Instance.SendHttp(OpDefine.CSDecomposeTalisman, csData, OnSendHttpDecomposeTalisman, netCustom);
     }
 
     void OnSendHttpDecomposeTalisman(ReceivedPacket receiveData, bool bSuccess)
@@ -798,7 +798,7 @@ public class GoodsManager
         NetCustom netCustom = (NetCustom)receiveData.userCustomData;
         if (bSuccess)
         {
-            SCDecomposeTalisman scData = (SCDecomposeTalisman)receiveData.GetPacketBody(70712);
+            SCDecomposeTalisman scData = (SCDecomposeTalisman)receiveData.GetPacketBody(OpDefine.SCDecomposeTalisman);
             TalismanManager.Instance.RemoveTalismanInfo(scData.talismanId);
             List<Reward> rewardList = new List<Reward>();
             foreach (var item in scData.itemList)
@@ -842,7 +842,7 @@ public class GoodsManager
         }
         // Request 56301 is paired with reply body 56302. The callback gets null instead of
         // rewards.
-        NetManager.Instance.SendHttp(56301, csData, OnSendHttpSellBagGoods, netCustom);
+        NetManager.Instance.SendHttp(OpDefine.CSSellGoods, csData, OnSendHttpSellBagGoods, netCustom);
     }
 
     void OnSendHttpSellBagGoods(ReceivedPacket receiveData, bool bSuccess)
@@ -850,7 +850,7 @@ public class GoodsManager
         NetCustom netCustom = (NetCustom)receiveData.userCustomData;
         if (bSuccess)
         {
-            SCSellGoods scData = (SCSellGoods)receiveData.GetPacketBody(56302);
+            SCSellGoods scData = (SCSellGoods)receiveData.GetPacketBody(OpDefine.SCSellGoods);
 
             if (netCustom.customDelegate != null)
             {
@@ -887,7 +887,7 @@ public class GoodsManager
         }
         // Request 56303 is paired with reply body 56304. The opened rewards are passed to the
         // callback.
-        NetManager.Instance.SendHttp(56303, csData, OnSendHttpUseRandomBox, netCustom);
+        NetManager.Instance.SendHttp(OpDefine.CSUseRandomBox, csData, OnSendHttpUseRandomBox, netCustom);
     }
 
     void OnSendHttpUseRandomBox(ReceivedPacket receiveData, bool bSuccess)
@@ -895,7 +895,7 @@ public class GoodsManager
         NetCustom netCustom = (NetCustom)receiveData.userCustomData;
         if (bSuccess)
         {
-            SCUseRandomBox scData = (SCUseRandomBox)receiveData.GetPacketBody(56304);
+            SCUseRandomBox scData = (SCUseRandomBox)receiveData.GetPacketBody(OpDefine.SCUseRandomBox);
             List<Reward> rewardList = Reward.GenrateRewardList(scData.gotItems);
             if (netCustom.customDelegate != null)
             {
@@ -927,14 +927,14 @@ public class GoodsManager
         csData.num = num;
         // Request 55051 is paired with reply body 55052. The callback gets null instead of
         // rewards.
-        NetManager.Instance.SendHttp(55051, csData, OnSendHttpUsePowerItem, customObj);
+        NetManager.Instance.SendHttp(OpDefine.CSUsePowerItem, csData, OnSendHttpUsePowerItem, customObj);
     }
     void OnSendHttpUsePowerItem(ReceivedPacket receiveData, bool bSuccess)
     {
         NetCustom netCustom = (NetCustom)receiveData.userCustomData;
         if (bSuccess)
         {
-            SCUsePowerItem scData = (SCUsePowerItem)receiveData.GetPacketBody(55052);
+            SCUsePowerItem scData = (SCUsePowerItem)receiveData.GetPacketBody(OpDefine.SCUsePowerItem);
 
             if (netCustom.customDelegate != null)
             {

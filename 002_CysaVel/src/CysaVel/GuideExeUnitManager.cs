@@ -225,14 +225,14 @@ namespace CysaVel
             var sendMsg = new CSGuideUnitDone();
             sendMsg.unitID = unitID;
             // 56802 and 56804 are the message ids the server uses to route these two messages.
-            MainSocketController.Instance.Send(56802, sendMsg);
+            MainSocketController.Instance.Send(OpDefine.CSGuideUnitDone, sendMsg);
         }
         private void SendStepDone(int unitID,int stepID)
         {
             var sendMsg = new CSGuideStepChange();
             sendMsg.unitID = unitID;
             sendMsg.stepID = stepID;
-            MainSocketController.Instance.Send(56804, sendMsg);
+            MainSocketController.Instance.Send(OpDefine.CSGuideStepChange, sendMsg);
         }
 
         internal void Release()

@@ -235,7 +235,7 @@ namespace CysaVel
 			CSWarUseWeapon sendData = new CSWarUseWeapon();
 			sendData.useTime = ServerTimerTool.ServerUtcNow;
 			sendData.weaponGuid = Inst.m_ourWeaponData.guid;
-			MainSocketController.Instance.Send(52809, sendData);
+			MainSocketController.Instance.Send(OpDefine.CSWarUseWeapon, sendData);
 
 			// The player switches to the collect pose while the progress bar runs. SingOver
 			// switches back to idle when it finishes.
@@ -265,7 +265,7 @@ namespace CysaVel
 			m_isFixingWeapon = true;
 			SceneManager.Instance.m_battleView.PlayerObjCtrl.OnSwitchCollect();
 			CSWarFixWeapon sendData = new CSWarFixWeapon();
-			MainSocketController.Instance.Send(52807, sendData);
+			MainSocketController.Instance.Send(OpDefine.CSWarFixWeapon, sendData);
 		}
 
 		public void OnReceiveRepair(object ipacket)
@@ -285,7 +285,7 @@ namespace CysaVel
 		public void UseSkill()
 		{
 			CSWarGuanYuanSkillOperation sendData = new CSWarGuanYuanSkillOperation();
-			MainSocketController.Instance.Send(52811, sendData);
+			MainSocketController.Instance.Send(OpDefine.CSWarGuanYuanSkillOperation, sendData);
 			LogFact.Inst().LogMsg("Use GuanYuan SKill  Send Message ! ");
 			m_skillDisable = true;
 		}
@@ -369,7 +369,7 @@ namespace CysaVel
 			if (GuoZhanSkillInfo != null)
 			{
 				CSWarGuanYuanSkillOperation sendData = new CSWarGuanYuanSkillOperation();
-				MainSocketController.Instance.Send(52811, sendData);
+				MainSocketController.Instance.Send(OpDefine.CSWarGuanYuanSkillOperation, sendData);
 			}
 		}
 
@@ -428,7 +428,7 @@ namespace CysaVel
 			m_lastKingCommandTime = ServerTimerTool.ServerUtcNow;
 			CSCountryWarKingCommand csMsg = new CSCountryWarKingCommand();
 			csMsg.commandId = commandId;
-			MainSocketController.Instance.Send(52830, csMsg);
+			MainSocketController.Instance.Send(OpDefine.CSCountryWarKingCommand, csMsg);
 			m_lastCommandTime = ServerTimerTool.ServerUtcNow;
 		}
 
