@@ -262,7 +262,7 @@ namespace CysaVel
                         // handler is still called, with success = false, before the tip is shown.
                         case NET_DATA_ERROR.ERROR_MSG:
                             HandleCallBack(responseData, false);
-                            Packet errorMsg = responseData.GetPacket(10001);
+                            Packet errorMsg = responseData.GetPacket(OpDefine.ErrorMessage);
                             ErrorMessage message = (ErrorMessage)errorMsg.kBody;
                             CysaVel.LogFact.Inst().LogWarning("net errorCode:" + message.code + " errorMsg:" + message.msg);
 
@@ -308,13 +308,13 @@ namespace CysaVel
             ReceivedPacket recviedPacket = new
                 ReceivedPacket(responseData.packetDict, responseData.sendPackt, responseData.sendPackt.userCustomData);
 
-            if (recviedPacket.IsIncludePacket(30006)) HandleUserItemChange(recviedPacket.GetPacket(30006));
-            if (recviedPacket.IsIncludePacket(30007)) HandlePlayerPowerChange(recviedPacket.GetPacket(30007));
-            if (recviedPacket.IsIncludePacket(30008)) HandleRideCustumeChange(recviedPacket.GetPacket(30008));
-            if (recviedPacket.IsIncludePacket(30009)) HandleFightPower(recviedPacket.GetPacket(30009));
-            if (recviedPacket.IsIncludePacket(30016)) HandleVipUpdate(recviedPacket.GetPacket(30016));
-            if (recviedPacket.IsIncludePacket(50904)) HandleTaskUpdate(recviedPacket.GetPacket(50904));
-            if (recviedPacket.IsIncludePacket(72313)) HandleHelfFightUpdate(recviedPacket.GetPacket(72313));
+            if (recviedPacket.IsIncludePacket(OpDefine.SCItemChangeMessage)) HandleUserItemChange(recviedPacket.GetPacket(OpDefine.SCItemChangeMessage));
+            if (recviedPacket.IsIncludePacket(OpDefine.SCPowerChangeMessage)) HandlePlayerPowerChange(recviedPacket.GetPacket(OpDefine.SCPowerChangeMessage));
+            if (recviedPacket.IsIncludePacket(OpDefine.SCRideCustumeChangeMessage)) HandleRideCustumeChange(recviedPacket.GetPacket(OpDefine.SCRideCustumeChangeMessage));
+            if (recviedPacket.IsIncludePacket(OpDefine.SCHeroFightPowerChangeMessage)) HandleFightPower(recviedPacket.GetPacket(OpDefine.SCHeroFightPowerChangeMessage));
+            if (recviedPacket.IsIncludePacket(OpDefine.SCVipChangeMessage)) HandleVipUpdate(recviedPacket.GetPacket(OpDefine.SCVipChangeMessage));
+            if (recviedPacket.IsIncludePacket(OpDefine.SCTaskInfoUpdate)) HandleTaskUpdate(recviedPacket.GetPacket(OpDefine.SCTaskInfoUpdate));
+            if (recviedPacket.IsIncludePacket(OpDefine.SCHelpFightXiaHunPuInfoChange)) HandleHelfFightUpdate(recviedPacket.GetPacket(OpDefine.SCHelpFightXiaHunPuInfoChange));
 
             // An exception in the caller's handler is logged and swallowed, so the red-tip and
             // scene updates below still run.
@@ -331,12 +331,12 @@ namespace CysaVel
                 LogFact.Inst().LogError("Http Handler Exception:" + e.ToString());
             }
 
-            if (recviedPacket.IsIncludePacket(30017)) HandleActivityTipRedUpdate(recviedPacket.GetPacket(30017));
+            if (recviedPacket.IsIncludePacket(OpDefine.SCActivtyRedTipUpdate)) HandleActivityTipRedUpdate(recviedPacket.GetPacket(OpDefine.SCActivtyRedTipUpdate));
             UpdateTipRed(recviedPacket);
 
             // When 30014 is present, the scene is asked to refresh player data, and the packet is
             // not passed to HandleReceivedPacket.
-            if (recviedPacket.IsIncludePacket(30014))
+            if (recviedPacket.IsIncludePacket(OpDefine.CSHttpNoticeSocketMessage))
             {
                 // 刷新场景玩家数据
                 LogicSenceConnectNotice.SendRefreshScenePlayerDataMsg(recviedPacket.sendPackt.nOpCode);
@@ -394,10 +394,10 @@ namespace CysaVel
                 {
                     responseData.packetDict = packetDict;
 
-                    if (responseData.IsIncludePacket(10001))
+                    if (responseData.IsIncludePacket(OpDefine.ErrorMessage))
                     {
                         responseData.dataError = NET_DATA_ERROR.ERROR_MSG;
-                        if (IsSeriousNetDataError(responseData.GetPacket(10001)))
+                        if (IsSeriousNetDataError(responseData.GetPacket(OpDefine.ErrorMessage)))
                         {
                             responseData.dataError = NET_DATA_ERROR.ERROR_SERIOUS_MSG;
                             if (sendPacket.isHandleError)
@@ -465,7 +465,7 @@ namespace CysaVel
                         {
                             case NET_DATA_ERROR.ERROR_MSG:
                                 {
-                                    Packet errorMsg = responseData.GetPacket(10001);
+                                    Packet errorMsg = responseData.GetPacket(OpDefine.ErrorMessage);
 
                                     if (errorMsg != null)
                                     {
@@ -619,9 +619,9 @@ namespace CysaVel
         /// </summary>
         private void UpdateTipRed(ReceivedPacket recviedPacket)
         {
-            if (recviedPacket.IsIncludePacket(30006))
+            if (recviedPacket.IsIncludePacket(OpDefine.SCItemChangeMessage))
             {
-                SCItemChangeMessage tempChange = (SCItemChangeMessage)recviedPacket.GetPacketBody(30006);
+                SCItemChangeMessage tempChange = (SCItemChangeMessage)recviedPacket.GetPacketBody(OpDefine.SCItemChangeMessage);
                 TipRedManager.Instance.ItemChangeToUpdate(tempChange);
             }
         }

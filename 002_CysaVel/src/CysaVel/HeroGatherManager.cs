@@ -205,7 +205,7 @@ namespace CysaVel
             CSHeroGatherGiveGift request = new CSHeroGatherGiveGift();
             request.heroId = heroId;
 
-            NetManager.Instance.SendHttp(55807, request,
+            NetManager.Instance.SendHttp(OpDefine.CSHeroGatherGiveGift, request,
                 new HttpHandler(OnSendGiveHeroGift), custom, true, true);
         }
         private void OnSendGiveHeroGift(ReceivedPacket receiveData, bool bSuccess)
@@ -214,7 +214,7 @@ namespace CysaVel
             if (bSuccess)
             {
                 SCHeroGatherGiveGift response =
-               (SCHeroGatherGiveGift)receiveData.GetPacketBody(55808);
+               (SCHeroGatherGiveGift)receiveData.GetPacketBody(OpDefine.SCHeroGatherGiveGift);
                 // Read the old level before the update, because UpdateInstPlayerHero changes the
                 // hero.
                 int oldClosenessLevel = HeroManager.Instance.GetHero(response.instHero.heroId).ClosenessLevel;

@@ -586,7 +586,7 @@ namespace CysaVel
             CSSummonHero sendPacket = new CSSummonHero();
             sendPacket.heroId = heroId;
 
-            NetManager.Instance.SendHttp(50505, sendPacket, OnSendHttpSummon, customData, true, true, 2);
+            NetManager.Instance.SendHttp(OpDefine.CSSummonHero, sendPacket, OnSendHttpSummon, customData, true, true, 2);
         }
 
         private void OnSendHttpSummon(ReceivedPacket receiveData, bool bSuccess)
@@ -596,7 +596,7 @@ namespace CysaVel
             NetCustom custom = (NetCustom)receiveData.userCustomData;
             if (bSuccess)
             {
-                SCSummonHero recievePacket = (SCSummonHero)receiveData.GetPacketBody(50506);
+                SCSummonHero recievePacket = (SCSummonHero)receiveData.GetPacketBody(OpDefine.SCSummonHero);
 
                 Hero curHero = UpdateSingleObject(recievePacket.heroInfo);
 
@@ -622,7 +622,7 @@ namespace CysaVel
                 sendPacket.items.Add(curItem.ToSelectedItem());
             }
 
-            NetManager.Instance.SendHttp(50509, sendPacket, OnSendHttpLevelUp, customData, true, true, 2);
+            NetManager.Instance.SendHttp(OpDefine.CSGiveHeroExpGoodses, sendPacket, OnSendHttpLevelUp, customData, true, true, 2);
         }
 
         private void SendHttpLevelUp(Hero hero, NetCustom customData)
@@ -630,7 +630,7 @@ namespace CysaVel
             CSHeroLevelUpOnekey sendPacket = new CSHeroLevelUpOnekey();
             sendPacket.heroId = hero.Id;
 
-            NetManager.Instance.SendHttp(50521, sendPacket, OnSendHttpLevelUp, customData, true, true, 2);
+            NetManager.Instance.SendHttp(OpDefine.CSHeroLevelUpOnekey, sendPacket, OnSendHttpLevelUp, customData, true, true, 2);
         }
 
         private void OnSendHttpLevelUp(ReceivedPacket receiveData, bool bSuccess)
@@ -640,7 +640,7 @@ namespace CysaVel
             {
                 // Both level-up requests share this handler, and the reply is always read as this
                 // packet type.
-                SCGiveHeroExpGoodses recievePacket = (SCGiveHeroExpGoodses)receiveData.GetPacketBody(50510);
+                SCGiveHeroExpGoodses recievePacket = (SCGiveHeroExpGoodses)receiveData.GetPacketBody(OpDefine.SCGiveHeroExpGoodses);
 
                 Hero curHero = UpdateInstPlayerHero(recievePacket.instPlayerHero);
                 if (recievePacket.skillChange)
@@ -671,7 +671,7 @@ namespace CysaVel
             CSUpgradeHeroQuality sendPacket = new CSUpgradeHeroQuality();
             sendPacket.heroId = hero.Id;
 
-            NetManager.Instance.SendHttp(50501, sendPacket, OnSendHttpQualityUp, customData, true, true, 2);
+            NetManager.Instance.SendHttp(OpDefine.CSUpgradeHeroQuality, sendPacket, OnSendHttpQualityUp, customData, true, true, 2);
         }
 
         private void OnSendHttpQualityUp(ReceivedPacket receiveData, bool bSuccess)
@@ -679,7 +679,7 @@ namespace CysaVel
             NetCustom custom = (NetCustom)receiveData.userCustomData;
             if (bSuccess)
             {
-                SCUpgradeHeroQuality recievePacket = (SCUpgradeHeroQuality)receiveData.GetPacketBody(50502);
+                SCUpgradeHeroQuality recievePacket = (SCUpgradeHeroQuality)receiveData.GetPacketBody(OpDefine.SCUpgradeHeroQuality);
 
                 Hero curHero = UpdateInstPlayerHero(recievePacket.instPlayerHero);
                 RefreshOthers(curHero);
@@ -707,7 +707,7 @@ namespace CysaVel
             sendPacket.heroId = hero.Id;
             sendPacket.useWildcard = useReplaceStoneNum;
 
-            NetManager.Instance.SendHttp(50503, sendPacket, OnSendHttpStarUp, customData, true, true, 2);
+            NetManager.Instance.SendHttp(OpDefine.CSUpgradeHeroStar, sendPacket, OnSendHttpStarUp, customData, true, true, 2);
         }
 
         private void OnSendHttpStarUp(ReceivedPacket receiveData, bool bSuccess)
@@ -715,7 +715,7 @@ namespace CysaVel
             NetCustom custom = (NetCustom)receiveData.userCustomData;
             if (bSuccess)
             {
-                SCUpgradeHeroStar recievePacket = (SCUpgradeHeroStar)receiveData.GetPacketBody(50504);
+                SCUpgradeHeroStar recievePacket = (SCUpgradeHeroStar)receiveData.GetPacketBody(OpDefine.SCUpgradeHeroStar);
 
                 Hero curHero = UpdateInstPlayerHero(recievePacket.instPlayerHero);
                 if (recievePacket.skillChange)
@@ -750,7 +750,7 @@ namespace CysaVel
             sendPacket.heroId = hero.Id;
             sendPacket.branchStarId = branchStarId;
 
-            NetManager.Instance.SendHttp(50519, sendPacket, OnSendHttpActiveBranchStar, netCustom, true, true, 2);
+            NetManager.Instance.SendHttp(OpDefine.CSActiveBranchStar, sendPacket, OnSendHttpActiveBranchStar, netCustom, true, true, 2);
         }
 
         private void OnSendHttpActiveBranchStar(ReceivedPacket receiveData, bool bSuccess)
@@ -758,7 +758,7 @@ namespace CysaVel
             NetCustom custom = (NetCustom)receiveData.userCustomData;
             if (bSuccess)
             {
-                SCActiveBranchStar recievePacket = (SCActiveBranchStar)receiveData.GetPacketBody(50520);
+                SCActiveBranchStar recievePacket = (SCActiveBranchStar)receiveData.GetPacketBody(OpDefine.SCActiveBranchStar);
                 
                 Hero curHero = UpdateInstPlayerHero(recievePacket.instPlayerHero);
                 RefreshOthers(curHero);
@@ -791,7 +791,7 @@ namespace CysaVel
             sendPacket.heroId = heroId;
             GeneratePBResetType(heroTypes, sendPacket.resetItems);
 
-            NetManager.Instance.SendHttp(70301, sendPacket, OnSendHttpQueryResetHeroGet, netCustom, true, true, 2);
+            NetManager.Instance.SendHttp(OpDefine.CSQueryResetHeroGet, sendPacket, OnSendHttpQueryResetHeroGet, netCustom, true, true, 2);
         }
 
         private void OnSendHttpQueryResetHeroGet(ReceivedPacket receiveData, bool bSuccess)
@@ -799,7 +799,7 @@ namespace CysaVel
             NetCustom custom = (NetCustom)receiveData.userCustomData;
             if (bSuccess)
             {
-                SCQueryResetHeroGet recievePacket = (SCQueryResetHeroGet)receiveData.GetPacketBody(70302);
+                SCQueryResetHeroGet recievePacket = (SCQueryResetHeroGet)receiveData.GetPacketBody(OpDefine.SCQueryResetHeroGet);
 
                 // The reply does not carry the hero id, so it is read back from the sent request.
                 CSQueryResetHeroGet sendPacket = (CSQueryResetHeroGet)receiveData.sendPackt.kBody;
@@ -823,7 +823,7 @@ namespace CysaVel
             sendPacket.heroId = heroId;
             GeneratePBResetType(heroTypes, sendPacket.resetItems);
 
-            NetManager.Instance.SendHttp(70303, sendPacket, OnSendHttpResetHero, netCustom, true, true, 2);
+            NetManager.Instance.SendHttp(OpDefine.CSResetHero, sendPacket, OnSendHttpResetHero, netCustom, true, true, 2);
         }
 
         private void OnSendHttpResetHero(ReceivedPacket receiveData, bool bSuccess)
@@ -831,7 +831,7 @@ namespace CysaVel
             NetCustom custom = (NetCustom)receiveData.userCustomData;
             if (bSuccess)
             {
-                SCResetHero recievePacket = (SCResetHero)receiveData.GetPacketBody(70304);
+                SCResetHero recievePacket = (SCResetHero)receiveData.GetPacketBody(OpDefine.SCResetHero);
 
                 List<Reward> rewrads = Reward.GenrateRewardList(recievePacket.getItems);
                 Hero hero = UpdateInstPlayerHero(recievePacket.hero);
@@ -880,7 +880,7 @@ namespace CysaVel
 
             // The callback gets the server error code, or -1 when the reply has no error body. No
             // callback means nothing is reported.
-            ErrorMessage errorPacket = (ErrorMessage)receiveData.GetPacketBody(10001);
+            ErrorMessage errorPacket = (ErrorMessage)receiveData.GetPacketBody(OpDefine.ErrorMessage);
             if (errorPacket != null)
             {
                 ((HeroDelegate)netCustom.customDelegate)(errorPacket.code, null, null, netCustom.customObj);

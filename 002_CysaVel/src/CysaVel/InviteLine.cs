@@ -65,7 +65,7 @@ namespace CysaVel{//组队
         {
             CysaVel.PB.CSInviteTeam proto = new CysaVel.PB.CSInviteTeam();
             proto.playerId = m_info.playerId;
-            MainSocketController.Instance.Send( 51113 , proto );
+            MainSocketController.Instance.Send(OpDefine.CSInviteTeam , proto );
 
             UI.BoxManager.intance.CreatPopMsgBox( LanguageManager.Instance.GetText( "CommonLangue" , "InviteLine6" ) );
             m_btnInvite.SetActive( false );

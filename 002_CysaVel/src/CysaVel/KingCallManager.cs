@@ -116,7 +116,7 @@ namespace CysaVel
             CSCheckKingCallSituation csCheck = new CSCheckKingCallSituation();
             // The reply is handled by RecvKingCallSituation, which gets the callback back through
             // netcustom.
-            NetManager.Instance.SendHttp(70900, csCheck, new HttpHandler(RecvKingCallSituation), netcustom, true, true);
+            NetManager.Instance.SendHttp(OpDefine.CSCheckKingCallSituation, csCheck, new HttpHandler(RecvKingCallSituation), netcustom, true, true);
         }
         /// <summary>
         /// 收到检查召唤王条件回应
@@ -128,7 +128,7 @@ namespace CysaVel
             NetCustom netcustom = (NetCustom)receiveData.userCustomData;
             if (bSuccess)
             {
-                SCCheckKingCallSituation scKing = (SCCheckKingCallSituation)receiveData.GetPacketBody(70901);
+                SCCheckKingCallSituation scKing = (SCCheckKingCallSituation)receiveData.GetPacketBody(OpDefine.SCCheckKingCallSituation);
                 // In cooldown, only the server's last call time is stored, so CoolDownString and
                 // IsCoolDownFinish count from the server's value.
                 if (scKing.isInCD)
@@ -203,7 +203,7 @@ namespace CysaVel
         public void SendCheckKingsScene()
         {
             CSCheckKingsScene checkScene = new CSCheckKingsScene();
-            MainSocketController.Instance.Send(70902, checkScene);
+            MainSocketController.Instance.Send(OpDefine.CSCheckKingsScene, checkScene);
         }
 
         /// <summary>
@@ -245,7 +245,7 @@ namespace CysaVel
         public void SendKingCall()
         {
             CSSendKingCall sendCall = new CSSendKingCall();
-            MainSocketController.Instance.Send(70904, sendCall);
+            MainSocketController.Instance.Send(OpDefine.CSSendKingCall, sendCall);
 
             // The cooldown starts locally when the request is sent, without waiting for the server
             // to confirm.
@@ -311,7 +311,7 @@ namespace CysaVel
         {
             CSAnswerKingCall askKingCall = new CSAnswerKingCall();
             askKingCall.answer = answer;
-            MainSocketController.Instance.Send(70907, askKingCall);
+            MainSocketController.Instance.Send(OpDefine.CSAnswerKingCall, askKingCall);
         }
 
         public void RecvSCAnswerKingCall(SCAnswerKingCall msg)
@@ -336,7 +336,7 @@ namespace CysaVel
         public void SendFollowTheKing()
         {
             CSFollowTheKing kingcall = new CSFollowTheKing();
-            MainSocketController.Instance.Send(70909, kingcall);
+            MainSocketController.Instance.Send(OpDefine.CSFollowTheKing, kingcall);
         }
         
         public void OnChangeSceneFinish(SceneEvent evt)

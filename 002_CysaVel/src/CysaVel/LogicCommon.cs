@@ -16,7 +16,7 @@ namespace CysaVel
             {
                 return;
             }
-            PB.ErrorMessage errMsg = (PB.ErrorMessage)receiveData.GetPacketBody(10001);
+            PB.ErrorMessage errMsg = (PB.ErrorMessage)receiveData.GetPacketBody(PB.OpDefine.ErrorMessage);
             if (errMsg != null)
             {
                 (netCustom.customDelegate as LogicDelegate)(errMsg.code, null, netCustom.customObj);

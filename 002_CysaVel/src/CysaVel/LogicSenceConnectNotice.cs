@@ -26,7 +26,7 @@ namespace CysaVel
             CSRefreshScenePlayerData sendPacket = new CSRefreshScenePlayerData();
            
             sendPacket.reasonProtoId = sendProtoID;
-            MainSocketController.Instance.Send(40021, sendPacket);
+            MainSocketController.Instance.Send(OpDefine.CSRefreshScenePlayerData, sendPacket);
         }
 
         //发送  刷新角色信息消息
@@ -36,7 +36,7 @@ namespace CysaVel
 
             sendPacket.reasonProtoId = sendProtoID;
  
-            MainSocketController.Instance.Send(70760, sendPacket);
+            MainSocketController.Instance.Send(OpDefine.CSRefreshScenePlayerDataByType, sendPacket);
         }
 
         //检查是否要发送 刷新角色消息的
@@ -44,37 +44,37 @@ namespace CysaVel
         {
             switch (recivedPacket.sendPackt.nOpCode)
             {
-                case 51501:
-                case 51503:
-                case 51505:
-                case 51507:
-                case 51509:
-                case 51511:
-                case 51513:
+                case OpDefine.CSRideLevelUp:
+                case OpDefine.CSRideQualityUp:
+                case OpDefine.CSRideSkillLevelUp:
+                case OpDefine.CSRideSkillsReset:
+                case OpDefine.CSRideUseCustume:
+                case OpDefine.CSRideChangeUseCustumeShowState:
+                case OpDefine.CSRideUseState:
 
-                case 50301:
-                case 50303:
-                case 50305:
-                case 50307:
-                case 50309:
-                case 50501:
-                case 50503:
-                case 50507:
-                case 50509:
-                case 50844:
-                case 50846:
-                case 51301:
-                case 51303:
-                case 53001:
-                case 53003:
+                case OpDefine.CSEquipLevelUp:
+                case OpDefine.CSEquipBatchLevelUp:
+                case OpDefine.CSEquipBreak:
+                case OpDefine.CSEquipStarUp:
+                case OpDefine.CSEquipStarDown:
+                case OpDefine.CSUpgradeHeroQuality:
+                case OpDefine.CSUpgradeHeroStar:
+                case OpDefine.CSUseExpGoodsToHeros:
+                case OpDefine.CSGiveHeroExpGoodses:
+                case OpDefine.CSUpdateTitle:
+                case OpDefine.CSChangeShowTitle:
+                case OpDefine.CSLevelUpXueUseGoods:
+                case OpDefine.CSLevelUpXueUseRuby:
+                case OpDefine.CSZhenYanUpLevel:
+                case OpDefine.CSZhenFaReset:
 
-                case 51001:
-                case 51007:
-                case 52101:
-                case 52121:
-                case 70303:
-                case 70502:
-                case 65001:
+                case OpDefine.CSHeroSkillUpLevel:
+                case OpDefine.CSChangeHeroSkillPos:
+                case OpDefine.CSChooseCountry:
+                case OpDefine.CSChooseCountryBySystem:
+                case OpDefine.CSResetHero:
+                case OpDefine.CSPurposeTitle:
+                case OpDefine.CSXinJuePromote:
 
                 return true;
 

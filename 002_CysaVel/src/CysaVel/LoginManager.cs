@@ -173,7 +173,7 @@ namespace CysaVel
             PB.CSRandomNicknames pb = new PB.CSRandomNicknames();
             pb.heroId = heroId;
             // Request and reply ids must stay paired with 56606 in OnSendHttpRandName.
-            NetManager.Instance.SendHttp(56605, pb, OnSendHttpRandName, custom, true, true, 2);
+            NetManager.Instance.SendHttp(PB.OpDefine.CSRandomNicknames, pb, OnSendHttpRandName, custom, true, true, 2);
         }
 
         private void OnSendHttpRandName(ReceivedPacket receiveData, bool bSuccess)
@@ -183,7 +183,7 @@ namespace CysaVel
             NetCustom packCustom = (NetCustom)receiveData.userCustomData;
             if (bSuccess)
             {
-                PB.SCRandomNicknames pb = (PB.SCRandomNicknames)receiveData.GetPacketBody(56606);
+                PB.SCRandomNicknames pb = (PB.SCRandomNicknames)receiveData.GetPacketBody(PB.OpDefine.SCRandomNicknames);
                 List<string> nickNames = pb.nicknames;
                 if(packCustom.customDelegate != null)
                 {

@@ -63,7 +63,7 @@ namespace  CysaVel
             pb.resourceStep = 0;
             Debug.Log("SendHttpCheckVersion, appversion: " + gameVer.appVersion + ", resVersion: " + gameVer.resVersion);
             // Reply is read as id 20006 in OnSendHttpCheckVersion; the two ids must stay paired.
-            NetManager.Instance.SendHttp(20005, pb, OnSendHttpCheckVersion, null, true, true, 2);
+            NetManager.Instance.SendHttp(PB.OpDefine.CSCheckVersion, pb, OnSendHttpCheckVersion, null, true, true, 2);
         }
 
         void OnSendHttpCheckVersion(ReceivedPacket pack, bool bSuccess)
@@ -74,7 +74,7 @@ namespace  CysaVel
                 m_ret = new CheckVersionRet();
 
                 // app更新检查
-                PB.SCCheckVersion cSCheckVersion = (PB.SCCheckVersion)pack.GetPacketBody(20006);
+                PB.SCCheckVersion cSCheckVersion = (PB.SCCheckVersion)pack.GetPacketBody(PB.OpDefine.SCCheckVersion);
                 m_ret.state = (VersionState)cSCheckVersion.programMethod;
                 m_ret.appVersion = cSCheckVersion.gameVersion.appVersion;
                 m_ret.resVersion = cSCheckVersion.gameVersion.resVersion;
@@ -117,7 +117,7 @@ namespace  CysaVel
         {
             PB.CSConfigInfo csConfigInfo = new PB.CSConfigInfo();
             csConfigInfo.deviceInfo = DeviceInfo.GenerateDeviceInfo();
-            NetManager.Instance.SendHttp(20017, csConfigInfo, OnSendHttpConfigInfo, null, true, true, 2);
+            NetManager.Instance.SendHttp(PB.OpDefine.CSConfigInfo, csConfigInfo, OnSendHttpConfigInfo, null, true, true, 2);
             Debug.Log(csConfigInfo.deviceInfo.ToString());
         }
 
@@ -125,7 +125,7 @@ namespace  CysaVel
         {
             if (bSuccess)
             {
-                PB.SCConfigInfo pb = (PB.SCConfigInfo)pack.GetPacketBody(20018);
+                PB.SCConfigInfo pb = (PB.SCConfigInfo)pack.GetPacketBody(PB.OpDefine.SCConfigInfo);
                 // The server's quality is saved first so ScreenEffectLv reads it back on the next
                 // line.
                 BaseSetDataManager.Instance.SaveBaseData("Screen_Effect_Lv", pb.qualityLevel);

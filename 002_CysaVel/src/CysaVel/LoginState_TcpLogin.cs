@@ -26,7 +26,7 @@ namespace CysaVel
             CysaVel.PB.CSGetGatewayInfo mGetGatewayInfo = new CysaVel.PB.CSGetGatewayInfo();
             // Sends request 20003 and reads the answer as packet 20004 in OnGetSocketAdress; the
             // two ids must stay paired.
-            NetManager.Instance.SendHttp(20003, mGetGatewayInfo, OnGetSocketAdress, null, true, true, 2);
+            NetManager.Instance.SendHttp(PB.OpDefine.CSGetGatewayInfo, mGetGatewayInfo, OnGetSocketAdress, null, true, true, 2);
         }
 
         private void OnGetSocketAdress(ReceivedPacket receiveData, bool bSuccess)
@@ -34,7 +34,7 @@ namespace CysaVel
             if (bSuccess)
             {
                 // Only reached on success; a missing 20004 body or gateway info would throw here.
-                CysaVel.PB.SCGetGatewayInfo response = receiveData.GetPacket(20004).kBody as CysaVel.PB.SCGetGatewayInfo;
+                CysaVel.PB.SCGetGatewayInfo response = receiveData.GetPacket(PB.OpDefine.SCGetGatewayInfo).kBody as CysaVel.PB.SCGetGatewayInfo;
 
                 //创建loginmask层,主要用于超时强制更新
                 LoginUIManager.Instance.OpenLoginMaskPage();

@@ -33,7 +33,7 @@ namespace CysaVel
             loginTcp.serverId = NetManager.Instance.serverID;
 
             //NotShowUiWaitingLink = true 表示用作重连的发送，显示圆圈等待，并不弹层阻挡操作
-            MainSocketController.Instance.Send(20001, loginTcp, 20002, null, true,false);
+            MainSocketController.Instance.Send(OpDefine.CSLoginTcp, loginTcp, OpDefine.SCLoginTcp, null, true,false);
         }
 
         /// <summary>
@@ -155,7 +155,7 @@ namespace CysaVel
             sendTime = System.DateTime.Now.Ticks / 10000L;
             CSSerTime sendPacket = new CSSerTime();
             //NotShowUiWaitingLink = false 不显示圆圈等待layer。
-            MainSocketController.Instance.Send(57001, sendPacket, -1,null,false,false);
+            MainSocketController.Instance.Send(OpDefine.CSSerTime, sendPacket, -1,null,false,false);
 
         }
         /// <summary>

@@ -306,7 +306,7 @@ namespace CysaVel
             sendMsg.platformId = PlatformSDK.Instance.PlatformId;
             // The request carries param as user data, so the response handler gets back the exact
             // condition that was asked about.
-            NetManager.Instance.SendHttp(58017,
+            NetManager.Instance.SendHttp(OpDefine.CSCheckPushPay,
                                                 sendMsg
                                             ,new HttpHandler(OnSendHttpCheckPushPay),
                                             param  ,true,true);
@@ -318,7 +318,7 @@ namespace CysaVel
             PayPushParam param = receiveData.userCustomData as PayPushParam;
             if (bSuccess)
             {
-                SCCheckPushPay msg = receiveData.GetPacket(58018).kBody as SCCheckPushPay;
+                SCCheckPushPay msg = receiveData.GetPacket(OpDefine.SCCheckPushPay).kBody as SCCheckPushPay;
 
                 // Only the Push result opens the dialog. NotPush does nothing. ReachMaxCount stops
                 // later checks for this condition. A failed request changes nothing.
@@ -346,7 +346,7 @@ namespace CysaVel
             sendMsg.paymentId = info.paymentId;
             info.SetPBPushPayReward(sendMsg.pushPayRewards);
             // Fire-and-forget. No user data is attached, and the handler below ignores the result.
-            NetManager.Instance.SendHttp(58019,
+            NetManager.Instance.SendHttp(OpDefine.CSCancelPushPay,
                                                 sendMsg,
                                                 new HttpHandler(OnSendHttpCancelPay), null, false, false);
         }
