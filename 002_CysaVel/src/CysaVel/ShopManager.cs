@@ -571,7 +571,7 @@ namespace CysaVel
         public void SendHttpUseGoldFinger(NetCustom custom)
         {
             CysaVel.PB.CSUseGoldFinger packetBody = new CysaVel.PB.CSUseGoldFinger();
-            CysaVel.NetManager.Instance.SendHttp(50513, packetBody, new CysaVel.HttpHandler(OnSendHttpUseGoldFinger), custom,true,true);
+            CysaVel.NetManager.Instance.SendHttp(CysaVel.PB.OpDefine.CSUseGoldFinger, packetBody, new CysaVel.HttpHandler(OnSendHttpUseGoldFinger), custom,true,true);
         }
 
         public void OnSendHttpUseGoldFinger(CysaVel.ReceivedPacket receiveData, bool bSuccess)
@@ -582,7 +582,7 @@ namespace CysaVel
             NetCustom custom = (NetCustom)receiveData.userCustomData;
             if (bSuccess)
             {
-                CysaVel.PB.SCUseGoldFinger packetBody = (CysaVel.PB.SCUseGoldFinger)receiveData.GetPacketBody(50514);
+                CysaVel.PB.SCUseGoldFinger packetBody = (CysaVel.PB.SCUseGoldFinger)receiveData.GetPacketBody(CysaVel.PB.OpDefine.SCUseGoldFinger);
 
                 // The day count is stored before the callback so the UI sees the next price and
                 // gold when it redraws.
@@ -606,7 +606,7 @@ namespace CysaVel
         public void SendHttpUseGoldFingerTenTime(NetCustom custom)
         {
             CysaVel.PB.CSUseGoldFingerTenTime packetBody = new CysaVel.PB.CSUseGoldFingerTenTime();
-            CysaVel.NetManager.Instance.SendHttp(50515, packetBody, new CysaVel.HttpHandler(OnSendHttpUseGoldFingerTenTime), custom, true, true);
+            CysaVel.NetManager.Instance.SendHttp(CysaVel.PB.OpDefine.CSUseGoldFingerTenTime, packetBody, new CysaVel.HttpHandler(OnSendHttpUseGoldFingerTenTime), custom, true, true);
         }
 
         public void OnSendHttpUseGoldFingerTenTime(CysaVel.ReceivedPacket receiveData, bool bSuccess)
@@ -615,7 +615,7 @@ namespace CysaVel
             NetCustom custom = (NetCustom)receiveData.userCustomData;
             if (bSuccess)
             {
-                CysaVel.PB.SCUseGoldFingerTenTime packetBody = (CysaVel.PB.SCUseGoldFingerTenTime)receiveData.GetPacketBody(50516);
+                CysaVel.PB.SCUseGoldFingerTenTime packetBody = (CysaVel.PB.SCUseGoldFingerTenTime)receiveData.GetPacketBody(CysaVel.PB.OpDefine.SCUseGoldFingerTenTime);
 
                 CurPlayerShopData.UpdateGoldFingerDayBuyCount(packetBody.dayBuyCount);
                
@@ -644,7 +644,7 @@ namespace CysaVel
         public void SendHttpUseGoldFingerTimes(NetCustom custom)
         {
             CysaVel.PB.CSGetBuyGoldInfo packetBody = new CysaVel.PB.CSGetBuyGoldInfo();
-            CysaVel.NetManager.Instance.SendHttp(50517, packetBody, new CysaVel.HttpHandler(ReceiveHttpUseGoldFingerTimes), custom, true, true);
+            CysaVel.NetManager.Instance.SendHttp(CysaVel.PB.OpDefine.CSGetBuyGoldInfo, packetBody, new CysaVel.HttpHandler(ReceiveHttpUseGoldFingerTimes), custom, true, true);
         }
 
         public void ReceiveHttpUseGoldFingerTimes(CysaVel.ReceivedPacket receiveData, bool bSuccess)
@@ -652,7 +652,7 @@ namespace CysaVel
             NetCustom custom = (NetCustom)receiveData.userCustomData;
             if (bSuccess)
             {
-                CysaVel.PB.SCGetBuyGoldInfo packetBody = (CysaVel.PB.SCGetBuyGoldInfo)receiveData.GetPacketBody(50518);
+                CysaVel.PB.SCGetBuyGoldInfo packetBody = (CysaVel.PB.SCGetBuyGoldInfo)receiveData.GetPacketBody(CysaVel.PB.OpDefine.SCGetBuyGoldInfo);
 
                 // This query reply uses buyCount rather than dayBuyCount but updates the same
                 // daily counter.
@@ -677,14 +677,14 @@ namespace CysaVel
         {
             CysaVel.PB.CSAskShopItemList packetBody = new CysaVel.PB.CSAskShopItemList();
             packetBody.shopType = (int)shopType;
-            CysaVel.NetManager.Instance.SendHttp(50711, packetBody, new CysaVel.HttpHandler(OnSendHttpAskShopItem), customData, true, true);
+            CysaVel.NetManager.Instance.SendHttp(CysaVel.PB.OpDefine.CSAskShopItemList, packetBody, new CysaVel.HttpHandler(OnSendHttpAskShopItem), customData, true, true);
         }
         public void OnSendHttpAskShopItem(CysaVel.ReceivedPacket receiveData, bool bSuccess)
         {
             NetCustom custom = (NetCustom)receiveData.userCustomData;
             if (bSuccess)
             {
-                CysaVel.PB.SCAskShopItemList packetBody = (CysaVel.PB.SCAskShopItemList)receiveData.GetPacketBody(50712);
+                CysaVel.PB.SCAskShopItemList packetBody = (CysaVel.PB.SCAskShopItemList)receiveData.GetPacketBody(CysaVel.PB.OpDefine.SCAskShopItemList);
                 // A new ShopData replaces the cached one on every reply, so earlier holders keep
                 // the old object.
                 m_shopData = new ShopData();
@@ -709,14 +709,14 @@ namespace CysaVel
         {
             CysaVel.PB.CSRefreshShop packetBody = new CysaVel.PB.CSRefreshShop();
             packetBody.shopType = (int)shopType;
-            CysaVel.NetManager.Instance.SendHttp(50713, packetBody, new CysaVel.HttpHandler(OnSendHttpRefreshShop), customData, true, true);
+            CysaVel.NetManager.Instance.SendHttp(CysaVel.PB.OpDefine.CSRefreshShop, packetBody, new CysaVel.HttpHandler(OnSendHttpRefreshShop), customData, true, true);
         }
         public void OnSendHttpRefreshShop(CysaVel.ReceivedPacket receiveData, bool bSuccess)
         {
             NetCustom custom = (NetCustom)receiveData.userCustomData;
             if (bSuccess)
             {
-                CysaVel.PB.SCRefreshShop packetBody = (CysaVel.PB.SCRefreshShop)receiveData.GetPacketBody(50714);
+                CysaVel.PB.SCRefreshShop packetBody = (CysaVel.PB.SCRefreshShop)receiveData.GetPacketBody(CysaVel.PB.OpDefine.SCRefreshShop);
                 m_shopData = new ShopData();
                 m_shopData.InitData(packetBody.shopData);
                 if(custom.customDelegate != null)
@@ -744,14 +744,14 @@ namespace CysaVel
             packetBody.shopType = (int)shopType;
             packetBody.shopItemId = shopItemId;
             packetBody.itemNum = buyNum;
-            CysaVel.NetManager.Instance.SendHttp(50715, packetBody, new CysaVel.HttpHandler(OnSendHttpBuyItemInShop), customData, true, true);
+            CysaVel.NetManager.Instance.SendHttp(CysaVel.PB.OpDefine.CSBuyItemInShop, packetBody, new CysaVel.HttpHandler(OnSendHttpBuyItemInShop), customData, true, true);
         }
         public void OnSendHttpBuyItemInShop(CysaVel.ReceivedPacket receiveData, bool bSuccess)
         {
             NetCustom custom = (NetCustom)receiveData.userCustomData;
             if (bSuccess)
             {
-                CysaVel.PB.SCBuyItemInShop packetBody = (CysaVel.PB.SCBuyItemInShop)receiveData.GetPacketBody(50716);
+                CysaVel.PB.SCBuyItemInShop packetBody = (CysaVel.PB.SCBuyItemInShop)receiveData.GetPacketBody(CysaVel.PB.OpDefine.SCBuyItemInShop);
                 List<CysaVel.PB.SingleObject> singleObjList = packetBody.detailInfo;
 
                 // Received items are applied to player state before the callback so the UI reads
@@ -776,14 +776,14 @@ namespace CysaVel
         public void SendHttpPossibleLotteryItem(NetCustom customData)
         {
             CysaVel.PB.CSShopChouKaShowInfo packetBody = new CysaVel.PB.CSShopChouKaShowInfo();
-            CysaVel.NetManager.Instance.SendHttp(56111, packetBody, new CysaVel.HttpHandler(OnSendHttpPossibleLotteryItem), customData, true, true);
+            CysaVel.NetManager.Instance.SendHttp(CysaVel.PB.OpDefine.CSShopChouKaShowInfo, packetBody, new CysaVel.HttpHandler(OnSendHttpPossibleLotteryItem), customData, true, true);
         }
         public void OnSendHttpPossibleLotteryItem(CysaVel.ReceivedPacket receiveData, bool bSuccess)
         {
             NetCustom custom = (NetCustom)receiveData.userCustomData;
             if (bSuccess)
             {
-                CysaVel.PB.SCShopChouKaShowInfo packetBody = (CysaVel.PB.SCShopChouKaShowInfo)receiveData.GetPacketBody(56112);
+                CysaVel.PB.SCShopChouKaShowInfo packetBody = (CysaVel.PB.SCShopChouKaShowInfo)receiveData.GetPacketBody(CysaVel.PB.OpDefine.SCShopChouKaShowInfo);
 
                 // Lottery data is created once and then updated in place, so both the preview and
                 // the query reply write into the same object.
@@ -812,14 +812,14 @@ namespace CysaVel
         public void SendHttpEquipLottery(NetCustom customData)
         {
             CysaVel.PB.CSShopChouKaQuery packetBody = new CysaVel.PB.CSShopChouKaQuery();
-            CysaVel.NetManager.Instance.SendHttp(56113, packetBody, new CysaVel.HttpHandler(OnSendHttpEquipLottery), customData, true, true);
+            CysaVel.NetManager.Instance.SendHttp(CysaVel.PB.OpDefine.CSShopChouKaQuery, packetBody, new CysaVel.HttpHandler(OnSendHttpEquipLottery), customData, true, true);
         }
         public void OnSendHttpEquipLottery(CysaVel.ReceivedPacket receiveData, bool bSuccess)
         {
             NetCustom custom = (NetCustom)receiveData.userCustomData;
             if (bSuccess)
             {
-                CysaVel.PB.SCShopChouKaQuery packetBody = (CysaVel.PB.SCShopChouKaQuery)receiveData.GetPacketBody(56114);
+                CysaVel.PB.SCShopChouKaQuery packetBody = (CysaVel.PB.SCShopChouKaQuery)receiveData.GetPacketBody(CysaVel.PB.OpDefine.SCShopChouKaQuery);
                 if (m_equipLotteryData == null)
                 {
                     m_equipLotteryData = new EquipLotteryData();
@@ -848,14 +848,14 @@ namespace CysaVel
         {
             CysaVel.PB.CSShopChouKaOneTime packetBody = new CysaVel.PB.CSShopChouKaOneTime();
             packetBody.shopChouKaType = equipLotteryType;
-            CysaVel.NetManager.Instance.SendHttp(56115, packetBody, new CysaVel.HttpHandler(OnSendHttpEquipOnceLottery), customData, true, true);
+            CysaVel.NetManager.Instance.SendHttp(CysaVel.PB.OpDefine.CSShopChouKaOneTime, packetBody, new CysaVel.HttpHandler(OnSendHttpEquipOnceLottery), customData, true, true);
         }
         public void OnSendHttpEquipOnceLottery(CysaVel.ReceivedPacket receiveData, bool bSuccess)
         {
             NetCustom custom = (NetCustom)receiveData.userCustomData;
             if (bSuccess)
             {
-                CysaVel.PB.SCShopChouKaOneTime packetBody = (CysaVel.PB.SCShopChouKaOneTime)receiveData.GetPacketBody(56116);
+                CysaVel.PB.SCShopChouKaOneTime packetBody = (CysaVel.PB.SCShopChouKaOneTime)receiveData.GetPacketBody(CysaVel.PB.OpDefine.SCShopChouKaOneTime);
 
                 HeroManager.Instance.UpdateSingleObject(packetBody.singleObject);
 
@@ -878,14 +878,14 @@ namespace CysaVel
         public void SendHttpEquipTenLottery(NetCustom customData)
         {
             CysaVel.PB.CSShopChouKaTenTime packetBody = new CysaVel.PB.CSShopChouKaTenTime();
-            CysaVel.NetManager.Instance.SendHttp(56117, packetBody, new CysaVel.HttpHandler(OnSendHttpEquipTenLottery), customData, true, true);
+            CysaVel.NetManager.Instance.SendHttp(CysaVel.PB.OpDefine.CSShopChouKaTenTime, packetBody, new CysaVel.HttpHandler(OnSendHttpEquipTenLottery), customData, true, true);
         }
         public void OnSendHttpEquipTenLottery(CysaVel.ReceivedPacket receiveData, bool bSuccess)
         {
             NetCustom custom = (NetCustom)receiveData.userCustomData;
             if (bSuccess)
             {
-                CysaVel.PB.SCShopChouKaTenTime packetBody = (CysaVel.PB.SCShopChouKaTenTime)receiveData.GetPacketBody(56118);
+                CysaVel.PB.SCShopChouKaTenTime packetBody = (CysaVel.PB.SCShopChouKaTenTime)receiveData.GetPacketBody(CysaVel.PB.OpDefine.SCShopChouKaTenTime);
 
                 // Each drawn item is applied one by one before the whole list is handed to the
                 // callback.

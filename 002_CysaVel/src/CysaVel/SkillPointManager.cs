@@ -101,7 +101,7 @@ namespace CysaVel
         {
             CSBuyHeroSkillPoint msg = new CSBuyHeroSkillPoint();
             // 51003 is the request id; the reply body is read with 51004 in the handler below.
-            NetManager.Instance.SendHttp(51003, msg, this.SendHttpBuySkillPoint, customData);
+            NetManager.Instance.SendHttp(OpDefine.CSBuyHeroSkillPoint, msg, this.SendHttpBuySkillPoint, customData);
         }
 
         private void SendHttpBuySkillPoint(ReceivedPacket receiveData, bool bSuccess)
@@ -109,7 +109,7 @@ namespace CysaVel
             NetCustom netCustom = (NetCustom)receiveData.userCustomData;
             if (bSuccess == true)
             {
-                SCBuyHeroSkillPoint receiveMsg = (SCBuyHeroSkillPoint)receiveData.GetPacketBody(51004);
+                SCBuyHeroSkillPoint receiveMsg = (SCBuyHeroSkillPoint)receiveData.GetPacketBody(OpDefine.SCBuyHeroSkillPoint);
                 // The reply replaces the whole pool, including buy count and recovery anchor, then
                 // re-applies local recovery.
                 this.CurPlayerSkillPoint.UpdateData(receiveMsg.skillPoint);
@@ -127,7 +127,7 @@ namespace CysaVel
         private void SendHttpCurBuySkillPoint(NetCustom customData)
         {
             CSGetHeroSkillPointBuyTimes msg = new CSGetHeroSkillPointBuyTimes();
-            NetManager.Instance.SendHttp(51005, msg, this.ReciveHttpCurBuySkillPoint, customData);
+            NetManager.Instance.SendHttp(OpDefine.CSGetHeroSkillPointBuyTimes, msg, this.ReciveHttpCurBuySkillPoint, customData);
         }
 
         private void ReciveHttpCurBuySkillPoint(ReceivedPacket receiveData, bool bSuccess)
@@ -135,7 +135,7 @@ namespace CysaVel
             NetCustom netCustom = (NetCustom)receiveData.userCustomData;
             if (bSuccess == true)
             {
-                SCGetHeroSkillPointBuyTimes receiveMsg = (SCGetHeroSkillPointBuyTimes)receiveData.GetPacketBody(51006);
+                SCGetHeroSkillPointBuyTimes receiveMsg = (SCGetHeroSkillPointBuyTimes)receiveData.GetPacketBody(OpDefine.SCGetHeroSkillPointBuyTimes);
                 // Only the day's buy count is updated; points and recovery time are left as they
                 // are.
                 this.CurPlayerSkillPoint.BuyDayCount = receiveMsg.buySkillPointTimes;

@@ -76,7 +76,7 @@ namespace CysaVel
         {
              var msg = new CSBloodBattleInfo();
              // 63001 is the request id; the reply body is read with 63002.
-             NetManager.Instance.SendHttp(63001, msg, this.OnSendHttpGetStateWarInfo, custom);
+             NetManager.Instance.SendHttp(OpDefine.CSBloodBattleInfo, msg, this.OnSendHttpGetStateWarInfo, custom);
         }
 
         public void OnSendHttpGetStateWarInfo(ReceivedPacket receiveData, bool bSuccess)
@@ -84,7 +84,7 @@ namespace CysaVel
             NetCustom netCustom = (NetCustom)receiveData.userCustomData;
             if (bSuccess == true)
             {
-                SCBloodBattleInfo receiveMsg = (SCBloodBattleInfo)receiveData.GetPacketBody(63002);
+                SCBloodBattleInfo receiveMsg = (SCBloodBattleInfo)receiveData.GetPacketBody(OpDefine.SCBloodBattleInfo);
                 // A new StateWarInfo is built on each reply, so callers holding an older object
                 // keep stale data.
                 this.m_stateWarInfo = new StateWarInfo();
@@ -115,7 +115,7 @@ namespace CysaVel
         {
             var msg = new CSBloodBattleOneKey();
             // 63018 is the request id; the reply body is read with 63019.
-            NetManager.Instance.SendHttp(63018, msg, this.OnSendOneKeyGetThroughStateWar, netCustom);
+            NetManager.Instance.SendHttp(OpDefine.CSBloodBattleOneKey, msg, this.OnSendOneKeyGetThroughStateWar, netCustom);
         }
 
         private void OnSendOneKeyGetThroughStateWar(ReceivedPacket receiveData, bool bSuccess)
@@ -125,7 +125,7 @@ namespace CysaVel
             {
                 // The sweep reply does not update m_stateWarInfo; callers refresh status
                 // themselves if needed.
-                SCBloodBattleOneKey receiveMsg = receiveData.GetPacketBody(63019) as SCBloodBattleOneKey;
+                SCBloodBattleOneKey receiveMsg = receiveData.GetPacketBody(OpDefine.SCBloodBattleOneKey) as SCBloodBattleOneKey;
                 if (netCustom.customDelegate != null)
                 {
                     (netCustom.customDelegate as LogicDelegate)(0, receiveMsg, netCustom.customObj);

@@ -91,7 +91,7 @@ namespace CysaVel
             CSUnlockTalisman body = new CSUnlockTalisman();
             body.heroId = heroId;
             // Request code 70703; the reply body is read as 70704 in OnUnlockEventCallBack.
-            NetManager.Instance.SendHttp(70703, body,
+            NetManager.Instance.SendHttp(OpDefine.CSUnlockTalisman, body,
                                          new HttpHandler(OnUnlockEventCallBack));
         }
 
@@ -99,7 +99,7 @@ namespace CysaVel
         {
             if (bSuccess)
             {
-                SCUnlockTalisman data = (SCUnlockTalisman) receiveData.GetPacketBody(70704);
+                SCUnlockTalisman data = (SCUnlockTalisman) receiveData.GetPacketBody(OpDefine.SCUnlockTalisman);
                 if (data != null)
                 {
                     // Guards against adding a hero twice, for instance when the callback repeats.

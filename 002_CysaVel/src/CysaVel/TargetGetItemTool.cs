@@ -41,7 +41,7 @@ namespace CysaVel
             AutoBattleMgr.Inst.TempNormalRestore();
             CSGetItemForTask cs = new CSGetItemForTask();
             cs.itemId = m_itemId;
-            MainSocketController.Instance.Send(51601, cs, -1, null, false, false);
+            MainSocketController.Instance.Send(OpDefine.CSGetItemForTask, cs, -1, null, false, false);
             SceneManager.Instance.m_battleView.PlayerObjCtrl.OnSwitchIdle();
             m_isCollecting = false;
             if (m_endCB != null)

@@ -183,7 +183,7 @@ namespace CysaVel
         #region 任务网络请求
 		public void SendHttpGetPlayerInfo(){
 			CSGetPlayerInfo req = new CSGetPlayerInfo();
-			NetManager.Instance.SendHttp(20019, req, OnSendHttpGetPlayerInfo);
+			NetManager.Instance.SendHttp(OpDefine.CSGetPlayerInfo, req, OnSendHttpGetPlayerInfo);
 		}
 		
 		/// <summary>
@@ -194,7 +194,7 @@ namespace CysaVel
 		{			
 			
 			if(bSuccess){
-				SCGetPlayerInfo kRes = (SCGetPlayerInfo)pack.GetPacket(20020).kBody;
+				SCGetPlayerInfo kRes = (SCGetPlayerInfo)pack.GetPacket(OpDefine.SCGetPlayerInfo).kBody;
                 UserManager.Instance.InitPlayer(kRes);
                 UserManager.Instance.CurPlayer.InitSkillPoint(kRes.skillPont);             
                 UserManager.Instance.CurPlayer.InitPlayerPower(kRes.powerPoint);
@@ -207,7 +207,7 @@ namespace CysaVel
 		private void SendGetPlayerTaskInfo()
 		{
 			CSGetPlayerTaskInfo req = new CSGetPlayerTaskInfo();
-			NetManager.Instance.SendHttp(20027, req, OnSendGetPlayerTaskInfo);
+			NetManager.Instance.SendHttp(OpDefine.CSGetPlayerTaskInfo, req, OnSendGetPlayerTaskInfo);
 		}
 		
 		private void OnSendGetPlayerTaskInfo(ReceivedPacket pack, bool bSuccess)
@@ -216,7 +216,7 @@ namespace CysaVel
 				// ShowBtnMgr.Init waits for this response so the bottom idle buttons do not pop in
 				// one after another. StopConvoyFun then clears any convoy state left from before
 				// the sync.
-				SCGetPlayerTaskInfo kRes = (SCGetPlayerTaskInfo)pack.GetPacket(20028).kBody;
+				SCGetPlayerTaskInfo kRes = (SCGetPlayerTaskInfo)pack.GetPacket(OpDefine.SCGetPlayerTaskInfo).kBody;
 
                 //屏幕最下面是挂机那三个按钮，需要等之前的http请求回来之后再显示，这样才不会出现那三个按钮一起跳出来的现象
                 ShowBtnMgr.Inst.Init();
@@ -232,7 +232,7 @@ namespace CysaVel
 		public void RequestFreshRemoteTask(string a)
 		{
 			CSRefreshTaskInfo reqRemote = new CSRefreshTaskInfo();
-            MainSocketController.Instance.Send(50901, reqRemote);
+            MainSocketController.Instance.Send(OpDefine.CSRefreshTaskInfo, reqRemote);
 		}
 		
 		public void OnReceiveFreshRemoteTask(SCRefreshTaskInfo info)
@@ -653,7 +653,7 @@ namespace CysaVel
             CSChangeTaskState msg = new CSChangeTaskState();
 			msg.taskId = info.taskId;
 			msg.toState = (int)TaskInfo.TaskState.DOING;
-            MainSocketController.Instance.Send(50903, msg);
+            MainSocketController.Instance.Send(OpDefine.CSChangeTaskState, msg);
         }
 
 		//提交任务
@@ -677,7 +677,7 @@ namespace CysaVel
 			CSChangeTaskState msg = new CSChangeTaskState();
 			msg.taskId = info.taskId;
 			msg.toState = (int)TaskInfo.TaskState.FINISHED;
-            MainSocketController.Instance.Send(50903, msg);
+            MainSocketController.Instance.Send(OpDefine.CSChangeTaskState, msg);
             // An achievement unlock is reported to the platform on hand-in, without waiting for
             // the server reply.
             PlatformSDK.Instance.HgUnlock_archievement(info.taskId);
@@ -709,7 +709,7 @@ namespace CysaVel
                 CSFinishTaskTarget msg = new CSFinishTaskTarget();
                 msg.taskId = model.taskId;
                 msg.taskTargetId = model.taskTargetId;
-                MainSocketController.Instance.Send(50905, msg, 50906, null, true);
+                MainSocketController.Instance.Send(OpDefine.CSFinishTaskTarget, msg, OpDefine.SCFinishTaskTarget, null, true);
             }
         }
 
@@ -803,7 +803,7 @@ namespace CysaVel
                     msg.taskId = taskId;
                     msg.taskTargetId = targetId;
 
-                    MainSocketController.Instance.Send(50905, msg, 50906, null, true);
+                    MainSocketController.Instance.Send(OpDefine.CSFinishTaskTarget, msg, OpDefine.SCFinishTaskTarget, null, true);
                 }
 
                 SceneManager.Instance.RequestRexueBattle(0);
@@ -1424,7 +1424,7 @@ namespace CysaVel
         {
             CSGetCountryTaskInfo msg = new CSGetCountryTaskInfo();
 
-            NetManager.Instance.SendHttp(50913, msg, OnGetCountryTaskInfo, netCustom);
+            NetManager.Instance.SendHttp(OpDefine.CSGetCountryTaskInfo, msg, OnGetCountryTaskInfo, netCustom);
         }
 
         private void OnGetCountryTaskInfo(ReceivedPacket receiveData, bool bSuccess)
@@ -1436,7 +1436,7 @@ namespace CysaVel
 
             // The response overwrites both own-nation and enemy-nation state in one go; the
             // caller's delegate runs afterwards with result code 0.
-            SCGetCountryTaskInfo respond = (SCGetCountryTaskInfo)receiveData.GetPacketBody(50914);
+            SCGetCountryTaskInfo respond = (SCGetCountryTaskInfo)receiveData.GetPacketBody(OpDefine.SCGetCountryTaskInfo);
             m_benguoTask = respond.ourCountryTaskInfo;
             m_benguoDeliverTimes = respond.myCountryTaskPower;
             m_benguoRecoverTime = respond.myCountryTaskPowerRecoverTime;
@@ -1471,7 +1471,7 @@ namespace CysaVel
             CSBuyTaskStar msg = new CSBuyTaskStar();
             msg.taskId = p.isBenguo ? m_benguoTask.taskId : m_diguoTask.taskId;
 
-            NetManager.Instance.SendHttp(50907, msg, OnBuyTaskStar, netCustom);
+            NetManager.Instance.SendHttp(OpDefine.CSBuyTaskStar, msg, OnBuyTaskStar, netCustom);
         }
 
         private void OnBuyTaskStar(ReceivedPacket receiveData, bool bSuccess)
@@ -1487,7 +1487,7 @@ namespace CysaVel
 
 
             // Only the chosen side's cached task is replaced; the other side is left as it was.
-            SCBuyTaskStar respond = (SCBuyTaskStar)receiveData.GetPacketBody(50908);
+            SCBuyTaskStar respond = (SCBuyTaskStar)receiveData.GetPacketBody(OpDefine.SCBuyTaskStar);
             if (p.isBenguo)
             {
                 m_benguoTask = respond.taskInfo;
@@ -1510,7 +1510,7 @@ namespace CysaVel
             CSFinishCountryTask msg = new CSFinishCountryTask();
             msg.taskId = p.isBenguo ? m_benguoTask.taskId : m_diguoTask.taskId;
 
-            NetManager.Instance.SendHttp(50915, msg, OnFinishCountryTask, netCustom);
+            NetManager.Instance.SendHttp(OpDefine.CSFinishCountryTask, msg, OnFinishCountryTask, netCustom);
         }
 
         public void OnFinishCountryTask(ReceivedPacket receiveData, bool bSuccess)
@@ -1526,7 +1526,7 @@ namespace CysaVel
 
             // Finishing also updates that side's remaining hand-ins and recovery time from the
             // reply.
-            SCFinishCountryTask respond = (SCFinishCountryTask)receiveData.GetPacketBody(50916);
+            SCFinishCountryTask respond = (SCFinishCountryTask)receiveData.GetPacketBody(OpDefine.SCFinishCountryTask);
             if (p.isBenguo)
             {
                 m_benguoTask = respond.taskInfo;
@@ -1553,7 +1553,7 @@ namespace CysaVel
             CSFinishCountryTaskByMoney msg = new CSFinishCountryTaskByMoney();
             msg.taskId = p.isBenguo ? m_benguoTask.taskId : m_diguoTask.taskId;
 
-            NetManager.Instance.SendHttp(50909, msg, OnFinishCountryTaskByMoney, netCustom);
+            NetManager.Instance.SendHttp(OpDefine.CSFinishCountryTaskByMoney, msg, OnFinishCountryTaskByMoney, netCustom);
         }
 
         public void OnFinishCountryTaskByMoney(ReceivedPacket receiveData, bool bSuccess)
@@ -1567,7 +1567,7 @@ namespace CysaVel
 
             ParamFinishCountryTaskByMoney p = netCustom.customObj as ParamFinishCountryTaskByMoney;
 
-            SCFinishCountryTaskByMoney respond = (SCFinishCountryTaskByMoney)receiveData.GetPacketBody(50910);
+            SCFinishCountryTaskByMoney respond = (SCFinishCountryTaskByMoney)receiveData.GetPacketBody(OpDefine.SCFinishCountryTaskByMoney);
             if (p.isBenguo)
             {
                 m_benguoTask = respond.taskInfo;

@@ -158,7 +158,7 @@ namespace CysaVel
         public void SendHttpLevelUp(NetCustom customData)
         {
             CSUpdateTitle csData = new CSUpdateTitle();
-            NetManager.Instance.SendHttp(50844,
+            NetManager.Instance.SendHttp(OpDefine.CSUpdateTitle,
                                           csData,
                                           OnSendHttpLevelUp,
                                           customData);
@@ -169,7 +169,7 @@ namespace CysaVel
             NetCustom customData = (NetCustom)receiveData.userCustomData;
             if (bSuccess)
             {
-                SCUpdateTitle data = (SCUpdateTitle)receiveData.GetPacketBody(50845);
+                SCUpdateTitle data = (SCUpdateTitle)receiveData.GetPacketBody(OpDefine.SCUpdateTitle);
 
                 Title title = GetCurPlayerTitle();
                 // Visibility is passed unchanged as both old and new; only the id comes from the
@@ -208,7 +208,7 @@ namespace CysaVel
         {
             CSChangeShowTitle csData = new CSChangeShowTitle();
             csData.showTitle = bShowTitle;
-            NetManager.Instance.SendHttp(50846,
+            NetManager.Instance.SendHttp(OpDefine.CSChangeShowTitle,
                                           csData,
                                           OnSendHttpShowTitle,
                                           customData);
@@ -219,7 +219,7 @@ namespace CysaVel
             NetCustom customData = (NetCustom)receiveData.userCustomData;
             if (bSuccess)
             {
-                SCChangeShowTitle data = (SCChangeShowTitle)receiveData.GetPacketBody(50847);
+                SCChangeShowTitle data = (SCChangeShowTitle)receiveData.GetPacketBody(OpDefine.SCChangeShowTitle);
 
                 Title title = GetCurPlayerTitle();
                 // Old visibility is read before the update so the event carries both states.
@@ -240,7 +240,7 @@ namespace CysaVel
         public void SendHttpRefreshTitleDailyInfo(NetCustom customData)
         {
             CSRefreshTitleDailyInfo csData = new CSRefreshTitleDailyInfo();
-            NetManager.Instance.SendHttp(56901,
+            NetManager.Instance.SendHttp(OpDefine.CSRefreshTitleDailyInfo,
                                           csData,
                                           OnSendHttpRefreshTitleDailyInfo,
                                           customData);
@@ -251,7 +251,7 @@ namespace CysaVel
             NetCustom customData = (NetCustom)receiveData.userCustomData;
             if (bSuccess)
             {
-                SCRefreshTitleDailyInfo data = (SCRefreshTitleDailyInfo)receiveData.GetPacketBody(56902);
+                SCRefreshTitleDailyInfo data = (SCRefreshTitleDailyInfo)receiveData.GetPacketBody(OpDefine.SCRefreshTitleDailyInfo);
 
                 Title title = GetCurPlayerTitle();
                 title.UpdateDailySalary(data.canReceive);
@@ -273,7 +273,7 @@ namespace CysaVel
         public void SendHttpGetTitleDailySalary(NetCustom customData)
         {
             CSGetTitleDailyReward csData = new CSGetTitleDailyReward();
-            NetManager.Instance.SendHttp(56903,
+            NetManager.Instance.SendHttp(OpDefine.CSGetTitleDailyReward,
                                           csData,
                                           OnSendHttpGetTitleDailySalary,
                                           customData);
@@ -285,7 +285,7 @@ namespace CysaVel
             if (bSuccess)
             {
                 // The reply body is read and handed to the callback.
-                SCGetTitleDailyReward data = (SCGetTitleDailyReward)receiveData.GetPacketBody(56904);
+                SCGetTitleDailyReward data = (SCGetTitleDailyReward)receiveData.GetPacketBody(OpDefine.SCGetTitleDailyReward);
 
                 // 刷新俸禄红点
                 TipRedManager.Instance.UpdateDayJunGongTipRed(false);

@@ -85,7 +85,7 @@ namespace CysaVel
 			body.talismanId = talismanId;
 			// Request code 70705 is answered by body 70706. Each action in this class uses such an
 			// odd/even pair, and both numbers must change together.
-			NetManager.Instance.SendHttp(70705, body, OnEuipResponse, null, true, true, 2);
+			NetManager.Instance.SendHttp(OpDefine.CSEquipTalisman, body, OnEuipResponse, null, true, true, 2);
 		}
 		
 		private void OnEuipResponse(ReceivedPacket receiveData , bool bSuccess)
@@ -94,7 +94,7 @@ namespace CysaVel
             {
 				// The cast assumes the body under 70706 is SCEquipTalisman. A null body falls
 				// through to the failure log.
-				SCEquipTalisman scProto = (SCEquipTalisman)receiveData.GetPacketBody(70706);
+				SCEquipTalisman scProto = (SCEquipTalisman)receiveData.GetPacketBody(OpDefine.SCEquipTalisman);
 				if(scProto != null)
 				{
 					LogFact.Inst().LogMsg("装备成功！宝物id：" + scProto.talismanInfo.talismanId);
@@ -112,14 +112,14 @@ namespace CysaVel
 		{
 			CSUnequipTalisman body = new CSUnequipTalisman();
 			body.heroId = heroId;
-			NetManager.Instance.SendHttp(70707, body, OnUnequipResponse, null, true, true, 2);
+			NetManager.Instance.SendHttp(OpDefine.CSUnequipTalisman, body, OnUnequipResponse, null, true, true, 2);
 		}
 		
 		private void OnUnequipResponse(ReceivedPacket receiveData , bool bSuccess)
 		{
 			if(bSuccess)
             {
-				SCUnequipTalisman scProto = (SCUnequipTalisman)receiveData.GetPacketBody(70708);
+				SCUnequipTalisman scProto = (SCUnequipTalisman)receiveData.GetPacketBody(OpDefine.SCUnequipTalisman);
 				if(scProto != null)
 				{
 					LogFact.Inst().LogMsg("装备卸下成功！宝物id：" + scProto.talismanInfo.talismanId);
@@ -137,14 +137,14 @@ namespace CysaVel
 		{
 			CSDecomposeTalisman body = new CSDecomposeTalisman();
 			body.talismanId = talismanId;
-			NetManager.Instance.SendHttp(70711, body, OnSmashResponse, null, true, true, 2);
+			NetManager.Instance.SendHttp(OpDefine.CSDecomposeTalisman, body, OnSmashResponse, null, true, true, 2);
 		}
 		
 		private void OnSmashResponse(ReceivedPacket receiveData , bool bSuccess)
 		{
 			if(bSuccess)
             {
-				SCDecomposeTalisman scProto = (SCDecomposeTalisman)receiveData.GetPacketBody(70712);
+				SCDecomposeTalisman scProto = (SCDecomposeTalisman)receiveData.GetPacketBody(OpDefine.SCDecomposeTalisman);
 				if(scProto != null)
 				{
 					LogFact.Inst().LogMsg("分解宝物成功！宝物id：" + scProto.talismanId);
@@ -173,7 +173,7 @@ namespace CysaVel
 			else
 			{
 				CSGetComposeList body = new CSGetComposeList();
-				NetManager.Instance.SendHttp(70736, body, ComposeListCallback, null, true, true, 2);
+				NetManager.Instance.SendHttp(OpDefine.CSGetComposeList, body, ComposeListCallback, null, true, true, 2);
 			}
 		}
 		
@@ -183,7 +183,7 @@ namespace CysaVel
 			// logs the error.
 			if(bSuccess)
 			{
-				SCGetComposeList scProto = (SCGetComposeList)receiveData.GetPacketBody(70737);
+				SCGetComposeList scProto = (SCGetComposeList)receiveData.GetPacketBody(OpDefine.SCGetComposeList);
 				if(scProto != null)
 				{
 					TalismanManager.Instance.composeList = TalismanComposeInfo.GetList(scProto.composeInfos);
@@ -203,14 +203,14 @@ namespace CysaVel
 		{
 			CSRepairTalisman body = new CSRepairTalisman();
 			body.talismanId = talismanId;
-			NetManager.Instance.SendHttp(70715, body, OnRepair, null, true, true, 2);
+			NetManager.Instance.SendHttp(OpDefine.CSRepairTalisman, body, OnRepair, null, true, true, 2);
 		}
 		
 		private void OnRepair(ReceivedPacket receiveData , bool bSuccess)
 		{
 			if(bSuccess)
             {
-				SCRepairTalisman scProto = (SCRepairTalisman)receiveData.GetPacketBody(70716);
+				SCRepairTalisman scProto = (SCRepairTalisman)receiveData.GetPacketBody(OpDefine.SCRepairTalisman);
 				if(scProto != null)
 				{
 					LogFact.Inst().LogMsg("修理宝物成功！宝物id：" + scProto.talismanId);
@@ -230,14 +230,14 @@ namespace CysaVel
 			// isAutoSpendRuby is passed to the server unchanged. Rebuild, replace, advance, reset
 			// and auto-reset all carry this flag.
 			body.isAutoSpendRuby = isAuto;
-			NetManager.Instance.SendHttp(70717, body, OnReBuild, null, true, true, 2);
+			NetManager.Instance.SendHttp(OpDefine.CSResetTalismanBasicAttr, body, OnReBuild, null, true, true, 2);
 		}
 		
 		private void OnReBuild(ReceivedPacket receiveData , bool bSuccess)
 		{
 			if(bSuccess)
             {
-				SCResetTalismanBasicAttr scProto = (SCResetTalismanBasicAttr)receiveData.GetPacketBody(70718);
+				SCResetTalismanBasicAttr scProto = (SCResetTalismanBasicAttr)receiveData.GetPacketBody(OpDefine.SCResetTalismanBasicAttr);
 				if(scProto != null)
 				{
 					TalismanData talisman =TalismanData.GetTalismanData(scProto.talismanInfo);
@@ -259,14 +259,14 @@ namespace CysaVel
 		{
 			CSSaveTalismanBasicAttrResetResult body = new CSSaveTalismanBasicAttrResetResult();
 			body.talismanId = talismanId;
-			NetManager.Instance.SendHttp(70719, body, OnReBuildSave, null, true, true, 2);
+			NetManager.Instance.SendHttp(OpDefine.CSSaveTalismanBasicAttrResetResult, body, OnReBuildSave, null, true, true, 2);
 		}
 		
 		private void OnReBuildSave(ReceivedPacket receiveData , bool bSuccess)
 		{
 			if(bSuccess)
             {
-				SCSaveTalismanBasicAttrResetResult scProto = (SCSaveTalismanBasicAttrResetResult)receiveData.GetPacketBody(70720);
+				SCSaveTalismanBasicAttrResetResult scProto = (SCSaveTalismanBasicAttrResetResult)receiveData.GetPacketBody(OpDefine.SCSaveTalismanBasicAttrResetResult);
 				if(scProto != null)
 				{
 					TalismanData talisman =TalismanData.GetTalismanData(scProto.talismanInfo);
@@ -291,14 +291,14 @@ namespace CysaVel
 			CSReplaceTalismanFixedAndRandomAttr body = new CSReplaceTalismanFixedAndRandomAttr();
 			body.talismanId = talismanId;
 			body.isAutoSpendRuby = isAuto;
-			NetManager.Instance.SendHttp(70727, body, OnRePlace, null, true, true, 2);
+			NetManager.Instance.SendHttp(OpDefine.CSReplaceTalismanFixedAndRandomAttr, body, OnRePlace, null, true, true, 2);
 		}
 		
 		private void OnRePlace(ReceivedPacket receiveData , bool bSuccess)
 		{
 			if(bSuccess)
             {
-				SCReplaceTalismanFixedAndRandomAttr scProto = (SCReplaceTalismanFixedAndRandomAttr)receiveData.GetPacketBody(70728);
+				SCReplaceTalismanFixedAndRandomAttr scProto = (SCReplaceTalismanFixedAndRandomAttr)receiveData.GetPacketBody(OpDefine.SCReplaceTalismanFixedAndRandomAttr);
 				if(scProto != null)
 				{
 					LogFact.Inst().LogMsg("宝物置换成功！");
@@ -316,14 +316,14 @@ namespace CysaVel
 		{
 			CSSaveTalismanFixedAndRandomAttrReplaceResult body = new CSSaveTalismanFixedAndRandomAttrReplaceResult();
 			body.talismanId = talismanId;
-			NetManager.Instance.SendHttp(70729, body, OnReplaceSave, null, true, true, 2);
+			NetManager.Instance.SendHttp(OpDefine.CSSaveTalismanFixedAndRandomAttrReplaceResult, body, OnReplaceSave, null, true, true, 2);
 		}
 		
 		private void OnReplaceSave(ReceivedPacket receiveData , bool bSuccess)
 		{
 			if(bSuccess)
             {
-				SCSaveTalismanFixedAndRandomAttrReplaceResult scProto = (SCSaveTalismanFixedAndRandomAttrReplaceResult)receiveData.GetPacketBody(70730);
+				SCSaveTalismanFixedAndRandomAttrReplaceResult scProto = (SCSaveTalismanFixedAndRandomAttrReplaceResult)receiveData.GetPacketBody(OpDefine.SCSaveTalismanFixedAndRandomAttrReplaceResult);
 				if(scProto != null)
 				{
 					LogFact.Inst().LogMsg("宝物置换结果保存成功！");	
@@ -351,14 +351,14 @@ namespace CysaVel
 				body.talismanIds.Add(val);
 			}
 			body.isAutoSpendRuby = isAuto;
-			NetManager.Instance.SendHttp(70733, body, OnAdvance, null, true, true, 2);
+			NetManager.Instance.SendHttp(OpDefine.CSLevelupTalisman, body, OnAdvance, null, true, true, 2);
 		}
 		
 		private void OnAdvance(ReceivedPacket receiveData , bool bSuccess)
 		{
 			if(bSuccess)
             {
-				SCLevelupTalisman scProto = (SCLevelupTalisman)receiveData.GetPacketBody(70734);
+				SCLevelupTalisman scProto = (SCLevelupTalisman)receiveData.GetPacketBody(OpDefine.SCLevelupTalisman);
 				if(scProto != null)
 				{
 					LogFact.Inst().LogMsg("宝物进阶成功！");
@@ -381,14 +381,14 @@ namespace CysaVel
             CSResetTalismanFixedAndRandomAttr body = new CSResetTalismanFixedAndRandomAttr();
             body.isAutoSpendRuby = isAutoRuby;
             body.talismanId = talismanId;
-            NetManager.Instance.SendHttp(70721, body, this.OnResetResponse, null, true, true, 2);
+            NetManager.Instance.SendHttp(OpDefine.CSResetTalismanFixedAndRandomAttr, body, this.OnResetResponse, null, true, true, 2);
         }
 
         private void OnResetResponse(ReceivedPacket receiveData, bool bSuccess)
         {
             if (bSuccess)
             {
-				SCResetTalismanFixedAndRandomAttr scProto = (SCResetTalismanFixedAndRandomAttr)receiveData.GetPacketBody(70722);
+				SCResetTalismanFixedAndRandomAttr scProto = (SCResetTalismanFixedAndRandomAttr)receiveData.GetPacketBody(OpDefine.SCResetTalismanFixedAndRandomAttr);
 				if (scProto != null)
 				{
 					LogFact.Inst().LogMsg("宝物洗炼成功！");
@@ -416,7 +416,7 @@ namespace CysaVel
                 atr.attrId = targetAttList[i];
                 body.targetOfResetAttrList.Add(atr);
             }
-            NetManager.Instance.SendHttp(70723, body, this.OnAutoResetResponse, null, true, true, 2);
+            NetManager.Instance.SendHttp(OpDefine.CSAutoResetTalismanFixedAndRandomAttr, body, this.OnAutoResetResponse, null, true, true, 2);
         }
 
         private void OnAutoResetResponse(ReceivedPacket receiveData, bool isSucceed)
@@ -427,7 +427,7 @@ namespace CysaVel
 			if (isSucceed)
 			{
 				// Unlike most replies, the body is not null-checked before use.
-				SCAutoResetTalismanFixedAndRandomAttr scProto = (SCAutoResetTalismanFixedAndRandomAttr)receiveData.GetPacketBody(70724);
+				SCAutoResetTalismanFixedAndRandomAttr scProto = (SCAutoResetTalismanFixedAndRandomAttr)receiveData.GetPacketBody(OpDefine.SCAutoResetTalismanFixedAndRandomAttr);
 				TalismanData talisman = TalismanData.GetTalismanData(scProto.talismanInfo);
 				OnAutoResetCallback(talisman);
 				LogFact.Inst().LogMsg("宝物自动洗炼成功！");
@@ -443,7 +443,7 @@ namespace CysaVel
             CSSaveTalismanFixedAndRandomAttrResetResult body = new CSSaveTalismanFixedAndRandomAttrResetResult();
 
             body.talismanId = talismanId;
-            NetManager.Instance.SendHttp(70725, body, this.OnSaveTalismanResetAttResponse, null, true, true, 2);
+            NetManager.Instance.SendHttp(OpDefine.CSSaveTalismanFixedAndRandomAttrResetResult, body, this.OnSaveTalismanResetAttResponse, null, true, true, 2);
         }
 
         private void OnSaveTalismanResetAttResponse(ReceivedPacket receiveData, bool isSucceed)
@@ -453,7 +453,7 @@ namespace CysaVel
 			{
 				// Here too a null body is not checked. The failure branch is an else, not an early
 				// return.
-				SCSaveTalismanFixedAndRandomAttrResetResult scProto = (SCSaveTalismanFixedAndRandomAttrResetResult)receiveData.GetPacketBody(70726);
+				SCSaveTalismanFixedAndRandomAttrResetResult scProto = (SCSaveTalismanFixedAndRandomAttrResetResult)receiveData.GetPacketBody(OpDefine.SCSaveTalismanFixedAndRandomAttrResetResult);
 				TalismanData talisman = TalismanData.GetTalismanData(scProto.talismanInfo);
 				OnSaveResetCallback(talisman);
 				LogFact.Inst().LogMsg("宝物保存成功！");

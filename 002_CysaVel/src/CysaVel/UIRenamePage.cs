@@ -70,7 +70,7 @@ namespace CysaVel {
             msg.nickname = name;
             // The current player name is sent as custom data so the reply handler can report it as
             // the old name.
-            NetManager.Instance.SendHttp(56603, msg, ReceivRename, SceneManager.Instance.m_battleView.PlayerObjCtrl.instHeroData.player.playerName, true, true, 2);
+            NetManager.Instance.SendHttp(OpDefine.CSChangeNickname, msg, ReceivRename, SceneManager.Instance.m_battleView.PlayerObjCtrl.instHeroData.player.playerName, true, true, 2);
         }
 
         void ReceivRename(ReceivedPacket receiveData, bool bSuccess)
@@ -82,7 +82,7 @@ namespace CysaVel {
             }
 
             CysaVel.UI.BoxManager.intance.CreatPopMsgBox(LanguageManager.Instance.GetText("playerInfo", "changeNameSuc"));
-            SCChangeNickname body = (SCChangeNickname)receiveData.GetPacketBody(56604);
+            SCChangeNickname body = (SCChangeNickname)receiveData.GetPacketBody(OpDefine.SCChangeNickname);
             // Local player data is updated before the event goes out, so listeners see the new
             // name.
             UserManager.Instance.CurPlayer.OnRenameSuccess(body.nickname);
@@ -104,7 +104,7 @@ namespace CysaVel {
         void SendRandomNickName()
         {
             CSRandomNickname msg = new CSRandomNickname();
-            NetManager.Instance.SendHttp(56601, msg, ReceiveRandomNickName);
+            NetManager.Instance.SendHttp(OpDefine.CSRandomNickname, msg, ReceiveRandomNickName);
         }
 
         void ReceiveRandomNickName(ReceivedPacket receiveData, bool bSuccess)
@@ -114,7 +114,7 @@ namespace CysaVel {
                 return;
             }
 
-            SCRandomNickname body = (SCRandomNickname)receiveData.GetPacketBody(56602);
+            SCRandomNickname body = (SCRandomNickname)receiveData.GetPacketBody(OpDefine.SCRandomNickname);
             // The random name only fills the input; nothing is sent until OK is pressed.
             m_input.value = body.nickname;
             

@@ -170,7 +170,7 @@ namespace CysaVel
             csData.playerId = UserManager.Instance.CurPlayer.Uid;
             // Request id 50866; the reply body is read under id 50867 in
             // ReceiveGetPlayerDetailRankInfo.
-            NetManager.Instance.SendHttp(50866, csData, new HttpHandler(ReceiveGetPlayerDetailRankInfo));
+            NetManager.Instance.SendHttp(OpDefine.CSGetPlayerDetailRankInfos, csData, new HttpHandler(ReceiveGetPlayerDetailRankInfo));
         }
         private void ReceiveGetPlayerDetailRankInfo(ReceivedPacket receiveData, bool bSuccess)
         {
@@ -178,7 +178,7 @@ namespace CysaVel
             if (bSuccess == false)
                 return;
 
-            SCGetPlayerDetailRankInfos recData = (SCGetPlayerDetailRankInfos)receiveData.GetPacketBody(50867);
+            SCGetPlayerDetailRankInfos recData = (SCGetPlayerDetailRankInfos)receiveData.GetPacketBody(OpDefine.SCGetPlayerDetailRankInfos);
             m_labLvRank.text = RankStr(recData.levelRank);
             m_labFightPowerRank.text = RankStr(recData.fightPowerRank);
             m_labJingjiRank.text = RankStr(recData.arenaRank);

@@ -178,14 +178,14 @@ namespace CysaVel
 		{
 			CSComposeTalisman body = new CSComposeTalisman();
 			body.talismanConfigId = talismanConfigId;
-			NetManager.Instance.SendHttp(70713, body, OnComposeResponse, null, true, true, 2);
+			NetManager.Instance.SendHttp(OpDefine.CSComposeTalisman, body, OnComposeResponse, null, true, true, 2);
 		}
 		
 		private void OnComposeResponse(ReceivedPacket receiveData , bool bSuccess)
 		{
 			if(bSuccess)
             {
-				SCComposeTalisman scProto = (SCComposeTalisman)receiveData.GetPacketBody(70714);
+				SCComposeTalisman scProto = (SCComposeTalisman)receiveData.GetPacketBody(OpDefine.SCComposeTalisman);
 				if(scProto != null)
 				{
 					LogFact.Inst().LogMsg("合成宝物成功！宝物id：" + scProto.talismanConfigId);

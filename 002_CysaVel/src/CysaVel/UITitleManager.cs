@@ -131,7 +131,7 @@ namespace CysaVel
             m_packet.isRefresh = isFresh;
             // Message 70500 requests the list and 70501 carries the reply. isShow is passed
             // through to SendHttp.
-            NetManager.Instance.SendHttp(70500, m_packet, ReceiveHttpGetTitleList, custom, isShow, true, 2);
+            NetManager.Instance.SendHttp(OpDefine.CSGetTitleList, m_packet, ReceiveHttpGetTitleList, custom, isShow, true, 2);
         }
 
         public void ReceiveHttpGetTitleList(ReceivedPacket receiveData, bool bSuccess)
@@ -139,7 +139,7 @@ namespace CysaVel
             NetCustom net = receiveData.userCustomData as NetCustom;
             if (bSuccess)
             {
-                SCGetTitleList packet = receiveData.GetPacketBody(70501) as SCGetTitleList;
+                SCGetTitleList packet = receiveData.GetPacketBody(OpDefine.SCGetTitleList) as SCGetTitleList;
                 List<TitleInfo> infoList = new List<TitleInfo>();
                 // Copied into a new list so the callback gets a List rather than the packet's own
                 // collection.
@@ -172,7 +172,7 @@ namespace CysaVel
             CSPurposeTitle m_packet = new CSPurposeTitle();
             m_packet.purpose = type;
             m_packet.titleId = titleId;
-            NetManager.Instance.SendHttp(70502, m_packet, ReceiveHttpPurpose, custom, true, true, 2);
+            NetManager.Instance.SendHttp(OpDefine.CSPurposeTitle, m_packet, ReceiveHttpPurpose, custom, true, true, 2);
         }
 
         public void ReceiveHttpPurpose(ReceivedPacket receiveData, bool bSuccess)
@@ -180,7 +180,7 @@ namespace CysaVel
             NetCustom net = receiveData.userCustomData as NetCustom;
             if (bSuccess)
             {
-                SCPurposeTitle packet = receiveData.GetPacketBody(70503) as SCPurposeTitle;
+                SCPurposeTitle packet = receiveData.GetPacketBody(OpDefine.SCPurposeTitle) as SCPurposeTitle;
                 // The purpose and title id are read back from the sent request, because the reply
                 // body is not used for them.
                 CSPurposeTitle csPacket = receiveData.sendPackt.kBody as CSPurposeTitle;

@@ -519,7 +519,7 @@ namespace CysaVel
             {
                 // The reply id passed to GetPacketBody must match the reply paired with the
                 // request's send id. A mismatch would make the cast below fail.
-                SCAgreeApply packetBody = (SCAgreeApply) receiveData.GetPacketBody(0xFCDE);
+                SCAgreeApply packetBody = (SCAgreeApply) receiveData.GetPacketBody(OpDefine.SCAgreeApply);
                 if (userCustomData.customDelegate != null)
                 {
                     ((LogicDelegate) userCustomData.customDelegate)(0, packetBody, userCustomData.customObj);
@@ -536,7 +536,7 @@ namespace CysaVel
             NetCustom userCustomData = (NetCustom) receiveData.userCustomData;
             if (bSuccess)
             {
-                SCSendUnionApply packetBody = (SCSendUnionApply) receiveData.GetPacketBody(0xFCC4);
+                SCSendUnionApply packetBody = (SCSendUnionApply) receiveData.GetPacketBody(OpDefine.SCSendUnionApply);
                 // A new object is created on every reply. Views that kept the previous baseInfo
                 // are not updated, so they must use the object passed to the callback.
                 this.baseInfo = new UnionBaseInfoList();
@@ -557,7 +557,7 @@ namespace CysaVel
             NetCustom userCustomData = (NetCustom) receiveData.userCustomData;
             if (bSuccess)
             {
-                SCApplyUnionCount packetBody = (SCApplyUnionCount) receiveData.GetPacketBody(0xFD07);
+                SCApplyUnionCount packetBody = (SCApplyUnionCount) receiveData.GetPacketBody(OpDefine.SCApplyUnionCount);
                 ApplyCountList data = new ApplyCountList {
                     applycount = packetBody.count
                 };
@@ -577,7 +577,7 @@ namespace CysaVel
             NetCustom userCustomData = (NetCustom) receiveData.userCustomData;
             if (bSuccess)
             {
-                SCDonate packetBody = (SCDonate) receiveData.GetPacketBody(0xFCE7);
+                SCDonate packetBody = (SCDonate) receiveData.GetPacketBody(OpDefine.SCDonate);
                 DonateInfo info = packetBody.info;
                 if (userCustomData.customDelegate != null)
                 {
@@ -595,7 +595,7 @@ namespace CysaVel
             NetCustom userCustomData = (NetCustom) receiveData.userCustomData;
             if (bSuccess)
             {
-                SCChangeUnionLogo packetBody = (SCChangeUnionLogo) receiveData.GetPacketBody(0xFCF9);
+                SCChangeUnionLogo packetBody = (SCChangeUnionLogo) receiveData.GetPacketBody(OpDefine.SCChangeUnionLogo);
                 if (userCustomData.customDelegate != null)
                 {
                     ((LogicDelegate) userCustomData.customDelegate)(0, packetBody, userCustomData.customObj);
@@ -612,7 +612,7 @@ namespace CysaVel
             NetCustom userCustomData = (NetCustom) receiveData.userCustomData;
             if (bSuccess)
             {
-                SCChangeUnionName packetBody = (SCChangeUnionName) receiveData.GetPacketBody(0xFCFB);
+                SCChangeUnionName packetBody = (SCChangeUnionName) receiveData.GetPacketBody(OpDefine.SCChangeUnionName);
                 if (userCustomData.customDelegate != null)
                 {
                     ((LogicDelegate) userCustomData.customDelegate)(0, packetBody, userCustomData.customObj);
@@ -629,7 +629,7 @@ namespace CysaVel
             NetCustom userCustomData = (NetCustom) receiveData.userCustomData;
             if (bSuccess)
             {
-                SCChangeUnionNotice packetBody = (SCChangeUnionNotice) receiveData.GetPacketBody(0xFCCC);
+                SCChangeUnionNotice packetBody = (SCChangeUnionNotice) receiveData.GetPacketBody(OpDefine.SCChangeUnionNotice);
                 string data = packetBody.noticeMsg;
                 if (userCustomData.customDelegate != null)
                 {
@@ -647,7 +647,7 @@ namespace CysaVel
             NetCustom userCustomData = (NetCustom) receiveData.userCustomData;
             if (bSuccess)
             {
-                SCCreateUnion packetBody = (SCCreateUnion) receiveData.GetPacketBody(0xFCC2);
+                SCCreateUnion packetBody = (SCCreateUnion) receiveData.GetPacketBody(OpDefine.SCCreateUnion);
                 // Create replies reuse the recommends-based initialisation, the same one used by
                 // ReceiveHttpGetUnionInfo.
                 this.baseInfo = new UnionBaseInfoList();
@@ -668,7 +668,7 @@ namespace CysaVel
             NetCustom userCustomData = (NetCustom) receiveData.userCustomData;
             if (bSuccess)
             {
-                SCDismissUnion packetBody = (SCDismissUnion) receiveData.GetPacketBody(0xFCD2);
+                SCDismissUnion packetBody = (SCDismissUnion) receiveData.GetPacketBody(OpDefine.SCDismissUnion);
                 // The player's guild data is cleared before the callback runs, so the interface
                 // already sees the player as guildless when it handles the reply.
                 UserManager.Instance.CurPlayer.UpdateUnionData(0, 0, null);
@@ -688,7 +688,7 @@ namespace CysaVel
             NetCustom userCustomData = (NetCustom) receiveData.userCustomData;
             if (bSuccess)
             {
-                SCExitUnion packetBody = (SCExitUnion) receiveData.GetPacketBody(0xFCCE);
+                SCExitUnion packetBody = (SCExitUnion) receiveData.GetPacketBody(OpDefine.SCExitUnion);
                 // Same order as dismissing: local guild data is reset first, then the caller is
                 // notified.
                 UserManager.Instance.CurPlayer.UpdateUnionData(0, 0, null);
@@ -708,7 +708,7 @@ namespace CysaVel
             NetCustom userCustomData = (NetCustom) receiveData.userCustomData;
             if (bSuccess)
             {
-                SCFastJoin packetBody = (SCFastJoin) receiveData.GetPacketBody(0xFCE9);
+                SCFastJoin packetBody = (SCFastJoin) receiveData.GetPacketBody(OpDefine.SCFastJoin);
                 this.baseInfo = new UnionBaseInfoList();
                 this.baseInfo.InitFastJoinData(packetBody);
                 if (userCustomData.customDelegate != null)
@@ -727,7 +727,7 @@ namespace CysaVel
             NetCustom userCustomData = (NetCustom) receiveData.userCustomData;
             if (bSuccess)
             {
-                SCUnionGambleFinishPlay packetBody = (SCUnionGambleFinishPlay) receiveData.GetPacketBody(0xFCF3);
+                SCUnionGambleFinishPlay packetBody = (SCUnionGambleFinishPlay) receiveData.GetPacketBody(OpDefine.SCUnionGambleFinishPlay);
                 // Goes through the property setter, so the result list is re-sorted with zeros
                 // first before anything reads it.
                 this.CurUnionGambleInfo = packetBody.gambleInfo;
@@ -763,7 +763,7 @@ namespace CysaVel
             NetCustom userCustomData = (NetCustom) receiveData.userCustomData;
             if (bSuccess)
             {
-                SCGetBangZhuReward packetBody = (SCGetBangZhuReward) receiveData.GetPacketBody(0xFCC8);
+                SCGetBangZhuReward packetBody = (SCGetBangZhuReward) receiveData.GetPacketBody(OpDefine.SCGetBangZhuReward);
                 List<SelectedItem> data = new List<SelectedItem>();
                 // The rewards are copied into a new list, so callers can change it without
                 // touching the packet.
@@ -784,7 +784,7 @@ namespace CysaVel
             NetCustom userCustomData = (NetCustom) receiveData.userCustomData;
             if (bSuccess)
             {
-                SCGetBangZhuRewardList packetBody = (SCGetBangZhuRewardList) receiveData.GetPacketBody(0xFCC6);
+                SCGetBangZhuRewardList packetBody = (SCGetBangZhuRewardList) receiveData.GetPacketBody(OpDefine.SCGetBangZhuRewardList);
                 RewardsInfo data = new RewardsInfo();
                 // RewardsInfo starts with an empty list, so this copy never appends to earlier
                 // data.
@@ -807,7 +807,7 @@ namespace CysaVel
             NetCustom userCustomData = (NetCustom) receiveData.userCustomData;
             if (bSuccess)
             {
-                SCGetUnionGambleInfo packetBody = (SCGetUnionGambleInfo) receiveData.GetPacketBody(0xFCEF);
+                SCGetUnionGambleInfo packetBody = (SCGetUnionGambleInfo) receiveData.GetPacketBody(OpDefine.SCGetUnionGambleInfo);
                 // The callback also gets null here. The updated and sorted info is only reachable
                 // through CurUnionGambleInfo.
                 this.CurUnionGambleInfo = packetBody.gambleInfo;
@@ -827,7 +827,7 @@ namespace CysaVel
             NetCustom userCustomData = (NetCustom) receiveData.userCustomData;
             if (bSuccess)
             {
-                SCGetJuYingTingLog packetBody = (SCGetJuYingTingLog) receiveData.GetPacketBody(0xFCE3);
+                SCGetJuYingTingLog packetBody = (SCGetJuYingTingLog) receiveData.GetPacketBody(OpDefine.SCGetJuYingTingLog);
                 UnionLogList data = new UnionLogList();
                 // Logs are wrapped one by one in server order. An empty log list still calls back,
                 // with an empty list and the date.
@@ -854,7 +854,7 @@ namespace CysaVel
             NetCustom userCustomData = (NetCustom) receiveData.userCustomData;
             if (bSuccess)
             {
-                SCGetUnionGambleRank packetBody = (SCGetUnionGambleRank) receiveData.GetPacketBody(0xFCF5);
+                SCGetUnionGambleRank packetBody = (SCGetUnionGambleRank) receiveData.GetPacketBody(OpDefine.SCGetUnionGambleRank);
                 if (userCustomData.customDelegate != null)
                 {
                     ((LogicDelegate) userCustomData.customDelegate)(0, packetBody, userCustomData.customObj);
@@ -871,7 +871,7 @@ namespace CysaVel
             NetCustom userCustomData = (NetCustom) receiveData.userCustomData;
             if (bSuccess)
             {
-                SCGetUnionInfo packetBody = (SCGetUnionInfo) receiveData.GetPacketBody(0xFCBE);
+                SCGetUnionInfo packetBody = (SCGetUnionInfo) receiveData.GetPacketBody(OpDefine.SCGetUnionInfo);
                 this.baseInfo = new UnionBaseInfoList();
                 this.baseInfo.InitData(packetBody.recommends);
                 if (userCustomData.customDelegate != null)
@@ -890,7 +890,7 @@ namespace CysaVel
             NetCustom userCustomData = (NetCustom) receiveData.userCustomData;
             if (bSuccess)
             {
-                SCGetUnionNotice packetBody = (SCGetUnionNotice) receiveData.GetPacketBody(0xFCCA);
+                SCGetUnionNotice packetBody = (SCGetUnionNotice) receiveData.GetPacketBody(OpDefine.SCGetUnionNotice);
                 NoticeInfo data = new NoticeInfo {
                     noticeMsg = packetBody.noticeMsg,
                     canChange = packetBody.canChange,
@@ -912,7 +912,7 @@ namespace CysaVel
             NetCustom userCustomData = (NetCustom) receiveData.userCustomData;
             if (bSuccess)
             {
-                SCJoinUnionActivity packetBody = (SCJoinUnionActivity) receiveData.GetPacketBody(0xFD01);
+                SCJoinUnionActivity packetBody = (SCJoinUnionActivity) receiveData.GetPacketBody(OpDefine.SCJoinUnionActivity);
                 List<UnionOneActivityInfo> data = new List<UnionOneActivityInfo>();
                 // Each UnionOneActivityInfo's default field values are always overwritten here.
                 // Only its reward list is appended to, starting from empty.
@@ -942,7 +942,7 @@ namespace CysaVel
             NetCustom userCustomData = (NetCustom) receiveData.userCustomData;
             if (bSuccess)
             {
-                SCKickOutUnion packetBody = (SCKickOutUnion) receiveData.GetPacketBody(0xFCD8);
+                SCKickOutUnion packetBody = (SCKickOutUnion) receiveData.GetPacketBody(OpDefine.SCKickOutUnion);
                 if (userCustomData.customDelegate != null)
                 {
                     ((LogicDelegate) userCustomData.customDelegate)(0, packetBody, userCustomData.customObj);
@@ -959,7 +959,7 @@ namespace CysaVel
             NetCustom userCustomData = (NetCustom) receiveData.userCustomData;
             if (bSuccess)
             {
-                SCLimitSetting packetBody = (SCLimitSetting) receiveData.GetPacketBody(0xFCE1);
+                SCLimitSetting packetBody = (SCLimitSetting) receiveData.GetPacketBody(OpDefine.SCLimitSetting);
                 if (userCustomData.customDelegate != null)
                 {
                     ((LogicDelegate) userCustomData.customDelegate)(0, packetBody, userCustomData.customObj);
@@ -976,7 +976,7 @@ namespace CysaVel
             NetCustom userCustomData = (NetCustom) receiveData.userCustomData;
             if (bSuccess)
             {
-                SCLookUnionInfo packetBody = (SCLookUnionInfo) receiveData.GetPacketBody(0xFCEB);
+                SCLookUnionInfo packetBody = (SCLookUnionInfo) receiveData.GetPacketBody(OpDefine.SCLookUnionInfo);
                 LookUnionInfoList data = new LookUnionInfoList();
                 data.InitDate(packetBody.lookInfo);
                 if (userCustomData.customDelegate != null)
@@ -995,7 +995,7 @@ namespace CysaVel
             NetCustom userCustomData = (NetCustom) receiveData.userCustomData;
             if (bSuccess)
             {
-                SCOpenUnionPage packetBody = (SCOpenUnionPage) receiveData.GetPacketBody(0xFCC0);
+                SCOpenUnionPage packetBody = (SCOpenUnionPage) receiveData.GetPacketBody(OpDefine.SCOpenUnionPage);
                 UnionList data = new UnionList();
                 for (int i = 0; i < packetBody.unions.Count; i++)
                 {
@@ -1024,7 +1024,7 @@ namespace CysaVel
             NetCustom userCustomData = (NetCustom) receiveData.userCustomData;
             if (bSuccess)
             {
-                SCOpenUnionActivity packetBody = (SCOpenUnionActivity) receiveData.GetPacketBody(0xFCFD);
+                SCOpenUnionActivity packetBody = (SCOpenUnionActivity) receiveData.GetPacketBody(OpDefine.SCOpenUnionActivity);
                 List<UnionActivityInfo> data = new List<UnionActivityInfo>();
                 for (int i = 0; i < packetBody.activityInfo.Count; i++)
                 {
@@ -1057,7 +1057,7 @@ namespace CysaVel
             NetCustom userCustomData = (NetCustom) receiveData.userCustomData;
             if (bSuccess)
             {
-                SCUnionActivityDes packetBody = (SCUnionActivityDes) receiveData.GetPacketBody(0xFCFF);
+                SCUnionActivityDes packetBody = (SCUnionActivityDes) receiveData.GetPacketBody(OpDefine.SCUnionActivityDes);
                 UnionActivityDes data = new UnionActivityDes {
                     useTimes = packetBody.useTimes,
                     maxTimes = packetBody.maxTimes
@@ -1079,7 +1079,7 @@ namespace CysaVel
             NetCustom userCustomData = (NetCustom) receiveData.userCustomData;
             if (bSuccess)
             {
-                SCCangJingGe packetBody = (SCCangJingGe) receiveData.GetPacketBody(0xFCE5);
+                SCCangJingGe packetBody = (SCCangJingGe) receiveData.GetPacketBody(OpDefine.SCCangJingGe);
                 CangJingGeInfoList data = new CangJingGeInfoList();
                 data.m_CangJingGe.AddRange(packetBody.Infos);
                 // This stores the packet's donate info object itself, replacing the empty one
@@ -1101,7 +1101,7 @@ namespace CysaVel
             NetCustom userCustomData = (NetCustom) receiveData.userCustomData;
             if (bSuccess)
             {
-                SCOpenCheckPage packetBody = (SCOpenCheckPage) receiveData.GetPacketBody(0xFCDC);
+                SCOpenCheckPage packetBody = (SCOpenCheckPage) receiveData.GetPacketBody(OpDefine.SCOpenCheckPage);
                 ApplyList data = new ApplyList();
                 for (int i = 0; i < packetBody.players.Count; i++)
                 {
@@ -1128,7 +1128,7 @@ namespace CysaVel
             NetCustom userCustomData = (NetCustom) receiveData.userCustomData;
             if (bSuccess)
             {
-                SCOpenDonate packetBody = (SCOpenDonate) receiveData.GetPacketBody(0xFCF7);
+                SCOpenDonate packetBody = (SCOpenDonate) receiveData.GetPacketBody(OpDefine.SCOpenDonate);
                 DonateInfo info = packetBody.info;
                 if (userCustomData.customDelegate != null)
                 {
@@ -1146,7 +1146,7 @@ namespace CysaVel
             NetCustom userCustomData = (NetCustom) receiveData.userCustomData;
             if (bSuccess)
             {
-                SCGetLimitInfo packetBody = (SCGetLimitInfo) receiveData.GetPacketBody(0xFCED);
+                SCGetLimitInfo packetBody = (SCGetLimitInfo) receiveData.GetPacketBody(OpDefine.SCGetLimitInfo);
                 // The server's isLimit field is exposed as m_limitDesc, mirroring
                 // SendHttpLimitSetting, which sends LimitDesc as isLimit.
                 LimitInfo data = new LimitInfo {
@@ -1169,7 +1169,7 @@ namespace CysaVel
             NetCustom userCustomData = (NetCustom) receiveData.userCustomData;
             if (bSuccess)
             {
-                SCOpenPlayerInfo packetBody = (SCOpenPlayerInfo) receiveData.GetPacketBody(0xFCD4);
+                SCOpenPlayerInfo packetBody = (SCOpenPlayerInfo) receiveData.GetPacketBody(OpDefine.SCOpenPlayerInfo);
                 if (userCustomData.customDelegate != null)
                 {
                     ((LogicDelegate) userCustomData.customDelegate)(0, packetBody, userCustomData.customObj);
@@ -1186,7 +1186,7 @@ namespace CysaVel
             NetCustom userCustomData = (NetCustom) receiveData.userCustomData;
             if (bSuccess)
             {
-                SCOpenUnionInfoPage packetBody = (SCOpenUnionInfoPage) receiveData.GetPacketBody(0xFCD0);
+                SCOpenUnionInfoPage packetBody = (SCOpenUnionInfoPage) receiveData.GetPacketBody(OpDefine.SCOpenUnionInfoPage);
                 // Rebuilt from scratch, so members from an earlier reply never accumulate. The
                 // member list is filled in server order after the base data.
                 this.baseInfo = new UnionBaseInfoList();
@@ -1213,7 +1213,7 @@ namespace CysaVel
             NetCustom userCustomData = (NetCustom) receiveData.userCustomData;
             if (bSuccess)
             {
-                SCUnionGamblePlay packetBody = (SCUnionGamblePlay) receiveData.GetPacketBody(0xFCF1);
+                SCUnionGamblePlay packetBody = (SCUnionGamblePlay) receiveData.GetPacketBody(OpDefine.SCUnionGamblePlay);
                 // Same as the info and finish replies: the result is stored through the sorting
                 // setter, and the callback gets null.
                 this.CurUnionGambleInfo = packetBody.gambleInfo;
@@ -1233,7 +1233,7 @@ namespace CysaVel
             NetCustom userCustomData = (NetCustom) receiveData.userCustomData;
             if (bSuccess)
             {
-                SCPromotePlayer packetBody = (SCPromotePlayer) receiveData.GetPacketBody(0xFCDA);
+                SCPromotePlayer packetBody = (SCPromotePlayer) receiveData.GetPacketBody(OpDefine.SCPromotePlayer);
                 Promote data = new Promote {
                     post = packetBody.PostId
                 };
@@ -1253,7 +1253,7 @@ namespace CysaVel
             NetCustom userCustomData = (NetCustom) receiveData.userCustomData;
             if (bSuccess)
             {
-                SCSendMsg packetBody = (SCSendMsg) receiveData.GetPacketBody(0xFCD6);
+                SCSendMsg packetBody = (SCSendMsg) receiveData.GetPacketBody(OpDefine.SCSendMsg);
                 if (userCustomData.customDelegate != null)
                 {
                     ((LogicDelegate) userCustomData.customDelegate)(0, packetBody, userCustomData.customObj);
@@ -1270,7 +1270,7 @@ namespace CysaVel
             NetCustom userCustomData = (NetCustom) receiveData.userCustomData;
             if (bSuccess)
             {
-                SCStartUnionActivity packetBody = (SCStartUnionActivity) receiveData.GetPacketBody(0xFD03);
+                SCStartUnionActivity packetBody = (SCStartUnionActivity) receiveData.GetPacketBody(OpDefine.SCStartUnionActivity);
                 if (userCustomData.customDelegate != null)
                 {
                     ((LogicDelegate) userCustomData.customDelegate)(0, packetBody, userCustomData.customObj);
@@ -1309,7 +1309,7 @@ namespace CysaVel
                 packetBody.playerId.Add(playerIds[i]);
             }
             packetBody.checkId = checkId;
-            NetManager.Instance.SendHttp(0xFCDD, packetBody, new HttpHandler(this.ReceiveHttpAgreeApplyOption), custom, true, true, 2);
+            NetManager.Instance.SendHttp(OpDefine.CSAgreeApply, packetBody, new HttpHandler(this.ReceiveHttpAgreeApplyOption), custom, true, true, 2);
         }
 
         public void SendHttpApplyClick(int UnionId, int type, NetCustom custom)
@@ -1320,13 +1320,13 @@ namespace CysaVel
                 UnionId = UnionId,
                 isCancel = type
             };
-            NetManager.Instance.SendHttp(0xFCC3, packetBody, new HttpHandler(this.ReceiveHttpApplyClick), custom, true, true, 2);
+            NetManager.Instance.SendHttp(OpDefine.CSSendUnionApply, packetBody, new HttpHandler(this.ReceiveHttpApplyClick), custom, true, true, 2);
         }
 
         public void SendHttpApplyUnionCount(NetCustom custom)
         {
             CSApplyUnionCount packetBody = new CSApplyUnionCount();
-            NetManager.Instance.SendHttp(0xFD06, packetBody, new HttpHandler(this.ReceiveHttpApplyUnionCount), custom, true, true, 2);
+            NetManager.Instance.SendHttp(OpDefine.CSApplyUnionCount, packetBody, new HttpHandler(this.ReceiveHttpApplyUnionCount), custom, true, true, 2);
         }
 
         public void SendHttpCangJingGeDonate(int itemId, int type, NetCustom custom)
@@ -1335,7 +1335,7 @@ namespace CysaVel
                 DonateId = itemId,
                 DonateType = type
             };
-            NetManager.Instance.SendHttp(0xFCE6, packetBody, new HttpHandler(this.ReceiveHttpCangJingGeDonate), custom, true, true, 2);
+            NetManager.Instance.SendHttp(OpDefine.CSDonate, packetBody, new HttpHandler(this.ReceiveHttpCangJingGeDonate), custom, true, true, 2);
         }
 
         public void SendHttpChangeIcon(int IconId, NetCustom custom)
@@ -1343,7 +1343,7 @@ namespace CysaVel
             CSChangeUnionLogo packetBody = new CSChangeUnionLogo {
                 logo = IconId
             };
-            NetManager.Instance.SendHttp(0xFCF8, packetBody, new HttpHandler(this.ReceiveHttpChangeIcon), custom, true, true, 2);
+            NetManager.Instance.SendHttp(OpDefine.CSChangeUnionLogo, packetBody, new HttpHandler(this.ReceiveHttpChangeIcon), custom, true, true, 2);
         }
 
         public void SendHttpChangeUnionName(string name, NetCustom custom)
@@ -1351,7 +1351,7 @@ namespace CysaVel
             CSChangeUnionName packetBody = new CSChangeUnionName {
                 name = name
             };
-            NetManager.Instance.SendHttp(0xFCFA, packetBody, new HttpHandler(this.ReceiveHttpChangeUnionName), custom, true, true, 2);
+            NetManager.Instance.SendHttp(OpDefine.CSChangeUnionName, packetBody, new HttpHandler(this.ReceiveHttpChangeUnionName), custom, true, true, 2);
         }
 
         public void SendHttpChangeUnionNotice(string noticeMsg, NetCustom custom)
@@ -1359,7 +1359,7 @@ namespace CysaVel
             CSChangeUnionNotice packetBody = new CSChangeUnionNotice {
                 noticeMsg = noticeMsg
             };
-            NetManager.Instance.SendHttp(0xFCCB, packetBody, new HttpHandler(this.ReceiveHttpChangeUnionNotice), custom, true, true, 2);
+            NetManager.Instance.SendHttp(OpDefine.CSChangeUnionNotice, packetBody, new HttpHandler(this.ReceiveHttpChangeUnionNotice), custom, true, true, 2);
         }
 
         public void SendHttpCreateClick(string UnionName, int IconId, NetCustom custom)
@@ -1368,73 +1368,73 @@ namespace CysaVel
                 unionName = UnionName,
                 unionIconId = IconId
             };
-            NetManager.Instance.SendHttp(0xFCC1, packetBody, new HttpHandler(this.ReceiveHttpCreateClick), custom, true, true, 2);
+            NetManager.Instance.SendHttp(OpDefine.CSCreateUnion, packetBody, new HttpHandler(this.ReceiveHttpCreateClick), custom, true, true, 2);
         }
 
         public void SendHttpDismissUnion(NetCustom custom)
         {
             CSDismissUnion packetBody = new CSDismissUnion();
-            NetManager.Instance.SendHttp(0xFCD1, packetBody, new HttpHandler(this.ReceiveHttpDismissUnion), custom, true, true, 2);
+            NetManager.Instance.SendHttp(OpDefine.CSDismissUnion, packetBody, new HttpHandler(this.ReceiveHttpDismissUnion), custom, true, true, 2);
         }
 
         public void SendHttpExitUnion(NetCustom custom)
         {
             CSExitUnion packetBody = new CSExitUnion();
-            NetManager.Instance.SendHttp(0xFCCD, packetBody, new HttpHandler(this.ReceiveHttpExitUnion), custom, true, true, 2);
+            NetManager.Instance.SendHttp(OpDefine.CSExitUnion, packetBody, new HttpHandler(this.ReceiveHttpExitUnion), custom, true, true, 2);
         }
 
         public void SendHttpFastJoin(NetCustom custom)
         {
             CSFastJoin packetBody = new CSFastJoin();
-            NetManager.Instance.SendHttp(0xFCE8, packetBody, new HttpHandler(this.ReceiveHttpFastJoin), custom, true, true, 2);
+            NetManager.Instance.SendHttp(OpDefine.CSFastJoin, packetBody, new HttpHandler(this.ReceiveHttpFastJoin), custom, true, true, 2);
         }
 
         private void SendHttpFinishPlayUnionGamble(NetCustom custom)
         {
             CSUnionGambleFinishPlay packetBody = new CSUnionGambleFinishPlay();
-            NetManager.Instance.SendHttp(0xFCF2, packetBody, new HttpHandler(this.ReceiveHttpFinishPlayUnionGamble), custom, true, true, 2);
+            NetManager.Instance.SendHttp(OpDefine.CSUnionGambleFinishPlay, packetBody, new HttpHandler(this.ReceiveHttpFinishPlayUnionGamble), custom, true, true, 2);
         }
 
         public void SendHttpGetBangZhuReward(NetCustom custom)
         {
             CysaVel.PB.CSGetBangZhuReward packetBody = new CysaVel.PB.CSGetBangZhuReward();
-            NetManager.Instance.SendHttp(0xFCC7, packetBody, new HttpHandler(this.ReceiveHttpGetBangZhuReward), custom, true, true, 2);
+            NetManager.Instance.SendHttp(OpDefine.CSGetBangZhuReward, packetBody, new HttpHandler(this.ReceiveHttpGetBangZhuReward), custom, true, true, 2);
         }
 
         public void SendHttpGetBangZhuRewardList(NetCustom custom)
         {
             CSGetBangZhuRewardList packetBody = new CSGetBangZhuRewardList();
-            NetManager.Instance.SendHttp(0xFCC5, packetBody, new HttpHandler(this.ReceiveHttpGetBangZhuRewardList), custom, true, true, 2);
+            NetManager.Instance.SendHttp(OpDefine.CSGetBangZhuRewardList, packetBody, new HttpHandler(this.ReceiveHttpGetBangZhuRewardList), custom, true, true, 2);
         }
 
         private void SendHttpGetGambleInfo(NetCustom custom)
         {
             CSGetUnionGambleInfo packetBody = new CSGetUnionGambleInfo();
-            NetManager.Instance.SendHttp(0xFCEE, packetBody, new HttpHandler(this.ReceiveHttpGetGambleInfo), custom, true, true, 2);
+            NetManager.Instance.SendHttp(OpDefine.CSGetUnionGambleInfo, packetBody, new HttpHandler(this.ReceiveHttpGetGambleInfo), custom, true, true, 2);
         }
 
         public void SendHttpGetLog(NetCustom custom)
         {
             CSGetJuYingTingLog packetBody = new CSGetJuYingTingLog();
-            NetManager.Instance.SendHttp(0xFCE2, packetBody, new HttpHandler(this.ReceiveHttpGetLog), custom, true, true, 2);
+            NetManager.Instance.SendHttp(OpDefine.CSGetJuYingTingLog, packetBody, new HttpHandler(this.ReceiveHttpGetLog), custom, true, true, 2);
         }
 
         private void SendHttpGetUnionGambleRank(NetCustom custom)
         {
             CSGetUnionGambleRank packetBody = new CSGetUnionGambleRank();
-            NetManager.Instance.SendHttp(0xFCF4, packetBody, new HttpHandler(this.ReceiveHttpGetUnionGambleRank), custom, true, true, 2);
+            NetManager.Instance.SendHttp(OpDefine.CSGetUnionGambleRank, packetBody, new HttpHandler(this.ReceiveHttpGetUnionGambleRank), custom, true, true, 2);
         }
 
         public void SendHttpGetUnionInfo(NetCustom custom)
         {
             CSGetUnionInfo packetBody = new CSGetUnionInfo();
-            NetManager.Instance.SendHttp(0xFCBD, packetBody, new HttpHandler(this.ReceiveHttpGetUnionInfo), custom, true, true, 2);
+            NetManager.Instance.SendHttp(OpDefine.CSGetUnionInfo, packetBody, new HttpHandler(this.ReceiveHttpGetUnionInfo), custom, true, true, 2);
         }
 
         public void SendHttpGetUnionNotice(NetCustom custom)
         {
             CSGetUnionNotice packetBody = new CSGetUnionNotice();
-            NetManager.Instance.SendHttp(0xFCC9, packetBody, new HttpHandler(this.ReceiveHttpGetUnionNotice), custom, true, true, 2);
+            NetManager.Instance.SendHttp(OpDefine.CSGetUnionNotice, packetBody, new HttpHandler(this.ReceiveHttpGetUnionNotice), custom, true, true, 2);
         }
 
         public void SendHttpJoinActivity(int activityId, NetCustom custom)
@@ -1442,7 +1442,7 @@ namespace CysaVel
             CSJoinUnionActivity packetBody = new CSJoinUnionActivity {
                 activityId = activityId
             };
-            NetManager.Instance.SendHttp(0xFD00, packetBody, new HttpHandler(this.ReceiveHttpJoinActivity), custom, true, true, 2);
+            NetManager.Instance.SendHttp(OpDefine.CSJoinUnionActivity, packetBody, new HttpHandler(this.ReceiveHttpJoinActivity), custom, true, true, 2);
         }
 
         public void SendHttpKickOutUnion(long playerId, NetCustom custom)
@@ -1450,7 +1450,7 @@ namespace CysaVel
             CSKickOutUnion packetBody = new CSKickOutUnion {
                 playerId = playerId
             };
-            NetManager.Instance.SendHttp(0xFCD7, packetBody, new HttpHandler(this.ReceiveHttpKickOutUnion), custom, true, true, 2);
+            NetManager.Instance.SendHttp(OpDefine.CSKickOutUnion, packetBody, new HttpHandler(this.ReceiveHttpKickOutUnion), custom, true, true, 2);
         }
 
         public void SendHttpLimitSetting(int LimitDesc, int LimitLevel, NetCustom custom)
@@ -1459,7 +1459,7 @@ namespace CysaVel
                 isLimit = LimitDesc,
                 limitLevel = LimitLevel
             };
-            NetManager.Instance.SendHttp(0xFCE0, packetBody, new HttpHandler(this.ReceiveHttpLimitSetting), custom, true, true, 2);
+            NetManager.Instance.SendHttp(OpDefine.CSLimitSetting, packetBody, new HttpHandler(this.ReceiveHttpLimitSetting), custom, true, true, 2);
         }
 
         public void SendHttpLookUnionInfo(int UnionId, NetCustom custom)
@@ -1467,7 +1467,7 @@ namespace CysaVel
             CSLookUnionInfo packetBody = new CSLookUnionInfo {
                 UnionId = UnionId
             };
-            NetManager.Instance.SendHttp(0xFCEA, packetBody, new HttpHandler(this.ReceiveHttpLookUnionInfo), custom, true, true, 2);
+            NetManager.Instance.SendHttp(OpDefine.CSLookUnionInfo, packetBody, new HttpHandler(this.ReceiveHttpLookUnionInfo), custom, true, true, 2);
         }
 
         public void SendHttpOpen(string searchKey, int startIndex, int curCount, NetCustom custom)
@@ -1479,13 +1479,13 @@ namespace CysaVel
                 start = startIndex,
                 row = curCount
             };
-            NetManager.Instance.SendHttp(0xFCBF, packetBody, new HttpHandler(this.ReceiveHttpFirstOpen), custom, true, true, 2);
+            NetManager.Instance.SendHttp(OpDefine.CSOpenUnionPage, packetBody, new HttpHandler(this.ReceiveHttpFirstOpen), custom, true, true, 2);
         }
 
         public void SendHttpOpenActivity(NetCustom custom)
         {
             CSOpenUnionActivity packetBody = new CSOpenUnionActivity();
-            NetManager.Instance.SendHttp(0xFCFC, packetBody, new HttpHandler(this.ReceiveHttpOpenActivity), custom, true, true, 2);
+            NetManager.Instance.SendHttp(OpDefine.CSOpenUnionActivity, packetBody, new HttpHandler(this.ReceiveHttpOpenActivity), custom, true, true, 2);
         }
 
         public void SendHttpOpenActivityDes(int activityId, NetCustom custom)
@@ -1493,19 +1493,19 @@ namespace CysaVel
             CSUnionActivityDes packetBody = new CSUnionActivityDes {
                 activityId = activityId
             };
-            NetManager.Instance.SendHttp(0xFCFE, packetBody, new HttpHandler(this.ReceiveHttpOpenActivityDes), custom, true, true, 2);
+            NetManager.Instance.SendHttp(OpDefine.CSUnionActivityDes, packetBody, new HttpHandler(this.ReceiveHttpOpenActivityDes), custom, true, true, 2);
         }
 
         public void SendHttpOpenCangJingGe(NetCustom custom)
         {
             CSCangJingGe packetBody = new CSCangJingGe();
-            NetManager.Instance.SendHttp(0xFCE4, packetBody, new HttpHandler(this.ReceiveHttpOpenCangJingGe), custom, true, true, 2);
+            NetManager.Instance.SendHttp(OpDefine.CSCangJingGe, packetBody, new HttpHandler(this.ReceiveHttpOpenCangJingGe), custom, true, true, 2);
         }
 
         public void SendHttpOpenCheckPage(NetCustom custom)
         {
             CSOpenCheckPage packetBody = new CSOpenCheckPage();
-            NetManager.Instance.SendHttp(0xFCDB, packetBody, new HttpHandler(this.ReceiveHttpOpenCheckPage), custom, true, true, 2);
+            NetManager.Instance.SendHttp(OpDefine.CSOpenCheckPage, packetBody, new HttpHandler(this.ReceiveHttpOpenCheckPage), custom, true, true, 2);
         }
 
         public void SendHttpOpenDonate(int itemId, NetCustom custom)
@@ -1514,13 +1514,13 @@ namespace CysaVel
                 DonateId = itemId
             };
             // The item id is sent as DonateId. The reply is the current donate info for that item.
-            NetManager.Instance.SendHttp(0xFCF6, packetBody, new HttpHandler(this.ReceiveHttpOpenDonate), custom, true, true, 2);
+            NetManager.Instance.SendHttp(OpDefine.CSOpenDonate, packetBody, new HttpHandler(this.ReceiveHttpOpenDonate), custom, true, true, 2);
         }
 
         public void SendHttpOpenLimitSettingPage(NetCustom custom)
         {
             CSGetLimitInfo packetBody = new CSGetLimitInfo();
-            NetManager.Instance.SendHttp(0xFCEC, packetBody, new HttpHandler(this.ReceiveHttpOpenLimitSettingPage), custom, true, true, 2);
+            NetManager.Instance.SendHttp(OpDefine.CSGetLimitInfo, packetBody, new HttpHandler(this.ReceiveHttpOpenLimitSettingPage), custom, true, true, 2);
         }
 
         public void SendHttpOpenPlayerInfo(int playerId, NetCustom custom)
@@ -1528,19 +1528,19 @@ namespace CysaVel
             CSOpenPlayerInfo packetBody = new CSOpenPlayerInfo {
                 playerId = playerId
             };
-            NetManager.Instance.SendHttp(0xFCD3, packetBody, new HttpHandler(this.ReceiveHttpOpenPlayerInfo), custom, true, true, 2);
+            NetManager.Instance.SendHttp(OpDefine.CSOpenPlayerInfo, packetBody, new HttpHandler(this.ReceiveHttpOpenPlayerInfo), custom, true, true, 2);
         }
 
         public void SendHttpOpenUnionInfoPage(NetCustom custom)
         {
             CSOpenUnionInfoPage packetBody = new CSOpenUnionInfoPage();
-            NetManager.Instance.SendHttp(0xFCCF, packetBody, new HttpHandler(this.ReceiveHttpOpenUnionInfoPage), custom, true, true, 2);
+            NetManager.Instance.SendHttp(OpDefine.CSOpenUnionInfoPage, packetBody, new HttpHandler(this.ReceiveHttpOpenUnionInfoPage), custom, true, true, 2);
         }
 
         private void SendHttpPlayUnionGamble(NetCustom custom)
         {
             CSUnionGamblePlay packetBody = new CSUnionGamblePlay();
-            NetManager.Instance.SendHttp(0xFCF0, packetBody, new HttpHandler(this.ReceiveHttpPlayUnionGamble), custom, true, true, 2);
+            NetManager.Instance.SendHttp(OpDefine.CSUnionGamblePlay, packetBody, new HttpHandler(this.ReceiveHttpPlayUnionGamble), custom, true, true, 2);
         }
 
         public void SendHttpPromotePlayer(long playerId, int postId, NetCustom custom)
@@ -1549,7 +1549,7 @@ namespace CysaVel
                 playerId = playerId,
                 PostId = postId
             };
-            NetManager.Instance.SendHttp(0xFCD9, packetBody, new HttpHandler(this.ReceiveHttpPromotePlayer), custom, true, true, 2);
+            NetManager.Instance.SendHttp(OpDefine.CSPromotePlayer, packetBody, new HttpHandler(this.ReceiveHttpPromotePlayer), custom, true, true, 2);
         }
 
         public void SendHttpSendMsg(string sendmsg, NetCustom custom)
@@ -1557,7 +1557,7 @@ namespace CysaVel
             CSSendMsg packetBody = new CSSendMsg {
                 Msg = sendmsg
             };
-            NetManager.Instance.SendHttp(0xFCD5, packetBody, new HttpHandler(this.ReceiveHttpSendMsg), custom, true, true, 2);
+            NetManager.Instance.SendHttp(OpDefine.CSSendMsg, packetBody, new HttpHandler(this.ReceiveHttpSendMsg), custom, true, true, 2);
         }
 
         public void SendHttpStartActivity(int activityId, NetCustom custom)
@@ -1566,7 +1566,7 @@ namespace CysaVel
                 activityId = activityId
             };
             // Nothing on the client checks the activity id before it is sent.
-            NetManager.Instance.SendHttp(0xFD02, packetBody, new HttpHandler(this.ReceiveHttpStartActivity), custom, true, true, 2);
+            NetManager.Instance.SendHttp(OpDefine.CSStartUnionActivity, packetBody, new HttpHandler(this.ReceiveHttpStartActivity), custom, true, true, 2);
         }
 
         /// <summary>
@@ -1581,7 +1581,7 @@ namespace CysaVel
             CSRecruitPlayers packetBody = new CSRecruitPlayers {
                 GetUnionPlayers = purpose
             };
-            MainSocketController.Instance.Send(0xFCDF, packetBody, -1, null, false, false);
+            MainSocketController.Instance.Send(OpDefine.CSRecruitPlayers, packetBody, -1, null, false, false);
         }
 
         /// <summary>
@@ -1591,7 +1591,7 @@ namespace CysaVel
         public void RefreshAllUnionData()
         {
             CSRefreshUnionData packetBody = new CSRefreshUnionData();
-            MainSocketController.Instance.Send(0xFD08, packetBody, -1, null, false, false);
+            MainSocketController.Instance.Send(OpDefine.CSRefreshUnionData, packetBody, -1, null, false, false);
         }
 
         private void SendGetOnlineUnionPlayer(NetCustom custom, bool isQiecuo = false)
@@ -1600,7 +1600,7 @@ namespace CysaVel
             CSOnlineUnionPlayer packetBody = new CSOnlineUnionPlayer {
                 isForQiecuo = !isQiecuo ? 0 : 1
             };
-            NetManager.Instance.SendHttp(0xFD04, packetBody, new HttpHandler(this.ReceiveOnlineUnionPlayer), custom, true, true, 2);
+            NetManager.Instance.SendHttp(OpDefine.CSOnlineUnionPlayer, packetBody, new HttpHandler(this.ReceiveOnlineUnionPlayer), custom, true, true, 2);
         }
 
         /// <summary>
@@ -1642,7 +1642,7 @@ namespace CysaVel
             NetCustom userCustomData = (NetCustom) receiveData.userCustomData;
             if (bSuccess)
             {
-                SCOnlineUnionPlayer packetBody = (SCOnlineUnionPlayer) receiveData.GetPacketBody(0xFD05);
+                SCOnlineUnionPlayer packetBody = (SCOnlineUnionPlayer) receiveData.GetPacketBody(OpDefine.SCOnlineUnionPlayer);
                 List<PlayerSimpleInfo> data = new List<PlayerSimpleInfo>();
                 // Copied into a new list, so the caller owns it. An empty server list gives an
                 // empty list rather than null.

@@ -176,7 +176,7 @@ namespace CysaVel
             send.useWildcard = useWildcard;
 
             // Request 65001; the reply is read as 65002 in OnSendHttpStarUp.
-            NetManager.Instance.SendHttp(65001, send, 
+            NetManager.Instance.SendHttp(OpDefine.CSXinJuePromote, send, 
                 new HttpHandler(OnSendHttpStarUp), custom, true, true, 2);
         }
 
@@ -186,7 +186,7 @@ namespace CysaVel
 
             if (bSuccess)
             {
-                CysaVel.PB.SCXinJuePromote receive = (CysaVel.PB.SCXinJuePromote)receiveData.GetPacketBody(65002);
+                CysaVel.PB.SCXinJuePromote receive = (CysaVel.PB.SCXinJuePromote)receiveData.GetPacketBody(OpDefine.SCXinJuePromote);
 
                 //更新数据
                 XinJue xinJue = GetXinJue(receive.xinJueInfo.xueJueId);

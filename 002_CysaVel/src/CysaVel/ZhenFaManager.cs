@@ -147,7 +147,7 @@ namespace CysaVel
             req.zhenYanId = zhenYanId;
             // Request 53001 answers with 53002; the reply handler reads that body id, so both must
             // change together.
-            NetManager.Instance.SendHttp(53001, req, OnSendHttpLevelUp, customData, true, true, 2);
+            NetManager.Instance.SendHttp(OpDefine.CSZhenYanUpLevel, req, OnSendHttpLevelUp, customData, true, true, 2);
         }
 
         public void OnSendHttpLevelUp(ReceivedPacket receiveData, bool bSuccess)
@@ -155,7 +155,7 @@ namespace CysaVel
             NetCustom nc = (NetCustom)receiveData.userCustomData;
             if (bSuccess)
             {
-                SCZhenYanUpLevel resp = (SCZhenYanUpLevel)receiveData.GetPacketBody(53002);
+                SCZhenYanUpLevel resp = (SCZhenYanUpLevel)receiveData.GetPacketBody(OpDefine.SCZhenYanUpLevel);
                 // The node is updated and hero attributes recomputed before the event and
                 // callback, so listeners see new stats.
                 ZhenYan zhenYan = UpdateZhenYan(resp.zhenYanItem);
@@ -175,7 +175,7 @@ namespace CysaVel
         {
             CSZhenFaReset req = new CSZhenFaReset();
             // Request 53003 answers with 53004; the response body is not read beyond the cast.
-            NetManager.Instance.SendHttp(53003, req, OnSendHttpResetZhenFa, customData, true, true, 2);
+            NetManager.Instance.SendHttp(OpDefine.CSZhenFaReset, req, OnSendHttpResetZhenFa, customData, true, true, 2);
         }
 
         public void OnSendHttpResetZhenFa(ReceivedPacket receiveData, bool bSuccess)
@@ -183,7 +183,7 @@ namespace CysaVel
             NetCustom nc = (NetCustom)receiveData.userCustomData;
             if (bSuccess)
             {
-                SCZhenFaReset resp = (SCZhenFaReset)receiveData.GetPacketBody(53004);
+                SCZhenFaReset resp = (SCZhenFaReset)receiveData.GetPacketBody(OpDefine.SCZhenFaReset);
                 foreach (ZhenFa item in CurPlayerZhenFas.Values)
                 {
                     // Every formation is reset locally, not only one, since the request carries no
