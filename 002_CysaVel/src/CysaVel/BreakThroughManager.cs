@@ -298,7 +298,7 @@ namespace CysaVel
             }
             // All requests use the same NetManager flags and trailing 2, kept consistent across
             // this class.
-            NetManager.Instance.SendHttp(OpDefine.CSBreakThroughChangeTeam, msg, new HttpHandler(OnSendHttpChangeTeam), custom, true, true, 2);
+            NetManager.Instance.SendHttp(OpDefine.CSBreakThroughChangeTeam, msg, new HttpHandler(OnSendHttpChangeTeam), custom, true, true, NetManager.SEND_TYR_COUNT);
         }
 
         void OnSendHttpChangeTeam(ReceivedPacket receiveData, bool bSuccess)
@@ -329,7 +329,7 @@ namespace CysaVel
         void SendHttpGetInitState(NetCustom custom)
         {
             CSBreakThroughGetState msg = new CSBreakThroughGetState();
-            NetManager.Instance.SendHttp(OpDefine.CSBreakThroughGetState, msg, new HttpHandler(OnSendHttpGetInitState), custom, true, true, 2);
+            NetManager.Instance.SendHttp(OpDefine.CSBreakThroughGetState, msg, new HttpHandler(OnSendHttpGetInitState), custom, true, true, NetManager.SEND_TYR_COUNT);
         }
 
         void OnSendHttpGetInitState(ReceivedPacket receiveData, bool bSuccess)
@@ -361,7 +361,7 @@ namespace CysaVel
         void SendHttpGetPlayerEnemyLevel(NetCustom custom)
         {
             CSBreakThroughGetPlayerEnemyLevel msg = new CSBreakThroughGetPlayerEnemyLevel();
-            NetManager.Instance.SendHttp(OpDefine.CSBreakThroughGetPlayerEnemyLevel, msg, new HttpHandler(OnSendHttpGetPlayerEnemyLevel), custom, true, true, 2);
+            NetManager.Instance.SendHttp(OpDefine.CSBreakThroughGetPlayerEnemyLevel, msg, new HttpHandler(OnSendHttpGetPlayerEnemyLevel), custom, true, true, NetManager.SEND_TYR_COUNT);
         }
 
         void OnSendHttpGetPlayerEnemyLevel(ReceivedPacket receiveData, bool bSuccess)
@@ -391,7 +391,7 @@ namespace CysaVel
         void SendHttpGetMonsterLevel(NetCustom custom)
         {
             CSBreakThroughGetMonsterLevel msg = new CSBreakThroughGetMonsterLevel();
-            NetManager.Instance.SendHttp(OpDefine.CSBreakThroughGetMonsterLevel, msg, new HttpHandler(OnSendHttpGetMonsterLevel), custom, true, true, 2);
+            NetManager.Instance.SendHttp(OpDefine.CSBreakThroughGetMonsterLevel, msg, new HttpHandler(OnSendHttpGetMonsterLevel), custom, true, true, NetManager.SEND_TYR_COUNT);
         }
 
         void OnSendHttpGetMonsterLevel(ReceivedPacket receiveData, bool bSuccess)
@@ -418,7 +418,7 @@ namespace CysaVel
         void SendHttpGetBuffLevel(NetCustom custom)
         {
             CSBreakThroughGetBuffLevel msg = new CSBreakThroughGetBuffLevel();
-            NetManager.Instance.SendHttp(OpDefine.CSBreakThroughGetBuffLevel, msg, new HttpHandler(OnSendHttpGetBuffLevel), custom, true, true, 2);
+            NetManager.Instance.SendHttp(OpDefine.CSBreakThroughGetBuffLevel, msg, new HttpHandler(OnSendHttpGetBuffLevel), custom, true, true, NetManager.SEND_TYR_COUNT);
         }
 
         void OnSendHttpGetBuffLevel(ReceivedPacket receiveData, bool bSuccess)
@@ -445,7 +445,7 @@ namespace CysaVel
         void SendHttpGetRewardLevel(NetCustom custom)
         {
             CSBreakThroughGetRewardLevel msg = new CSBreakThroughGetRewardLevel();
-            NetManager.Instance.SendHttp(OpDefine.CSBreakThroughGetRewardLevel, msg, new HttpHandler(OnSendHttpGetRewardLevel), custom, true, true, 2);
+            NetManager.Instance.SendHttp(OpDefine.CSBreakThroughGetRewardLevel, msg, new HttpHandler(OnSendHttpGetRewardLevel), custom, true, true, NetManager.SEND_TYR_COUNT);
         }
 
         void OnSendHttpGetRewardLevel(ReceivedPacket receiveData, bool bSuccess)
@@ -476,7 +476,7 @@ namespace CysaVel
             msg.buyBuffIndex = buffIndex;
             msg.level = level;
             msg.selectHeroId = selectHeroId;
-            NetManager.Instance.SendHttp(OpDefine.CSBreakThroughBuyBuff, msg, new HttpHandler(OnSendHttpBuyBuff), custom, true, true, 2);
+            NetManager.Instance.SendHttp(OpDefine.CSBreakThroughBuyBuff, msg, new HttpHandler(OnSendHttpBuyBuff), custom, true, true, NetManager.SEND_TYR_COUNT);
         }
 
         void OnSendHttpBuyBuff(ReceivedPacket receiveData, bool bSuccess)
@@ -518,7 +518,7 @@ namespace CysaVel
                 msg.levels.Add(levels[i]);
             }
             msg.count = count;
-            NetManager.Instance.SendHttp(OpDefine.CSBreakThroughOpenExtraReward, msg, new HttpHandler(OnSendHttpOpenExtraReward), custom, true, true, 2);
+            NetManager.Instance.SendHttp(OpDefine.CSBreakThroughOpenExtraReward, msg, new HttpHandler(OnSendHttpOpenExtraReward), custom, true, true, NetManager.SEND_TYR_COUNT);
         }
 
         void OnSendHttpOpenExtraReward(ReceivedPacket receiveData, bool bSuccess)
@@ -555,7 +555,7 @@ namespace CysaVel
         void SendHttpEnterNextLevel(NetCustom custom)
         {
             CSBreakThroughEndCurLevel msg = new CSBreakThroughEndCurLevel();
-            NetManager.Instance.SendHttp(OpDefine.CSBreakThroughEndCurLevel, msg, new HttpHandler(OnSendHttpEnterNextLevel), custom, true, true, 2);
+            NetManager.Instance.SendHttp(OpDefine.CSBreakThroughEndCurLevel, msg, new HttpHandler(OnSendHttpEnterNextLevel), custom, true, true, NetManager.SEND_TYR_COUNT);
         }
 
         void OnSendHttpEnterNextLevel(ReceivedPacket receiveData, bool bSuccess)
@@ -582,7 +582,7 @@ namespace CysaVel
         void SendHttpGetPointRewardInfo(NetCustom custom)
         {
             CSBreakThroughGetPointRewardsInfo msg = new CSBreakThroughGetPointRewardsInfo();
-            NetManager.Instance.SendHttp(OpDefine.CSBreakThroughGetPointRewardsInfo, msg, new HttpHandler(OnSendHttpGetPointRewardInfo), custom, true, true, 2);
+            NetManager.Instance.SendHttp(OpDefine.CSBreakThroughGetPointRewardsInfo, msg, new HttpHandler(OnSendHttpGetPointRewardInfo), custom, true, true, NetManager.SEND_TYR_COUNT);
         }
 
         void OnSendHttpGetPointRewardInfo(ReceivedPacket receiveData, bool bSuccess)
@@ -631,7 +631,7 @@ namespace CysaVel
             {
                 msg.rewardIds.Add(rewardIds[i]);
             }
-            NetManager.Instance.SendHttp(OpDefine.CSBreakThroughReceivePointReward, msg, new HttpHandler(OnSendHttpReceivePointReward), custom, true, true, 2);
+            NetManager.Instance.SendHttp(OpDefine.CSBreakThroughReceivePointReward, msg, new HttpHandler(OnSendHttpReceivePointReward), custom, true, true, NetManager.SEND_TYR_COUNT);
         }
 
         void OnSendHttpReceivePointReward(ReceivedPacket receiveData, bool bSuccess)
@@ -668,7 +668,7 @@ namespace CysaVel
         void SendHttpSweep(NetCustom custom)
         {
             CSBreakThroughSweep msg = new CSBreakThroughSweep();
-            NetManager.Instance.SendHttp(OpDefine.CSBreakThroughSweep, msg, new HttpHandler(OnSendHttpSweep), custom, true, true, 2);
+            NetManager.Instance.SendHttp(OpDefine.CSBreakThroughSweep, msg, new HttpHandler(OnSendHttpSweep), custom, true, true, NetManager.SEND_TYR_COUNT);
         }
 
         void OnSendHttpSweep(ReceivedPacket receiveData, bool bSuccess)
@@ -695,7 +695,7 @@ namespace CysaVel
         void SendHttpGetSweepState(NetCustom custom)
         {
             CSBreakThroughSweepState msg = new CSBreakThroughSweepState();
-            NetManager.Instance.SendHttp(OpDefine.CSBreakThroughSweepState, msg, new HttpHandler(OnSendHttpGetSweepState), custom, true, true, 2);
+            NetManager.Instance.SendHttp(OpDefine.CSBreakThroughSweepState, msg, new HttpHandler(OnSendHttpGetSweepState), custom, true, true, NetManager.SEND_TYR_COUNT);
         }
 
         void OnSendHttpGetSweepState(ReceivedPacket receiveData, bool bSuccess)
@@ -722,7 +722,7 @@ namespace CysaVel
         void SendHttpNextSweepStep(NetCustom custom)
         {
             CSBreakThroughSweepNextStep msg = new CSBreakThroughSweepNextStep();
-            NetManager.Instance.SendHttp(OpDefine.CSBreakThroughSweepNextStep, msg, new HttpHandler(OnSendHttpNextSweepStep), custom, true, true, 2);
+            NetManager.Instance.SendHttp(OpDefine.CSBreakThroughSweepNextStep, msg, new HttpHandler(OnSendHttpNextSweepStep), custom, true, true, NetManager.SEND_TYR_COUNT);
         }
 
         void OnSendHttpNextSweepStep(ReceivedPacket receiveData, bool bSuccess)
@@ -754,7 +754,7 @@ namespace CysaVel
             {
                 msg.myTeam.Add(hero);
             }
-            NetManager.Instance.SendHttp(OpDefine.CSBreakThroughBreakPlayerEnemyLevel, msg, new HttpHandler(OnSendHttpRequestEnterPlayerEnemyBattle), custom, true, true, 2);
+            NetManager.Instance.SendHttp(OpDefine.CSBreakThroughBreakPlayerEnemyLevel, msg, new HttpHandler(OnSendHttpRequestEnterPlayerEnemyBattle), custom, true, true, NetManager.SEND_TYR_COUNT);
         }
 
         void OnSendHttpRequestEnterPlayerEnemyBattle(ReceivedPacket receiveData, bool bSuccess)
@@ -892,7 +892,7 @@ namespace CysaVel
                 var bcData = (BreakThroughBattleCheckData)SceneManager.Instance.m_battleEngine.battleTypeInterface.GetCheckBattleData();
                 msg.checkData = bcData;
             }
-            NetManager.Instance.SendHttp(OpDefine.CSBreakThroughBreakPlayerEnemyLevelResult, msg, new HttpHandler(OnSendHttpRequestEndPlayerEnemyBattle), custom, true, true, 2);
+            NetManager.Instance.SendHttp(OpDefine.CSBreakThroughBreakPlayerEnemyLevelResult, msg, new HttpHandler(OnSendHttpRequestEndPlayerEnemyBattle), custom, true, true, NetManager.SEND_TYR_COUNT);
         }
 
         void OnSendHttpRequestEndPlayerEnemyBattle(ReceivedPacket receiveData, bool bSuccess)
@@ -926,7 +926,7 @@ namespace CysaVel
             {
                 msg.myTeam.Add(hero);
             }
-            NetManager.Instance.SendHttp(OpDefine.CSBreakThroughBreakMonsterLevel, msg, new HttpHandler(OnSendHttpRequestEnterMonsterBattle), custom, true, true, 2);
+            NetManager.Instance.SendHttp(OpDefine.CSBreakThroughBreakMonsterLevel, msg, new HttpHandler(OnSendHttpRequestEnterMonsterBattle), custom, true, true, NetManager.SEND_TYR_COUNT);
         }
 
         void OnSendHttpRequestEnterMonsterBattle(ReceivedPacket receiveData, bool bSuccess)
@@ -1049,7 +1049,7 @@ namespace CysaVel
                 var bcData = (BreakThroughBattleCheckData)SceneManager.Instance.m_battleEngine.battleTypeInterface.GetCheckBattleData();
                 msg.checkData = bcData;
             }
-            NetManager.Instance.SendHttp(OpDefine.CSBreakThroughBreakMonsterLevelResult, msg, new HttpHandler(OnSendHttpRequestEndMonsterBattle), custom, true, true, 2);
+            NetManager.Instance.SendHttp(OpDefine.CSBreakThroughBreakMonsterLevelResult, msg, new HttpHandler(OnSendHttpRequestEndMonsterBattle), custom, true, true, NetManager.SEND_TYR_COUNT);
         }
 
         void OnSendHttpRequestEndMonsterBattle(ReceivedPacket receiveData, bool bSuccess)

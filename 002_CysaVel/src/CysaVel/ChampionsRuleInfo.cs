@@ -23,7 +23,7 @@ namespace CysaVel {
             PB.CSGetChampionRewardInfo csMsg = new PB.CSGetChampionRewardInfo();
             // Request 70033 is answered by packet 70034, which the callback reads; the trailing
             // arguments pass through to SendHttp unchanged.
-            NetManager.Instance.SendHttp(PB.OpDefine.CSGetChampionRewardInfo, csMsg, OnSendHttpGetChampionRewardInfo, netCustom, true, true, 2);
+            NetManager.Instance.SendHttp(PB.OpDefine.CSGetChampionRewardInfo, csMsg, OnSendHttpGetChampionRewardInfo, netCustom, true, true, NetManager.SEND_TYR_COUNT);
 
         }
         private void OnSendHttpGetChampionRewardInfo(ReceivedPacket receiveData, bool bSuccess) {

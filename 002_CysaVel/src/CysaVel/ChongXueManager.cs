@@ -250,7 +250,7 @@ namespace CysaVel
             }  
             // The request code 51301 pairs with the reply body 51302 read in the handler below.
             NetManager.Instance.SendHttp(OpDefine.CSLevelUpXueUseGoods, csLevelUpXueUseGoods, new HttpHandler(OnSendHttpLevelUpUseGoods), customData
-                ,true,true,2);
+                ,true,true,NetManager.SEND_TYR_COUNT);
         }
 		
         private void OnSendHttpLevelUpUseGoods(ReceivedPacket receiveData,bool bSuccess)
@@ -287,7 +287,7 @@ namespace CysaVel
             
             // The request code 51303 pairs with the reply body 51304 read in the handler below.
             NetManager.Instance.SendHttp(OpDefine.CSLevelUpXueUseRuby, csLevelUpXueUseRuby, new HttpHandler(OnSendHttpLevelUpUseRuby), customData
-                ,true,true,2);
+                ,true,true,NetManager.SEND_TYR_COUNT);
         }
 		
         private void OnSendHttpLevelUpUseRuby(ReceivedPacket receiveData,bool bSuccess)

@@ -324,7 +324,7 @@ namespace CysaVel
             // Only the success path is handled in the receiver, so the caller's callback never
             // fires when this request fails.
             NetManager.Instance.SendHttp(OpDefine.CSGetDragonTreasureTime, msgBody,
-                     new HttpHandler(RecvGetDragonTreasureTime), netCustom, true, true, 2);
+                     new HttpHandler(RecvGetDragonTreasureTime), netCustom, true, true, NetManager.SEND_TYR_COUNT);
         }
 
         // 收到活动时间返回

@@ -64,7 +64,7 @@ namespace CysaVel
             CSMailList msgBody = new CSMailList();
 
             NetManager.Instance.SendHttp(OpDefine.CSMailList, msgBody,
-                new HttpHandler(ReceiveHttpPageOpen), custom, true, true, 2);
+                new HttpHandler(ReceiveHttpPageOpen), custom, true, true, NetManager.SEND_TYR_COUNT);
         }
 
         /// <summary>
@@ -109,7 +109,7 @@ namespace CysaVel
             msgBody.mailId = emailId;
 
             NetManager.Instance.SendHttp(OpDefine.CSMailRead, msgBody,
-                new HttpHandler(ReceiveHttpReadEmail), custom, true, true, 2);
+                new HttpHandler(ReceiveHttpReadEmail), custom, true, true, NetManager.SEND_TYR_COUNT);
         }
 
         public void ReceiveHttpReadEmail(ReceivedPacket receiveData, bool bSuccess)
@@ -151,7 +151,7 @@ namespace CysaVel
             msgBody.mailId.AddRange(emailId);
 
             NetManager.Instance.SendHttp(OpDefine.CSMailGetAttachment, msgBody,
-                new HttpHandler(ReceiveHttpGetItems), custom, true, true, 2);
+                new HttpHandler(ReceiveHttpGetItems), custom, true, true, NetManager.SEND_TYR_COUNT);
         }
 
         public void ReceiveHttpGetItems(ReceivedPacket receiveData, bool bSuccess)
@@ -190,7 +190,7 @@ namespace CysaVel
             msgBody.mailId.AddRange(emailId);
 
             NetManager.Instance.SendHttp(OpDefine.CSDeleteMail, msgBody,
-                new HttpHandler(ReceiveHttpDeleteEmail), custom, true, true, 2);
+                new HttpHandler(ReceiveHttpDeleteEmail), custom, true, true, NetManager.SEND_TYR_COUNT);
         }
 
         public void ReceiveHttpDeleteEmail(ReceivedPacket receiveData, bool bSuccess)

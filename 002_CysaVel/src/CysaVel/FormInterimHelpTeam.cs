@@ -292,7 +292,7 @@ namespace CysaVel
             req.heroId = this.HeroId;
             req.beEquipedHeroId = heroId;
             // Every request in this region passes the same trailing send options to SendHttp.
-            NetManager.Instance.SendHttp(OpDefine.CSEquipHeroHelpFight, req, OnEquipHelpHeroCallback, netCustom, true, true, 2);
+            NetManager.Instance.SendHttp(OpDefine.CSEquipHeroHelpFight, req, OnEquipHelpHeroCallback, netCustom, true, true, NetManager.SEND_TYR_COUNT);
         }
 
         void OnEquipHelpHeroCallback(ReceivedPacket receiveData, bool bSuccess)
@@ -360,7 +360,7 @@ namespace CysaVel
 
             CSUnEquipHeroHelpFight req = new CSUnEquipHeroHelpFight();
             req.heroId = this.HeroId;
-            NetManager.Instance.SendHttp(OpDefine.CSUnEquipHeroHelpFight, req, OnUnEquipHelpHeroCallback, netCustom, true, true, 2);
+            NetManager.Instance.SendHttp(OpDefine.CSUnEquipHeroHelpFight, req, OnUnEquipHelpHeroCallback, netCustom, true, true, NetManager.SEND_TYR_COUNT);
         }
 
         void OnUnEquipHelpHeroCallback(ReceivedPacket receiveData, bool bSuccess)
@@ -450,7 +450,7 @@ namespace CysaVel
 
             CSLevelupHeroHelpFight req = new CSLevelupHeroHelpFight();
             req.heroId = this.HeroId;
-            NetManager.Instance.SendHttp(OpDefine.CSLevelupHeroHelpFight, req, OnLevelUpCallback, netCustom, true, true, 2);
+            NetManager.Instance.SendHttp(OpDefine.CSLevelupHeroHelpFight, req, OnLevelUpCallback, netCustom, true, true, NetManager.SEND_TYR_COUNT);
         }
 
         void OnLevelUpCallback(ReceivedPacket receiveData, bool bSuccess)
@@ -503,7 +503,7 @@ namespace CysaVel
             CSXilianHeroHelpFightStar req = new CSXilianHeroHelpFightStar();
             req.heroId = this.HeroId;
             req.level = level;
-            NetManager.Instance.SendHttp(OpDefine.CSXilianHeroHelpFightStar, req, OnStarChangeCallback, netCustom, true, true, 2);
+            NetManager.Instance.SendHttp(OpDefine.CSXilianHeroHelpFightStar, req, OnStarChangeCallback, netCustom, true, true, NetManager.SEND_TYR_COUNT);
 
         }
 
@@ -555,7 +555,7 @@ namespace CysaVel
             CSGetHeroHelpFightResetReturnInfo req = new CSGetHeroHelpFightResetReturnInfo();
             req.heroId = HeroId;
 
-            NetManager.Instance.SendHttp(OpDefine.CSGetHeroHelpFightResetReturnInfo, req, OnGetResetRewardInfoCallback, netCustom, true, true, 2);
+            NetManager.Instance.SendHttp(OpDefine.CSGetHeroHelpFightResetReturnInfo, req, OnGetResetRewardInfoCallback, netCustom, true, true, NetManager.SEND_TYR_COUNT);
         }
 
         void OnGetResetRewardInfoCallback(ReceivedPacket receiveData, bool bSuccess)
@@ -598,7 +598,7 @@ namespace CysaVel
             CSResetHeroHelpFight req = new CSResetHeroHelpFight();
             req.heroId = HeroId;
 
-            NetManager.Instance.SendHttp(OpDefine.CSResetHeroHelpFight, req, OnResetHelpFightCallback, netCustom, true, true, 2);
+            NetManager.Instance.SendHttp(OpDefine.CSResetHeroHelpFight, req, OnResetHelpFightCallback, netCustom, true, true, NetManager.SEND_TYR_COUNT);
         }
 
         void OnResetHelpFightCallback(ReceivedPacket receiveData, bool bSuccess)
@@ -686,7 +686,7 @@ namespace CysaVel
             CSGetHeroHelpFightIdList req = new CSGetHeroHelpFightIdList();
             req.heroId = this.HeroId;
             
-            NetManager.Instance.SendHttp(OpDefine.CSGetHeroHelpFightIdList, req, OnGetHeroHelpFightListCallback, netCustom, true, true, 2);
+            NetManager.Instance.SendHttp(OpDefine.CSGetHeroHelpFightIdList, req, OnGetHeroHelpFightListCallback, netCustom, true, true, NetManager.SEND_TYR_COUNT);
         }
 
         void OnGetHeroHelpFightListCallback(ReceivedPacket receiveData, bool bSuccess)

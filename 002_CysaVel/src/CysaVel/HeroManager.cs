@@ -586,7 +586,7 @@ namespace CysaVel
             CSSummonHero sendPacket = new CSSummonHero();
             sendPacket.heroId = heroId;
 
-            NetManager.Instance.SendHttp(OpDefine.CSSummonHero, sendPacket, OnSendHttpSummon, customData, true, true, 2);
+            NetManager.Instance.SendHttp(OpDefine.CSSummonHero, sendPacket, OnSendHttpSummon, customData, true, true, NetManager.SEND_TYR_COUNT);
         }
 
         private void OnSendHttpSummon(ReceivedPacket receiveData, bool bSuccess)
@@ -622,7 +622,7 @@ namespace CysaVel
                 sendPacket.items.Add(curItem.ToSelectedItem());
             }
 
-            NetManager.Instance.SendHttp(OpDefine.CSGiveHeroExpGoodses, sendPacket, OnSendHttpLevelUp, customData, true, true, 2);
+            NetManager.Instance.SendHttp(OpDefine.CSGiveHeroExpGoodses, sendPacket, OnSendHttpLevelUp, customData, true, true, NetManager.SEND_TYR_COUNT);
         }
 
         private void SendHttpLevelUp(Hero hero, NetCustom customData)
@@ -630,7 +630,7 @@ namespace CysaVel
             CSHeroLevelUpOnekey sendPacket = new CSHeroLevelUpOnekey();
             sendPacket.heroId = hero.Id;
 
-            NetManager.Instance.SendHttp(OpDefine.CSHeroLevelUpOnekey, sendPacket, OnSendHttpLevelUp, customData, true, true, 2);
+            NetManager.Instance.SendHttp(OpDefine.CSHeroLevelUpOnekey, sendPacket, OnSendHttpLevelUp, customData, true, true, NetManager.SEND_TYR_COUNT);
         }
 
         private void OnSendHttpLevelUp(ReceivedPacket receiveData, bool bSuccess)
@@ -671,7 +671,7 @@ namespace CysaVel
             CSUpgradeHeroQuality sendPacket = new CSUpgradeHeroQuality();
             sendPacket.heroId = hero.Id;
 
-            NetManager.Instance.SendHttp(OpDefine.CSUpgradeHeroQuality, sendPacket, OnSendHttpQualityUp, customData, true, true, 2);
+            NetManager.Instance.SendHttp(OpDefine.CSUpgradeHeroQuality, sendPacket, OnSendHttpQualityUp, customData, true, true, NetManager.SEND_TYR_COUNT);
         }
 
         private void OnSendHttpQualityUp(ReceivedPacket receiveData, bool bSuccess)
@@ -707,7 +707,7 @@ namespace CysaVel
             sendPacket.heroId = hero.Id;
             sendPacket.useWildcard = useReplaceStoneNum;
 
-            NetManager.Instance.SendHttp(OpDefine.CSUpgradeHeroStar, sendPacket, OnSendHttpStarUp, customData, true, true, 2);
+            NetManager.Instance.SendHttp(OpDefine.CSUpgradeHeroStar, sendPacket, OnSendHttpStarUp, customData, true, true, NetManager.SEND_TYR_COUNT);
         }
 
         private void OnSendHttpStarUp(ReceivedPacket receiveData, bool bSuccess)
@@ -750,7 +750,7 @@ namespace CysaVel
             sendPacket.heroId = hero.Id;
             sendPacket.branchStarId = branchStarId;
 
-            NetManager.Instance.SendHttp(OpDefine.CSActiveBranchStar, sendPacket, OnSendHttpActiveBranchStar, netCustom, true, true, 2);
+            NetManager.Instance.SendHttp(OpDefine.CSActiveBranchStar, sendPacket, OnSendHttpActiveBranchStar, netCustom, true, true, NetManager.SEND_TYR_COUNT);
         }
 
         private void OnSendHttpActiveBranchStar(ReceivedPacket receiveData, bool bSuccess)
@@ -791,7 +791,7 @@ namespace CysaVel
             sendPacket.heroId = heroId;
             GeneratePBResetType(heroTypes, sendPacket.resetItems);
 
-            NetManager.Instance.SendHttp(OpDefine.CSQueryResetHeroGet, sendPacket, OnSendHttpQueryResetHeroGet, netCustom, true, true, 2);
+            NetManager.Instance.SendHttp(OpDefine.CSQueryResetHeroGet, sendPacket, OnSendHttpQueryResetHeroGet, netCustom, true, true, NetManager.SEND_TYR_COUNT);
         }
 
         private void OnSendHttpQueryResetHeroGet(ReceivedPacket receiveData, bool bSuccess)
@@ -823,7 +823,7 @@ namespace CysaVel
             sendPacket.heroId = heroId;
             GeneratePBResetType(heroTypes, sendPacket.resetItems);
 
-            NetManager.Instance.SendHttp(OpDefine.CSResetHero, sendPacket, OnSendHttpResetHero, netCustom, true, true, 2);
+            NetManager.Instance.SendHttp(OpDefine.CSResetHero, sendPacket, OnSendHttpResetHero, netCustom, true, true, NetManager.SEND_TYR_COUNT);
         }
 
         private void OnSendHttpResetHero(ReceivedPacket receiveData, bool bSuccess)

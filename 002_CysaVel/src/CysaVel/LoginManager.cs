@@ -173,7 +173,7 @@ namespace CysaVel
             PB.CSRandomNicknames pb = new PB.CSRandomNicknames();
             pb.heroId = heroId;
             // Request and reply ids must stay paired with 56606 in OnSendHttpRandName.
-            NetManager.Instance.SendHttp(PB.OpDefine.CSRandomNicknames, pb, OnSendHttpRandName, custom, true, true, 2);
+            NetManager.Instance.SendHttp(PB.OpDefine.CSRandomNicknames, pb, OnSendHttpRandName, custom, true, true, NetManager.SEND_TYR_COUNT);
         }
 
         private void OnSendHttpRandName(ReceivedPacket receiveData, bool bSuccess)

@@ -63,7 +63,7 @@ namespace  CysaVel
             pb.resourceStep = 0;
             Debug.Log("SendHttpCheckVersion, appversion: " + gameVer.appVersion + ", resVersion: " + gameVer.resVersion);
             // Reply is read as id 20006 in OnSendHttpCheckVersion; the two ids must stay paired.
-            NetManager.Instance.SendHttp(PB.OpDefine.CSCheckVersion, pb, OnSendHttpCheckVersion, null, true, true, 2);
+            NetManager.Instance.SendHttp(PB.OpDefine.CSCheckVersion, pb, OnSendHttpCheckVersion, null, true, true, NetManager.SEND_TYR_COUNT);
         }
 
         void OnSendHttpCheckVersion(ReceivedPacket pack, bool bSuccess)
@@ -117,7 +117,7 @@ namespace  CysaVel
         {
             PB.CSConfigInfo csConfigInfo = new PB.CSConfigInfo();
             csConfigInfo.deviceInfo = DeviceInfo.GenerateDeviceInfo();
-            NetManager.Instance.SendHttp(PB.OpDefine.CSConfigInfo, csConfigInfo, OnSendHttpConfigInfo, null, true, true, 2);
+            NetManager.Instance.SendHttp(PB.OpDefine.CSConfigInfo, csConfigInfo, OnSendHttpConfigInfo, null, true, true, NetManager.SEND_TYR_COUNT);
             Debug.Log(csConfigInfo.deviceInfo.ToString());
         }
 

@@ -51,7 +51,7 @@ namespace CysaVel
             // creation; the flag decides which SDK reports are sent once player info arrives.
             m_isCreateActorLogin = (beginGameMsg.player.playerId == 0);
             
-            NetManager.Instance.SendHttp(OpDefine.CSBeginGame, beginGameMsg, OnSendHttpBeginGame, null, true, true, 2);
+            NetManager.Instance.SendHttp(OpDefine.CSBeginGame, beginGameMsg, OnSendHttpBeginGame, null, true, true, NetManager.SEND_TYR_COUNT);
         }
 
         /// <summary>
@@ -154,7 +154,7 @@ namespace CysaVel
         private void SendHttpGetPlayerInfo()
         {
             CSGetPlayerInfo getPlayerMsg = new CSGetPlayerInfo();
-            NetManager.Instance.SendHttp(OpDefine.CSGetPlayerInfo, getPlayerMsg, OnSendHttpGetPlayerInfo, null, true, true, 2);
+            NetManager.Instance.SendHttp(OpDefine.CSGetPlayerInfo, getPlayerMsg, OnSendHttpGetPlayerInfo, null, true, true, NetManager.SEND_TYR_COUNT);
         }
 
         /// <summary>
@@ -209,7 +209,7 @@ namespace CysaVel
         private void SendGetPlayerTaskInfo()
         {
             CSGetPlayerTaskInfo reqMsg = new CSGetPlayerTaskInfo();
-            NetManager.Instance.SendHttp(OpDefine.CSGetPlayerTaskInfo, reqMsg, OnSendGetPlayerTaskInfo, null, true, true, 2);
+            NetManager.Instance.SendHttp(OpDefine.CSGetPlayerTaskInfo, reqMsg, OnSendGetPlayerTaskInfo, null, true, true, NetManager.SEND_TYR_COUNT);
         }
 
         private void OnSendGetPlayerTaskInfo(ReceivedPacket pack, bool bSuccess)
@@ -228,7 +228,7 @@ namespace CysaVel
         private void SendHttpGetPlayerFubenInfo()
         {
             CSGetPlayerFubenInfo getCSGetPlayerFubenInfo = new CSGetPlayerFubenInfo();
-            NetManager.Instance.SendHttp(OpDefine.CSGetPlayerFubenInfo, getCSGetPlayerFubenInfo, OnSendHttpGetPlayerFubenInfo, null, true, true, 2);
+            NetManager.Instance.SendHttp(OpDefine.CSGetPlayerFubenInfo, getCSGetPlayerFubenInfo, OnSendHttpGetPlayerFubenInfo, null, true, true, NetManager.SEND_TYR_COUNT);
         }
 
         private void OnSendHttpGetPlayerFubenInfo(ReceivedPacket pack, bool bSuccess)
@@ -249,7 +249,7 @@ namespace CysaVel
         private void SendHttpGetPlayerMainGrowInfo()
         {
             CSGetPlayerMainGrowInfo getCSGetPlayerMainGrowInfo = new CSGetPlayerMainGrowInfo();
-            NetManager.Instance.SendHttp(OpDefine.CSGetPlayerMainGrowInfo, getCSGetPlayerMainGrowInfo, OnSendHttpGetPlayerMainGrowInfo, null, true, true, 2);
+            NetManager.Instance.SendHttp(OpDefine.CSGetPlayerMainGrowInfo, getCSGetPlayerMainGrowInfo, OnSendHttpGetPlayerMainGrowInfo, null, true, true, NetManager.SEND_TYR_COUNT);
         }
 
         private void OnSendHttpGetPlayerMainGrowInfo(ReceivedPacket pack, bool bSuccess)
@@ -268,7 +268,7 @@ namespace CysaVel
         private void SendHttpGetPlayerOtherGrowInfo()
         {
             CSGetPlayerOtherGrowInfo getCSGetPlayerOtherGrowInfo = new CSGetPlayerOtherGrowInfo();
-            NetManager.Instance.SendHttp(OpDefine.CSGetPlayerOtherGrowInfo, getCSGetPlayerOtherGrowInfo, OnSendHttpGetPlayerOtherGrowInfo, null, true, true, 2);
+            NetManager.Instance.SendHttp(OpDefine.CSGetPlayerOtherGrowInfo, getCSGetPlayerOtherGrowInfo, OnSendHttpGetPlayerOtherGrowInfo, null, true, true, NetManager.SEND_TYR_COUNT);
         }
 
         private void OnSendHttpGetPlayerOtherGrowInfo(ReceivedPacket pack, bool bSuccess)
@@ -373,7 +373,7 @@ namespace CysaVel
         private void SendGetStatisticData()
         {
             CSGetStatisticsInfo msg = new CSGetStatisticsInfo();
-            NetManager.Instance.SendHttp(OpDefine.CSGetStatisticsInfo, msg, OnSendGetStatisticData, null,true,true, 2);
+            NetManager.Instance.SendHttp(OpDefine.CSGetStatisticsInfo, msg, OnSendGetStatisticData, null,true,true, NetManager.SEND_TYR_COUNT);
             LogFact.Inst().LogMsg("SendGetStatisticData ");
         }
 
@@ -394,7 +394,7 @@ namespace CysaVel
         {
             CSEveryTimeConfigInfo everyTimeConfigInfoMsg = new CSEveryTimeConfigInfo();
             everyTimeConfigInfoMsg.deviceInfo = DeviceInfo.GenerateDeviceInfo();
-            NetManager.Instance.SendHttp(OpDefine.CSEveryTimeConfigInfo, everyTimeConfigInfoMsg, OnSendHttpEveryTimeConfigInfo, null, true, true, 2);
+            NetManager.Instance.SendHttp(OpDefine.CSEveryTimeConfigInfo, everyTimeConfigInfoMsg, OnSendHttpEveryTimeConfigInfo, null, true, true, NetManager.SEND_TYR_COUNT);
             Debug.Log(everyTimeConfigInfoMsg.deviceInfo.ToString());
         }
 

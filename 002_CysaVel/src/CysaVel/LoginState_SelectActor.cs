@@ -29,7 +29,7 @@ namespace CysaVel
             beginGameMsg.accountInfo = LoginAccountInfo.GeneratePBAccountInfo(LoginManager.Instance.LoginAccount);
             beginGameMsg.deviceInfo = DeviceInfo.GenerateDeviceInfo();
             beginGameMsg.platformId = PlatformSDK.Instance.PlatformId;
-            NetManager.Instance.SendHttp(PB.OpDefine.CSPreBeginGame, beginGameMsg, OnSendHttpPreBeginGame, null, true, true, 2);
+            NetManager.Instance.SendHttp(PB.OpDefine.CSPreBeginGame, beginGameMsg, OnSendHttpPreBeginGame, null, true, true, NetManager.SEND_TYR_COUNT);
     
         }
 

@@ -116,7 +116,7 @@ namespace CysaVel
             msg.accountInfo = LoginAccountInfo.GeneratePBAccountInfo(LoginManager.Instance.LoginAccount);
             // bHandleRet travels as userCustomData, so the response handler knows whether to
             // auto-select a default server.
-            NetManager.Instance.SendHttp(OpDefine.CSGetServerInfos, msg, OnSendHttpGetServerList, bHandleRet, true, true, 2);
+            NetManager.Instance.SendHttp(OpDefine.CSGetServerInfos, msg, OnSendHttpGetServerList, bHandleRet, true, true, NetManager.SEND_TYR_COUNT);
         }
 
         public void OnSendHttpGetServerList(ReceivedPacket pack, bool bSuccess)

@@ -26,7 +26,7 @@ namespace CysaVel
             CysaVel.PB.CSGetGatewayInfo mGetGatewayInfo = new CysaVel.PB.CSGetGatewayInfo();
             // Sends request 20003 and reads the answer as packet 20004 in OnGetSocketAdress; the
             // two ids must stay paired.
-            NetManager.Instance.SendHttp(PB.OpDefine.CSGetGatewayInfo, mGetGatewayInfo, OnGetSocketAdress, null, true, true, 2);
+            NetManager.Instance.SendHttp(PB.OpDefine.CSGetGatewayInfo, mGetGatewayInfo, OnGetSocketAdress, null, true, true, NetManager.SEND_TYR_COUNT);
         }
 
         private void OnGetSocketAdress(ReceivedPacket receiveData, bool bSuccess)

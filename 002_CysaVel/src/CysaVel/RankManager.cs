@@ -275,7 +275,7 @@ namespace CysaVel
             send.countryType = (int)type;
             // Every rank request uses the same SendHttp flags and the trailing 2; the NetCustom
             // travels with the request and comes back as userCustomData.
-            NetManager.Instance.SendHttp(OpDefine.CSGetTeamPowerRankInfo, send, OnSendHttpGetTeamRankInfo, netCustom, true, true, 2);
+            NetManager.Instance.SendHttp(OpDefine.CSGetTeamPowerRankInfo, send, OnSendHttpGetTeamRankInfo, netCustom, true, true, NetManager.SEND_TYR_COUNT);
         }
 
         void OnSendHttpGetTeamRankInfo(ReceivedPacket receiveData, bool bSuccess)
@@ -309,7 +309,7 @@ namespace CysaVel
         {
             CSGetLevelRankInfo send = new CSGetLevelRankInfo();
             send.countryType = (int)type;
-            NetManager.Instance.SendHttp(OpDefine.CSGetLevelRankInfo, send, OnSendHttpGetTeamLevelRankInfo, netCustom, true, true, 2);
+            NetManager.Instance.SendHttp(OpDefine.CSGetLevelRankInfo, send, OnSendHttpGetTeamLevelRankInfo, netCustom, true, true, NetManager.SEND_TYR_COUNT);
         }
 
         void OnSendHttpGetTeamLevelRankInfo(ReceivedPacket receiveData, bool bSuccess)
@@ -338,7 +338,7 @@ namespace CysaVel
         {
             CSGetEliteFubenRankInfo send = new CSGetEliteFubenRankInfo();
             send.countryType = (int)type;
-            NetManager.Instance.SendHttp(OpDefine.CSGetEliteFubenRankInfo, send, OnSendHttpGetEliteFubenRankInfo, netCustom, true, true, 2);
+            NetManager.Instance.SendHttp(OpDefine.CSGetEliteFubenRankInfo, send, OnSendHttpGetEliteFubenRankInfo, netCustom, true, true, NetManager.SEND_TYR_COUNT);
         }
 
         void OnSendHttpGetEliteFubenRankInfo(ReceivedPacket receiveData, bool bSuccess)
@@ -366,7 +366,7 @@ namespace CysaVel
         {
             CSGetHeroRankInfo send = new CSGetHeroRankInfo();
             send.countryType = (int)type;
-            NetManager.Instance.SendHttp(OpDefine.CSGetHeroRankInfo, send, OnSendHttpGetHeroRankInfo, netCustom, true, true, 2);
+            NetManager.Instance.SendHttp(OpDefine.CSGetHeroRankInfo, send, OnSendHttpGetHeroRankInfo, netCustom, true, true, NetManager.SEND_TYR_COUNT);
         }
 
 
@@ -394,7 +394,7 @@ namespace CysaVel
         {
             CSGetForeignerHeadsRankInfo send = new CSGetForeignerHeadsRankInfo();
             send.countryType = (int)type;
-            NetManager.Instance.SendHttp(OpDefine.CSGetForeignerHeadsRankInfo, send, OnSendHttpGetForeignerHeadsRankInfo, netCustom, true, true, 2);
+            NetManager.Instance.SendHttp(OpDefine.CSGetForeignerHeadsRankInfo, send, OnSendHttpGetForeignerHeadsRankInfo, netCustom, true, true, NetManager.SEND_TYR_COUNT);
         }
 
 
@@ -423,7 +423,7 @@ namespace CysaVel
         {
             CSGetWarHeadsRankInfo send = new CSGetWarHeadsRankInfo();
             send.countryType = (int)type;
-            NetManager.Instance.SendHttp(OpDefine.CSGetWarHeadsRankInfo, send, OnSendHttpGetCountryBattleKillRankInfo, netCustom, true, true, 2);
+            NetManager.Instance.SendHttp(OpDefine.CSGetWarHeadsRankInfo, send, OnSendHttpGetCountryBattleKillRankInfo, netCustom, true, true, NetManager.SEND_TYR_COUNT);
         }
 
 
@@ -453,7 +453,7 @@ namespace CysaVel
             send.countryType = (int)type;
             // This overload takes the reply, not the request; C# picks it by the delegate's
             // signature.
-            NetManager.Instance.SendHttp(OpDefine.CSGetContinuousKillingRankInfo, send, SendHttpGetContinuousKillingRankInfo, netCustom, true, true, 2);
+            NetManager.Instance.SendHttp(OpDefine.CSGetContinuousKillingRankInfo, send, SendHttpGetContinuousKillingRankInfo, netCustom, true, true, NetManager.SEND_TYR_COUNT);
         }
 
 
@@ -481,7 +481,7 @@ namespace CysaVel
         {
             CSGetArenaRankInfo send = new CSGetArenaRankInfo();
             send.countryType = (int)type;
-            NetManager.Instance.SendHttp(OpDefine.CSGetArenaRankInfo, send, OnSendHttpGetArenaRankInfo, netCustom, true, true, 2);
+            NetManager.Instance.SendHttp(OpDefine.CSGetArenaRankInfo, send, OnSendHttpGetArenaRankInfo, netCustom, true, true, NetManager.SEND_TYR_COUNT);
         }
 
 
@@ -509,7 +509,7 @@ namespace CysaVel
         {
             CSGetBreakThroughRankInfo send = new CSGetBreakThroughRankInfo();
             send.countryType = (int)type;
-            NetManager.Instance.SendHttp(OpDefine.CSGetBreakThroughRankInfo, send, OnSendHttpGetBreakThroughRankInfo, netCustom, true, true, 2);
+            NetManager.Instance.SendHttp(OpDefine.CSGetBreakThroughRankInfo, send, OnSendHttpGetBreakThroughRankInfo, netCustom, true, true, NetManager.SEND_TYR_COUNT);
         }
 
 
@@ -537,7 +537,7 @@ namespace CysaVel
         {
             CSGetUnionRankInfo send = new CSGetUnionRankInfo();
             send.countryType = (int)type;
-            NetManager.Instance.SendHttp(OpDefine.CSGetUnionRankInfo, send, OnSendHttpGetUnionRankInfo, custom, true, true, 2);
+            NetManager.Instance.SendHttp(OpDefine.CSGetUnionRankInfo, send, OnSendHttpGetUnionRankInfo, custom, true, true, NetManager.SEND_TYR_COUNT);
         }
 
         void OnSendHttpGetUnionRankInfo(ReceivedPacket receiveData, bool bSuccess)
@@ -566,7 +566,7 @@ namespace CysaVel
         {
             CSGetUnionGambleRank send = new CSGetUnionGambleRank();
             send.type = type;
-            NetManager.Instance.SendHttp(OpDefine.CSGetUnionGambleRank, send, OnSendHttpGetUnionLuckRankInfo, custom, true, true, 2);
+            NetManager.Instance.SendHttp(OpDefine.CSGetUnionGambleRank, send, OnSendHttpGetUnionLuckRankInfo, custom, true, true, NetManager.SEND_TYR_COUNT);
         }
 
         void OnSendHttpGetUnionLuckRankInfo(ReceivedPacket receiveData, bool bSuccess)
@@ -597,7 +597,7 @@ namespace CysaVel
         {
             CSGetChampionRankInfo send = new CSGetChampionRankInfo();
             send.countryType = (int)type;
-            NetManager.Instance.SendHttp(OpDefine.CSGetChampionRankInfo, send, OnSendHttpGetZhengBaRankInfo, custom, true, true, 2);
+            NetManager.Instance.SendHttp(OpDefine.CSGetChampionRankInfo, send, OnSendHttpGetZhengBaRankInfo, custom, true, true, NetManager.SEND_TYR_COUNT);
         }
 
         void OnSendHttpGetZhengBaRankInfo(ReceivedPacket receiveData, bool bSuccess)

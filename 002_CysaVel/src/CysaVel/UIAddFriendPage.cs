@@ -89,7 +89,7 @@ namespace CysaVel{
                 applyMsg.applyPlayers.Add( friendApplyInfo );
             }
             // All chosen players go in one request with message id 50813.
-            NetManager.Instance.SendHttp(OpDefine.CSSendApply , applyMsg , null , null , true , true , 2 ); 
+            NetManager.Instance.SendHttp(OpDefine.CSSendApply , applyMsg , null , null , true , true , NetManager.SEND_TYR_COUNT ); 
 
             BoxManager.intance.CreatPopMsgBox(LanguageManager.Instance.GetText( "CommonLangue" , "UIAddFriendPage5" ) );
         }

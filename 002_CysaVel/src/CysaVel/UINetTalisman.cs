@@ -85,7 +85,7 @@ namespace CysaVel
 			body.talismanId = talismanId;
 			// Request code 70705 is answered by body 70706. Each action in this class uses such an
 			// odd/even pair, and both numbers must change together.
-			NetManager.Instance.SendHttp(OpDefine.CSEquipTalisman, body, OnEuipResponse, null, true, true, 2);
+			NetManager.Instance.SendHttp(OpDefine.CSEquipTalisman, body, OnEuipResponse, null, true, true, NetManager.SEND_TYR_COUNT);
 		}
 		
 		private void OnEuipResponse(ReceivedPacket receiveData , bool bSuccess)
@@ -112,7 +112,7 @@ namespace CysaVel
 		{
 			CSUnequipTalisman body = new CSUnequipTalisman();
 			body.heroId = heroId;
-			NetManager.Instance.SendHttp(OpDefine.CSUnequipTalisman, body, OnUnequipResponse, null, true, true, 2);
+			NetManager.Instance.SendHttp(OpDefine.CSUnequipTalisman, body, OnUnequipResponse, null, true, true, NetManager.SEND_TYR_COUNT);
 		}
 		
 		private void OnUnequipResponse(ReceivedPacket receiveData , bool bSuccess)
@@ -137,7 +137,7 @@ namespace CysaVel
 		{
 			CSDecomposeTalisman body = new CSDecomposeTalisman();
 			body.talismanId = talismanId;
-			NetManager.Instance.SendHttp(OpDefine.CSDecomposeTalisman, body, OnSmashResponse, null, true, true, 2);
+			NetManager.Instance.SendHttp(OpDefine.CSDecomposeTalisman, body, OnSmashResponse, null, true, true, NetManager.SEND_TYR_COUNT);
 		}
 		
 		private void OnSmashResponse(ReceivedPacket receiveData , bool bSuccess)
@@ -173,7 +173,7 @@ namespace CysaVel
 			else
 			{
 				CSGetComposeList body = new CSGetComposeList();
-				NetManager.Instance.SendHttp(OpDefine.CSGetComposeList, body, ComposeListCallback, null, true, true, 2);
+				NetManager.Instance.SendHttp(OpDefine.CSGetComposeList, body, ComposeListCallback, null, true, true, NetManager.SEND_TYR_COUNT);
 			}
 		}
 		
@@ -203,7 +203,7 @@ namespace CysaVel
 		{
 			CSRepairTalisman body = new CSRepairTalisman();
 			body.talismanId = talismanId;
-			NetManager.Instance.SendHttp(OpDefine.CSRepairTalisman, body, OnRepair, null, true, true, 2);
+			NetManager.Instance.SendHttp(OpDefine.CSRepairTalisman, body, OnRepair, null, true, true, NetManager.SEND_TYR_COUNT);
 		}
 		
 		private void OnRepair(ReceivedPacket receiveData , bool bSuccess)
@@ -230,7 +230,7 @@ namespace CysaVel
 			// isAutoSpendRuby is passed to the server unchanged. Rebuild, replace, advance, reset
 			// and auto-reset all carry this flag.
 			body.isAutoSpendRuby = isAuto;
-			NetManager.Instance.SendHttp(OpDefine.CSResetTalismanBasicAttr, body, OnReBuild, null, true, true, 2);
+			NetManager.Instance.SendHttp(OpDefine.CSResetTalismanBasicAttr, body, OnReBuild, null, true, true, NetManager.SEND_TYR_COUNT);
 		}
 		
 		private void OnReBuild(ReceivedPacket receiveData , bool bSuccess)
@@ -259,7 +259,7 @@ namespace CysaVel
 		{
 			CSSaveTalismanBasicAttrResetResult body = new CSSaveTalismanBasicAttrResetResult();
 			body.talismanId = talismanId;
-			NetManager.Instance.SendHttp(OpDefine.CSSaveTalismanBasicAttrResetResult, body, OnReBuildSave, null, true, true, 2);
+			NetManager.Instance.SendHttp(OpDefine.CSSaveTalismanBasicAttrResetResult, body, OnReBuildSave, null, true, true, NetManager.SEND_TYR_COUNT);
 		}
 		
 		private void OnReBuildSave(ReceivedPacket receiveData , bool bSuccess)
@@ -291,7 +291,7 @@ namespace CysaVel
 			CSReplaceTalismanFixedAndRandomAttr body = new CSReplaceTalismanFixedAndRandomAttr();
 			body.talismanId = talismanId;
 			body.isAutoSpendRuby = isAuto;
-			NetManager.Instance.SendHttp(OpDefine.CSReplaceTalismanFixedAndRandomAttr, body, OnRePlace, null, true, true, 2);
+			NetManager.Instance.SendHttp(OpDefine.CSReplaceTalismanFixedAndRandomAttr, body, OnRePlace, null, true, true, NetManager.SEND_TYR_COUNT);
 		}
 		
 		private void OnRePlace(ReceivedPacket receiveData , bool bSuccess)
@@ -316,7 +316,7 @@ namespace CysaVel
 		{
 			CSSaveTalismanFixedAndRandomAttrReplaceResult body = new CSSaveTalismanFixedAndRandomAttrReplaceResult();
 			body.talismanId = talismanId;
-			NetManager.Instance.SendHttp(OpDefine.CSSaveTalismanFixedAndRandomAttrReplaceResult, body, OnReplaceSave, null, true, true, 2);
+			NetManager.Instance.SendHttp(OpDefine.CSSaveTalismanFixedAndRandomAttrReplaceResult, body, OnReplaceSave, null, true, true, NetManager.SEND_TYR_COUNT);
 		}
 		
 		private void OnReplaceSave(ReceivedPacket receiveData , bool bSuccess)
@@ -351,7 +351,7 @@ namespace CysaVel
 				body.talismanIds.Add(val);
 			}
 			body.isAutoSpendRuby = isAuto;
-			NetManager.Instance.SendHttp(OpDefine.CSLevelupTalisman, body, OnAdvance, null, true, true, 2);
+			NetManager.Instance.SendHttp(OpDefine.CSLevelupTalisman, body, OnAdvance, null, true, true, NetManager.SEND_TYR_COUNT);
 		}
 		
 		private void OnAdvance(ReceivedPacket receiveData , bool bSuccess)
@@ -381,7 +381,7 @@ namespace CysaVel
             CSResetTalismanFixedAndRandomAttr body = new CSResetTalismanFixedAndRandomAttr();
             body.isAutoSpendRuby = isAutoRuby;
             body.talismanId = talismanId;
-            NetManager.Instance.SendHttp(OpDefine.CSResetTalismanFixedAndRandomAttr, body, this.OnResetResponse, null, true, true, 2);
+            NetManager.Instance.SendHttp(OpDefine.CSResetTalismanFixedAndRandomAttr, body, this.OnResetResponse, null, true, true, NetManager.SEND_TYR_COUNT);
         }
 
         private void OnResetResponse(ReceivedPacket receiveData, bool bSuccess)
@@ -416,7 +416,7 @@ namespace CysaVel
                 atr.attrId = targetAttList[i];
                 body.targetOfResetAttrList.Add(atr);
             }
-            NetManager.Instance.SendHttp(OpDefine.CSAutoResetTalismanFixedAndRandomAttr, body, this.OnAutoResetResponse, null, true, true, 2);
+            NetManager.Instance.SendHttp(OpDefine.CSAutoResetTalismanFixedAndRandomAttr, body, this.OnAutoResetResponse, null, true, true, NetManager.SEND_TYR_COUNT);
         }
 
         private void OnAutoResetResponse(ReceivedPacket receiveData, bool isSucceed)
@@ -443,7 +443,7 @@ namespace CysaVel
             CSSaveTalismanFixedAndRandomAttrResetResult body = new CSSaveTalismanFixedAndRandomAttrResetResult();
 
             body.talismanId = talismanId;
-            NetManager.Instance.SendHttp(OpDefine.CSSaveTalismanFixedAndRandomAttrResetResult, body, this.OnSaveTalismanResetAttResponse, null, true, true, 2);
+            NetManager.Instance.SendHttp(OpDefine.CSSaveTalismanFixedAndRandomAttrResetResult, body, this.OnSaveTalismanResetAttResponse, null, true, true, NetManager.SEND_TYR_COUNT);
         }
 
         private void OnSaveTalismanResetAttResponse(ReceivedPacket receiveData, bool isSucceed)

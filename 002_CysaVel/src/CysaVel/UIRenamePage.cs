@@ -70,7 +70,7 @@ namespace CysaVel {
             msg.nickname = name;
             // The current player name is sent as custom data so the reply handler can report it as
             // the old name.
-            NetManager.Instance.SendHttp(OpDefine.CSChangeNickname, msg, ReceivRename, SceneManager.Instance.m_battleView.PlayerObjCtrl.instHeroData.player.playerName, true, true, 2);
+            NetManager.Instance.SendHttp(OpDefine.CSChangeNickname, msg, ReceivRename, SceneManager.Instance.m_battleView.PlayerObjCtrl.instHeroData.player.playerName, true, true, NetManager.SEND_TYR_COUNT);
         }
 
         void ReceivRename(ReceivedPacket receiveData, bool bSuccess)

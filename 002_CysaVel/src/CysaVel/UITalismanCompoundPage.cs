@@ -178,7 +178,7 @@ namespace CysaVel
 		{
 			CSComposeTalisman body = new CSComposeTalisman();
 			body.talismanConfigId = talismanConfigId;
-			NetManager.Instance.SendHttp(OpDefine.CSComposeTalisman, body, OnComposeResponse, null, true, true, 2);
+			NetManager.Instance.SendHttp(OpDefine.CSComposeTalisman, body, OnComposeResponse, null, true, true, NetManager.SEND_TYR_COUNT);
 		}
 		
 		private void OnComposeResponse(ReceivedPacket receiveData , bool bSuccess)

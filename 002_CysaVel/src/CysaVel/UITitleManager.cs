@@ -172,7 +172,7 @@ namespace CysaVel
             CSPurposeTitle m_packet = new CSPurposeTitle();
             m_packet.purpose = type;
             m_packet.titleId = titleId;
-            NetManager.Instance.SendHttp(OpDefine.CSPurposeTitle, m_packet, ReceiveHttpPurpose, custom, true, true, 2);
+            NetManager.Instance.SendHttp(OpDefine.CSPurposeTitle, m_packet, ReceiveHttpPurpose, custom, true, true, NetManager.SEND_TYR_COUNT);
         }
 
         public void ReceiveHttpPurpose(ReceivedPacket receiveData, bool bSuccess)

@@ -1309,7 +1309,7 @@ namespace CysaVel
                 packetBody.playerId.Add(playerIds[i]);
             }
             packetBody.checkId = checkId;
-            NetManager.Instance.SendHttp(OpDefine.CSAgreeApply, packetBody, new HttpHandler(this.ReceiveHttpAgreeApplyOption), custom, true, true, 2);
+            NetManager.Instance.SendHttp(OpDefine.CSAgreeApply, packetBody, new HttpHandler(this.ReceiveHttpAgreeApplyOption), custom, true, true, NetManager.SEND_TYR_COUNT);
         }
 
         public void SendHttpApplyClick(int UnionId, int type, NetCustom custom)
@@ -1320,13 +1320,13 @@ namespace CysaVel
                 UnionId = UnionId,
                 isCancel = type
             };
-            NetManager.Instance.SendHttp(OpDefine.CSSendUnionApply, packetBody, new HttpHandler(this.ReceiveHttpApplyClick), custom, true, true, 2);
+            NetManager.Instance.SendHttp(OpDefine.CSSendUnionApply, packetBody, new HttpHandler(this.ReceiveHttpApplyClick), custom, true, true, NetManager.SEND_TYR_COUNT);
         }
 
         public void SendHttpApplyUnionCount(NetCustom custom)
         {
             CSApplyUnionCount packetBody = new CSApplyUnionCount();
-            NetManager.Instance.SendHttp(OpDefine.CSApplyUnionCount, packetBody, new HttpHandler(this.ReceiveHttpApplyUnionCount), custom, true, true, 2);
+            NetManager.Instance.SendHttp(OpDefine.CSApplyUnionCount, packetBody, new HttpHandler(this.ReceiveHttpApplyUnionCount), custom, true, true, NetManager.SEND_TYR_COUNT);
         }
 
         public void SendHttpCangJingGeDonate(int itemId, int type, NetCustom custom)
@@ -1335,7 +1335,7 @@ namespace CysaVel
                 DonateId = itemId,
                 DonateType = type
             };
-            NetManager.Instance.SendHttp(OpDefine.CSDonate, packetBody, new HttpHandler(this.ReceiveHttpCangJingGeDonate), custom, true, true, 2);
+            NetManager.Instance.SendHttp(OpDefine.CSDonate, packetBody, new HttpHandler(this.ReceiveHttpCangJingGeDonate), custom, true, true, NetManager.SEND_TYR_COUNT);
         }
 
         public void SendHttpChangeIcon(int IconId, NetCustom custom)
@@ -1343,7 +1343,7 @@ namespace CysaVel
             CSChangeUnionLogo packetBody = new CSChangeUnionLogo {
                 logo = IconId
             };
-            NetManager.Instance.SendHttp(OpDefine.CSChangeUnionLogo, packetBody, new HttpHandler(this.ReceiveHttpChangeIcon), custom, true, true, 2);
+            NetManager.Instance.SendHttp(OpDefine.CSChangeUnionLogo, packetBody, new HttpHandler(this.ReceiveHttpChangeIcon), custom, true, true, NetManager.SEND_TYR_COUNT);
         }
 
         public void SendHttpChangeUnionName(string name, NetCustom custom)
@@ -1351,7 +1351,7 @@ namespace CysaVel
             CSChangeUnionName packetBody = new CSChangeUnionName {
                 name = name
             };
-            NetManager.Instance.SendHttp(OpDefine.CSChangeUnionName, packetBody, new HttpHandler(this.ReceiveHttpChangeUnionName), custom, true, true, 2);
+            NetManager.Instance.SendHttp(OpDefine.CSChangeUnionName, packetBody, new HttpHandler(this.ReceiveHttpChangeUnionName), custom, true, true, NetManager.SEND_TYR_COUNT);
         }
 
         public void SendHttpChangeUnionNotice(string noticeMsg, NetCustom custom)
@@ -1359,7 +1359,7 @@ namespace CysaVel
             CSChangeUnionNotice packetBody = new CSChangeUnionNotice {
                 noticeMsg = noticeMsg
             };
-            NetManager.Instance.SendHttp(OpDefine.CSChangeUnionNotice, packetBody, new HttpHandler(this.ReceiveHttpChangeUnionNotice), custom, true, true, 2);
+            NetManager.Instance.SendHttp(OpDefine.CSChangeUnionNotice, packetBody, new HttpHandler(this.ReceiveHttpChangeUnionNotice), custom, true, true, NetManager.SEND_TYR_COUNT);
         }
 
         public void SendHttpCreateClick(string UnionName, int IconId, NetCustom custom)
@@ -1368,73 +1368,73 @@ namespace CysaVel
                 unionName = UnionName,
                 unionIconId = IconId
             };
-            NetManager.Instance.SendHttp(OpDefine.CSCreateUnion, packetBody, new HttpHandler(this.ReceiveHttpCreateClick), custom, true, true, 2);
+            NetManager.Instance.SendHttp(OpDefine.CSCreateUnion, packetBody, new HttpHandler(this.ReceiveHttpCreateClick), custom, true, true, NetManager.SEND_TYR_COUNT);
         }
 
         public void SendHttpDismissUnion(NetCustom custom)
         {
             CSDismissUnion packetBody = new CSDismissUnion();
-            NetManager.Instance.SendHttp(OpDefine.CSDismissUnion, packetBody, new HttpHandler(this.ReceiveHttpDismissUnion), custom, true, true, 2);
+            NetManager.Instance.SendHttp(OpDefine.CSDismissUnion, packetBody, new HttpHandler(this.ReceiveHttpDismissUnion), custom, true, true, NetManager.SEND_TYR_COUNT);
         }
 
         public void SendHttpExitUnion(NetCustom custom)
         {
             CSExitUnion packetBody = new CSExitUnion();
-            NetManager.Instance.SendHttp(OpDefine.CSExitUnion, packetBody, new HttpHandler(this.ReceiveHttpExitUnion), custom, true, true, 2);
+            NetManager.Instance.SendHttp(OpDefine.CSExitUnion, packetBody, new HttpHandler(this.ReceiveHttpExitUnion), custom, true, true, NetManager.SEND_TYR_COUNT);
         }
 
         public void SendHttpFastJoin(NetCustom custom)
         {
             CSFastJoin packetBody = new CSFastJoin();
-            NetManager.Instance.SendHttp(OpDefine.CSFastJoin, packetBody, new HttpHandler(this.ReceiveHttpFastJoin), custom, true, true, 2);
+            NetManager.Instance.SendHttp(OpDefine.CSFastJoin, packetBody, new HttpHandler(this.ReceiveHttpFastJoin), custom, true, true, NetManager.SEND_TYR_COUNT);
         }
 
         private void SendHttpFinishPlayUnionGamble(NetCustom custom)
         {
             CSUnionGambleFinishPlay packetBody = new CSUnionGambleFinishPlay();
-            NetManager.Instance.SendHttp(OpDefine.CSUnionGambleFinishPlay, packetBody, new HttpHandler(this.ReceiveHttpFinishPlayUnionGamble), custom, true, true, 2);
+            NetManager.Instance.SendHttp(OpDefine.CSUnionGambleFinishPlay, packetBody, new HttpHandler(this.ReceiveHttpFinishPlayUnionGamble), custom, true, true, NetManager.SEND_TYR_COUNT);
         }
 
         public void SendHttpGetBangZhuReward(NetCustom custom)
         {
             CysaVel.PB.CSGetBangZhuReward packetBody = new CysaVel.PB.CSGetBangZhuReward();
-            NetManager.Instance.SendHttp(OpDefine.CSGetBangZhuReward, packetBody, new HttpHandler(this.ReceiveHttpGetBangZhuReward), custom, true, true, 2);
+            NetManager.Instance.SendHttp(OpDefine.CSGetBangZhuReward, packetBody, new HttpHandler(this.ReceiveHttpGetBangZhuReward), custom, true, true, NetManager.SEND_TYR_COUNT);
         }
 
         public void SendHttpGetBangZhuRewardList(NetCustom custom)
         {
             CSGetBangZhuRewardList packetBody = new CSGetBangZhuRewardList();
-            NetManager.Instance.SendHttp(OpDefine.CSGetBangZhuRewardList, packetBody, new HttpHandler(this.ReceiveHttpGetBangZhuRewardList), custom, true, true, 2);
+            NetManager.Instance.SendHttp(OpDefine.CSGetBangZhuRewardList, packetBody, new HttpHandler(this.ReceiveHttpGetBangZhuRewardList), custom, true, true, NetManager.SEND_TYR_COUNT);
         }
 
         private void SendHttpGetGambleInfo(NetCustom custom)
         {
             CSGetUnionGambleInfo packetBody = new CSGetUnionGambleInfo();
-            NetManager.Instance.SendHttp(OpDefine.CSGetUnionGambleInfo, packetBody, new HttpHandler(this.ReceiveHttpGetGambleInfo), custom, true, true, 2);
+            NetManager.Instance.SendHttp(OpDefine.CSGetUnionGambleInfo, packetBody, new HttpHandler(this.ReceiveHttpGetGambleInfo), custom, true, true, NetManager.SEND_TYR_COUNT);
         }
 
         public void SendHttpGetLog(NetCustom custom)
         {
             CSGetJuYingTingLog packetBody = new CSGetJuYingTingLog();
-            NetManager.Instance.SendHttp(OpDefine.CSGetJuYingTingLog, packetBody, new HttpHandler(this.ReceiveHttpGetLog), custom, true, true, 2);
+            NetManager.Instance.SendHttp(OpDefine.CSGetJuYingTingLog, packetBody, new HttpHandler(this.ReceiveHttpGetLog), custom, true, true, NetManager.SEND_TYR_COUNT);
         }
 
         private void SendHttpGetUnionGambleRank(NetCustom custom)
         {
             CSGetUnionGambleRank packetBody = new CSGetUnionGambleRank();
-            NetManager.Instance.SendHttp(OpDefine.CSGetUnionGambleRank, packetBody, new HttpHandler(this.ReceiveHttpGetUnionGambleRank), custom, true, true, 2);
+            NetManager.Instance.SendHttp(OpDefine.CSGetUnionGambleRank, packetBody, new HttpHandler(this.ReceiveHttpGetUnionGambleRank), custom, true, true, NetManager.SEND_TYR_COUNT);
         }
 
         public void SendHttpGetUnionInfo(NetCustom custom)
         {
             CSGetUnionInfo packetBody = new CSGetUnionInfo();
-            NetManager.Instance.SendHttp(OpDefine.CSGetUnionInfo, packetBody, new HttpHandler(this.ReceiveHttpGetUnionInfo), custom, true, true, 2);
+            NetManager.Instance.SendHttp(OpDefine.CSGetUnionInfo, packetBody, new HttpHandler(this.ReceiveHttpGetUnionInfo), custom, true, true, NetManager.SEND_TYR_COUNT);
         }
 
         public void SendHttpGetUnionNotice(NetCustom custom)
         {
             CSGetUnionNotice packetBody = new CSGetUnionNotice();
-            NetManager.Instance.SendHttp(OpDefine.CSGetUnionNotice, packetBody, new HttpHandler(this.ReceiveHttpGetUnionNotice), custom, true, true, 2);
+            NetManager.Instance.SendHttp(OpDefine.CSGetUnionNotice, packetBody, new HttpHandler(this.ReceiveHttpGetUnionNotice), custom, true, true, NetManager.SEND_TYR_COUNT);
         }
 
         public void SendHttpJoinActivity(int activityId, NetCustom custom)
@@ -1442,7 +1442,7 @@ namespace CysaVel
             CSJoinUnionActivity packetBody = new CSJoinUnionActivity {
                 activityId = activityId
             };
-            NetManager.Instance.SendHttp(OpDefine.CSJoinUnionActivity, packetBody, new HttpHandler(this.ReceiveHttpJoinActivity), custom, true, true, 2);
+            NetManager.Instance.SendHttp(OpDefine.CSJoinUnionActivity, packetBody, new HttpHandler(this.ReceiveHttpJoinActivity), custom, true, true, NetManager.SEND_TYR_COUNT);
         }
 
         public void SendHttpKickOutUnion(long playerId, NetCustom custom)
@@ -1450,7 +1450,7 @@ namespace CysaVel
             CSKickOutUnion packetBody = new CSKickOutUnion {
                 playerId = playerId
             };
-            NetManager.Instance.SendHttp(OpDefine.CSKickOutUnion, packetBody, new HttpHandler(this.ReceiveHttpKickOutUnion), custom, true, true, 2);
+            NetManager.Instance.SendHttp(OpDefine.CSKickOutUnion, packetBody, new HttpHandler(this.ReceiveHttpKickOutUnion), custom, true, true, NetManager.SEND_TYR_COUNT);
         }
 
         public void SendHttpLimitSetting(int LimitDesc, int LimitLevel, NetCustom custom)
@@ -1459,7 +1459,7 @@ namespace CysaVel
                 isLimit = LimitDesc,
                 limitLevel = LimitLevel
             };
-            NetManager.Instance.SendHttp(OpDefine.CSLimitSetting, packetBody, new HttpHandler(this.ReceiveHttpLimitSetting), custom, true, true, 2);
+            NetManager.Instance.SendHttp(OpDefine.CSLimitSetting, packetBody, new HttpHandler(this.ReceiveHttpLimitSetting), custom, true, true, NetManager.SEND_TYR_COUNT);
         }
 
         public void SendHttpLookUnionInfo(int UnionId, NetCustom custom)
@@ -1467,7 +1467,7 @@ namespace CysaVel
             CSLookUnionInfo packetBody = new CSLookUnionInfo {
                 UnionId = UnionId
             };
-            NetManager.Instance.SendHttp(OpDefine.CSLookUnionInfo, packetBody, new HttpHandler(this.ReceiveHttpLookUnionInfo), custom, true, true, 2);
+            NetManager.Instance.SendHttp(OpDefine.CSLookUnionInfo, packetBody, new HttpHandler(this.ReceiveHttpLookUnionInfo), custom, true, true, NetManager.SEND_TYR_COUNT);
         }
 
         public void SendHttpOpen(string searchKey, int startIndex, int curCount, NetCustom custom)
@@ -1479,13 +1479,13 @@ namespace CysaVel
                 start = startIndex,
                 row = curCount
             };
-            NetManager.Instance.SendHttp(OpDefine.CSOpenUnionPage, packetBody, new HttpHandler(this.ReceiveHttpFirstOpen), custom, true, true, 2);
+            NetManager.Instance.SendHttp(OpDefine.CSOpenUnionPage, packetBody, new HttpHandler(this.ReceiveHttpFirstOpen), custom, true, true, NetManager.SEND_TYR_COUNT);
         }
 
         public void SendHttpOpenActivity(NetCustom custom)
         {
             CSOpenUnionActivity packetBody = new CSOpenUnionActivity();
-            NetManager.Instance.SendHttp(OpDefine.CSOpenUnionActivity, packetBody, new HttpHandler(this.ReceiveHttpOpenActivity), custom, true, true, 2);
+            NetManager.Instance.SendHttp(OpDefine.CSOpenUnionActivity, packetBody, new HttpHandler(this.ReceiveHttpOpenActivity), custom, true, true, NetManager.SEND_TYR_COUNT);
         }
 
         public void SendHttpOpenActivityDes(int activityId, NetCustom custom)
@@ -1493,19 +1493,19 @@ namespace CysaVel
             CSUnionActivityDes packetBody = new CSUnionActivityDes {
                 activityId = activityId
             };
-            NetManager.Instance.SendHttp(OpDefine.CSUnionActivityDes, packetBody, new HttpHandler(this.ReceiveHttpOpenActivityDes), custom, true, true, 2);
+            NetManager.Instance.SendHttp(OpDefine.CSUnionActivityDes, packetBody, new HttpHandler(this.ReceiveHttpOpenActivityDes), custom, true, true, NetManager.SEND_TYR_COUNT);
         }
 
         public void SendHttpOpenCangJingGe(NetCustom custom)
         {
             CSCangJingGe packetBody = new CSCangJingGe();
-            NetManager.Instance.SendHttp(OpDefine.CSCangJingGe, packetBody, new HttpHandler(this.ReceiveHttpOpenCangJingGe), custom, true, true, 2);
+            NetManager.Instance.SendHttp(OpDefine.CSCangJingGe, packetBody, new HttpHandler(this.ReceiveHttpOpenCangJingGe), custom, true, true, NetManager.SEND_TYR_COUNT);
         }
 
         public void SendHttpOpenCheckPage(NetCustom custom)
         {
             CSOpenCheckPage packetBody = new CSOpenCheckPage();
-            NetManager.Instance.SendHttp(OpDefine.CSOpenCheckPage, packetBody, new HttpHandler(this.ReceiveHttpOpenCheckPage), custom, true, true, 2);
+            NetManager.Instance.SendHttp(OpDefine.CSOpenCheckPage, packetBody, new HttpHandler(this.ReceiveHttpOpenCheckPage), custom, true, true, NetManager.SEND_TYR_COUNT);
         }
 
         public void SendHttpOpenDonate(int itemId, NetCustom custom)
@@ -1514,13 +1514,13 @@ namespace CysaVel
                 DonateId = itemId
             };
             // The item id is sent as DonateId. The reply is the current donate info for that item.
-            NetManager.Instance.SendHttp(OpDefine.CSOpenDonate, packetBody, new HttpHandler(this.ReceiveHttpOpenDonate), custom, true, true, 2);
+            NetManager.Instance.SendHttp(OpDefine.CSOpenDonate, packetBody, new HttpHandler(this.ReceiveHttpOpenDonate), custom, true, true, NetManager.SEND_TYR_COUNT);
         }
 
         public void SendHttpOpenLimitSettingPage(NetCustom custom)
         {
             CSGetLimitInfo packetBody = new CSGetLimitInfo();
-            NetManager.Instance.SendHttp(OpDefine.CSGetLimitInfo, packetBody, new HttpHandler(this.ReceiveHttpOpenLimitSettingPage), custom, true, true, 2);
+            NetManager.Instance.SendHttp(OpDefine.CSGetLimitInfo, packetBody, new HttpHandler(this.ReceiveHttpOpenLimitSettingPage), custom, true, true, NetManager.SEND_TYR_COUNT);
         }
 
         public void SendHttpOpenPlayerInfo(int playerId, NetCustom custom)
@@ -1528,19 +1528,19 @@ namespace CysaVel
             CSOpenPlayerInfo packetBody = new CSOpenPlayerInfo {
                 playerId = playerId
             };
-            NetManager.Instance.SendHttp(OpDefine.CSOpenPlayerInfo, packetBody, new HttpHandler(this.ReceiveHttpOpenPlayerInfo), custom, true, true, 2);
+            NetManager.Instance.SendHttp(OpDefine.CSOpenPlayerInfo, packetBody, new HttpHandler(this.ReceiveHttpOpenPlayerInfo), custom, true, true, NetManager.SEND_TYR_COUNT);
         }
 
         public void SendHttpOpenUnionInfoPage(NetCustom custom)
         {
             CSOpenUnionInfoPage packetBody = new CSOpenUnionInfoPage();
-            NetManager.Instance.SendHttp(OpDefine.CSOpenUnionInfoPage, packetBody, new HttpHandler(this.ReceiveHttpOpenUnionInfoPage), custom, true, true, 2);
+            NetManager.Instance.SendHttp(OpDefine.CSOpenUnionInfoPage, packetBody, new HttpHandler(this.ReceiveHttpOpenUnionInfoPage), custom, true, true, NetManager.SEND_TYR_COUNT);
         }
 
         private void SendHttpPlayUnionGamble(NetCustom custom)
         {
             CSUnionGamblePlay packetBody = new CSUnionGamblePlay();
-            NetManager.Instance.SendHttp(OpDefine.CSUnionGamblePlay, packetBody, new HttpHandler(this.ReceiveHttpPlayUnionGamble), custom, true, true, 2);
+            NetManager.Instance.SendHttp(OpDefine.CSUnionGamblePlay, packetBody, new HttpHandler(this.ReceiveHttpPlayUnionGamble), custom, true, true, NetManager.SEND_TYR_COUNT);
         }
 
         public void SendHttpPromotePlayer(long playerId, int postId, NetCustom custom)
@@ -1549,7 +1549,7 @@ namespace CysaVel
                 playerId = playerId,
                 PostId = postId
             };
-            NetManager.Instance.SendHttp(OpDefine.CSPromotePlayer, packetBody, new HttpHandler(this.ReceiveHttpPromotePlayer), custom, true, true, 2);
+            NetManager.Instance.SendHttp(OpDefine.CSPromotePlayer, packetBody, new HttpHandler(this.ReceiveHttpPromotePlayer), custom, true, true, NetManager.SEND_TYR_COUNT);
         }
 
         public void SendHttpSendMsg(string sendmsg, NetCustom custom)
@@ -1557,7 +1557,7 @@ namespace CysaVel
             CSSendMsg packetBody = new CSSendMsg {
                 Msg = sendmsg
             };
-            NetManager.Instance.SendHttp(OpDefine.CSSendMsg, packetBody, new HttpHandler(this.ReceiveHttpSendMsg), custom, true, true, 2);
+            NetManager.Instance.SendHttp(OpDefine.CSSendMsg, packetBody, new HttpHandler(this.ReceiveHttpSendMsg), custom, true, true, NetManager.SEND_TYR_COUNT);
         }
 
         public void SendHttpStartActivity(int activityId, NetCustom custom)
@@ -1566,7 +1566,7 @@ namespace CysaVel
                 activityId = activityId
             };
             // Nothing on the client checks the activity id before it is sent.
-            NetManager.Instance.SendHttp(OpDefine.CSStartUnionActivity, packetBody, new HttpHandler(this.ReceiveHttpStartActivity), custom, true, true, 2);
+            NetManager.Instance.SendHttp(OpDefine.CSStartUnionActivity, packetBody, new HttpHandler(this.ReceiveHttpStartActivity), custom, true, true, NetManager.SEND_TYR_COUNT);
         }
 
         /// <summary>
@@ -1600,7 +1600,7 @@ namespace CysaVel
             CSOnlineUnionPlayer packetBody = new CSOnlineUnionPlayer {
                 isForQiecuo = !isQiecuo ? 0 : 1
             };
-            NetManager.Instance.SendHttp(OpDefine.CSOnlineUnionPlayer, packetBody, new HttpHandler(this.ReceiveOnlineUnionPlayer), custom, true, true, 2);
+            NetManager.Instance.SendHttp(OpDefine.CSOnlineUnionPlayer, packetBody, new HttpHandler(this.ReceiveOnlineUnionPlayer), custom, true, true, NetManager.SEND_TYR_COUNT);
         }
 
         /// <summary>

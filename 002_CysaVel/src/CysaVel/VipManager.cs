@@ -558,7 +558,7 @@ namespace CysaVel
             msg.vipGiftId = vipGiftId;
             NetManager.Instance.SendHttp(OpDefine.CSBuyVipGift, msg,
                 new HttpHandler(this.OnSendHttpBuyVipGift),
-                netCustom, true, true, 2);
+                netCustom, true, true, NetManager.SEND_TYR_COUNT);
         }
         void OnSendHttpBuyVipGift(ReceivedPacket receiveData, bool bSuccess)
         {

@@ -177,7 +177,7 @@ namespace CysaVel
 
             // Request 65001; the reply is read as 65002 in OnSendHttpStarUp.
             NetManager.Instance.SendHttp(OpDefine.CSXinJuePromote, send, 
-                new HttpHandler(OnSendHttpStarUp), custom, true, true, 2);
+                new HttpHandler(OnSendHttpStarUp), custom, true, true, NetManager.SEND_TYR_COUNT);
         }
 
         private void OnSendHttpStarUp(ReceivedPacket receiveData, bool bSuccess)

@@ -147,7 +147,7 @@ namespace CysaVel
             req.zhenYanId = zhenYanId;
             // Request 53001 answers with 53002; the reply handler reads that body id, so both must
             // change together.
-            NetManager.Instance.SendHttp(OpDefine.CSZhenYanUpLevel, req, OnSendHttpLevelUp, customData, true, true, 2);
+            NetManager.Instance.SendHttp(OpDefine.CSZhenYanUpLevel, req, OnSendHttpLevelUp, customData, true, true, NetManager.SEND_TYR_COUNT);
         }
 
         public void OnSendHttpLevelUp(ReceivedPacket receiveData, bool bSuccess)
@@ -175,7 +175,7 @@ namespace CysaVel
         {
             CSZhenFaReset req = new CSZhenFaReset();
             // Request 53003 answers with 53004; the response body is not read beyond the cast.
-            NetManager.Instance.SendHttp(OpDefine.CSZhenFaReset, req, OnSendHttpResetZhenFa, customData, true, true, 2);
+            NetManager.Instance.SendHttp(OpDefine.CSZhenFaReset, req, OnSendHttpResetZhenFa, customData, true, true, NetManager.SEND_TYR_COUNT);
         }
 
         public void OnSendHttpResetZhenFa(ReceivedPacket receiveData, bool bSuccess)
