@@ -322,22 +322,22 @@ namespace CysaVel
             // Within each list, rewards follow the dictionary's enumeration order.
             for (int i = 0; i <= 6; i++)
             {
-                List<Reward> item = new List<Reward>();
+                List<Reward> timesRewards = new List<Reward>();
                 // The explicit enumerator in a using block disposes the dictionary enumerator even
                 // if building a Reward throws.
-                using (Dictionary<int, DictGetNvdiReward.Model>.Enumerator enumerator = DictDataManager.Instance.dictGetNvdiReward.Dict.GetEnumerator())
+                using (Dictionary<int, DictGetNvdiReward.Model>.Enumerator entryEnumerator = DictDataManager.Instance.dictGetNvdiReward.Dict.GetEnumerator())
                 {
-                    while (enumerator.MoveNext())
+                    while (entryEnumerator.MoveNext())
                     {
-                        KeyValuePair<int, DictGetNvdiReward.Model> current = enumerator.Current;
-                        if (current.Value.times == i)
+                        KeyValuePair<int, DictGetNvdiReward.Model> entry = entryEnumerator.Current;
+                        if (entry.Value.times == i)
                         {
-                            Reward reward = new Reward(current.Value.classId, current.Value.objId, current.Value.valNum);
-                            item.Add(reward);
+                            Reward reward = new Reward(entry.Value.classId, entry.Value.objId, entry.Value.valNum);
+                            timesRewards.Add(reward);
                         }
                     }
                 }
-                list.Add(item);
+                list.Add(timesRewards);
             }
             return list;
         }
@@ -734,12 +734,12 @@ namespace CysaVel
                 List<Reward> data = new List<Reward>();
                 // Each server item becomes a Reward with the same class, object and number. An
                 // empty reward list still opens the page, just with no entries.
-                using (List<SelectedItem>.Enumerator enumerator = packetBody.rewardList.GetEnumerator())
+                using (List<SelectedItem>.Enumerator itemEnumerator = packetBody.rewardList.GetEnumerator())
                 {
-                    while (enumerator.MoveNext())
+                    while (itemEnumerator.MoveNext())
                     {
-                        SelectedItem current = enumerator.Current;
-                        Reward reward = new Reward(current.classId, current.objId, current.number);
+                        SelectedItem selectedItem = itemEnumerator.Current;
+                        Reward reward = new Reward(selectedItem.classId, selectedItem.objId, selectedItem.number);
                         data.Add(reward);
                     }
                 }
