@@ -1218,16 +1218,16 @@ namespace CysaVel
             NetCustom custom = (NetCustom)receiveData.userCustomData;
             if (bSuccess)
             {
-                SCArenaSweep sCArenaSweep = (SCArenaSweep)receiveData.GetPacketBody(OpDefine.SCArenaSweep);
+                SCArenaSweep sweepMsg = (SCArenaSweep)receiveData.GetPacketBody(OpDefine.SCArenaSweep);
 
                 // A sweep response carries only the attacks left. The current daily purchase count
                 // is passed through unchanged, so UpdateAttackNum keeps its value.
-                CurArenaInfo.UpdateAttackNum(sCArenaSweep.leftAttackNum, CurArenaInfo.BuyAttackNumDayCount);
+                CurArenaInfo.UpdateAttackNum(sweepMsg.leftAttackNum, CurArenaInfo.BuyAttackNumDayCount);
 
                 //外部回调
                 if (custom.customDelegate != null)
                 {
-                    ((LogicDelegate)custom.customDelegate)(0, sCArenaSweep.sweepInfo, custom.customObj);
+                    ((LogicDelegate)custom.customDelegate)(0, sweepMsg.sweepInfo, custom.customObj);
                 }
             }
             else

@@ -74,27 +74,27 @@ namespace  CysaVel
                 m_ret = new CheckVersionRet();
 
                 // app更新检查
-                PB.SCCheckVersion cSCheckVersion = (PB.SCCheckVersion)pack.GetPacketBody(PB.OpDefine.SCCheckVersion);
-                m_ret.state = (VersionState)cSCheckVersion.programMethod;
-                m_ret.appVersion = cSCheckVersion.gameVersion.appVersion;
-                m_ret.resVersion = cSCheckVersion.gameVersion.resVersion;
-                m_ret.updateUrl = cSCheckVersion.resourceUpdateUrl;
+                PB.SCCheckVersion checkVersion = (PB.SCCheckVersion)pack.GetPacketBody(PB.OpDefine.SCCheckVersion);
+                m_ret.state = (VersionState)checkVersion.programMethod;
+                m_ret.appVersion = checkVersion.gameVersion.appVersion;
+                m_ret.resVersion = checkVersion.gameVersion.resVersion;
+                m_ret.updateUrl = checkVersion.resourceUpdateUrl;
 
-                GameConfig.Instance.serverAppState = cSCheckVersion.programMethod;
-                GameConfig.Instance.serverAppUrl = cSCheckVersion.programUpdateUrl;
+                GameConfig.Instance.serverAppState = checkVersion.programMethod;
+                GameConfig.Instance.serverAppUrl = checkVersion.programUpdateUrl;
                 GameConfig.Instance.AppVersion = m_ret.appVersion;
 
                 // res更新检查
                 GameConfig.Instance.serverResVersion = m_ret.resVersion;
-                GameConfig.Instance.resUrl = cSCheckVersion.resourceUpdateUrl;
-                GameConfig.Instance.resMethod = cSCheckVersion.resourceMethod;
+                GameConfig.Instance.resUrl = checkVersion.resourceUpdateUrl;
+                GameConfig.Instance.resMethod = checkVersion.resourceMethod;
 
                 Debug.Log("Server appversion: " + GameConfig.Instance.AppVersion + ", state: " + GameConfig.Instance.serverAppState);
                 Debug.Log("server resversion: " + GameConfig.Instance.serverResVersion + ", state: " + GameConfig.Instance.resMethod);
                 Debug.Log("server resUrl: " + GameConfig.Instance.resUrl);
 
                 // 平台公告Url保存
-                LoginManager.Instance.PlatformNoticUrlPath = cSCheckVersion.platformNoticUrlPath;
+                LoginManager.Instance.PlatformNoticUrlPath = checkVersion.platformNoticUrlPath;
                 
                 // 画质获取逻辑
                 if(BaseSetDataManager.Instance.ScreenEffectLv == -1)
