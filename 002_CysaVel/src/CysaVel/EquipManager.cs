@@ -316,7 +316,7 @@ namespace CysaVel
                     DictPartUnitStarUp.Model partUnitStarUpData = starUpCost[j];
                     // Only cost rows with classId 2 are checked against goods counts. Other cost
                     // rows never make this return false.
-                    if (partUnitStarUpData.classId == 2)
+                    if (partUnitStarUpData.classId == (int)DictClassEnum.Goods)
                         isEnough = GoodsManager.Instance.GetGoodsNum(partUnitStarUpData.obj) >= partUnitStarUpData.num ? isEnough : false;
                     if (isEnough == false)
                     {

@@ -913,7 +913,7 @@ namespace CysaVel
         {
             // Only objects with class id 1 and a hero payload are handled. Anything else returns
             // null.
-            if (singleObj.classId == 1 && singleObj.hero != null)
+            if (singleObj.classId == (int)DictClassEnum.Hero && singleObj.hero != null)
             {
                 Hero ret = null;
                 if (IsOwnHero(singleObj.hero.heroId))

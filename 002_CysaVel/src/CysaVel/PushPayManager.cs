@@ -533,7 +533,7 @@ namespace CysaVel
                   List<DictPartUnitStarUp.Model> ms = hat.GetStarUpCost(hat.StarId + 1);
                   foreach (DictPartUnitStarUp.Model m in ms)
                   {
-                      if (m.classId == 2 && m.obj == objId)
+                      if (m.classId == (int)DictClassEnum.Goods && m.obj == objId)
                       {
                           m_EquipData = hat.HeroId + "," + m.obj + "," + hat.Id;
                           return 6;//返回装备的强化条件ID,并且记录下装备的数据
@@ -546,7 +546,7 @@ namespace CysaVel
                   List<DictPartUnitStarUp.Model> ms = jewely.GetStarUpCost(jewely.StarId + 1);
                   foreach (DictPartUnitStarUp.Model m in ms)
                   {
-                      if (m.classId == 2 && m.obj == objId)
+                      if (m.classId == (int)DictClassEnum.Goods && m.obj == objId)
                       {
                           m_EquipData = jewely.HeroId + "," + m.obj + "," + jewely.Id;
                           return 6;//返回装备的强化条件ID,并且记录下装备的数据
@@ -559,7 +559,7 @@ namespace CysaVel
                   List<DictPartUnitStarUp.Model> ms = weapon.GetStarUpCost(weapon.StarId + 1);
                   foreach (DictPartUnitStarUp.Model m in ms)
                   {
-                      if (m.classId == 2 && m.obj == objId)
+                      if (m.classId == (int)DictClassEnum.Goods && m.obj == objId)
                       {
                           m_EquipData = weapon.HeroId + "," + m.obj + "," + weapon.Id;
                           return 5;//返回神兵的强化条件ID,并且记录下装备的数据

@@ -133,7 +133,7 @@ namespace CysaVel
             DictTitle.Model model = GetModel(id);
             // The only requirement item is the tiger-tally goods, with its count taken from the
             // hufu column of the given id.
-            Item item = new Item(2, Goods.HuFuGoodsId, model.hufu);
+            Item item = new Item(DictClassEnum.Goods, Goods.HuFuGoodsId, model.hufu);
             items.Add(item);
 
             return items;

@@ -594,7 +594,7 @@ namespace CysaVel
             {
                 // Class id 1 objects also update hero data; every object, including those, becomes
                 // a reward.
-                if (item.classId == 1)
+                if (item.classId == (int)DictClassEnum.Hero)
                 {
                     HeroManager.Instance.UpdateSingleObject(item);
                 }
