@@ -87,12 +87,12 @@ namespace CysaVel
 
 			// The config values are parsed with float.Parse, which throws when a value is not a
 			// number.
-			m_weaponDistance = float.Parse(DictDataManager.Instance.dictCountryWarConfig.GetModel(26).nameValue);
-			m_weaponSingTime = float.Parse(DictDataManager.Instance.dictCountryWarConfig.GetModel(23).nameValue);
+			m_weaponDistance = float.Parse(DictDataManager.Instance.dictCountryWarConfig.GetModel((int)DictCountryWarConfigEnum.WeaponUseRadius).nameValue);
+			m_weaponSingTime = float.Parse(DictDataManager.Instance.dictCountryWarConfig.GetModel((int)DictCountryWarConfigEnum.WeaponUseSingTime).nameValue);
 			// Weapon 101 belongs to the attacking side and 102 to the defending side. The cooldown
 			// is the first skill of that weapon's hero. If the hero has no skills, m_weaponCD
 			// keeps its previous value, which starts at 99999.
-			int weaponId = IsOurAttacker() ? 101 : 102;
+			int weaponId = IsOurAttacker() ? (int)DictCountryWarWeaponEnum.OffWeapon : (int)DictCountryWarWeaponEnum.DefWeapon;
 			int heroId = DictDataManager.Instance.dictCountryWarWeapon.GetModel(weaponId).heroId;
 			List<DictHeroSkill.Model> skillInfos = DictDataManager.Instance.dictHeroSkill.GetList_heroId(heroId);
 			if (skillInfos.Count > 0)

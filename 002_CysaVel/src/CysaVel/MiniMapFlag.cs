@@ -84,7 +84,7 @@ namespace CysaVel
                 // 1002 is also held.
                 if((int)UserManager.Instance.CurPlayer.MyCountryInfo.CountryType == GuoZhanMgr.Inst.m_attackCountryId)
                 {
-                    if (info.flagId == 1003)
+                    if (info.flagId == (int)DictFlagNoEnum.FlagOut)
                     {
                         m_isOutBelong = isBelong2Attacker;
                         if (!isBelong2Attacker)
@@ -96,7 +96,7 @@ namespace CysaVel
                             HideEffect();
                         }
                     }
-                    else if (info.flagId == 1004)
+                    else if (info.flagId == (int)DictFlagNoEnum.FlagLeft)
                     {
                         m_isLeftBelong = isBelong2Attacker;
                         if (!isBelong2Attacker)
@@ -108,7 +108,7 @@ namespace CysaVel
                             HideEffect();
                         }
                     }
-                    else if (info.flagId == 1005)
+                    else if (info.flagId == (int)DictFlagNoEnum.FlagRight)
                     {
                         m_isRightBelong = isBelong2Attacker;
                         if (!isBelong2Attacker)
@@ -120,7 +120,7 @@ namespace CysaVel
                             HideEffect();
                         }
                     }
-                    else if (info.flagId == 1002)
+                    else if (info.flagId == (int)DictFlagNoEnum.FlagMid)
                     {
                         m_isMidBelong = isBelong2Attacker;
                         // Depends on the static state from earlier updates, so the result changes
@@ -142,7 +142,7 @@ namespace CysaVel
                             HideEffect();
                         }
                     }
-                    else if (info.flagId == 1001)
+                    else if (info.flagId == (int)DictFlagNoEnum.FlagMain)
                     {
                         m_isMainBelong = isBelong2Attacker;
                         if ((m_isOutBelong || m_isLeftBelong || m_isRightBelong)

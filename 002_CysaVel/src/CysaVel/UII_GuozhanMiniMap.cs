@@ -182,23 +182,23 @@ namespace CysaVel
         public void OnFlagUpdate()
         {
             {
-                SceneWarFlag flagInfo = GuoZhanMgr.Inst.GetFlagById(1003);
+                SceneWarFlag flagInfo = GuoZhanMgr.Inst.GetFlagById((int)DictFlagNoEnum.FlagOut);
                 m_flagOut.UpdateFlagInfo(flagInfo);
             }
             {
-                SceneWarFlag flagInfo = GuoZhanMgr.Inst.GetFlagById(1004);
+                SceneWarFlag flagInfo = GuoZhanMgr.Inst.GetFlagById((int)DictFlagNoEnum.FlagLeft);
                 m_flagLeft.UpdateFlagInfo(flagInfo);
             }
             {
-                SceneWarFlag flagInfo = GuoZhanMgr.Inst.GetFlagById(1005);
+                SceneWarFlag flagInfo = GuoZhanMgr.Inst.GetFlagById((int)DictFlagNoEnum.FlagRight);
                 m_flagRight.UpdateFlagInfo(flagInfo);
             }
             {
-                SceneWarFlag flagInfo = GuoZhanMgr.Inst.GetFlagById(1002);
+                SceneWarFlag flagInfo = GuoZhanMgr.Inst.GetFlagById((int)DictFlagNoEnum.FlagMid);
                 m_flagMid.UpdateFlagInfo(flagInfo);
             }
             {
-                SceneWarFlag flagInfo = GuoZhanMgr.Inst.GetFlagById(1001);
+                SceneWarFlag flagInfo = GuoZhanMgr.Inst.GetFlagById((int)DictFlagNoEnum.FlagMain);
                 m_flagMain.UpdateFlagInfo(flagInfo);
             }
 
@@ -257,11 +257,11 @@ namespace CysaVel
         {
             SceneWarFlag flag = (evt as SEvt_Country_Flag_Target).warFlag;
 
-            SceneWarFlag flagOut = GuoZhanMgr.Inst.GetFlagById(1003);
-            SceneWarFlag flagLeft = GuoZhanMgr.Inst.GetFlagById(1004);
-            SceneWarFlag flagRight = GuoZhanMgr.Inst.GetFlagById(1005);
-            SceneWarFlag flagMid = GuoZhanMgr.Inst.GetFlagById(1002);
-            SceneWarFlag flagMain = GuoZhanMgr.Inst.GetFlagById(1001);
+            SceneWarFlag flagOut = GuoZhanMgr.Inst.GetFlagById((int)DictFlagNoEnum.FlagOut);
+            SceneWarFlag flagLeft = GuoZhanMgr.Inst.GetFlagById((int)DictFlagNoEnum.FlagLeft);
+            SceneWarFlag flagRight = GuoZhanMgr.Inst.GetFlagById((int)DictFlagNoEnum.FlagRight);
+            SceneWarFlag flagMid = GuoZhanMgr.Inst.GetFlagById((int)DictFlagNoEnum.FlagMid);
+            SceneWarFlag flagMain = GuoZhanMgr.Inst.GetFlagById((int)DictFlagNoEnum.FlagMain);
 
             if (SceneManager.Instance.battleType == DictBattleTypeEnum.CountryBattle)
             {
@@ -271,13 +271,13 @@ namespace CysaVel
                     // holds none of out, left or right. Main stays locked until mid is held.
                     if (flagLeft.country != GuoZhanMgr.Inst.m_attackCountryId && flagRight.country != GuoZhanMgr.Inst.m_attackCountryId && flagOut.country != GuoZhanMgr.Inst.m_attackCountryId)
                     {
-                        if (flag.flagId == 1002 || flag.flagId == 1001)
+                        if (flag.flagId == (int)DictFlagNoEnum.FlagMid || flag.flagId == (int)DictFlagNoEnum.FlagMain)
                         {
                             BoxManager.intance.CreatPopMsgBox(LanguageManager.Instance.GetText("CommonLangue", "UII_GuozhanMiniMap1"));
                             
                         }
                     }
-                    else if (flagMid.country != GuoZhanMgr.Inst.m_attackCountryId && flag.flagId == 1001)
+                    else if (flagMid.country != GuoZhanMgr.Inst.m_attackCountryId && flag.flagId == (int)DictFlagNoEnum.FlagMain)
                     {
                          BoxManager.intance.CreatPopMsgBox(LanguageManager.Instance.GetText("CommonLangue", "UII_GuozhanMiniMap1"));
                     }
@@ -289,14 +289,14 @@ namespace CysaVel
                 // main warns until left, right or mid is held.
                 if (flagOut.country != GuoZhanMgr.Inst.m_attackCountryId)
                 {
-                    if (flag.flagId != 1003)
+                    if (flag.flagId != (int)DictFlagNoEnum.FlagOut)
                     {
                          BoxManager.intance.CreatPopMsgBox(LanguageManager.Instance.GetText("CommonLangue", "UII_GuozhanMiniMap1"));
                     }
                 }
                 else if (flagLeft.country != GuoZhanMgr.Inst.m_attackCountryId && flagRight.country != GuoZhanMgr.Inst.m_attackCountryId && flagMid.country != GuoZhanMgr.Inst.m_attackCountryId)
                 {
-                    if (flag.flagId == 1001)
+                    if (flag.flagId == (int)DictFlagNoEnum.FlagMain)
                     {
                         BoxManager.intance.CreatPopMsgBox(LanguageManager.Instance.GetText("CommonLangue", "UII_GuozhanMiniMap1"));
                     }
