@@ -312,7 +312,7 @@ namespace CysaVel
         {
             // Cleared first so the level-up effect plays once per flag set by the battle view.
             SceneManager.Instance.m_battleView.isHaveUpLevelEvt = false;
-            DictCommonEffect.Model effectModel = DictDataManager.Instance.dictCommonEffect.GetModel(21);
+            DictCommonEffect.Model effectModel = DictDataManager.Instance.dictCommonEffect.GetModel((int)DictCommonEffectEnum.PlayerLevelUp);
             string path = effectModel.resValue;
             GameObject go = GameObjectPoolManager.Instance.GetGameObjectDirect(path);
             Battle.ViewTools.SetViewObjLayer(go, "Battle", true);
@@ -407,7 +407,7 @@ namespace CysaVel
         void CreateWordsTipsPrefab(Battle.ViewActor actor, Void_Object finCB)
         {
             string _path = string.Empty;
-            DictCommonEffect.Model _WordsTipsModel = DictDataManager.Instance.dictCommonEffect.GetModel(1005);
+            DictCommonEffect.Model _WordsTipsModel = DictDataManager.Instance.dictCommonEffect.GetModel((int)DictCommonEffectEnum.WordTip);
             _path = _WordsTipsModel.resValue;
 
             // Checked before m_wordsWaitLoadCount++, so a refused request leaves the pending count

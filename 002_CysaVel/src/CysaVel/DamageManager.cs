@@ -390,7 +390,7 @@ namespace CysaVel
             Vector3 pos = new Vector3(pointModel.positionx, pointModel.PositionY, pointModel.positionz);
 
 			// The effect model is not null-checked, so a missing row throws here.
-			DictCommonEffect.Model df_effectModel = DictDataManager.Instance.dictCommonEffect.GetModel(15);
+			DictCommonEffect.Model df_effectModel = DictDataManager.Instance.dictCommonEffect.GetModel((int)DictCommonEffectEnum.DamageEffect);
             string res_path = df_effectModel.resValue;
             GameObject df_effectObj = GameObjectPoolManager.Instance.GetGameObjectDirect(res_path, true);
             df_effectObj.transform.parent = SceneManager.Instance.m_battleView.noneMountObjAnchor.transform;
