@@ -47,14 +47,14 @@ namespace CysaVel
 
         public override string GetDesc()
         {
-            DictCopyTarget.Model mdl = DictDataManager.Instance.dictCopyTarget.GetModel(8);
+            DictCopyTarget.Model mdl = DictDataManager.Instance.dictCopyTarget.GetModel((int)DictCopyTargetEnum.EvtNum);
             // The format's single slot gets "cur/total", for example "2/3".
             return string.Format(mdl.desc, myParam.curNum + "/" + myParam.totalNum);
         }
 
         public override string GetOverDesc()
         {
-            DictCopyTarget.Model mdl = DictDataManager.Instance.dictCopyTarget.GetModel(8);
+            DictCopyTarget.Model mdl = DictDataManager.Instance.dictCopyTarget.GetModel((int)DictCopyTargetEnum.EvtNum);
             // The end-of-stage text always shows a full count, for example "3/3".
             return string.Format(mdl.desc, myParam.totalNum + "/" + myParam.totalNum);
         }

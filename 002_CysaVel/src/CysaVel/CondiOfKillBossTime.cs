@@ -46,7 +46,7 @@ namespace CysaVel
 
         public override string GetDesc()
         {
-            DictCopyTarget.Model mdl = DictDataManager.Instance.dictCopyTarget.GetModel(7);
+            DictCopyTarget.Model mdl = DictDataManager.Instance.dictCopyTarget.GetModel((int)DictCopyTargetEnum.KillBossTime);
             return string.Format(mdl.desc, myParam.timeLimit);
         }
 

@@ -46,7 +46,7 @@ namespace CysaVel
 
         public override string GetDesc()
         {
-            DictCopyTarget.Model mdl = DictDataManager.Instance.dictCopyTarget.GetModel(4);
+            DictCopyTarget.Model mdl = DictDataManager.Instance.dictCopyTarget.GetModel((int)DictCopyTargetEnum.NpcDie);
             DictHero.Model heroMdl = DictDataManager.Instance.dictHero.GetModel(myParam.heroId);
             string totalIndex = string.Empty;
             // A total of 1 leaves the count slot empty, so a single kill reads without a number.
@@ -64,7 +64,7 @@ namespace CysaVel
 
         public override string GetOverDesc()
         {
-            DictCopyTarget.Model mdl = DictDataManager.Instance.dictCopyTarget.GetModel(4);
+            DictCopyTarget.Model mdl = DictDataManager.Instance.dictCopyTarget.GetModel((int)DictCopyTargetEnum.NpcDie);
             DictHero.Model heroMdl = DictDataManager.Instance.dictHero.GetModel(myParam.heroId);
             return string.Format(mdl.desc, heroMdl.name, myParam.totalNum + "/" + myParam.totalNum);
         }

@@ -57,7 +57,7 @@ namespace CysaVel
         public override string GetDesc()
         {
             DictCopyEnemyManager.Model mdl = DictCopyEnemyManager.Instance.GetModel(myParam.npcId);
-            DictCopyTarget.Model condiMdl = DictDataManager.Instance.dictCopyTarget.GetModel(5);
+            DictCopyTarget.Model condiMdl = DictDataManager.Instance.dictCopyTarget.GetModel((int)DictCopyTargetEnum.NpcLife);
             // A percent of 0.5 shows as "50%"; the cast truncates, so 0.555 shows 55.
             return string.Format(condiMdl.desc, mdl.name, ((int)(myParam.percent * 100)) + "%");
         }

@@ -55,7 +55,7 @@ namespace CysaVel
 
         public override string GetDesc()
         {
-            DictCopyTarget.Model mdl = DictDataManager.Instance.dictCopyTarget.GetModel(6);
+            DictCopyTarget.Model mdl = DictDataManager.Instance.dictCopyTarget.GetModel((int)DictCopyTargetEnum.AllPlayerLife);
             return string.Format(mdl.desc, (int)(myParam.percent * 100) + "%");
         }
 

@@ -1612,7 +1612,7 @@ namespace CysaVel
                 }
                 else
                 {
-                    if (b[0] == "0") result.Add(DictDataManager.Instance.dictModule.GetModel(317).needPlayerLevel);
+                    if (b[0] == "0") result.Add(DictDataManager.Instance.dictModule.GetModel((int)DictModuleEnum.TEAM).needPlayerLevel);
                     else result.Add((int)float.Parse(b[0]));
                     result.Add((int)float.Parse(b[1]));
                 }
