@@ -31,15 +31,15 @@ namespace CysaVel
 		{
 			// A new top bar is built each time the page opens. It shows money, ruby and guild
 			// coin, and is attached under m_TopBar with depth set automatically.
-			GameObject gameObject = UITools.CreatObj("UI/Part/UITopBar/TopBar");
-			List<TopBar.TopType> list = new List<TopBar.TopType>
+			GameObject topBarGo = UITools.CreatObj("UI/Part/UITopBar/TopBar");
+			List<TopBar.TopType> topTypes = new List<TopBar.TopType>
 			{
 				TopBar.TopType.MONEY,
 				TopBar.TopType.RUBY,
 				TopBar.TopType.UnionCoin
 			};
-			gameObject.GetComponent<TopBar>().Init(list, 20f, TopBar.ShowType.NORMAL);
-			UITools.AddChildAutoDepth(gameObject, this.m_TopBar);
+			topBarGo.GetComponent<TopBar>().Init(topTypes, 20f, TopBar.ShowType.NORMAL);
+			UITools.AddChildAutoDepth(topBarGo, this.m_TopBar);
 		}
 
 		private void UpdateGuildShopSatate()
