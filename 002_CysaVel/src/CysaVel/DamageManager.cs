@@ -182,7 +182,7 @@ namespace CysaVel
         {
             CSDamageTimesCdInfo msg=new CSDamageTimesCdInfo();
             // The request and response ids are paired; the reply body is read with id 55706.
-            NetManager.Instance.SendHttp(55705, msg, OnSendHttpGetDamageInfo, custom);
+            NetManager.Instance.SendHttp(OpDefine.CSDamageTimesCdInfo, msg, OnSendHttpGetDamageInfo, custom);
         }
 
         public void OnSendHttpGetDamageInfo(ReceivedPacket receiveData, bool bSuccess)
@@ -190,7 +190,7 @@ namespace CysaVel
             NetCustom cus = (NetCustom)receiveData.userCustomData;
             if (bSuccess)
             {
-                SCDamageTimesCdInfo msg = (SCDamageTimesCdInfo)receiveData.GetPacketBody(55706);
+                SCDamageTimesCdInfo msg = (SCDamageTimesCdInfo)receiveData.GetPacketBody(OpDefine.SCDamageTimesCdInfo);
                 // Replaced with a new object on each success, so references held from before keep
                 // the old values.
                 damageInfo =new DamageInfo();
@@ -224,7 +224,7 @@ namespace CysaVel
                 Vector3 _npcPos = ViewTools.GetPointVet(m_damageModel.npcId);
                 // Arrival is checked again by position, as the route callback alone is not relied
                 // on.
-                bool isArrive = ViewTools.IsGotoTargetPoint(((ViewActor)SceneManager.Instance.m_battleView.PlayerObjCtrl).gameObject.transform.position,_npcPos);
+                bool isArrive = ViewTools.IsGotoTargetPoint(SceneManager.Instance.m_battleView.PlayerObjCtrl.gameObject.transform.position,_npcPos);
                 if (isArrive)
                 {
                     if (TeamManager.Instance.IsInTeam)
@@ -314,7 +314,7 @@ namespace CysaVel
         public void SendGenerateDamage()
         {
             CSGenerateDamage csInfo = new CSGenerateDamage();
-            MainSocketController.Instance.Send(55701, csInfo);
+            MainSocketController.Instance.Send(OpDefine.CSGenerateDamage, csInfo);
         }
 
         /// <summary>
@@ -364,7 +364,7 @@ namespace CysaVel
         public void SendDamageFinish()
         {
             CSDamageFinish finish = new CSDamageFinish();
-            MainSocketController.Instance.Send(55703, finish);
+            MainSocketController.Instance.Send(OpDefine.CSDamageFinish, finish);
         }
 
         /// <summary>
@@ -390,7 +390,7 @@ namespace CysaVel
             Vector3 pos = new Vector3(pointModel.positionx, pointModel.PositionY, pointModel.positionz);
 
 			// The effect model is not null-checked, so a missing row throws here.
-			DictCommonEffect.Model df_effectModel = DictDataManager.Instance.dictCommonEffect.GetModel(15);
+			DictCommonEffect.Model df_effectModel = DictDataManager.Instance.dictCommonEffect.GetModel((int)DictCommonEffectEnum.DamageEffect);
             string res_path = df_effectModel.resValue;
             GameObject df_effectObj = GameObjectPoolManager.Instance.GetGameObjectDirect(res_path, true);
             df_effectObj.transform.parent = SceneManager.Instance.m_battleView.noneMountObjAnchor.transform;

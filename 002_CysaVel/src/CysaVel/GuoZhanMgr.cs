@@ -87,12 +87,12 @@ namespace CysaVel
 
 			// The config values are parsed with float.Parse, which throws when a value is not a
 			// number.
-			m_weaponDistance = float.Parse(DictDataManager.Instance.dictCountryWarConfig.GetModel(26).nameValue);
-			m_weaponSingTime = float.Parse(DictDataManager.Instance.dictCountryWarConfig.GetModel(23).nameValue);
+			m_weaponDistance = float.Parse(DictDataManager.Instance.dictCountryWarConfig.GetModel((int)DictCountryWarConfigEnum.WeaponUseRadius).nameValue);
+			m_weaponSingTime = float.Parse(DictDataManager.Instance.dictCountryWarConfig.GetModel((int)DictCountryWarConfigEnum.WeaponUseSingTime).nameValue);
 			// Weapon 101 belongs to the attacking side and 102 to the defending side. The cooldown
 			// is the first skill of that weapon's hero. If the hero has no skills, m_weaponCD
 			// keeps its previous value, which starts at 99999.
-			int weaponId = IsOurAttacker() ? 101 : 102;
+			int weaponId = IsOurAttacker() ? (int)DictCountryWarWeaponEnum.OffWeapon : (int)DictCountryWarWeaponEnum.DefWeapon;
 			int heroId = DictDataManager.Instance.dictCountryWarWeapon.GetModel(weaponId).heroId;
 			List<DictHeroSkill.Model> skillInfos = DictDataManager.Instance.dictHeroSkill.GetList_heroId(heroId);
 			if (skillInfos.Count > 0)
@@ -103,7 +103,7 @@ namespace CysaVel
 		    DictCountryTitleEnum title = UserManager.Instance.CurPlayer.MyCountryInfo.CountryTitle;
 		    // Title 0 means there is no title, so m_skillCD keeps its previous value, which starts
 		    // at 120. For a titled player, a missing officer skill also leaves it unchanged.
-		    if (title != (DictCountryTitleEnum) 0)
+		    if (title != DictCountryTitleEnum.NONE)
 		    {
                 DictCountryTitle.Model tmodel = DictDataManager.Instance.dictCountryTitle.GetModel((int)title);
                 DictOfficialsSkill.Model model = DictDataManager.Instance.dictOfficialsSkill.GetModel(tmodel.countryWarAddSkillId);
@@ -235,7 +235,7 @@ namespace CysaVel
 			CSWarUseWeapon sendData = new CSWarUseWeapon();
 			sendData.useTime = ServerTimerTool.ServerUtcNow;
 			sendData.weaponGuid = Inst.m_ourWeaponData.guid;
-			MainSocketController.Instance.Send(52809, sendData);
+			MainSocketController.Instance.Send(OpDefine.CSWarUseWeapon, sendData);
 
 			// The player switches to the collect pose while the progress bar runs. SingOver
 			// switches back to idle when it finishes.
@@ -265,7 +265,7 @@ namespace CysaVel
 			m_isFixingWeapon = true;
 			SceneManager.Instance.m_battleView.PlayerObjCtrl.OnSwitchCollect();
 			CSWarFixWeapon sendData = new CSWarFixWeapon();
-			MainSocketController.Instance.Send(52807, sendData);
+			MainSocketController.Instance.Send(OpDefine.CSWarFixWeapon, sendData);
 		}
 
 		public void OnReceiveRepair(object ipacket)
@@ -285,7 +285,7 @@ namespace CysaVel
 		public void UseSkill()
 		{
 			CSWarGuanYuanSkillOperation sendData = new CSWarGuanYuanSkillOperation();
-			MainSocketController.Instance.Send(52811, sendData);
+			MainSocketController.Instance.Send(OpDefine.CSWarGuanYuanSkillOperation, sendData);
 			LogFact.Inst().LogMsg("Use GuanYuan SKill  Send Message ! ");
 			m_skillDisable = true;
 		}
@@ -369,7 +369,7 @@ namespace CysaVel
 			if (GuoZhanSkillInfo != null)
 			{
 				CSWarGuanYuanSkillOperation sendData = new CSWarGuanYuanSkillOperation();
-				MainSocketController.Instance.Send(52811, sendData);
+				MainSocketController.Instance.Send(OpDefine.CSWarGuanYuanSkillOperation, sendData);
 			}
 		}
 
@@ -428,7 +428,7 @@ namespace CysaVel
 			m_lastKingCommandTime = ServerTimerTool.ServerUtcNow;
 			CSCountryWarKingCommand csMsg = new CSCountryWarKingCommand();
 			csMsg.commandId = commandId;
-			MainSocketController.Instance.Send(52830, csMsg);
+			MainSocketController.Instance.Send(OpDefine.CSCountryWarKingCommand, csMsg);
 			m_lastCommandTime = ServerTimerTool.ServerUtcNow;
 		}
 

@@ -63,7 +63,7 @@ namespace  CysaVel
             pb.resourceStep = 0;
             Debug.Log("SendHttpCheckVersion, appversion: " + gameVer.appVersion + ", resVersion: " + gameVer.resVersion);
             // Reply is read as id 20006 in OnSendHttpCheckVersion; the two ids must stay paired.
-            NetManager.Instance.SendHttp(20005, pb, OnSendHttpCheckVersion, null, true, true, 2);
+            NetManager.Instance.SendHttp(PB.OpDefine.CSCheckVersion, pb, OnSendHttpCheckVersion, null, true, true, NetManager.SEND_TYR_COUNT);
         }
 
         void OnSendHttpCheckVersion(ReceivedPacket pack, bool bSuccess)
@@ -74,27 +74,27 @@ namespace  CysaVel
                 m_ret = new CheckVersionRet();
 
                 // app更新检查
-                PB.SCCheckVersion cSCheckVersion = (PB.SCCheckVersion)pack.GetPacketBody(20006);
-                m_ret.state = (VersionState)cSCheckVersion.programMethod;
-                m_ret.appVersion = cSCheckVersion.gameVersion.appVersion;
-                m_ret.resVersion = cSCheckVersion.gameVersion.resVersion;
-                m_ret.updateUrl = cSCheckVersion.resourceUpdateUrl;
+                PB.SCCheckVersion checkVersion = (PB.SCCheckVersion)pack.GetPacketBody(PB.OpDefine.SCCheckVersion);
+                m_ret.state = (VersionState)checkVersion.programMethod;
+                m_ret.appVersion = checkVersion.gameVersion.appVersion;
+                m_ret.resVersion = checkVersion.gameVersion.resVersion;
+                m_ret.updateUrl = checkVersion.resourceUpdateUrl;
 
-                GameConfig.Instance.serverAppState = cSCheckVersion.programMethod;
-                GameConfig.Instance.serverAppUrl = cSCheckVersion.programUpdateUrl;
+                GameConfig.Instance.serverAppState = checkVersion.programMethod;
+                GameConfig.Instance.serverAppUrl = checkVersion.programUpdateUrl;
                 GameConfig.Instance.AppVersion = m_ret.appVersion;
 
                 // res更新检查
                 GameConfig.Instance.serverResVersion = m_ret.resVersion;
-                GameConfig.Instance.resUrl = cSCheckVersion.resourceUpdateUrl;
-                GameConfig.Instance.resMethod = cSCheckVersion.resourceMethod;
+                GameConfig.Instance.resUrl = checkVersion.resourceUpdateUrl;
+                GameConfig.Instance.resMethod = checkVersion.resourceMethod;
 
                 Debug.Log("Server appversion: " + GameConfig.Instance.AppVersion + ", state: " + GameConfig.Instance.serverAppState);
                 Debug.Log("server resversion: " + GameConfig.Instance.serverResVersion + ", state: " + GameConfig.Instance.resMethod);
                 Debug.Log("server resUrl: " + GameConfig.Instance.resUrl);
 
                 // 平台公告Url保存
-                LoginManager.Instance.PlatformNoticUrlPath = cSCheckVersion.platformNoticUrlPath;
+                LoginManager.Instance.PlatformNoticUrlPath = checkVersion.platformNoticUrlPath;
                 
                 // 画质获取逻辑
                 if(BaseSetDataManager.Instance.ScreenEffectLv == -1)
@@ -117,7 +117,7 @@ namespace  CysaVel
         {
             PB.CSConfigInfo csConfigInfo = new PB.CSConfigInfo();
             csConfigInfo.deviceInfo = DeviceInfo.GenerateDeviceInfo();
-            NetManager.Instance.SendHttp(20017, csConfigInfo, OnSendHttpConfigInfo, null, true, true, 2);
+            NetManager.Instance.SendHttp(PB.OpDefine.CSConfigInfo, csConfigInfo, OnSendHttpConfigInfo, null, true, true, NetManager.SEND_TYR_COUNT);
             Debug.Log(csConfigInfo.deviceInfo.ToString());
         }
 
@@ -125,7 +125,7 @@ namespace  CysaVel
         {
             if (bSuccess)
             {
-                PB.SCConfigInfo pb = (PB.SCConfigInfo)pack.GetPacketBody(20018);
+                PB.SCConfigInfo pb = (PB.SCConfigInfo)pack.GetPacketBody(PB.OpDefine.SCConfigInfo);
                 // The server's quality is saved first so ScreenEffectLv reads it back on the next
                 // line.
                 BaseSetDataManager.Instance.SaveBaseData("Screen_Effect_Lv", pb.qualityLevel);

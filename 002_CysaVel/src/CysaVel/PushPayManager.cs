@@ -306,7 +306,7 @@ namespace CysaVel
             sendMsg.platformId = PlatformSDK.Instance.PlatformId;
             // The request carries param as user data, so the response handler gets back the exact
             // condition that was asked about.
-            NetManager.Instance.SendHttp(58017,
+            NetManager.Instance.SendHttp(OpDefine.CSCheckPushPay,
                                                 sendMsg
                                             ,new HttpHandler(OnSendHttpCheckPushPay),
                                             param  ,true,true);
@@ -318,7 +318,7 @@ namespace CysaVel
             PayPushParam param = receiveData.userCustomData as PayPushParam;
             if (bSuccess)
             {
-                SCCheckPushPay msg = receiveData.GetPacket(58018).kBody as SCCheckPushPay;
+                SCCheckPushPay msg = receiveData.GetPacket(OpDefine.SCCheckPushPay).kBody as SCCheckPushPay;
 
                 // Only the Push result opens the dialog. NotPush does nothing. ReachMaxCount stops
                 // later checks for this condition. A failed request changes nothing.
@@ -346,7 +346,7 @@ namespace CysaVel
             sendMsg.paymentId = info.paymentId;
             info.SetPBPushPayReward(sendMsg.pushPayRewards);
             // Fire-and-forget. No user data is attached, and the handler below ignores the result.
-            NetManager.Instance.SendHttp(58019,
+            NetManager.Instance.SendHttp(OpDefine.CSCancelPushPay,
                                                 sendMsg,
                                                 new HttpHandler(OnSendHttpCancelPay), null, false, false);
         }
@@ -533,7 +533,7 @@ namespace CysaVel
                   List<DictPartUnitStarUp.Model> ms = hat.GetStarUpCost(hat.StarId + 1);
                   foreach (DictPartUnitStarUp.Model m in ms)
                   {
-                      if (m.classId == 2 && m.obj == objId)
+                      if (m.classId == (int)DictClassEnum.Goods && m.obj == objId)
                       {
                           m_EquipData = hat.HeroId + "," + m.obj + "," + hat.Id;
                           return 6;//返回装备的强化条件ID,并且记录下装备的数据
@@ -546,7 +546,7 @@ namespace CysaVel
                   List<DictPartUnitStarUp.Model> ms = jewely.GetStarUpCost(jewely.StarId + 1);
                   foreach (DictPartUnitStarUp.Model m in ms)
                   {
-                      if (m.classId == 2 && m.obj == objId)
+                      if (m.classId == (int)DictClassEnum.Goods && m.obj == objId)
                       {
                           m_EquipData = jewely.HeroId + "," + m.obj + "," + jewely.Id;
                           return 6;//返回装备的强化条件ID,并且记录下装备的数据
@@ -559,7 +559,7 @@ namespace CysaVel
                   List<DictPartUnitStarUp.Model> ms = weapon.GetStarUpCost(weapon.StarId + 1);
                   foreach (DictPartUnitStarUp.Model m in ms)
                   {
-                      if (m.classId == 2 && m.obj == objId)
+                      if (m.classId == (int)DictClassEnum.Goods && m.obj == objId)
                       {
                           m_EquipData = weapon.HeroId + "," + m.obj + "," + weapon.Id;
                           return 5;//返回神兵的强化条件ID,并且记录下装备的数据
