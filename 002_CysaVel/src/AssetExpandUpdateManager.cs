@@ -456,7 +456,7 @@ public class AssetExpandUpdateManager : MonoBehaviour
         ///下载结束 发送下载完成个包下载个数的统计
         CSClientStage msg = new CSClientStage();
         msg.stage = ac.loadLevel;
-        NetManager.Instance.SendHttp(20037, msg, (ReceivedPacket pack, bool _bool) =>
+        NetManager.Instance.SendHttp(OpDefine.CSClientStage, msg, (ReceivedPacket pack, bool _bool) =>
         {
             Debug.Log("服务器收到扩展包下载奖励，奖励的扩展包Id=" + ac.loadLevel + ",结果=" + _bool);
         }, null, true, true, 2);

@@ -280,14 +280,14 @@ public class UnionTips : UIPage
     {
         CSGetPlayerDetailInfoMessage message = new CSGetPlayerDetailInfoMessage();
         message.playerId = this.m_playerId;
-        NetManager.Instance.SendHttp(30010, message, ReceiveGetPlayerDetailInfoMessage);
+        NetManager.Instance.SendHttp(OpDefine.CSGetPlayerDetailInfoMessage, message, ReceiveGetPlayerDetailInfoMessage);
     }
     //接收返回消息
     void ReceiveGetPlayerDetailInfoMessage(ReceivedPacket receiveData, bool bSuccess)
     {
         if (!bSuccess) return;
         // The request uses message 30010 and the reply body is read as 30011.
-        SCGetPlayerDetailInfoMessage message = (SCGetPlayerDetailInfoMessage)receiveData.GetPacketBody(30011);
+        SCGetPlayerDetailInfoMessage message = (SCGetPlayerDetailInfoMessage)receiveData.GetPacketBody(OpDefine.SCGetPlayerDetailInfoMessage);
         //打开详细信息界面
         UIPlayerInfoPage m_box = UIPageManager.Instance.OpenPage("PlayerInfo/UIPlayerInfoPage") as UIPlayerInfoPage;
         m_box.FreshData(message);

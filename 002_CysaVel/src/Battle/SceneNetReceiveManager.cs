@@ -2517,7 +2517,7 @@ namespace Battle
             data.refreahImageData = reData;
             // Every appearance request goes out under message id 54001 with a RefreshImageData.
             // Only the fields for the changed aspect are set.
-            MainSocketController.Instance.Send(54001, data);
+            MainSocketController.Instance.Send(OpDefine.CSRefreshImageData, data);
         }
 
         public void SendCSRefreshImageRideResData(int oldRideResId, int newRideResId)
@@ -2527,7 +2527,7 @@ namespace Battle
             reData.oldRideResId = oldRideResId;
             reData.newRideResId = newRideResId;
             data.refreahImageData = reData;
-            MainSocketController.Instance.Send(54001, data);
+            MainSocketController.Instance.Send(OpDefine.CSRefreshImageData, data);
         }
         public void SendCSRefreshImageTitleShowData(SceneEvent_GrowTogic_TitleChange evnt)
         {
@@ -2538,7 +2538,7 @@ namespace Battle
             reData.oldIsTitle = evnt.oldIsShow;
             reData.newIsTitle = evnt.newIsShow;
             data.refreahImageData = reData;
-            MainSocketController.Instance.Send(54001, data);
+            MainSocketController.Instance.Send(OpDefine.CSRefreshImageData, data);
         }
 
         /// <summary>
@@ -2551,7 +2551,7 @@ namespace Battle
             reData.oldEquipId = oldEquipId;
             reData.newEquipId = newEquipId;
             data.refreahImageData = reData;
-            MainSocketController.Instance.Send(54001, data);
+            MainSocketController.Instance.Send(OpDefine.CSRefreshImageData, data);
         }
 
         /// <summary>
@@ -2565,7 +2565,7 @@ namespace Battle
             reData.oldCountry = oldCountry;
             reData.newCountry = newCountry;
             data.refreahImageData = reData;
-            MainSocketController.Instance.Send(54001, data);
+            MainSocketController.Instance.Send(OpDefine.CSRefreshImageData, data);
         }
 
         public void SendCSRefreshImageOfficeData(int newOfficeId, int oldOfficeId)
@@ -2575,7 +2575,7 @@ namespace Battle
             reData.oldOfficeId = oldOfficeId;
             reData.newOfficeId = newOfficeId;
             data.refreahImageData = reData;
-            MainSocketController.Instance.Send(54001, data);
+            MainSocketController.Instance.Send(OpDefine.CSRefreshImageData, data);
         }
 
         public void SendCSRefreshImageNameData(string newName, string oldName)
@@ -2585,7 +2585,7 @@ namespace Battle
             reData.oldName = oldName;
             reData.newName = newName;
             data.refreahImageData = reData;
-            MainSocketController.Instance.Send(54001, data);
+            MainSocketController.Instance.Send(OpDefine.CSRefreshImageData, data);
         }
 
         public void SendCSRefreshImageVipData(int newVip, int oldVip)
@@ -2595,7 +2595,7 @@ namespace Battle
             reData.oldVip = oldVip;
             reData.newVip = newVip;
             data.refreahImageData = reData;
-            MainSocketController.Instance.Send(54001, data);
+            MainSocketController.Instance.Send(OpDefine.CSRefreshImageData, data);
         }
         public void SendCSRefreshTransferStateData(SceneEvent_GrowTogic_TransferStateChange evt)
         {
@@ -2604,7 +2604,7 @@ namespace Battle
             reData.oldIsTransfer = evt.oldIsTransfer;
             reData.newIsTransfer = evt.newIsTransfer;
             data.refreahImageData = reData;
-            MainSocketController.Instance.Send(54001, data);
+            MainSocketController.Instance.Send(OpDefine.CSRefreshImageData, data);
         }
         public void SendCSRefreshPlayerTypeData(string newPlayerType, string oldPlayerType)
         {
@@ -2613,7 +2613,7 @@ namespace Battle
             reData.oldPlayerType = oldPlayerType;
             reData.newPlayerType = newPlayerType;
             data.refreahImageData = reData;
-            MainSocketController.Instance.Send(54001, data);
+            MainSocketController.Instance.Send(OpDefine.CSRefreshImageData, data);
         }
 
         public void SendCSRefreshPlayerGuildNameData(string newGuildName, string oldGuildName)
@@ -2623,7 +2623,7 @@ namespace Battle
             reData.oldGuildName = oldGuildName;
             reData.newGuildName = newGuildName;
             data.refreahImageData = reData;
-            MainSocketController.Instance.Send(54001, data);
+            MainSocketController.Instance.Send(OpDefine.CSRefreshImageData, data);
         }
         public void SendCSRefreshPlayerGuildPostData(int newGuildPost, int oldGuildPost)
         {
@@ -2632,7 +2632,7 @@ namespace Battle
             reData.oldGuildPost = oldGuildPost;
             reData.newGuildPost = newGuildPost;
             data.refreahImageData = reData;
-            MainSocketController.Instance.Send(54001, data);
+            MainSocketController.Instance.Send(OpDefine.CSRefreshImageData, data);
         }
         
         public void SendCSRefreshPlayerChengHaoData(string newTitleName, string oldTitleName, int newTitleLevel, string newTitlePic, string newTitleIcon)
@@ -2645,7 +2645,7 @@ namespace Battle
             reData.newchengHaoPic = newTitlePic;
             reData.newchengHaoIcon = newTitleIcon;
             data.refreahImageData = reData;
-            MainSocketController.Instance.Send(54001, data);
+            MainSocketController.Instance.Send(OpDefine.CSRefreshImageData, data);
         }
 
         public void SendCSRefreshPlayerTalisman(int skinId, string scoreSkinId, float talismanScale)
@@ -2656,7 +2656,7 @@ namespace Battle
             data.refreahImageData.talismanImageInfo.skinId = skinId;
             data.refreahImageData.talismanImageInfo.scoreSkinId = scoreSkinId;
             data.refreahImageData.talismanImageInfo.talismanScale = talismanScale;
-            MainSocketController.Instance.Send(54001, data);
+            MainSocketController.Instance.Send(OpDefine.CSRefreshImageData, data);
         }
 
         #endregion

@@ -274,7 +274,7 @@ namespace CysaVel
             CSMainChampions body = new CSMainChampions();
             // Only the entry and the round requests follow the IsShowWaitLayer setting. The other
             // requests always show the wait layer unless their caller passes a flag.
-            NetManager.Instance.SendHttp(70001, body, OnSendHttpEnterChampions, custom, m_isShowWaitLayer, true);
+            NetManager.Instance.SendHttp(OpDefine.CSMainChampions, body, OnSendHttpEnterChampions, custom, m_isShowWaitLayer, true);
         }
 		
 		public void OnSendHttpEnterChampions(ReceivedPacket receiveData, bool bSuccess)
@@ -282,7 +282,7 @@ namespace CysaVel
             NetCustom custom = (NetCustom)receiveData.userCustomData;
             if (bSuccess)
             {
-                SCMainChampions sCMainChampions = (SCMainChampions)receiveData.GetPacketBody(70002);
+                SCMainChampions sCMainChampions = (SCMainChampions)receiveData.GetPacketBody(OpDefine.SCMainChampions);
 				m_fightEndTime = sCMainChampions.fightEndTime;
                 // The entry response sets the apply type as well, so whichever of the entry,
                 // no-start or sign-up responses arrives last decides ApplyType.
@@ -315,7 +315,7 @@ namespace CysaVel
             CSChampionsPlayback body = new CSChampionsPlayback();
             body.oneFightUid = oneChampionsFightUid;
 
-            NetManager.Instance.SendHttp(70021, body, OnSendRequestChampionsPlaybackCallBack, custom, true, true);
+            NetManager.Instance.SendHttp(OpDefine.CSChampionsPlayback, body, OnSendRequestChampionsPlaybackCallBack, custom, true, true);
         }
         
         public void OnSendRequestChampionsPlaybackCallBack(ReceivedPacket receiveData, bool bSuccess)
@@ -323,7 +323,7 @@ namespace CysaVel
             NetCustom custom = (NetCustom)receiveData.userCustomData;
             if (bSuccess)
             {
-                SCChampionsPlayback sCChampionsPlayback = (SCChampionsPlayback)receiveData.GetPacketBody(70022);
+                SCChampionsPlayback sCChampionsPlayback = (SCChampionsPlayback)receiveData.GetPacketBody(OpDefine.SCChampionsPlayback);
 
                 // The callback runs before the playback data is stored and before the scene is
                 // told. It always receives null as data, so callers must not read playback state
@@ -357,7 +357,7 @@ namespace CysaVel
         private void SendHttpRequsetChampionsGambleInfo(NetCustom custom)
         {
             CSGetChampionsGamble body = new CSGetChampionsGamble();
-            NetManager.Instance.SendHttp(70023, body, OnSendHttpRequsetChampionsGambleInfo, custom, true, true);
+            NetManager.Instance.SendHttp(OpDefine.CSGetChampionsGamble, body, OnSendHttpRequsetChampionsGambleInfo, custom, true, true);
         }
 
         private void OnSendHttpRequsetChampionsGambleInfo(ReceivedPacket receiveData, bool bSuccess)
@@ -365,7 +365,7 @@ namespace CysaVel
             NetCustom custom = (NetCustom)receiveData.userCustomData;
             if (bSuccess)
             {
-                SCGetChampionsGamble sGGetChampionsGamble = (SCGetChampionsGamble)receiveData.GetPacketBody(70024);
+                SCGetChampionsGamble sGGetChampionsGamble = (SCGetChampionsGamble)receiveData.GetPacketBody(OpDefine.SCGetChampionsGamble);
 
                 // The object is created on demand, so gamble info can load even if the no-start
                 // response never set the time window.
@@ -392,7 +392,7 @@ namespace CysaVel
             CSChampionsGambleDone body = new CSChampionsGambleDone();
             body.isNormal = isnormal;
             body.playerid = playerid;
-            NetManager.Instance.SendHttp(70025, body, OnSendHttpRequsetChampionsGambleDone, custom, true, true);
+            NetManager.Instance.SendHttp(OpDefine.CSChampionsGambleDone, body, OnSendHttpRequsetChampionsGambleDone, custom, true, true);
         }
 
         private void OnSendHttpRequsetChampionsGambleDone(ReceivedPacket receiveData, bool bSuccess)
@@ -400,7 +400,7 @@ namespace CysaVel
             NetCustom custom = (NetCustom)receiveData.userCustomData;
             if (bSuccess)
             {
-                SCChampionsGambleDone sGGetChampionsGamble = (SCChampionsGambleDone)receiveData.GetPacketBody(70026);
+                SCChampionsGambleDone sGGetChampionsGamble = (SCChampionsGambleDone)receiveData.GetPacketBody(OpDefine.SCChampionsGambleDone);
 
                 // A bet result is applied only to gamble data that already exists. The callback
                 // still runs whether or not it was applied.
@@ -433,7 +433,7 @@ namespace CysaVel
         private void SendUpdateGamblePlayerInfo(NetCustom custom)
         {
             CSRefrehsChampionsGamble body = new CSRefrehsChampionsGamble();
-            NetManager.Instance.SendHttp(70027, body, OnSendUpdateGamblePlayerInfo, custom, true, true);
+            NetManager.Instance.SendHttp(OpDefine.CSRefrehsChampionsGamble, body, OnSendUpdateGamblePlayerInfo, custom, true, true);
         }
 
         private void OnSendUpdateGamblePlayerInfo(ReceivedPacket receiveData, bool bSuccess)
@@ -441,7 +441,7 @@ namespace CysaVel
             NetCustom custom = (NetCustom)receiveData.userCustomData;
             if (bSuccess)
             {
-                SCRefrehsChampionsGamble sGGetChampionsGamble = (SCRefrehsChampionsGamble)receiveData.GetPacketBody(70028);
+                SCRefrehsChampionsGamble sGGetChampionsGamble = (SCRefrehsChampionsGamble)receiveData.GetPacketBody(OpDefine.SCRefrehsChampionsGamble);
 
                 // A refresh only updates existing gamble data. Without it the response is logged
                 // and discarded, but the callback still fires.
@@ -474,7 +474,7 @@ namespace CysaVel
             body.stepType = raceType;
             body.uiType = pageType;
 
-            NetManager.Instance.SendHttp(70013, body, OnSendHttpRequestChampionsZhenRong, netCustom, true, true);
+            NetManager.Instance.SendHttp(OpDefine.CSRequestChampionsZhenRong, body, OnSendHttpRequestChampionsZhenRong, netCustom, true, true);
         }
 
 		public void OnSendHttpRequestChampionsZhenRong(ReceivedPacket receiveData, bool bSuccess)
@@ -482,7 +482,7 @@ namespace CysaVel
             NetCustom custom = (NetCustom)receiveData.userCustomData;
             if (bSuccess)
             {
-				SCRequestChampionsZhenRong sCRequestChampionsZhenRong = (SCRequestChampionsZhenRong)receiveData.GetPacketBody(70014);
+				SCRequestChampionsZhenRong sCRequestChampionsZhenRong = (SCRequestChampionsZhenRong)receiveData.GetPacketBody(OpDefine.SCRequestChampionsZhenRong);
 				
                 // Only a lineup that belongs to the current player is written into the shared
                 // cached lineup. Looking at another player's lineup must leave our own cached copy
@@ -521,7 +521,7 @@ namespace CysaVel
                 ChampionHeroInfo zhenRongInfo = ChapionsHero.GeneratePBChapionsHero(infos[i]);
                 body.zhenRongHeros.Add(zhenRongInfo);
             }
-		    NetManager.Instance.SendHttp(70015, body, OnSendHttpSaveChampionsZhenRong, netCustom, true, true);
+		    NetManager.Instance.SendHttp(OpDefine.CSSaveChampionsZhenRong, body, OnSendHttpSaveChampionsZhenRong, netCustom, true, true);
         }
 
 		public void OnSendHttpSaveChampionsZhenRong(ReceivedPacket receiveData, bool bSuccess)
@@ -529,7 +529,7 @@ namespace CysaVel
             NetCustom custom = (NetCustom)receiveData.userCustomData;
             if (bSuccess)
             {
-                SCSaveChampionsZhenRong sCSaveChampionsZhenRong = (SCSaveChampionsZhenRong)receiveData.GetPacketBody(70016);
+                SCSaveChampionsZhenRong sCSaveChampionsZhenRong = (SCSaveChampionsZhenRong)receiveData.GetPacketBody(OpDefine.SCSaveChampionsZhenRong);
 
                 // The cached own lineup is updated before any listener runs, so the callbacks see
                 // the saved state.
@@ -645,7 +645,7 @@ namespace CysaVel
         public void SendHttpOpenReview(NetCustom custom)
         {
             CSGetChampionHuiGuInfo body = new CSGetChampionHuiGuInfo();
-            NetManager.Instance.SendHttp(70031, body, ReceiveHttpOpenReview, custom, true, true);
+            NetManager.Instance.SendHttp(OpDefine.CSGetChampionHuiGuInfo, body, ReceiveHttpOpenReview, custom, true, true);
         }
 
         public void ReceiveHttpOpenReview(ReceivedPacket receiveData, bool bSuccess)
@@ -653,7 +653,7 @@ namespace CysaVel
             NetCustom custom = (NetCustom)receiveData.userCustomData;
             if (bSuccess)
             {
-                var pb = (SCGetChampionHuiGuInfo)receiveData.GetPacketBody(70032);
+                var pb = (SCGetChampionHuiGuInfo)receiveData.GetPacketBody(OpDefine.SCGetChampionHuiGuInfo);
                 // A new ReviewInfo is built for every response and handed to the callback without
                 // being cached here.
                 var res = new ChampionsManager.ReviewInfo();
@@ -771,7 +771,7 @@ namespace CysaVel
         public void SendHttpChampionsNoStartInfo(NetCustom custom)
         {
             CSMainChampionsNoStart body = new CSMainChampionsNoStart();
-            NetManager.Instance.SendHttp(70003, body, OnSendHttpChampionsNoStartInfo, custom, m_isShowWaitLayer,true);
+            NetManager.Instance.SendHttp(OpDefine.CSMainChampionsNoStart, body, OnSendHttpChampionsNoStartInfo, custom, m_isShowWaitLayer,true);
         }
 
         /// <summary>
@@ -783,7 +783,7 @@ namespace CysaVel
             // The round sent is the public step field as the screens last set it. It stays 0 until
             // someone assigns it.
             body.step = step;
-            NetManager.Instance.SendHttp(70005, body, OnSendHttpChampionsReport, custom, m_isShowWaitLayer,true);
+            NetManager.Instance.SendHttp(OpDefine.CSChampionRequestZhanBao, body, OnSendHttpChampionsReport, custom, m_isShowWaitLayer,true);
         }
 
         /// <summary>
@@ -796,7 +796,7 @@ namespace CysaVel
             // have filled ChampionsInfo first.
             body.step = ChampionsFightTypeToInt(ChampionsInfo.ChampionsFightType);
             
-            NetManager.Instance.SendHttp(70007, body, OnSendHttpChampionsEliminateRace, custom, m_isShowWaitLayer,true);
+            NetManager.Instance.SendHttp(OpDefine.CSChampionReqestBaQiang, body, OnSendHttpChampionsEliminateRace, custom, m_isShowWaitLayer,true);
         }
 
         /// <summary>
@@ -805,7 +805,7 @@ namespace CysaVel
         public void SendHttpApplyChampions(NetCustom custom)
         {
             CSApplyChampions body = new CSApplyChampions();
-            NetManager.Instance.SendHttp(70009, body, OnSendHttpApplyChampions, custom, true,true);
+            NetManager.Instance.SendHttp(OpDefine.CSApplyChampions, body, OnSendHttpApplyChampions, custom, true,true);
         }
         #endregion
 
@@ -816,7 +816,7 @@ namespace CysaVel
             NetCustom custom = (NetCustom)receiveData.userCustomData;
             if (bSuccess)
             {
-                SCMainChampionsNoStart sCMainChampionsNoStart = (SCMainChampionsNoStart)receiveData.GetPacketBody(70004);
+                SCMainChampionsNoStart sCMainChampionsNoStart = (SCMainChampionsNoStart)receiveData.GetPacketBody(OpDefine.SCMainChampionsNoStart);
 
                 // The sign-up state, deadline, cap and current count are taken from the no-start
                 // response. The gamble window is set from it too, before the player list is built.
@@ -853,7 +853,7 @@ namespace CysaVel
             NetCustom custom = (NetCustom)receiveData.userCustomData;
             if (bSuccess)
             {
-                SCChampionRequestZhanBao sCChampionRequestZhanBao = (SCChampionRequestZhanBao)receiveData.GetPacketBody(70006);
+                SCChampionRequestZhanBao sCChampionRequestZhanBao = (SCChampionRequestZhanBao)receiveData.GetPacketBody(OpDefine.SCChampionRequestZhanBao);
                 // 战报信息
                 List<ChampionsFightLogInfo> list = new List<ChampionsFightLogInfo>();
                 for (int i = 0; i < sCChampionRequestZhanBao.reportInfos.Count; i++)
@@ -883,7 +883,7 @@ namespace CysaVel
            NetCustom custom = (NetCustom)receiveData.userCustomData;
             if (bSuccess)
             {
-               SCChampionReqestBaQiang sCChampionReqestBaQiang = (SCChampionReqestBaQiang)receiveData.GetPacketBody(70008);
+               SCChampionReqestBaQiang sCChampionReqestBaQiang = (SCChampionReqestBaQiang)receiveData.GetPacketBody(OpDefine.SCChampionReqestBaQiang);
                 List<ChampionsFightInfo> list = new List<ChampionsFightInfo>();
                 for (int i = 0; i < sCChampionReqestBaQiang.playerInfos.Count; i++)
                 {
@@ -917,7 +917,7 @@ namespace CysaVel
             NetCustom custom = (NetCustom)receiveData.userCustomData;
             if (bSuccess)
             {
-                SCApplyChampions sCApplyChampions = (SCApplyChampions)receiveData.GetPacketBody(70010);
+                SCApplyChampions sCApplyChampions = (SCApplyChampions)receiveData.GetPacketBody(OpDefine.SCApplyChampions);
 
                 // A sign-up response changes only the apply type. The deadline and counts stay as
                 // the last no-start response left them.
@@ -1024,13 +1024,13 @@ namespace CysaVel
             custom.customDelegate = callBack;
             custom.customObj = customData;
 
-            NetManager.Instance.SendHttp(70011, body, MyScheduleResp, custom, isShowWaitLayer,true);
+            NetManager.Instance.SendHttp(OpDefine.CSSelfChampionsSaiCheng, body, MyScheduleResp, custom, isShowWaitLayer,true);
         }
 
         private void MyScheduleResp(ReceivedPacket receiveData, bool bSuccess)
         {
             NetCustom custom = (NetCustom)receiveData.userCustomData;
-            SCSelfChampionsSaiCheng sCSelfChampionsSaiCheng = (SCSelfChampionsSaiCheng)receiveData.GetPacketBody(70012);
+            SCSelfChampionsSaiCheng sCSelfChampionsSaiCheng = (SCSelfChampionsSaiCheng)receiveData.GetPacketBody(OpDefine.SCSelfChampionsSaiCheng);
             // The schedule is rebuilt from the response body before bSuccess is checked, so
             // MyScheduleData is replaced on failed responses too.
             m_myScheduleData = new MyScheduleData(sCSelfChampionsSaiCheng);
@@ -1057,7 +1057,7 @@ namespace CysaVel
             custom.customDelegate = callBack;
             custom.customObj = customData;
 
-            NetManager.Instance.SendHttp(70017, body, GameResultResp, custom, true,true);
+            NetManager.Instance.SendHttp(OpDefine.CSRequestChampionsResult, body, GameResultResp, custom, true,true);
         }
 
         private void GameResultResp(ReceivedPacket receiveData, bool bSuccess)
@@ -1065,7 +1065,7 @@ namespace CysaVel
             NetCustom custom = (NetCustom)receiveData.userCustomData;
             // The result data is built from the body before the success check. Only a successful
             // response delivers it to the callback.
-            SCRequestChampionsResult sCRequestChampionsResult = (SCRequestChampionsResult)receiveData.GetPacketBody(70018);
+            SCRequestChampionsResult sCRequestChampionsResult = (SCRequestChampionsResult)receiveData.GetPacketBody(OpDefine.SCRequestChampionsResult);
             MyScheduleGameResultData data = new MyScheduleGameResultData(sCRequestChampionsResult);
             if (bSuccess)
             {
@@ -1090,13 +1090,13 @@ namespace CysaVel
             custom.customDelegate = callBack;
             custom.customObj = customData;
 
-            NetManager.Instance.SendHttp(70019, body, GetRewardResp, custom, isShowLayer, true);
+            NetManager.Instance.SendHttp(OpDefine.CSOpenChampionsBox, body, GetRewardResp, custom, isShowLayer, true);
         }
 
         private void GetRewardResp(ReceivedPacket receiveData, bool bSuccess)
         {
             NetCustom custom = (NetCustom)receiveData.userCustomData;
-            SCOpenChampionsBox sCOpenChampionsBox = (SCOpenChampionsBox)receiveData.GetPacketBody(70020);
+            SCOpenChampionsBox sCOpenChampionsBox = (SCOpenChampionsBox)receiveData.GetPacketBody(OpDefine.SCOpenChampionsBox);
 
             // The reward list starts empty and stays empty when the response has no body. The
             // callback then gets an empty list rather than null.

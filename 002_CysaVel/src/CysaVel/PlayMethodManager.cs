@@ -186,7 +186,7 @@ namespace CysaVel
             CSGetPlayMethodBaseInfo data = new CSGetPlayMethodBaseInfo();
             // The request uses the CSGetPlayMethodBaseInfo id and the reply is read under
             // SCGetPlayMethodBaseInfo. These ids must stay paired.
-            NetManager.Instance.SendHttp((int)OpDefine.CSGetPlayMethodBaseInfo, data, OnSendHttpGetPlayMethodBaseInfo, customData);
+            NetManager.Instance.SendHttp(OpDefine.CSGetPlayMethodBaseInfo, data, OnSendHttpGetPlayMethodBaseInfo, customData);
         }
 
         private void OnSendHttpGetPlayMethodBaseInfo(ReceivedPacket receiveData, bool bSuccess)
@@ -194,7 +194,7 @@ namespace CysaVel
             NetCustom custom = receiveData.userCustomData as NetCustom;
             if (bSuccess)
             {
-                SCGetPlayMethodBaseInfo msg = (SCGetPlayMethodBaseInfo)receiveData.GetPacketBody((int)OpDefine.SCGetPlayMethodBaseInfo);
+                SCGetPlayMethodBaseInfo msg = (SCGetPlayMethodBaseInfo)receiveData.GetPacketBody(OpDefine.SCGetPlayMethodBaseInfo);
                 Init(msg);
                 if (custom.customDelegate != null)
                 {

@@ -354,14 +354,14 @@ namespace CysaVel
             cs.talismanId.AddRange(m_selectIds);
             // The request's packet id is 70765 and the reply body is read as 70766. The two
             // trailing flags are passed the same way by every request in this class.
-            NetManager.Instance.SendHttp(70765, cs, OnSendHttpDecomposeTalisman, tag, true, true);
+            NetManager.Instance.SendHttp(OpDefine.CSDecomposeTalismanList, cs, OnSendHttpDecomposeTalisman, tag, true, true);
         }
         public void OnSendHttpDecomposeTalisman(ReceivedPacket receiveData, bool bSuccess)
         {
             var contain = (NetCustom)receiveData.userCustomData;
             if (bSuccess)
             {
-                var scRsp = (SCDecomposeTalismanList)receiveData.GetPacketBody(70766);
+                var scRsp = (SCDecomposeTalismanList)receiveData.GetPacketBody(OpDefine.SCDecomposeTalismanList);
                 for (int i = 0; i < scRsp.talismanId.Count; i++)
                 {
                     var talismanId = scRsp.talismanId[i];
@@ -393,14 +393,14 @@ namespace CysaVel
             tag.customDelegate = callBack;
             CSSellTalismanList cs = new CSSellTalismanList();
             cs.talismanId.AddRange(m_selectIds);
-            NetManager.Instance.SendHttp(70767, cs, OnSendHttpSellTalisman, tag, true, true);
+            NetManager.Instance.SendHttp(OpDefine.CSSellTalismanList, cs, OnSendHttpSellTalisman, tag, true, true);
         }
         public void OnSendHttpSellTalisman(ReceivedPacket receiveData, bool bSuccess)
         {
             var contain = (NetCustom)receiveData.userCustomData;
             if (bSuccess)
             {
-                var scRsp = (SCSellTalismanList)receiveData.GetPacketBody(70768);
+                var scRsp = (SCSellTalismanList)receiveData.GetPacketBody(OpDefine.SCSellTalismanList);
                 for (int i = 0; i < scRsp.talismanId.Count; i++)
                 {
                     var talismanId = scRsp.talismanId[i];
@@ -485,14 +485,14 @@ namespace CysaVel
         public void OpenComposePage()
         {
             CSGetComposeList cs = new CSGetComposeList();
-            NetManager.Instance.SendHttp(70736, cs, ComposeListCallback);
+            NetManager.Instance.SendHttp(OpDefine.CSGetComposeList, cs, ComposeListCallback);
         }
 
         void ComposeListCallback(ReceivedPacket receiveData, bool bSuccess)
         {
             if (bSuccess)
             {
-                var scRsp = (SCGetComposeList)receiveData.GetPacketBody(70737);
+                var scRsp = (SCGetComposeList)receiveData.GetPacketBody(OpDefine.SCGetComposeList);
                 if (scRsp != null)
                 {
                     // The compose page is opened only after the list has arrived, so the page
@@ -510,14 +510,14 @@ namespace CysaVel
         public void GetTalismanMaterialPrice()
         {
             CSGetRubyExchageList cs = new CSGetRubyExchageList();
-            NetManager.Instance.SendHttp(70744, cs, MaterialPreceCallback);
+            NetManager.Instance.SendHttp(OpDefine.CSGetRubyExchageList, cs, MaterialPreceCallback);
         }
 
         void MaterialPreceCallback(ReceivedPacket receiveData, bool bSuccess)
         {
             if (bSuccess)
             {
-                var scRsp = (SCGetRubyExchageList)receiveData.GetPacketBody(70745);
+                var scRsp = (SCGetRubyExchageList)receiveData.GetPacketBody(OpDefine.SCGetRubyExchageList);
                 if (scRsp != null)
                 {
                     // Rebuilt from scratch on each response; for a repeated goodsId the first
@@ -547,14 +547,14 @@ namespace CysaVel
             CSResetTalismanFixedAndRandomAttr cs = new CSResetTalismanFixedAndRandomAttr();
             cs.isAutoSpendRuby = isAutoRuby;
             cs.talismanId = talismanId;
-            NetManager.Instance.SendHttp(70721, cs, OnSendHttpResetTalismanAtt, tag, true, true);
+            NetManager.Instance.SendHttp(OpDefine.CSResetTalismanFixedAndRandomAttr, cs, OnSendHttpResetTalismanAtt, tag, true, true);
         }
         private void OnSendHttpResetTalismanAtt(ReceivedPacket receiveData, bool bSuccess)
         {
             var contain = (NetCustom)receiveData.userCustomData;
             if (bSuccess)
             {
-                var scRsp = (SCResetTalismanFixedAndRandomAttr)receiveData.GetPacketBody(70722);
+                var scRsp = (SCResetTalismanFixedAndRandomAttr)receiveData.GetPacketBody(OpDefine.SCResetTalismanFixedAndRandomAttr);
                 UpdateTalismanInfo(scRsp.talismanInfo);
                 if (contain.customDelegate != null)
                     ((LogicDelegate)contain.customDelegate)(0, dataList[scRsp.talismanInfo.talismanId], contain.customObj);
@@ -585,14 +585,14 @@ namespace CysaVel
                 target.attrId = targetAttList[i];
                 cs.targetOfResetAttrList.Add(target);
             }
-            NetManager.Instance.SendHttp(70723, cs, OnSendHttpAutoResetTalismanAtt, customData, true, true);
+            NetManager.Instance.SendHttp(OpDefine.CSAutoResetTalismanFixedAndRandomAttr, cs, OnSendHttpAutoResetTalismanAtt, customData, true, true);
         }
         private void OnSendHttpAutoResetTalismanAtt(ReceivedPacket receiveData, bool isSucceed)
         {
             var contain = (NetCustom)receiveData.userCustomData;
             if (isSucceed)
             {
-                var scRsp = (SCAutoResetTalismanFixedAndRandomAttr)receiveData.GetPacketBody(70724);
+                var scRsp = (SCAutoResetTalismanFixedAndRandomAttr)receiveData.GetPacketBody(OpDefine.SCAutoResetTalismanFixedAndRandomAttr);
                 UpdateTalismanInfo(scRsp.talismanInfo);
                 if (contain.customDelegate != null)
                     ((LogicDelegate)contain.customDelegate)(0, scRsp.isOK, contain.customObj);
@@ -613,14 +613,14 @@ namespace CysaVel
         {
             CSSaveTalismanFixedAndRandomAttrResetResult cs = new CSSaveTalismanFixedAndRandomAttrResetResult();
             cs.talismanId = talisamanId;
-            NetManager.Instance.SendHttp(70725, cs, OnSendHttpSaveTalismanResetAtt, netCustom, true, true);
+            NetManager.Instance.SendHttp(OpDefine.CSSaveTalismanFixedAndRandomAttrResetResult, cs, OnSendHttpSaveTalismanResetAtt, netCustom, true, true);
         }
         private void OnSendHttpSaveTalismanResetAtt(ReceivedPacket receiveData, bool isSucceed)
         {
             var contain = (NetCustom)receiveData.userCustomData;
             if (isSucceed)
             {
-                var scRsp = (SCSaveTalismanFixedAndRandomAttrResetResult)receiveData.GetPacketBody(70726);
+                var scRsp = (SCSaveTalismanFixedAndRandomAttrResetResult)receiveData.GetPacketBody(OpDefine.SCSaveTalismanFixedAndRandomAttrResetResult);
                 // Only saving a reroll refreshes the equipped hero's bonuses; the reroll previews
                 // at 510 and 548 update the stored data alone.
                 UpdateHeroAttributeWithEquipTalisman(UpdateTalismanInfo(scRsp.talismanInfo));
@@ -643,14 +643,14 @@ namespace CysaVel
         void SendHttpGetTalismanInfo(NetCustom netCustom)
         {
             CSGetTalismanInfos cs = new CSGetTalismanInfos();
-            NetManager.Instance.SendHttp(70742, cs, OnSendHttpGetTalismanInfo, netCustom, true, true);
+            NetManager.Instance.SendHttp(OpDefine.CSGetTalismanInfos, cs, OnSendHttpGetTalismanInfo, netCustom, true, true);
         }
         private void OnSendHttpGetTalismanInfo(ReceivedPacket receiveData, bool isSucceed)
         {
             var contain = (NetCustom)receiveData.userCustomData;
             if (isSucceed)
             {
-                var scRsp = (SCGetTalismanInfos)receiveData.GetPacketBody(70743);
+                var scRsp = (SCGetTalismanInfos)receiveData.GetPacketBody(OpDefine.SCGetTalismanInfos);
                 UpdataTalismanList(scRsp.talismanInfos);
                 if (contain.customDelegate != null)
                     ((LogicDelegate)contain.customDelegate)(0, null, contain.customObj);

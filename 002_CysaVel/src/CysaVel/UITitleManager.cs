@@ -131,7 +131,7 @@ namespace CysaVel
             m_packet.isRefresh = isFresh;
             // Message 70500 requests the list and 70501 carries the reply. isShow is passed
             // through to SendHttp.
-            NetManager.Instance.SendHttp(OpDefine.CSGetTitleList, m_packet, ReceiveHttpGetTitleList, custom, isShow, true, 2);
+            NetManager.Instance.SendHttp(OpDefine.CSGetTitleList, m_packet, ReceiveHttpGetTitleList, custom, isShow, true, NetManager.SEND_TYR_COUNT);
         }
 
         public void ReceiveHttpGetTitleList(ReceivedPacket receiveData, bool bSuccess)

@@ -27,7 +27,7 @@ namespace Battle.Engine
 			msg.deviceInfo = DeviceInfo.GenerateDeviceInfo ();	
 			// No callbacks are passed, so the step finishes at once without waiting for a server
 			// reply.
-			NetManager.Instance.SendHttp(20029, msg, null, null, false, false, 2);
+			NetManager.Instance.SendHttp(OpDefine.CSGuideStepChangeBeforeLogin, msg, null, null, false, false, NetManager.SEND_TYR_COUNT);
 
 			return true;
 		}

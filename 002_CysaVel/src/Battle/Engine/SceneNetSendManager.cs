@@ -35,7 +35,7 @@ namespace Battle.Engine
             // moment it is sent.
             op.move.time = nowServerUtcTime;
             op.move.moveStartTime = nowServerUtcTime;
-			MainSocketController.Instance.Send(40003, op);
+			MainSocketController.Instance.Send(OpDefine.CSSceneMoveOperate, op);
         }
 
 
@@ -66,7 +66,7 @@ namespace Battle.Engine
 			// gives 90.
 			op.skillOperation.scenePosition.eulerY = Mathf.Atan2(hero.Forward.x, hero.Forward.z) * Mathf.Rad2Deg;
 
-			MainSocketController.Instance.Send(40009, op);
+			MainSocketController.Instance.Send(OpDefine.CSScenePlayerHeroStartSkillOperation, op);
         }
 		
 		public static void SendCSHeroRideOperation(EngineHero hero , bool ride)
@@ -77,7 +77,7 @@ namespace Battle.Engine
 			o.operate.horseId = hero.heroRideManager.ResId;
 			// The flag goes out as an int: 1 mounts, 0 dismounts.
 			o.operate.rideOrNot = ride ? 1 : 0;
-			MainSocketController.Instance.Send(40020, o);
+			MainSocketController.Instance.Send(OpDefine.CSSceneRideHorseOperate, o);
 			// 骑乘操作
         }
 
@@ -88,7 +88,7 @@ namespace Battle.Engine
         {
             CSGetScenePlayerInfo op = new CSGetScenePlayerInfo();
             op.guid = guid;
-            MainSocketController.Instance.Send(40023, op);
+            MainSocketController.Instance.Send(OpDefine.CSGetScenePlayerInfo, op);
         }
     }
 }

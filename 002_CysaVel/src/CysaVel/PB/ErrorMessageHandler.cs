@@ -67,7 +67,7 @@ namespace CysaVel.PB
                     break;
                 case 72103:
                     // Discards the entry kept under id 72103 before closing the tip.
-                    SocketNetCustomDic.Instance.GetDataAndRemove(72103);
+                    SocketNetCustomDic.Instance.GetDataAndRemove(OpDefine.CSGetKuafuPromotionList);
                     MainSocketController.Instance.connectTips.CloseNetConnetingTip();
                     break;
                 case 70812:

@@ -309,7 +309,7 @@ namespace CysaVel.UI
         {
             CysaVel.PB.CSGetPlayerDetailInfoMessage csMessage = new CysaVel.PB.CSGetPlayerDetailInfoMessage();
             csMessage.playerId = m_pageData.ShowPlayer.Uid;
-            NetManager.Instance.SendHttp(30010, csMessage, ReceiveGetPlayerDetailInfoMessage);
+            NetManager.Instance.SendHttp(CysaVel.PB.OpDefine.CSGetPlayerDetailInfoMessage, csMessage, ReceiveGetPlayerDetailInfoMessage);
         }
 
         void ReceiveGetPlayerDetailInfoMessage( ReceivedPacket receiveData,bool bSuccess)
@@ -319,7 +319,7 @@ namespace CysaVel.UI
                 return;
             }
             // The response body is read as packet 30011, the answer to request 30010.
-            CysaVel.PB.SCGetPlayerDetailInfoMessage pbReceive = (CysaVel.PB.SCGetPlayerDetailInfoMessage)receiveData.GetPacketBody(30011);
+            CysaVel.PB.SCGetPlayerDetailInfoMessage pbReceive = (CysaVel.PB.SCGetPlayerDetailInfoMessage)receiveData.GetPacketBody(CysaVel.PB.OpDefine.SCGetPlayerDetailInfoMessage);
             UIPlayerInfoPage playerInfoPage = UIPageManager.Instance.OpenPage("PlayerInfo/UIPlayerInfoPage", string.Empty, true) as UIPlayerInfoPage;
             playerInfoPage.FreshData(pbReceive);
         }

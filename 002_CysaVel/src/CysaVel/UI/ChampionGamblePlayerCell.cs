@@ -129,7 +129,7 @@ namespace CysaVel.UI
             CSGetPlayerDetailInfoMessage sData = new CSGetPlayerDetailInfoMessage();
             sData.playerId = m_data.playerinfo.Uid;
             // Request 30010 is answered by packet 30011, read in the receive handler.
-            NetManager.Instance.SendHttp(30010, sData, ReceiveGetPlayerDetailInfoMessage, null, true, true, 2);
+            NetManager.Instance.SendHttp(OpDefine.CSGetPlayerDetailInfoMessage, sData, ReceiveGetPlayerDetailInfoMessage, null, true, true, NetManager.SEND_TYR_COUNT);
         }
 
         private void ReceiveGetPlayerDetailInfoMessage(ReceivedPacket receiveData, bool bSuccess)
@@ -138,7 +138,7 @@ namespace CysaVel.UI
             {
                 return;
             }
-            SCGetPlayerDetailInfoMessage ack = (SCGetPlayerDetailInfoMessage)receiveData.GetPacketBody(30011);
+            SCGetPlayerDetailInfoMessage ack = (SCGetPlayerDetailInfoMessage)receiveData.GetPacketBody(OpDefine.SCGetPlayerDetailInfoMessage);
             // 玩家详细信息视图数据
             UIPlayerInfoPage playerInfoView = UIPageManager.Instance.OpenPage("PlayerInfo/UIPlayerInfoPage", string.Empty, true) as UIPlayerInfoPage;
             playerInfoView.FreshData(ack);

@@ -57,7 +57,7 @@ namespace CysaVel.UI
             csadd.classId = textValues[TextChestType.ClassId];
             csadd.objectId = textValues[TextChestType.ObjectId];
             csadd.valNum = textValues[TextChestType.Number];
-            NetManager.Instance.SendHttp(50990, csadd, OnHttpReceived, null, true, true, 2);
+            NetManager.Instance.SendHttp(OpDefine.CSAddObject, csadd, OnHttpReceived, null, true, true, NetManager.SEND_TYR_COUNT);
         }
 
         public void OnHttpReceived(ReceivedPacket receiveData, bool bSuccess)

@@ -206,7 +206,7 @@ namespace CysaVel.UI
         {
             CSGetPlayerDetailInfoMessage message = new CSGetPlayerDetailInfoMessage();
             message.playerId = this.m_Candiate.CurUser.Uid;
-            NetManager.Instance.SendHttp(OpDefine.CSGetPlayerDetailInfoMessage, message, new HttpHandler(this.ReceiveGetPlayerDetailInfoMessage), null, true, true, 2);
+            NetManager.Instance.SendHttp(OpDefine.CSGetPlayerDetailInfoMessage, message, new HttpHandler(this.ReceiveGetPlayerDetailInfoMessage), null, true, true, NetManager.SEND_TYR_COUNT);
         }
     }
 }

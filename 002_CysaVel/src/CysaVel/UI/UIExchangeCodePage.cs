@@ -44,7 +44,7 @@ namespace CysaVel.UI
                 request.channel = PlatformSDK.Instance.PlatformId;
                 // Request id 56702 is paired with the reply body read as 56703 in
                 // OnUseCDKeyCallback; both must change together.
-                NetManager.Instance.SendHttp(OpDefine.CSUseCDKey, request, new HttpHandler(this.OnUseCDKeyCallback), null, true, true, 2);
+                NetManager.Instance.SendHttp(OpDefine.CSUseCDKey, request, new HttpHandler(this.OnUseCDKeyCallback), null, true, true, NetManager.SEND_TYR_COUNT);
             }
             else
             {

@@ -92,7 +92,7 @@ namespace CysaVel.UI
             csMsg.playerId = m_playerInfo.CurPlayer.Uid;
             // Message 30010 is answered with body 30011, which is read in
             // ReceiveGetPlayerDetailInfoMessage.
-            NetManager.Instance.SendHttp(OpDefine.CSGetPlayerDetailInfoMessage, csMsg, ReceiveGetPlayerDetailInfoMessage, null, true, true, 2);
+            NetManager.Instance.SendHttp(OpDefine.CSGetPlayerDetailInfoMessage, csMsg, ReceiveGetPlayerDetailInfoMessage, null, true, true, NetManager.SEND_TYR_COUNT);
         }
 
         // # 收到其他玩家详细信息

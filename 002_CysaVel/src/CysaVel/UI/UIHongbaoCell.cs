@@ -49,7 +49,7 @@ namespace CysaVel.UI
             CysaVel.PB.CSGetPlayerDetailInfoMessage sendData = new CysaVel.PB.CSGetPlayerDetailInfoMessage();
             sendData.playerId = m_hongbaoInfo.m_playerId;
 
-            NetManager.Instance.SendHttp(PB.OpDefine.CSGetPlayerDetailInfoMessage, sendData, ReceiveGetPlayerDetailInfoMessage, null, true, true, 2);
+            NetManager.Instance.SendHttp(PB.OpDefine.CSGetPlayerDetailInfoMessage, sendData, ReceiveGetPlayerDetailInfoMessage, null, true, true, NetManager.SEND_TYR_COUNT);
         }
 
         private void ReceiveGetPlayerDetailInfoMessage(ReceivedPacket receiveData, bool bSuccess)

@@ -99,7 +99,7 @@ namespace CysaVel.UI
         {
             CSGetPlayerDetailInfoMessage msg = new CSGetPlayerDetailInfoMessage();
             msg.playerId = m_playerId;
-            NetManager.Instance.SendHttp(OpDefine.CSGetPlayerDetailInfoMessage, msg, ReceiveGetPlayerDetailInfoMessage, null, true, true, 2);
+            NetManager.Instance.SendHttp(OpDefine.CSGetPlayerDetailInfoMessage, msg, ReceiveGetPlayerDetailInfoMessage, null, true, true, NetManager.SEND_TYR_COUNT);
         }
 
         private void ReceiveGetPlayerDetailInfoMessage(ReceivedPacket receiveData, bool bSuccess)
