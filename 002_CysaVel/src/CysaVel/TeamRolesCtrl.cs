@@ -60,11 +60,11 @@ namespace CysaVel
             }
             // The last hero with AIClass.MAIN wins; with none, m_Hero keeps its previous value or
             // stays null and the next line throws.
-            foreach (var VARIABLE in m_Team.heros)
+            foreach (var hero in m_Team.heros)
             {
-                if (VARIABLE.aiClass == AIClass.MAIN)
+                if (hero.aiClass == AIClass.MAIN)
                 {
-                    m_Hero = VARIABLE;
+                    m_Hero = hero;
                 }
             }
             string picName = CysaVel.UI.UICommon.GetHeroIcon(m_Hero.heroId);

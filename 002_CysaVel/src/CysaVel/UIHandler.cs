@@ -81,10 +81,10 @@ namespace CysaVel
             // order. SetSkillInfo relies on this to match dictionary keys to buttons.
             m_btn_skill.Clear();
             m_btn_skill.Add(m_Btn_BigSkill);
-            foreach (var VARIABLE in m_SkillPos)
+            foreach (var skillPos in m_SkillPos)
             {
                 GameObject skill =UITools.CreatObj("UI/Part/UIJoyStick/UIHandlerSkillCell");
-                UITools.AddChild(skill, VARIABLE);
+                UITools.AddChild(skill, skillPos);
                 m_btn_skill.Add(skill.GetComponent<UIButton>());
             }
 
@@ -144,9 +144,9 @@ namespace CysaVel
             // Every slot is hidden first so the loop below shows exactly as many slots as there
             // are qualifying skills. For example, with two such skills, slots 0 and 1 show and
             // slots 2 and 3 stay hidden.
-            foreach (var VARIABLE in m_SkillPos)
+            foreach (var skillPos in m_SkillPos)
             {
-                VARIABLE.gameObject.SetActive(false);
+                skillPos.gameObject.SetActive(false);
             }
             foreach (EngienSkill obj in tmpSkillManager.skills.Values)
             {
