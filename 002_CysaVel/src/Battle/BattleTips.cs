@@ -25,7 +25,7 @@ namespace Battle
             m_BossTipObj.SetActive(false);
             // The timer id is stored so that a hide or a Destroy can remove it.
             m_allEnemyTimerId = TimerFactory.GetInstance().CreateAndStart(2000, this.HideAllEnemyTipCall, false, true, true);
-            DictCommonEffect.Model model = DictDataManager.Instance.dictCommonEffect.GetModel(13);
+            DictCommonEffect.Model model = DictDataManager.Instance.dictCommonEffect.GetModel((int)DictCommonEffectEnum.FubenType);
             string resValue = model.resValue;
             GameObject M1STCloudEffect = GameObjectPoolManager.Instance.GetGameObjectDirect(resValue);
             if (M1STCloudEffect != null)
@@ -76,7 +76,7 @@ namespace Battle
             gameObject.SetActive(true);
             m_AllEnmeyTipObj.SetActive(false);
             m_BossTipObj.SetActive(true);
-            DictCommonEffect.Model model = DictDataManager.Instance.dictCommonEffect.GetModel(14);
+            DictCommonEffect.Model model = DictDataManager.Instance.dictCommonEffect.GetModel((int)DictCommonEffectEnum.FubenStrongEnemy);
             string resValue = model.resValue;
             GameObject M1STCloud = GameObjectPoolManager.Instance.GetGameObjectDirect(resValue);
 

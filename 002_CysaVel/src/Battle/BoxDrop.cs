@@ -97,19 +97,19 @@ namespace Battle
             switch (qualityName)
             {
                 case "lv":
-                    effectModel = DictDataManager.Instance.dictCommonEffect.GetModel(17);
+                    effectModel = DictDataManager.Instance.dictCommonEffect.GetModel((int)DictCommonEffectEnum.FubenDropLvQuality);
                     break;
                 case "lan":
-                    effectModel = DictDataManager.Instance.dictCommonEffect.GetModel(18);
+                    effectModel = DictDataManager.Instance.dictCommonEffect.GetModel((int)DictCommonEffectEnum.FubenDropLanQuality);
                     break;
                 case "zi":
-                    effectModel = DictDataManager.Instance.dictCommonEffect.GetModel(19);
+                    effectModel = DictDataManager.Instance.dictCommonEffect.GetModel((int)DictCommonEffectEnum.FubenDropZiQuality);
                     break;
                 case "jin":
-                    effectModel = DictDataManager.Instance.dictCommonEffect.GetModel(20);
+                    effectModel = DictDataManager.Instance.dictCommonEffect.GetModel((int)DictCommonEffectEnum.FubenDropChengQuality);
                     break;
                 case "hong":
-                    effectModel = DictDataManager.Instance.dictCommonEffect.GetModel(25);
+                    effectModel = DictDataManager.Instance.dictCommonEffect.GetModel((int)DictCommonEffectEnum.FubenDropHongQuality);
                     break;
                 default:
                     LogFact.Inst().LogError("GetItemQualityResPath() Error GoodsQualityId:" + goodsQua);

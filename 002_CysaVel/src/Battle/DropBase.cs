@@ -63,7 +63,7 @@ namespace Battle
         public virtual DropItemName CreateItemName(string content, Vector3 pos)
         {
             string resName = string.Empty;
-            DictCommonEffect.Model effectModel = DictDataManager.Instance.dictCommonEffect.GetModel(1003);
+            DictCommonEffect.Model effectModel = DictDataManager.Instance.dictCommonEffect.GetModel((int)DictCommonEffectEnum.DropItemName);
             resName = effectModel.resValue;
             GameObject normalArrowObj = GameObjectPoolManager.Instance.GetGameObjectDirect(resName, true);
             if (normalArrowObj != null)

@@ -301,7 +301,7 @@ namespace Battle
             float liveTime = ConfigManager.Instance.DictConfigValueToFloat(DictCommonConfigEnum.FloatProtectTime);
             m_floatProtectEffectTimeId = TimerFactory.GetInstance().CreateAndStart((int)(liveTime * 1000), floatProtectCall);
 
-            DictCommonEffect.Model commonEffectModel = DictDataManager.Instance.dictCommonEffect.GetModel(16);
+            DictCommonEffect.Model commonEffectModel = DictDataManager.Instance.dictCommonEffect.GetModel((int)DictCommonEffectEnum.FloatProtect);
             string path = commonEffectModel.resValue;
 
             loadFloatProtectEffectASyncer = SceneManager.Instance.sceneLoadAsyncManager.LoadASync(path, LoadModeDone);

@@ -35,7 +35,7 @@ namespace Battle
                 case DROPTYPE.StaticDound:
                     m_StartTime = SceneManager.Instance.time;
                     // Common effect 1 is the resting gold, effect 2 the flying one.
-                    DictCommonEffect.Model effectModel = DictDataManager.Instance.dictCommonEffect.GetModel(1);
+                    DictCommonEffect.Model effectModel = DictDataManager.Instance.dictCommonEffect.GetModel((int)DictCommonEffectEnum.FubenDropGoldGround);
                     string resName = effectModel.resValue;
                     GameObject _dropObj = GameObjectPoolManager.Instance.GetGameObjectDirect(resName, true);
                     m_DropObj = _dropObj;
@@ -57,7 +57,7 @@ namespace Battle
                     m_dropItemName = CreateItemName(_dropName, m_DropObj.transform.position);
                     break;
                 case DROPTYPE.MoveActor:
-                    DictCommonEffect.Model effectModel1 = DictDataManager.Instance.dictCommonEffect.GetModel(2);
+                    DictCommonEffect.Model effectModel1 = DictDataManager.Instance.dictCommonEffect.GetModel((int)DictCommonEffectEnum.FubenDropGoldFly);
                     string resName1 = effectModel1.resValue;
                     GameObject _dropObj1 = GameObjectPoolManager.Instance.GetGameObjectDirect(resName1, true);
                     if (m_DropObj != null)

@@ -58,7 +58,7 @@ namespace Battle
                 break;
                 case DROPTYPE.MoveActor:
                     // Flight uses the same common effect 2 as gold.
-                    DictCommonEffect.Model effectModel1 = DictDataManager.Instance.dictCommonEffect.GetModel(2);
+                    DictCommonEffect.Model effectModel1 = DictDataManager.Instance.dictCommonEffect.GetModel((int)DictCommonEffectEnum.FubenDropGoldFly);
                     string resName1 = effectModel1.resValue;
                     GameObject _dropObj1 = GameObjectPoolManager.Instance.GetGameObjectDirect(resName1, true);
                     if (m_DropObj != null)

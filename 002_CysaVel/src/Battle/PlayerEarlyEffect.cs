@@ -28,7 +28,7 @@ namespace Battle
                     pathName = "Effect/gongyong_texiao/yujing_shan" + earlyEffectData.m_dushu;
                     break;
                 case ReleaseRangeType.Square:
-                    DictCommonEffect.Model commonEffectModel = DictDataManager.Instance.dictCommonEffect.GetModel(6);
+                    DictCommonEffect.Model commonEffectModel = DictDataManager.Instance.dictCommonEffect.GetModel((int)DictCommonEffectEnum.SquareEarly);
                     pathName = commonEffectModel.resValue;
                     break;
             }

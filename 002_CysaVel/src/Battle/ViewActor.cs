@@ -1876,7 +1876,7 @@ namespace Battle
             // after continueTime.
             if (instHeroData.modelData.id == 23)
             {
-                DictCommonEffect.Model commonEffectModel = DictDataManager.Instance.dictCommonEffect.GetModel(23);
+                DictCommonEffect.Model commonEffectModel = DictDataManager.Instance.dictCommonEffect.GetModel((int)DictCommonEffectEnum.LikeyongFuhuo);
                 string url = commonEffectModel.resValue;
                 GameObject bronEffectObj = GameObjectPoolManager.Instance.GetGameObjectDirect(url, true);
 
@@ -1893,7 +1893,7 @@ namespace Battle
         private GameObject m_swordModel = null;
         public void LoadTeamDeadSwordEffect()
         {
-            DictCommonEffect.Model commonEffectModel = DictDataManager.Instance.dictCommonEffect.GetModel(1002);
+            DictCommonEffect.Model commonEffectModel = DictDataManager.Instance.dictCommonEffect.GetModel((int)DictCommonEffectEnum.DuiMieDaBaoJian);
             string url = commonEffectModel.resValue;
             m_swordLoadASyncer = SceneManager.Instance.sceneLoadAsyncManager.LoadASync(url, LoadSwordEffectDone, null, false, false);
         }
@@ -2089,7 +2089,7 @@ namespace Battle
         {
             if (instHeroData.player.isTransfer)
             {
-                DictCommonEffect.Model commonEffectModel = DictDataManager.Instance.dictCommonEffect.GetModel(24);
+                DictCommonEffect.Model commonEffectModel = DictDataManager.Instance.dictCommonEffect.GetModel((int)DictCommonEffectEnum.TransferEffect);
                 if (commonEffectModel != null)
                 {
                     string url = commonEffectModel.resValue;

@@ -440,7 +440,7 @@ namespace Battle
                 }
                 // Effect entry 3 is fetched for every gate, so all gates share one effect
                 // resource.
-                DictCommonEffect.Model effectModel = DictDataManager.Instance.dictCommonEffect.GetModel(3);
+                DictCommonEffect.Model effectModel = DictDataManager.Instance.dictCommonEffect.GetModel((int)DictCommonEffectEnum.Protal);
                 string effectResName = effectModel.resValue;                                                                                               //加载传送点特效
                 GameObject effectObj = UITools.CreatObj(effectResName); ViewTools.SetViewObjLayer(effectObj, "Ignore Raycast", true);      //设置layer属性是因为需要同特效点进行碰撞检测，
                 effectObj.transform.parent = SceneManager.Instance.m_battleView.transGateRoot.transform;
