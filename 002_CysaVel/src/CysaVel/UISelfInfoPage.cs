@@ -91,9 +91,11 @@ namespace CysaVel
 
             LoadTeam(m_fubenNodes, m_player.FubenTeam);
             LoadTeam(m_arenaNodes, m_player.ArenaTeam);
+            LoadHero(m_yewaiNode, m_player.MMOCaptainHeroId);
 
             m_labFubenPower.text = m_player.FubenFightPower.ToString();
             m_labArenaPower.text = m_player.AreanFightPower.ToString();
+            m_labYewaiPower.text = m_player.MMOFightPower.ToString();
 
             // Must run before the rank request is sent: AddLine is what assigns m_labLvRank,
             // m_labFightPowerRank and m_labJingjiRank, and the reply handler writes into them.
