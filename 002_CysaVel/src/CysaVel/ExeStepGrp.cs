@@ -37,9 +37,17 @@ namespace CysaVel
             base.Init(aData);
         }
 
+        /// <summary>
+        /// Enters the first step alone; OnOneStepFin enters each one after it.
+        /// </summary>
         public override void Enter()
         {
-            base.Enter();
+            if (onEnter != null)
+            {
+                onEnter.Invoke();
+            }
+            curRunningStepIdx = 0;
+            child[0].Enter();
         }
 
         public override void Exit()
