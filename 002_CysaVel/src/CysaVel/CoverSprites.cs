@@ -338,9 +338,7 @@ namespace CysaVel
             // branch.
             if (word == string.Empty)
             {
-                // The empty case hides the say-word bubble, not the page-state word that the else
-                // branch shows.
-                CysaVel.GuideManager.Instance.GuideSimpleSayWord.SetActive(false);
+                CysaVel.GuideManager.Instance.GuidePageStateWord.SetActive(false);
             }
             else
             {
