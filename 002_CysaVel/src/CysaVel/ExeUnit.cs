@@ -61,7 +61,10 @@ namespace CysaVel
 
         public override void Enter()
         {
-            base.Enter();
+            if (onEnter != null)
+            {
+                onEnter.Invoke();
+            }
             ExeStepGrp runtGrp = null;
             for(int i = 0; i < child.Length; ++i)
             {
