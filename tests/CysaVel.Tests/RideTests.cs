@@ -276,6 +276,9 @@ public class RideTests : IDisposable
         UISelfInfoPage page = (UISelfInfoPage)UIPageManager.Instance.OpenPage("PlayerInfo/UISelfInfoPage");
         Assert.Equal("Wanderer", page.m_labName.text);
         Assert.Equal("30", page.m_labLv.text);
+        // The field team: its captain's icon in its place, his fight power beside its title.
+        Assert.NotNull(page.m_yewaiNode.GetComponentInChildren<HeroIcon>());
+        Assert.Equal(UserManager.Instance.CurPlayer.MMOFightPower.ToString(), page.m_labYewaiPower.text);
 
         Tap(page, "RenameBtn");
         Assert.IsType<UIRenamePage>(UIPageManager.Instance.CurPage);
