@@ -201,6 +201,12 @@ public class TaskTests : IDisposable
         page.OnClickLeftTab(2);
         Assert.Equal(string.Format(LanguageManager.Instance.GetText("sevenDay", "openDay"), 3), UnityEngine.Object.FindObjectOfType<PopMsgBox>().m_Content.text);
         Assert.Empty(HTTPManager.Instance.m_sendQueue);
+
+        // The final reward counts down to its claim, a day before the end: days, hours, minutes, seconds.
+        page.OnClickFinalBtn();
+        SevenDayFinalPage final = Assert.IsType<SevenDayFinalPage>(UIPageManager.Instance.CurPage);
+        StandInHost.RunFrame(1f / 30f);
+        Assert.Matches(@"^\[6fff94\]4天23時59分\d\d秒", final.m_timeLabel.text);
     }
 
     [Fact]

@@ -98,9 +98,9 @@ namespace CysaVel.UI
                 hourText,
                 LanguageManager.Instance.GetText("CommonLangue", "hour"),
                 minuteText,
-                LanguageManager.Instance.GetText("CommonLangue", "second"),
-                secondText,
                 LanguageManager.Instance.GetText("CommonLangue", "min"),
+                secondText,
+                LanguageManager.Instance.GetText("CommonLangue", "second"),
                 "[-][ffeabf]",
                 LanguageManager.Instance.GetText("CommonLangue", "seveneday1"),
                 "[-]"
