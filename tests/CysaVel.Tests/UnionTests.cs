@@ -432,4 +432,14 @@ public class UnionTests : IDisposable
         CSSaveChampionsZhenRong save = Answer<CSSaveChampionsZhenRong>(new SCSaveChampionsZhenRong());
         Assert.Equal(new List<int> { 1001, 1002 }, save.zhenRongHeros.ConvertAll(h => h.heroId));
     }
+
+    [Fact]
+    public void TheBoxOfNoCountryLeavesTheChoiceToTheSystem()
+    {
+        LogIn();
+        UICountryChoseTipBox box = (UICountryChoseTipBox)UIPageManager.Instance.OpenPage("CountryBattle/UICountryChoseTipBox", "type=" + (int)DictCountryEnum.ZhongLi, true);
+        Assert.Equal(LanguageManager.Instance.GetText("country", "choseCountryCannotChangeBySystem"), box.m_TipLb1.text);
+        box.OnClickConfirm();
+        Assert.IsType<CSChooseCountryBySystem>(Assert.Single(Sent()).kBody);
+    }
 }

@@ -65,7 +65,6 @@ namespace CysaVel.UI
         {
             switch (this.m_Type)
             {
-                case DictCountryEnum.ZhongLi:
                 case DictCountryEnum.Jin:
                 case DictCountryEnum.Qi:
                 case DictCountryEnum.Liang:
