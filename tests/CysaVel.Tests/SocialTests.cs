@@ -209,4 +209,24 @@ public class SocialTests : IDisposable
         Assert.Equal(LanguageManager.Instance.GetText("Chat", "hongbaoNumerrortip"), Tip().m_Content.text);
         Assert.Same(page, UIPageManager.Instance.CurPage);
     }
+
+    [Fact]
+    public void AnAnnouncementThatEndsAfterTheChannelChangedLeavesItsOwnQueueAndTheNextChannelsComes()
+    {
+        // The server's announcements: one for the main channel (type 1) and one for the recruit page's (type 3).
+        SCWorldAnnunciate announcements = new SCWorldAnnunciate();
+        announcements.annunciateList.Add(new Annunciate { type = 1, content = "The inn opens" });
+        announcements.annunciateList.Add(new Annunciate { type = 3, content = "Mira recruits Lu" });
+        AnnouceMgr.Inst.SetShowType(DictTipChannelTypeEnum.Main);
+        new SCWorldAnnunciateHandler().Execute(announcements);
+        BattleUIAnnouce_UII shown = UnityEngine.Object.FindObjectOfType<BattleUIAnnouce_UII>();
+        Assert.Equal("The inn opens", shown.m_label.text);
+
+        // The recruit page opens while it scrolls by; once it has gone, the recruit's announcement shows.
+        AnnouceMgr.Inst.SetShowType(DictTipChannelTypeEnum.Recruit);
+        ((BattleUIAnnouce)shown.m_uiBase).OnShowEnd();   // as its slide's timer does
+        Assert.Equal("Mira recruits Lu", shown.m_label.text);
+        Assert.True(AnnouceMgr.Inst.m_showing);
+    }
+
 }

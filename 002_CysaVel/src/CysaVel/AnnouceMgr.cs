@@ -167,7 +167,8 @@ namespace CysaVel
                 }
             }
 
-            if (0 != showIndex.Count)
+            // While one is showing, m_tipIndex stays on its queue for OneMsgShowEnd to dequeue.
+            if (0 != showIndex.Count && !m_showing)
             {
                 m_tipIndex = 0;
                 // Loops until a key exists; every entry in showIndex is a live key, so this ends
