@@ -229,4 +229,35 @@ public class SocialTests : IDisposable
         Assert.True(AnnouceMgr.Inst.m_showing);
     }
 
+    // The bar's voice messages go out on its channel, so the world channel's cost and cool down hold on every tab
+    // that sends to it, and a tab refused out of a team leaves the bar as it was.
+    [Fact]
+    public void TheChatBarsVoiceMessagesPayTheWorldChannelsCostAndKeepItsCoolDown()
+    {
+        GameObject anchor = new GameObject("ChatAnchor");
+        UITools.AddChild(UITools.CreatObj("UI/Pages/Home/ChatBrief"), anchor);
+        ChatCtrl bar = new ChatCtrl(anchor);
+        bar.Open();
+        VoicePlugin.GetInstance().mCallbackData = new VoicePlugin.CallbackData { timeNap = 2, fileId = "voice-1" };   // the recording's
+        string noRuby = LanguageManager.Instance.GetText("common", "noRuby");
+
+        // No free world message left and no ruby: refused after the team tab is refused, and on the all tab.
+        ChatManager.Instance.LeftChatCount = 0;
+        Assert.False(bar.uii.OnTabChange((int)ChatType.ChatTeam));   // the tab's call, out of a team
+        bar.uii.SendChatVoice();
+        Assert.Equal(noRuby, Harness.Tips().Last());
+        UICamera.Tap(bar.uii.m_tab.m_tabs[0].gameObject);
+        bar.uii.SendChatVoice();
+        Assert.Equal(2, Harness.Tips().Count(tip => tip == noRuby));
+
+        // Free messages left, on the world tab, the team tab refused again: a second message within the world
+        // channel's 5 s is refused with its name.
+        UICamera.Tap(bar.uii.m_tab.m_tabs[1].gameObject);
+        bar.uii.OnTabChange((int)ChatType.ChatTeam);
+        ChatManager.Instance.LeftChatCount = 5;
+        bar.uii.SendChatVoice();
+        bar.uii.SendChatVoice();
+        string world = ChatManager.Instance.GetChatTypeWord(ChatType.ChatWorld);
+        Assert.Equal(string.Format(LanguageManager.Instance.GetText("Chat", "chatTimeLimitTip"), world, 5), Harness.Tips().Last());
+    }
 }

@@ -334,9 +334,6 @@ namespace CysaVel.UI
 		/// </summary>
 		public bool OnTabChange (int index)
 		{
-			// The chat type is stored before the unlock check, so a refused tab still leaves
-			// m_curChatType changed while m_curChannel keeps its old value.
-			m_curChatType = (ChatType)index;
 			switch ((ChatType)index) {
 			case ChatType.ChatWorld:
 				if (CheckChannelUnlock ((int)DictChatEnum.World)) {
@@ -387,6 +384,7 @@ namespace CysaVel.UI
 				}
 				break;
 			}
+			m_curChatType = (ChatType)index;
 			m_curChannelSp.MakePixelPerfect ();
 			CloseChannelList ();
 			return true;
@@ -480,7 +478,7 @@ namespace CysaVel.UI
 		public void SendChatVoice()
 		{
 			long targetId = ChatManager.Instance.LastChatPlayerId;
-			int coldTime = ChatManager.Instance.GetChatColdDownTime((int)m_curChatType);
+			int coldTime = ChatManager.Instance.GetChatColdDownTime(m_curChannel);
 			// Cooldown is per channel, in seconds, compared against server UTC milliseconds: a 10
 			// s cooldown blocks until the last send plus 10000.
 			if (m_lastSpeakTime.ContainsKey(m_curChannel) && (m_lastSpeakTime[m_curChannel] + coldTime * 1000) > ServerTimerTool.ServerUtcNow) {
@@ -501,12 +499,12 @@ namespace CysaVel.UI
 			var needRuby = ConfigManager.Instance.DictConfigValueToInt(DictCommonConfigEnum.WorldChatOverMaxCost);
 			// Once free world messages run out, each one costs ruby; the player is stopped first
 			// if the balance is short.
-			if (m_curChatType == ChatType.ChatWorld && ChatManager.Instance.LeftChatCount <= 0 && 
+			if (m_curChannel == (int)DictChatEnum.World && ChatManager.Instance.LeftChatCount <= 0 && 
 				UserManager.Instance.CurPlayer.GetEconomyValue (EconomyEnum.Ruby) < needRuby) {
 				BoxManager.intance.CreatPopMsgBox(LanguageManager.Instance.GetText("common", "noRuby"));
 				return;
 			}
-			if (m_curChatType == ChatType.ChatWorld && ChatManager.Instance.LeftChatCount <= 0) {
+			if (m_curChannel == (int)DictChatEnum.World && ChatManager.Instance.LeftChatCount <= 0) {
 				// The send and the cooldown stamp only happen if the player confirms the cost.
 				BoxManager.intance.CreatNeedEcomTwoBtnBox(LanguageManager.Instance.GetText("Chat", "thistimeCost"), ShowEconomyEnum.Ruby, needRuby.ToString(),
 					LanguageManager.Instance.GetText("Chat", "isgoon"), (bool done) => {
