@@ -209,4 +209,55 @@ public class SocialTests : IDisposable
         Assert.Equal(LanguageManager.Instance.GetText("Chat", "hongbaoNumerrortip"), Tip().m_Content.text);
         Assert.Same(page, UIPageManager.Instance.CurPage);
     }
+
+    [Fact]
+    public void AnAnnouncementThatEndsAfterTheChannelChangedLeavesItsOwnQueueAndTheNextChannelsComes()
+    {
+        // The server's announcements: one for the main channel (type 1) and one for the recruit page's (type 3).
+        SCWorldAnnunciate announcements = new SCWorldAnnunciate();
+        announcements.annunciateList.Add(new Annunciate { type = 1, content = "The inn opens" });
+        announcements.annunciateList.Add(new Annunciate { type = 3, content = "Mira recruits Lu" });
+        AnnouceMgr.Inst.SetShowType(DictTipChannelTypeEnum.Main);
+        new SCWorldAnnunciateHandler().Execute(announcements);
+        BattleUIAnnouce_UII shown = UnityEngine.Object.FindObjectOfType<BattleUIAnnouce_UII>();
+        Assert.Equal("The inn opens", shown.m_label.text);
+
+        // The recruit page opens while it scrolls by; once it has gone, the recruit's announcement shows.
+        AnnouceMgr.Inst.SetShowType(DictTipChannelTypeEnum.Recruit);
+        ((BattleUIAnnouce)shown.m_uiBase).OnShowEnd();   // as its slide's timer does
+        Assert.Equal("Mira recruits Lu", shown.m_label.text);
+        Assert.True(AnnouceMgr.Inst.m_showing);
+    }
+
+    // The bar's voice messages go out on its channel, so the world channel's cost and cool down hold on every tab
+    // that sends to it, and a tab refused out of a team leaves the bar as it was.
+    [Fact]
+    public void TheChatBarsVoiceMessagesPayTheWorldChannelsCostAndKeepItsCoolDown()
+    {
+        GameObject anchor = new GameObject("ChatAnchor");
+        UITools.AddChild(UITools.CreatObj("UI/Pages/Home/ChatBrief"), anchor);
+        ChatCtrl bar = new ChatCtrl(anchor);
+        bar.Open();
+        VoicePlugin.GetInstance().mCallbackData = new VoicePlugin.CallbackData { timeNap = 2, fileId = "voice-1" };   // the recording's
+        string noRuby = LanguageManager.Instance.GetText("common", "noRuby");
+
+        // No free world message left and no ruby: refused after the team tab is refused, and on the all tab.
+        ChatManager.Instance.LeftChatCount = 0;
+        Assert.False(bar.uii.OnTabChange((int)ChatType.ChatTeam));   // the tab's call, out of a team
+        bar.uii.SendChatVoice();
+        Assert.Equal(noRuby, Harness.Tips().Last());
+        UICamera.Tap(bar.uii.m_tab.m_tabs[0].gameObject);
+        bar.uii.SendChatVoice();
+        Assert.Equal(2, Harness.Tips().Count(tip => tip == noRuby));
+
+        // Free messages left, on the world tab, the team tab refused again: a second message within the world
+        // channel's 5 s is refused with its name.
+        UICamera.Tap(bar.uii.m_tab.m_tabs[1].gameObject);
+        bar.uii.OnTabChange((int)ChatType.ChatTeam);
+        ChatManager.Instance.LeftChatCount = 5;
+        bar.uii.SendChatVoice();
+        bar.uii.SendChatVoice();
+        string world = ChatManager.Instance.GetChatTypeWord(ChatType.ChatWorld);
+        Assert.Equal(string.Format(LanguageManager.Instance.GetText("Chat", "chatTimeLimitTip"), world, 5), Harness.Tips().Last());
+    }
 }
