@@ -176,6 +176,25 @@ namespace CysaVel.Tests
             Assert.InRange(engine.GetFightCostTime(), 1, 10);
         }
 
+        // The skip runs the rest of the fight at once, but only on an engine that steps: before the start
+        // event and while paused it leaves the fight as it is.
+        [Fact]
+        public void ASkipRunsTheFightToItsEndOnceTheEngineSteps()
+        {
+            EngineManager engine = NewArena(Side(1, Striker, 1000, 300, 0), Side(2, Dummy, 1000, 0, 50));
+            Assert.True(System.Threading.Tasks.Task.Run(() => engine.SetSkip()).Wait(5000));
+            engine.StartWorking();
+            engine.Pause(true);
+            Assert.True(System.Threading.Tasks.Task.Run(() => engine.SetSkip()).Wait(5000));
+            Assert.False(engine.pveOver);
+
+            engine.Pause(false);
+            engine.SetSkip();
+
+            Assert.True(engine.pveOver);
+            Assert.True(engine.isWin);
+        }
+
         // Defence above attack leaves a base damage of 1; an ignore-defence roll instead deals the
         // whole attack. Both add the minimum damage of a level-1 hero.
         [Fact]

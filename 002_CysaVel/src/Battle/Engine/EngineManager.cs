@@ -1469,6 +1469,12 @@ namespace Battle.Engine
 
         public void SetSkip()
         {
+            // A paused engine, or one whose start event has not come, takes no step, so there is
+            // no fight to run through yet.
+            if (!working || isPaused)
+            {
+                return;
+            }
             // Swapped to the empty exporter before stepping so the fast-forwarded frames do not
             // report per-frame data; PushEndBattlingMsg still goes through this exporter when
             // pveOver is hit.
