@@ -195,6 +195,33 @@ namespace CysaVel.Tests
             Assert.True(engine.isWin);
         }
 
+        // A talent that moves to the dead hero and casts: on its owner's death (the pre-death trigger)
+        // the dead hero is the owner itself, in its own range, so the talent's skill is cast at once.
+        [Fact]
+        public void AMoveToDeadTalentCastsAtTheDeadHero()
+        {
+            const int Last = 201;
+            m_dict.dictHeroSkill.Dict[Last] = Row(new DictHeroSkill.Model
+            {
+                id = Last, heroId = Dummy, type = (int)SkillClass.IMMEDIATE, kind = (int)SkillKindEnum.PassiveSkill,
+                cdTime = 100, startCDTime = 100, beforceTime = 0.1, afterTime = 0.3, animationTime = 0.6,
+                releaseRange = 0.5, concludeSkillId = Last,
+            });
+            m_dict.dictHeroSkill.InitCache();
+            m_dict.dictHeroSkillTrigger.Dict[1] = Row(new DictHeroSkillTrigger.Model
+            {
+                HSTId = 1, skillID = Last, TriggerType = (int)ExtraSkillTriggerType.PRE_DEAD, triggerRadio = 1,
+                TriggerResultType = (int)ExtraTriggerResultType.MOVETO_DEAD_AND_SKILL,
+            });
+            EngineManager engine = NewArena(Side(1, Striker, 1000, 300, 0), Side(2, Dummy, 1000, 0, 50));
+
+            Run(engine, () => false);
+
+            EngineHero dummy = engine.roomData.init_defenders[0].mainHero;
+            Assert.True(dummy.isDead);
+            Assert.True(dummy.heroSkillManager.lastCastSkillTimer > 0);
+        }
+
         // Defence above attack leaves a base damage of 1; an ignore-defence roll instead deals the
         // whole attack. Both add the minimum damage of a level-1 hero.
         [Fact]

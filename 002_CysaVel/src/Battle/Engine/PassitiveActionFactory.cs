@@ -13,12 +13,10 @@ namespace Battle.Engine
                     return new PassitiveReleaseCast();
                 case ExtraTriggerResultType.CASTSKIL:
                     return new PassitiveSkillCast();
-                // Each MOVETO case builds the class for the case as written in this switch. DEAD,
-                // ATK and DEF do not line up with the class names.
                 case ExtraTriggerResultType.MOVETO_DEAD_AND_SKILL:
-                    return new PassitiveMoveAttackerAndSkillCast();
-                case ExtraTriggerResultType.MOVETO_ATK_AND_SKILL:
                     return new PassitiveMoveDeaderAndSkillCast();
+                case ExtraTriggerResultType.MOVETO_ATK_AND_SKILL:
+                    return new PassitiveMoveAttackerAndSkillCast();
                 case ExtraTriggerResultType.MOVETO_DEF_AND_SKILL:
                     return new PassitiveMoveDefencerAndSkillCast();
                 case ExtraTriggerResultType.MOVETO_NEAREST_AND_SKILL:
