@@ -24,7 +24,7 @@ namespace Battle.Engine
             base.Clear();
         }
 
-        public void OnDead(EngineHero dead, EngineHero killer)
+        public void OnDead(EngineHero killer, EngineHero dead)
         {
 
             // The owner's own death is ignored; only a teammate's death fires.

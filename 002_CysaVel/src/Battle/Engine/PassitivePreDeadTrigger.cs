@@ -25,7 +25,7 @@ namespace Battle.Engine
             base.Clear();
         }
 
-        public void OnDead(EngineHero dead, EngineHero killer)
+        public void OnDead(EngineHero killer, EngineHero dead)
         {
 
             Dictionary<string, object> data = new Dictionary<string, object>();
