@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using CysaVel;
 using CysaVel.PB;
 using CysaVel.UI;
@@ -136,6 +137,44 @@ public class BreakThroughStageTests
             Assert.Equal(room.init_defenders[0].mainHero.isDead, reported.isWin);
             Assert.Equal(80002, reported.copyId);
             Assert.True(reported.isWin ? reported.star >= 1 : reported.star == 0);
+        }
+        finally
+        {
+            server.Dispose();
+            BreakThroughManager.Release();
+            BattleStageTests.Stop(oldFolder);
+        }
+    }
+
+    // The battle show page's battle button while an owned hero that is alive and may join stays on the bench: the
+    // page asks first, and the challenge goes out only on its yes.
+    [Fact]
+    public void TheBattleShowPageAsksFirstWhileAUsableHeroStaysOnTheBench()
+    {
+        string oldFolder = StandInHost.DataFolder;
+        BattleStageTests.Server server = new BattleStageTests.Server(request =>
+        {
+            if (request is CSBreakThroughGetState) return State(1, 0);
+            return new ErrorMessage { code = -1 };
+        });
+        try
+        {
+            BattleStageTests.Start(server);
+            Player player = UserManager.Instance.CurPlayer;
+            player.InitPlayerHero(new List<InstPlayerHero> { new InstPlayerHero { playerId = 10001, heroId = 1001, heroLevel = 1 }, new InstPlayerHero { playerId = 10001, heroId = 1002, heroLevel = 1 } }, new List<InstHeroEquip>(), new List<InstHeroSkill>(), new List<InstHeroSkillPos>());
+            player.InitPlayerXues(new List<InstXueInfo>());
+            UIFourHolesMainPage.OpenBreakThroughMainPage();
+            BattleStageTests.Frames(() => UIPageManager.Instance.GetPage("FourHoles/UIFourHolesMainPage") != null);
+            // As the floor's enemy cell's fight button opens it.
+            UIPageManager.Instance.OpenPage("Fuben/UIBattleShowHero", "type=6&&heroid=" + Enemy, true);
+            BattleStageTests.Frames(() => UIPageManager.Instance.CurPage is UIBattleShowHero);
+            Harness.Tap(UIPageManager.Instance.CurPage, "BattleBtn");
+            BattleStageTests.Frames(() => UIPageManager.Instance.CurPage is YesAndNoBox, 30);
+            Assert.IsType<YesAndNoBox>(UIPageManager.Instance.CurPage);
+            Assert.Null(server.Last<CSBreakThroughBreakPlayerEnemyLevel>());
+            Harness.Tap(UIPageManager.Instance.CurPage, "All/Left");
+            BattleStageTests.Frames(() => server.Last<CSBreakThroughBreakPlayerEnemyLevel>() != null);
+            Assert.Equal(Enemy, server.Last<CSBreakThroughBreakPlayerEnemyLevel>().selectId);
         }
         finally
         {

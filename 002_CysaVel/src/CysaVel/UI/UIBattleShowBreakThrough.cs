@@ -93,14 +93,13 @@ namespace CysaVel.UI
         }
 
         /// <summary>
-        /// Unlike the other modes, this counts only an owned bench hero that is dead and cannot be
-        /// used for the team.
+        /// Counts an owned bench hero that is alive and can be used for the team.
         /// </summary>
         public override bool IsHaveLeftHero()
         {
             foreach (var cell in m_BattleshowModel.m_HeroInfoDic.Values)
             {
-                if (!cell.m_IsBattle.gameObject.activeSelf && HeroManager.Instance.IsOwnHero(cell.HeroId) && !BreakThroughManager.Instance.CurInfo.IsHeroCanForTeam(cell.HeroId) && BreakThroughManager.Instance.CurInfo.IsHeroDead(cell.HeroId))
+                if (!cell.m_IsBattle.gameObject.activeSelf && HeroManager.Instance.IsOwnHero(cell.HeroId) && BreakThroughManager.Instance.CurInfo.IsHeroCanForTeam(cell.HeroId) && !BreakThroughManager.Instance.CurInfo.IsHeroDead(cell.HeroId))
                 {
                     return true;
                 }
