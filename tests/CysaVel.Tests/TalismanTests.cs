@@ -274,6 +274,19 @@ public class TalismanTests : IDisposable
         Assert.Empty(sent.talismanIds);
     }
 
+    // The advance's material panel offers the same-quality talismans not yet advanced: the Jade Seal (level 0),
+    // not the Copper Bell, advanced already (level 1).
+    [Fact]
+    public void AdvanceMaterialsAreTheSameQualityTalismansNotYetAdvanced()
+    {
+        TalismanManager.Instance.UpdateTalismanInfo(new TalismanInfo { talismanId = 3, name = "Iron Bell", goodsId = 30203, quality = 2, level = 1, durabilityMax = 100 });
+        TalismanManager.Instance.UpdateTalismanInfo(new TalismanInfo { talismanId = 4, name = "Copper Bell", goodsId = 30203, quality = 2, level = 1, durabilityMax = 100 });
+        UIPage page = OpenTab(4, 3);
+        Tap(page, "Advance/AdvanceContent(Clone)/Have/Left/Add");
+        AdvanceItem offered = Assert.Single(page.transform.Find("Advance/AdvanceContent(Clone)/MatPanel/Details/Grid").GetComponentsInChildren<AdvanceItem>());
+        Assert.Equal("Jade Seal", offered.nameLabel.text);
+    }
+
     [Fact]
     public void TalismansPickedOnTheDecomposePageAreSoldOrWithoutAPriceDecomposed()
     {

@@ -292,9 +292,11 @@ namespace CysaVel
             List<TalismanData> tmpList = new List<TalismanData>();
             foreach (var talismanInfo in dataList)
             {
-                // Candidates share the target's quality, exclude the target itself and anything
-                // equipped, and skip the two already chosen slots; either slot may be null.
+                // Candidates share the target's quality, have not advanced (level 0), exclude the
+                // target itself and anything equipped, and skip the two already chosen slots;
+                // either slot may be null.
                 if (talismanInfo.Value.quality == data.quality
+                    && talismanInfo.Value.level == 0
                     && talismanInfo.Value.talismanId != data.talismanId
                     && talismanInfo.Value.equippedHeroId == 0)
                 {
