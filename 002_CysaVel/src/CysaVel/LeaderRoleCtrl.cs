@@ -370,15 +370,15 @@ namespace CysaVel
                 uiiComp.fightPowerTxt.text = "0";
                 return;
             }
-            // The MMO scene shows FubenFightPower and other scenes show MMOFightPower, as the code
-            // stands.
+            // The MMO scene shows the captain's MMOFightPower and other scenes the team's
+            // FubenFightPower.
             if (SceneManager.Instance.sceneType == SceneType.MMO)
             {
-                uiiComp.fightPowerTxt.text = UserManager.Instance.CurPlayer.FubenFightPower.ToString();
+                uiiComp.fightPowerTxt.text = UserManager.Instance.CurPlayer.MMOFightPower.ToString();
             }
             else
             {
-                uiiComp.fightPowerTxt.text = UserManager.Instance.CurPlayer.MMOFightPower.ToString();
+                uiiComp.fightPowerTxt.text = UserManager.Instance.CurPlayer.FubenFightPower.ToString();
             }
         }
 
