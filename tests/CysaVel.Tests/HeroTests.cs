@@ -327,6 +327,38 @@ public class HeroTests : IDisposable
         Assert.Equal(10021, Assert.Single(pos.instHeroSkillPos).skillId);
     }
 
+    // Taps refused for want of gold add nothing to the batch's gold: once the gold is there the next tap's level
+    // goes out. A tap refused after the batch has gone, before its reply, sends it no second time.
+    [Fact]
+    public void ASkillLevelUpRefusedForGoldGoesOutOnceTheGoldIsThereAndOnlyOnce()
+    {
+        int asked = 0;
+        ManualResetEvent answer = new ManualResetEvent(false);
+        Serve(request =>
+        {
+            Interlocked.Increment(ref asked);
+            answer.WaitOne(3000);   // the reply waits for the test's word
+            return new SCHeroSkillUpLevel { skillPoint = new InstHeroSkillPoint { curPoint = 9 }, instHeroSkill = { new InstHeroSkill { heroId = 1001, skillId = 10011, skillLevel = 2 } } };
+        });
+        Heroes();
+        // hero_skill_level's gold for skill 10011 (kind 2, index 1; hero 1001's aptitude 1) to its levels 2 and 3.
+        DictDataManager.Instance.dictHeroSkillLevel.Dict[20101002] = new DictHeroSkillLevel.Model { id = 20101002, costGold = 400 };
+        DictDataManager.Instance.dictHeroSkillLevel.Dict[20101003] = new DictHeroSkillLevel.Model { id = 20101003, costGold = 700 };
+        UserManager.Instance.CurPlayer.InitPlayerEconomy(new InstPlayerEconomy { gold = 300 });
+        UIPage page = UIPageManager.Instance.OpenPage("Skill/SkillPage", "heroid=1001");
+        StandInHost.RunFrame(1f / 30f);   // the tabs start: the level up panel is made anew
+        const string Up = "Screen/SkillUpInfo(Clone)/UpBtn";
+        Tap(page, Up);
+        Tap(page, Up);   // 400 gold, more than the role's 300: refused twice
+        UserManager.Instance.CurPlayer.InitPlayerEconomy(new InstPlayerEconomy { gold = 1000 });
+        Tap(page, Up);
+        RunUntil(() => asked > 0);   // sent half a second after the tap
+        Tap(page, Up);   // level 3's 700 with the batch's 400 is more than 1000: refused
+        answer.Set();
+        RunUntil(() => m_requests.Count > 1);
+        Assert.Equal(1, Assert.IsType<CSHeroSkillUpLevel>(Assert.Single(m_requests)).levelCount);
+    }
+
     [Fact]
     public void AHeroIsResetAfterItsPreviewListsWhatComesBack()
     {

@@ -282,10 +282,6 @@ namespace CysaVel.UI
                 return isCanClick;
             }
 
-            // The cost of the next level is added before any check. Each click in a batch adds one
-            // more level's gold, and the total is compared with the player's gold below.
-            m_CurNeedMoney += m_skill.GetLevelUpCostGold(m_skill.Level + 1);
-
             // A skill's base level cannot go past the hero's level. Here the player is either
             // offered a hero level-up or told the hero level is too low.
             if (m_skill.BaseLevel >= HeroManager.Instance.GetHero(m_skill.HeroId).Level)
@@ -304,7 +300,7 @@ namespace CysaVel.UI
             {
                 BoxManager.intance.CreatPopMsgBox(LanguageManager.Instance.GetText("skill", "skillIsMax"));
             }
-            else if (m_CurNeedMoney > UserManager.Instance.GetCurPlayerEconomy(EconomyEnum.Gold)) // 金币不足
+            else if (m_CurNeedMoney + m_skill.GetLevelUpCostGold(m_skill.Level + 1) > UserManager.Instance.GetCurPlayerEconomy(EconomyEnum.Gold)) // 金币不足
             {
                 AttentionManager.AttentionNotEnough(EconomyEnum.Gold);
             }
@@ -321,6 +317,8 @@ namespace CysaVel.UI
                 // predicted level.
                 if (page.curPoint >= m_skill.GetLevelUpCostSkillPoint(m_skill.Level + 1))
                 {
+                    // The batch's gold grows by the next level's only once the click is taken.
+                    m_CurNeedMoney += m_skill.GetLevelUpCostGold(m_skill.Level + 1);
                     isCanClick = true;
                 }
                     // 潜能值不足购买菜单
@@ -431,7 +429,8 @@ namespace CysaVel.UI
         private void SendServerup(string a = "")
         {
             // With no predicted levels nothing is sent. Fight power is saved before the request so
-            // the change can be shown when the reply arrives.
+            // the change can be shown when the reply arrives. The count sent is cleared, so a
+            // later send before the reply does not ask for the same levels again.
             if (m_LevelCount != 0)
             {
                 var heroTmp = HeroManager.Instance.GetHero(m_skill.HeroId);
@@ -440,6 +439,7 @@ namespace CysaVel.UI
                     m_oldFightPower = heroTmp.FightPower.BaseValue;
                 }
                 SkillManager.Instance.LevelUp(m_skill.HeroId, m_skill.Id, m_LevelCount, UpCallBack, null);
+                m_LevelCount = 0;
             }
         }
 
