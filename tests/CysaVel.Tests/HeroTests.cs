@@ -359,6 +359,23 @@ public class HeroTests : IDisposable
         Assert.Equal(1, Assert.IsType<CSHeroSkillUpLevel>(Assert.Single(m_requests)).levelCount);
     }
 
+    // Hero 1002's first skill is his terminate skill 10023, not in use: its level up's reply keeps the panel on it,
+    // and the next tap levels it again.
+    [Fact]
+    public void ATerminateSkillNotInUseIsLevelledUpAgainAfterItsReply()
+    {
+        Serve(request => new SCHeroSkillUpLevel { skillPoint = new InstHeroSkillPoint { curPoint = 9 }, instHeroSkill = { new InstHeroSkill { heroId = 1002, skillId = 10023, skillLevel = 2 } } });
+        Heroes();
+        UIPage page = UIPageManager.Instance.OpenPage("Skill/SkillPage", "heroid=1002");
+        StandInHost.RunFrame(1f / 30f);
+        Tap(page, "Screen/SkillUpInfo(Clone)/UpBtn");
+        RunUntil(() => SkillManager.Instance.GetSkillsByHeroId(1002)[10023].Level == 2);
+        StandInHost.RunFrame(1f / 30f);
+        Tap(page, "Screen/SkillUpInfo(Clone)/UpBtn");
+        RunUntil(() => m_requests.Count > 1);
+        Assert.Equal(10023, Assert.IsType<CSHeroSkillUpLevel>(m_requests[1]).skillId);
+    }
+
     [Fact]
     public void AHeroIsResetAfterItsPreviewListsWhatComesBack()
     {

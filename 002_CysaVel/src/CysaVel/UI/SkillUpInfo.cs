@@ -468,7 +468,7 @@ namespace CysaVel.UI
             {
                 // On success the locally predicted skill is replaced with the manager's copy, and
                 // the batch, timer and gold total are cleared.
-                m_skill = SkillManager.Instance.GetSkillByHeroId(m_skill.HeroId, m_skill.Id);
+                m_skill = SkillManager.Instance.GetSkillsByHeroId(m_skill.HeroId)[m_skill.Id];
                 TimerFactory.GetInstance().Remove(timeid);
                 timeid = -1;
                 m_CurNeedMoney = 0;
