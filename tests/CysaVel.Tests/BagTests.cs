@@ -358,6 +358,29 @@ public class BagTests : IDisposable
         Assert.Equal("Whetstone", choice.m_grid.GetComponentInChildren<ZhenRongEquipBreakNeedCell>().m_GoodName.text);
     }
 
+    // The star page's preview of the bonds that the Iron Sword's next star (51002) joins: one of the all-parts
+    // kind (relationType 1) is active only with every part owned after it, one of the any-part kind (0) with one.
+    [Fact]
+    public void TheStarUpPreviewTakesABondsPartsAllOrAnyByItsKind()
+    {
+        string dict = Path.Combine(m_folder, "Resources", "Dict");
+        // A part 2 unit at star 1, above the hero's 52001 (star 0), in both bonds of hero 1001.
+        File.AppendAllText(Path.Combine(dict, "part_unit.txt"), "52002\t2\t0\t1\tpart|52001_name\tpart|52001_desc\t52001\t52001\t1\t0\t52001\t10\n");
+        File.WriteAllText(Path.Combine(dict, "part_unit_relation.txt"), "1\t1001\t1\t51002|52002\tpart|51001_name\tpart|51001_desc\t0\t0\t1\t10\n"
+            + "2\t1001\t0\t51002|52002\tpart|51002_name\tpart|51002_desc\t0\t0\t1\t10\n");
+        DictDataManager.Release();
+        DictDataManager.Instance.PreInit();
+        DictDataManager.Instance.Init("Dict/", null);
+        List<InstPlayerHero> heroes = new List<InstPlayerHero> { new InstPlayerHero { playerId = 7, heroId = 1001, heroLevel = 10 } };
+        List<InstHeroEquip> equips = new List<InstHeroEquip> { new InstHeroEquip { heroId = 1001, partId = 1, equipId = 51001, equipLevel = 1, curQualityId = 1 },
+            new InstHeroEquip { heroId = 1001, partId = 2, equipId = 52001, equipLevel = 1, curQualityId = 1 } };
+        UserManager.Instance.CurPlayer.InitPlayerHero(heroes, equips, new List<InstHeroSkill>(), new List<InstHeroSkillPos>());
+
+        List<YuanFen> bonds = EquipManager.Instance.GetEquipForPartId(1001, 1).GetStarUpYuanFen();
+        Assert.Equal(new[] { false, true }, bonds.ConvertAll(bond => bond.Active));
+        Assert.StartsWith("[" + UICommon.Color_Title_NotActive + "]", bonds[0].Name);
+    }
+
     [Fact]
     public void TheBagOpensAPackTakesTheChosenThingOfAChestAndShowsWhereGoodsComeFrom()
     {

@@ -1306,7 +1306,7 @@ namespace CysaVel
 
 				YuanFen _yuanFen = new YuanFen();
 				_yuanFen.Source = YuanFen.SourceEnum.EquipRelation;
-				if (_model.relationType == (int)YuanFenRelationType.AND)
+				if (_model.relationType == (int)YuanFenRelationType.OR)
 				{
 					_yuanFen.Active = false;
 				}
@@ -1330,7 +1330,7 @@ namespace CysaVel
 						_isActive = _hero.IsOwnEquip(_model.partUnitIds[i]);
 					}
 
-					if (_model.relationType == (int)YuanFenRelationType.AND)
+					if (_model.relationType == (int)YuanFenRelationType.OR)
 					{
 						_yuanFen.Active = _yuanFen.Active ? true : _isActive;
 					}
