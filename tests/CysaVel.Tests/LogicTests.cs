@@ -5,7 +5,7 @@ using CysaVel;
 using UnityEngine;
 using Xunit;
 
-// A rule of the log front end, of a timer, and of the asset-version check.
+// A rule of the log front end, of the object pool, of a timer, and of the asset-version check.
 public class LogicTests : IDisposable
 {
     readonly string m_oldFolder = StandInHost.DataFolder;
@@ -50,6 +50,26 @@ public class LogicTests : IDisposable
         Assert.Contains("error-at-level", file);
         Assert.Contains("assert-failed-here", file);
         Assert.DoesNotContain("assert-held", file);
+    }
+
+    // A pooled type whose instances are all equal, by value.
+    class Pooled
+    {
+        public override bool Equals(object other) { return other is Pooled; }
+        public override int GetHashCode() { return 1; }
+    }
+
+    // Two equal instances spawned at once are two, and the one given back is the one spawned again.
+    [Fact]
+    public void MemPoolKeepsTwoEqualInstancesApartAndSpawnsTheOneGivenBack()
+    {
+        Pooled first = MemPool.Inst.New<Pooled>();
+        Pooled second = MemPool.Inst.New<Pooled>();
+        Assert.NotSame(first, second);
+        Pooled back = second;
+        MemPool.Inst.Delete(ref second);
+        Assert.Null(second);
+        Assert.Same(back, MemPool.Inst.New<Pooled>());
     }
 
     [Fact]

@@ -81,10 +81,23 @@ namespace CysaVel {
         }
 
         /// <summary>
-        /// Nodes are keyed by the object's hash code, so an object must return the same hash at
-        /// UnSpawn as when it was spawned.
+        /// Nodes are keyed by the object itself, compared by reference, so instances with equal
+        /// hash codes or equal values each keep their own node.
         /// </summary>
-        Dictionary<int, Node> pool = new Dictionary<int, Node>();
+        Dictionary<object, Node> pool = new Dictionary<object, Node>(new ReferenceComparer());
+
+        class ReferenceComparer : IEqualityComparer<object>
+        {
+            public new bool Equals(object x, object y)
+            {
+                return ReferenceEquals(x, y);
+            }
+
+            public int GetHashCode(object obj)
+            {
+                return System.Runtime.CompilerServices.RuntimeHelpers.GetHashCode(obj);
+            }
+        }
 
         public ClassPool()
         {
@@ -111,7 +124,7 @@ namespace CysaVel {
             if (obj == null)
             {
                 Node node = new Node { obj = new T(), actived = true };
-                pool.Add(node.obj.GetHashCode(), node);
+                pool.Add(node.obj, node);
                 obj = node.obj;
             }
             return (T)obj;
@@ -119,10 +132,9 @@ namespace CysaVel {
 
         public void UnSpawn<T>(ref T obj)
         {
-            int hash = obj.GetHashCode();
-            if (pool.ContainsKey(hash))
+            if (pool.ContainsKey(obj))
             {
-                Node node = pool[hash];
+                Node node = pool[obj];
                 node.actived = false;
                 obj = default(T);
             }
