@@ -381,6 +381,14 @@ public class BagTests : IDisposable
         Assert.StartsWith("[" + UICommon.Color_Title_NotActive + "]", bonds[0].Name);
     }
 
+    // A cost in gold (prop 1) reads the role's gold.
+    [Fact]
+    public void AGoldCostReadsTheRolesGold()
+    {
+        ItemIcon cost = IconFact.CreateCostItemIcon((int)DictClassEnum.Player, (int)DictPropEnum.Gold, 100);
+        Assert.Equal("500/100", cost.m_numLabel.text);
+    }
+
     [Fact]
     public void TheBagOpensAPackTakesTheChosenThingOfAChestAndShowsWhereGoodsComeFrom()
     {

@@ -178,11 +178,10 @@ namespace CysaVel.UI
             m_data_needNum = num;
 
             // For a hero class the current count is not refreshed and keeps its earlier value. The
-            // economy branch casts objId straight to EconomyEnum, unlike InitData, which maps it
-            // first.
+            // economy branch maps objId, a prop id, to its economy as InitData does.
             if (m_data_classId == (int)DictClassEnum.Player)
             {
-                m_data_curNum = UserManager.Instance.GetCurPlayerEconomy((EconomyEnum)m_data_objId);
+                m_data_curNum = UserManager.Instance.GetCurPlayerEconomy((EconomyEnum)PlayerEconomy.PropIdToEconomyId(m_data_objId));
             }
             else if (m_data_classId == (int)DictClassEnum.Goods)
             {
