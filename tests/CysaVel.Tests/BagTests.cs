@@ -381,12 +381,18 @@ public class BagTests : IDisposable
         Assert.StartsWith("[" + UICommon.Color_Title_NotActive + "]", bonds[0].Name);
     }
 
-    // A cost in gold (prop 1) reads the role's gold.
+    // A cost in gold (prop 1) reads the role's gold, and an economy icon given a click callback takes a tap
+    // on its frame.
     [Fact]
-    public void AGoldCostReadsTheRolesGold()
+    public void AGoldCostReadsTheRolesGoldAndAnEconomyIconWithACallbackTakesATap()
     {
         ItemIcon cost = IconFact.CreateCostItemIcon((int)DictClassEnum.Player, (int)DictPropEnum.Gold, 100);
         Assert.Equal("500/100", cost.m_numLabel.text);
+
+        EconomyEnum tapped = EconomyEnum.Unkown;
+        EconomyIcon gold = IconFact.CreateEconomyIcon(EconomyEnum.Gold, (economy, icon) => tapped = economy);
+        UICamera.Tap(gold.m_frame.gameObject);
+        Assert.Equal(EconomyEnum.Gold, tapped);
     }
 
     [Fact]

@@ -158,10 +158,10 @@ namespace CysaVel.UI
             SetAddIcon(false);
             SetClickCallBack(callBack);
 
-            // Background and frame are hidden for currencies, but the frame object stays in use as
+            // Background and frame are hidden for currencies; with a callback the frame stays, as
             // the click target through its collider.
             m_bg.gameObject.SetActive(false);
-            m_frame.gameObject.SetActive(false);
+            m_frame.gameObject.SetActive(callBack != null);
         }
         
 
