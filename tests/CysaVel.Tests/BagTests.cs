@@ -395,6 +395,20 @@ public class BagTests : IDisposable
         Assert.Equal(EconomyEnum.Gold, tapped);
     }
 
+    // A break item shows its material as the goods' icon (30002's quality frame) and what is held of it.
+    [Fact]
+    public void ABreakItemShowsItsMaterialsIconAndCount()
+    {
+        ZhenRongBreakItem item = new GameObject("Item").AddComponent<ZhenRongBreakItem>();
+        item.m_goodNum = new GameObject("Num").AddComponent<UILabel>();
+        item.m_Good = new GameObject("Good");
+        Goods need = new Goods();
+        need.InitData(30002, 8);
+        item.Init(need);
+        Assert.Equal("5/8", item.m_goodNum.text);
+        Assert.Equal("pu_img_pz_lv", item.m_Good.GetComponentInChildren<GoodsIcon>().m_frame.spriteName);
+    }
+
     [Fact]
     public void TheBagOpensAPackTakesTheChosenThingOfAChestAndShowsWhereGoodsComeFrom()
     {

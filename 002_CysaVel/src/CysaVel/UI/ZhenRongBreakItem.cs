@@ -11,6 +11,7 @@ namespace CysaVel.UI
         {
             m_goodNum.text = GoodsManager.Instance.GetGoodsNum(good.Id) + "/" + good.Num;
             GameObject goods = UITools.CreatObj("UI/Part/UIIcon/GoodsIcon");
+            goods.GetComponent<GoodsIcon>().InitData(good.Id);
             UITools.AddChild(goods, m_Good);
 
             // m_IsMax is true once the owned count reaches the required count, for example 5 owned
