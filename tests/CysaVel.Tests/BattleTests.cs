@@ -255,6 +255,43 @@ namespace CysaVel.Tests
             Assert.True(dummy.isDead);
         }
 
+        // Buff rows of the class that acts when its holder is hit: the kind and its capacity.
+        void BehitBuff(int id, BufferInfluenceType kind, double capacity)
+        {
+            m_dict.dictHeroSkillReleaseBuff.Dict[id] = Row(new DictHeroSkillReleaseBuff.Model
+            {
+                id = id, buffClass = (int)BufferClassId.HANDLE_BEHIT_BUFFER, factorType = (int)kind,
+                defaultFactor = capacity, defaultTime = 100,
+            });
+        }
+
+        static void Hold(EngineManager engine, EngineHero hero, int buffId)
+        {
+            EngineBuff buff = BufferFactory.CreateBuffer(BufferClassId.HANDLE_BEHIT_BUFFER);
+            buff.InitData(engine, buffId, 1);
+            EngineExportOnceData onceData = engine.engineOnceDataUtil.CreateOnceData(hero, buff);
+            buff.LoadBuffer(hero, hero, ref onceData);
+        }
+
+        // The damage-return buff answers a magic slash with the striker's magic attack times its
+        // value less the striker's magic defence: 100 * 0.5 - 10.
+        [Fact]
+        public void ADamageReturnBuffAnswersAMagicHitFromTheMagicStats()
+        {
+            Load(m_dict.dictHeroSkillReleaseBuff.GetFileName(), () => m_dict.dictHeroSkillReleaseBuff.Load("Dict", f => { }));
+            BehitBuff(1, BufferInfluenceType.SIMPLE_BEHARM, 0.5);
+            m_dict.dictHeroSkillRelease.Dict[SlashHit].exportType = (int)AttackType.MAG;
+            EngineManager engine = NewArena(Side(1, Striker, 1000, 300, 0), Side(2, Dummy, 1000, 0, 0));
+            HeroAttribute striker = engine.roomData.init_attackers[0].mainHero.heroAttribtueManager;
+            striker.attackMagic.ResetBaseVal(100);
+            striker.defenseMagic.ResetBaseVal(10);
+            Hold(engine, engine.roomData.init_defenders[0].mainHero, 1);
+
+            Run(engine, () => striker.hp < 1000);
+
+            Assert.Equal(960, striker.hp, 0);
+        }
+
         double FirstHitDamage(bool ignoreDefence)
         {
             EngineManager engine = NewArena(Side(1, Striker, 1000, 300, 0), Side(2, Dummy, 1000, 0, 500));

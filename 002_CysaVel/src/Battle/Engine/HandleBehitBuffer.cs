@@ -179,13 +179,13 @@ namespace Battle.Engine
 					if (onceData.attackType == AttackType.PHY) // 物理
 					{       
                         
-						// Both branches read the physics attack and defence of ev.source; only a
-						// positive result is emitted, as extra damage of type SIMPLE_BEHARM.
+						// Each branch reads the attack and defence of its own kind from ev.source; only
+						// a positive result is emitted, as extra damage of type SIMPLE_BEHARM.
 						val = ev.source.heroAttribtueManager.attackPhysics.value * dTemp -  ev.source.heroAttribtueManager.defensePhysics.value;
 					}
 					else if (onceData.attackType == AttackType.MAG)  // 魔法
 					{
-						val = ev.source.heroAttribtueManager.attackPhysics.value * dTemp -  ev.source.heroAttribtueManager.defensePhysics.value;
+						val = ev.source.heroAttribtueManager.attackMagic.value * dTemp -  ev.source.heroAttribtueManager.defenseMagic.value;
 					}
 
 					if (val > 0) // 伤害不为0或负数
