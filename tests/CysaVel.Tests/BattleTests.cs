@@ -273,6 +273,25 @@ namespace CysaVel.Tests
             buff.LoadBuffer(hero, hero, ref onceData);
         }
 
+        // A reflect buff that sends physical hits back as bounce damage: the striker's physics
+        // shield does not take the 100 reflected, which reach its hp.
+        [Fact]
+        public void AReflectedHitKeepsItsReflectType()
+        {
+            Load(m_dict.dictHeroSkillReleaseBuff.GetFileName(), () => m_dict.dictHeroSkillReleaseBuff.Load("Dict", f => { }));
+            BehitBuff(1, BufferInfluenceType.PHYSICS_SHIELD, 600);
+            BehitBuff(2, BufferInfluenceType.BOUNCE_PB, 100);
+            EngineManager engine = NewArena(Side(1, Striker, 1000, 300, 0), Side(2, Dummy, 1000, 0, 50));
+            HeroAttribute striker = engine.roomData.init_attackers[0].mainHero.heroAttribtueManager;
+            HeroAttribute dummy = engine.roomData.init_defenders[0].mainHero.heroAttribtueManager;
+            Hold(engine, engine.roomData.init_attackers[0].mainHero, 1);
+            Hold(engine, engine.roomData.init_defenders[0].mainHero, 2);
+
+            Run(engine, () => dummy.hp < 1000);
+
+            Assert.Equal(900, striker.hp, 0);
+        }
+
         // The damage-return buff answers a magic slash with the striker's magic attack times its
         // value less the striker's magic defence: 100 * 0.5 - 10.
         [Fact]

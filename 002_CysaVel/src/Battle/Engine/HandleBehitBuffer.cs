@@ -148,6 +148,10 @@ namespace Battle.Engine
 					{
 						ExportValue bounceEv = manager.poolUtil.Spwan<ExportValue>();	
 						bounceEv.Init(target,onceData.source,0,ExportValueClass.DEMAGE,HpInfSpecialType.Counterstrike);
+						// The reflected amount is dealt as the reflect type; the attack's own type
+						// is put back afterwards for the rest of the attack.
+						AttackType hitType = onceData.attackType;
+						onceData.attackType = resultType;
 
 						// Reflection uses the same split as the shields: the reflected amount is
 						// min(capacity, damage), and ev is reduced by the same amount.
@@ -169,6 +173,7 @@ namespace Battle.Engine
 							dTemp-=ev.value;
 							ev.value=0;
 						}
+						onceData.attackType = hitType;
 					}
 					break;
 
