@@ -292,6 +292,28 @@ namespace CysaVel.Tests
             Assert.Equal(900, striker.hp, 0);
         }
 
+        // A hit that a buff sends back names the striker as its attacker: the striker's own reflect
+        // and damage-return buffs do not answer it on the striker itself, over and over, so the
+        // striker takes the 100 reflected and the fight goes on.
+        [Fact]
+        public void AnAnswerToAHitIsNotAnsweredByItsOwnTarget()
+        {
+            Load(m_dict.dictHeroSkillReleaseBuff.GetFileName(), () => m_dict.dictHeroSkillReleaseBuff.Load("Dict", f => { }));
+            BehitBuff(1, BufferInfluenceType.BOUNCE_PP, 600);
+            BehitBuff(2, BufferInfluenceType.SIMPLE_BEHARM, 0.5);
+            BehitBuff(3, BufferInfluenceType.BOUNCE_PP, 100);
+            EngineManager engine = NewArena(Side(1, Striker, 1000, 300, 0), Side(2, Dummy, 1000, 200, 50));
+            HeroAttribute striker = engine.roomData.init_attackers[0].mainHero.heroAttribtueManager;
+            HeroAttribute dummy = engine.roomData.init_defenders[0].mainHero.heroAttribtueManager;
+            Hold(engine, engine.roomData.init_attackers[0].mainHero, 1);
+            Hold(engine, engine.roomData.init_attackers[0].mainHero, 2);
+            Hold(engine, engine.roomData.init_defenders[0].mainHero, 3);
+
+            Run(engine, () => dummy.hp < 1000);
+
+            Assert.Equal(900, striker.hp, 0);
+        }
+
         // The damage-return buff answers a magic slash with the striker's magic attack times its
         // value less the striker's magic defence: 100 * 0.5 - 10.
         [Fact]

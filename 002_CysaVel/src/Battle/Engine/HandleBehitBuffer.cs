@@ -135,9 +135,10 @@ namespace Battle.Engine
 				case BufferInfluenceType.BOUNCE_AM: //回弹全部攻击，魔法伤害
 				case BufferInfluenceType.BOUNCE_AB: //回弹全部攻击，弹回伤害
 
-					// Reflection needs an attacker to hit, so damage with no source is passed
+					// Reflection needs an attacker other than the holder to hit (a hit sent back
+					// to the holder names the holder as its source), so such damage is passed
 					// through unchanged.
-					if(onceData.source == null)
+					if(onceData.source == null || onceData.source == target)
 						break;
 
 					// NONE means this reflect type does not cover the incoming attack type, and
@@ -193,7 +194,8 @@ namespace Battle.Engine
 						val = ev.source.heroAttribtueManager.attackMagic.value * dTemp -  ev.source.heroAttribtueManager.defenseMagic.value;
 					}
 
-					if (val > 0) // 伤害不为0或负数
+					// Like reflection, a hit whose source is the holder itself is not answered.
+					if (val > 0 && onceData.source != target) // 伤害不为0或负数
 					{
                         
 						ExportValue eTemp_1 = manager.poolUtil.Spwan<ExportValue>();
