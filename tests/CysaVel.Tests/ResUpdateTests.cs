@@ -208,4 +208,41 @@ public class ResUpdateTests : IDisposable
         Assert.True(RunUntil(() => LoginManager.Instance.CurState is LoginState_PreBattle));
         Assert.Equal(m_served["scenes/chapter1.ab"], File.ReadAllBytes(Path.Combine(persistent, "scenes/chapter1.ab")));
     }
+
+    // A file downloaded in parts: its part comes down beside the target, and the merge thread writes it
+    // into the target while the download's state reads Over.
+    static DownloadFileMultipleFile DownloadInParts(string url, string folder, Action meanwhile)
+    {
+        DownloadFileMultipleFile download = new DownloadFileMultipleFile(url, "pack.obb", folder);
+        download.Download();
+        meanwhile();
+        for (int i = 0; i < 100 && download.DownloadFileState != DownloadState.Over; i++) Thread.Sleep(100);
+        return download;
+    }
+
+    [Fact]
+    public void APartMergedWhileTheTargetIsHeldIsWrittenOnceItIsFree()
+    {
+        m_served["pack.obb"] = Encoding.UTF8.GetBytes("the expansion file\n");
+        string target = Path.Combine(m_folder, "pack.obb");
+        FileStream held = new FileStream(target, FileMode.Create, FileAccess.ReadWrite, FileShare.None);
+
+        DownloadFileMultipleFile download = DownloadInParts("http://" + m_address + "/res/", m_folder, () => { Thread.Sleep(4000); held.Close(); });
+
+        Assert.Equal(DownloadState.Over, download.DownloadFileState);
+        Assert.Equal(m_served["pack.obb"], File.ReadAllBytes(target));
+    }
+
+    [Fact]
+    public void AnOlderLongerFileAtTheTargetIsReplacedByTheMergedOne()
+    {
+        m_served["pack.obb"] = Encoding.UTF8.GetBytes("the expansion file\n");
+        string target = Path.Combine(m_folder, "pack.obb");
+        File.WriteAllText(target, "an older and longer expansion file\n");
+
+        DownloadFileMultipleFile download = DownloadInParts("http://" + m_address + "/res/", m_folder, () => { });
+
+        Assert.Equal(DownloadState.Over, download.DownloadFileState);
+        Assert.Equal(m_served["pack.obb"], File.ReadAllBytes(target));
+    }
 }

@@ -75,10 +75,13 @@ namespace CysaVel.DownloadMultiThread
                         else
                         {
                             m_manager.DownloadFileState = DownloadState.Merging;
+                            // The merge writes over the target without cutting it, so a longer
+                            // file left there is deleted and the next pass makes a new one.
+                            File.Delete(savefilePath);
                             for (int i = 0; i < m_manager.Params.Length; i++)
                             {
                                 // On a failed check every part is set back to Finish so that the
-                                // next pass writes it into the target again.
+                                // next pass writes it into the new target.
                                 m_manager.Params[i].DownloadState = DownloadState.Finish;
                             }
                         }
@@ -124,9 +127,10 @@ namespace CysaVel.DownloadMultiThread
             }
             byte[] bytes = new byte[1024];
             FileStream readFileStream = null;
-            // Retries until the copy succeeds; any exception closes both streams and starts the
-            // copy again from the part's offset.
-            while (true)
+            // Retries until the copy succeeds or Release clears AllowDownload; any exception, the
+            // target's open included, closes both streams and starts the copy again from the
+            // part's offset a second later.
+            while (m_manager.AllowDownload)
             {
                 if (readFileStream != null)
                 {
@@ -142,12 +146,12 @@ namespace CysaVel.DownloadMultiThread
                 }
 
                 int readLeng = 0;
-                // MergeStream lives on the manager so that Release can close it from another
-                // thread.
-                m_manager.MergeStream = new FileStream(savefilePath, FileMode.OpenOrCreate, FileAccess.Write);
-                m_manager.MergeStream.Position = data.StartPos;
                 try
                 {
+                    // MergeStream lives on the manager so that Release can close it from another
+                    // thread.
+                    m_manager.MergeStream = new FileStream(savefilePath, FileMode.OpenOrCreate, FileAccess.Write);
+                    m_manager.MergeStream.Position = data.StartPos;
                     if (data != null)
                     {
                         readFileStream = new FileStream(savefilePath + data.MId.ToString(), FileMode.OpenOrCreate, FileAccess.Read);
@@ -193,6 +197,7 @@ namespace CysaVel.DownloadMultiThread
                         m_manager.MergeStream.Dispose();
                         m_manager.MergeStream = null;
                     }
+                    Thread.Sleep(1000);
                     continue;
                 }
                 break;
