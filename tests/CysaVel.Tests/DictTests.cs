@@ -72,5 +72,17 @@ namespace CysaVel.Tests
             // A blank row ends the table.
             Assert.Null(table.GetModel(3));
         }
+
+        [Fact]
+        public void HeroGatherTableEndsAtATrailingBlankLine()
+        {
+            WriteTable("hero_gather_attri_data.txt", "10010001\t1001\t1\t120\t15\t8\t6\t0\t0\t0\t0\t0\t0\t0\t0\n\n");
+            DictHeroGatherAttriDataManager table = new DictHeroGatherAttriDataManager();
+
+            table.Load(string.Empty, null);
+
+            Assert.Equal(120, table.GetModel(10010001).hp);
+            Assert.Single(table.Dict);
+        }
     }
 }
