@@ -433,6 +433,39 @@ public class UnionTests : IDisposable
         Assert.Equal(new List<int> { 1001, 1002 }, save.zhenRongHeros.ConvertAll(h => h.heroId));
     }
 
+    // A champions team save, its first post's hero of the given level, answered as the server does.
+    static void SaveTeam(int level)
+    {
+        ChampionsManager.Instance.SaveChampionsZhenRong(new List<CysaVel.ChapionsHero>(), null);
+        SCSaveChampionsZhenRong saved = new SCSaveChampionsZhenRong();
+        saved.jiFenZhenRongHeros.Add(new CysaVel.PB.ChampionsZhenRongHeroInfo { postTyp = ChampionsZhenRongPostType.OnePost, playerHero = new InstPlayerHero { playerId = 10001, heroId = 1002, heroLevel = level, star = 1, heroQualityId = 1 } });
+        Answer<CSSaveChampionsZhenRong>(saved);
+    }
+
+    // Before the points rounds the schedule holds a card with no fight yet: it names the game of no fight (the
+    // fight names' type 0), its own heroes' button asks for the team, and a team saved meanwhile shows on it.
+    [Fact]
+    public void TheScheduleCardBeforeTheStartNamesItsGameAndTakesTheTeamSaved()
+    {
+        Write("Dict/fight_name.txt", "1\t0\tPoints rounds\tSoon\n");
+        DictDataManager.Release();   // the names and the heroes are read from the tables
+        DictDataManager.Instance.PreInit();
+        DictDataManager.Instance.Init("Dict/", null);
+        LogIn();
+        SaveTeam(5);
+        ChampionsManager.Instance.RequestEnterChampions(null);
+        Answer<CSMainChampions>(new SCMainChampions { applyType = ChampionsApplyType.AlreadyApply, fightEndTime = long.MaxValue });
+        UIMySchedule.OpenPage(new GameObject("Screen"));
+        Answer<CSSelfChampionsSaiCheng>(new SCSelfChampionsSaiCheng { startTime = ServerTimerTool.ServerUtcNow + 3600000 });
+        UIMyScheduleFightingItem card = Array.Find(UnityEngine.Object.FindObjectsOfType<UIMyScheduleFightingItem>(), c => c.ItemType == 2);
+        Assert.Equal("Points rounds", card.m_lbGameName.text);
+
+        card.OnBtnViewTeamSelf();
+        Assert.Equal(0, Answer<CSRequestChampionsZhenRong>(new SCRequestChampionsZhenRong { player = new PlayerSimpleInfo { playerId = 10001 } }).stepType);
+        SaveTeam(7);
+        Assert.Equal("7", Assert.Single(card.m_gridLeft.GetComponentsInChildren<HeroIcon>()).m_level.text);
+    }
+
     [Fact]
     public void TheBoxOfNoCountryLeavesTheChoiceToTheSystem()
     {

@@ -355,6 +355,9 @@ namespace CysaVel.UI
         public void Init(int type)
         {
            this.ItemType = type;
+            // No fight is assigned yet: an empty fight info, of type NoStart, is what the game name,
+            // a line-up save and the own heroes' button read.
+            m_fightInfo = new OneFightInfo();
             StaticUI();
             // The icon is added straight to the grid and not kept in m_leftHeroList, so
             // ShowGameResultUI cannot mark it.
