@@ -113,8 +113,8 @@ namespace CysaVel
                 return;
             }
             SceneEvent_Battle_LogicToScene_ExchangeMainHero exchangeEvt = evt as SceneEvent_Battle_LogicToScene_ExchangeMainHero;
-            // Listens again after a hero swap; no unsubscribe runs here, so the handler can stay
-            // attached to the earlier hero.
+            // Listens again after a hero swap. The earlier main hero's disappear, sent before the
+            // swap while it was still the main hero, has already taken the handler off it.
             m_isMmoMainHeroOn = true;
             if (m_poses.Count > 0)
             {
