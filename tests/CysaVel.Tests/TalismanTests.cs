@@ -287,6 +287,22 @@ public class TalismanTests : IDisposable
         Assert.Equal("Jade Seal", offered.nameLabel.text);
     }
 
+    // The Jade Seal put in as a material stays on its place when the Iron Bell's row is tapped again, as it stays
+    // chosen for the advance.
+    [Fact]
+    public void AMaterialPutInStaysShownWhenTheSameTalismanIsTappedAgain()
+    {
+        TalismanManager.Instance.UpdateTalismanInfo(new TalismanInfo { talismanId = 3, name = "Iron Bell", goodsId = 30203, quality = 2, level = 1, durabilityMax = 100 });
+        UIPage page = OpenTab(4, 3);
+        Tap(page, "Advance/AdvanceContent(Clone)/Have/Left/Add");
+        Tap(page, "Advance/AdvanceContent(Clone)/MatPanel/PutBtn");   // the Jade Seal, the panel's first
+        StandInHost.RunFrame(1f / 30f);
+        Tap(page, "Advance/AdvanceContent(Clone)/Scroll/Grid/11/Icon/Bg");
+        StandInHost.RunFrame(1f / 30f);
+        Assert.False(page.transform.Find("Advance/AdvanceContent(Clone)/Have/Left/Add").gameObject.activeSelf);
+        Assert.NotNull(page.transform.Find("Advance/AdvanceContent(Clone)/Have/Left/Icon").GetComponentInChildren<GoodsIcon>());
+    }
+
     [Fact]
     public void TalismansPickedOnTheDecomposePageAreSoldOrWithoutAPriceDecomposed()
     {

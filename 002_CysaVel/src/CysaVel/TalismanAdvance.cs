@@ -94,6 +94,10 @@ namespace CysaVel
             {
                 materialLeft = null;
                 materialRight = null;
+                leftMatSprOb.SetActive(true);
+                leftIcon.ClearIcon();
+                rightMatSprOb.SetActive(true);
+                rightIcon.ClearIcon();
             }
             // Computed before the icon callback below is built, because that callback reads this
             // field when tapped rather than capturing it now.
@@ -102,10 +106,6 @@ namespace CysaVel
             curData = data;
             curIcon.Init(data.goodId);
 
-            leftMatSprOb.SetActive(true);
-            leftIcon.ClearIcon();
-            rightMatSprOb.SetActive(true);
-            rightIcon.ClearIcon();
             // Both the next-stage attributes and a cost must exist; if either is missing the
             // treasure is treated as fully upgraded and the cost shows 0.
             if (data.nextAdvanceAttrList != null && data.advanceCost != null)
