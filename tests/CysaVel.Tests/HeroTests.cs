@@ -359,6 +359,31 @@ public class HeroTests : IDisposable
         Assert.Equal(1, Assert.IsType<CSHeroSkillUpLevel>(Assert.Single(m_requests)).levelCount);
     }
 
+    // A tap after the batch has gone, before its reply, goes out in a batch of its own once the reply is in.
+    [Fact]
+    public void ASkillLevelTappedBeforeTheLastBatchsReplyGoesOutAfterIt()
+    {
+        int asked = 0, level = 1;
+        ManualResetEvent answer = new ManualResetEvent(false);
+        Serve(request =>
+        {
+            Interlocked.Increment(ref asked);
+            answer.WaitOne(3000);   // the reply waits for the test's word
+            level += ((CSHeroSkillUpLevel)request).levelCount;
+            return new SCHeroSkillUpLevel { skillPoint = new InstHeroSkillPoint { curPoint = 11 - level }, instHeroSkill = { new InstHeroSkill { heroId = 1001, skillId = 10011, skillLevel = level } } };
+        });
+        Heroes();
+        UIPage page = UIPageManager.Instance.OpenPage("Skill/SkillPage", "heroid=1001");
+        StandInHost.RunFrame(1f / 30f);
+        const string Up = "Screen/SkillUpInfo(Clone)/UpBtn";
+        Tap(page, Up);
+        RunUntil(() => asked > 0);   // sent half a second after the tap
+        Tap(page, Up);
+        answer.Set();
+        RunUntil(() => m_requests.Count > 1);
+        Assert.Equal(1, Assert.IsType<CSHeroSkillUpLevel>(m_requests[1]).levelCount);
+    }
+
     // Hero 1002's first skill is his terminate skill 10023, not in use: its level up's reply keeps the panel on it,
     // and the next tap levels it again.
     [Fact]

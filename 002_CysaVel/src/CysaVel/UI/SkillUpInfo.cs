@@ -466,17 +466,26 @@ namespace CysaVel.UI
         {
             if (errorCode == 0)
             {
-                // On success the locally predicted skill is replaced with the manager's copy, and
-                // the batch, timer and gold total are cleared.
-                m_skill = SkillManager.Instance.GetSkillsByHeroId(m_skill.HeroId)[m_skill.Id];
-                TimerFactory.GetInstance().Remove(timeid);
-                timeid = -1;
+                // On success the gold total keeps only the levels shown but not yet granted. With
+                // none, the locally predicted skill is replaced with the manager's copy, and the
+                // batch and timer are cleared; levels tapped after the send keep their own.
+                Skill done = SkillManager.Instance.GetSkillsByHeroId(m_skill.HeroId)[m_skill.Id];
                 m_CurNeedMoney = 0;
-                m_LevelCount = 0;
-                if (page != null)
+                for (int lv = done.Level + 1; lv <= m_skill.Level; lv++)
                 {
-                    page.isClick = false;
-                    page.RefreshSkillPoint(string.Empty);
+                    m_CurNeedMoney += m_skill.GetLevelUpCostGold(lv);
+                }
+                if (done.Level >= m_skill.Level)
+                {
+                    m_skill = done;
+                    TimerFactory.GetInstance().Remove(timeid);
+                    timeid = -1;
+                    m_LevelCount = 0;
+                    if (page != null)
+                    {
+                        page.isClick = false;
+                        page.RefreshSkillPoint(string.Empty);
+                    }
                 }
                 var heroTmp = HeroManager.Instance.GetHero(m_skill.HeroId);
                 // The power change box needs a fight power saved before the request.
