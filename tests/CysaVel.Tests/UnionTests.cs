@@ -247,6 +247,12 @@ public class UnionTests : IDisposable
         CSAppointOrDismissOfficials sent = (CSAppointOrDismissOfficials)Sent().Find(p => p.kBody is CSAppointOrDismissOfficials).kBody;
         Assert.Equal(20011, sent.playerId);
         Assert.Equal((int)DictCountryTitleEnum.TAIFU, sent.officialTitle);
+
+        // The answer closes the appoint page over the main page, whose office shows Ilse.
+        governed.governedState.taifu = players.userList[0];
+        Answer<CSAppointOrDismissOfficials>(new SCAppointOrDismissOfficials { myCountryState = governed });
+        Assert.Same(main, UIPageManager.Instance.CurPage);
+        Assert.Equal("Ilse", Array.Find(main.m_grid.GetComponentsInChildren<UIOfficialBtnCell>(), c => c.OfficialTitle == DictCountryTitleEnum.TAIFU).m_playerName.text);
     }
 
     [Fact]
